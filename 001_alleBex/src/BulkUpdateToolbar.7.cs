@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Localization;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using alleBex.Core.Revit.UI;
+using System.ComponentModel;
+using System.Windows.Input;
+using DevExpress.XtraGrid;
+
+namespace alleBex
+{
+    sealed partial class BulkUpdateToolbar<ElementType2> where ElementType2 : new()
+	{
+
+		ColumnView View
+		{
+			get;
+			
+		}
+
+		Dictionary<GridColumn, ColumnDescriptor> Columns
+		{
+			get;
+			
+		}
+
+		Func<ElementType2, bool> ItemReadOnlyPredicate
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// Status columns are tracked separately so they can be told apart from the editable data
+		/// columns.
+		/// </summary>
+		public GridColumn PendingStatusColumn { get; }
+
+		public GridColumn ErrorStatusColumn { get; }
+
+		NavigatorCustomButton ToDataTableButton { get; set; }
+
+		void OnViewDataChanged(object sender, EventArgs e)
+		{
+			AttachListChanged();
+		}
+
+		void AttachListChanged()
+		{
+			// Runs on every data-changed event because the view may be handed a new list instance,
+			// and only the current one should be watched.
+			var list = View.DataSource as BindingList<ElementType2>;
+
+			// Only a BindingList of the element type raises the list-change events this helper
+			// needs; any other data source, or none, is left unhooked.
+			if (list == default)
+				return;
+
+			// Removing before adding keeps exactly one subscription when the same list is bound
+			// again; a second data-changed event would otherwise raise OnListChanged twice per
+			// change.
+			list.ListChanged -= OnListChanged;
+			list.ListChanged += OnListChanged;
+		}
+
+		bool IsItemReadOnly(ElementType2 item)
+		{
+			// The predicate result is compared as 0 or 1 against a stored value, so which outcome
+			// counts as read-only depends on that stored number.
+			return (ItemReadOnlyPredicate(item) ? 1 : 0) == ResourceData.ReadInt32(28468);
+		}
+
+		void RegisterDataTableButton()
+		{
+			Holder0744.eca1be15dda8420c2373091f2099d2567d0().ec871dc79e5308eeb882b88154e19291120(ec3826c6d1e557c01343b744cb0caa98420.ec2d74bf3d0b90b77cdf0b75d79b761a960(ToDataTableButton), ExportGridToTable);
+		}
+
+		bool IsStatusColumn(GridColumn column)
+		{
+			// True or false here depends on the stored value compared against, not only on whether
+			// the column is one of the two status columns.
+			return (EnumerableExtensions.ec8824372f2097b9b1cfd6b86df6e9fa7d0<GridColumn>(column, new GridColumn[] { PendingStatusColumn, ErrorStatusColumn }) ? 1 : 0) == ResourceData.ReadInt32(28484);
+		}
+		
+		internal static string GetStatusText(GridColumn column)
+		{
+			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), StringResource.ReadString(1962), SingletonHolder056.eca1be15dda8420c2373091f2099d2567d0());
+		}
+
+		/// <summary>
+		/// Minimal ICommand wrapper around a single action; CanExecuteChanged is never raised, so
+		/// command sources never re-query CanExecute.
+		/// </summary>
+		sealed class ButtonClickHandler : ICommand
+		{
+
+			private readonly Action executeAction;
+
+			public ButtonClickHandler(Action action)
+			{
+				executeAction = action;
+			}
+
+			public event EventHandler CanExecuteChanged
+			{
+				add { }
+				remove { }
+			}
+
+			Action Action => executeAction;
+
+			/// <summary>
+			/// Always returns the same stored flag, independent of the parameter.
+			/// </summary>
+			public bool CanExecute(object parameter)
+			{
+				return ResourceData.ReadInt32(102772) != 0;
+			}
+
+			public void Execute(object parameter)
+			{
+				StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(Action);
+			}
+
+		}
+
+		[Serializable]
+		sealed partial class DelegateCache
+		{
+
+			public static Func<GridColumn, GridColumn> IdentityColumnSelector;
+
+			public static Func<GridColumn, ColumnDescriptor> ColumnWrapperFactory;
+
+			public static Func<ElementType2, bool> ItemReadOnlyTest;
+
+			public static Action<ElementType2, ElementType2> ItemAssignAction;
+
+			public static Func<ElementType2, bool> ItemEnabledTest;
+
+			public static Action<NavigatorButton> ConfigureNavigatorButton;
+
+			public static RowCellCustomDrawEventHandler DrawStatusCellHandler;
+
+			public static Func<DXMenuItem, bool> IsLocalizedMenuItem;
+
+			public static Func<GridColumn, bool> ColumnPredicate;
+
+			public static Action<GridColumn> ConfigureColumn;
+
+			public static Action<Action> DispatchAction;
+
+			public static Func<ElementType2, (ElementType2, ElementType2)> ItemPairSelector;
+
+			public static Action<(ElementType2, ElementType2)> ApplyItemPair;
+
+			public static Func<KeyValuePair<GridColumn, ColumnDescriptor>, GridColumn> PairKeySelector;
+
+			public static Func<KeyValuePair<GridColumn, ColumnDescriptor>, UnitCategory?> PairOptionalSelector;
+
+			public static Func<Element, ElementId> ElementIdSelector;
+
+			public static Func<GridColumn, bool> IsEditableColumn;
+
+			public static Func<GridColumn, bool> IsReadOnlyColumn;
+
+			public static Func<GridColumn, int> ColumnIndexSelector;
+
+			public static Func<(int colNumber1, int colNumber2, object selectedCriteria), int> TupleValueSelector;
+
+			public static Func<KeyValuePair<GridColumn, ColumnDescriptor>, bool> PairMatchPredicate;
+
+			public static Func<GridColumn, ColumnDescriptor> ColumnWrapperSelector;
+
+			/// <summary>
+			/// Single shared instance that the cached delegates are bound to; it holds no
+			/// per-toolbar state.
+			/// </summary>
+			public static readonly BulkUpdateToolbar<ElementType2>.DelegateCache Instance = new BulkUpdateToolbar<ElementType2>.DelegateCache();
+
+			internal GridColumn IdentityColumn(GridColumn column) => column;
+
+			internal ColumnDescriptor CreateWrapper(GridColumn column) => new ColumnDescriptor(column);
+
+			internal bool IsEnabled(ElementType2 item) => ResourceData.ReadInt32(102776) != 0;
+
+			internal void AssignItem(ElementType2 first, ElementType2 second)
+			{
+			}
+
+			internal bool CanDelete(ElementType2 item) => ResourceData.ReadInt32(102780) != 0;
+
+			internal void SetButtonVisible(NavigatorButton button)
+			{
+				ec091bd49cad082c563d95a70caf24cce80.ec2d74bf3d0b90b77cdf0b75d79b761a960(button, ResourceData.ReadInt32(102784) != 0);
+			}
+
+			/// <summary>
+			/// Draws a border around cells whose row is in one particular change state, so pending
+			/// edits stand out across the whole row.
+			/// </summary>
+			internal void DrawStatusCell(object sender, RowCellCustomDrawEventArgs e)
+			{
+				var column = StaticHolder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
+				var statusProvider = DescriptorTryCaster.TryCastToDescriptor(Holder0816.ec2d74bf3d0b90b77cdf0b75d79b761a960(ZephyrSlot.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), InstanceHolder12311.ec2d74bf3d0b90b77cdf0b75d79b761a960(e)));
+				// Rows whose item is not change-trackable keep default drawing.
+				if (statusProvider == null)
+					return;
+
+				var tracker = SingletonHolder80.ec2d74bf3d0b90b77cdf0b75d79b761a960(statusProvider);
+				// Any state other than the stored one leaves the cell with default drawing.
+				if (tracker == null || (int)tracker.State != ResourceData.ReadInt32(102788))
+					return;
+
+				// Default cell content is drawn first so the border lines land on top of it.
+				Holder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
+
+				var bounds = ec764e4ad1fcade867aca28a25235bcb950.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
+				var pen = InstanceHolder0412.ec2d74bf3d0b90b77cdf0b75d79b761a960(ecbee65489a94c364fc20ddf5823b3ad4d0.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), SelfHolder084.eca1be15dda8420c2373091f2099d2567d0());
+
+				// Top and bottom edges are drawn on every cell, so adjacent cells in the row form
+				// one continuous band.
+				SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102792), bounds.Top - ResourceData.ReadInt32(102796), bounds.Right + ResourceData.ReadInt32(102800), bounds.Top - ResourceData.ReadInt32(102804));
+				SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102808), bounds.Bottom, bounds.Right + ResourceData.ReadInt32(102812), bounds.Bottom);
+
+				// The left edge is drawn only for the first column and the right edge only for the
+				// last, so vertical lines appear at the ends of the row and not between cells.
+				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == 0)
+				{
+					SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102816), bounds.Top, bounds.Left - ResourceData.ReadInt32(102820), bounds.Bottom);
+				}
+
+				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == Palette.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder86.ec2d74bf3d0b90b77cdf0b75d79b761a960(ZephyrSlot.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(e)))) - ResourceData.ReadInt32(102824))
+				{
+					SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
+				}
+
+				// Marks the event as handled so the grid does not redraw over the border.
+				InstanceHolder12414.ec2d74bf3d0b90b77cdf0b75d79b761a960(e, ResourceData.ReadInt32(102828) != 0);
+			}
+
+			internal bool MatchesGridString(DXMenuItem menuItem)
+			{
+				object caption = Holder1212.ec2d74bf3d0b90b77cdf0b75d79b761a960(menuItem);
+
+				// Only menu items whose tag is a GridStringId can match a particular grid string;
+				// other items get the stored fallback result.
+				if (caption is GridStringId gridStringId)
+					return (int)gridStringId == ResourceData.ReadInt32(102832);
+
+				return ResourceData.ReadInt32(102836) != 0;
+			}
+
+			/// <summary>
+			/// Unbound columns of one stored type are decided directly; bound columns match only
+			/// when the element type has a property of that field name typed as string.
+			/// </summary>
+			internal bool HasMatchingProperty(GridColumn column)
+			{
+				if ((int)ec4b553a97ee47626272af1f05c9b2aa6b0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == ResourceData.ReadInt32(102840))
+					return ResourceData.ReadInt32(102848) != 0;
+
+				if (ec4b553a97ee47626272af1f05c9b2aa6b0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == DevExpress.Data.UnboundColumnType.Bound)
+				{
+					var property = StaticHolder12.eca1be15dda8420c2373091f2099d2567d0(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof(ElementType2).TypeHandle), Holder653.ec2d74bf3d0b90b77cdf0b75d79b761a960(column));
+					// A missing property yields a null type, which never equals string, so the
+					// column does not match.
+					Type propertyType = property == null ? null : StaticHolder1193.ec2d74bf3d0b90b77cdf0b75d79b761a960(property);
+					return ObjectEquality.eca1be15dda8420c2373091f2099d2567d0(propertyType, TypeResolver.eca1be15dda8420c2373091f2099d2567d0(StringTypeHandle.GetTypeHandle()));
+				}
+
+				return ResourceData.ReadInt32(102844) != 0;
+			}
+			
+			internal void SetColumnSortMode(GridColumn column)
+			{
+				SelfInstanceHolder662.ec2d74bf3d0b90b77cdf0b75d79b761a960(column, (ColumnSortMode)ResourceData.ReadInt32(102852));
+			}
+
+			internal void InvokeAction(Action action)
+			{
+				StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(action);
+			}
+
+			/// <summary>
+			/// Pairs the live item with a copy so later edits can be compared against the state at
+			/// the time of the copy.
+			/// </summary>
+			internal (ElementType2, ElementType2) ToItemPair(ElementType2 item) => (item, ReflectionExtensions.CreateCopy(item));
+
+			internal void ApplyPairState((ElementType2, ElementType2) pair)
+			{
+				var trackable = DescriptorTryCaster.TryCastToDescriptor(pair.Item2);
+				// Only copies that can be cast to a trackable descriptor get a change state;
+				// others are left as they are.
+				if (trackable != null)
+					ChangeTrackerGrid.SetChangeState(trackable, (ChangeTrackerState)ResourceData.ReadInt32(102856));
+			}
+
+			internal GridColumn GetPairKey(KeyValuePair<GridColumn, ColumnDescriptor> pair) => pair.Key;
+			
+			internal UnitCategory? GetPairOptionalValue(KeyValuePair<GridColumn, ColumnDescriptor> pair) => SharedHolder91.ec2d74bf3d0b90b77cdf0b75d79b761a960(pair.Value);
+
+			internal ElementId GetElementId(Element element) => SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
+
+			/// <summary>
+			/// Accepts only exact column types string, bool, int, decimal, double and DateTime;
+			/// nullable or derived types do not match.
+			/// </summary>
+			internal bool MatchesParameterTypes(GridColumn column)
+			{
+				Type columnType = ecbe848db62fc13cab90c282afac73a86c0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column);
+				Type[] types =
+				{
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(StringTypeHandle.GetTypeHandle()),
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(BoolTypeHandle.GetTypeHandle()),
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(IntTypeAccess.IntTypeHandle()),
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DecimalTypeHandle.GetTypeHandle()),
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DoubleTypeProvider.GetDoubleTypeHandle()),
+					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DateTimeTypeHandleProvider.GetTypeHandle())
+				};
+				return EnumerableExtensions.ec8824372f2097b9b1cfd6b86df6e9fa7d0<Type>(columnType, types);
+			}
+
+			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.eca1be15dda8420c2373091f2099d2567d0(Fern.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), StringResource.ReadString(379833));
+
+			internal int GetColumnIndex(GridColumn column) => WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column);
+
+			/// <summary>
+			/// Only the second number is used; the first number and the criteria are ignored.
+			/// </summary>
+			internal int GetTupleValue((int colNumber1, int colNumber2, object selectedCriteria) tuple) => tuple.colNumber2;
+
+		}
+
+	}
+
+}

@@ -1,0 +1,440 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
+using alleBex.Core.Revit.Framework;
+using alleBex.UI.CustomControls;
+using Autodesk.Revit.UI;
+using Application = Autodesk.Revit.ApplicationServices.Application;
+using alleBex;
+namespace alleBex
+{
+    internal static partial class ControlExtensions
+    {
+        /// <summary>
+        /// Pairs one saved splitter entry with a live SplitContainerControl. IsMatch compares a
+        /// value read from the control with a value read from the saved data.
+        /// </summary>
+        private sealed class SplitContainerMatcher
+        {
+            public SplitContainerControlData Data;
+
+            internal bool IsMatch(SplitContainerControl splitContainer)
+            {
+                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
+                    SingletonHolder0065.ec2d74bf3d0b90b77cdf0b75d79b761a960(splitContainer),
+                    SelfInstanceHolder552.ec2d74bf3d0b90b77cdf0b75d79b761a960(Data));
+            }
+        }
+
+        /// <summary>
+        /// Per-form state that ties an XtraForm to its saved configuration entry, found by
+        /// ConfigKey, and to the collection that is written back to disk.
+        /// </summary>
+        private sealed class FormLayoutState
+        {
+            public string ConfigKey;
+            public XtraForm Form;
+            public UserFormConfigurationData Configuration;
+            public UserFormConfigurations Configurations;
+
+            /// <summary>
+            /// A candidate belongs to this form when its stored key equals ConfigKey.
+            /// </summary>
+            internal bool MatchesConfiguration(UserFormConfigurationData candidate)
+            {
+                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(ec2b23934964727d15f8b589f862e70da60.ec2d74bf3d0b90b77cdf0b75d79b761a960(candidate), ConfigKey);
+            }
+
+            internal void ApplyLayout()
+            {
+                // The form's size, location and start position are captured before anything is
+                // applied, so they can be put back below if the check at the end rejects the
+                // restored layout.
+                Size originalSize = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                Point originalLocation = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                FormStartPosition originalPosition = StaticHolder081.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                // A saved location is used only when both X and Y pass their thresholds. A
+                // configuration with a missing or out-of-range coordinate leaves the form's own
+                // placement untouched.
+                if (ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                    ResourceData.ReadInt32(97484))
+                {
+                    if (Holder602.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                        ResourceData.ReadInt32(97488))
+                    {
+                        // The start position is switched to Manual before the location is set.
+                        // Otherwise the form's original start position would still decide where it
+                        // opens, and the saved point would be lost.
+                        HolderVictor.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, FormStartPosition.Manual);
+                        ServiceHolder912.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                            new Point(
+                                ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
+                                Holder602.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration)));
+                    }
+                }
+
+                // A saved maximized state takes precedence: the size branch runs only when the
+                // form was not saved maximized.
+                if (Holder0213.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration))
+                {
+                    JournalFlush.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                        FormWindowState.Maximized);
+                }
+                else if (Sable3.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                         ResourceData.ReadInt32(97500) &&
+                         InstanceHolder915.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                         ResourceData.ReadInt32(97504))
+                {
+                    // Each dimension combines the saved value with the form's designed value for
+                    // that dimension, so a saved value never replaces the designed one on its own.
+                    InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                        new Size(
+                            SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
+                                Sable3.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
+                                InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref originalSize)),
+                            SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
+                                InstanceHolder915.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
+                                SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref originalSize))));
+                }
+
+                // If this check on the form fails after the saved layout is applied, all three
+                // original values are restored. The dialog then opens as designed instead of with
+                // the saved layout.
+                if (!ControlFinder.ecf5c555fe169e8d8193561bf0be4e237c0(Form,
+                        ResourceData.ReadInt32(97508) != 0))
+                {
+                    InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalSize);
+                    ServiceHolder912.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalLocation);
+                    HolderVictor.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalPosition);
+                }
+            }
+
+            /// <summary>
+            /// Restores splitter positions saved by SaveLayoutOnClose. Call it after the form's
+            /// controls exist, because only containers found at that moment can be matched.
+            /// </summary>
+            internal void ApplySplitters()
+            {
+                SplitContainerControl[] splitContainers = System.Linq.Enumerable
+                    .ToArray(
+                        System.Linq.Enumerable.OfType<SplitContainerControl>(
+                            (System.Collections.IEnumerable) ControlFinder.ecc165e3777e7204134c69f071beb23ad40(
+                                Form,
+                                ResourceData.ReadInt32(97512) != 0)));
+                SplitContainerControlData[] savedSplitters = SelfInstanceHolder009.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration);
+                // Each saved entry is matched to the first split container that IsMatch accepts.
+                // Entries with no matching container are skipped, so extra or stale saved entries
+                // do nothing. A container with no saved entry keeps its current position.
+                for (int index = ResourceData.ReadInt32(97516);
+                     index < (int) SplitContainerDataArrayLength.GetLength(savedSplitters);
+                     index += ResourceData.ReadInt32(97520))
+                {
+                    ControlExtensions.SplitContainerMatcher matcher = new ControlExtensions.SplitContainerMatcher();
+                    matcher.Data = savedSplitters[index];
+                    SplitContainerControl splitContainer =
+                        splitContainers.FirstOrDefault(matcher.IsMatch);
+                    if (splitContainer != null)
+                    {
+                        SingletonHolder1309.ec2d74bf3d0b90b77cdf0b75d79b761a960(splitContainer, InstanceHolder810.ec2d74bf3d0b90b77cdf0b75d79b761a960(matcher.Data));
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Runs on FormClosed and writes the whole layout into this form's configuration, then
+            /// saves every configuration to the shared file. Other dialogs' saved layouts are
+            /// written out again unchanged.
+            /// </summary>
+            internal void SaveLayoutOnClose(object sender, FormClosedEventArgs e)
+            {
+                // The key is stamped on every save, so MatchesConfiguration can find this entry
+                // again on the next open.
+                InstanceHolder0134.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration, ConfigKey);
+                UserFormConfigurationData targetForLocationX = Configuration;
+                Point location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                SelfInstanceHolder862.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForLocationX,
+                    InstanceHolder0952.eca1be15dda8420c2373091f2099d2567d0(ref location));
+                UserFormConfigurationData targetForLocationY = Configuration;
+                // Location is read fresh for each coordinate because the accessors take it by ref.
+                location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                InstanceHolder0355.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForLocationY, SingletonHolder0383.eca1be15dda8420c2373091f2099d2567d0(ref location));
+                // The maximized flag is saved next to the size, and ApplyLayout checks this flag
+                // before it uses any saved size.
+                Holder0434.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration,
+                    SelfHolder082.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form) ==
+                    FormWindowState.Maximized);
+                UserFormConfigurationData targetForHeight = Configuration;
+                Size size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                SelfHolder21.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForHeight,
+                    SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref size));
+                UserFormConfigurationData targetForWidth = Configuration;
+                size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                Keyboard.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForWidth,
+                    InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref size));
+                // Splitter data is rebuilt from the containers present at close, so this set
+                // replaces any earlier saved set.
+                UserFormConfigurationData targetForSplitters = Configuration;
+                System.Collections.Generic.IEnumerable<SplitContainerControl> splitContainers = System.Linq.Enumerable.OfType<SplitContainerControl>(
+                    (System.Collections.IEnumerable) ControlFinder.ecc165e3777e7204134c69f071beb23ad40(
+                        Form,
+                        ResourceData.ReadInt32(97528) != 0));
+                // The selector delegate is created once and cached in a static field, so repeated
+                // closes reuse the same instance.
+                Func<SplitContainerControl, SplitContainerControlData> toData = ControlExtensions.CachedDelegates.ec82fb9b6aa6c770869d6529323220948a0;
+                if (toData == null)
+                {
+                    toData = ControlExtensions.CachedDelegates.Selectors.ecad8ec3451bd9959d372ef0d0bf3edcf90;
+                    ControlExtensions.CachedDelegates.ec82fb9b6aa6c770869d6529323220948a0 = toData;
+                }
+
+                StaticHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForSplitters, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<SplitContainerControl, SplitContainerControlData>(splitContainers, toData)));
+                LibraryDataFactory.ec5e7123878d1652385cb1ce12b33a89a60(Configurations,
+                    ControlExtensions.ConfigurationFilePath);
+            }
+        }
+
+
+        /// <summary>
+        /// Holds the grid view whose state change is handled by OnViewStateChanged.
+        /// </summary>
+        private sealed class GridViewHandler
+        {
+            public GridView View;
+            internal void OnViewStateChanged(object sender, EventArgs e)
+            {
+                InstanceHolder1108.ec2d74bf3d0b90b77cdf0b75d79b761a960(DefaultHolder96.ec2d74bf3d0b90b77cdf0b75d79b761a960(View), ResourceData.ReadInt32(97532) != 0);
+            }
+        }
+
+        /// <summary>
+        /// Builds small image buttons placed in a row from the right edge of Parent. Offset is the
+        /// distance already taken up by earlier buttons, so each new button goes further left.
+        /// </summary>
+        private sealed class PictureBoxFactory
+        {
+            public string ImagePath;
+            public Control Parent;
+            public int Offset;
+            internal void ReleaseImage()
+            {
+                Cinder3.eca1be15dda8420c2373091f2099d2567d0(ImagePath);
+            }
+
+            /// <summary>
+            /// The image comes from an embedded resource named by resourceName. onClick is wrapped
+            /// in a handler object that is bound to the button's click.
+            /// </summary>
+            internal PictureEdit CreatePictureEdit(string resourceName,
+                string toolTip, System.Action onClick)
+            {
+                ControlExtensions.ec8fe2e7cfbaf620b2bf9aa180a5f5fb980 clickHandler = new ControlExtensions.ec8fe2e7cfbaf620b2bf9aa180a5f5fb980();
+                clickHandler.ece09d91bfd6068b4c82c592e715e6da850 = onClick;
+                PictureEdit created = CalmEmberHolder.eca1be15dda8420c2373091f2099d2567d0();
+                HolderBravo.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
+                    (AnchorStyles)ResourceData.ReadInt32(97536));
+                SingletonHolder0505.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
+                    Holder12113.eca1be15dda8420c2373091f2099d2567d0(
+                        ReflectionExtensions.OpenEmbeddedResource(
+                            IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(),
+                            resourceName)));
+                Nickel.ec2d74bf3d0b90b77cdf0b75d79b761a960(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
+                SelfHolder023.ec2d74bf3d0b90b77cdf0b75d79b761a960(created, InstanceHolder0043.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent));
+                PictureEdit pictureEdit = created;
+                Holder282.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec76a46bff5634fd1a1dbf1d229c1714140.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
+                InstanceHolder09610.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, InstanceHolder0256.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)));
+                SlotHolder1262.ec2d74bf3d0b90b77cdf0b75d79b761a960(SelfInstanceHolder091.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent), pictureEdit);
+                PictureEdit placed = pictureEdit;
+                Size parentSize = CeilingScanner.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent);
+                // The left edge is the parent width minus the button width minus Offset. For
+                // example, a parent 400 wide and a 16-wide button with Offset 0 give x = 384.
+                GroupExpansionStore.ec2d74bf3d0b90b77cdf0b75d79b761a960(placed,
+                    InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref parentSize) -
+                    ec773791511fd33126088b3c75b497caf40.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) -
+                    Offset);
+                Holder0036.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit,
+                    ResourceData.ReadInt32(97548));
+                SelfInstanceHolder13.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit);
+                ButtonClickBinder.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, new System.EventHandler(clickHandler.ec7aaa493d22bba95a99b14d3858f5cf0d0));
+                // A tooltip is attached only for a non-empty text, so null or empty leaves the
+                // button without one.
+                if (!StringExtensions.IsNullOrEmpty(toolTip))
+                {
+                    Kelp2.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, toolTip);
+                }
+                // Offset grows by this button's width plus a fixed gap, so the next button sits to
+                // the left without overlapping. In the example, the next button's left edge moves
+                // 16 plus the gap further left.
+                Offset += ec773791511fd33126088b3c75b497caf40.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) + ResourceData.ReadInt32(97552);
+                return pictureEdit;
+            }
+        }
+
+        /// <summary>
+        /// Answers the help key for a form. The prompt text is built from a string resource and a
+        /// value read from the form.
+        /// </summary>
+        private sealed class HelpRequestHandler
+        {
+            public XtraForm Form;
+            public ControlExtensions.PictureBoxFactory PictureFactory;
+
+            internal void OnHelpRequested(object sender,
+                HelpEventArgs helpEvent)
+            {
+                bool? answer = ec2ff3962b2a97df423586c64c06fad1fa0.ecae4233b98acb74225de463f010cfc3240(
+                    Canyon3.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(375063),
+                        ComboBoxValueReader.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form)),
+                    ResourceData.ReadInt32(97556) != 0);
+                // A flag on the help event is set after the answer is returned, and then the
+                // factory's image is released.
+                Slot0992.ec2d74bf3d0b90b77cdf0b75d79b761a960(helpEvent, ResourceData.ReadInt32(97560) != 0);
+                PictureFactory.ReleaseImage();
+            }
+        }
+
+        /// <summary>
+        /// Each closed generic type has its own Instance and Callback, because static fields in a
+        /// generic class are kept separately for each T.
+        /// </summary>
+        [Serializable]
+        private sealed class DateTimeSetter<T>
+        {
+            public static readonly ControlExtensions.DateTimeSetter<T> Instance =
+                new ControlExtensions.DateTimeSetter<T>();
+
+            public static Action<T, System.DateTime> Callback;
+
+            internal void Set(T target, System.DateTime value)
+            {
+            }
+        }
+
+        [Serializable]
+        private sealed class DoubleSetter<T>
+        {
+            public static readonly ControlExtensions.DoubleSetter<T> Instance =
+                new ControlExtensions.DoubleSetter<T>();
+
+            public static Action<T, double> Callback;
+
+            internal void Set(T target, double value)
+            {
+            }
+        }
+
+        [Serializable]
+        private sealed class DecimalSetter<T>
+        {
+            public static readonly ControlExtensions.DecimalSetter<T> Instance =
+                new ControlExtensions.DecimalSetter<T>();
+
+            public static Action<T, decimal> Callback;
+
+            internal void Set(T target, decimal value)
+            {
+            }
+        }
+
+        [Serializable]
+        private sealed class IntSetter<T>
+        {
+            public static readonly ControlExtensions.IntSetter<T> Instance =
+                new ControlExtensions.IntSetter<T>();
+
+            public static Action<T, int> Callback;
+
+            internal void Set(T target, int value)
+            {
+            }
+        }
+
+        [Serializable]
+        private sealed class BoolSetter<T>
+        {
+            public static readonly ControlExtensions.BoolSetter<T> Instance =
+                new ControlExtensions.BoolSetter<T>();
+
+            public static Action<T, bool> Callback;
+
+            internal void Set(T target, bool value)
+            {
+            }
+        }
+
+        [Serializable]
+        private sealed class StringSetter<T>
+        {
+            public static readonly ControlExtensions.StringSetter<T> Instance =
+                new ControlExtensions.StringSetter<T>();
+
+            public static Action<T, string> Callback;
+
+            internal void Set(T target, string value)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Transform and Filter are static per T, the same as in the setter holders above. Identity
+        /// returns its input unchanged.
+        /// </summary>
+        [Serializable]
+        private sealed class StringTransforms<T> where T : new()
+        {
+            public static readonly ControlExtensions.StringTransforms<T> Instance =
+                new ControlExtensions.StringTransforms<T>();
+
+            public static Func<string, string> Transform;
+            public static Func<string, bool> Filter;
+
+            internal string Identity(string value)
+            {
+                return value;
+            }
+
+            /// <summary>
+            /// The result comes from a resource value and does not depend on the argument.
+            /// </summary>
+            internal bool Matches(string value)
+            {
+                return ResourceData.ReadInt32(97480) != 0;
+            }
+        }
+
+        /// <summary>
+        /// Test returns true for the items that ChangeTrackerGrid.HasStatusInfo accepts. Predicate
+        /// is kept separately for each T.
+        /// </summary>
+        [Serializable]
+        private sealed class PredicateCache<T> where T : class, IStatusProvider
+        {
+            public static readonly ControlExtensions.PredicateCache<T> Instance =
+                new ControlExtensions.PredicateCache<T>();
+
+            public static Func<T, bool> Predicate;
+
+            internal bool Test(T item)
+            {
+                return ChangeTrackerGrid.HasStatusInfo(item);
+            }
+        }
+
+        [Serializable]
+        private sealed class ActionCache<T> where T : class, IStatusProvider
+        {
+            public static readonly ControlExtensions.ActionCache<T> Instance =
+                new ControlExtensions.ActionCache<T>();
+
+            public static Action<T> Callback;
+
+            internal void Invoke(T item)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace alleBex.Core.Revit.Integration
+{
+  #region Namespaces
+using System;
+#endregion
+
+  /// <summary>
+  /// Members have implicit values, so Project is 0 and the default.
+  /// </summary>
+  [Serializable]
+  public enum SelectionScope
+  {
+    Project,
+
+    View,
+
+    Selection,
+
+    Prompt
+  }
+}

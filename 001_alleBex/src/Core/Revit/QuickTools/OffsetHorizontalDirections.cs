@@ -1,0 +1,20 @@
+#region Namespaces
+using System;
+using System.ComponentModel;
+using System.Windows.Markup;
+#endregion
+
+namespace alleBex.Core.Revit.QuickTools
+{
+  /// <summary>
+  /// Explicit values fix each member's number, so renumbering alters stored meanings.
+  /// </summary>
+  [Serializable]
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  public enum OffsetHorizontalDirections
+  {
+    Left = 0,
+
+    Right = 1
+  }
+}

@@ -1,0 +1,26 @@
+using alleBex.Revit.PreFabUtils;
+
+namespace alleBex.Core.Revit.Spooling.Forms
+{
+    internal sealed class SpoolRenameData
+    {
+        public SpoolRenameData()
+        {
+
+        }
+
+        public SpoolManagerDataBase Spool { get; set; }
+
+        public SheetInfo PreFabPackage { get; set; }
+
+        public string OldName { get; set; }
+
+        /// <summary>
+        /// Whichever of PreFabPackage or Spool is null shows as empty brackets, e.g. "Package[]
+        /// Sheet[12]".
+        /// </summary>
+        public string DisplayName => $"Package[{this.PreFabPackage?.PackageNumber}] Sheet[{this.Spool?.SheetNumberClean}]";
+
+        public string NewName { get; set; }
+    }
+}

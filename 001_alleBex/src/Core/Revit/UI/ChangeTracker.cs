@@ -1,0 +1,168 @@
+namespace alleBex.Core.Revit.UI
+{
+   using System;
+   using System.ComponentModel;
+   using System.Windows;
+
+   /// <summary>
+   /// Internally used object to represent the UI state of an element.
+   /// </summary>
+   [EditorBrowsable(EditorBrowsableState.Never)]
+   public class ChangeTracker
+   {
+      #region Fields
+      internal ChangeTracker(bool isNew, Func<string> validation = null)
+      {
+        this.IsNew = isNew;
+        this.Validation = validation;
+      }
+
+      internal event Action Changed;
+
+      internal void RaiseChanged()
+      {
+         this.Changed?.Invoke();
+      }
+
+      #region State 
+      private ChangeTrackerState StateValue { get; set; }
+
+      internal ChangeTrackerState State
+      {
+         // IsNew outranks the stored value, and a non-empty ErrorText reports Invalid even when
+         // the stored value is Changed or NoChange.
+         get
+         {
+            if (this.IsNew)
+            {
+               return ChangeTrackerState.New;
+            }
+            else if (!string.IsNullOrEmpty(this.ErrorText))
+            {
+               return ChangeTrackerState.Invalid;
+            }
+            else
+            {
+               return this.StateValue;
+            }
+         }
+
+         set
+         {
+            // Precedence when writing State: Deleted is sticky, then Computed, then New, then an
+            // error forces Invalid; any other value except NoChange is stored as Changed.
+            if (this.State == ChangeTrackerState.Deleted || value == ChangeTrackerState.Deleted)
+            {
+               value = ChangeTrackerState.Deleted;
+            }
+            else if (this.IsComputed || value == ChangeTrackerState.Computed)
+            {
+               // Once an element is computed or new, IsComputed or IsNew is set and stays set, so
+               // it can never return to NoChange through State.
+               this.IsComputed = true;
+               value = ChangeTrackerState.Computed;
+            }
+            else if (this.IsNew || value == ChangeTrackerState.New)
+            {
+               this.IsNew = true;
+               value = ChangeTrackerState.New;
+            }
+            else if (!string.IsNullOrEmpty(this.ErrorText))
+            {
+               value = ChangeTrackerState.Invalid;
+            }
+            else if (value != ChangeTrackerState.NoChange)
+            {
+               value = ChangeTrackerState.Changed;
+            }
+
+            // Listeners are raised only when the stored value really changes, so writing the same
+            // state again is silent.
+            if (this.StateValue != value)
+            {
+               this.StateValue = value;
+               this.RaiseChanged();
+            }
+            // Writing State always ends by re-running Validation, which can assign ErrorText,
+            // whose setter writes State again. That loop only stops because ErrorText changes only
+            // when the new text differs.
+            var update = this.Validate();
+         }
+      }
+      #endregion
+
+      #region StatusText
+      private string StatusTextValue { get; set; }
+
+      internal string StatusText
+      {
+         get
+         {
+            return this.StatusTextValue;
+         }
+
+         set
+         {
+           if (!string.Equals(this.StatusTextValue, value))
+           {
+             this.StatusTextValue = value;
+             this.RaiseChanged();
+           }
+         }
+      }
+      #endregion
+
+      #region ExternalErrorMessage
+      internal string ExternalErrorMessage { get; set; }
+      #endregion
+
+      #region ErrorText
+      private string ErrorMessageValue { get; set; }
+
+      internal string ErrorText
+      {
+         get
+         {
+            return this.ErrorMessageValue;
+         }
+
+        set
+        {
+          if (!string.Equals(this.ErrorMessageValue, value))
+          {
+            this.ErrorMessageValue = value;
+
+            // reflect to State
+            this.State = this.State;
+            this.RaiseChanged();
+          }
+        }
+      }
+      #endregion
+
+      #region Validation
+      public Func<string> Validation { get; set; }
+      #endregion
+
+      #region IsNew
+      public bool IsNew { get; set; }
+      #endregion
+
+      #region IsComputed
+      public bool IsComputed { get; set; }
+      #endregion
+
+      internal bool Validate()
+      {
+         // Without a Validation delegate, ErrorText is left as it was and only the current text
+         // decides the result.
+         if (this.Validation != null)
+         {
+           this.ErrorText = this.Validation();
+         }
+
+         return string.IsNullOrEmpty(this.ErrorText);
+      }
+      #endregion
+   }
+}

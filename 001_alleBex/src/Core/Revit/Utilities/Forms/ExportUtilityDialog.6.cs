@@ -1,0 +1,67 @@
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraReports;
+using DevExpress.XtraReports.UI;
+using alleBex.Core.Revit.SelectionFilter;
+using alleBex.DevEx;
+using alleBex.DevEx.Forms;
+using System;
+using System.ComponentModel;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Document = Autodesk.Revit.DB.Document;
+using View = Autodesk.Revit.DB.View;
+using static alleBex.Core.Revit.Utilities.Modules.Levels.ConstructionHelper;
+
+namespace alleBex.Core.Revit.Utilities.Forms
+{
+    internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurationProvider<ExportUtilityConfigurationData>, ICommandInfo
+    {
+        private PreviewItem[] BuildPreviewItems()
+        {
+            // The prefix uses the current culture's short date and short time formats. Date comes
+            // before time with no separator between them, and the prefix is empty when neither box
+            // is checked.
+            var selection = new
+            {
+                selectedSourceItems = this.SourceItemsGridView.GetDataSourceItems<SourceItem>().Select(i => i.Source).ToArray(),
+                sourceFilters = this.lfc_filterOptions.Options.Where(f => f is ExportSourceFilter).Select(f => (f as ExportSourceFilter).Filter).ToArray(),
+                destinations = this.lfc_documentOptions.Options.Where(o => o is ExportDestination && (o as ExportDestination).Document != null).ToArray(),
+                appendTimestamp = (this.AppendDateCheckEdit.Checked ? DateTime.Now.ToShortDateString() : "") +
+                                (this.AppendTimeCheckEdit.Checked ? DateTime.Now.ToShortTimeString()   : ""),
+            };
+
+            // Only views that are printable, not templates and able to be printed get an entry.
+            // Each name is the prefix, the sheet number, "_" and the view name. With no prefix,
+            // sheet "A101" and view "Plan" give "A101_Plan".
+            return this.svc_transactionViews.Where(live_view => live_view.IsPrintable && !live_view.IsTemplate && live_view.CanBePrinted)
+                                            .Select(live_view => new PreviewItem
+                                            {
+                                                ExportName = string.Concat(selection.appendTimestamp, live_view.GetParameter<string>("Sheet Number"), "_", live_view.GetParameter<string>("View Name")),
+                                                ExportView = live_view,
+                                            })
+                                            .ToArray();
+        }
+
+        /// <summary>
+        /// Scale is shown as a ratio, so a view scale of 100 displays as "1/100". SheetName holds
+        /// the view's own name only when the view is a ViewSheet.
+        /// </summary>
+        private static SourceItem CreateSourceItem(View source_view) => new SourceItem
+        {
+            Source    = source_view.ToSource()               ,
+            ViewName  = source_view.Name                     ,
+            Category  = source_view.Category.Name           ,
+            ViewScale = $"1/{source_view.Scale}"             ,
+            SheetName = source_view switch
+            {
+                ViewSheet value => value.Name,
+                _               => StringHolder.Text
+            },
+        };
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    /// <summary>
+    /// Pairs a run with one of its elements.
+    /// </summary>
+    internal sealed record ElementRun(BranchRoute Run, InsulatedSegment ElementInfo);
+}

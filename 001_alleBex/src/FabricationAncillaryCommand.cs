@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using alleBex.Core.Revit.Integration.API;
+
+namespace alleBex
+{
+    /// <summary>
+    /// Manual transaction mode means Revit opens no transaction for this command, so any model
+    /// change made here must open its own.
+    /// </summary>
+    [Transaction(TransactionMode.Manual)]
+    [Regeneration(RegenerationOption.Manual)]
+    internal sealed class FabricationAncillaryCommand : ExternalCommandBase
+    {
+        protected override string ButtonText
+        {
+            get { return InstanceHolder0555.eca1be15dda8420c2373091f2099d2567d0(); }
+        }
+
+        protected override string DisplayName
+        {
+            get { return StaticHolder1211.eca1be15dda8420c2373091f2099d2567d0(); }
+        }
+
+        public override string HelpUrl
+        {
+            get { return StringResource.ReadString(277066); }
+        }
+
+        public override Stream IconResource
+        {
+            get
+            {
+                return
+                    ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(), StringResource.ReadString(277179));
+            }
+        }
+
+        /// <summary>
+        /// The listing step runs only when the pick call returns true. The result returned
+        /// afterwards does not depend on whether anything was picked.
+        /// </summary>
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            Predicate<Element>[] filters = ElementPredicateArrayFactory.CreateArray(ResourceData.ReadInt32(58148));
+            // Only one slot of the predicate array is filled here. It limits picking to elements
+            // whose built-in category passes the check.
+            filters[ResourceData.ReadInt32(58152)] =
+                element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.eca1be15dda8420c2373091f2099d2567d0(), RevitExtensions2.GetBuiltInCategory(element));
+            IEnumerable<Element> selected;
+            if (ElementPicker.ec1ed5d8be002c138ac29ccc1696df40010(new ElementSelectionFilter(filters),
+                StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.eca1be15dda8420c2373091f2099d2567d0(),
+                out selected, null, ResourceData.ReadInt32(58160) != 0,
+                ResourceData.ReadInt32(58164) != 0))
+            {
+                ListAncillaryUsages(selected);
+            }
+            return (Result) ResourceData.ReadInt32(58168);
+        }
+
+        internal static void ListAncillaryUsages(IEnumerable<Element> elements)
+        {
+            // OfType keeps only fabrication parts, so other picked elements are dropped without
+            // notice. The count test below then decides whether there is enough to list.
+            FabricationPart[] parts = elements.OfType<FabricationPart>().ToArray();
+            if (parts == null || (int) FabricationPartLengthReader.GetLength(parts) <= ResourceData.ReadInt32(58172)) return;
+            // This key array drives both the extra columns and the per-row values. Keeping one
+            // array keeps each value under its own column.
+            string[] keys =
+                ReflectionExtensions.ec0c0782ba2b8d86d2970b65887dd8dad20<string>(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof (SpecialParameterNameKeys).TypeHandle))
+                    .Where(new Func<string, bool>(SpecialParameterNameKeys.IsFabAncillaryKey))
+                    .ToArray();
+            // The three fixed columns must be added before the key columns. Each row's values list
+            // the part's three fields first and the key values after, in the same order.
+            DataTable table = Kestrel4.eca1be15dda8420c2373091f2099d2567d0();
+            Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0());
+            // This column is typed from the long type handle. The same column is read back later
+            // to pick the model elements, so its values must convert to that type.
+            DuskyEmberHolder.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0(),
+                TypeResolver.eca1be15dda8420c2373091f2099d2567d0(LongTypeHandle.GetTypeHandle()));
+            Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), EagerOrbitHolder.eca1be15dda8420c2373091f2099d2567d0());
+            SequenceIterators.ec08d98c6c3684a4f88acc23b3ca8545f80<string>(keys, key =>
+            {
+                string columnName;
+                // Only the first piece of the split key becomes the column header.
+                RevitExtensions2.SplitFirst(
+                    ecd149f4ea336a386f4e70d7dbb3ee6c760.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder0028.eca1be15dda8420c2373091f2099d2567d0(), key),
+                    out columnName);
+                Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), columnName);
+            });
+            // Each part may yield any number of rows. There is one row per ancillary usage, so a
+            // part with no usages adds no row.
+            for (int index = ResourceData.ReadInt32(58176); index < (int) FabricationPartLengthReader.GetLength(parts); index += ResourceData.ReadInt32(58180))
+            {
+                FabricationPart part = parts[index];
+                // The enumerator is disposed in the finally block even if reading a usage throws,
+                // matching what a foreach would do.
+                IEnumerator<FabricationAncillaryUsage> usages = SingletonHolder0519.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder0062.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
+                try
+                {
+                    while (ViewFilter.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages))
+                    {
+                        FabricationAncillaryUsage usage = SelfHolder1145.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages);
+                        List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.eca1be15dda8420c2373091f2099d2567d0();
+                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, SingletonHolder1189.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
+                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        // The second value is used when the first comes back empty.
+                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.ec2d74bf3d0b90b77cdf0b75d79b761a960(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        SequenceIterators.ec08d98c6c3684a4f88acc23b3ca8545f80<string>(keys,
+                            key => InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, SingletonHolder0736.eca1be15dda8420c2373091f2099d2567d0(part,
+                                usage, key, ResourceData.ReadInt32(110008) != 0, "")));
+                        InstanceHolder11813.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table),
+                            SelfInstanceHolder33.ec2d74bf3d0b90b77cdf0b75d79b761a960(values));
+                    }
+                }
+                finally
+                {
+                    if (usages != null)
+                    {
+                        InstanceHolder0177.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages);
+                    }
+                }
+            }
+            // A fresh instance is created only to supply the dialog's title, icon and help link.
+            FabricationAncillaryCommand command = new FabricationAncillaryCommand();
+            // Distinct removes repeated keys, so each chosen row is counted and selected once.
+            string[] selectedKeys =
+                ((IEnumerable<string>) KnotTyer.eca1be15dda8420c2373091f2099d2567d0(table, null,
+                    command.CommandName,
+                    (InstanceHolder0163.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)) == 0)
+                        ? ec36a2b9e0e383092774c8497a04a9e7da0.eca1be15dda8420c2373091f2099d2567d0()
+                        : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.eca1be15dda8420c2373091f2099d2567d0(),
+                            SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
+                    ResourceData.ReadInt32(58184) != 0,
+                    ReflectionExtensions.ToIcon(SelfInstanceHolder95.ec2d74bf3d0b90b77cdf0b75d79b761a960(command)), command.HelpUrl))
+                    .Distinct().ToArray();
+            // A null result skips both the selection and the notice.
+            if (selectedKeys != null)
+            {
+                if ((int) StringArrayLengthReader.GetLength(selectedKeys) > ResourceData.ReadInt32(58188))
+                {
+                    // Each chosen key is matched to the first row whose first column equals it.
+                    // First throws if no row matches, so keys must come from this same table.
+                    IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)).Cast<DataRow>();
+                    StaticHolder862.eca1be15dda8420c2373091f2099d2567d0(SequenceIterators.eccca60da53ab2cf833c9ba59ed8a964290(
+                        selectedKeys.Select<string, object>(
+                            key => SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(rows.First(
+                                row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
+                                    StringCaster.Cast(SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(row,
+                                        ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0())), key)),
+                                SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0())).Cast<int>(),
+                        StringResource.ReadString(19510)));
+                    // The notice reports the number of distinct chosen keys, not the number of
+                    // table rows. For example, three chosen rows with two different keys report 2.
+                    Dialogs.ShowNotice(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(ec960c684eb8d0b91ee6b96478670987010.eca1be15dda8420c2373091f2099d2567d0(),
+                        (object) (int) StringArrayLengthReader.GetLength(selectedKeys), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
+                        command.CommandName);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Autodesk.Revit.UI;
+using alleBex.Core.Revit.FamilyBrowser;
+using alleBex.Core.Revit.FamilyBrowser.Properties;
+
+namespace alleBex
+{
+    internal class FamilyBrowserPane : PaneProviderBase<FamilyBrowserControl>
+    {
+        private static string? _ProvidedPaneId;
+
+        public FamilyBrowserPane() { }
+
+        public static string ProvidedPaneId
+        {
+            // The null-forgiving read returns null if nothing has been assigned yet.
+            get => _ProvidedPaneId!;
+            set => _ProvidedPaneId = value;
+        }
+
+        public override string Title => Strings.TITLE;
+
+        public override string Label => Resources.DESCRIPTION;
+
+        /// <summary>
+        /// Creates a new command object on each read just to get its name.
+        /// </summary>
+        public override string Title2 => new FamilyBrowserPaneCommand().CommandName;
+
+        public override DockPosition Position => DockPosition.Tabbed;
+
+        /// <summary>
+        /// A new DockablePaneId is built on every read from FamilyBrowserPaneId.
+        /// </summary>
+        public override DockablePaneId PaneId => new(FamilyBrowserPaneId);
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
+using Autodesk.Revit.DB;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Mechanical.Revit.Settings;
+
+namespace alleBex.Mechanical.Revit.Spooling.Forms;
+
+internal sealed class SpoolManagerData : SpoolManagerDataBase
+{
+    public SpoolManagerData()
+    {
+    }
+
+    private Lazy<string> LazyService { get; set; }
+
+    public string PageName => LazyService.Value;
+
+    public override void OnStartup(AssemblyInstance spool)
+    {
+        // Defers the service lookup until the grid first reads PageName, then caches it for this
+        // entry.
+        LazyService = new Lazy<string>(Evaluate);
+    }
+
+    public override void BuildGridColumns<ElementType2>(GridView grid, BulkUpdateToolbar<ElementType2> toolbar, Document doc)
+    {
+        GridColumnCollection columns = grid.Columns;
+        // The column is bound by the PageName member name and is read-only; the service is changed
+        // through the toolbar button.
+        columns.AddVisible(this.GetMemberName(x => x.PageName), Properties.Resources.Service).OptionsColumn.AllowEdit = false;
+
+        GenerateColumns(grid, toolbar, doc.LoadConfiguration<MechanicalProjectParametersConfigurationData>().Parameters);
+    }
+
+    public override void AddSpoolMenuButton(Bar toolbar, GridView gv, Document doc, Func<SpoolManagerDataBase[]> GetSelectedEntries)
+    {
+        BarButtonItem bb = new BarButtonItem(toolbar.Manager, Properties.Resources.EditService);
+        bb.ImageOptions.Image = ResourceImages.ResourceImage142667;
+        bb.ItemClick += (_, _) =>
+        {
+            SetCADParameterToEverySelectedEntry(GetSelectedEntries().Cast<SpoolManagerData>().ToArray());
+        };
+        ToolbarCommandRegistry.Instance.Register(new ToolbarCommand("Edit Service", bb.Caption));
+        _ = toolbar.AddItem(bb);
+    }
+
+    /// <summary>
+    /// Writes the service to every member of every selected spool. With exactly one spool selected,
+    /// it reapplies that spool's own service; with several or none, it writes an empty string
+    /// instead.
+    /// </summary>
+    private static void SetCADParameterToEverySelectedEntry(SpoolManagerData[] spools)
+    {
+        spools.SelectMany(x => x.Spool.GetAssemblyMembers()).SetService(spools.Length == 1 ? spools.First().PageName : string.Empty);
+    }
+
+    public override void RenameSpools(Document doc, SpoolRenameData spoolRenameData)
+    {
+        AssemblyInstance[] array = Spool.GetConnectedAssemblies();
+        for (int i = 0; i < array.Length; i++)
+        {
+            AssemblyInstance item = array[i];
+            // Checks the indexed labels for indexes 0 to 9 only.
+            for (int index = 0; index < 10; index++)
+            {
+                string parameterName = AssemblyTagging.FormatIndexedLabel(index);
+                // A prefix match, so an old number of "A1" also matches a value of "A10". Each
+                // match is written in its own AcceptChanges call.
+                if (item.GetParameterValueOrDefault<string>(parameterName, null, ParameterScope.Instance).StartsWithOrdinal(spoolRenameData.OldCADNumber))
+                {
+                    _ = doc.AcceptChanges("", () => item.SetParameterValue(parameterName, spoolRenameData.NewCADNumberComplete, false, ParameterScope.Instance));
+                }
+            }
+        }
+    }
+
+    public override string[] GetSpoolNames()
+    {
+        return ((IEnumerable<string>)DocumentProvider.ActiveDocument.GetPropertiesData().SpoolParameters.Names).ToArray();
+    }
+
+    private string Evaluate()
+    {
+        return ((IEnumerable<Element>)((AssemblyInstance)Spool).GetMemberIds().ToElements()).GetServiceName();
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Concurrent;
+using System.Windows.Input;
+
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+
+namespace alleBex
+{
+  internal static partial class ElementPicker
+    {
+        [Serializable]
+        internal sealed class SelectionCache
+        {
+            public static readonly SelectionCache Instance = new SelectionCache();
+
+            public static Func<Element, Reference> referenceSelector;
+
+            public static Func<Element, Reference> referenceByIdSelector;
+
+            public static Func<bool> escapeKeyCheck;
+
+            public static Func<bool> enterKeyCheck;
+
+            public static Func<WindowInfo, bool> elementFilter;
+
+            /// <summary>
+            /// Both reference converters make the same call. They are kept as separate cached
+            /// delegates, one for element input and one for id input.
+            /// </summary>
+            internal Reference ToReference(Element element)
+            {
+                return StaticHolder1025.eca1be15dda8420c2373091f2099d2567d0(element);
+            }
+
+            internal Reference ToReferenceOfElement(Element element)
+            {
+                return StaticHolder1025.eca1be15dda8420c2373091f2099d2567d0(element);
+            }
+
+            internal bool IsEscapePressed()
+            {
+                // Escape counts only when the key test passes and the foreground window passes the
+                // holder check against the main window. When the key test fails, the result is a
+                // fixed resource flag.
+                if (Holder084.eca1be15dda8420c2373091f2099d2567d0((Key)ResourceData.ReadInt32(112952)))
+                {
+                    return SlotHolder0852.eca1be15dda8420c2373091f2099d2567d0(NativeMethods.GetForegroundWindow(), InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.ec606053a091dd504533cad082cfeb6eb70));
+                }
+                return ResourceData.ReadInt32(112956) != 0;
+            }
+
+            internal bool IsEnterPressed()
+            {
+                return SingletonHolder0816.eca1be15dda8420c2373091f2099d2567d0((Key)ResourceData.ReadInt32(112960));
+            }
+
+            /// <summary>
+            /// Uses an ordinal, culture-independent prefix test of the window's text against a
+            /// resource string.
+            /// </summary>
+            internal bool IsMatchingElement(WindowInfo window)
+            {
+                return StringExtensions.StartsWithOrdinal(InstanceHolder12116.eca1be15dda8420c2373091f2099d2567d0(ref window), StringResource.ReadString(383293));
+            }
+        }
+    }
+}
