@@ -70,6 +70,8 @@ namespace alleBex
     internal sealed class SingletonHolder0829
     {
         protected internal static readonly SingletonHolder0829 Empty;
+
+        internal static int Invoke(System.Collections.Generic.EqualityComparer<string> comparer, string value) => comparer.GetHashCode(value);
     }
 
     internal sealed class SingletonHolder0839
@@ -144,6 +146,8 @@ namespace alleBex
     internal sealed class SingletonHolder0959
     {
         internal static readonly SingletonHolder0959 Instance;
+
+        internal static Setting<System.Func<Autodesk.Revit.DB.Document, string, string>> Invoke() => alleBex.Core.Revit.Integration.API.ResolveFabAncillaryDescription;
     }
 
     internal sealed class SingletonHolder0969
@@ -232,20 +236,20 @@ namespace alleBex
         internal static readonly SingletonHolder11111 Instance;
     }
     /// <summary>
-    /// Member values follow declaration order from zero: Closed is 0, Opened is 4,
-    /// SynchronizedWithCentral is 12 and FamilyLoading is 15. Inserting or reordering names
+    /// Member values follow declaration order from zero: DocumentClosed is 0, DocumentOpened is 4,
+    /// DocumentSynchronizedWithCentral is 12 and FamilyLoadingIntoDocument is 15. Inserting or reordering names
     /// renumbers every later member, so any stored or compared integer value would then map to a
     /// different state. Add new members at the end.
     /// </summary>
     internal enum DocumentLifecycleState
     {
        /// <summary>
-       /// Since Closed is 0, a field or array slot of this type that is never assigned reads as
-       /// Closed. Most stages come as a pair, an in-progress form (Opening, Saving) and a finished
-       /// form (Opened, Saved). Closed/Closing and Created/Creating are examples. SavedAs and
-       /// SavingAs are kept apart from Saved and Saving.
+       /// Since DocumentClosed is 0, a field or array slot of this type that is never assigned
+       /// reads as DocumentClosed. Most stages come as a pair, an in-progress form (Opening,
+       /// Saving) and a finished form (Opened, Saved). SavedAs and SavingAs are kept apart from
+       /// Saved and Saving. The names are those of the host events that raise them.
        /// </summary>
-       Closed, Closing, Created, Creating, Opened, Opening, Printed, Printing, Saved, SavedAs, Saving, SavingAs, SynchronizedWithCentral, SynchronizingWithCentral, FamilyLoaded, FamilyLoading
+       DocumentClosed, DocumentClosing, DocumentCreated, DocumentCreating, DocumentOpened, DocumentOpening, DocumentPrinted, DocumentPrinting, DocumentSaved, DocumentSavedAs, DocumentSaving, DocumentSavingAs, DocumentSynchronizedWithCentral, DocumentSynchronizingWithCentral, FamilyLoadedIntoDocument, FamilyLoadingIntoDocument
     }
 
     internal sealed class SingletonHolder11211

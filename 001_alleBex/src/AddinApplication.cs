@@ -80,7 +80,7 @@ namespace alleBex
                         target.profileName = profileNames[index];
                         var applier = new AddinApplication.ProfileApplier();
                         applier.target = target;
-                        StaticHolder91.Call().Info(
+                        StaticHolder91.Call().LogInfo(
                             Canyon3.Call(
                                 StringResource.ReadString(117326),
                                 applier.target.profileName));
@@ -89,7 +89,7 @@ namespace alleBex
                         if (applier.target.FindDefinition(applier.configuration) !=
                             null)
                         {
-                            StaticHolder91.Call().Info(
+                            StaticHolder91.Call().LogInfo(
                                 StringResource.ReadString(117401));
                             // Returning here ends the whole method, not just this name, so any
                             // names after the first one already in the document are never
@@ -98,7 +98,7 @@ namespace alleBex
                             return;
                         }
 
-                        StaticHolder91.Call().Info(
+                        StaticHolder91.Call().LogInfo(
                             StringResource.ReadString(117434));
                         DataProfileDefinition definition = applier.target.FindDefinition(
                             LibraryDataFactory
@@ -111,7 +111,7 @@ namespace alleBex
                         // operation as failed, but the loop goes on to the next name.
                         if (definition == null)
                         {
-                            StaticHolder91.Call().Warn(
+                            StaticHolder91.Call().LogWarn(
                                 SingletonHolder055.Call(
                                     StringResource.ReadString(117557),
                                     applier.target.profileName,
@@ -120,7 +120,7 @@ namespace alleBex
                         }
                         else
                         {
-                            StaticHolder91.Call().Info(
+                            StaticHolder91.Call().LogInfo(
                                 StringResource.ReadString(117681));
                             // The library definition is appended to the definitions already in the
                             // document configuration and written back as a new array, so earlier
@@ -207,7 +207,7 @@ namespace alleBex
                     // delegate is cached in DelegateCache.ResetCacheAction so the same instance is
                     // reused. When it runs, SubscribeCacheLogging reports the collected errors and
                     // then replaces the stored entry.
-                    Holder0744.Call().Register(
+                    Holder0744.Call().Subscribe(
                         StringResource.ReadString(117815),
                         DelegateCache.ResetCacheAction ?? (DelegateCache.ResetCacheAction =
                             new Action(DelegateCache.Instance.SubscribeCacheLogging)));
@@ -273,7 +273,7 @@ namespace alleBex
             if (!RevitExtensions2.IsValidDocument(document,
                     ResourceData.ReadInt32(24516) != 0))
                 return (null, null);
-            StaticHolder91.Call()?.Info(
+            StaticHolder91.Call()?.LogInfo(
                 Canyon3.Call(
                     StringResource.ReadString(117888), ColorizerSettingsKey.KeyName));
             PropertiesPanelProfileData[] panelProfiles =
@@ -352,7 +352,7 @@ namespace alleBex
                 hideEmpty = original.hideEmpty;
             }
 
-            protected System.Type EqualityContract
+            internal System.Type EqualityContract
             {
                 get { return TypeResolver.Call(typeof(AddinApplication.ProfileKey).TypeHandle); }
             }

@@ -31,7 +31,7 @@ namespace alleBex
             if (View.GetRow(e.RowHandle) is ElementType2)
             {
                 var info = GetColumnInfo(e.Column);
-                if (info.IsOrderColumn)
+                if (info.IsOrdered)
                 {
                     // Batches all the rewrites into one repaint. EndUpdate must run on every path,
                     // or the view stays frozen.
@@ -82,7 +82,7 @@ namespace alleBex
                 {
                     if (OrderRowFilter(list[e.NewIndex]))
                     {
-                        foreach (var (column, info) in Columns.Where(pair => pair.Value.IsOrderColumn))
+                        foreach (var (column, info) in Columns.Where(pair => pair.Value.IsOrdered))
                         {
                             var property = typeof(ElementType2).GetProperty(column.FieldName);
                             // The new item is left out of the maximum so its own default value

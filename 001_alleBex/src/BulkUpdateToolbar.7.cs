@@ -19,34 +19,6 @@ namespace alleBex
     sealed partial class BulkUpdateToolbar<ElementType2> where ElementType2 : new()
 	{
 
-		ColumnView View
-		{
-			get;
-			
-		}
-
-		Dictionary<GridColumn, ColumnDescriptor> Columns
-		{
-			get;
-			
-		}
-
-		Func<ElementType2, bool> ItemReadOnlyPredicate
-		{
-			get;
-			set;
-		}
-
-		/// <summary>
-		/// Status columns are tracked separately so they can be told apart from the editable data
-		/// columns.
-		/// </summary>
-		public GridColumn PendingStatusColumn { get; }
-
-		public GridColumn ErrorStatusColumn { get; }
-
-		NavigatorCustomButton ToDataTableButton { get; set; }
-
 		void OnViewDataChanged(object sender, EventArgs e)
 		{
 			AttachListChanged();

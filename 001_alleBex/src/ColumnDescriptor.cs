@@ -29,6 +29,10 @@ namespace alleBex
 
         public bool IsForHotKeys { get; set; }
 
+        public bool IsComputed { get; set; }
+
+        public bool IsUnique { get; set; }
+
         /// <summary>
         /// Only code inside this assembly can set this, while callers elsewhere can read it.
         /// </summary>

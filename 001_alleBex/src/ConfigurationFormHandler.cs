@@ -100,14 +100,14 @@ namespace alleBex
 			// is not empty; otherwise the flow goes straight to confirmation.
 			if (!SingletonHolder642.Invoke(new TConfiguration()))
 			{
-				if (!StringExtensions.IsNullOrEmpty(Slot0882.Call().Values))
+				if (!StringExtensions.IsNullOrEmpty(Slot0882.Call().Value))
 				{
 					string format = CloudMarker.Call();
 					object[] args = ObjectArrayFactory.CreateArray(ResourceData.ReadInt32(49996));
 					args[ResourceData.ReadInt32(50000)] = ComboBoxValueReader.Invoke(OwnerForm);
 					args[ResourceData.ReadInt32(50004)] = ComboBoxValueReader.Invoke(ConfigurationFormActionControl.ExportToFileButton);
 					args[ResourceData.ReadInt32(50008)] = StaticHolder243.Invoke(new TConfiguration());
-					args[ResourceData.ReadInt32(50012)] = Slot0882.Call().Values;
+					args[ResourceData.ReadInt32(50012)] = Slot0882.Call().Value;
 					Dialogs.ShowNotice(DocumentIndex.Call(format, args), NoticeCaption.Call());
 					// After the notice, nothing is saved and no confirmation is shown.
 					return;
@@ -275,7 +275,7 @@ namespace alleBex
 				RevitConfigurationExtensions.SaveConfiguration<TConfiguration>(RevitConfigurationExtensions.ApplyFormToConfiguration<TConfiguration>(Parent.ConfigurationForm.Configuration, Parent.OwnerForm));
 				DevExpress.XtraEditors.BaseControl senderControl = BaseControlCaster.AsBaseControl(Sender);
 				// A null sender control simply leaves the control text out of the log entry.
-				UsageLog.Write(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108484) != 0);
+				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108484) != 0);
 			}
 
 			public ConfigurationFormHandler<TConfiguration> Parent;
@@ -293,9 +293,9 @@ namespace alleBex
 			{
 				// The export writes the Xml of the configuration with the form values applied, to
 				// the path read from the save dialog.
-				SingletonHolder0827.Call(SelfInstanceHolder442.Invoke(SaveDialog), RevitConfigurationExtensions.ApplyFormToConfiguration<TConfiguration>(Parent.ConfigurationForm.Configuration, Parent.OwnerForm).Xml);
+				SingletonHolder0827.Call(SelfInstanceHolder442.Invoke(SaveDialog), RevitConfigurationExtensions.ApplyFormToConfiguration<TConfiguration>(Parent.ConfigurationForm.Configuration, Parent.OwnerForm).SerializedData);
 				DevExpress.XtraEditors.BaseControl senderControl = BaseControlCaster.AsBaseControl(Sender);
-				UsageLog.Write(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108488) != 0);
+				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108488) != 0);
 			}
 
 			public ConfigurationFormHandler<TConfiguration> Parent;

@@ -11,11 +11,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTab;
 using Microsoft.CSharp.RuntimeBinder;
 using alleBex.Core.Revit;
-using alleBex.Core.Revit.Project;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Forms;
 using alleBex.Core.Revit.UI;
-using alleBex.Core.Services.Project;
 
 namespace alleBex
 {

@@ -121,6 +121,18 @@ namespace alleBex
         {
         }
 
+        /// <summary>
+        /// A setting the pane shows has changed (all of them when the name is null): a shown,
+        /// enabled pane refreshes its content.
+        /// </summary>
+        protected virtual void OnSourcePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (Provider != null && IsEnabled && Provider.IsPaneVisible())
+            {
+                RefreshContent();
+            }
+        }
+
         public virtual void OnElementsChanged(ICollection<ElementId> revitSelected)
         {
         }

@@ -11,13 +11,6 @@ namespace alleBex
 
 
 
-        // yields the three values of the tuple one after another
-        public static IEnumerable<T> ToEnumerable<T>(this (T, T, T) values)
-        {
-            yield return values.Item1;
-            yield return values.Item2;
-            yield return values.Item3;
-        }
 
 
 

@@ -6,13 +6,6 @@ namespace alleBex
 {
     internal static partial class EnumerableExtensions
     {
-        public static IEnumerable<T?> AsNullable<T>(this IEnumerable<T> source) where T : struct
-        {
-            foreach(var o in source)
-            {
-                yield return o;
-            }
-        }
 
         /// <summary>
         /// An item whose sub-sequence is empty produces no pair; the selector runs lazily, once per

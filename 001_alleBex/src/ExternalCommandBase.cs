@@ -22,6 +22,11 @@ namespace alleBex
 
         protected abstract string ButtonText { get; }
 
+        /// <summary>
+        /// The button text, for the command's name and its ribbon button.
+        /// </summary>
+        internal string ButtonLabel => this.ButtonText;
+
         public abstract string HelpUrl { get; }
 
         public abstract Stream IconResource { get; }
@@ -223,14 +228,14 @@ namespace alleBex
                 message = string.Format(SingletonHolder30.Create(), ColorizerSettingsKey.ProductName);
                 return Result.Cancelled;
             }
-            ControlExtensions.Initialize();
+            ControlExtensions.InitializeRevitComponents();
             if (this.IsFeatureEnabled)
             {
                 ControlExtensions.Tracing = true;
             }
             if (commandData == null)
             {
-                StaticHolder91.Create().Log(StringResource.ReadString(2122));
+                StaticHolder91.Create().LogInfo(StringResource.ReadString(2122));
             }
 
             string path = StringHolder.Text;
@@ -241,7 +246,7 @@ namespace alleBex
             {
                 ControlExtensions.Tracing = true;
                 string manualFileRoot = SingletonHolder004.Create(InstanceHolder0549.Create(), StringResource.ReadString(2161));
-                StaticHolder91.Create().Log(string.Concat(StringResource.ReadString(2208), manualFileRoot));
+                StaticHolder91.Create().LogInfo(string.Concat(StringResource.ReadString(2208), manualFileRoot));
                 // If the check on manualFileRoot fails, a sample selections file is written there
                 // and the command cancels, so the developer can fill in the file and run the
                 // command again.
@@ -271,14 +276,14 @@ namespace alleBex
                 AutomatedSelectionItem selectedItem = ControlExtensions.ShowSelectionDialog<AutomatedSelectionItem>(ColorizerSettingsKey.DialogOwner, ApplicationBase.MainWindowHandle, null, StringResource.ReadString(2660), string.Concat(StringResource.ReadString(2699), this.CommandName), "", selectionSource, null);
                 if (selectedItem != null)
                 {
-                    StaticHolder91.Create().Log(string.Concat(StringResource.ReadString(2734), InstanceHolder09713.Invoke(selectedItem)));
+                    StaticHolder91.Create().LogInfo(string.Concat(StringResource.ReadString(2734), InstanceHolder09713.Invoke(selectedItem)));
                     StatusReporter.Report(ValueTuple.Create<string, int>(InstanceHolder09713.Invoke(selectedItem), 3627));
                     // path is set only when an item is chosen. It is shown to the user in the
                     // finally block even when the command fails.
                     path = SingletonHolder1306.Invoke(selectedItem);
                     // The queued action reports a default tuple, which undoes the status report
                     // made just above once the queue runs.
-                    Holder0744.Create().Enqueue(StringResource.ReadString(2775), delegate {
+                    Holder0744.Create().Subscribe(StringResource.ReadString(2775), delegate {
                         ValueTuple<string, int> valueTuple = default(ValueTuple<string, int>);
                         StringIntResetter.ResetToDefault(ref valueTuple);
                         StatusReporter.Report(valueTuple);

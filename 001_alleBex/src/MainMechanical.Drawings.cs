@@ -22,7 +22,7 @@ namespace alleBex
         /// </summary>
         protected static void SetViewParameter(View view, string value)
         {
-            StaticHolder91.Invoke().Info(Canyon3.Invoke(StringResource.ReadString(48233), value));
+            StaticHolder91.Invoke().LogInfo(Canyon3.Invoke(StringResource.ReadString(48233), value));
 
             try
             {
@@ -112,7 +112,7 @@ namespace alleBex
                 return null;
             }
 
-            StaticHolder91.Invoke().Info(
+            StaticHolder91.Invoke().LogInfo(
                 SingletonHolder055.Invoke(
                     Yarrow3.Call(state.Source),
                     StringResource.ReadString(31793),
@@ -125,7 +125,7 @@ namespace alleBex
             // A null from the factory only logs a warning and adds no error entry.
             if (placement == null)
             {
-                StaticHolder91.Invoke().Warn(StringResource.ReadString(48311));
+                StaticHolder91.Invoke().LogWarn(StringResource.ReadString(48311));
                 return null;
             }
 
@@ -199,7 +199,7 @@ namespace alleBex
                         Owner = this
                     };
 
-                    StaticHolder91.Invoke().Info(Canyon3.Invoke(StringResource.ReadString(48421), TitleGetter.Call(SelfInstanceHolder69.Invoke(this))));
+                    StaticHolder91.Invoke().LogInfo(Canyon3.Invoke(StringResource.ReadString(48421), TitleGetter.Call(SelfInstanceHolder69.Invoke(this))));
 
                     SlotHolder0792.Call(StaticHolder1164.Call(UiHolder.Invoke()), SelfInstanceHolder69.Invoke(this));
                     Holder514.Invoke();
@@ -211,7 +211,7 @@ namespace alleBex
                 }
                 catch (Exception e)
                 {
-                    StaticHolder91.Invoke().Error(Canyon3.Invoke(StringResource.ReadString(48446), InstanceHolder063.Call(e)));
+                    StaticHolder91.Invoke().LogError(Canyon3.Invoke(StringResource.ReadString(48446), InstanceHolder063.Call(e)));
                 }
             }
 
@@ -224,7 +224,7 @@ namespace alleBex
         /// </summary>
         protected static void ApplyViewFilters(View view)
         {
-            StaticHolder91.Invoke().Info(Canyon3.Invoke(StringResource.ReadString(48520), TitleGetter.Call(view)));
+            StaticHolder91.Invoke().LogInfo(Canyon3.Invoke(StringResource.ReadString(48520), TitleGetter.Call(view)));
 
             FilteredElementCollector collector = Holder995.Invoke(DocumentElementSource.Invoke(SingletonHolder0246.Call(view), SingletonHolder1314.Call(view)));
 

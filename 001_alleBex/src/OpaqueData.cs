@@ -145,10 +145,10 @@ namespace alleBex
                 }
                 if (SelfInstanceHolder412.Call(resetUserSettings.ResetThemeCheckEdit))
                 {
-                    ServiceHolder73.Invoke().Values = StringResource.ReadString(4068);
+                    ServiceHolder73.Invoke().Value = StringResource.ReadString(4068);
                     // The stored theme value is written first, and the theme is then applied from
                     // that stored value.
-                    alleBex.Core.Revit.Framework.ApplicationBase.ThemeExtensions.ToggleTheme(ServiceHolder73.Invoke().Values);
+                    alleBex.Core.Revit.Framework.ApplicationBase.ThemeExtensions.ToggleTheme(ServiceHolder73.Invoke().Value);
                 }
                 if (SelfInstanceHolder412.Call(resetUserSettings.SuppressedMessagesCheckEdit))
                 {

@@ -57,13 +57,18 @@ namespace alleBex
 
         internal static Setting<bool> AllowByService { get; }
 
-        private RenumberOptionsConfigurationData RenumberOptions { get; set; }
+        internal RenumberOptionsConfigurationData RenumberOptions { get; set; }
 
-        private RenumberConfigurationData RenumberConfig { get; set; }
+        internal RenumberConfigurationData RenumberConfig { get; set; }
 
-        private RenumberConfigurationRulesData[] Rules { get; set; }
+        internal RenumberConfigurationRulesData[] Rules { get; set; }
 
-        private bool IsAutoNumbering { get; set; }
+        internal bool IsAutoNumbering { get; set; }
+
+        /// <summary>
+        /// The answer given when asked to go on with parts that no rule covers; null until asked.
+        /// </summary>
+        internal bool? PartsWithoutRulesConfirmed { get; set; }
 
         private List<PartAssignment> AssignedPartNumbers { get; set; }
 

@@ -89,7 +89,7 @@ namespace alleBex
 				// The model is updated before caching, so the cache never holds settings that the
 				// model lacks.
 				StoreInDocument(document, configuration);
-				StaticHolder91.Call()?.Log(Canyon3.Call(StringResource.ReadString(1554), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))));
+				StaticHolder91.Call()?.LogInfo(Canyon3.Call(StringResource.ReadString(1554), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))));
 				ConfigurationDataBase.CacheConfiguration(document, configuration);
 			}
 			return configuration;
@@ -105,7 +105,7 @@ namespace alleBex
 
 		public static string SerializeConfiguration(this ConfigurationDataBase configuration, bool forceDefault = false)
 		{
-			string location = SingletonHolder004.Call(StringExtensions.DefaultIfEmpty(Slot0882.Call().Values, InstanceHolder0549.Call()), StaticHolder243.Invoke(configuration));
+			string location = SingletonHolder004.Call(StringExtensions.DefaultIfEmpty(Slot0882.Call().Value, InstanceHolder0549.Call()), StaticHolder243.Invoke(configuration));
 
 			// For flagged configurations without a file in the preferred folder, and whenever a
 			// default is forced, the path falls back to the default folder.
@@ -140,7 +140,7 @@ namespace alleBex
 
 			// The write runs inside a transaction named after the configuration type; the returned
 			// status is not inspected.
-			TransactionStatus status = RevitExtensions2.Invoke(document, Lahar.Call(UnitConversionTable.Call(), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))), () =>
+			TransactionStatus status = RevitExtensions2.RunTransaction(document, Lahar.Call(UnitConversionTable.Call(), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))), () =>
 			{
 				StorageHelpers.WriteValue<string>(document, StorageHelpers.GetOrCreateSchema<string>(ApplicationBase.VendorId, storageId, storageKey), storageKey, configuration.SerializedData);
 			});
@@ -148,7 +148,7 @@ namespace alleBex
 
 		public static DialogResult ShowConfigurationForm<ElementType2>(this Document document) where ElementType2 : ConfigurationDataBase, new()
 		{
-			ControlExtensions.EnsureInitialized();
+			ControlExtensions.InitializeRevitComponents();
 			ElementType2 configuration = LoadConfiguration<ElementType2>(DocumentProvider.ActiveDocument);
 			ICommandInfo commandInfo = configuration.GetCommandInfo();
 			ValidatableForm form = ValidatableFormAs.AsValidatableForm(commandInfo);

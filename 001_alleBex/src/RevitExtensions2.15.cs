@@ -314,7 +314,7 @@ namespace alleBex
         ConnectorDomainType connectorDomainType = InstanceHolder273.Invoke(part);
         if ((ConnectorDomainType) 
             ResourceData.ReadInt32(67252) == connectorDomainType)
-          return RevitExtensions2.ResolvePartCutType(
+          return RevitExtensions2.GetPartCutType(
             ref holder);
         if ((ConnectorDomainType) 
             ResourceData.ReadInt32(67256) == connectorDomainType)
@@ -339,15 +339,15 @@ namespace alleBex
           ResourceData.ReadInt32(67276);
       if (CableTrayCaster.TryCast(
             holder.element) != null)
-        return RevitExtensions2.ResolvePartCutType(
+        return RevitExtensions2.GetPartCutType(
           ref holder);
       if (DuctCaster.AsDuct(
             holder.element) != null)
-        return RevitExtensions2.ResolvePartCutType(
+        return RevitExtensions2.GetPartCutType(
           ref holder);
       if (FlexDuctCaster.AsFlexDuct(
             holder.element) != null)
-        return RevitExtensions2.ResolvePartCutType(
+        return RevitExtensions2.GetPartCutType(
           ref holder);
       FamilyInstance instance = FamilyInstanceCaster2.AsFamilyInstance(
         holder.element);
@@ -366,7 +366,7 @@ namespace alleBex
         if (builtInCategory == (BuiltInCategory) 
             ResourceData.ReadInt32(67284))
           partCutType = 
-            RevitExtensions2.ResolvePartCutType(
+            RevitExtensions2.GetPartCutType(
               ref holder);
         else
           partCutType = 

@@ -67,7 +67,7 @@ namespace alleBex
 
             DockablePaneRegistry.RegisterPane<Core.Revit.SelectionFilter.MainForm, Core.Revit.SelectionFilter.SelectionFilterDockPane>();
 
-            RibbonProvider.CreateButtonPushButton<Core.Revit.SelectionFilter.CommonCommand>(application);
+            RibbonProvider.CreateButtonPushButton<SelectionFilterCommand>(application);
 
             return ResourceData.ReadInt32(5912) != 0;
         }

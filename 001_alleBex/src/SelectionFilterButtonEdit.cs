@@ -93,7 +93,7 @@ namespace alleBex
     {
       using (SelectionFilterDesigner designer = new SelectionFilterDesigner(
         ActiveSelectionFilter,
-        RepositoryItem.SelectionContext,
+        RepositoryItem.SelectionFilter,
         ResourceData.ReadInt32(98684) != 0,
         RepositoryItem.DesignerTitle,
         RepositoryItem.DesignerCategories,

@@ -46,22 +46,22 @@ namespace alleBex
 							// is read from its source once even though it is walked again for
 							// every combination above it.
 							state = IntConstants.ReadInt32(126748);
-							secondMemo = AsyncHelpers.Memoize<T2>(owner.second);
+							secondMemo = AsyncHelpers.Memoize<T2>(owner.First);
 							secondDisposable = DisposableCaster.TryCast(secondMemo);
 							state = IntConstants.ReadInt32(126752);
-							thirdMemo = AsyncHelpers.Memoize<T3>(owner.third);
+							thirdMemo = AsyncHelpers.Memoize<T3>(owner.Second);
 							thirdDisposable = DisposableCaster.TryCast(thirdMemo);
 							state = IntConstants.ReadInt32(126756);
-							fourthMemo = AsyncHelpers.Memoize<T4>(owner.fourth);
+							fourthMemo = AsyncHelpers.Memoize<T4>(owner.Third);
 							fourthDisposable = DisposableCaster.TryCast(fourthMemo);
 							state = IntConstants.ReadInt32(126760);
-							fifthMemo = AsyncHelpers.Memoize<T5>(owner.fifth);
+							fifthMemo = AsyncHelpers.Memoize<T5>(owner.Fourth);
 							fifthDisposable = DisposableCaster.TryCast(fifthMemo);
 							state = IntConstants.ReadInt32(126764);
-							sixthMemo = AsyncHelpers.Memoize<T6>(owner.sixth);
+							sixthMemo = AsyncHelpers.Memoize<T6>(owner.Sixth);
 							sixthDisposable = DisposableCaster.TryCast(sixthMemo);
 							state = IntConstants.ReadInt32(126768);
-							outerEnumerator = owner.first.GetEnumerator();
+							outerEnumerator = owner.Fifth.GetEnumerator();
 							state = IntConstants.ReadInt32(126772);
 							level = 1;
 						}
@@ -73,7 +73,7 @@ namespace alleBex
 								{
 									T6 item6 = fourthEnumerator.Current;
 									// A result is produced only here, with all six items in place.
-									current = owner.selector(item1, item2, item3, item4, item5, item6);
+									current = owner.resultSelector(item1, item2, item3, item4, item5, item6);
 									state = IntConstants.ReadInt32(126796);
 									finished = true;
 									return IntConstants.ReadInt32(126800) != 0;

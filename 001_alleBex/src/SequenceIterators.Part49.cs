@@ -338,7 +338,7 @@ namespace alleBex
                 private IEnumerable<IEnumerable<T>> sourceSequences;
                 public IEnumerable<IEnumerable<T>> Sources;
                 public MaxSelectIterator<T> Owner;
-                private SequenceState<T> iteratorsWrapper;
+                private EnumeratorGroup<T> iteratorsWrapper;
                 private List<IEnumerator<T>> enumerators;
                 /// <summary>
                 /// This is the index into the enumerators list of the sequence whose current item

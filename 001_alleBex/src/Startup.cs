@@ -24,7 +24,7 @@ namespace alleBex
 
             // The tuple order (bool, double, bool, DateTime) must match the Item2 and Item3 reads
             // in OnShutdown and the fourth slot carrying lastCheck.
-            SingletonHolder522.Invoke().Values = new ValueTuple<bool, double, bool, DateTime>(
+            SingletonHolder522.Invoke().Value = new ValueTuple<bool, double, bool, DateTime>(
                                                     InstanceHolder8.Call(InstanceHolder0572.Call(DuskyCanopyHolder.Invoke())),
                                                     SelfInstanceHolder063.Call(InstanceHolder0572.Call(DuskyCanopyHolder.Invoke())),
                                                     SentinelHolder01.Call(InstanceHolder0572.Call(DuskyCanopyHolder.Invoke())),
@@ -38,14 +38,14 @@ namespace alleBex
         {
             // The second and third tuple values are written back separately. Each write fetches
             // the notification info again rather than reusing one instance.
-            Host090.Call(InstanceHolder0572.Call(DuskyCanopyHolder.Invoke()), SingletonHolder522.Invoke().Values.Item2);
+            Host090.Call(InstanceHolder0572.Call(DuskyCanopyHolder.Invoke()), SingletonHolder522.Invoke().Value.Item2);
             NotificationInfo notificationInfo = InstanceHolder0572.Call(DuskyCanopyHolder.Invoke());
-            ValueTuple<bool, double, bool, DateTime> values = SingletonHolder522.Invoke().Values;
+            ValueTuple<bool, double, bool, DateTime> values = SingletonHolder522.Invoke().Value;
             SingletonHolder0795.Call(notificationInfo, values.Item3);
             NotificationInfo checkInfo = InstanceHolder0572.Call(DuskyCanopyHolder.Invoke());
             // The last-check time is read from a separate holder, not from the fourth tuple slot.
             // Any change it made since startup is what gets saved.
-            DateTime lastCheck = Host045.Invoke().Values;
+            DateTime lastCheck = Host045.Invoke().Value;
             // The time is passed by ref together with a resource string before it is stored.
             Holder0736.Call(checkInfo, InstanceHolder0511.Invoke(ref lastCheck, StringResource.ReadString(166683)));
         }

@@ -450,5 +450,95 @@ namespace alleBex.Mechanical.Revit {
                 return ResourceManager.GetString("UserAnnotationTagSettingsToolTipText", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the product name, the name of its ribbon tab.
+        /// </summary>
+        internal static string ProductName {
+            get {
+                return ResourceManager.GetString("ProductName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the general panel.
+        /// </summary>
+        internal static string GeneralPanelText {
+            get {
+                return ResourceManager.GetString("GeneralPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the spooling panel.
+        /// </summary>
+        internal static string SpoolingPanelText {
+            get {
+                return ResourceManager.GetString("SpoolingPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the sleeves panel.
+        /// </summary>
+        internal static string SleevesPanelText {
+            get {
+                return ResourceManager.GetString("SleevesPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the hangers panel.
+        /// </summary>
+        internal static string HangersPanelText {
+            get {
+                return ResourceManager.GetString("HangersPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the points panel.
+        /// </summary>
+        internal static string PointsPanelText {
+            get {
+                return ResourceManager.GetString("PointsPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the tools panel.
+        /// </summary>
+        internal static string ToolsPanelText {
+            get {
+                return ResourceManager.GetString("ToolsPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the utilities panel.
+        /// </summary>
+        internal static string UtilitiesPanelText {
+            get {
+                return ResourceManager.GetString("UtilitiesPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the integration panel.
+        /// </summary>
+        internal static string IntegrationPanelText {
+            get {
+                return ResourceManager.GetString("IntegrationPanelText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the text of the settings panel.
+        /// </summary>
+        internal static string SettingsPanelText {
+            get {
+                return ResourceManager.GetString("SettingsPanelText", resourceCulture);
+            }
+        }
     }
 }

@@ -733,6 +733,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
     }
 
     #endregion
+    private System.ComponentModel.IContainer components;
     private DevExpress.XtraEditors.PictureEdit LogoGraphic;
     internal DevExpress.XtraBars.Navigation.TabPane ViewTabPane;
     private DevExpress.XtraBars.Navigation.TabNavigationPage ViewTabPaneCardPage;

@@ -128,7 +128,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase {
     }
 
     private void UpdateGroupColumnVisibility(object? sender, EventArgs e) {
-        (CheckButton CheckButton, TileViewColumn GroupColumn)[] groupButtons = new[] {
+        (CheckButton CheckButton, GridColumn GroupColumn)[] groupButtons = new[] {
             ValueTuple.Create(LibraryGroupCheckButton, LibraryNameColumn),
             ValueTuple.Create(CategoryGroupCheckButton, CategoryColumn),
             ValueTuple.Create(SubCategoryGroupCheckButton, SubCategoryColumn),

@@ -17,12 +17,12 @@ namespace alleBex.Core.Revit.FamilyBrowser;
 
 internal sealed partial class FamilyBrowserControl : DockablePanelBase
 {
-    private void WireCheckButtonClick((CheckButton checkButton, TileViewColumn column) argumentTuple)
+    private void WireCheckButtonClick((CheckButton checkButton, GridColumn column) argumentTuple)
     {
         argumentTuple.checkButton.Click += new EventHandler(UpdateGroupColumnVisibility);
     }
 
-    private void WireCheckButtonClickAlternate((CheckButton checkButton, TileViewColumn column) argumentTuple)
+    private void WireCheckButtonClickAlternate((CheckButton checkButton, GridColumn column) argumentTuple)
     {
         argumentTuple.checkButton.CheckedChanged += new EventHandler(UpdateGroupColumnVisibility);
     }

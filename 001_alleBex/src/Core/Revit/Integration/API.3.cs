@@ -10,7 +10,6 @@ using alleBex.Core.Revit.Utilities.GlobalSettings.Factory;
 using alleBex.Core.Revit.Utilities.Data;
 using alleBex.Core.Revit.Utilities;
 using DevExpress.XtraEditors;
-using alleBex.Core.Revit.Transaction;
 using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.MEP.Fabrication;
 using System.Windows.Forms;

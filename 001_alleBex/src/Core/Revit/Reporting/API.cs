@@ -7,8 +7,6 @@ using Autodesk.Revit.DB;
 
 using DevExpress.XtraReports.Expressions;
 
-using alleBex.Connector.API;
-using alleBex.Connector.API.DataService;
 
 namespace alleBex.Core.Revit.Reporting
 {

@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraReports.Expressions;
 using DevExpress.XtraReports.UI;
 
-using alleBex.Connector.API;
 
 namespace alleBex.Core.Revit.Reporting
 {

@@ -14,7 +14,6 @@ using DevExpress.Utils.Layout;
 
 using alleBex.Core.Properties;
 using alleBex.Core.Revit.Framework;
-using alleBex.Core.Revit.Data;
 
 namespace alleBex.Core.Revit.UI
 {

@@ -829,5 +829,214 @@ namespace alleBex.Core.Revit.UI {
                 return ResourceManager.GetString("ValuesAvailable", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message of a command refused by the licence check ({0}: the product).
+        /// </summary>
+        internal static string LicenseCheckFailedMessage {
+            get {
+                return ResourceManager.GetString("LicenseCheckFailedMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message of a command whose feature is not available yet ({0}: the product).
+        /// </summary>
+        internal static string FeatureNotAvailableMessage {
+            get {
+                return ResourceManager.GetString("FeatureNotAvailableMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the caption of the select-by-id action.
+        /// </summary>
+        internal static string SelectByIdCaption {
+            get {
+                return ResourceManager.GetString("SelectByIdCaption", resourceCulture);
+            }
+        }
+            internal static string LookUpColumnNameFormat {
+            get {
+                return ResourceManager.GetString("LookUpColumnNameFormat", resourceCulture);
+            }
+        }
+
+        internal static string LookUpValueColumnName {
+            get {
+                return ResourceManager.GetString("LookUpValueColumnName", resourceCulture);
+            }
+        }
+
+        internal static string LookUpColumnCaptionFormat {
+            get {
+                return ResourceManager.GetString("LookUpColumnCaptionFormat", resourceCulture);
+            }
+        }
+
+        internal static string AllFilesFilterFormat {
+            get {
+                return ResourceManager.GetString("AllFilesFilterFormat", resourceCulture);
+            }
+        }
+
+        internal static string ExcelFileFilterName {
+            get {
+                return ResourceManager.GetString("ExcelFileFilterName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the title of a configuration form ({0}: the configuration).
+        /// </summary>
+        internal static string ConfigurationFormTitleFormat {
+            get {
+                return ResourceManager.GetString("ConfigurationFormTitleFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the title of a user-specific configuration form ({0}: the configuration).
+        /// </summary>
+        internal static string UserConfigurationFormTitleFormat {
+            get {
+                return ResourceManager.GetString("UserConfigurationFormTitleFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the name of the transaction that stores a configuration in the model ({0}: its type).
+        /// </summary>
+        internal static string StoreConfigurationTransactionName {
+            get {
+                return ResourceManager.GetString("StoreConfigurationTransactionName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the name of the configuration files in the file dialogs.
+        /// </summary>
+        internal static string ConfigurationFileFilterName {
+            get {
+                return ResourceManager.GetString("ConfigurationFileFilterName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the notice that a user-specific configuration is saved as default in a shared folder ({0}: the form, {1}: the button, {2}: the file, {3}: the folder).
+        /// </summary>
+        internal static string SaveAsDefaultFolderNotice {
+            get {
+                return ResourceManager.GetString("SaveAsDefaultFolderNotice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the caption of that notice.
+        /// </summary>
+        internal static string SaveAsDefaultNoticeCaption {
+            get {
+                return ResourceManager.GetString("SaveAsDefaultNoticeCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the question before a configuration is saved as default ({0}: the form).
+        /// </summary>
+        internal static string SaveAsDefaultConfirmFormat {
+            get {
+                return ResourceManager.GetString("SaveAsDefaultConfirmFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the notice that the configuration was saved as default.
+        /// </summary>
+        internal static string SaveAsDefaultSuccessMessage {
+            get {
+                return ResourceManager.GetString("SaveAsDefaultSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message that the configuration could not be saved as default.
+        /// </summary>
+        internal static string SaveAsDefaultErrorMessage {
+            get {
+                return ResourceManager.GetString("SaveAsDefaultErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the notice that the configuration was exported.
+        /// </summary>
+        internal static string ExportConfigurationSuccessMessage {
+            get {
+                return ResourceManager.GetString("ExportConfigurationSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message that the configuration could not be exported.
+        /// </summary>
+        internal static string ExportConfigurationErrorMessage {
+            get {
+                return ResourceManager.GetString("ExportConfigurationErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the question before a configuration is replaced ({0}: what replaces it).
+        /// </summary>
+        internal static string RestoreConfigurationConfirmFormat {
+            get {
+                return ResourceManager.GetString("RestoreConfigurationConfirmFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: what replaces the configuration on a restore: its defaults.
+        /// </summary>
+        internal static string RestoreDefaultsText {
+            get {
+                return ResourceManager.GetString("RestoreDefaultsText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: what replaces the configuration on an import: the chosen file.
+        /// </summary>
+        internal static string ImportFileText {
+            get {
+                return ResourceManager.GetString("ImportFileText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the notice that the configuration was replaced.
+        /// </summary>
+        internal static string RestoreConfigurationSuccessMessage {
+            get {
+                return ResourceManager.GetString("RestoreConfigurationSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the message that the configuration could not be replaced.
+        /// </summary>
+        internal static string RestoreConfigurationErrorMessage {
+            get {
+                return ResourceManager.GetString("RestoreConfigurationErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string: the request to open the form again to see the new configuration ({0}: the form).
+        /// </summary>
+        internal static string ReopenFormFormat {
+            get {
+                return ResourceManager.GetString("ReopenFormFormat", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPdfViewer;
-using alleBex.Core.Revit.Configuration;
 using alleBex.Core.Revit.UI.DevExpressExtensions;
 using alleBex.Core.Revit.UI.WinForms;
 using System;

@@ -1,0 +1,33 @@
+namespace alleBex
+{
+    using System.Globalization;
+    using System.Resources;
+
+    /// <summary>
+    /// The texts the extension classes show or record: transaction names, notices, captions and
+    /// formats. They are read from the add-in's resources, which are not part of this build, so
+    /// each one is not found and reads as null.
+    /// </summary>
+    internal static class ExtensionResources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager =>
+            resourceManager ?? (resourceManager = new ResourceManager("alleBex.ExtensionResources", typeof(ExtensionResources).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        private static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                // The add-in's resources are not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace alleBex
+{
+    internal static class BriskCairn
+    {
+        internal static void Invoke(ref CancellationToken cancellationToken) => cancellationToken.ThrowIfCancellationRequested();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class ByteArrayTypeAccessor
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(byte[]).TypeHandle;
+    }
+}

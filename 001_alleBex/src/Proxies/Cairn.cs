@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Cairn
+    {
+        internal static string Get() => RevitNameResources.AssemblyDetailViewOrientationName5;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class ConnectorReader
+    {
+        internal static int Invoke(FabricationConnectorInfo info) => info.BodyConnectorId;
+    }
+}

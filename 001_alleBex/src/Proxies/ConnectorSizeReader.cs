@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class ConnectorSizeReader
+    {
+        internal static double Invoke(Connector connector) => connector.Height;
+    }
+}

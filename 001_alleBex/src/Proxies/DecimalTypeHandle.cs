@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class DecimalTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(decimal).TypeHandle;
+    }
+}

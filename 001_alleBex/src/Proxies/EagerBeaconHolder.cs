@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class EagerBeaconHolder
+    {
+        internal static string Call(char[] characters) => new string(characters);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class EntryKeyReader
+    {
+        internal static int Invoke(CustomDataEntry entry) => entry.Id;
+    }
+}

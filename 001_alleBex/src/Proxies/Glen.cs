@@ -1,0 +1,9 @@
+using alleBex.Mechanical.Revit;
+
+namespace alleBex
+{
+    internal static class Glen
+    {
+        internal static string Invoke() => RibbonResources.ProductName;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class GroupCaster2
+    {
+        internal static Group TryCast(Element element) => element as Group;
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class HangerFamiliesConfigurationHook
+    {
+        internal static void Invoke(Func<Document, HangerFamiliesConfigurationDataBase> value) => OpenHangerFamiliesConfigurationCommand.GetHangerFamiliesConfigurationData = value;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HelpUrlAccessor
+    {
+        internal static string Invoke() => RenumberCommandButton.HelpLinkUrl;
+    }
+}

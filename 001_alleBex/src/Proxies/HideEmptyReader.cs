@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HideEmptyReader
+    {
+        internal static bool Call(AddinApplication.ProfileKey key) => key.HideEmpty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0116
+    {
+        internal static RepositoryItemSelectionFilterEditButton Call() => new RepositoryItemSelectionFilterEditButton();
+    }
+}

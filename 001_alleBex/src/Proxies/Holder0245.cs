@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0245
+    {
+        internal static string Get() => RevitNameResources.FabricationAncillaryTypeName6;
+    }
+}

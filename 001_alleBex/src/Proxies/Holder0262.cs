@@ -1,0 +1,10 @@
+using System;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Holder0262
+    {
+        internal static void Invoke(Action<FamilyInstance, ISleeveGeometry> value) => SleeveBuilder.AfterParametersSet = value;
+    }
+}

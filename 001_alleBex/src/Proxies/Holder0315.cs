@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Holder0315
+    {
+        internal static NullReferenceException Call() => new NullReferenceException();
+    }
+}

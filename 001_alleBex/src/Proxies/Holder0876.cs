@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Holder0876
+    {
+        internal static string Call() => Environment.UserName;
+    }
+}

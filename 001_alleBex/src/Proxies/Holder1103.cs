@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder1103
+    {
+        internal static string Get() => RevitNameResources.DWFImageQualityName3;
+    }
+}

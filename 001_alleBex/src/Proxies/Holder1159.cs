@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder1159
+    {
+        internal static string Get() => RevitNameResources.FabricationPartCompareTypeName14;
+    }
+}

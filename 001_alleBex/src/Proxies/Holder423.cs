@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder423
+    {
+        internal static Setting<string> Invoke() => RevitExtensions2.FabricationServiceNameParameterForElements;
+    }
+}

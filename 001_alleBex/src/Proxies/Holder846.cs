@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder846
+    {
+        internal static string Get() => RevitNameResources.ACAObjectPreferenceName1;
+    }
+}

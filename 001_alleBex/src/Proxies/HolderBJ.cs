@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace alleBex
+{
+    internal static class HolderBJ
+    {
+        internal static Stream Invoke(ICommandInfo commandInfo) => commandInfo.IconResource;
+    }
+}

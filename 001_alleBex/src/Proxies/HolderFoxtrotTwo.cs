@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderFoxtrotTwo
+    {
+        internal static string Get() => RevitNameResources.PartCutTypeName4;
+    }
+}

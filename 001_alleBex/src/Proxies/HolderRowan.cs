@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderRowan
+    {
+        internal static AnnotationRibbon Invoke() => AnnotationRibbon.Instance;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace alleBex
+{
+    internal static class HollowForgeHolder
+    {
+        internal static void Apply(RepositoryItemLookUpEditBase item, object dataSource) => item.DataSource = dataSource;
+
+        internal static void Call(RepositoryItemLookUpEditBase item, object dataSource) => item.DataSource = dataSource;
+
+        internal static void Invoke(RepositoryItemLookUpEditBase item, object dataSource) => item.DataSource = dataSource;
+    }
+}

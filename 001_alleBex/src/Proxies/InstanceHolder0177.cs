@@ -1,0 +1,17 @@
+using System;
+
+namespace alleBex
+{
+    internal static class InstanceHolder0177
+    {
+        internal static void Invoke(IDisposable disposable) => disposable.Dispose();
+
+        internal static void Call(IDisposable disposable) => disposable.Dispose();
+
+        internal static void Release(IDisposable disposable) => disposable.Dispose();
+
+        internal static void DisposeEnumerator(IDisposable disposable) => disposable.Dispose();
+
+        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(IDisposable disposable) => disposable.Dispose();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class InstanceHolder02910
+    {
+        internal static StringFormat Call() => new StringFormat();
+    }
+}

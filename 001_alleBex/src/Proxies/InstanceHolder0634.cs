@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace alleBex
+{
+    internal static class InstanceHolder0634
+    {
+        internal static string Call(RepositoryItemLookUpEditBase item) => item.DisplayMember;
+
+        internal static string Invoke(RepositoryItemLookUpEditBase item) => item.DisplayMember;
+    }
+}

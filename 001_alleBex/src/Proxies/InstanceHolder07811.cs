@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder07811
+    {
+        internal static bool Call(FabricationPart part, FabricationPart other, IList<FabricationPartCompareType> ignoreFields) => part.IsSameAs(other, ignoreFields);
+    }
+}

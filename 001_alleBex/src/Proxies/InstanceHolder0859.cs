@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class InstanceHolder0859
+    {
+        internal static Color Get() => ControlExtensions.SecondaryColor;
+    }
+}

@@ -1,0 +1,9 @@
+using Talnelia.Autodesk.Revit;
+
+namespace alleBex
+{
+    internal static class InstanceHolder09713
+    {
+        internal static string Invoke(AutomatedSelectionItem item) => item.Id;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder1162
+    {
+        internal static bool Call(ref ItemComparerType? value) => value.HasValue;
+    }
+}

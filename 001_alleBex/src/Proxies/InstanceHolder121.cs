@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace alleBex
+{
+    internal static class InstanceHolder121
+    {
+        internal static void Apply(RepositoryItemLookUpEditBase item, int rows) => item.DropDownRows = rows;
+
+        internal static void Call(RepositoryItemLookUpEditBase item, int rows) => item.DropDownRows = rows;
+
+        internal static void Invoke(RepositoryItemLookUpEditBase item, int rows) => item.DropDownRows = rows;
+    }
+}

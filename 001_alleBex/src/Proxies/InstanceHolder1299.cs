@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace alleBex
+{
+    internal static class InstanceHolder1299
+    {
+        internal static void Invoke(Control control, object value) => control.Tag = value;
+    }
+}

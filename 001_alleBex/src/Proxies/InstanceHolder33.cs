@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder33
+    {
+        internal static string Get() => RevitNameResources.AssemblyDetailViewOrientationName4;
+    }
+}

@@ -1,0 +1,13 @@
+namespace alleBex
+{
+    internal static class InstanceHolder71
+    {
+        internal static bool Call(string first, string second) => string.Equals(first, second);
+
+        internal static bool Create(string first, string second) => string.Equals(first, second);
+
+        internal static bool Invoke(string first, string second) => string.Equals(first, second);
+
+        internal static bool eca1be15dda8420c2373091f2099d2567d0(string first, string second) => string.Equals(first, second);
+    }
+}

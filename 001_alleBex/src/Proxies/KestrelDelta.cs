@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class KestrelDelta
+    {
+        internal static ItemComparerType Call(ref ItemComparerType? value) => value.Value;
+    }
+}

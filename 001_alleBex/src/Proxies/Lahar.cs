@@ -1,0 +1,17 @@
+namespace alleBex
+{
+    internal static class Lahar
+    {
+        internal static string Invoke(string format, object arg0) => string.Format(format, arg0);
+
+        internal static string Call(string format, object arg0) => string.Format(format, arg0);
+
+        internal static string Get(string format, object arg0) => string.Format(format, arg0);
+
+        internal static string Create(string format, object arg0) => string.Format(format, arg0);
+
+        internal static string Format(string format, object arg0) => string.Format(format, arg0);
+
+        internal static string eca1be15dda8420c2373091f2099d2567d0(string format, object arg0) => string.Format(format, arg0);
+    }
+}

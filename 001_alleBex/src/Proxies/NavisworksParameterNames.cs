@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Fabrication;
+
+namespace alleBex
+{
+    internal static class NavisworksParameterNames
+    {
+        internal static Dictionary<NavisworksParameters, string> Get() => new Dictionary<NavisworksParameters, string>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Newel
+    {
+        internal static string Get() => RevitNameResources.ScheduleFilterTypeName6;
+    }
+}

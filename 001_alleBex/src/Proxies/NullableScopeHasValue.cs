@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class NullableScopeHasValue
+    {
+        internal static bool Invoke(ref Phase6? value) => value.HasValue;
+    }
+}

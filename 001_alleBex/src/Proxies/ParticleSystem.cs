@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace alleBex
+{
+    internal static class ParticleSystem
+    {
+        internal static void Call(CancellationTokenSource source) => source.Dispose();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class ProviderTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(DefaultCommandAvailability).TypeHandle;
+    }
+}

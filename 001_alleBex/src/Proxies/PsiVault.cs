@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PsiVault
+    {
+        internal static string Get() => RevitNameResources.LayerMappingName2;
+    }
+}

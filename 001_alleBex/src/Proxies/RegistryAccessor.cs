@@ -1,0 +1,10 @@
+using System;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class RegistryAccessor
+    {
+        internal static void Invoke(RepositoryItemSelectionFilterEditButton item, Predicate<Category> categoryFilter) => item.SelectionFilter = categoryFilter;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class RibbonApplicationHolder
+    {
+        internal static RibbonApplication Invoke() => RibbonApplication.Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SchemaLoader
+    {
+        internal static string Get() => RevitNameResources.FabricationPartCompareTypeName20;
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace alleBex
+{
+    internal static class SelfHolder064
+    {
+        internal static DialogResult Call(XtraFileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
+
+        internal static DialogResult Invoke(XtraFileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
+    }
+}

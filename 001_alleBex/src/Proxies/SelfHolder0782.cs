@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder0782
+    {
+        internal static string Get() => RevitNameResources.AssemblyDetailViewOrientationName9;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder0852
+    {
+        internal static void Invoke(RepositoryItemSelectionFilterEditButton item, string title) => item.DesignerTitle = title;
+    }
+}

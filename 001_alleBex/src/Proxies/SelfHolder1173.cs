@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder1173
+    {
+        internal static string Get() => RevitNameResources.NavisworksParametersName1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder126
+    {
+        internal static string Get() => RevitNameResources.ViewTypeName3;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder34
+    {
+        internal static string Get() => RevitNameResources.ExportPaperFormatName2;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SigmaVault
+    {
+        internal static string Invoke() => AutoRenumberCommand.HelpLinkUrl;
+    }
+}

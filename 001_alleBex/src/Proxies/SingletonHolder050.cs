@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder050
+    {
+        internal static string Get() => RevitNameResources.FabricationPartCompareTypeName15;
+    }
+}

@@ -1,0 +1,15 @@
+namespace alleBex
+{
+    internal static class SingletonHolder055
+    {
+        internal static string Call(string first, string second, string third) => string.Concat(first, second, third);
+
+        internal static string Create(string first, string second, string third) => string.Concat(first, second, third);
+
+        internal static string Get(string first, string second, string third) => string.Concat(first, second, third);
+
+        internal static string Invoke(string first, string second, string third) => string.Concat(first, second, third);
+
+        internal static string eca1be15dda8420c2373091f2099d2567d0(string first, string second, string third) => string.Concat(first, second, third);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace alleBex
+{
+    internal static class SingletonHolder06410
+    {
+        internal static Task Invoke() => Task.CompletedTask;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder0729
+    {
+        internal static string Get() => RevitNameResources.FabricationAncillaryTypeName9;
+    }
+}

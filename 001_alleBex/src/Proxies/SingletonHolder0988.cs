@@ -1,0 +1,9 @@
+using alleBex.Mechanical.Revit;
+
+namespace alleBex
+{
+    internal static class SingletonHolder0988
+    {
+        internal static string Invoke() => RibbonResources.UtilitiesPanelText;
+    }
+}

@@ -1,0 +1,9 @@
+using Talnelia.Autodesk.Revit;
+
+namespace alleBex
+{
+    internal static class SingletonHolder1306
+    {
+        internal static string Invoke(AutomatedSelectionItem item) => item.MessageOnCompletion;
+    }
+}

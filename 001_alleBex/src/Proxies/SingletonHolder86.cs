@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace alleBex
+{
+    internal static class SingletonHolder86
+    {
+        internal static GridColumnReadOnlyCollection ec2d74bf3d0b90b77cdf0b75d79b761a960(ColumnView view) => view.VisibleColumns;
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SpoolingConfigurationHook
+    {
+        internal static void Invoke(Func<Document, SpoolingConfigurationDataBase> value) => SpoolManagerBase.GetSpoolingConfigData = value;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class SpoolingPlaceholderHook
+    {
+        internal static void Invoke(Func<SpoolCommandBase> value) => SpoolManagerBase.GetDefaultSpoolGenerator = value;
+    }
+}

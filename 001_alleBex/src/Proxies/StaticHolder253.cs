@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class StaticHolder253
+    {
+        internal static string Get() => RevitNameResources.LineScalingName1;
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace alleBex
+{
+    internal static class StaticHolder772
+    {
+        internal static DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection Call(RepositoryItemLookUpEdit item) => item.Columns;
+
+        internal static DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection Invoke(RepositoryItemLookUpEdit item) => item.Columns;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class StringHolder
+    {
+        internal static string Text => string.Empty;
+    }
+}

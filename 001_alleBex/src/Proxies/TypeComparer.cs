@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class TypeComparer
+    {
+        internal static bool Invoke(Type type, Type baseType) => type.IsSubclassOf(baseType);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class TypeComparison
+    {
+        internal static bool Matches(Type first, Type second) => first != second;
+    }
+}

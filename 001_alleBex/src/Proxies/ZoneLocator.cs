@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ZoneLocator
+    {
+        internal static string Get() => RevitNameResources.FabricationPartCompareTypeName23;
+    }
+}

@@ -1,0 +1,813 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace alleBex
+{
+    // The members of SequenceIterators that its first-commit pieces use but no piece defines: the
+    // lost halves of its iterator classes.
+    internal static partial class SequenceIterators
+    {
+        private static List<IEnumerator<T>> Materialize<T>(IEnumerable<IEnumerator<T>> enumerators)
+        {
+            return enumerators.ToList();
+        }
+
+        /// <summary>
+        /// The enumerators of the sequences a MaxSelectEnumerator merges. Removing one disposes
+        /// it, and disposing the group disposes the ones left.
+        /// </summary>
+        private sealed class EnumeratorGroup<T> : IDisposable
+        {
+            public EnumeratorGroup(List<IEnumerator<T>> iterators)
+            {
+                Iterators = iterators;
+            }
+
+            public List<IEnumerator<T>> Iterators { get; }
+
+            public IEnumerator<T> this[int index] => Iterators[index];
+
+            public void RemoveAt(int index)
+            {
+                IEnumerator<T> enumerator = Iterators[index];
+                Iterators.RemoveAt(index);
+                enumerator.Dispose();
+            }
+
+            public void Dispose()
+            {
+                foreach (IEnumerator<T> enumerator in Iterators)
+                {
+                    enumerator.Dispose();
+                }
+                Iterators.Clear();
+            }
+        }
+
+        private sealed partial class MaxSelectIterator<T>
+        {
+            /// <summary>
+            /// Tells whether the second item goes before the best one so far (IsLess or
+            /// IsGreater, for a minimum or a maximum merge).
+            /// </summary>
+            public Func<T, T, bool> PrecedenceFunc;
+        }
+
+        private sealed partial class ZipBuilder7<T1, T2, T3, T4, T5, T6, TResult>
+        {
+            public IEnumerable<T2> First;
+            public IEnumerable<T3> Second;
+            public IEnumerable<T4> Third;
+            public IEnumerable<T5> Fourth;
+            public IEnumerable<T1> Fifth;
+            public IEnumerable<T6> Sixth;
+            public Func<T1, T2, T3, T4, T5, T6, TResult> resultSelector;
+
+            internal IEnumerable<TResult> CrossJoin()
+            {
+                return new CombinedEnumerator(-2) { source = this };
+            }
+
+            private sealed partial class CombinedEnumerator
+            {
+                private int state;
+                private TResult current;
+                private int initialThreadId;
+                public ZipBuilder7<T1, T2, T3, T4, T5, T6, TResult> source;
+                private IEnumerable<T2> secondMemo;
+                private IDisposable secondDisposable;
+                private IEnumerable<T3> thirdMemo;
+                private IDisposable thirdDisposable;
+                private IEnumerable<T4> fourthMemo;
+                private IDisposable fourthDisposable;
+                private IEnumerable<T5> fifthMemo;
+                private IDisposable fifthDisposable;
+                private IEnumerable<T6> sixthMemo;
+                private IDisposable sixthDisposable;
+                private IEnumerator<T1> outerEnumerator;
+                private T1 item1;
+                private IEnumerator<T2> secondMemoEnumerator;
+                private T2 item2;
+                private IEnumerator<T3> firstEnumerator;
+                private T3 item3;
+                private IEnumerator<T4> secondEnumerator;
+                private T4 item4;
+                private IEnumerator<T5> thirdEnumerator;
+                private T5 item5;
+                private IEnumerator<T6> fourthEnumerator;
+
+                public CombinedEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                private void DisposeFirstEnumerator2()
+                {
+                    if (firstEnumerator != null)
+                    {
+                        EnumeratorDisposal.Dispose(firstEnumerator);
+                    }
+                }
+
+                private void DisposeSecondEnumerator()
+                {
+                    if (secondEnumerator != null)
+                    {
+                        EnumeratorDisposal.Dispose(secondEnumerator);
+                    }
+                }
+
+                private void DisposeThirdEnumerator()
+                {
+                    if (thirdEnumerator != null)
+                    {
+                        EnumeratorDisposal.Dispose(thirdEnumerator);
+                    }
+                }
+
+                private void DisposeFourthEnumerator2()
+                {
+                    if (fourthEnumerator != null)
+                    {
+                        EnumeratorDisposal.Dispose(fourthEnumerator);
+                    }
+                }
+
+                /// <summary>
+                /// Releases the open enumerators from the innermost level out, then the caches in
+                /// reverse order of creation.
+                /// </summary>
+                void IDisposable.Dispose()
+                {
+                    DisposeFourthEnumerator2();
+                    fourthEnumerator = null;
+                    DisposeThirdEnumerator();
+                    thirdEnumerator = null;
+                    DisposeSecondEnumerator();
+                    secondEnumerator = null;
+                    DisposeFirstEnumerator2();
+                    firstEnumerator = null;
+                    DisposeSeventhEnumerator();
+                    secondMemoEnumerator = null;
+                    DisposeSixthEnumerator();
+                    outerEnumerator = null;
+                    DisposeFifthEnumerator();
+                    sixthDisposable = null;
+                    DisposeFourthEnumerator();
+                    fifthDisposable = null;
+                    DisposeThirdEnumerator2();
+                    fourthDisposable = null;
+                    DisposeSecondEnumerator2();
+                    thirdDisposable = null;
+                    DisposeFirstEnumerator();
+                    secondDisposable = null;
+                    state = -1;
+                }
+
+                TResult IEnumerator<TResult>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+                {
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        return this;
+                    }
+                    return new CombinedEnumerator(0) { source = source };
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
+                }
+            }
+        }
+
+        private sealed partial class ZipBuilder5<TSource, TFirst, TSecond, TThird, TResult>
+        {
+            private sealed partial class CrossJoinEnumerator
+            {
+                /// <summary>
+                /// Releases the open enumerators from the innermost level out, then the three
+                /// caches.
+                /// </summary>
+                void IDisposable.Dispose()
+                {
+                    try
+                    {
+                        DisposeFourthEnumerator();
+                        DisposeThirdEnumerator();
+                        DisposeSecondEnumerator();
+                        DisposeFirstEnumerator();
+                    }
+                    finally
+                    {
+                        DisposeThirdSequence();
+                        DisposeSecondSequence();
+                        DisposeFirstSequence();
+                    }
+                }
+            }
+        }
+
+        private sealed partial class CrossJoinIterator<T1, T2, T3, T4, T5, TResult>
+        {
+            private sealed partial class CrossJoinEnumerator : IEnumerable, IEnumerator
+            {
+                private IEnumerator<TResult> body;
+
+                /// <summary>
+                /// One result per combination: Fifth (the T1 source) is walked once, the other
+                /// four are cached and walked again for every item above them, the last varying
+                /// fastest.
+                /// </summary>
+                private IEnumerator<TResult> Body()
+                {
+                    secondSource = AsyncHelpers.Memoize(Owner.First);
+                    secondDisposable = DisposableCaster.TryCast(secondSource);
+                    thirdSource = AsyncHelpers.Memoize(Owner.Second);
+                    thirdDisposable = DisposableCaster.TryCast(thirdSource);
+                    fourthSource = AsyncHelpers.Memoize(Owner.Third);
+                    fourthDisposable = DisposableCaster.TryCast(fourthSource);
+                    fifthSource = AsyncHelpers.Memoize(Owner.Fourth);
+                    fifthDisposable = DisposableCaster.TryCast(fifthSource);
+                    firstEnumerator = Owner.Fifth.GetEnumerator();
+                    while (firstEnumerator.MoveNext())
+                    {
+                        firstItem = firstEnumerator.Current;
+                        secondEnumerator = secondSource.GetEnumerator();
+                        while (secondEnumerator.MoveNext())
+                        {
+                            secondItem = secondEnumerator.Current;
+                            thirdEnumerator = thirdSource.GetEnumerator();
+                            while (thirdEnumerator.MoveNext())
+                            {
+                                thirdItem = thirdEnumerator.Current;
+                                fourthEnumerator = fourthSource.GetEnumerator();
+                                while (fourthEnumerator.MoveNext())
+                                {
+                                    fourthItem = fourthEnumerator.Current;
+                                    fifthEnumerator = fifthSource.GetEnumerator();
+                                    while (fifthEnumerator.MoveNext())
+                                    {
+                                        yield return Owner.resultSelector(firstItem, secondItem, thirdItem, fourthItem, fifthEnumerator.Current);
+                                    }
+                                    ReleaseLevel9();
+                                }
+                                ReleaseLevel8();
+                            }
+                            ReleaseLevel7();
+                        }
+                        ReleaseLevel6();
+                    }
+                    ReleaseLevel5();
+                    ReleaseLevel4();
+                    ReleaseLevel3();
+                    ReleaseLevel2();
+                    ReleaseLevel1();
+                }
+
+                bool IEnumerator.MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        body = Body();
+                    }
+                    else if (state != 1)
+                    {
+                        return false;
+                    }
+                    state = 1;
+                    try
+                    {
+                        if (body.MoveNext())
+                        {
+                            current = body.Current;
+                            return true;
+                        }
+                    }
+                    catch
+                    {
+                        ((IDisposable)this).Dispose();
+                        throw;
+                    }
+                    state = -1;
+                    return false;
+                }
+
+                private void ReleaseLevel1()
+                {
+                    secondDisposable?.Dispose();
+                    secondDisposable = null;
+                }
+
+                private void ReleaseLevel2()
+                {
+                    thirdDisposable?.Dispose();
+                    thirdDisposable = null;
+                }
+
+                private void ReleaseLevel3()
+                {
+                    fourthDisposable?.Dispose();
+                    fourthDisposable = null;
+                }
+
+                private void ReleaseLevel4()
+                {
+                    fifthDisposable?.Dispose();
+                    fifthDisposable = null;
+                }
+
+                private void ReleaseLevel5()
+                {
+                    firstEnumerator?.Dispose();
+                    firstEnumerator = null;
+                }
+
+                private void ReleaseLevel6()
+                {
+                    secondEnumerator?.Dispose();
+                    secondEnumerator = null;
+                }
+
+                private void ReleaseLevel7()
+                {
+                    thirdEnumerator?.Dispose();
+                    thirdEnumerator = null;
+                }
+
+                private void ReleaseLevel8()
+                {
+                    fourthEnumerator?.Dispose();
+                    fourthEnumerator = null;
+                }
+
+                private void ReleaseLevel9()
+                {
+                    fifthEnumerator?.Dispose();
+                    fifthEnumerator = null;
+                }
+
+                TResult IEnumerator<TResult>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+                {
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        return this;
+                    }
+                    return new CrossJoinEnumerator(0) { Owner = Owner };
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
+                }
+            }
+        }
+
+        private sealed partial class QueryContainer<TOuter, TInner, TKey, TResult>
+        {
+            private sealed partial class QueryEnumerator
+            {
+                private IEnumerator<TResult> body;
+
+                /// <summary>
+                /// A full outer join: each outer item is paired with every inner item of its key
+                /// (ResultSelector), an outer item without inner items goes alone
+                /// (OuterResultSelector), and after the outer sequence every inner item whose key
+                /// no outer item had goes alone (InnerResultSelector).
+                /// </summary>
+                private IEnumerator<TResult> Body()
+                {
+                    entries = owner.Source.Select(owner.MakeKeyPair).ToArray();
+                    lookup = entries.ToLookup(entry => entry.Key, entry => entry.Value, owner.KeyComparer);
+                    seenKeys = new HashSet<TKey>(owner.KeyComparer);
+                    outerEnumerator = owner.OuterSequence.GetEnumerator();
+                    while (outerEnumerator.MoveNext())
+                    {
+                        outerItem = outerEnumerator.Current;
+                        TKey key = owner.OuterKeySelector(outerItem);
+                        if (lookup.Contains(key))
+                        {
+                            seenKeys.Add(key);
+                            innerEnumerator = lookup[key].GetEnumerator();
+                            while (innerEnumerator.MoveNext())
+                            {
+                                yield return owner.ResultSelector(outerItem, innerEnumerator.Current);
+                            }
+                            DisposeInnerEnumerator();
+                            innerEnumerator = null;
+                        }
+                        else
+                        {
+                            yield return owner.OuterResultSelector(outerItem);
+                        }
+                    }
+                    DisposeEnumerator();
+                    outerEnumerator = null;
+                    entriesCopy = entries;
+                    for (index = 0; index < entriesCopy.Length; index++)
+                    {
+                        if (!seenKeys.Contains(entriesCopy[index].Key))
+                        {
+                            yield return owner.InnerResultSelector(entriesCopy[index].Value);
+                        }
+                    }
+                }
+
+                private void DisposeInnerEnumerator()
+                {
+                    innerEnumerator?.Dispose();
+                }
+
+                private void DisposeEnumerator()
+                {
+                    outerEnumerator?.Dispose();
+                }
+
+                bool IEnumerator.MoveNext()
+                {
+                    if (body == null)
+                    {
+                        body = Body();
+                    }
+                    if (body.MoveNext())
+                    {
+                        current = body.Current;
+                        return true;
+                    }
+                    return false;
+                }
+
+                TResult IEnumerator<TResult>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+                {
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        return this;
+                    }
+                    return new QueryEnumerator(0) { owner = owner };
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
+                }
+            }
+        }
+
+        private sealed partial class ReusableSequence<ElementType2>
+        {
+            /// <summary>
+            /// The items walked by every enumeration of this sequence.
+            /// </summary>
+            public IEnumerable<ElementType2> Source;
+
+            internal IEnumerable<ElementType2> Enumerate()
+            {
+                return new ReusableEnumerator(-2) { Owner = this };
+            }
+
+            private sealed partial class ReusableEnumerator
+            {
+                private int state;
+                private ElementType2 current;
+                private int initialThreadId;
+                public ReusableSequence<ElementType2> Owner;
+                private IEnumerator<ElementType2> enumerator;
+
+                public ReusableEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                bool IEnumerator.MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        enumerator = Owner.Source.GetEnumerator();
+                        state = 1;
+                    }
+                    else if (state != 1)
+                    {
+                        return false;
+                    }
+                    if (enumerator.MoveNext())
+                    {
+                        current = enumerator.Current;
+                        return true;
+                    }
+                    ((IDisposable)this).Dispose();
+                    return false;
+                }
+
+                void IDisposable.Dispose()
+                {
+                    enumerator?.Dispose();
+                    enumerator = null;
+                    state = -1;
+                }
+
+                ElementType2 IEnumerator<ElementType2>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+            }
+        }
+
+        private sealed partial class MergeSource<ElementType2>
+        {
+            /// <summary>
+            /// The sequences merged, walked one after another.
+            /// </summary>
+            public IEnumerable<IEnumerable<ElementType2>> Sources;
+
+            internal IEnumerable<ElementType2> Merge()
+            {
+                return new MergeEnumerator(-2) { Owner = this };
+            }
+
+            private sealed partial class MergeEnumerator
+            {
+                private int state;
+                private ElementType2 current;
+                private int initialThreadId;
+                public MergeSource<ElementType2> Owner;
+                private IEnumerator<IEnumerable<ElementType2>> sourcesEnumerator;
+                private IEnumerator<ElementType2> enumerator;
+
+                public MergeEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                bool IEnumerator.MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        sourcesEnumerator = Owner.Sources.GetEnumerator();
+                        state = 1;
+                    }
+                    else if (state != 1)
+                    {
+                        return false;
+                    }
+                    while (true)
+                    {
+                        if (enumerator != null)
+                        {
+                            if (enumerator.MoveNext())
+                            {
+                                current = enumerator.Current;
+                                return true;
+                            }
+                            ReleaseEnumerator();
+                            enumerator = null;
+                            state = 1;
+                        }
+                        if (!sourcesEnumerator.MoveNext())
+                        {
+                            ((IDisposable)this).Dispose();
+                            return false;
+                        }
+                        enumerator = sourcesEnumerator.Current.GetEnumerator();
+                    }
+                }
+
+                void IDisposable.Dispose()
+                {
+                    ReleaseEnumerator();
+                    enumerator = null;
+                    sourcesEnumerator?.Dispose();
+                    sourcesEnumerator = null;
+                    state = -1;
+                }
+            }
+        }
+
+        private sealed partial class DualFactorySequence<ElementType2>
+        {
+            private sealed partial class DualFactoryIterator
+            {
+                /// <summary>
+                /// Yields the value of the first factory, then that of the second; each factory
+                /// runs only when enumeration reaches it.
+                /// </summary>
+                bool IEnumerator.MoveNext()
+                {
+                    switch (state)
+                    {
+                        case 0:
+                            state = -1;
+                            current = Owner.firstFactory();
+                            state = 1;
+                            return true;
+                        case 1:
+                            state = -1;
+                            current = Owner.secondFactory();
+                            state = 2;
+                            return true;
+                        default:
+                            state = -1;
+                            return false;
+                    }
+                }
+
+                ElementType2 IEnumerator<ElementType2>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                IEnumerator<ElementType2> IEnumerable<ElementType2>.GetEnumerator()
+                {
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        return this;
+                    }
+                    return new DualFactoryIterator(0) { Owner = Owner };
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<ElementType2>)this).GetEnumerator();
+                }
+            }
+        }
+
+        private sealed partial class ElementSequence<ElementType2>
+        {
+            private sealed partial class ElementIterator
+            {
+                private IEnumerator<ElementType2> body;
+
+                /// <summary>
+                /// Walks Source with the position of each item and, at position Index, yields the
+                /// items of Snapshot before the source item; an Index past the end appends them.
+                /// </summary>
+                private IEnumerator<ElementType2> Body()
+                {
+                    bool inserted = false;
+                    zipEnumerator = owner.Source.Select((value, position) => (value, (int?)position)).GetEnumerator();
+                    while (zipEnumerator.MoveNext())
+                    {
+                        int? position;
+                        (item, position) = zipEnumerator.Current;
+                        if (position == owner.Index)
+                        {
+                            inserted = true;
+                            sourceEnumerator = (owner.Snapshot ?? Enumerable.Empty<ElementType2>()).GetEnumerator();
+                            state = 2;
+                            while (sourceEnumerator.MoveNext())
+                            {
+                                yield return sourceEnumerator.Current;
+                            }
+                            DisposeSourceEnumerator();
+                            sourceEnumerator = null;
+                            state = 1;
+                        }
+                        yield return item;
+                    }
+                    if (!inserted && owner.Snapshot != null)
+                    {
+                        sourceEnumerator = owner.Snapshot.GetEnumerator();
+                        state = 2;
+                        while (sourceEnumerator.MoveNext())
+                        {
+                            yield return sourceEnumerator.Current;
+                        }
+                        DisposeSourceEnumerator();
+                        sourceEnumerator = null;
+                    }
+                    DisposeZipEnumerator();
+                    zipEnumerator = null;
+                }
+
+                bool IEnumerator.MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        state = 1;
+                        body = Body();
+                    }
+                    else if (body == null || (state != 1 && state != 2))
+                    {
+                        return false;
+                    }
+                    if (body.MoveNext())
+                    {
+                        current = body.Current;
+                        return true;
+                    }
+                    state = -1;
+                    return false;
+                }
+            }
+        }
+
+        private sealed partial class BatchClosure<TSource, TResult>
+        {
+            private sealed partial class BatchIterator
+            {
+                /// <summary>
+                /// Reads Size items at a time (the last batch may be shorter) and yields
+                /// ResultSelector's result for each batch.
+                /// </summary>
+                bool IEnumerator.MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        sourceEnumerator = Owner.Source.GetEnumerator();
+                        state = 1;
+                    }
+                    else if (state != 1)
+                    {
+                        return false;
+                    }
+                    List<TSource> batch = new List<TSource>(Math.Max(1, Owner.Size));
+                    while (batch.Count < Math.Max(1, Owner.Size) && sourceEnumerator.MoveNext())
+                    {
+                        batch.Add(sourceEnumerator.Current);
+                    }
+                    if (batch.Count == 0)
+                    {
+                        CleanUp();
+                        return false;
+                    }
+                    current = Owner.ResultSelector(batch.ToArray());
+                    return true;
+                }
+
+                private void CleanUp()
+                {
+                    state = -1;
+                    sourceEnumerator?.Dispose();
+                    sourceEnumerator = null;
+                }
+
+                TResult IEnumerator<TResult>.Current => current;
+
+                object IEnumerator.Current => current;
+
+                void IEnumerator.Reset()
+                {
+                    throw new NotSupportedException();
+                }
+
+                IEnumerator<TResult> IEnumerable<TResult>.GetEnumerator()
+                {
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        return this;
+                    }
+                    return new BatchIterator(0) { Owner = Owner };
+                }
+
+                IEnumerator IEnumerable.GetEnumerator()
+                {
+                    return ((IEnumerable<TResult>)this).GetEnumerator();
+                }
+            }
+        }
+    }
+}

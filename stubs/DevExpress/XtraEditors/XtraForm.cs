@@ -1,0 +1,10 @@
+// A stand-in for DevExpress, written from this project's calls; DevExpress itself is not served.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A form.</summary>
+    public class XtraForm : Form
+    {
+    }
+}

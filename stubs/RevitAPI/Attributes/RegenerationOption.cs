@@ -1,0 +1,9 @@
+// A stand-in for Revit's API (RevitAPIUI), written from this project's calls; Revit itself can't be had.
+namespace Autodesk.Revit.Attributes
+{
+    public enum RegenerationOption
+    {
+        Manual,
+        Automatic,
+    }
+}

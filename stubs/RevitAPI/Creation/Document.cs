@@ -1,0 +1,120 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.Revit.Creation
+{
+    /// <summary>The element-making calls of one document (Document.Create).</summary>
+    public class Document
+    {
+        public Document(DB.Document document)
+        {
+            Owner = document ?? throw new ArgumentNullException(nameof(document));
+        }
+
+        internal DB.Document Owner { get; }
+
+        /// <summary>Draws the curve in the view as a detail curve (a detail line for a line), and adds it to the document.</summary>
+        public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
+        {
+            DetailCurve detailCurve = geometryCurve is Line ? new DetailLine() : new DetailCurve();
+            detailCurve.GeometryCurve = geometryCurve ?? throw new ArgumentNullException(nameof(geometryCurve));
+            detailCurve.OwnerViewId = view.Id;
+            Owner.AddElement(detailCurve);
+            geometryCurve.Reference = new Reference(detailCurve);
+            return detailCurve;
+        }
+
+        /// <summary>Makes a model curve on the sketch plane, which the curve must lie in.</summary>
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
+        {
+            Plane plane = sketchPlane.GetPlane();
+            foreach (XYZ point in geometryCurve.Tessellate())
+            {
+                if (Math.Abs(point.Subtract(plane.Origin).DotProduct(plane.Normal)) > 1e-6)
+                {
+                    throw new Exceptions.ArgumentException("The curve does not lie in the sketch plane.", nameof(geometryCurve));
+                }
+            }
+
+            var modelCurve = new ModelCurve();
+            modelCurve.GeometryCurve = geometryCurve;
+            modelCurve.SketchPlane = sketchPlane;
+            Owner.AddElement(modelCurve);
+            geometryCurve.Reference = new Reference(modelCurve);
+            return modelCurve;
+        }
+
+        /// <summary>Makes a dimension in the view along the line between the references, and adds it to the document.</summary>
+        public Dimension NewDimension(View view, Line line, ReferenceArray references)
+        {
+            if (references == null || references.Size < 2)
+            {
+                throw new Exceptions.ArgumentException("A dimension needs two references or more.", nameof(references));
+            }
+
+            var dimension = new Dimension
+            {
+                Curve = line,
+                Origin = line.Evaluate(0.5, true),
+                OwnerViewId = view.Id,
+            };
+            foreach (Reference reference in references)
+            {
+                dimension.References.Append(reference);
+            }
+
+            Owner.AddElement(dimension);
+            return dimension;
+        }
+
+        /// <summary>Places an instance of the symbol at the point, on the host, on the level, and adds it to the document.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, StructuralType structuralType)
+        {
+            if (symbol == null)
+            {
+                throw new Exceptions.ArgumentException("A symbol is needed.", nameof(symbol));
+            }
+
+            if (!symbol.IsActive)
+            {
+                throw new Exceptions.ArgumentException("The symbol is not active.", nameof(symbol));
+            }
+
+            var instance = new FamilyInstance
+            {
+                Symbol = symbol,
+                Host = host,
+                Location = new LocationPoint(location),
+                LevelId = level?.Id ?? ElementId.InvalidElementId,
+                Category = symbol.Category,
+                Name = symbol.Name,
+            };
+            Owner.AddElement(instance);
+            return instance;
+        }
+
+        /// <summary>Places one instance for each creation data, turned as each says, and gives the new ids.</summary>
+        public ICollection<ElementId> NewFamilyInstances2(List<FamilyInstanceCreationData> dataList)
+        {
+            var ids = new List<ElementId>();
+            foreach (FamilyInstanceCreationData data in dataList)
+            {
+                FamilyInstance instance = NewFamilyInstance(data.Location, data.Symbol, data.Host, data.Level, data.StructuralType);
+                if (data.Axis != null && data.RotateAngle != 0)
+                {
+                    Transform rotation = Transform.CreateRotation(data.Axis.Direction, data.RotateAngle);
+                    instance.Location.Rotate(data.Axis, data.RotateAngle);
+                    instance.HandOrientation = rotation.OfVector(instance.HandOrientation);
+                    instance.FacingOrientation = rotation.OfVector(instance.FacingOrientation);
+                }
+
+                ids.Add(instance.Id);
+            }
+
+            return ids;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>Moves, rotates and copies elements by their locations.</summary>
+    public static class ElementTransformUtils
+    {
+        public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) => Get(document, elementToMove).Location?.Move(translation);
+
+        public static void MoveElements(Document document, ICollection<ElementId> elementsToMove, XYZ translation)
+        {
+            foreach (ElementId id in elementsToMove)
+            {
+                MoveElement(document, id, translation);
+            }
+        }
+
+        public static void RotateElement(Document document, ElementId elementToRotate, Line axis, double angle) => Get(document, elementToRotate).Location?.Rotate(axis, angle);
+
+        public static void RotateElements(Document document, ICollection<ElementId> elementsToRotate, Line axis, double angle)
+        {
+            foreach (ElementId id in elementsToRotate)
+            {
+                RotateElement(document, id, axis, angle);
+            }
+        }
+
+        public static ICollection<ElementId> CopyElement(Document document, ElementId elementToCopy, XYZ translation) =>
+            CopyElements(document, new List<ElementId> { elementToCopy }, translation);
+
+        public static ICollection<ElementId> CopyElements(Document document, ICollection<ElementId> elementsToCopy, XYZ translation) =>
+            Copy(document, elementsToCopy, document, Transform.CreateTranslation(translation), null);
+
+        public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy, Document destinationDocument, Transform transform, CopyPasteOptions options) =>
+            Copy(sourceDocument, elementsToCopy, destinationDocument, transform ?? Transform.Identity, null);
+
+        public static ICollection<ElementId> CopyElements(View sourceView, ICollection<ElementId> elementsToCopy, View destinationView, Transform additionalTransform, CopyPasteOptions options) =>
+            Copy(sourceView.Document, elementsToCopy, destinationView.Document, additionalTransform ?? Transform.Identity, destinationView.Id);
+
+        private static ICollection<ElementId> Copy(Document source, ICollection<ElementId> ids, Document destination, Transform transform, ElementId ownerViewId)
+        {
+            var copies = new List<ElementId>();
+            foreach (ElementId id in ids)
+            {
+                Element copy = Get(source, id).CopyElement();
+                if (copy.Location is LocationPoint point)
+                {
+                    point.Point = transform.OfPoint(point.Point);
+                }
+                else if (copy.Location is LocationCurve curve)
+                {
+                    curve.Curve = curve.Curve.CreateTransformed(transform);
+                }
+
+                if (ownerViewId != null && copy.OwnerViewId != ElementId.InvalidElementId)
+                {
+                    copy.OwnerViewId = ownerViewId;
+                }
+
+                copies.Add(destination.AddElement(copy));
+            }
+
+            return copies;
+        }
+
+        private static Element Get(Document document, ElementId id) =>
+            document.GetElement(id) ?? throw new Autodesk.Revit.Exceptions.ArgumentException("The element is not in the document.", nameof(id));
+    }
+
+    public class CopyPasteOptions
+    {
+    }
+}

@@ -1,0 +1,151 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>Converts between Revit's internal units (feet, radians, ...) and display units.</summary>
+    public static class UnitUtils
+    {
+        public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value * UnitTypeId.FactorOf(unitTypeId);
+
+        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value / UnitTypeId.FactorOf(unitTypeId);
+
+        public static double ConvertFromInternalUnits(double value, DisplayUnitType displayUnit) => value * UnitTypeId.FactorOf(displayUnit);
+
+        public static double ConvertToInternalUnits(double value, DisplayUnitType displayUnit) => value / UnitTypeId.FactorOf(displayUnit);
+    }
+
+    public static class UnitTypeId
+    {
+        // How many of the unit make one internal unit (a foot).
+        private static readonly Dictionary<string, double> Factors = new Dictionary<string, double>
+        {
+            ["autodesk.unit.unit:millimeters-1.0.1"] = 304.8,
+        };
+
+        public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
+
+        /// <summary>How many of the unit make one internal unit.</summary>
+        internal static double FactorOf(ForgeTypeId unitTypeId)
+        {
+            if (unitTypeId == null || !Factors.TryGetValue(unitTypeId.TypeId, out double factor))
+            {
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The stand-in knows no conversion for this unit.", nameof(unitTypeId));
+            }
+
+            return factor;
+        }
+
+        internal static double FactorOf(DisplayUnitType displayUnit)
+        {
+            switch (displayUnit)
+            {
+                case DisplayUnitType.DUT_FRACTIONAL_INCHES:
+                    return 12.0;
+                default:
+                    throw new Autodesk.Revit.Exceptions.ArgumentException("The stand-in knows no conversion for this unit.", nameof(displayUnit));
+            }
+        }
+    }
+
+    public enum DisplayUnitType
+    {
+        DUT_UNDEFINED = -2,
+        DUT_FRACTIONAL_INCHES = 1,
+    }
+
+    public static class SpecTypeId
+    {
+        public static ForgeTypeId AirFlow { get; } = new ForgeTypeId("autodesk.spec.aec:airFlow-1.0.0");
+
+        public static ForgeTypeId Angle { get; } = new ForgeTypeId("autodesk.spec.aec:angle-1.0.0");
+
+        public static ForgeTypeId Area { get; } = new ForgeTypeId("autodesk.spec.aec:area-1.0.0");
+
+        public static ForgeTypeId CableTraySize { get; } = new ForgeTypeId("autodesk.spec.aec:cableTraySize-1.0.0");
+
+        public static ForgeTypeId ConduitSize { get; } = new ForgeTypeId("autodesk.spec.aec:conduitSize-1.0.0");
+
+        public static ForgeTypeId Currency { get; } = new ForgeTypeId("autodesk.spec.aec:currency-1.0.0");
+
+        public static ForgeTypeId DuctInsulationThickness { get; } = new ForgeTypeId("autodesk.spec.aec:ductInsulationThickness-1.0.0");
+
+        public static ForgeTypeId DuctLiningThickness { get; } = new ForgeTypeId("autodesk.spec.aec:ductLiningThickness-1.0.0");
+
+        public static ForgeTypeId DuctSize { get; } = new ForgeTypeId("autodesk.spec.aec:ductSize-1.0.0");
+
+        public static ForgeTypeId ElectricalCurrent { get; } = new ForgeTypeId("autodesk.spec.aec:electricalCurrent-1.0.0");
+
+        public static ForgeTypeId ElectricalPower { get; } = new ForgeTypeId("autodesk.spec.aec:electricalPower-1.0.0");
+
+        public static ForgeTypeId HvacPressure { get; } = new ForgeTypeId("autodesk.spec.aec:hvacPressure-1.0.0");
+
+        public static ForgeTypeId Length { get; } = new ForgeTypeId("autodesk.spec.aec:length-1.0.0");
+
+        public static ForgeTypeId Mass { get; } = new ForgeTypeId("autodesk.spec.aec:mass-1.0.0");
+
+        public static ForgeTypeId MassDensity { get; } = new ForgeTypeId("autodesk.spec.aec:massDensity-1.0.0");
+
+        public static ForgeTypeId Number { get; } = new ForgeTypeId("autodesk.spec.aec:number-1.0.0");
+
+        public static ForgeTypeId PipeDimension { get; } = new ForgeTypeId("autodesk.spec.aec:pipeDimension-1.0.0");
+
+        public static ForgeTypeId PipeInsulationThickness { get; } = new ForgeTypeId("autodesk.spec.aec:pipeInsulationThickness-1.0.0");
+
+        public static ForgeTypeId PipePressure { get; } = new ForgeTypeId("autodesk.spec.aec:pipePressure-1.0.0");
+
+        public static ForgeTypeId PipeSize { get; } = new ForgeTypeId("autodesk.spec.aec:pipeSize-1.0.0");
+
+        public static ForgeTypeId Rotation { get; } = new ForgeTypeId("autodesk.spec.aec:rotation-1.0.0");
+
+        public static ForgeTypeId Slope { get; } = new ForgeTypeId("autodesk.spec.aec:slope-1.0.0");
+
+        public static ForgeTypeId Speed { get; } = new ForgeTypeId("autodesk.spec.aec:speed-1.0.0");
+
+        public static ForgeTypeId Time { get; } = new ForgeTypeId("autodesk.spec.aec:time-1.0.0");
+
+        public static ForgeTypeId Volume { get; } = new ForgeTypeId("autodesk.spec.aec:volume-1.0.0");
+
+        public static ForgeTypeId Wattage { get; } = new ForgeTypeId("autodesk.spec.aec:wattage-1.0.0");
+
+        public static ForgeTypeId WireSize { get; } = new ForgeTypeId("autodesk.spec.aec:wireSize-1.0.0");
+    }
+
+    public enum BuiltInParameterGroup
+    {
+        INVALID = -1,
+        PG_DATA = -5000001,
+    }
+
+    /// <summary>Labels made from the enum names: prefix dropped, words split ("OST_PipeCurves" gives "Pipe Curves").</summary>
+    public static class LabelUtils
+    {
+        public static string GetLabelFor(BuiltInParameter builtInParameter) => Words(builtInParameter.ToString());
+
+        public static string GetLabelFor(BuiltInParameterGroup builtInParameterGroup) => Words(builtInParameterGroup.ToString());
+
+        public static string GetLabelFor(BuiltInCategory builtInCategory) => Words(builtInCategory.ToString());
+
+        private static string Words(string name)
+        {
+            foreach (string prefix in new[] { "OST_", "PG_" })
+            {
+                if (name.StartsWith(prefix, StringComparison.Ordinal))
+                {
+                    name = name.Substring(prefix.Length);
+                }
+            }
+
+            if (name.Contains("_"))
+            {
+                return CultureInfo.InvariantCulture.TextInfo.ToTitleCase(name.Replace('_', ' ').ToLowerInvariant());
+            }
+
+            string spaced = Regex.Replace(name, "(?<=[a-z0-9])(?=[A-Z])", " ");
+            return spaced.Length > 0 ? char.ToUpperInvariant(spaced[0]) + spaced.Substring(1) : spaced;
+        }
+    }
+}

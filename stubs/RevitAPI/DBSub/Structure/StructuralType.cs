@@ -1,0 +1,8 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum StructuralType
+    {
+        NonStructural = 0,
+    }
+}

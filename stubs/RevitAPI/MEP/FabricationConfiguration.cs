@@ -1,0 +1,209 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Autodesk.Revit.DB.Fabrication;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// A document's fabrication configuration: its services and the names behind the ids parts carry
+    /// (materials, specifications, statuses, ancillaries, custom data).
+    /// </summary>
+    public class FabricationConfiguration
+    {
+        private static readonly ConditionalWeakTable<Document, FabricationConfiguration> Configurations = new ConditionalWeakTable<Document, FabricationConfiguration>();
+        private readonly List<FabricationService> services = new List<FabricationService>();
+        private readonly HashSet<int> loadedServiceIds = new HashSet<int>();
+        private readonly Dictionary<int, string> materials = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> specifications = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> partStatuses = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> ancillaries = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> connectors = new Dictionary<int, string>();
+        private readonly Dictionary<int, (string Name, FabricationCustomDataType Type)> customData = new Dictionary<int, (string, FabricationCustomDataType)>();
+
+        /// <summary>The document's configuration (each document has one, made when first asked for).</summary>
+        public static FabricationConfiguration GetFabricationConfiguration(Document document) =>
+            Configurations.GetValue(document ?? throw new ArgumentNullException(nameof(document)), d => new FabricationConfiguration());
+
+        public IList<FabricationService> GetAllServices() => services.ToList();
+
+        /// <summary>The services loaded into the document, of all the configuration has.</summary>
+        public IList<FabricationService> GetAllLoadedServices() => services.Where(s => loadedServiceIds.Contains(s.ServiceId)).ToList();
+
+        public FabricationService GetService(int serviceId) => services.FirstOrDefault(s => s.ServiceId == serviceId);
+
+        /// <summary>Adds a service to the configuration, loaded into the document or not.</summary>
+        public void AddService(FabricationService service, bool loaded)
+        {
+            if (services.Any(s => s.ServiceId == service.ServiceId))
+            {
+                throw new Exceptions.ArgumentException("The configuration has a service of this id already.", nameof(service));
+            }
+
+            services.Add(service);
+            if (loaded)
+            {
+                loadedServiceIds.Add(service.ServiceId);
+            }
+        }
+
+        public string GetMaterialName(int materialId) => Name(materials, materialId);
+
+        public string GetSpecificationName(int specificationId) => Name(specifications, specificationId);
+
+        public string GetPartStatusDescription(int statusId) => Name(partStatuses, statusId);
+
+        public string GetAncillaryName(int ancillaryId) => Name(ancillaries, ancillaryId);
+
+        public string GetFabricationConnectorName(int connectorId) => Name(connectors, connectorId);
+
+        public void SetFabricationConnectorName(int connectorId, string name) => connectors[connectorId] = name;
+
+        public void SetMaterialName(int materialId, string name) => materials[materialId] = name;
+
+        public void SetSpecificationName(int specificationId, string name) => specifications[specificationId] = name;
+
+        public void SetPartStatusDescription(int statusId, string description) => partStatuses[statusId] = description;
+
+        public void SetAncillaryName(int ancillaryId, string name) => ancillaries[ancillaryId] = name;
+
+        public IList<int> GetAllCustomDatas() => customData.Keys.OrderBy(id => id).ToList();
+
+        public bool CustomDataExists(int customId) => customData.ContainsKey(customId);
+
+        public string GetCustomDataName(int customId) => CustomData(customId).Name;
+
+        public FabricationCustomDataType GetCustomDataType(int customId) => CustomData(customId).Type;
+
+        /// <summary>The kind of value parts hold under the custom data id.</summary>
+        public FabricationCustomDataType GetPartCustomDataType(int customId) => GetCustomDataType(customId);
+
+        /// <summary>Defines a custom data field parts may carry.</summary>
+        public void AddCustomData(int customId, string name, FabricationCustomDataType type) => customData[customId] = (name, type);
+
+        private static string Name(Dictionary<int, string> names, int id) => names.TryGetValue(id, out string name) ? name : string.Empty;
+
+        private (string Name, FabricationCustomDataType Type) CustomData(int customId) =>
+            customData.TryGetValue(customId, out var entry) ? entry : throw new Exceptions.ArgumentException("No custom data has this id.", nameof(customId));
+    }
+
+    /// <summary>A service: palettes of buttons, each button making one kind of part.</summary>
+    public class FabricationService
+    {
+        private readonly List<List<FabricationServiceButton>> palettes = new List<List<FabricationServiceButton>>();
+
+        public FabricationService(int serviceId, string name)
+        {
+            ServiceId = serviceId;
+            Name = name ?? string.Empty;
+        }
+
+        public int ServiceId { get; }
+
+        public string Name { get; }
+
+        public int PaletteCount => palettes.Count;
+
+        public int GetButtonCount(int palette) => Palette(palette).Count;
+
+        public FabricationServiceButton GetButton(int palette, int index)
+        {
+            List<FabricationServiceButton> buttons = Palette(palette);
+            return index >= 0 && index < buttons.Count ? buttons[index] : throw new Exceptions.ArgumentException("The palette has no button of this index.", nameof(index));
+        }
+
+        /// <summary>Adds a palette and gives its index.</summary>
+        public int AddPalette()
+        {
+            palettes.Add(new List<FabricationServiceButton>());
+            return palettes.Count - 1;
+        }
+
+        /// <summary>Puts the button on the palette.</summary>
+        public void AddButton(int palette, FabricationServiceButton button)
+        {
+            Palette(palette).Add(button);
+            button.Service = this;
+        }
+
+        private List<FabricationServiceButton> Palette(int palette) =>
+            palette >= 0 && palette < palettes.Count ? palettes[palette] : throw new Exceptions.ArgumentException("The service has no palette of this index.", nameof(palette));
+    }
+
+    /// <summary>A button of a service: its name, code, and the conditions (size ranges) it makes parts for.</summary>
+    public class FabricationServiceButton
+    {
+        private readonly List<string> conditions = new List<string>();
+
+        public FabricationServiceButton(string name, string code, bool isStraight, bool isAHanger, params string[] conditionNames)
+        {
+            Name = name ?? string.Empty;
+            Code = code ?? string.Empty;
+            IsStraight = isStraight;
+            IsAHanger = isAHanger;
+            conditions.AddRange(conditionNames ?? Array.Empty<string>());
+        }
+
+        public string Name { get; }
+
+        public string Code { get; }
+
+        public bool IsStraight { get; }
+
+        public bool IsAHanger { get; }
+
+        public bool IsValidObject => true;
+
+        public int ConditionCount => conditions.Count;
+
+        public FabricationService Service { get; internal set; }
+
+        public bool IsValidConditionIndex(int index) => index >= 0 && index < conditions.Count;
+
+        public string GetConditionName(int index) =>
+            IsValidConditionIndex(index) ? conditions[index] : throw new Exceptions.ArgumentException("The button has no condition of this index.", nameof(index));
+    }
+
+    /// <summary>An ancillary a part uses (a seal, a bolt set...): which one, how many, how long.</summary>
+    public class FabricationAncillaryUsage
+    {
+        public int AncillaryId { get; set; }
+
+        public string AncillaryName { get; set; } = string.Empty;
+
+        public FabricationAncillaryType Type { get; set; }
+
+        public FabricationAncillaryUsageType UsageType { get; set; }
+
+        public double Quantity { get; set; }
+
+        public double Length { get; set; }
+
+        public double AncillaryWidthOrDiameter { get; set; }
+
+        public double AncillaryDepth { get; set; }
+
+        public string GetAncillaryName() => AncillaryName;
+
+        public double GetAncillaryDepth() => AncillaryDepth;
+    }
+
+    /// <summary>A dimension a part can have: its id, name and kind.</summary>
+    public class FabricationDimensionDefinition
+    {
+        public FabricationDimensionDefinition(int id, string name, FabricationDimensionType dimensionType)
+        {
+            Id = id;
+            Name = name ?? string.Empty;
+            DimensionType = dimensionType;
+        }
+
+        public int Id { get; }
+
+        public string Name { get; }
+
+        public FabricationDimensionType DimensionType { get; }
+    }
+}

@@ -1,0 +1,254 @@
+// A stand-in for Revit's API, written from this project's calls; Revit itself can't be had.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.Fabrication;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>What a fabrication part is, as its item pattern would tell: the stand-in keeps it as a plain setting.</summary>
+    public enum FabricationPartKind
+    {
+        Fitting = 0,
+        Straight = 1,
+        Tap = 2,
+        Hanger = 3,
+        Lining = 4,
+    }
+
+    /// <summary>A part made from the fabrication configuration: its configuration data are plain properties, and it has connectors.</summary>
+    public class FabricationPart : Element
+    {
+        private readonly Dictionary<int, object> customData = new Dictionary<int, object>();
+        private readonly List<FabricationDimensionDefinition> dimensions = new List<FabricationDimensionDefinition>();
+        private readonly Dictionary<FabricationDimensionDefinition, double> dimensionValues = new Dictionary<FabricationDimensionDefinition, double>();
+        private readonly List<FabricationAncillaryUsage> ancillaries = new List<FabricationAncillaryUsage>();
+
+        public FabricationPart()
+        {
+            ConnectorManager = new ConnectorManager(this);
+        }
+
+        public ConnectorManager ConnectorManager { get; }
+
+        public FabricationPartKind Kind { get; set; }
+
+        public int ServiceId { get; set; } = -1;
+
+        public string ServiceName { get; set; } = string.Empty;
+
+        public int ItemCustomId { get; set; }
+
+        public string ProductName { get; set; } = string.Empty;
+
+        public string ProductLongDescription { get; set; } = string.Empty;
+
+        public string Size { get; set; } = string.Empty;
+
+        public int Material { get; set; } = -1;
+
+        public double CenterlineLength { get; set; }
+
+        public double Diameter { get; set; }
+
+        public XYZ Origin { get; set; } = XYZ.Zero;
+
+        /// <summary>Where and on what a hosted part (a hanger, say) sits; null when the part is not hosted.</summary>
+        public FabricationHostedInfo HostedInfo { get; set; }
+
+        /// <summary>The rods of a hanger; null for other parts.</summary>
+        public FabricationRodInfo RodInfo { get; set; }
+
+        public bool IsAStraight() => Kind == FabricationPartKind.Straight;
+
+        public bool IsATap() => Kind == FabricationPartKind.Tap;
+
+        public bool IsAHanger() => Kind == FabricationPartKind.Hanger;
+
+        public bool IsHanger() => IsAHanger();
+
+        public bool IsLining() => Kind == FabricationPartKind.Lining;
+
+        public FabricationHostedInfo GetHostedInfo() => HostedInfo;
+
+        public FabricationRodInfo GetRodInfo() => RodInfo;
+
+        public IList<FabricationAncillaryUsage> GetPartAncillaryUsage() => ancillaries.ToList();
+
+        public void AddAncillaryUsage(FabricationAncillaryUsage usage) => ancillaries.Add(usage ?? throw new ArgumentNullException(nameof(usage)));
+
+        public IList<FabricationDimensionDefinition> GetDimensions() => dimensions.ToList();
+
+        public IList<FabricationDimensionDefinition> GetDimensionDefinitions() => GetDimensions();
+
+        /// <summary>Gives the part a dimension with its value.</summary>
+        public void AddDimension(FabricationDimensionDefinition definition, double value)
+        {
+            if (!dimensions.Contains(definition))
+            {
+                dimensions.Add(definition);
+            }
+
+            dimensionValues[definition] = value;
+        }
+
+        public bool HasDimension(FabricationDimensionDefinition definition) => definition != null && dimensions.Contains(definition);
+
+        public double GetDimensionValue(FabricationDimensionDefinition definition) =>
+            HasDimension(definition) ? dimensionValues[definition] : throw new Exceptions.ArgumentException("The part has no such dimension.", nameof(definition));
+
+        public void SetDimensionValue(FabricationDimensionDefinition definition, double value)
+        {
+            if (!HasDimension(definition))
+            {
+                throw new Exceptions.ArgumentException("The part has no such dimension.", nameof(definition));
+            }
+
+            dimensionValues[definition] = value;
+        }
+
+        public bool HasCustomData(int customId) => customData.ContainsKey(customId);
+
+        public int GetPartCustomDataInteger(int customId) => (int)CustomValue(customId, typeof(int));
+
+        public double GetPartCustomDataReal(int customId) => (double)CustomValue(customId, typeof(double));
+
+        public string GetPartCustomDataText(int customId) => (string)CustomValue(customId, typeof(string));
+
+        public void SetPartCustomDataInteger(int customId, int value) => customData[customId] = value;
+
+        public void SetPartCustomDataReal(int customId, double value) => customData[customId] = value;
+
+        public void SetPartCustomDataText(int customId, string value) => customData[customId] = value ?? string.Empty;
+
+        /// <summary>
+        /// Whether the other part is the same make of part: same item, service, product, size, material,
+        /// dimension values and custom data, and (unless ParameterValue is ignored) the same parameter values.
+        /// </summary>
+        public bool IsSameAs(FabricationPart other, IList<FabricationPartCompareType> ignoreFields)
+        {
+            if (other == null)
+            {
+                throw new ArgumentNullException(nameof(other));
+            }
+
+            bool same = ItemCustomId == other.ItemCustomId
+                && ServiceId == other.ServiceId
+                && ProductName == other.ProductName
+                && ProductLongDescription == other.ProductLongDescription
+                && Size == other.Size
+                && Material == other.Material
+                && dimensions.Count == other.dimensions.Count
+                && dimensions.All(d => other.dimensions.Any(o => o.Id == d.Id && o.Name == d.Name && Math.Abs(other.dimensionValues[o] - dimensionValues[d]) < 1e-9))
+                && customData.Count == other.customData.Count
+                && customData.All(pair => other.customData.TryGetValue(pair.Key, out object value) && Equals(value, pair.Value));
+            if (!same || (ignoreFields != null && ignoreFields.Contains(FabricationPartCompareType.ParameterValue)))
+            {
+                return same;
+            }
+
+            return Parameters.Cast<Parameter>().All(p =>
+            {
+                Parameter o = other.LookupParameter(p.Definition?.Name);
+                return o != null && o.StorageType == p.StorageType && o.AsValueString() == p.AsValueString();
+            });
+        }
+
+        /// <summary>Makes a part from a service button and one of its conditions, on the level, and adds it to the document.</summary>
+        public static FabricationPart Create(Document document, FabricationServiceButton button, int condition, ElementId levelId)
+        {
+            if (button == null)
+            {
+                throw new ArgumentNullException(nameof(button));
+            }
+
+            if (!button.IsValidConditionIndex(condition))
+            {
+                throw new Exceptions.ArgumentException("The button has no such condition.", nameof(condition));
+            }
+
+            var part = new FabricationPart
+            {
+                Kind = button.IsAHanger ? FabricationPartKind.Hanger : button.IsStraight ? FabricationPartKind.Straight : FabricationPartKind.Fitting,
+                ServiceId = button.Service?.ServiceId ?? -1,
+                ServiceName = button.Service?.Name ?? string.Empty,
+                ProductName = button.Name,
+                LevelId = levelId,
+            };
+            document.AddElement(part);
+            return part;
+        }
+
+        /// <summary>Makes a hanger from a service button, hosted on the part at the position, and adds it to the document.</summary>
+        public static FabricationPart CreateHanger(Document document, FabricationServiceButton button, int condition, ElementId hostId, Connector attachToConnector, double distance, bool attachToStructure)
+        {
+            if (!button.IsAHanger)
+            {
+                throw new Exceptions.ArgumentException("The button does not make hangers.", nameof(button));
+            }
+
+            Element host = document.GetElement(hostId) ?? throw new Exceptions.ArgumentException("The host is not in the document.", nameof(hostId));
+            FabricationPart hanger = Create(document, button, condition, host.LevelId);
+            XYZ direction = attachToConnector.Direction.Negate();
+            hanger.Origin = attachToConnector.Origin.Add(direction.Multiply(distance));
+            hanger.HostedInfo = new FabricationHostedInfo(hostId);
+            hanger.RodInfo = new FabricationRodInfo(hanger);
+            if (attachToStructure)
+            {
+                hanger.RodInfo.AttachToStructure();
+            }
+
+            return hanger;
+        }
+
+        /// <summary>Writes the parts to a job file, one line a part, and gives the ids written.</summary>
+        public static ISet<ElementId> SaveAsFabricationJob(Document document, ISet<ElementId> ids, string filename, FabricationSaveJobOptions options)
+        {
+            var saved = new HashSet<ElementId>();
+            var lines = new List<string>();
+            foreach (ElementId id in ids)
+            {
+                if (document.GetElement(id) is FabricationPart part && (options.IncludeTaps || !part.IsATap()))
+                {
+                    saved.Add(id);
+                    lines.Add(string.Join("\t", id, part.ServiceName, part.ProductName, part.Size));
+                }
+            }
+
+            System.IO.File.WriteAllLines(filename, lines);
+            return saved;
+        }
+
+        private object CustomValue(int customId, Type type)
+        {
+            if (!customData.TryGetValue(customId, out object value) || value.GetType() != type)
+            {
+                throw new Exceptions.ArgumentException("The part has no custom data of this id and kind.", nameof(customId));
+            }
+
+            return value;
+        }
+    }
+
+    public class FabricationPartType : ElementType
+    {
+    }
+
+    public class FabricationHostedInfo
+    {
+        public FabricationHostedInfo(ElementId hostId)
+        {
+            HostId = hostId;
+        }
+
+        public ElementId HostId { get; }
+    }
+
+    /// <summary>The fabrication side of a fabrication part's connector: the configuration's connector id it uses.</summary>
+    public class FabricationConnectorInfo
+    {
+        public int FabricationConnectorId { get; private set; } = -1;
+
+        public void SetFabricationConnectorId(int connectorId) => FabricationConnectorId = connectorId;
+    }
+}

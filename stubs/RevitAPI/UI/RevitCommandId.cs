@@ -1,0 +1,18 @@
+// A stand-in for Revit's API (RevitAPIUI), written from this project's calls; Revit itself can't be had.
+namespace Autodesk.Revit.UI
+{
+    /// <summary>Names one of the host's commands.</summary>
+    public class RevitCommandId
+    {
+        private RevitCommandId(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+
+        public static RevitCommandId LookupPostableCommand(PostableCommand postableCommand) => new RevitCommandId(postableCommand.ToString());
+
+        public override string ToString() => Name;
+    }
+}

@@ -1,0 +1,11 @@
+// A stand-in for Revit's API (RevitAPIUI), written from this project's calls; Revit itself can't be had.
+using System;
+
+namespace Autodesk.Revit.UI.Selection
+{
+    /// <summary>The snaps a point pick may use. The files name no member: they cast stored numbers to it.</summary>
+    [Flags]
+    public enum ObjectSnapTypes
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// A stand-in for Revit's API (RevitAPIUI), written from this project's calls; Revit itself can't be had.
+namespace Autodesk.Revit.UI
+{
+    /// <summary>How the user closed a task dialog.</summary>
+    public enum TaskDialogResult
+    {
+        Close,
+    }
+}
