@@ -371,6 +371,8 @@ namespace alleBex
     internal sealed class SingletonHolder0069
     {
         protected internal static readonly SingletonHolder0069 Empty;
+
+        internal static void Add(System.Collections.Generic.Dictionary<Autodesk.Revit.DB.ExportPaperFormat, string> dictionary, Autodesk.Revit.DB.ExportPaperFormat key, string value) => dictionary.Add(key, value);
     }
 
     internal sealed class SingletonHolder0079
@@ -398,6 +400,8 @@ namespace alleBex
     internal sealed class SingletonHolder0119
     {
         protected internal static readonly SingletonHolder0119 Empty;
+
+        internal static int Call(System.Drawing.Image image) => image.Height;
     }
 
     internal sealed class SingletonHolder0129
@@ -533,6 +537,8 @@ namespace alleBex
     internal sealed class SingletonHolder0389
     {
         protected internal static readonly SingletonHolder0389 Empty;
+
+        internal static void Add(System.Collections.Generic.Dictionary<Autodesk.Revit.DB.SolidGeometry, string> dictionary, Autodesk.Revit.DB.SolidGeometry key, string value) => dictionary.Add(key, value);
     }
 
     internal sealed class SingletonHolder0399
@@ -622,6 +628,8 @@ namespace alleBex
     internal sealed class SingletonHolder0559
     {
         internal static readonly SingletonHolder0559 Instance;
+
+        internal static object Invoke(object instance, System.Type type, string memberName, object[] arguments, string[] argumentNames, System.Type[] typeArguments, bool[] copyBack) => Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(instance, type, memberName, arguments, argumentNames, typeArguments, copyBack);
     }
 
     internal sealed class SingletonHolder0569
@@ -681,6 +689,8 @@ namespace alleBex
         internal static readonly SingletonHolder0669 Instance;
 
         protected internal static readonly SingletonHolder0669 Empty;
+
+        internal static bool Invoke(System.Type type) => type.IsArray;
     }
 
     internal sealed class SingletonHolder0679
@@ -711,5 +721,7 @@ namespace alleBex
     internal sealed class SingletonHolder0729
     {
         internal static readonly SingletonHolder0729 Instance;
+
+        internal static string Get() => RevitNameResources.FabricationAncillaryTypeName9;
     }
 }

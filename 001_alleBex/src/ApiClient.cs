@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using alleBex.Lorbenix.Common.Responses;
+using static alleBex.Lorbenix.Common.Responses;
 using Newtonsoft.Json;
 using static alleBex.Lorbenix.QuoteEngine.Definitions;
 
 namespace alleBex
 {
-    internal static class ApiClient
+    internal static partial class ApiClient
     {
         internal static Func<bool> IsOnline { private get; set; }
         const string PricingDEV = "PRICING_DEV_ID_PLACEHOLDER",
@@ -111,7 +111,7 @@ namespace alleBex
 
                     results.AddRange(recordsArray);
                     recordsReceived = recordsArray.Length;
-                    totalRecords = page.TotalRecordsReturned;
+                    totalRecords = page.entireCount;
                 }
                 finally
                 {
@@ -151,8 +151,8 @@ namespace alleBex
                 // missing details falls back cleanly.
                 var error = JsonConvert.DeserializeObject<Error>(responseAsString) ?? new Error();
                 var separator = "\r\n";
-                var lines = new[] { message ?? error.Message ?? ex.Message };
-                var details = error.Details?.SelectMany(l => l.Value) ?? Array.Empty<string>();
+                var lines = new[] { message ?? error.title ?? ex.Message };
+                var details = error.errors?.SelectMany(l => l.Value) ?? Array.Empty<string>();
                 // The first line is the chosen message, followed by every server detail value;
                 // blank lines are dropped and the rest are joined with CRLF.
                 throw new Exception(string.Join(separator,

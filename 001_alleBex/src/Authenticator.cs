@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.LorbenixApi;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.ProductInfo.Forms;
 
 namespace alleBex
@@ -138,7 +138,7 @@ namespace alleBex
 					catch (Exception ex)
 					{
 						Logger.Current?.Warning(ProductSettings.ProductCode + ResourceStrings.Get(95656));
-						string message = ApiClient.GetErrorMessage(ex);
+						string message = ApiClient.ToLogString(ex);
 						if (force)
 						{
 							throw new Exception(StatusMessages.LoginFailed + ResourceStrings.Get(2859) + message);
@@ -203,17 +203,17 @@ namespace alleBex
 		private static void Authenticate()
 		{
 			Logger.Current?.Verbose(ResourceStrings.Get(95747) + ProductSettings.ProductCode);
-			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ApiClient.BaseUrl + ResourceStrings.Get(95770));
+			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ApiClient.ServiceUrl + ResourceStrings.Get(95770));
 			try
 			{
-				ApiClient.ApplyHeaders(request, DimensionTable.GetInt32(20648) != 0);
+				ApiClient.LogRequest(request, DimensionTable.GetInt32(20648) != 0);
 				request.Content = new StringContent(Json.Serialize(new { UserName, Password }), Encoding.UTF8, ResourceStrings.Get(76811));
 				SettingsState.SetDirty(DimensionTable.GetInt32(20652) != 0);
-				HttpResponseMessage response = ApiClient.Http.SendAsync(request).Result;
+				HttpResponseMessage response = ApiClient.Client.SendAsync(request).Result;
 				response.EnsureSuccessStatusCode();
 				Authentication authentication = Json.Deserialize<Authentication>(response.Content.ReadAsStringAsync().Result);
-				ApiClient.AccessToken = authentication.AccessToken;
-				AccountId = authentication.UserId;
+				ApiClient.AccessToken = authentication.Token;
+				AccountId = authentication.TokenUserName;
 				Logger.Current?.Verbose(ResourceStrings.Get(95817));
 				Logger.Current?.Verbose(ResourceStrings.Get(95834) + AccountId);
 				FetchUser();
@@ -237,15 +237,15 @@ namespace alleBex
 		private static void FetchUser()
 		{
 			Logger.Current?.Verbose(ResourceStrings.Get(95878) + ProductSettings.ProductCode);
-			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiClient.BaseUrl + ResourceStrings.Get(95919) + AccountId);
+			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiClient.ServiceUrl + ResourceStrings.Get(95919) + AccountId);
 			try
 			{
-				ApiClient.ApplyHeaders(request, DimensionTable.GetInt32(20664) != 0);
-				HttpResponseMessage response = ApiClient.Http.SendAsync(request).Result;
+				ApiClient.LogRequest(request, DimensionTable.GetInt32(20664) != 0);
+				HttpResponseMessage response = ApiClient.Client.SendAsync(request).Result;
 				response.EnsureSuccessStatusCode();
 				User user = Json.Deserialize<User>(response.Content.ReadAsStringAsync().Result);
-				ApiClient.UserId = user == null ? string.Empty : user.Id;
-				ApiClient.CompanyId = user == null ? string.Empty : user.CompanyId;
+				ApiClient.UserId = user == null ? string.Empty : user.userId;
+				ApiClient.CompanyId = user == null ? string.Empty : user.companyId;
 				Logger.Current?.Verbose(ResourceStrings.Get(95966) + ApiClient.UserId);
 				Logger.Current?.Verbose(ResourceStrings.Get(96001) + ApiClient.CompanyId);
 			}
@@ -264,7 +264,7 @@ namespace alleBex
 			Logger.Current?.Verbose(ResourceStrings.Get(96077) + MachineFingerprint);
 			HttpMethod method = HttpMethod.Get;
 			string[] urlParts = new string[DimensionTable.GetInt32(20668)];
-			urlParts[DimensionTable.GetInt32(20672)] = ApiClient.BaseUrl;
+			urlParts[DimensionTable.GetInt32(20672)] = ApiClient.ServiceUrl;
 			urlParts[DimensionTable.GetInt32(20676)] = ResourceStrings.Get(96100);
 			urlParts[DimensionTable.GetInt32(20680)] = ApiClient.UserId;
 			urlParts[DimensionTable.GetInt32(20684)] = ResourceStrings.Get(96157);
@@ -274,8 +274,8 @@ namespace alleBex
 			HttpRequestMessage request = new HttpRequestMessage(method, string.Concat(urlParts));
 			try
 			{
-				ApiClient.ApplyHeaders(request, DimensionTable.GetInt32(20700) != 0);
-				HttpResponseMessage response = ApiClient.Http.SendAsync(request).Result;
+				ApiClient.LogRequest(request, DimensionTable.GetInt32(20700) != 0);
+				HttpResponseMessage response = ApiClient.Client.SendAsync(request).Result;
 				try
 				{
 					response.EnsureSuccessStatusCode();
@@ -286,7 +286,7 @@ namespace alleBex
 					throw;
 				}
 				Entitlement entitlement = Json.Deserialize<Entitlement>(response.Content.ReadAsStringAsync().Result);
-				EntitlementInfo info = entitlement?.Entitlements.FirstOrDefault();
+				EntitlementInfo info = entitlement?.data.FirstOrDefault();
 				if (info != null)
 				{
 					try
@@ -325,15 +325,15 @@ namespace alleBex
 			try
 			{
 				rsa.FromXmlString(PublicKey);
-				if (verify && !rsa.VerifyData(Encoding.UTF8.GetBytes(info.Data), SHA256.Create(), Convert.FromBase64String(info.Signature)))
+				if (verify && !rsa.VerifyData(Encoding.UTF8.GetBytes(info.secureData), SHA256.Create(), Convert.FromBase64String(info.secureSignature)))
 				{
 					entry = default((DateTime, string, string));
 					return DimensionTable.GetInt32(20724) != 0;
 				}
-				EntitlementData data = Json.Deserialize<EntitlementData>(info.Data.DecodeText(DimensionTable.GetInt32(20716) != 0));
-				if (data != null && data.MachineId == MachineFingerprint && DateTime.TryParse(data.Expiration, out expiration))
+				EntitlementData data = Json.Deserialize<EntitlementData>(info.secureData.DecodeText(DimensionTable.GetInt32(20716) != 0));
+				if (data != null && data.ClientId == MachineFingerprint && DateTime.TryParse(data.ExpirationDate, out expiration))
 				{
-					entry = (expiration, info.Data, info.Signature);
+					entry = (expiration, info.secureData, info.secureSignature);
 					if (verify)
 					{
 						ApplyCustomData(data);
@@ -368,9 +368,9 @@ namespace alleBex
 					ProductSettings.UpdateChannel = customData.UpdateChannel;
 					Logger.Current?.Info(ResourceStrings.Get(96341) + ProductSettings.UpdateChannel);
 				}
-				if (customData.IgnoreMachineName != IgnoreMachineName)
+				if (customData.licensingIgnoreMachineName != IgnoreMachineName)
 				{
-					IgnoreMachineName = customData.IgnoreMachineName;
+					IgnoreMachineName = customData.licensingIgnoreMachineName;
 					Logger.Current?.Info(string.Format(ResourceStrings.Get(55433), ResourceStrings.Get(96362), (object)IgnoreMachineName));
 					cachedMachineFingerprint = string.Empty;
 					Telemetry.VisitorIdCache = string.Empty;
@@ -488,8 +488,8 @@ namespace alleBex
 						{
 							string productCode = entry[DimensionTable.GetInt32(20856)];
 							EntitlementInfo info = new EntitlementInfo();
-							info.Data = entry[DimensionTable.GetInt32(20860)];
-							info.Signature = entry[DimensionTable.GetInt32(20864)];
+							info.secureData = entry[DimensionTable.GetInt32(20860)];
+							info.secureSignature = entry[DimensionTable.GetInt32(20864)];
 							(DateTime, string, string) cached;
 							TryReadEntitlement(info, productCode == ProductSettings.ProductCode, out cached);
 							EntitlementCache.Add(productCode, cached);
@@ -519,16 +519,16 @@ namespace alleBex
 		internal static string EncodeSettings()
 		{
 			string[] fields = new string[DimensionTable.GetInt32(20880)];
-			fields[DimensionTable.GetInt32(20884)] = ApiClient.BaseUrl;
-			fields[DimensionTable.GetInt32(20888)] = ApiClient.ClientId;
+			fields[DimensionTable.GetInt32(20884)] = ApiClient.ServiceUrl;
+			fields[DimensionTable.GetInt32(20888)] = ApiClient.SessionToken;
 			return string.Join(FieldSeparator, fields).Encrypt(SettingsKey, string.Empty);
 		}
 
 		internal static void DecodeSettings(string settings)
 		{
 			string[] fields = settings.Decrypt(SettingsKey, string.Empty).Split(FieldSeparator.ToCharArray());
-			ApiClient.BaseUrl = fields[DimensionTable.GetInt32(20892)];
-			ApiClient.ClientId = fields[DimensionTable.GetInt32(20896)];
+			ApiClient.ServiceUrl = fields[DimensionTable.GetInt32(20892)];
+			ApiClient.SessionToken = fields[DimensionTable.GetInt32(20896)];
 		}
 
 		internal static void Logout()

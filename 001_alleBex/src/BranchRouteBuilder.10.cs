@@ -29,7 +29,7 @@ namespace alleBex
                             // does not re-enter the initial case.
                             state = ResourceData.ReadInt32(104956);
                             BranchRouteBuilder builder = Owner;
-                            RouteSegment segment = builder.GetRouteSegment(element);
+                            ConnectorGroups segment = builder.GetRouteSegment(element);
                             Connector[] connectors = InstanceHolder0184.GetConnectors(segment);
                             // The size value is read once and passed unchanged to every geometry
                             // yielded for this element.

@@ -13,13 +13,13 @@ namespace alleBex
             /// True when the pair's cached value equals the shared cached value. Used as a filter
             /// over the cache entries.
             /// </summary>
-            internal bool IsValueNonNull(KeyValuePair<ElementId, CachedElementInfo2> pair)
+            internal bool IsValueNonNull(KeyValuePair<ElementId, ElementNode> pair)
             {
                 return ColorEqualityHelper.AreEqual(
                     Flint.Invoke(Slot073.Read(ref pair)), CachedValueHolder.CachedValue);
             }
 
-            internal ElementId GetKeyId(KeyValuePair<ElementId, CachedElementInfo2> pair)
+            internal ElementId GetKeyId(KeyValuePair<ElementId, ElementNode> pair)
             {
                 return InstanceHolder0226.Read(ref pair);
             }
@@ -29,47 +29,47 @@ namespace alleBex
                 return elements;
             }
 
-            internal CachedValueType SelectCachedValue(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal CachedValueType SelectCachedValue2(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue2(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal BranchConnector SelectBranchConnector(CachedElementInfo2 node)
+            internal BranchRoute SelectBranchConnector(ElementNode node)
             {
                 return Texture.Invoke(node);
             }
 
-            internal BranchConnector IdentityConnector(BranchConnector connector)
+            internal BranchRoute IdentityConnector(BranchRoute connector)
             {
                 return connector;
             }
 
-            internal IEnumerable<PathConnector> SelectPathConnectors(BranchConnector connector)
+            internal IEnumerable<InsulatedSegment> SelectPathConnectors(BranchRoute connector)
             {
                 return SingletonHolder051.Invoke(connector);
             }
 
-            internal IEnumerable<BranchConnector> SelectBranchConnectors(Branch branch)
+            internal IEnumerable<BranchRoute> SelectBranchConnectors(RouteTrace branch)
             {
                 return Holder0155.Invoke(branch);
             }
 
-            internal IEnumerable<PathConnector> SelectPathConnectors2(BranchConnector connector)
+            internal IEnumerable<InsulatedSegment> SelectPathConnectors2(BranchRoute connector)
             {
                 return SingletonHolder051.Invoke(connector);
             }
 
-            internal Element GetPathElement(PathConnector pathConnector)
+            internal Element GetPathElement(InsulatedSegment pathConnector)
             {
                 return StaticHolder128.Invoke(pathConnector);
             }
 
-            internal Connector3 GetConnectorInfo(BranchConnector connector)
+            internal Connector3 GetConnectorInfo(BranchRoute connector)
             {
                 return SingletonHolder0148.Invoke(connector);
             }
@@ -78,7 +78,7 @@ namespace alleBex
             /// Pairs without a path connector are dropped here, before GetInsulationGeometries
             /// reads Item2.
             /// </summary>
-            internal bool HasSecondItem(ValueTuple<BranchConnector, PathConnector> pair)
+            internal bool HasSecondItem(ValueTuple<BranchRoute, InsulatedSegment> pair)
             {
                 return pair.Item2 != null;
             }
@@ -86,14 +86,14 @@ namespace alleBex
             /// <summary>
             /// Wraps a single geometry as a sequence so it can feed a SelectMany.
             /// </summary>
-            internal IEnumerable<InsulationGeometry> GetInsulationGeometries(ValueTuple<BranchConnector, PathConnector> pair)
+            internal IEnumerable<InsulationGeometry> GetInsulationGeometries(ValueTuple<BranchRoute, InsulatedSegment> pair)
             {
                 return EnumerableExtensions.ToEnumerable<InsulationGeometry>(
                     ServiceHolder162.Invoke(pair.Item2));
             }
 
             internal IEnumerable<XYZ> GetPointsOfPair(
-                ValueTuple<ValueTuple<BranchConnector, PathConnector>, InsulationGeometry> entry)
+                ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry> entry)
             {
                 return EnumerableExtensions.ToSequence<XYZ>(
                     RevitExtensions2.GetEndPoints(
@@ -104,19 +104,19 @@ namespace alleBex
             /// Flattens the nested pair into one triple so later steps can read all three parts by
             /// position.
             /// </summary>
-            internal ValueTuple<BranchConnector, PathConnector, InsulationGeometry> FlattenTriple(
-                ValueTuple<ValueTuple<BranchConnector, PathConnector>, InsulationGeometry> entry)
+            internal ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry> FlattenTriple(
+                ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry> entry)
             {
-                return new ValueTuple<BranchConnector, PathConnector, InsulationGeometry>(
+                return new ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry>(
                     entry.Item1.Item1, entry.Item1.Item2, entry.Item2);
             }
 
-            internal PathConnector GetSecondItem(ValueTuple<BranchConnector, PathConnector, InsulationGeometry> triple)
+            internal InsulatedSegment GetSecondItem(ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry> triple)
             {
                 return triple.Item2;
             }
 
-            internal ElementRun ToConnectorLink(ValueTuple<BranchConnector, PathConnector, InsulationGeometry> triple)
+            internal ElementRun ToConnectorLink(ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry> triple)
             {
                 // Only the branch connector and path connector are kept. The geometry is dropped.
                 return new ElementRun(triple.Item1, triple.Item2);
@@ -126,17 +126,17 @@ namespace alleBex
             /// Both connectors are ignored. This is the result selector of a join that keeps only
             /// the flag.
             /// </summary>
-            internal bool SelectFlag(BranchConnector first, BranchConnector second, bool flag)
+            internal bool SelectFlag(BranchRoute first, BranchRoute second, bool flag)
             {
                 return flag;
             }
 
-            internal CachedValueType SelectCachedValue3(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue3(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal InsulationGeometry GetInsulationGeometry(PathConnector pathConnector)
+            internal InsulationGeometry GetInsulationGeometry(InsulatedSegment pathConnector)
             {
                 return ServiceHolder162.Invoke(pathConnector);
             }
@@ -148,7 +148,7 @@ namespace alleBex
                         SegmentLineReader.Invoke(geometry)));
             }
 
-            internal CachedValueType SelectCachedValue4(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue4(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
@@ -157,32 +157,32 @@ namespace alleBex
             /// Wraps the node's branch connector in a Branch so its connectors can be enumerated as
             /// a set.
             /// </summary>
-            internal Branch ToOwnerSet(CachedElementInfo2 node)
+            internal RouteTrace ToOwnerSet(ElementNode node)
             {
                 return BranchFactory.Invoke(Texture.Invoke(node));
             }
 
-            internal BranchConnector SelectConnectorOfNode(CachedElementInfo2 node)
+            internal BranchRoute SelectConnectorOfNode(ElementNode node)
             {
                 return Texture.Invoke(node);
             }
 
-            internal CachedValueType SelectCachedValue5(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue5(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal CachedValueType SelectCachedValue6(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue6(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal CachedValueType SelectCachedValue7(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue7(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
 
-            internal CachedValueType SelectCachedValue8(CachedElementInfo2 node)
+            internal CachedValueType SelectCachedValue8(ElementNode node)
             {
                 return Flint.Invoke(node);
             }
@@ -212,7 +212,7 @@ namespace alleBex
             public BranchRouteBuilder Owner;
             public Func<XYZ, double> DistanceFunc;
 
-            internal Connector3 BuildConnectorSegment(BranchConnector connector)
+            internal Connector3 BuildConnectorSegment(BranchRoute connector)
             {
                 var endPoints = RevitExtensions2.GetEndPoints(Holder0165.Invoke(connector));
                 XYZ start = endPoints.Item1;
@@ -260,7 +260,7 @@ namespace alleBex
         {
             public Connector3 Result;
 
-            internal void AddToResult(PathConnector pathConnector)
+            internal void AddToResult(InsulatedSegment pathConnector)
             {
                 // Registers the path connector with Result. Result must be set before this is
                 // called.
@@ -273,22 +273,22 @@ namespace alleBex
             public BranchRouteBuilder Owner;
             public Dictionary<(ElementId, int), bool> VisitedCache;
 
-            internal bool TraverseElement(Element element, RouteSegment segment)
+            internal bool TraverseElement(Element element, ConnectorGroups segment)
             {
                 var match = new BranchRouteBuilder.ConnectorMatchContext();
                 var owner = Owner;
                 Element current = element;
                 // The delegate is created once and kept in a static field, so repeated traversals
                 // do not allocate a new one each time.
-                var identitySelector = DelegateCache.IdentitySelector ?? (DelegateCache.IdentitySelector = new Func<CachedElementInfo2, CachedElementInfo2>(DelegateCache.Singleton.Identity));
+                var identitySelector = DelegateCache.IdentitySelector ?? (DelegateCache.IdentitySelector = new Func<ElementNode, ElementNode>(DelegateCache.Singleton.Identity));
 
                 // The element is resolved through the owner's cache. The identity selector passes
                 // the cached node through unchanged.
-                CachedElementInfo2 node = owner.ResolveWithCache<CachedElementInfo2>
+                ElementNode node = owner.ResolveWithCache<ElementNode>
                     (
                         current,
                         identitySelector,
-                        DelegateCache.StatefulIdentitySelector ?? (DelegateCache.StatefulIdentitySelector = new Func<BranchRouteBuilder, Element, CachedElementInfo2, CachedElementInfo2>(DelegateCache.Singleton.ReturnState))
+                        DelegateCache.StatefulIdentitySelector ?? (DelegateCache.StatefulIdentitySelector = new Func<BranchRouteBuilder, Element, ElementNode, ElementNode>(DelegateCache.Singleton.ReturnState))
                     );
                 // When the node's cached value equals the shared cached value, the element is
                 // treated as already handled, and the method returns before any connector work.
@@ -323,7 +323,7 @@ namespace alleBex
                                     .IsTargetConnector);
                         if (peer is not null)
                         {
-                            CachedElementInfo2 host = node;
+                            ElementNode host = node;
                             Connector target = match.TargetConnector;
                             var frame = RevitExtensions2.GetCoordinateFrame(match
                                     .TargetConnector);

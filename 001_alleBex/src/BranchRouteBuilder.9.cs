@@ -30,14 +30,14 @@ namespace alleBex
 
 		private sealed class ElementFilterContext
 		{
-			public BranchConnector[] Elements;
+			public BranchRoute[] Elements;
 			public BranchRouteBuilder Owner;
 
 			public ElementFilterContext()
 			{
 			}
 
-			internal BranchConnector[] FilterElements(BranchConnector element)
+			internal BranchRoute[] FilterElements(BranchRoute element)
 			{
 				ElementPredicate predicate = new ElementPredicate();
 				predicate.Context = this;
@@ -47,24 +47,24 @@ namespace alleBex
 				return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(Elements, predicate.IsOtherElement));
 			}
 
-			internal Branch BuildResult(List<BranchConnector> elements)
+			internal RouteTrace BuildResult(List<BranchRoute> elements)
 			{
 				// The branch is built from the given elements plus the connectors gathered from
 				// all of them; the selector delegate is created once and reused from the cache.
-				return new Branch(Owner, Slot051.Invoke(elements), Owner.CollectConnectors(System.Linq.Enumerable.SelectMany(elements, DelegateCache.OwnerConnectorsSelector ?? (DelegateCache.OwnerConnectorsSelector = new Func<BranchConnector, IEnumerable<PathConnector>>(DelegateCache.Singleton.GetPathConnectors)))));
+				return new RouteTrace(Owner, Slot051.Invoke(elements), Owner.CollectConnectors(System.Linq.Enumerable.SelectMany(elements, DelegateCache.OwnerConnectorsSelector ?? (DelegateCache.OwnerConnectorsSelector = new Func<BranchRoute, IEnumerable<InsulatedSegment>>(DelegateCache.Singleton.GetPathConnectors)))));
 			}
 		}
 
 		private sealed class ElementPredicate
 		{
-			public BranchConnector Element;
+			public BranchRoute Element;
 			public ElementFilterContext Context;
 
 			public ElementPredicate()
 			{
 			}
 
-			internal bool IsOtherElement(BranchConnector other)
+			internal bool IsOtherElement(BranchRoute other)
 			{
 				// Reference comparison: an element is never tested against itself through
 				// CanConnect; the self case returns a fixed resource flag instead.
@@ -106,11 +106,11 @@ namespace alleBex
 			{
 			}
 
-			internal (BranchConnector, PathConnector) CreateScaledPair(BranchConnector element)
+			internal (BranchRoute, InsulatedSegment) CreateScaledPair(BranchRoute element)
 			{
 				// Pairs each element with its connector shifted by Scale, so the original element
 				// stays reachable next to the offset connector.
-				return new ValueTuple<BranchConnector, PathConnector>(element, SingletonHolder0148.Invoke(element).Offset(Scale));
+				return new ValueTuple<BranchRoute, InsulatedSegment>(element, SingletonHolder0148.Invoke(element).Offset(Scale));
 			}
 		}
 
@@ -154,19 +154,19 @@ namespace alleBex
 
 		private sealed class ElementPairMatcher
 		{
-			public BranchConnector First;
-			public BranchConnector Second;
+			public BranchRoute First;
+			public BranchRoute Second;
 
 			public ElementPairMatcher()
 			{
 			}
 
-			internal bool MatchesFirst(PathConnector connector)
+			internal bool MatchesFirst(InsulatedSegment connector)
 			{
 				return BranchRouteBuilder.IsSameLocation(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(First));
 			}
 
-			internal bool MatchesSecond(PathConnector connector)
+			internal bool MatchesSecond(InsulatedSegment connector)
 			{
 				return BranchRouteBuilder.IsSameLocation(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(Second));
 			}

@@ -29,5 +29,41 @@ namespace alleBex
                 return null;
             }
         }
+
+        internal static string CopyElementsTransactionName => GetString("CopyElementsTransactionName");
+
+        internal static string DefaultServiceName => GetString("DefaultServiceName");
+
+        internal static string FamilyFilesFilterText => GetString("FamilyFilesFilterText");
+
+        internal static string FamilyCategoryName => GetString("FamilyCategoryName");
+
+        internal static string PointExportDialogTitle => GetString("PointExportDialogTitle");
+
+        internal static string RefreshSelectedElementsTransactionGroupName => GetString("RefreshSelectedElementsTransactionGroupName");
+
+        internal static string RefreshActiveViewTransactionGroupName => GetString("RefreshActiveViewTransactionGroupName");
+
+        internal static string RefreshModelTransactionGroupName => GetString("RefreshModelTransactionGroupName");
+
+        internal static string DiameterParameterName => GetString("DiameterParameterName");
+
+        internal static string NoActiveViewNotice => GetString("NoActiveViewNotice");
+
+        internal static string UnknownParameterTypeName => GetString("UnknownParameterTypeName");
+
+        internal static string NoText => GetString("NoText");
+
+        internal static string AllFilesFilterText => GetString("AllFilesFilterText");
+
+        internal static string LargeRefreshConfirmText => GetString("LargeRefreshConfirmText");
+
+        internal static string SharedParameterFileNotFoundText => GetString("SharedParameterFileNotFoundText");
+
+        internal static string SuppressibleMessagePrefix => GetString("SuppressibleMessagePrefix");
+
+        internal static string NoPointExporterText => GetString("NoPointExporterText");
+
+        internal static string RefreshPropertiesProgressText => GetString("RefreshPropertiesProgressText");
     }
 }

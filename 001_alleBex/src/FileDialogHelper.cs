@@ -101,7 +101,7 @@ internal static class FileDialogHelper
 		{
 			application = CreateExcelApplication();
 			workbook = application.CreateItem();
-			worksheet = workbook.AddWorksheet("", null, null, true);
+			worksheet = workbook.GetOrAddChild("", null, null, true);
 			workbook.SaveAs(fileName, FileFormats.SaveFormat.Excel, "");
 			return true;
 		}
@@ -138,7 +138,7 @@ internal static class FileDialogHelper
 		{
 			application = CreateExcelApplication();
 			workbook = application.CreateItem(fileName, "");
-			worksheet = workbook.GetWorksheet(ResourceData.ReadInt32(504));
+			worksheet = workbook.WrapObject(ResourceData.ReadInt32(504));
 			return true;
 		}
 		catch (Exception ex)

@@ -5,7 +5,7 @@ namespace alleBex
     /// from it. The children list holds each wrapper made here, so repeat lookups of the same sheet
     /// return the same wrapper.
     /// </summary>
-    internal sealed class LateBoundItem
+    internal sealed partial class LateBoundItem
     {
         private readonly LateBoundSession parent;
 

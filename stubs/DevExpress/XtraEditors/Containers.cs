@@ -306,6 +306,9 @@ namespace DevExpress.XtraEditors
         /// <summary>The values of the checked items.</summary>
         public List<object> GetCheckedValues() => Items.GetCheckedValues();
 
+        /// <summary>The text shown for the item at the index.</summary>
+        public string GetItemText(int index) => Items[index].ToString();
+
         /// <summary>The value of the item at the index.</summary>
         public object GetItemValue(int index) => Items[index].Value;
 

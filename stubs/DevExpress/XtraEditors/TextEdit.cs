@@ -85,6 +85,7 @@ namespace DevExpress.XtraEditors
                 properties.PropertiesChanged += (sender, e) => OnPropertiesChanged();
                 properties.Appearance.Changed += (sender, e) => OnPropertiesChanged();
                 properties.CustomDisplayText += (sender, e) => CustomDisplayText?.Invoke(this, e);
+                OnPropertiesChanged();
             }
 
             return properties;

@@ -40,6 +40,10 @@ namespace DevExpress.XtraGrid
             {
                 dataSource = value;
                 RefreshDataSource();
+                foreach (BaseView view in ViewCollection)
+                {
+                    view.OnDataSourceChanged();
+                }
                 DataSourceChanged?.Invoke(this, System.EventArgs.Empty);
             }
         }

@@ -69,6 +69,12 @@ namespace Autodesk.Revit.DB
 
         public void SetAncillaryName(int ancillaryId, string name) => ancillaries[ancillaryId] = name;
 
+        /// <summary>The specification ids of the configuration (all of them: the stand-in keeps no per-part limits).</summary>
+        public IList<int> GetAllSpecifications(FabricationPart part) => specifications.Keys.OrderBy(id => id).ToList();
+
+        /// <summary>The material ids of the configuration (all of them: the stand-in keeps no per-part limits).</summary>
+        public IList<int> GetAllMaterials(FabricationPart part) => materials.Keys.OrderBy(id => id).ToList();
+
         public IList<int> GetAllCustomDatas() => customData.Keys.OrderBy(id => id).ToList();
 
         public bool CustomDataExists(int customId) => customData.ContainsKey(customId);
@@ -205,5 +211,11 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
 
         public FabricationDimensionType DimensionType { get; }
+    }
+
+    public enum FabricationDimensionType
+    {
+        Linear = 0,
+        Angle = 1,
     }
 }

@@ -247,8 +247,8 @@ namespace Autodesk.Revit.DB
     /// <summary>The fabrication side of a fabrication part's connector: the configuration's connector id it uses.</summary>
     public class FabricationConnectorInfo
     {
-        public int FabricationConnectorId { get; private set; } = -1;
+        public int BodyConnectorId { get; private set; } = -1;
 
-        public void SetFabricationConnectorId(int connectorId) => FabricationConnectorId = connectorId;
+        public void SetFabricationConnectorId(int connectorId) => BodyConnectorId = connectorId;
     }
 }

@@ -32,6 +32,11 @@ namespace alleBex.Core.Revit
         public FormBindingHandle Validator { get; }
 
         /// <summary>
+        /// The tooltip controller the form's editors and grids share.
+        /// </summary>
+        public DevExpress.Utils.ToolTipController DefaultToolTipController { get; } = new DevExpress.Utils.ToolTipController();
+
+        /// <summary>
         /// Tracks changes of the form's editors; set by the forms that ask before discarding.
         /// </summary>
         public FormDirtyTracker DirtyTracker { get; set; }
@@ -218,6 +223,7 @@ namespace alleBex.Core.Revit
             if (disposing)
             {
                 Validator.Dispose();
+                DefaultToolTipController.Dispose();
                 devExpressProvider.Dispose();
             }
             base.Dispose(disposing);

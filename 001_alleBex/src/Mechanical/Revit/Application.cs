@@ -830,14 +830,14 @@ namespace alleBex.Mechanical.Revit
                 {
                     // Each event loads the hanger configuration from the changed document, so a
                     // zero count is still reported as a notice.
-                    NotificationCenter.Show(MessageFormatter.Invoke(StringResource.ReadString(381825), new HangerConfigurationCommand().CommandName,
+                    ApplicationBase.ShowNotification(MessageFormatter.Invoke(StringResource.ReadString(381825), new HangerConfigurationCommand().CommandName,
                         (object)RevitConfigurationExtensions.LoadConfiguration<HangerConfigurationData>(Holder0525.Invoke(args)).HangerSpecifications.Length), ResourceData.ReadInt32(108912) != 0);
                     string format = StringResource.ReadString(381874);
                     string commandName = new ManageProjectParametersCommand().CommandName;
                     ManagedParameterInfo[] managedParameters = UpsilonAnchor.Invoke(RevitConfigurationExtensions.LoadConfiguration<ManageProjectParameterData>(Holder0525.Invoke(args)));
                     // Count with IsManagedParameterSelected counts only the entries that Holder922
                     // accepts. An empty configuration reports zero.
-                    NotificationCenter.Show(MessageFormatter.Invoke(format, commandName, (object)managedParameters.Count(IsManagedParameterSelected)), ResourceData.ReadInt32(108916) != 0);
+                    ApplicationBase.ShowNotification(MessageFormatter.Invoke(format, commandName, (object)managedParameters.Count(IsManagedParameterSelected)), ResourceData.ReadInt32(108916) != 0);
                 }
             }
 

@@ -96,16 +96,8 @@ namespace DevExpress.XtraEditors.Controls
         public System.Drawing.Image Image { get; set; }
     }
 
-    public class EditorButtonCollection : Collection<EditorButton>
+    public class EditorButtonCollection : EditorItemCollection<EditorButton>
     {
-        public void AddRange(EditorButton[] buttons)
-        {
-            foreach (EditorButton button in buttons)
-            {
-                Add(button);
-            }
-        }
-
         protected override void InsertItem(int index, EditorButton item)
         {
             item.Collection = this;

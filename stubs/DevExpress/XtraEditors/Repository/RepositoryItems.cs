@@ -81,6 +81,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit()
         {
             Buttons.Add(new EditorButton());
+            Buttons.Changed += (sender, e) => OnPropertiesChanged();
         }
 
         public event ButtonPressedEventHandler ButtonClick;

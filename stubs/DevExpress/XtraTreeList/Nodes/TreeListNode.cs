@@ -129,8 +129,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeList TreeList { get; }
 
-        public TreeListNode ParentNode => owner;
-
         internal void AddCore(TreeListNode node) => Items.Add(SetParent(node));
 
         internal void ClearCore() => Items.Clear();

@@ -23,10 +23,4 @@ namespace Autodesk.Revit.DB.Fabrication
         Real = 1,
         Text = 2,
     }
-
-    public enum FabricationDimensionType
-    {
-        Linear = 0,
-        Angle = 1,
-    }
 }

@@ -428,7 +428,7 @@ namespace alleBex.Core.Revit.Framework
             Logger.LogInfo(message);
             if (show)
             {
-                NotificationCenter.Show(message, show);
+                alleBex.Core.Revit.UI.NotificationPopup.ShowNotification(CurrentProductName, message, null);
             }
         }
 

@@ -39,7 +39,7 @@ namespace alleBex.Core.Revit.Integration
         /// <returns>
         /// Returns the configuration form instance for data profiles.
         /// </returns>
-        internal override ICommandInfo CreateSerializer() => new XtraDataProfileConfigurationForm();
+        internal override ICommandInfo GetCommandInfo() => new XtraDataProfileConfigurationForm();
 
         /// <summary>
         /// Returns the default data profiles configuration data.

@@ -27,7 +27,7 @@ namespace alleBex.Core.Revit.ParameterSync {
         /// Each data type supplies its own rule provider and default configuration, so the shared
         /// base can build the form and defaults without knowing the concrete type.
         /// </summary>
-        internal override ICommandInfo CreateRuleProvider() {
+        internal override ICommandInfo GetCommandInfo() {
             return InstanceHolder323.Invoke();
         }
 
@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.ParameterSync {
         }
 
 
-        internal override ICommandInfo CreateRuleProvider() {
+        internal override ICommandInfo GetCommandInfo() {
             return SingletonHolder1036.Invoke();
         }
 

@@ -25,7 +25,7 @@ namespace alleBex.Core.Revit.Utilities
         /// <summary>
         /// Returns a shared instance, so every load compares against the same expected version.
         /// </summary>
-        internal override ICommandInfo ExpectedVersion()
+        internal override ICommandInfo GetCommandInfo()
         {
             return SelfInstanceHolder85.GetInstance();
         }

@@ -31,8 +31,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public string ViewCaption { get; set; } = string.Empty;
-
         public object Tag { get; set; }
 
         protected bool IsInitializing { get; private set; }
@@ -52,6 +50,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>The lines an export writes: a line of captions, then one line of cell values for each row.</summary>
         protected abstract System.Collections.Generic.IEnumerable<object[]> GetExportRows();
+
+        protected internal virtual void OnDataSourceChanged()
+        {
+        }
 
         /// <summary>Paints the view on its grid control.</summary>
         protected internal virtual void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds)

@@ -155,6 +155,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event EventHandler ColumnFilterChanged;
 
+        /// <summary>Raised when the grid is given another data source (after the rows are read).</summary>
+        public event EventHandler DataSourceChanged;
+
+        protected internal override void OnDataSourceChanged() => DataSourceChanged?.Invoke(this, EventArgs.Empty);
+
         /// <summary>The rows of the data source (a live list where the source is one).</summary>
         protected IList Rows
         {

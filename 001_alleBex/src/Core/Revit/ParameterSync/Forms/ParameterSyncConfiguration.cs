@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
     /// <summary>
     /// The parameter sync configuration.
     /// </summary>
-    internal class ParameterSyncConfiguration : ValidatableForm
+    internal partial class ParameterSyncConfiguration : ValidatableForm
     {
         /// <summary>
         /// Adds no behaviour of its own; all validation comes from ValidatableForm.

@@ -326,7 +326,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                     .Run(runImport) != DialogResult.Cancel)
                 {
                     Dialogs.ShowNotice(string.Format(Resources.ImportedRows, importedRows), this.Text);
-                    this.ImportFromExcelBarButtonItem.Tag = workbook.FilePath;
+                    this.ImportFromExcelBarButtonItem.Tag = workbook.FullName;
                 }
                 else
                 {

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class ControlPanelTypeHandle
+    {
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(ControlExtensions).TypeHandle;
+    }
+}

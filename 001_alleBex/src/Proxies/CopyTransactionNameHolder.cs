@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class CopyTransactionNameHolder
+    {
+        internal static string Get() => ExtensionResources.CopyElementsTransactionName;
+    }
+}

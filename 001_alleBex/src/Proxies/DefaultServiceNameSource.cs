@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class DefaultServiceNameSource
+    {
+        internal static string Call() => ExtensionResources.DefaultServiceName;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class DefinitionGroupNameAccessor
+    {
+        internal static string Invoke(DefinitionGroup group) => group.Name;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class DisposableCaster
+    {
+        internal static IDisposable TryCast(object value) => value as IDisposable;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class DuneFalcon
+    {
+        internal static ImageConverter Invoke() => new ImageConverter();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class EnumeratorDisposal
+    {
+        internal static void Dispose(IDisposable disposable) => disposable.Dispose();
+    }
+}

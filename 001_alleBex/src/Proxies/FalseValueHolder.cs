@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class FalseValueHolder
+    {
+        internal static string Invoke() => bool.FalseString;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class FamilyLoaderHelper
+    {
+        internal static string Invoke() => ExtensionResources.FamilyFilesFilterText;
+    }
+}

@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Plumbing;
+
+namespace alleBex
+{
+    internal static class FlexPipeAs
+    {
+        internal static FlexPipe AsFlexPipe(Element element) => element as FlexPipe;
+    }
+}

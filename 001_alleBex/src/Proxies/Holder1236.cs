@@ -1,0 +1,11 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Holder1236
+    {
+        internal static void Invoke(Connector connector, Connector other) => connector.ConnectTo(other);
+
+        internal static void Call(Connector connector, Connector other) => connector.ConnectTo(other);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder1243
+    {
+        internal static string Call() => ExtensionResources.FamilyCategoryName;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder574
+    {
+        internal static string Invoke() => ExtensionResources.UnknownParameterTypeName;
+    }
+}

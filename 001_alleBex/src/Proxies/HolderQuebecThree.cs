@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class HolderQuebecThree
+    {
+        internal static bool Call(Type type) => type.IsGenericType;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class IndigoJetty
+    {
+        internal static string Call() => ExtensionResources.NoActiveViewNotice;
+    }
+}

@@ -1,0 +1,21 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder01311
+    {
+        internal static XYZ Invoke(XYZ vector) => vector.Negate();
+
+        internal static XYZ Get(XYZ vector) => vector.Negate();
+
+        internal static XYZ Create(XYZ vector) => vector.Negate();
+
+        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(XYZ vector) => vector.Negate();
+
+        internal static XYZ Apply(XYZ vector) => vector.Negate();
+
+        internal static XYZ Call(XYZ vector) => vector.Negate();
+
+        internal static XYZ GetDirection(XYZ vector) => vector.Negate();
+    }
+}

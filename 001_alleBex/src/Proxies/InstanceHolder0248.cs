@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder0248
+    {
+        internal static string Invoke() => ExtensionResources.NoText;
+    }
+}

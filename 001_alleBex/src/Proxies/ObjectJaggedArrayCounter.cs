@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ObjectJaggedArrayCounter
+    {
+        internal static int GetJaggedArrayLength(object[][] array) => array.Length;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class SelfHolder067
+    {
+        internal static Type Call(Type type) => type.GetGenericTypeDefinition();
+    }
+}

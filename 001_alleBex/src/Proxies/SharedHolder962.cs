@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace alleBex
+{
+    internal static class SharedHolder962
+    {
+        internal static SaveFileDialog Invoke() => new SaveFileDialog();
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder11310
+    {
+        internal static string Call() => ExtensionResources.RefreshActiveViewTransactionGroupName;
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace alleBex
+{
+    internal static class ValueConverter
+    {
+        internal static object Invoke(object value, Type targetType) => Conversions.ChangeType(value, targetType);
+    }
+}
