@@ -30,6 +30,14 @@ namespace alleBex
         protected internal static readonly SingletonHolder0749 Empty;
 
         internal static readonly SingletonHolder0749 Instance;
+
+        internal static Autodesk.Revit.DB.IntersectionResult Invoke(Autodesk.Revit.DB.Curve curve, Autodesk.Revit.DB.XYZ point) => curve.Project(point);
+
+        internal static Autodesk.Revit.DB.IntersectionResult Call(Autodesk.Revit.DB.Curve curve, Autodesk.Revit.DB.XYZ point) => curve.Project(point);
+
+        internal static Autodesk.Revit.DB.IntersectionResult Evaluate(Autodesk.Revit.DB.Curve curve, Autodesk.Revit.DB.XYZ point) => curve.Project(point);
+
+        internal static Autodesk.Revit.DB.IntersectionResult Project(Autodesk.Revit.DB.Curve curve, Autodesk.Revit.DB.XYZ point) => curve.Project(point);
     }
 
     internal sealed class SingletonHolder0759
@@ -78,6 +86,8 @@ namespace alleBex
 
     {
         internal static readonly SingletonHolder0839 Instance;
+
+        internal static alleBex.Mechanical.Revit.GlobalUserSettingsData Call() => alleBex.Mechanical.Revit.Application.UserSettingsData;
     }
 
     internal sealed class SingletonHolder0849
@@ -121,6 +131,8 @@ namespace alleBex
         protected internal static readonly SingletonHolder0909 Empty;
 
         internal static readonly SingletonHolder0909 Instance;
+
+        internal static string Invoke(alleBex.Core.Revit.ParameterSync.ParameterSyncDataRule rule) => rule.ParameterName;
     }
 
     internal sealed class SingletonHolder0919
@@ -284,6 +296,8 @@ namespace alleBex
     internal sealed class SingletonHolder11811
     {
         protected internal static readonly SingletonHolder11811 Empty;
+
+        internal static Autodesk.Revit.DB.XYZ Invoke(Autodesk.Revit.DB.View view) => view.Origin;
     }
 
     internal sealed class SingletonHolder11911
@@ -502,6 +516,18 @@ namespace alleBex
     internal sealed class SingletonHolder0319
     {
         internal static readonly SingletonHolder0319 Instance;
+
+        internal static Autodesk.Revit.DB.XYZ Add(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
+
+        internal static Autodesk.Revit.DB.XYZ Call(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
+
+        internal static Autodesk.Revit.DB.XYZ Create(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
+
+        internal static Autodesk.Revit.DB.XYZ Get(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
+
+        internal static Autodesk.Revit.DB.XYZ Invoke(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
+
+        internal static Autodesk.Revit.DB.XYZ eca1be15dda8420c2373091f2099d2567d0(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
     }
 
     internal sealed class SingletonHolder0329
@@ -527,6 +553,8 @@ namespace alleBex
     internal sealed class SingletonHolder0369
     {
         internal static readonly SingletonHolder0369 Instance;
+
+        internal static ChangedNameRegistry Call() => ChangeTracker.Changes;
     }
 
     internal sealed class SingletonHolder0379
@@ -579,6 +607,10 @@ namespace alleBex
     internal sealed class SingletonHolder0469
     {
         protected internal static readonly SingletonHolder0469 Empty;
+
+        internal static T Invoke<T>(System.Collections.Generic.IEnumerator<T> enumerator) => enumerator.Current;
+
+        internal static T Call<T>(System.Collections.Generic.IEnumerator<T> enumerator) => enumerator.Current;
     }
 
     internal sealed class SingletonHolder0479
@@ -647,6 +679,10 @@ namespace alleBex
     internal sealed class SingletonHolder0589
     {
         protected internal static readonly SingletonHolder0589 Empty;
+
+        internal static void Call(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase item, string member) => item.ValueMember = member;
+
+        internal static void Invoke(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase item, string member) => item.ValueMember = member;
     }
 
     internal sealed class SingletonHolder0599

@@ -183,28 +183,28 @@ namespace alleBex
             RunAlignmentConfigurationDataBase runAlignmentConfigurationDataBase = configuration;
 
             double alignmentValue;
-            if (alignmentAndSpacingPreferences.SpacingMode == SpacingMode.Configuration)
+            if (alignmentAndSpacingPreferences.SpacingType == SpacingType.CenterToCenter)
             {
-                alignmentValue = runAlignmentConfigurationDataBase.GetSpacing(element.TradeSize, otherElement.TradeSize) + alignmentAndSpacingPreferences.AdditionalSpacing;
+                alignmentValue = runAlignmentConfigurationDataBase.GetSpacing(element.TradeSize, otherElement.TradeSize) + alignmentAndSpacingPreferences.CenterToCenterPadding;
                 // Rounding is skipped when the increment equals this value.
-                if (alignmentAndSpacingPreferences.ConfigurationRoundingIncrement != ResourceData.ReadDouble(19168))
+                if (alignmentAndSpacingPreferences.CenterToCenterRounding != ResourceData.ReadDouble(19168))
                 {
-                    alignmentValue = NumericExtensions.RoundToIncrement(alignmentValue, alignmentAndSpacingPreferences.ConfigurationRoundingIncrement, ResourceData.ReadInt32(19176), ResourceData.ReadInt32(19180) != 0);
+                    alignmentValue = NumericExtensions.RoundToIncrement(alignmentValue, alignmentAndSpacingPreferences.CenterToCenterRounding, ResourceData.ReadInt32(19176), ResourceData.ReadInt32(19180) != 0);
                 }
                 return alignmentValue;
             }
 
-            if ((int)alignmentAndSpacingPreferences.SpacingMode == ResourceData.ReadInt32(19184))
+            if ((int)alignmentAndSpacingPreferences.SpacingType == ResourceData.ReadInt32(19184))
             {
-                return alignmentAndSpacingPreferences.FixedSpacing;
+                return alignmentAndSpacingPreferences.CommonSpacing;
             }
 
             // For example, a clear spacing of 0.1 with side distances of 0.25 and 0.5 gives 0.85
             // before rounding.
-            double num = alignmentAndSpacingPreferences.ClearSpacing + element.DistanceFromOriginToSide + otherElement.DistanceFromOriginToSide;
-            if (alignmentAndSpacingPreferences.ClearSpacingRoundingIncrement != ResourceData.ReadDouble(19188))
+            double num = alignmentAndSpacingPreferences.EdgeToEdgeSpacing + element.DistanceFromOriginToSide + otherElement.DistanceFromOriginToSide;
+            if (alignmentAndSpacingPreferences.EdgeToEdgeRounding != ResourceData.ReadDouble(19188))
             {
-                num = NumericExtensions.RoundToIncrement(num, alignmentAndSpacingPreferences.ClearSpacingRoundingIncrement, ResourceData.ReadInt32(19196), ResourceData.ReadInt32(19200) != 0);
+                num = NumericExtensions.RoundToIncrement(num, alignmentAndSpacingPreferences.EdgeToEdgeRounding, ResourceData.ReadInt32(19196), ResourceData.ReadInt32(19200) != 0);
             }
             return num;
         }

@@ -156,7 +156,7 @@ namespace alleBex
 			bool authenticated = IsAuthenticated();
 			if ((authenticated ? 1 : 0) == DimensionTable.GetInt32(20640) & showDialog)
 			{
-				LoginDialog.Prompt(force);
+				LoginDialog.ShowLogin(force);
 				authenticated = IsAuthenticated();
 			}
 			return authenticated;

@@ -12,19 +12,19 @@ namespace alleBex
 {
     [Regeneration(RegenerationOption.Manual)]
     [Transaction(TransactionMode.Manual)]
-    internal sealed class AutoCouplingCommand : ExternalCommandBase
+    internal sealed partial class AutoCouplingCommand : ExternalCommandBase
     {
         internal static string HelpLinkUrl { get; set; }
 
-        private Document Document { get; set; }
+        internal Document Document { get; set; }
 
-        private AutoCouplingConfigurationData Config { get; set; }
+        internal AutoCouplingConfigurationData Config { get; set; }
 
-        private Dictionary<ElementId, double> UnionGapByType { get; } = new Dictionary<ElementId, double>();
+        internal Dictionary<ElementId, double> UnionGapByType { get; } = new Dictionary<ElementId, double>();
 
-        private BranchRouteBuilder Traversal { get; set; }
+        internal BranchRouteBuilder Traversal { get; set; }
 
-        private Dictionary<BranchRoute, OpaqueTypeA> ApplicableRunElements { get; } = new Dictionary<BranchRoute, OpaqueTypeA>();
+        internal Dictionary<BranchRoute, OpaqueTypeA> ApplicableRunElements { get; } = new Dictionary<BranchRoute, OpaqueTypeA>();
 
         protected override string ButtonText
         {
@@ -114,15 +114,15 @@ namespace alleBex
                     }
                     SingletonHolder0064.Call(flaggedIds);
                     SelfHolder802.Invoke(this)
-                        .WithPreferences(new RoutingPreferences(
+                        .WithSpacing(new RoutingPreferences(
                             (AnchorMode)ResourceData.ReadInt32(105676),
                             ResourceData.ReadDouble(105680),
                             ResourceData.ReadDouble(105688),
                             ResourceData.ReadDouble(105696),
                             ResourceData.ReadInt32(105704) != 0))
-                        .WithAccess((AccessFlags)ResourceData.ReadInt32(105708))
+                        .WithOptions((AccessFlags)ResourceData.ReadInt32(105708))
                         .WithSinglePlacement(ResourceData.ReadInt32(105712) != 0)
-                        .ContinueWhile(ShouldContinueSpan)
+                        .WithFilter(ShouldContinueSpan)
                         .ApplyFilter(ShouldCouple, ResourceData.ReadInt32(105716) != 0);
                     // If any selected element is already auto-coupled, the command stops and can
                     // highlight those elements instead of coupling again.
@@ -251,7 +251,7 @@ namespace alleBex
                 }
 
                 Element[] spanElements = SharedHolder78.Call(context);
-                (Element startElement, Element endElement) = SelfHolder802.Invoke(this).GetRouteEnds(route);
+                (Element startElement, Element endElement) = SelfHolder802.Invoke(this).GetConnectedElementPair(route);
                 RevitExtensions2.ConnectToPartner(InstanceHolder0124.Call(gapSegment));
                 RevitExtensions2.ConnectToPartner(SegmentEndConnectorReader.Call(gapSegment));
                 if (!RevitExtensions2.IsSameDirection(
@@ -352,10 +352,10 @@ namespace alleBex
 
             IEnumerable<Element> GetNeighbourElements(InsulatedSegment segment)
             {
-                Connector startConnector = SelfHolder802.Invoke(this).GetStartConnector(StaticHolder128.Call(segment));
+                Connector startConnector = SelfHolder802.Invoke(this).FindSecondaryConnector(StaticHolder128.Call(segment));
                 Element previous = startConnector is null ? null : RevitExtensions2.GetConnectedElement(startConnector);
                 Element current = StaticHolder128.Call(segment);
-                Connector endConnector = SelfHolder802.Invoke(this).GetEndConnector(StaticHolder128.Call(segment));
+                Connector endConnector = SelfHolder802.Invoke(this).FindFirstConnector(StaticHolder128.Call(segment));
                 Element next = endConnector is null ? null : RevitExtensions2.GetConnectedElement(endConnector);
                 return EnumerableExtensions.ToSequence<Element>((previous, current, next));
             }

@@ -14,7 +14,7 @@ namespace alleBex
 
             // Segments are cut by comparing each element with the one before it, so the order of
             // this set decides where the breaks fall.
-            Element[] elements = ConnectedElementSet.BuildConnectedSet(root, ElementPredicateHolder2.Predicate).ToArray();
+            Element[] elements = ConnectedElementSet.GetConnectedElements(root, ElementPredicateHolder2.Predicate).ToArray();
             batch.Elements = new List<Element>();
 
             for (int index = 0; index < elements.Length; index++)
@@ -22,7 +22,7 @@ namespace alleBex
                 Element currentElement = elements[index];
                 bool isBranch = GetLinesForElement(currentElement).Length > ResourceData.ReadInt32(105144);
 
-                if (isBranch && !TraverseBranches)
+                if (isBranch && !IncludeInsulation)
                 {
                     // When branches are not followed, a branch element closes the current segment
                     // and is never added to any segment.
@@ -50,7 +50,7 @@ namespace alleBex
                 {
                     // A null SegmentFilter counts as a rejection, so every element then ends the
                     // current segment.
-                    if (SegmentFilter?.Invoke(batch.Elements.ToArray(), currentElement) == true)
+                    if (StopRunPredicate?.Invoke(batch.Elements.ToArray(), currentElement) == true)
                     {
                         batch.Elements.Add(currentElement);
 

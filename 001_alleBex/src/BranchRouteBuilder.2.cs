@@ -20,21 +20,21 @@ namespace alleBex
             scope.Owner = this;
             // A builder that already carries a non-default Status is returned unchanged, so a
             // failed step stops later picks.
-            if (Status != default) return this;
-            var ev = PickPoint(prompt);
+            if (FailureReason != default) return this;
+            var ev = ResolvePoint(prompt);
             if (ev is null)
             {
-                Status = (Priority)ResourceData.ReadInt32(34832);
+                FailureReason = (Priority)ResourceData.ReadInt32(34832);
                 return this;
             }
             // The picked point is turned into an unbound line along the view direction, so
             // connectors are ranked by their distance to that line through depth rather than to
             // the point itself.
-            var ev5 = _originalDoc.ActiveView.ViewDirection.Negate();
+            var ev5 = document.ActiveView.ViewDirection.Negate();
             scope.Segment = Line.CreateUnbound(ev, ev5);
-            PickLine = scope.Segment;
-            Geometry = ev;
-            StartConnector = EnumerableExtensions.SelectManyPairsCore<Element, Connector>(_elements, scope.GetConnectors)
+            InitialPickLine = scope.Segment;
+            InitialPickPoint = ev;
+            InitialDirection = EnumerableExtensions.SelectManyPairsCore<Element, Connector>(initialSelection, scope.GetConnectors)
                 .OrderBy<(Element, Connector), double>(scope.MeasureConnectorDistance)
                 .FirstOrDefault().Item2;
             return this;
@@ -45,7 +45,7 @@ namespace alleBex
             // Branches and the element cache are cleared first so the traversal and grouping
             // rebuild from the current marks, not from stale nodes.
             Branches.Clear();
-            _elementCache.Clear();
+            cachedElementInfo.Clear();
             TraverseConnectors();
             CreateConnectorLinks();
             BuildNodeGroups();
@@ -53,8 +53,8 @@ namespace alleBex
             {
                 var scope = new ElementScope();
                 scope.Owner = this;
-                scope.Segment = branch.Elements;
-                BranchRoute[] routes = branch.Routes;
+                scope.Segment = branch.Line;
+                BranchRoute[] routes = branch.Runs;
                 for (int i = ResourceData.ReadInt32(34836); i < routes.Length; i += ResourceData.ReadInt32(34840))
                 {
                     BranchRoute route = routes[i];
@@ -62,11 +62,11 @@ namespace alleBex
                     // Each route's connector result starts from the segment built for the branch's
                     // elements, then every path of the route is appended in order.
                     visitor.Result = scope.BuildConnectorSegment(route);
-                    foreach (InsulatedSegment path in route.Paths)
+                    foreach (InsulatedSegment path in route.Elements)
                     {
                         visitor.AddToResult(path);
                     }
-                    route.Connectors = visitor.Result;
+                    route.PlacementData = visitor.Result;
                 }
             }
         }
@@ -87,10 +87,10 @@ namespace alleBex
 
         private ElementType2 ResolveWithCache<ElementType2>(Element element, Func<ElementNode, ElementType2> selector, Func<BranchRouteBuilder, Element, ElementNode, ElementType2> fallback = null)
         {
-            if (!_elementCache.TryGetValue(element.Id, out ElementNode node) && fallback != null)
+            if (!cachedElementInfo.TryGetValue(element.Id, out ElementNode node) && fallback != null)
             {
                 node = new ElementNode();
-                _elementCache.Add(element.Id, node);
+                cachedElementInfo.Add(element.Id, node);
             }
             // A miss with no fallback yields default without adding to the cache. With a fallback,
             // an empty node is cached first so the fallback can fill it.
@@ -108,21 +108,21 @@ namespace alleBex
             // With no start connector every seeded connector takes the same fixed mark and
             // propagation runs unconditionally. With a start whose owner or connector manager is
             // missing, the traversal does nothing at all.
-            bool noStart = StartConnector == ConnectorHolder.Value;
+            bool noStart = InitialDirection == ConnectorHolder.Value;
             if (!noStart)
             {
-                if (StartConnector.Owner == null || StartConnector.ConnectorManager == null)
+                if (InitialDirection.Owner == null || InitialDirection.ConnectorManager == null)
                 {
                     return;
                 }
             }
-            Connector start = StartConnector;
+            Connector start = InitialDirection;
             XYZ origin = start == null
                 ? PointRegistry.OriginPoint
                 : RevitExtensions2.GetCoordinateFrame(start).Item4;
             context.VisitedCache = new Dictionary<(ElementId, int), bool>();
             var queue = new Queue<Connector>();
-            Element[] elements = _elements;
+            Element[] elements = initialSelection;
             for (int i = ResourceData.ReadInt32(34848); i < elements.Length; i += ResourceData.ReadInt32(34880))
             {
                 Element element = elements[i];
@@ -148,7 +148,7 @@ namespace alleBex
             }
             // With SkipPropagation only the chosen elements are marked and traversed. Connected
             // elements are not visited.
-            if (SkipPropagation)
+            if (TraverseBackwards)
             {
                 return;
             }
@@ -163,7 +163,7 @@ namespace alleBex
                 if (connected == null) continue;
                 if (context.VisitedCache.ContainsKey(GetOwnerIdAndIndex(connected))) continue;
                 Element next = connected.Owner;
-                Func<Element, bool> filter = ElementFilter;
+                Func<Element, bool> filter = TraverseFilter;
                 int excluded;
                 if (filter == null)
                 {
@@ -177,7 +177,7 @@ namespace alleBex
                 bool currentMarked = context.VisitedCache[GetOwnerIdAndIndex(current)];
                 // Marks spread only from marked connectors unless there is no start or
                 // PropagateAll is set.
-                if (noStart || currentMarked || PropagateAll)
+                if (noStart || currentMarked || IncludePartialElements)
                 {
                     bool add = (currentMarked ? 1 : 0) == ResourceData.ReadInt32(34892);
                     // The connector reached on the next element is marked from the current

@@ -30,7 +30,7 @@ namespace alleBex
                 {
                     // The array is materialized once so every member id below stores the same
                     // instance, which makes later cache hits share it.
-                    chains = System.Linq.Enumerable.ToArray<Autodesk.Revit.DB.Element[]>(GetConnectedChains(element));
+                    chains = System.Linq.Enumerable.ToArray<Autodesk.Revit.DB.Element[]>(EnumerateElementGroups(element));
                     System.Collections.Generic.IEnumerator<Autodesk.Revit.DB.Element> memberEnumerator = ServiceHolder412.Invoke(System.Linq.Enumerable.SelectMany<Autodesk.Revit.DB.Element[], Autodesk.Revit.DB.Element>(chains, DelegateCache.ElementsAsEnumerable ?? (DelegateCache.ElementsAsEnumerable = new Func<Autodesk.Revit.DB.Element[], System.Collections.Generic.IEnumerable<Autodesk.Revit.DB.Element>>(DelegateCache.Singleton.AsElementSequence))));
                     try
                     {
@@ -62,7 +62,7 @@ namespace alleBex
                     // A chain is skipped only when it has the one specific length, its first
                     // element resolves a primary candidate, and that element has more lines than
                     // the threshold; any other chain is processed.
-                    if (ElementArrayLengthReader2.GetLength(chain) != ResourceData.ReadInt32(34920) || ResolveWithCache<CachedValueType>(chain[ResourceData.ReadInt32(34924)], DelegateCache.PrimaryCandidateSelector ?? (DelegateCache.PrimaryCandidateSelector = new Func<ElementNode, CachedValueType>(DelegateCache.Singleton.SelectPrimaryCandidate)), null) == null || OpaqueArrayLength.GetLength(GetLinesForElement(chain[ResourceData.ReadInt32(34928)])) <= ResourceData.ReadInt32(34932))
+                    if (ElementArrayLengthReader2.GetLength(chain) != ResourceData.ReadInt32(34920) || ResolveWithCache<CachedValueType>(chain[ResourceData.ReadInt32(34924)], DelegateCache.PrimaryCandidateSelector ?? (DelegateCache.PrimaryCandidateSelector = new Func<ElementNode, CachedValueType>(DelegateCache.Singleton.SelectCachedValue)), null) == null || OpaqueArrayLength.GetLength(GetLinesForElement(chain[ResourceData.ReadInt32(34928)])) <= ResourceData.ReadInt32(34932))
                     {
                         System.Collections.Generic.List<InsulatedSegment> segments = JsonSerializerHelper.Call();
                         // The set must be filled before any ConnectorFilter call, because the
@@ -73,7 +73,7 @@ namespace alleBex
                             Autodesk.Revit.DB.Element member = chain[memberIndex];
                             // Members with no secondary candidate or no insulation lines add no
                             // segment, so a chain can end up with no segments at all.
-                            if (ResolveWithCache<CachedValueType>(member, DelegateCache.SecondaryCandidateSelector ?? (DelegateCache.SecondaryCandidateSelector = new Func<ElementNode, CachedValueType>(DelegateCache.Singleton.SelectSecondaryCandidate)), null) != null)
+                            if (ResolveWithCache<CachedValueType>(member, DelegateCache.SecondaryCandidateSelector ?? (DelegateCache.SecondaryCandidateSelector = new Func<ElementNode, CachedValueType>(DelegateCache.Singleton.SelectCachedValue2)), null) != null)
                             {
                                 InsulationGeometry[] geometries = GetLinesForElement(member);
                                 if (System.Linq.Enumerable.Any<InsulationGeometry>(geometries))
@@ -107,13 +107,13 @@ namespace alleBex
                         {
                             // The center line comes from the segments in their current order,
                             // before the possible reordering below.
-                            Autodesk.Revit.DB.Line centerLine = BuildCenterLine(segments);
+                            Autodesk.Revit.DB.Line centerLine = BuildConnectingLine(segments);
                             // The direction check needs two distinct ends, so it runs only when
                             // the segment count is above the threshold.
                             if (Host009.Invoke(segments) > ResourceData.ReadInt32(34972))
                             {
-                                Autodesk.Revit.DB.Connector startConnector = GetStartConnector(StaticHolder128.Invoke(ServiceHolder19.Invoke(segments, ResourceData.ReadInt32(34976))));
-                                Autodesk.Revit.DB.Connector endConnector = GetEndConnector(StaticHolder128.Invoke(ServiceHolder19.Invoke(segments, ResourceData.ReadInt32(34980))));
+                                Autodesk.Revit.DB.Connector startConnector = FindSecondaryConnector(StaticHolder128.Invoke(ServiceHolder19.Invoke(segments, ResourceData.ReadInt32(34976))));
+                                Autodesk.Revit.DB.Connector endConnector = FindFirstConnector(StaticHolder128.Invoke(ServiceHolder19.Invoke(segments, ResourceData.ReadInt32(34980))));
                                 Autodesk.Revit.DB.XYZ startPoint = SelfHolder422.Invoke(startConnector);
                                 var (frameX, frameY, frameZ, frameDirection) = RevitExtensions2.GetCoordinateFrame(startConnector);
                                 // The end connector is compared against a point moved from the
@@ -151,9 +151,9 @@ namespace alleBex
             filterContext.Owner = this;
             // Routes come from node owners, with nulls dropped and duplicates removed because many
             // nodes share one route.
-            filterContext.Elements = System.Linq.Enumerable.ToArray<BranchRoute>(System.Linq.Enumerable.Distinct<BranchRoute>(EnumerableExtensions.WhereNotNull<BranchRoute>(System.Linq.Enumerable.Select<ElementNode, BranchRoute>(SingletonHolder0897.Invoke(Holder154.Call(this)), DelegateCache.OwnerSelector ?? (DelegateCache.OwnerSelector = new Func<ElementNode, BranchRoute>(DelegateCache.Singleton.SelectOwner))))));
+            filterContext.Elements = System.Linq.Enumerable.ToArray<BranchRoute>(System.Linq.Enumerable.Distinct<BranchRoute>(EnumerableExtensions.WhereNotNull<BranchRoute>(System.Linq.Enumerable.Select<ElementNode, BranchRoute>(SingletonHolder0897.Invoke(Holder154.Call(this)), DelegateCache.OwnerSelector ?? (DelegateCache.OwnerSelector = new Func<ElementNode, BranchRoute>(DelegateCache.Singleton.SelectBranchConnector))))));
             // ToDictionary throws on duplicate keys, so it relies on the Distinct call above.
-            Dictionary<BranchRoute, BranchRoute[]> neighborsByRoute = System.Linq.Enumerable.ToDictionary<BranchRoute, BranchRoute, BranchRoute[]>(System.Linq.Enumerable.ToArray<BranchRoute>(filterContext.Elements), DelegateCache.OwnerPassthrough ?? (DelegateCache.OwnerPassthrough = new Func<BranchRoute, BranchRoute>(DelegateCache.Singleton.PassOwner)), new Func<BranchRoute, BranchRoute[]>(filterContext.FilterElements));
+            Dictionary<BranchRoute, BranchRoute[]> neighborsByRoute = System.Linq.Enumerable.ToDictionary<BranchRoute, BranchRoute, BranchRoute[]>(System.Linq.Enumerable.ToArray<BranchRoute>(filterContext.Elements), DelegateCache.OwnerPassthrough ?? (DelegateCache.OwnerPassthrough = new Func<BranchRoute, BranchRoute>(DelegateCache.Singleton.IdentityConnector)), new Func<BranchRoute, BranchRoute[]>(filterContext.FilterElements));
             List<List<BranchRoute>> groups = StaticHolder40.Call();
             HashSet<BranchRoute> visited = RouteSetFactory.Call();
             BranchRoute[] routes = filterContext.Elements;

@@ -55,9 +55,9 @@ namespace alleBex
             // Flattens every trace into its routes, each route into its segments, and yields one
             // element per segment.
             return from trace in IndigoGadget.Invoke(this)
-                   from route in DelegateCache.Singleton.GetRoutes(trace)
-                   from segment in DelegateCache.Singleton.GetSegments(route)
-                   select DelegateCache.Singleton.GetElement(segment);
+                   from route in DelegateCache.Singleton.SelectBranchConnectors(trace)
+                   from segment in DelegateCache.Singleton.SelectPathConnectors2(route)
+                   select DelegateCache.Singleton.GetPathElement(segment);
         }
 
         public IEnumerable<ElementId> GetElementIds()

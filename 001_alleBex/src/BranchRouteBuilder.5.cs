@@ -14,7 +14,7 @@ namespace alleBex
 			// The delegate is created once and reused on later calls.
 			if ((geometrySelector = DelegateCache.PairEndpointsSelector) == null)
 			{
-				geometrySelector = (DelegateCache.PairEndpointsSelector = new Func<ValueTuple<BranchRoute, InsulatedSegment>, IEnumerable<InsulationGeometry>>(DelegateCache.Singleton.GetGeometries));
+				geometrySelector = (DelegateCache.PairEndpointsSelector = new Func<ValueTuple<BranchRoute, InsulatedSegment>, IEnumerable<InsulationGeometry>>(DelegateCache.Singleton.GetInsulationGeometries));
 			}
 			ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>[] geometries = EnumerableExtensions.SelectManyPairsCore<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>(source, geometrySelector).ToArray();
 			if (EnumerableExtensions.HasAny(geometries))
@@ -22,7 +22,7 @@ namespace alleBex
 				return null;
 			}
 			XYZ elevationPoint = InstanceHolder10013.Invoke(RevitExtensions2.GetNormalizedLine(Estuary3.Invoke(trace)), elevation, ResourceData.ReadInt32(35088) != 0);
-			Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, IEnumerable<XYZ>> pointSelector = DelegateCache.EndpointPointSelector ?? (DelegateCache.EndpointPointSelector = new Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, IEnumerable<XYZ>>(DelegateCache.Singleton.GetEndpoints));
+			Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, IEnumerable<XYZ>> pointSelector = DelegateCache.EndpointPointSelector ?? (DelegateCache.EndpointPointSelector = new Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, IEnumerable<XYZ>>(DelegateCache.Singleton.GetPointsOfPair));
 			XYZ origin = RevitExtensions2.ProjectPointsOntoPlane(geometries.SelectMany(pointSelector), InstanceHolder05510.Invoke(Estuary3.Invoke(trace)));
 			Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry>> tripleSelector = DelegateCache.TripleSelector ?? (DelegateCache.TripleSelector = new Func<ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>, ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry>>(DelegateCache.Singleton.FlattenTriple));
 			Func<ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry>, InsulatedSegment> segmentKey = DelegateCache.TripleElementSelector ?? (DelegateCache.TripleElementSelector = new Func<ValueTuple<BranchRoute, InsulatedSegment, InsulationGeometry>, InsulatedSegment>(DelegateCache.Singleton.GetSecondItem));
@@ -47,7 +47,7 @@ namespace alleBex
 				InsulationGeometry secondGeometry = pair.Item2.Item3;
 				// The primary axis (frame.Item3) comes before the secondary axis (frame.Item2).
 				// ComputeOffsets passes them in the same order.
-				ValueTuple<double, double> pairOffsets = this.MeasureOffsets(GeometryCurve.Invoke(firstGeometry), GeometryCurve.Invoke(secondGeometry), primaryAxis, secondaryAxis);
+				ValueTuple<double, double> pairOffsets = MeasureOffsets(GeometryCurve.Invoke(firstGeometry), GeometryCurve.Invoke(secondGeometry), primaryAxis, secondaryAxis);
 				double pairPrimaryOffset = pairOffsets.Item1;
 				double pairSecondaryOffset = pairOffsets.Item2;
 				// A pair's primary extent is its primary offset plus both segments'
@@ -156,7 +156,7 @@ namespace alleBex
 			double x = Phrase.Invoke(segmentGeometry) + Phrase.Invoke(referenceGeometry);
 			double y = GeometryExtent.Invoke(segmentGeometry) + GeometryExtent.Invoke(referenceGeometry);
 			ValueTuple<XYZ, XYZ, XYZ, XYZ> frame = RevitExtensions2.GetCoordinateFrame(InstanceHolder0619.Invoke(reference));
-			ValueTuple<double, double> measured = this.MeasureOffsets(GeometryCurve.Invoke(segmentGeometry), GeometryCurve.Invoke(referenceGeometry), frame.Item3, frame.Item2);
+			ValueTuple<double, double> measured = MeasureOffsets(GeometryCurve.Invoke(segmentGeometry), GeometryCurve.Invoke(referenceGeometry), frame.Item3, frame.Item2);
 			double measuredPrimary = measured.Item1;
 			double measuredSecondary = measured.Item2;
 			double candidate;

@@ -138,12 +138,12 @@ namespace alleBex
                 Lines = objects.ToArray()
             };
 
-            var points = models.Lines.Select(DelegateCache.Singleton.ToGeometry).SelectMany(DelegateCache.Singleton.GetPointsOfSegment).ToArray();
+            var points = models.Lines.Select(DelegateCache.Singleton.GetInsulationGeometry).SelectMany(DelegateCache.Singleton.GetPointsOfSegment).ToArray();
 
             var o = models.Lines.First();
             var u = SegmentLineHolder.Invoke(ServiceHolder162.Invoke(o));
             var pp = ResolveWithCache<CachedValueType>(StaticHolder128.Invoke(o),
-                    DelegateCache.Singleton.ToConnectedElement, default);
+                    DelegateCache.Singleton.SelectCachedValue4, default);
 
             // Only the first segment decides whether u is reversed. Reversing flips the sign of
             // the axis, which changes which end comes out as start.
@@ -184,7 +184,7 @@ namespace alleBex
         public BranchRoute FindRelatedElement(Element c)
         {
             return ResolveWithCache<BranchRoute>(c,
-                    DelegateCache.Singleton.ToBranchRoute, default);
+                    DelegateCache.Singleton.SelectConnectorOfNode, default);
         }
         public ValueTuple<Element, Element> GetConnectedElementPair(BranchRoute p)
         {
@@ -200,15 +200,15 @@ namespace alleBex
         public ValueTuple<Connector, Connector> GetEndConnectors(BranchRoute p)
         {
             var ce = ResolveWithCache<CachedValueType>(StaticHolder128.Invoke(SingletonHolder051.Invoke(p).First()),
-                    DelegateCache.Singleton.ToStartElement, default);
+                    DelegateCache.Singleton.SelectCachedValue5, default);
             var cs = ResolveWithCache<CachedValueType>(StaticHolder128.Invoke(SingletonHolder051.Invoke(p).Last()),
-                    DelegateCache.Singleton.ToEndElement, default);
+                    DelegateCache.Singleton.SelectCachedValue6, default);
             return new ValueTuple<Connector, Connector>(InstanceHolder0748.Invoke(ce), SingletonHolder1148.Invoke(cs));
         }
         public Connector FindFirstConnector(Element c)
         {
             var cs = ResolveWithCache<CachedValueType>(c,
-                DelegateCache.Singleton.ToFirstElement, default);
+                DelegateCache.Singleton.SelectCachedValue7, default);
             // A missing cache entry gives a null connector instead of an exception.
             return cs == null ? null
             : SingletonHolder1148.Call(cs);
@@ -216,7 +216,7 @@ namespace alleBex
         public Connector FindSecondaryConnector(Element c)
         {
             var ce = ResolveWithCache<CachedValueType>(c,
-                DelegateCache.Singleton.ToSecondElement, default);
+                DelegateCache.Singleton.SelectCachedValue8, default);
             return ce == null ? null
                 : InstanceHolder0748.Call(ce);
         }

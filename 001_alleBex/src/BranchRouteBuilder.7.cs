@@ -129,7 +129,7 @@ namespace alleBex
             {
                 // The selector delegate is cached in a static field the same way. Elements with a
                 // mechanical fitting never reach this lookup and take the fixed result below.
-                CachedValueType cached = ResolveWithCache<CachedValueType>(element, DelegateCache.StateSelector ?? (DelegateCache.StateSelector = DelegateCache.Singleton.SelectState), null);
+                CachedValueType cached = ResolveWithCache<CachedValueType>(element, DelegateCache.StateSelector ?? (DelegateCache.StateSelector = DelegateCache.Singleton.SelectCachedValue3), null);
                 if (cached != null)
                 {
                     // The two values read from the cached state must agree within the configured

@@ -51,7 +51,7 @@ namespace alleBex
 			{
 				// The branch is built from the given elements plus the connectors gathered from
 				// all of them; the selector delegate is created once and reused from the cache.
-				return new RouteTrace(Owner, Slot051.Invoke(elements), Owner.CollectConnectors(System.Linq.Enumerable.SelectMany(elements, DelegateCache.OwnerConnectorsSelector ?? (DelegateCache.OwnerConnectorsSelector = new Func<BranchRoute, IEnumerable<InsulatedSegment>>(DelegateCache.Singleton.GetPathConnectors)))));
+				return new RouteTrace(Owner, Slot051.Invoke(elements), Owner.BuildConnectingLine(System.Linq.Enumerable.SelectMany(elements, DelegateCache.OwnerConnectorsSelector ?? (DelegateCache.OwnerConnectorsSelector = new Func<BranchRoute, IEnumerable<InsulatedSegment>>(DelegateCache.Singleton.SelectPathConnectors)))));
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace alleBex
 				// CanConnect; the self case returns a fixed resource flag instead.
 				if ((object)Element != (object)other)
 				{
-					return Context.Owner.CanConnect(Element, other);
+					return Context.Owner.CanConnectElements(Element, other);
 				}
 				return ResourceData.ReadInt32(104888) != 0;
 			}
@@ -110,7 +110,7 @@ namespace alleBex
 			{
 				// Pairs each element with its connector shifted by Scale, so the original element
 				// stays reachable next to the offset connector.
-				return new ValueTuple<BranchRoute, InsulatedSegment>(element, SingletonHolder0148.Invoke(element).Offset(Scale));
+				return new ValueTuple<BranchRoute, InsulatedSegment>(element, SingletonHolder0148.Invoke(element).FindElement(Scale));
 			}
 		}
 
@@ -163,12 +163,12 @@ namespace alleBex
 
 			internal bool MatchesFirst(InsulatedSegment connector)
 			{
-				return BranchRouteBuilder.IsSameLocation(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(First));
+				return BranchRouteBuilder.SegmentsIntersect(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(First));
 			}
 
 			internal bool MatchesSecond(InsulatedSegment connector)
 			{
-				return BranchRouteBuilder.IsSameLocation(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(Second));
+				return BranchRouteBuilder.SegmentsIntersect(PositionHolder.Invoke(ServiceHolder162.Invoke(connector)), Holder0165.Invoke(Second));
 			}
 		}
 

@@ -60,7 +60,7 @@ internal sealed partial class BranchRouteBuilder
 
 	public Document Document => document;
 
-	private List<RouteTrace> Branches => branches;
+	internal List<RouteTrace> Branches => branches;
 
 	public Element[] InitialSelection
 	{
@@ -68,7 +68,7 @@ internal sealed partial class BranchRouteBuilder
 		{
 			return initialSelection;
 		}
-		private set
+		internal set
 		{
 			initialSelection = value;
 		}
@@ -110,9 +110,9 @@ internal sealed partial class BranchRouteBuilder
 		}
 	}
 
-	private Dictionary<ElementId, ElementNode> CachedElementInfo => cachedElementInfo;
+	internal Dictionary<ElementId, ElementNode> CachedElementInfo => cachedElementInfo;
 
-	private RunPairTest CustomBranchingPredicate
+	internal RunPairTest CustomBranchingPredicate
 	{
 		get
 		{
@@ -136,7 +136,7 @@ internal sealed partial class BranchRouteBuilder
 		}
 	}
 
-	private Action<PlacementContext> PlacementHandler
+	internal Action<PlacementContext> PlacementHandler
 	{
 		get
 		{
@@ -154,7 +154,7 @@ internal sealed partial class BranchRouteBuilder
 		{
 			return placementFromStart;
 		}
-		private set
+		internal set
 		{
 			placementFromStart = value;
 		}
@@ -166,7 +166,7 @@ internal sealed partial class BranchRouteBuilder
 		{
 			return placementFromEnd;
 		}
-		private set
+		internal set
 		{
 			placementFromEnd = value;
 		}
@@ -192,13 +192,13 @@ internal sealed partial class BranchRouteBuilder
 		{
 			return failureReason;
 		}
-		private set
+		internal set
 		{
 			failureReason = value;
 		}
 	}
 
-	private bool TraverseBackwards => traverseBackwards;
+	internal bool TraverseBackwards => traverseBackwards;
 
 	public Func<Element, bool> TraverseFilter
 	{
@@ -212,7 +212,7 @@ internal sealed partial class BranchRouteBuilder
 		}
 	}
 
-	private Func<Element[], Element, bool> StopRunPredicate
+	internal Func<Element[], Element, bool> StopRunPredicate
 	{
 		get
 		{
@@ -230,7 +230,7 @@ internal sealed partial class BranchRouteBuilder
 		{
 			return placementOffset;
 		}
-		private set
+		internal set
 		{
 			placementOffset = value;
 		}
@@ -453,7 +453,7 @@ internal sealed partial class BranchRouteBuilder
 				InsulatedSegment segment = segments[j];
 				if (ValueEqualityChecker.AreEqual(SingletonHolder07310.Evaluate(segment), ComparerValueHolder.ComparerValue))
 				{
-					return SingletonHolder07310.Evaluate(segment).Contains(offset);
+					return SingletonHolder07310.Evaluate(segment).IsWithinStartRange(offset);
 				}
 			}
 		}

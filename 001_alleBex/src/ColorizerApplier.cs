@@ -70,7 +70,7 @@ namespace alleBex
 			}
 		}
 
-		private static List<ExecutionFailureUpdater> ParameterSyncUpdaters
+		internal static List<ExecutionFailureUpdater> ParameterSyncUpdaters
 		{
 			get
 			{
@@ -191,6 +191,15 @@ namespace alleBex
 			// back to a default title. The element count is used both as the info text and as the
 			// progress maximum.
 			dialog.SetOwner(owner ?? ColorizerSettingsKey.MainWindow).SetThrowOnCancelation((StringExtensions.IsNullOrEmpty(context.progressTitle) ? 1 : 0) == ResourceData.ReadInt32(48456)).SetTitle(context.progressTitle ?? StringResource.ReadString(221441)).SetInfo(Lahar.Call(ProgressInfoText.Call(), (object)SingletonHolder532.Invoke(context.matchedElements))).SetProgressValue(SingletonHolder532.Invoke(context.matchedElements)).Run(new Action<ProgressTrackerDialog>(context.RunWithProgress));
+		}
+
+		/// <summary>
+		/// Applies the rules to the given elements of the active document, as ApplyRulesToElements
+		/// does for a collector.
+		/// </summary>
+		internal static void Apply(IEnumerable<ParameterSyncDataRule> rules, ICollection<ElementId> elementIds, ValidatableForm ownerForm, string progressTitle, View view = null)
+		{
+			ApplyRulesToElements(rules, RevitExtensions2.CollectElements(ColorizerSettingsKey.ActiveDocument, null, elementIds), ownerForm, progressTitle, view);
 		}
 
 		private static void OnUpdaterExecuted(object sender, UpdaterData data)
@@ -446,7 +455,7 @@ namespace alleBex
 			return NameQuoter.Call(StringResource.ReadString(141583), (object)ruleType, StringResource.ReadString(21210), ruleName);
 		}
 
-		private static bool ParameterSyncSessionStarted
+		internal static bool ParameterSyncSessionStarted
 		{
 			get
 			{
@@ -482,7 +491,7 @@ namespace alleBex
 			SelfHolder54.Invoke(PendingMacros);
 		}
 
-		private static Dictionary<string, ElementId> MaterialLookup
+		internal static Dictionary<string, ElementId> MaterialLookup
 		{
 			get
 			{
@@ -494,7 +503,7 @@ namespace alleBex
 			}
 		}
 
-		private static Dictionary<string, ElementId> ImageLookup
+		internal static Dictionary<string, ElementId> ImageLookup
 		{
 			get
 			{
@@ -506,7 +515,7 @@ namespace alleBex
 			}
 		}
 
-		private static Dictionary<string, ElementId> LoadClassificationLookup
+		internal static Dictionary<string, ElementId> LoadClassificationLookup
 		{
 			get
 			{

@@ -100,13 +100,13 @@ namespace alleBex
             context.SelectedIds = EnumerableExtensions.ToSet(RevitExtensions2.ToElementIds(pickedElements));
 
             BranchRouteBuilder builder = new BranchRouteBuilder(StaticHolder274.Call(uiDocument), ResourceData.ReadInt32(31176) != 0)
-                .WithPreferences(new RoutingPreferences(
+                .WithSpacing(new RoutingPreferences(
                     (AnchorMode)ResourceData.ReadInt32(31180),
                     ResourceData.ReadDouble(31184),
                     ResourceData.ReadDouble(31192),
                     ResourceData.ReadDouble(31200),
                     ResourceData.ReadInt32(31208) != 0))
-                .WithPairTest(new RunPairTest(context.HasSharedElementId))
+                .WithTolerance(new RunPairTest(context.HasSharedElementId))
                 .SetSelection(selected)
                 .ApplyFilter(MatchesCategory, ResourceData.ReadInt32(31212) != 0);
 
@@ -335,7 +335,7 @@ namespace alleBex
                 // closest-branch search below still gets a chance.
                 try
                 {
-                    trace = builder.GetTrace(element);
+                    trace = builder.FindPrimaryItem(element);
                     parameter = SingletonHolder042.Call(SingletonHolder0749.Call(Estuary3.Call(trace), context.PickedPoint));
                 }
                 catch
@@ -585,13 +585,13 @@ namespace alleBex
         /// </summary>
         private static bool ShouldSkipPair(ref ConnectorGraphContext graph, ref ElementPair pair)
         {
-            if (!ReferenceEquals(graph.Builder.GetTrace(pair.First), graph.Builder.GetTrace(pair.Second)))
+            if (!ReferenceEquals(graph.Builder.FindPrimaryItem(pair.First), graph.Builder.FindPrimaryItem(pair.Second)))
             {
                 return ResourceData.ReadInt32(31336) != 0;
             }
 
-            BranchRoute firstRun = graph.Builder.GetOrCreateRun(pair.First);
-            BranchRoute secondRun = graph.Builder.GetOrCreateRun(pair.Second);
+            BranchRoute firstRun = graph.Builder.FindRelatedElement(pair.First);
+            BranchRoute secondRun = graph.Builder.FindRelatedElement(pair.Second);
             if (ReferenceEquals(firstRun, secondRun))
             {
                 return ResourceData.ReadInt32(31340) != 0;

@@ -120,14 +120,14 @@ namespace alleBex
 
         private static bool IsVisiblePane(DockablePanelBase panel)
         {
-            return IsPaneVisible(panel.DockablePaneProvider);
+            return IsPaneVisible(panel.Provider);
         }
 
         private static void HidePane(DockablePanelBase panel)
         {
             // The pane is hidden only when no valid license is reported; otherwise it keeps its
             // current visibility.
-            panel.DockablePaneProvider.IsVisible &= LicenseClient.HasValidLicense();
+            panel.Provider.IsVisible &= LicenseClient.HasValidLicense();
         }
     }
 }

@@ -51,6 +51,8 @@ namespace alleBex
 
         public static string RootFolder => ApplicationBase.UserDataFolder;
 
+        public static string FolderWarning => Properties.Resources.LibraryFolderWarning;
+
         /// <summary>
         /// A path relative to the add-in's folder made absolute; an absolute path stays as it is.
         /// </summary>

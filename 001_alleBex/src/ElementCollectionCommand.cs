@@ -41,7 +41,7 @@ namespace alleBex
                 return ResourceData.ReadInt32(107708) != 0;
             };
 
-            if (!ElementPicker.PickElements(new ElementSelectionFilter(predicates), uiDocument, ResourceData.ReadInt32(45544) != 0, SentinelHolder024.Get(), out var elements, null, ResourceData.ReadInt32(45548) != 0, ResourceData.ReadInt32(45552) != 0))
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(predicates), uiDocument, ResourceData.ReadInt32(45544) != 0, SentinelHolder024.Get(), out var elements, null, ResourceData.ReadInt32(45548) != 0, ResourceData.ReadInt32(45552) != 0))
                 return (Result)ResourceData.ReadInt32(45556);
 
             // Several assemblies can share a package, so names are made distinct and each package

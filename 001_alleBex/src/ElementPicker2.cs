@@ -72,7 +72,7 @@ namespace alleBex
     public SelectionMode2 Result
     {
       get { return result; }
-      private set { result = value; }
+      internal set { result = value; }
     }
 
     public ElementPicker2(Autodesk.Revit.UI.UIDocument uiDocument, Autodesk.Revit.UI.Selection.ISelectionFilter selectionFilter = null)

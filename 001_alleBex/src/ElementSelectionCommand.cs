@@ -39,12 +39,12 @@ namespace alleBex
 				: ResourceData.ReadInt32(2040);
 
 			var selectionFilter = SharedHolder21.Invoke(HolderLichen.Get(), document)
-				.CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(2048), out _);
+				.CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(2048), out _);
 			selectionFilter.AddFilter(element => AssemblyInstanceCaster2.AsAssemblyInstance(element) == null
 				? RevitExtensions2.GetConnectors(element, Array.Empty<ConnectorType>()).Any()
 				: ResourceData.ReadInt32(97868) != 0);
 
-			if (!ElementPicker.Pick(selectionFilter, uiDocument, ResourceData.ReadInt32(2052) != 0, SingletonHolder0725.Get(), out var selectedElements, null, ResourceData.ReadInt32(2056) != 0, ResourceData.ReadInt32(2060) != 0)
+			if (!ElementPicker.TryPickElements(selectionFilter, uiDocument, ResourceData.ReadInt32(2052) != 0, SingletonHolder0725.Get(), out var selectedElements, null, ResourceData.ReadInt32(2056) != 0, ResourceData.ReadInt32(2060) != 0)
 			    || !TryCollectElements(selectedElements.ToArray(), out var spoolElements, out var assemblies)
 			    || EnumerableExtensions.IsNullOrEmpty(spoolElements))
 				return (Result)ResourceData.ReadInt32(2064);
@@ -158,10 +158,10 @@ namespace alleBex
 				var elementIdSet = EnumerableExtensions.ToHashSet(RevitExtensions2.ToElementIds(elements));
 
 				var pickFilter = SharedHolder21.Invoke(HolderLichen.Get(), document)
-					.CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(2080), out _);
+					.CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(2080), out _);
 				pickFilter.AddFilter(element => elementIdSet.Contains(element.Id));
 
-				if (!ElementPicker.Pick(pickFilter, uiDocument, ResourceData.ReadInt32(2084) != 0, SelfHolder0122.Get(), out var matchedElements, null, ResourceData.ReadInt32(2088) != 0, ResourceData.ReadInt32(2092) != 0))
+				if (!ElementPicker.TryPickElements(pickFilter, uiDocument, ResourceData.ReadInt32(2084) != 0, SelfHolder0122.Get(), out var matchedElements, null, ResourceData.ReadInt32(2088) != 0, ResourceData.ReadInt32(2092) != 0))
 					return ReferenceHolder2.Reference;
 
 				// The picked element is matched to its pair through its owner id; the pick filter

@@ -14,6 +14,11 @@ namespace alleBex
     {
         protected abstract bool IsValidElement(Element e);
 
+        /// <summary>
+        /// The first pick takes the target assembly, so only assemblies may be picked.
+        /// </summary>
+        private static bool IsSelectableElement(Element e) => e is AssemblyInstance;
+
         protected override string ButtonText => "Generate\nParents";
 
         protected override string DisplayName =>
@@ -94,7 +99,7 @@ namespace alleBex
                         SelectionConfigurationFeatures.Default, out _)
                     .AddFilter(r => r.IsExcluded() == false);
 
-            if (!ElementPicker.PickElements(filter, uidoc, false,
+            if (!ElementPicker.TryPickElements(filter, uidoc, false,
                     "Select elements",
                     out IEnumerable<Element> els, null, false, false))
             {
@@ -131,7 +136,7 @@ namespace alleBex
 
                 // The current members are passed as the preselection, so the pick starts from the
                 // assembly's existing contents.
-                ElementPicker.PickElements(memberFilter, uidoc, true,
+                ElementPicker.TryPickElements(memberFilter, uidoc, true,
                     "Select elements",
                     out IEnumerable<Element> selEls,
                     assembly.GetMemberIds().ToElements(doc)
@@ -253,12 +258,12 @@ namespace alleBex
         private void RecordAssembly(AssemblyInstance assemblyInstance)
         {
             var eventBuilder =
-                new TypedEventBuilder<SpoolManagerBase.CreateViewSheetTask>();
+                SpoolManagerBase.CreateViewSheetEvent;
             var task = new SpoolManagerBase.CreateViewSheetTask
             {
-                AssemblyId = assemblyInstance.Id,
-                AssemblyName = assemblyInstance.Name,
-                CommandName = CommandName
+                SpoolAssemblyId = assemblyInstance.Id,
+                SpoolNumber = assemblyInstance.Name,
+                MessageId = CommandName
             };
             eventBuilder.Subscribe(task);
         }

@@ -31,20 +31,20 @@ internal sealed partial class ExecutionFailureUpdater : IUpdater
 
             if (!this.Configuration.FailureGuid.IsNullOrEmpty())
             {
-                if (!this.Configuration.FailureDescription.IsNullOrEmpty())
+                if (!this.Configuration.FailureMessage.IsNullOrEmpty())
                 {
                     // Set failure definition id
                     this.FailureDefinitionId = new FailureDefinitionId(new Guid(this.Configuration.FailureGuid));
 
                     // The definition is registered with Warning severity, so failures it reports
                     // appear to the user as warnings.
-                    FailureDefinition.CreateFailureDefinition(this.FailureDefinitionId, FailureSeverity.Warning, this.Configuration.FailureDescription);
+                    FailureDefinition.CreateFailureDefinition(this.FailureDefinitionId, FailureSeverity.Warning, this.Configuration.FailureMessage);
                 }
             }
         }
         // The updater id pairs the shared add-in id with the configured UpdaterGuid, so two
         // updaters built with the same guid get the same id.
-        this.updaterId = new UpdaterId(UpdaterRegistry.AddInId, this.Configuration.UpdaterGuid);
+        this.updaterId = new UpdaterId(UpdaterRegistry.AddInId, this.Configuration.Id);
     }
 
     static ExecutionFailureUpdater()
@@ -86,7 +86,7 @@ internal sealed partial class ExecutionFailureUpdater : IUpdater
     /// </summary>
     public bool CanExecute()
     {
-        if (this.Configuration.Predicates.All(static f => f()))
+        if (this.Configuration.Requirements.All(static f => f()))
             return true;
         this.CancelPending();
         return false;

@@ -50,7 +50,7 @@ namespace alleBex
 
         internal static string NoActiveViewNotice => GetString("NoActiveViewNotice");
 
-        internal static string UnknownParameterTypeName => GetString("UnknownParameterTypeName");
+        internal static string ElementIdParameterTypeName => GetString("ElementIdParameterTypeName");
 
         internal static string NoText => GetString("NoText");
 
@@ -65,5 +65,41 @@ namespace alleBex
         internal static string NoPointExporterText => GetString("NoPointExporterText");
 
         internal static string RefreshPropertiesProgressText => GetString("RefreshPropertiesProgressText");
+
+        internal static string LayoutFileErrorText => GetString("LayoutFileErrorText");
+
+        internal static string LayoutFileErrorDetail => GetString("LayoutFileErrorDetail");
+
+        internal static string TextParameterTypeName => GetString("TextParameterTypeName");
+
+        internal static string DoubleParameterTypeName => GetString("DoubleParameterTypeName");
+
+        internal static string MoveElementsTransactionName => GetString("MoveElementsTransactionName");
+
+        internal static string OffText => GetString("OffText");
+
+        internal static string OnText => GetString("OnText");
+
+        internal static string YesText => GetString("YesText");
+
+        internal static string NoValueParameterFormat => GetString("NoValueParameterFormat");
+
+        internal static string ElementIdParameterFormat => GetString("ElementIdParameterFormat");
+
+        internal static string IntegerParameterTypeName => GetString("IntegerParameterTypeName");
+
+        internal static string ExporterFilterFormat => GetString("ExporterFilterFormat");
+
+        internal static string SharedParameterFileFailedText => GetString("SharedParameterFileFailedText");
+
+        internal static string ParameterValueFromFormat => GetString("ParameterValueFromFormat");
+
+        internal static string ParameterValueFromFormat2 => GetString("ParameterValueFromFormat2");
+
+        internal static string ParameterNoValueFormat => GetString("ParameterNoValueFormat");
+
+        internal static string ParameterValueFormat => GetString("ParameterValueFormat");
+
+        internal static string CategoryDisplayName => GetString("CategoryDisplayName");
     }
 }

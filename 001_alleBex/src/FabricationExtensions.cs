@@ -11,7 +11,7 @@ namespace alleBex
     using System.Collections.Generic;
     using System.Linq;
 
-    internal static class FabricationExtensions
+    internal static partial class FabricationExtensions
     {
         public enum PropertiesRefreshType
         {

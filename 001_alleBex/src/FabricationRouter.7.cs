@@ -62,7 +62,7 @@ namespace alleBex
     /// Pairs a route result with the part ids it covers; the result can be replaced later, the id
     /// array reference cannot.
     /// </summary>
-    private sealed class PartSegment
+    internal sealed class PartSegment
     {
       private FabricationRouter.RouteResult theCoord;
       private readonly ElementId[] partIds;
@@ -82,7 +82,7 @@ namespace alleBex
       internal ElementId[] PartIds => this.partIds;
     }
 
-    private sealed partial class PartSegmentList : List<FabricationRouter.PartSegment>
+    internal sealed partial class PartSegmentList : List<FabricationRouter.PartSegment>
     {
       internal FabricationRouter.RouteResult FindSegmentMatching(
         ElementId partId,
@@ -135,7 +135,7 @@ namespace alleBex
         SegmentListAdder.Invoke(this, new FabricationRouter.PartSegment(coord, partIds));
       }
 
-      private sealed partial class MatchCriteria
+      internal sealed partial class MatchCriteria
       {
         public ElementId PartId2;
         public XYZ Point2;
@@ -167,7 +167,7 @@ namespace alleBex
       }
     }
 
-    private sealed class ContinuationInfo
+    internal sealed class ContinuationInfo
     {
       private ElementId partId;
       private bool isInContinuingDirection;
@@ -185,7 +185,7 @@ namespace alleBex
       }
     }
 
-    private sealed class RouteResult
+    internal sealed class RouteResult
     {
       private XYZ point;
       private Reference pointReference;
@@ -284,7 +284,7 @@ namespace alleBex
     /// <summary>
     /// Holds the route results at both ends of a connector span; either end may still be unset.
     /// </summary>
-    private sealed class ConnectorCandidate
+    internal sealed class ConnectorCandidate
     {
       private FabricationRouter.RouteResult start;
       private FabricationRouter.RouteResult end;
@@ -305,7 +305,7 @@ namespace alleBex
     /// <summary>
     /// A path line with its reference line and a handle length set at construction.
     /// </summary>
-    private sealed class PathSegment
+    internal sealed class PathSegment
     {
       private Autodesk.Revit.DB.Line line;
       private double handleLength;

@@ -7,7 +7,7 @@ namespace alleBex
 {
 	internal sealed partial class FabricationRouter
 	{
-		private sealed class ConnectorFilter
+		internal sealed class ConnectorFilter
 		{
 			/// <summary>
 			/// Parts in ExcludedIds take one fixed stored result. Any other part compares its
@@ -115,7 +115,7 @@ namespace alleBex
 			public ElementId[] AllowedIds;
 		}
 
-		private sealed class FabricationLookup
+		internal sealed class FabricationLookup
 		{
 			internal FabricationPart FindPart(FabricationRouter.ContinuationInfo info)
 			{
@@ -154,7 +154,7 @@ namespace alleBex
 			public Func<Element, bool> ContainsElementFunc;
 		}
 
-		private sealed class PartMatcher
+		internal sealed class PartMatcher
 		{
 			internal bool MatchesPart(FabricationRouter.ContinuationInfo info)
 			{
@@ -164,7 +164,7 @@ namespace alleBex
 			public FabricationPart Part;
 		}
 
-		private sealed class ConnectorPairMatcher
+		internal sealed class ConnectorPairMatcher
 		{
 			internal bool SameConnectorPosition(Connector connector)
 			{
@@ -186,7 +186,7 @@ namespace alleBex
 			public Connector Second;
 		}
 
-		private sealed class ElementIdMatcher
+		internal sealed class ElementIdMatcher
 		{
 			internal bool MatchesElement(FabricationRouter.ContinuationInfo info)
 			{
@@ -196,7 +196,7 @@ namespace alleBex
 			public ElementId TargetId;
 		}
 
-		private sealed class ElementContext
+		internal sealed class ElementContext
 		{
 			internal bool ShouldInclude(Element element, FabricationPart part, View view, bool includeAll)
 			{
@@ -208,7 +208,7 @@ namespace alleBex
 			public Element Element;
 		}
 
-		private sealed class DimensionBuildState
+		internal sealed class DimensionBuildState
 		{
 			internal bool ContainsBothIds(ElementId[] ids)
 			{
@@ -225,7 +225,7 @@ namespace alleBex
 			public ElementId SecondId;
 		}
 
-		private sealed partial class ConnectedElementSearch
+		internal sealed partial class ConnectedElementSearch
 		{
 			public Connector First;
 
@@ -243,7 +243,7 @@ namespace alleBex
 		/// share one target.
 		/// </summary>
 		[Serializable]
-		private sealed class ConnectorCache2
+		internal sealed class ConnectorCache2
 		{
 			internal bool IsFlagged(FabricationPart part)
 			{

@@ -19,7 +19,7 @@ namespace alleBex
 		/// unmanaged layout.
 		/// </summary>
 		[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto)]
-		private struct ConnectorSnapshot
+		internal struct ConnectorSnapshot
 		{
 			public Connector Connector;
 
@@ -32,7 +32,7 @@ namespace alleBex
 			public CompletionCallbackType.ObjectKind Role;
 		}
 
-		private sealed partial class ConnectedElementSearch
+		internal sealed partial class ConnectedElementSearch
 		{
 			internal bool MatchesConnector(Connector connector)
 			{
@@ -69,7 +69,7 @@ namespace alleBex
 			}
 		}
 
-		private static class ConnectorCache
+		internal static class ConnectorCache
 		{
 			/// <summary>
 			/// This static cache is shared by every router instance in the process.
@@ -79,7 +79,7 @@ namespace alleBex
 			public static Func<FabricationPart, double> FabricationLengthSelector;
 		}
 
-		private sealed class FabricationIdFilter
+		internal sealed class FabricationIdFilter
 		{
 			public List<ElementId> AllowedIds;
 
@@ -95,7 +95,7 @@ namespace alleBex
 			}
 		}
 
-		private sealed class PointToXyzProjector
+		internal sealed class PointToXyzProjector
 		{
 			internal IEnumerable<XYZ> ProjectPointsToXyz(XYZ origin, IEnumerable<Point> points)
 			{
@@ -119,7 +119,7 @@ namespace alleBex
 			public FabricationRouter Owner;
 		}
 
-		private sealed class ProjectionFilterContext
+		internal sealed class ProjectionFilterContext
 		{
 			internal bool IsAtOrigin(XYZ point)
 			{
@@ -139,7 +139,7 @@ namespace alleBex
 			public XYZ Origin;
 		}
 
-		private sealed class ConnectorRangeFilter
+		internal sealed class ConnectorRangeFilter
 		{
 			internal bool IsListed(Element element)
 			{
@@ -184,7 +184,7 @@ namespace alleBex
 			public Connector EndConnector;
 		}
 
-		private sealed class FabricationDistanceFilter
+		internal sealed class FabricationDistanceFilter
 		{
 			internal bool HasAllowedFabricationPart(Connector connector)
 			{
@@ -210,7 +210,7 @@ namespace alleBex
 			public XYZ Reference;
 		}
 
-		private sealed class PointBoundsFilter
+		internal sealed class PointBoundsFilter
 		{
 			internal bool IsAtMaxCorner(Point point)
 			{
@@ -229,7 +229,7 @@ namespace alleBex
 			public XYZ MaxCorner;
 		}
 
-		private sealed class FaceSearchState
+		internal sealed class FaceSearchState
 		{
 			internal bool IsAtTarget(Point point)
 			{
@@ -241,7 +241,7 @@ namespace alleBex
 			public Func<Point, bool> TargetMatcher;
 		}
 
-		private sealed class ConnectorSample
+		internal sealed class ConnectorSample
 		{
 			internal bool IsIntersectionPoint(Point point)
 			{
@@ -251,7 +251,7 @@ namespace alleBex
 			public IntersectionResult Intersection;
 		}
 
-		private sealed class LineProjectionFilter
+		internal sealed class LineProjectionFilter
 		{
 			internal PointPair<Point, XYZ> CreatePointXyzPair(Point point)
 			{
@@ -276,7 +276,7 @@ namespace alleBex
 			public XYZ Anchor;
 		}
 
-		private sealed class IntersectionContext
+		internal sealed class IntersectionContext
 		{
 			internal bool HasFaceNearPoint(Point point)
 			{
@@ -298,7 +298,7 @@ namespace alleBex
 			public IEnumerable<PlanarFace> Faces;
 		}
 
-		private sealed class FaceParameterProjector
+		internal sealed class FaceParameterProjector
 		{
 			internal double GetFaceParameter(PlanarFace face)
 			{
@@ -312,7 +312,7 @@ namespace alleBex
 			public Point Point3;
 		}
 
-		private sealed class CategoryIdFilter
+		internal sealed class CategoryIdFilter
 		{
 			internal bool IsInCategoryIds(Connector connector)
 			{

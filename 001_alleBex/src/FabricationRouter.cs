@@ -48,9 +48,9 @@ internal sealed partial class FabricationRouter
 
 	private readonly PartSegmentList sharedCoordinates = new PartSegmentList();
 
-	private Document Document => sourceDocument;
+	internal Document Document => sourceDocument;
 
-	private View View
+	internal View View
 	{
 		get
 		{
@@ -62,7 +62,7 @@ internal sealed partial class FabricationRouter
 		}
 	}
 
-	private int ViewScale
+	internal int ViewScale
 	{
 		get
 		{
@@ -74,13 +74,13 @@ internal sealed partial class FabricationRouter
 		}
 	}
 
-	private ElementId[] SpoolDimensionalblePartIds => dimensionalPartIds;
+	internal ElementId[] SpoolDimensionalblePartIds => dimensionalPartIds;
 
-	private IEnumerable<FabricationPart> SpoolDimensionalbleParts => dimensionalParts;
+	internal IEnumerable<FabricationPart> SpoolDimensionalbleParts => dimensionalParts;
 
-	private double DimensionHandleLength => handleLength;
+	internal double DimensionHandleLength => handleLength;
 
-	private XYZ GeometryCenterOfView
+	internal XYZ GeometryCenterOfView
 	{
 		get
 		{
@@ -92,7 +92,7 @@ internal sealed partial class FabricationRouter
 		}
 	}
 
-	private bool FirstDirectionCompleted
+	internal bool FirstDirectionCompleted
 	{
 		get
 		{
@@ -104,7 +104,7 @@ internal sealed partial class FabricationRouter
 		}
 	}
 
-	private ElementId[] PartIdsInProcessingDimension
+	internal ElementId[] PartIdsInProcessingDimension
 	{
 		get
 		{
@@ -116,11 +116,11 @@ internal sealed partial class FabricationRouter
 		}
 	}
 
-	private List<ElementId[]> DirectionDimensionsCreated => createdDimensions;
+	internal List<ElementId[]> DirectionDimensionsCreated => createdDimensions;
 
-	private PartSegmentList SharedDimensionCoordinates => sharedCoordinates;
+	internal PartSegmentList SharedDimensionCoordinates => sharedCoordinates;
 
-	private ElementId DimensionTypeId => dimensionTypeKey;
+	internal ElementId DimensionTypeId => dimensionTypeKey;
 
 	/// <summary>
 	/// Flagged parts that have connectors become the excluded ids and all flagged parts become the

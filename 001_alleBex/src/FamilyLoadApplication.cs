@@ -66,7 +66,7 @@ namespace alleBex
                 {
                     // This message can be suppressed through the dialog settings key. The next
                     // action still runs either way.
-                    MessageDialogs.ShowSuppressibleMessage(null, new DialogSettings().Key,
+                    MessageDialogs.ShowSuppressibleMessage(null, new FamilyBrowserCommand().CommandName,
                         SingletonHolder055.Get(message, StringResource.ReadString(1349), SelfHolder182.Get()),
                         TitleHolder.Get(), null, null, ResourceData.ReadInt32(14480) != 0,
                         (MessageDialogs.DialogIcon)ResourceData.ReadInt32(14484));

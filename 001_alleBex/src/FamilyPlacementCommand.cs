@@ -119,7 +119,7 @@ namespace alleBex
 
             // A false result, including the user abandoning the pick, cancels the command without
             // opening a transaction.
-            if (!ElementPicker.PickElements(new ElementSelectionFilter(HangarsTested), uidoc, IsHostRequired, PlacementTitle, out selected, null, true, false))
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(HangarsTested), uidoc, IsHostRequired, PlacementTitle, out selected, null, true, false))
             {
                 return Result.Cancelled;
             }

@@ -398,11 +398,11 @@ namespace alleBex
         {
             internal TypeNameList(PartAtom partAtom)
             {
-                TypeNames = partAtom.Family.Parts.Select(x => x.Name).ToArray();
+                TypeNames = partAtom.Family.Types.Select(x => x.Name).ToArray();
                 // The category term comes from the first category entry whose scheme matches; it
                 // is mapped only when the open model's settings know that category name, else
                 // INVALID.
-                string categoryName = partAtom.Categories.FirstOrDefault(x => StringExtensions.EqualsIgnoreCase(x.Scheme, StringResource.ReadString(387559)))?.Term;
+                string categoryName = partAtom.CategoryValues.FirstOrDefault(x => StringExtensions.EqualsIgnoreCase(x.Scheme, StringResource.ReadString(387559)))?.Value;
                 Category = categoryName != null && DocumentProvider.Document.Settings.Categories.Contains(categoryName)
                     ? RevitExtensions2.GetBuiltInCategory(DocumentProvider.Document.Settings.Categories.get_Item(categoryName))
                     : BuiltInCategory.INVALID;

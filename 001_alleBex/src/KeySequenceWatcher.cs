@@ -8,7 +8,7 @@ namespace alleBex;
 /// Tracks progress through KeySequence on Form key presses; SequenceMatched fires once per
 /// completed run.
 /// </summary>
-internal sealed class KeySequenceWatcher
+internal sealed partial class KeySequenceWatcher
 {
 	private int currentIndex;
 

@@ -92,7 +92,7 @@ namespace alleBex
                 OfflineLicenseInUse = File.Exists(licenseFile);
                 if (OfflineLicenseInUse)
                 {
-                    ApiClient.Logger(ResourceData.ReadInt32(71816), StringResource.ReadString(313664) + licenseFile);
+                    ApiClient.LogMessage(ResourceData.ReadInt32(71816), StringResource.ReadString(313664) + licenseFile);
                     try
                     {
                         ApplyEntitlement(File.ReadAllText(licenseFile));
@@ -122,7 +122,7 @@ namespace alleBex
         public static void StoreProductKey(string name, string version, string hostName, string hostVersion, LogHandler logger)
         {
             ClientProduct = new ClientInfo(name, version, hostName, hostVersion);
-            ApiClient.Logger = logger ?? ((level, message) => { });
+            ApiClient.LogMessage = logger ?? ((level, message) => { });
         }
 
         private static ProductKey LicenseEntry { get; set; }
@@ -207,7 +207,7 @@ namespace alleBex
                         Task check = Task.Run(Authenticate);
                         if (alwaysCheck)
                         {
-                            ApiClient.Logger(ResourceData.ReadInt32(71864), LicenseEntry.ProductName + StringResource.ReadString(314092));
+                            ApiClient.LogMessage(ResourceData.ReadInt32(71864), LicenseEntry.ProductName + StringResource.ReadString(314092));
                             TimeSpan timeout = TimeSpan.FromSeconds(ResourceData.ReadDouble(71868));
                             if (!check.Wait((int)timeout.TotalMilliseconds))
                             {
@@ -221,7 +221,7 @@ namespace alleBex
                     }
                     catch (Exception ex)
                     {
-                        ApiClient.Logger(ResourceData.ReadInt32(71876), LicenseEntry.ProductName + StringResource.ReadString(314135));
+                        ApiClient.LogMessage(ResourceData.ReadInt32(71876), LicenseEntry.ProductName + StringResource.ReadString(314135));
                         string message = ApiClient.ToLogString(ex);
                         if (alwaysCheck)
                         {
@@ -288,7 +288,7 @@ namespace alleBex
 
         private static void Authenticate()
         {
-            ApiClient.Logger(ResourceData.ReadInt32(71888), StringResource.ReadString(314187) + LicenseEntry.ProductName);
+            ApiClient.LogMessage(ResourceData.ReadInt32(71888), StringResource.ReadString(314187) + LicenseEntry.ProductName);
             IsOnline = ResourceData.ReadInt32(71892) != 0;
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ApiClient.ServiceUrl + StringResource.ReadString(314210));
             try
@@ -301,8 +301,8 @@ namespace alleBex
                 Authentication authentication = Json.Deserialize<Authentication>(ApiClient.ReadContent(request, ContentReaderCache.ContentReader));
                 AuthToken = authentication.Token;
                 UserId = authentication.UserId;
-                ApiClient.Logger(ResourceData.ReadInt32(71900), StringResource.ReadString(314290) + (StringExtensions2.IsBlank(AuthToken) ? "" : "***"));
-                ApiClient.Logger(ResourceData.ReadInt32(71904), StringResource.ReadString(314307) + UserId);
+                ApiClient.LogMessage(ResourceData.ReadInt32(71900), StringResource.ReadString(314290) + (StringExtensions2.IsBlank(AuthToken) ? "" : "***"));
+                ApiClient.LogMessage(ResourceData.ReadInt32(71904), StringResource.ReadString(314307) + UserId);
                 LoadUser();
 
                 bool? authorized = FeatureGate.Evaluate(StringResource.ReadString(314340), ResourceData.ReadInt32(71908) != 0);
@@ -327,7 +327,7 @@ namespace alleBex
 
         private static void LoadUser()
         {
-            ApiClient.Logger(ResourceData.ReadInt32(71920), StringResource.ReadString(314386) + LicenseEntry.ProductName);
+            ApiClient.LogMessage(ResourceData.ReadInt32(71920), StringResource.ReadString(314386) + LicenseEntry.ProductName);
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiClient.ServiceUrl + StringResource.ReadString(314427) + UserId);
             try
             {
@@ -335,8 +335,8 @@ namespace alleBex
                 User user = Json.Deserialize<User>(ApiClient.ReadContent(request, ContentReaderCache.ContentReader));
                 UserName = user == null ? string.Empty : user.Email;
                 UserDisplayName = user == null ? string.Empty : user.Name;
-                ApiClient.Logger(ResourceData.ReadInt32(71928), StringResource.ReadString(314474) + UserName);
-                ApiClient.Logger(ResourceData.ReadInt32(71932), StringResource.ReadString(314509) + UserDisplayName);
+                ApiClient.LogMessage(ResourceData.ReadInt32(71928), StringResource.ReadString(314474) + UserName);
+                ApiClient.LogMessage(ResourceData.ReadInt32(71932), StringResource.ReadString(314509) + UserDisplayName);
             }
             finally
             {
@@ -346,8 +346,8 @@ namespace alleBex
 
         private static void LoadEntitlements()
         {
-            ApiClient.Logger(ResourceData.ReadInt32(71936), StringResource.ReadString(314550) + LicenseEntry.ProductName);
-            ApiClient.Logger(ResourceData.ReadInt32(71940), StringResource.ReadString(314585) + MachineKey);
+            ApiClient.LogMessage(ResourceData.ReadInt32(71936), StringResource.ReadString(314550) + LicenseEntry.ProductName);
+            ApiClient.LogMessage(ResourceData.ReadInt32(71940), StringResource.ReadString(314585) + MachineKey);
             string[] url =
             {
                 ApiClient.ServiceUrl,
@@ -406,7 +406,7 @@ namespace alleBex
                     throw new Exception(StringResource.ReadString(314713), ex);
                 }
             }
-            ApiClient.Logger(ResourceData.ReadInt32(71984), string.Format(StringResource.ReadString(165908), StringResource.ReadString(314770), EntitlementExpiry));
+            ApiClient.LogMessage(ResourceData.ReadInt32(71984), string.Format(StringResource.ReadString(165908), StringResource.ReadString(314770), EntitlementExpiry));
         }
 
         private static bool TryReadEntitlement(EntitlementInfo info, bool verifySignature, out (DateTime Expires, string Data, string Signature) entry)
@@ -445,14 +445,14 @@ namespace alleBex
 
         public static IEnumerable<NotificationItem> GetNotifications()
         {
-            ApiClient.Logger(ResourceData.ReadInt32(72000), StringResource.ReadString(314838));
+            ApiClient.LogMessage(ResourceData.ReadInt32(72000), StringResource.ReadString(314838));
             try
             {
                 Notification[] notifications = ApiClient.FetchAllPages<Notifications, Notification>(
                     ApiClient.ServiceUrl + StringResource.ReadString(314871),
                     page => page.Items);
                 int highPriority = notifications.Count(notification => notification.IsHighPriority);
-                ApiClient.Logger(ResourceData.ReadInt32(72004), string.Format(StringResource.ReadString(314986), highPriority, notifications.Length - highPriority));
+                ApiClient.LogMessage(ResourceData.ReadInt32(72004), string.Format(StringResource.ReadString(314986), highPriority, notifications.Length - highPriority));
                 return notifications.Select(notification => new NotificationItem(
                     notification.Id,
                     notification.From,
@@ -583,8 +583,8 @@ namespace alleBex
             }
             catch (Exception ex)
             {
-                ApiClient.Logger(ResourceData.ReadInt32(72132), StringResource.ReadString(315129));
-                ApiClient.Logger(ResourceData.ReadInt32(72136), ex.ToString());
+                ApiClient.LogMessage(ResourceData.ReadInt32(72132), StringResource.ReadString(315129));
+                ApiClient.LogMessage(ResourceData.ReadInt32(72136), ex.ToString());
             }
         }
 
@@ -623,7 +623,7 @@ namespace alleBex
 
         internal static void LogLicenseCheck()
         {
-            ApiClient.Logger(ResourceData.ReadInt32(72172), string.Format(StringResource.ReadString(165908), StringResource.ReadString(315482), IsOnline));
+            ApiClient.LogMessage(ResourceData.ReadInt32(72172), string.Format(StringResource.ReadString(165908), StringResource.ReadString(315482), IsOnline));
             NextPhoneHomeTime = DateTime.Now.AddDays(OfflineGraceDays);
             Action<bool> callback = OnLicenseCheckProcessingComplete;
             if (callback == null)

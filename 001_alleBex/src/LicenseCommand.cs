@@ -41,7 +41,7 @@ namespace alleBex
                                                          ManifestResourceNames.LicenseCommandIcon);
 
         /// <inheritdoc/>
-        protected override Type CommandType => typeof(AvailabilityProvider);
+        protected override Type CommandType => typeof(DefaultCommandAvailability);
 
         /// <inheritdoc/>
         protected override Result ExecuteCommand(ExternalCommandData commandData,

@@ -15,6 +15,11 @@ namespace alleBex
     /// </summary>
     internal sealed class Logger2
     {
+        /// <summary>
+        /// The session's log.
+        /// </summary>
+        public static Logger2 Instance => alleBex.Core.Revit.Framework.ApplicationBase.Logger;
+
         public Logger2()
         {
             // Enables every level except Debug. Debug is left unset here, so Write(Debug) would

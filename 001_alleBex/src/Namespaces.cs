@@ -212,3 +212,6 @@ namespace alleBex.Utilities { }
 namespace alleBex.Utils { }
 namespace alleBex.Views { }
 namespace alleBex.Wpf.Extensions { }
+namespace ee.Ui.Enumerations { }
+namespace ee.Ui.Forms { }
+namespace ee.Ui.Settings { }

@@ -45,7 +45,7 @@ namespace alleBex
                                                          ManifestResourceNames.NotificationsCommandIcon);
 
         /// <inheritdoc/>
-        protected override Type CommandType => typeof(AvailabilityProvider);
+        protected override Type CommandType => typeof(DefaultCommandAvailability);
 
         /// <inheritdoc/>
         protected override Result ExecuteCommand(ExternalCommandData commandData,
@@ -54,7 +54,7 @@ namespace alleBex
         {
             // The dialog result is discarded, so cancelling and confirming both end the command
             // the same way.
-            _ = NotificationsConfigurationDialog.ShowDialog();
+            _ = NotificationConfigurationDialog.ShowConfigurationDialog();
 
             // Success is reported even when the user cancels, because the dialog handles its own
             // settings and the model is left untouched, so the host has nothing to roll back.

@@ -19,9 +19,9 @@ using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 
 namespace alleBex
 {
-   internal static class PowerShellIntegration
+   internal static partial class PowerShellIntegration
    {
-      private const String SchemaGuid = "43BEB994-C2CF-4EB8-C45F-D5E36D036B93";
+      internal const String SchemaGuid = "43BEB994-C2CF-4EB8-C45F-D5E36D036B93";
 
       private static String helpLinkUrl;
 
@@ -210,7 +210,7 @@ namespace alleBex
             if ( form != null )
             {
                Holder725.Invoke
-                  ( form.ToolTipController
+                  ( form.DefaultToolTipController
                   , ( sender , args ) =>
                        {
                           GridHitInfo hitInfo
@@ -360,13 +360,13 @@ namespace alleBex
          }
       }
 
-      private static Object UserPromptValues
+      internal static Object UserPromptValues
       {
          get => userPromptValues;
          set => userPromptValues = value;
       }
 
-      private static Setting <Tuple <Stopwatch , Stopwatch>> PowerShellExecutionTime => executionTime;
+      internal static Setting <Tuple <Stopwatch , Stopwatch>> PowerShellExecutionTime => executionTime;
 
       /// <summary>
       /// Each helper acts on both stopwatches of the pair in the same order, so the two always

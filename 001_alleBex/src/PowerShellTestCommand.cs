@@ -103,7 +103,7 @@ namespace alleBex
                             // Only the first picked element is tested; any others are ignored.
                             Element element = enumerable.First();
 
-                            object tag = SpecializationUtilities.GetTag(TestRule, element, StorageType.None, out _, false, null, null, false);
+                            object tag = PowerShellIntegration.EvaluateValue(TestRule, element, StorageType.None, out _, false, null, null, false);
 
                             // A null result and a result whose text is empty get different
                             // messages, so a missing source value can be told apart from an

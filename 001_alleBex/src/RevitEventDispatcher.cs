@@ -24,8 +24,8 @@ namespace alleBex
         {
             EventList = new Queue<EventBinding>();
             ActionEventHandler handler = new ActionEventHandler();
-            handler.Action = OnExecute;
-            handler.NameProvider = GetName;
+            handler.ExecuteAction = OnExecute;
+            handler.GetNameFunc = GetName;
             RevitExternalEvent = ExternalEvent.Create(handler);
             GlobalEvent = new EventBuilder().WithName(StringResource.ReadString(1686));
             ApplicationPlugin.PostCallback = new InstanceCallback(Post);
@@ -69,9 +69,9 @@ namespace alleBex
                     // first so unrelated work never lands in the same undo entry.
                     if (groupName != null)
                     {
-                        bool sameGroup = binding.Task.Document != null
-                            && binding.Task.Name == groupName
-                            && binding.UsesTransactionGroup;
+                        bool sameGroup = binding.Task.TaskDocument != null
+                            && binding.Task.TaskName == groupName
+                            && binding.AllowGroupingByName;
                         if (!sameGroup)
                         {
                             CloseGroup(ref group);
@@ -82,16 +82,16 @@ namespace alleBex
                     // An item whose name matches this resource is held back and run once after the
                     // queue is drained and any open group is closed; if several match, only the
                     // last one dequeued runs.
-                    if (binding.Name == StringResource.ReadString(1709))
+                    if (binding.EventName == StringResource.ReadString(1709))
                     {
                         deferred = binding;
                     }
                     else
                     {
-                        if (groupName == null && binding.Task.Document != null && binding.UsesTransactionGroup)
+                        if (groupName == null && binding.Task.TaskDocument != null && binding.AllowGroupingByName)
                         {
-                            groupName = binding.Task.Name;
-                            group = new TransactionGroup(binding.Task.Document, groupName);
+                            groupName = binding.Task.TaskName;
+                            group = new TransactionGroup(binding.Task.TaskDocument, groupName);
                             group.Start();
                         }
                         ExecuteEvent(binding);
@@ -118,7 +118,7 @@ namespace alleBex
         private static string GetName()
         {
             EventBinding current = CurrentEvent;
-            string name = current == null ? null : current.Name;
+            string name = current == null ? null : current.EventName;
             if (name == null)
             {
                 name = StringResource.ReadString(1738);
@@ -148,25 +148,25 @@ namespace alleBex
         {
             EventBuilder builder = binding.Builder;
             DocumentTask task = binding.Task;
-            string taskName = task.Name;
-            Document document = task.Document;
+            string taskName = task.TaskName;
+            Document document = task.TaskDocument;
             string documentTitle = RevitExtensions2.GetDocumentTitle(document);
             if (taskName != StringResource.ReadString(1709))
             {
                 // Items raised through the global builder report that builder's name; all others
                 // report their task name.
-                string commandName = binding.Name == StringResource.ReadString(1686) ? binding.Name : taskName;
+                string commandName = binding.EventName == StringResource.ReadString(1686) ? binding.EventName : taskName;
                 ApplicationPlugin.StartCommand(taskName, StringResource.ReadString(1761), ResourceData.ReadInt32(644) != 0, commandName);
             }
 
             // Set before the action runs so the name provider reflects the item in progress.
             CurrentEvent = binding;
             TransactionGroup group = null;
-            Func<string> groupNameProvider = builder.GroupNameProvider;
+            Func<string> groupNameProvider = builder.TransactionGroupName;
             string groupName = groupNameProvider == null ? null : groupNameProvider();
-            if (groupName != null && builder.GroupTransactions)
+            if (groupName != null && builder.TransactionGroupPredicate())
             {
-                Logger2 logger = Logger2.Current;
+                Logger2 logger = Logger2.Instance;
                 if (logger != null)
                 {
                     logger.LogDebug(string.Concat(
@@ -183,7 +183,7 @@ namespace alleBex
             // Every updater starts with the same default state; it is replaced by the live
             // registration state before disabling, so afterwards only updaters that were
             // registered are re-enabled.
-            Dictionary<ExecutionFailureUpdater, bool> updaterStates = builder.Updaters.ToDictionary(
+            Dictionary<ExecutionFailureUpdater, bool> updaterStates = builder.UpdatersToDisableDuringExecution.ToDictionary(
                 updater => updater,
                 updater => ResourceData.ReadInt32(97288) != 0);
             string status = StringResource.ReadString(1883);
@@ -198,7 +198,7 @@ namespace alleBex
             }
             catch (Exception ex)
             {
-                Logger2.Current?.LogException(ex);
+                Logger2.Instance?.LogError(ex);
                 ApplicationPlugin.HandleException(ex, taskName);
                 status = StringResource.ReadString(1898);
             }
@@ -218,7 +218,7 @@ namespace alleBex
                 {
                     group.Assimilate();
                     group.Dispose();
-                    Logger2 logger = Logger2.Current;
+                    Logger2 logger = Logger2.Instance;
                     if (logger != null)
                     {
                         logger.LogDebug(string.Concat(
@@ -232,7 +232,7 @@ namespace alleBex
 
                 // The command is completed only when a logger exists; status stays the success
                 // string unless the action threw.
-                if (Logger2.Current != null)
+                if (Logger2.Instance != null)
                 {
                     ApplicationPlugin.CompleteCommand(taskName, status);
                 }

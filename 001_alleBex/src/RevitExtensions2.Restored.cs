@@ -15,6 +15,12 @@ namespace alleBex
         internal static HashSet<ConnectorType> ConnectorTypesWithoutOrigin => NoOriginConnectorTypes;
 
         /// <summary>
+        /// The shared-parameter guids by name of each open document, keyed by document key (the
+        /// cache DocumentParameterLookup holds).
+        /// </summary>
+        internal static Dictionary<string, Dictionary<string, Guid>> SharedParameterGuidCache => DocumentParameterLookup;
+
+        /// <summary>
         /// Carries the element whose cut type GetPartCutType resolves, passed by ref so the
         /// resolver reads the same element without another parameter.
         /// </summary>

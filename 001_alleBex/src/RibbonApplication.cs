@@ -16,7 +16,7 @@ namespace alleBex
         private static RibbonApplication _instance;
         private UserShortcut[] _shortcuts;
         private ButtonEntry[] _buttons;
-        private static string DefaultBtnSettingsPath => AddinSettings.GetAddinSettingsPath(ColorizerSettingsKey.Default, StringResource.ReadString(2007), StringResource.ReadString(18447));
+        private static string DefaultBtnSettingsPath => AddinSettings.GetAddinSettingsPath(ColorizerSettingsKey.BasePath, StringResource.ReadString(2007), StringResource.ReadString(18447));
 
 
         public RibbonApplication()
@@ -97,8 +97,8 @@ namespace alleBex
                 // key places the padding after the loaded shortcuts.
                 var i = Shortcuts.Length + ResourceData.ReadInt32(1680);
                 var ubtn = new UserShortcut();
-                ubtn.Key = i;
-                ubtn.Name = string.Format(Properties.Resources.ShortcutNameFormat, i);
+                ubtn.Order = i;
+                ubtn.DisplayName = string.Format(Properties.Resources.ShortcutNameFormat, i);
                 Shortcuts = EnumerableExtensions.AppendItem(Shortcuts, ubtn).ToArray();
             }
 
@@ -113,7 +113,7 @@ namespace alleBex
         public void ApplyButtonImages()
         {
             //Sort buttons
-            var sorted = Shortcuts.OrderBy(x => x.Key).ThenBy(x => x.Name).ToArray();
+            var sorted = Shortcuts.OrderBy(x => x.Order).ThenBy(x => x.DisplayName).ToArray();
 
 
             for (int i = ResourceData.ReadInt32(1688); i < Buttons.Length; i += ResourceData.ReadInt32(1708))
@@ -126,7 +126,7 @@ namespace alleBex
                 var us = sorted[i];
 
                 //Enabled?
-                if (StringExtensions.IsNullOrEmpty(us.Path))
+                if (StringExtensions.IsNullOrEmpty(us.FilePath))
                 {
                     btn.Enabled = ResourceData.ReadInt32(1692) != 0;
                     continue;
@@ -135,7 +135,7 @@ namespace alleBex
                 btn.Enabled = ResourceData.ReadInt32(1696) != 0;
                 // An empty shortcut name falls back to the formatted slot name, so every enabled
                 // button still shows a label.
-                btn.ItemText = StringExtensions.DefaultIfEmpty(us.Name, string.Format(Properties.Resources.ShortcutNameFormat, i));
+                btn.ItemText = StringExtensions.DefaultIfEmpty(us.DisplayName, string.Format(Properties.Resources.ShortcutNameFormat, i));
 
                 //Set Icon
                 BitmapFrame ico;
@@ -152,7 +152,7 @@ namespace alleBex
                 UserShortcut thisUs = us;
                 // Copies the loop value into its own local so each button's click delegate opens
                 // its own shortcut's path.
-                entry.ClickMethod = () => new Thread(() => RetryHelper.TryExecute(() => Process.Start(thisUs.Path), null, null, ResourceData.ReadInt32(97812), ResourceData.ReadInt32(97816))).Start();
+                entry.ClickMethod = () => new Thread(() => RetryHelper.TryExecute(() => Process.Start(thisUs.FilePath), null, null, ResourceData.ReadInt32(97812), ResourceData.ReadInt32(97816))).Start();
 
 
             }

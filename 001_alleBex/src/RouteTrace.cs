@@ -29,6 +29,6 @@ namespace alleBex
         /// Yields one element per segment, so an element spanning several segments repeats.
         /// </summary>
         public IEnumerable<Element> GetElements() => EnumerateRunItems().Select(r => r.Element);
-        public IEnumerable<InsulatedSegment> EnumerateRunItems() => Runs.SelectMany(t => t.ToRuns());
+        public IEnumerable<InsulatedSegment> EnumerateRunItems() => Runs.SelectMany(t => t.Elements);
     }
 }

@@ -42,10 +42,10 @@ namespace alleBex
                                                       Autodesk.Revit.DB.ElementSet                    elements
                                                     )
         {
-            var keyboardShortcutSettings = InternalSettings.Default;
+            var keyboardShortcutSettings = RibbonApplication.Instance;
             // The dialog edits copies, so cancelling or closing without OK leaves the stored
             // shortcuts untouched.
-            var dialog = new UserShortcutsSettingsDialog(keyboardShortcutSettings.UserShortcuts
+            var dialog = new UserShortcutsSettingsDialog(keyboardShortcutSettings.Shortcuts
                                                                                  .Select(x => ReflectionExtensions.CreateCopy(x))
                                                                                  .ToArray());
             try
@@ -59,7 +59,7 @@ namespace alleBex
                     {
                         // Store a fresh clone rather than the dialog's own list, so the settings
                         // never share objects with a form that is about to be disposed.
-                        keyboardShortcutSettings.UserShortcuts = dialog.CloneSettingCollection();
+                        keyboardShortcutSettings.Shortcuts = dialog.CloneSettingCollection();
                         // Save before refreshing the ribbon, so the button images always reflect a
                         // list that has already been persisted.
                         keyboardShortcutSettings.SaveShortcuts();

@@ -428,8 +428,8 @@ namespace alleBex
             if (updatedIds.Any())
             {
                 NullableBoolResetter.Reset(ref blockOverride);
-                ColorizerApplier.ApplyRules(
-                    ColorizerApplier.GetRules(document, blockOverride).Cast<ParameterSyncDataRule>(),
+                ColorizerApplier.ApplyRulesToElements(
+                    ColorizerApplier.GetSelectionFilterRules(document, blockOverride).Cast<ParameterSyncDataRule>(),
                     RevitExtensions2.CollectElements(document, null, updatedIds),
                     null,
                     null,

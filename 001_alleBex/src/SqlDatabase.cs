@@ -143,7 +143,7 @@ namespace alleBex
 		{
 			// Only a Closed connection is opened, so repeated calls across commands reuse the same
 			// open connection.
-			bool flag = this.Connection != null && this.Connection.State == ConnectionState.Closed;
+			bool flag = this.Connection != null && this.Connection.State == System.Data.ConnectionState.Closed;
 			if (flag)
 			{
 				this.Connection.Open();
@@ -152,7 +152,7 @@ namespace alleBex
 
 		public void CloseConnection()
 		{
-			bool flag = this.Connection != null && this.Connection.State == ConnectionState.Open;
+			bool flag = this.Connection != null && this.Connection.State == System.Data.ConnectionState.Open;
 			if (flag)
 			{
 				this.Connection.Close();

@@ -33,5 +33,10 @@ namespace alleBex
         {
             ApplicationBase.ShowNotification(text, show);
         }
+
+        /// <summary>
+        /// Shows the state on the dialog's action bar, as the text of its OK button.
+        /// </summary>
+        internal static void Invoke(alleBex.Core.Revit.UI.ConfigurationFormAction action, string text) => action.OKButtonText = text;
     }
 }

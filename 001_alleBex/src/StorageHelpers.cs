@@ -4,7 +4,7 @@ namespace alleBex
   using System.Collections.Generic;
   using System.Linq;
   
-  internal static class StorageHelpers
+  internal static partial class StorageHelpers
   {
     #region Methods
     /// <summary>

@@ -85,7 +85,7 @@ internal static class StringExtensions2
 		return new AesCipher(value, key, vector).Decrypt();
 	}
 
-	private sealed class AesCipher
+	internal sealed class AesCipher
 	{
 		private readonly string text;
 
@@ -93,11 +93,11 @@ internal static class StringExtensions2
 
 		private readonly string vector;
 
-		private string Text => text;
+		internal string Text => text;
 
-		private string Key => key;
+		internal string Key => key;
 
-		private string Vector => vector;
+		internal string Vector => vector;
 
 		public AesCipher(string value, string key, string vector)
 		{

@@ -141,8 +141,8 @@ namespace alleBex
                     // Only items strictly newer than the stored time are considered; an item with
                     // exactly the stored date is treated as already seen.
                     foreach (LicenseClient.NotificationItem notification in
-                             notifications.Where(n => n.Date > LastNotificationTime.Value)
-                                          .OrderBy(n => n.Date))
+                             notifications.Where(n => n.CreatedOn > LastNotificationTime.Value)
+                                          .OrderBy(n => n.CreatedOn))
                     {
                         if (ShouldNotify(notification))
                         {
@@ -154,7 +154,7 @@ namespace alleBex
                         // check. Items are sorted by date first, so the stored value only ever
                         // moves forward.
                         LastNotificationTime.Value =
-                            notification.Date;
+                            notification.CreatedOn;
                     }
 
                     if (matchingRecords.Any())
@@ -176,7 +176,7 @@ namespace alleBex
                                 matchingRecords.ForEach(
                                     notification => NotificationPopup.ShowNotification(
                                         System.Windows.Forms.Application.ProductName,
-                                        notification.Message,
+                                        notification.Subject,
                                         LicenseClient.OpenDataFolder,
                                         icon,
                                         ResourceData.ReadInt32(104772)));
@@ -261,7 +261,7 @@ namespace alleBex
             if (!Settings.Value.IncludeNormal)
             {
                 return
-                    notification.IsImportant;
+                    notification.IsHighPriority;
             }
 
             return

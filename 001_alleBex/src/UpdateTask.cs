@@ -66,7 +66,7 @@ namespace alleBex
       /// </summary>
       public override void Execute()
       {
-         var doc = DocumentProvider.CollectorDocument;
+         var doc = DocumentProvider.CurrentDocument;
          // Scope is matched by exact string equality; any scope other than the AllTypes text
          // leaves allTypes false.
          bool allTypes = m_updateScope == MechanicalStrings.PropertiesGridUpdateScope_AllTypes;

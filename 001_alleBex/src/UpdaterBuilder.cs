@@ -36,7 +36,7 @@ internal sealed class UpdaterBuilder
     /// </summary>
     public UpdaterBuilder WithUpdaterId(string updaterId)
     {
-        this.Configuration.UpdaterGuid = new Guid(updaterId);
+        this.Configuration.Id = new Guid(updaterId);
         return this;
     }
 
@@ -73,7 +73,7 @@ internal sealed class UpdaterBuilder
     /// </summary>
     public UpdaterBuilder WithPredicate(Func<bool> predicate)
     {
-        this.Configuration.Predicates.Add(predicate);
+        this.Configuration.Requirements.Add(predicate);
         return this;
     }
 
@@ -82,25 +82,25 @@ internal sealed class UpdaterBuilder
     /// </summary>
     public UpdaterBuilder WithExceptionHandler(Func<Exception, bool> exceptionHandler)
     {
-        this.Configuration.ExceptionHandler = exceptionHandler;
+        this.Configuration.CustomExceptionHandler = exceptionHandler;
         return this;
     }
 
     public UpdaterBuilder AllowDuplicates()
     {
-        this.Configuration.AllowDuplicates = true;
+        this.Configuration.IsLicenseProtected = true;
         return this;
     }
 
     public UpdaterBuilder EnableRetry()
     {
-        this.Configuration.RetryEnabled = true;
+        this.Configuration.FireOnFamilyDocuments = true;
         return this;
     }
 
     public UpdaterBuilder SkipValidation()
     {
-        this.Configuration.SkipValidation = true;
+        this.Configuration.FireOnUpgradingDocuments = true;
         return this;
     }
 
@@ -114,21 +114,21 @@ internal sealed class UpdaterBuilder
                 throw new InvalidOperationException(
                     string.Format(StringResource.ReadString(3482), bool.TrueString));
 
-        this.Configuration.UseTag = useTag ? null : ResourceData.ReadInt32(856) != 0;
-        this.Configuration.Tag = tag;
+        this.Configuration.FireWhilePerformingWorksharingSync = useTag ? null : ResourceData.ReadInt32(856) != 0;
+        this.Configuration.WorksharingDisableSourceFeatureName = tag;
         return this;
     }
 
     public UpdaterBuilder ForceRun()
     {
-        this.Configuration.ForceRun = true;
+        this.Configuration.SingleProductOnlyExecution = true;
         return this;
     }
 
     public UpdaterBuilder WithLabel(string productName, string vendorName)
     {
-        this.Configuration.ProductName = productName;
-        this.Configuration.VendorName = vendorName;
+        this.Configuration.FailureGuid = productName;
+        this.Configuration.FailureMessage = vendorName;
         return this;
     }
 

@@ -32,10 +32,10 @@ namespace alleBex
         {
             if (document != null)
             {
-                UpdaterRegistry.AddTrigger(updaterId, document, this.filter, this.changeType);
+                Autodesk.Revit.DB.UpdaterRegistry.AddTrigger(updaterId, document, this.filter, this.changeType);
                 return;
             }
-            UpdaterRegistry.AddTrigger(updaterId, this.filter, this.changeType);
+            Autodesk.Revit.DB.UpdaterRegistry.AddTrigger(updaterId, this.filter, this.changeType);
         }
     }
 }

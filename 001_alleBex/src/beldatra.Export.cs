@@ -144,7 +144,7 @@ namespace alleBex
                 // severity, the column results are not reported at all; a single notice naming the
                 // grid is returned instead. Other data source types skip this check even when
                 // IsReady is true.
-                if (this.Grid.DataSource is BindingList<TModel> bindingList && bindingList.OfType<IStatusProvider>().Any(sp => sp.Status.Severity == StatusSeverity.Error))
+                if (this.Grid.DataSource is BindingList<TModel> bindingList && bindingList.OfType<IStatusProvider>().Any(sp => sp.StatusInfo.State == Core.Revit.UI.ChangeTrackerState.Error))
                 {
                     return [
                         $"The current GridView is unable to perform validation because its data source implements DataErrorInfo{(!string.IsNullOrEmpty(this.GridName) ? $" ({this.GridName})." : "")}"

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class DimensionReader
     {
-        internal static FabricationDimensionType Invoke(FabricationDimensionDefinition definition) => definition.DimensionType;
+        internal static FabricationDimensionValueType Invoke(FabricationDimensionDefinition definition) => definition.DimensionValueType;
     }
 }

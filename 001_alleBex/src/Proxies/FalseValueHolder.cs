@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class FalseValueHolder
     {
-        internal static string Invoke() => bool.FalseString;
+        internal static string Invoke() => ExtensionResources.NoText;
     }
 }

@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class Holder574
     {
-        internal static string Invoke() => ExtensionResources.UnknownParameterTypeName;
+        internal static string Invoke() => ExtensionResources.ElementIdParameterTypeName;
     }
 }

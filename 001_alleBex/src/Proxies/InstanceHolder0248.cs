@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0248
     {
-        internal static string Invoke() => ExtensionResources.NoText;
+        internal static string Invoke() => ExtensionResources.OffText;
     }
 }

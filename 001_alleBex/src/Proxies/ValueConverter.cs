@@ -6,5 +6,7 @@ namespace alleBex
     internal static class ValueConverter
     {
         internal static object Invoke(object value, Type targetType) => Conversions.ChangeType(value, targetType);
+
+        internal static DocumentTask Convert(EventBinding binding) => binding.Task;
     }
 }

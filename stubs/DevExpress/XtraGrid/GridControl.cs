@@ -23,7 +23,6 @@ namespace DevExpress.XtraGrid
     {
         public const int InvalidRowHandle = -2147483648;
         public const int NewItemRowHandle = -2147483647;
-        public const int AutoFilterRowHandle = -2147483646;
 
         private object dataSource;
         private BaseView mainView;

@@ -136,6 +136,9 @@ namespace DevExpress.XtraTreeList
             return node;
         }
 
+        /// <summary>The node of that id (ids are given out in the order nodes are made).</summary>
+        public TreeListNode FindNodeByID(int nodeId) => GetNodeList().FirstOrDefault(n => n.Id == nodeId);
+
         /// <summary>The node whose record has that key.</summary>
         public TreeListNode FindNodeByKeyID(object keyId) => keyId == null ? null : GetNodeList().FirstOrDefault(n => Equals(n.GetValue(KeyFieldName), keyId));
 

@@ -17,6 +17,12 @@ namespace Autodesk.Revit.ApplicationServices
 
         public LanguageType Language { get; set; } = LanguageType.English_USA;
 
+        /// <summary>The shortest curve the session makes, in feet (about 0.8 mm).</summary>
+        public double ShortCurveTolerance { get; set; } = 0.0025602645572916664;
+
+        /// <summary>The session's calls that make objects which are not elements.</summary>
+        public Creation.Application Create { get; } = new Creation.Application();
+
         /// <summary>The path of the shared parameter file OpenSharedParameterFile reads.</summary>
         public string SharedParametersFilename { get; set; } = string.Empty;
 

@@ -54,6 +54,15 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>Releases the members and deletes the assembly; gives the ids of the released members.</summary>
+        public ICollection<ElementId> Disassemble()
+        {
+            List<ElementId> released = memberIds.ToList();
+            SetMemberIds(new List<ElementId>());
+            Document?.Delete(Id);
+            return released;
+        }
+
         public Transform GetTransform() => Transform;
 
         internal Transform Transform { get; set; } = Transform.Identity;

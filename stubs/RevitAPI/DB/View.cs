@@ -23,6 +23,8 @@ namespace Autodesk.Revit.DB
 
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
 
+        public SketchPlane SketchPlane { get; set; }
+
         public BoundingBoxXYZ CropBox { get; set; } = new BoundingBoxXYZ();
 
         public bool CropBoxActive { get; set; }

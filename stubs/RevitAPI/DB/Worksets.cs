@@ -46,6 +46,9 @@ namespace Autodesk.Revit.DB
 
         public WorksetId Id { get; }
 
+        /// <summary>The workset's own guid, given when it is made.</summary>
+        public Guid UniqueId { get; } = Guid.NewGuid();
+
         public string Name { get; set; }
 
         public WorksetKind Kind { get; }
@@ -74,6 +77,8 @@ namespace Autodesk.Revit.DB
         }
 
         public Workset GetWorkset(WorksetId id) => document.Worksets.FirstOrDefault(w => w.Id == id);
+
+        public Workset GetWorkset(Guid guid) => document.Worksets.FirstOrDefault(w => w.UniqueId == guid);
 
         public WorksetId GetActiveWorksetId() => active != WorksetId.InvalidWorksetId ? active : document.Worksets.FirstOrDefault(w => w.Kind == WorksetKind.UserWorkset)?.Id ?? WorksetId.InvalidWorksetId;
     }

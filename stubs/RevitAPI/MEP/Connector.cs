@@ -24,6 +24,9 @@ namespace Autodesk.Revit.DB
 
         public Element Owner => ConnectorManager?.Owner;
 
+        /// <summary>False once the owner is gone from its document.</summary>
+        public bool IsValidObject => Owner == null || Owner.IsValidObject;
+
         public Transform CoordinateSystem
         {
             get => new Transform(coordinateSystem);

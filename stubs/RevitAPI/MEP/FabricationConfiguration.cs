@@ -199,11 +199,12 @@ namespace Autodesk.Revit.DB
     /// <summary>A dimension a part can have: its id, name and kind.</summary>
     public class FabricationDimensionDefinition
     {
-        public FabricationDimensionDefinition(int id, string name, FabricationDimensionType dimensionType)
+        public FabricationDimensionDefinition(int id, string name, FabricationDimensionType dimensionType, FabricationDimensionValueType dimensionValueType)
         {
             Id = id;
             Name = name ?? string.Empty;
             DimensionType = dimensionType;
+            DimensionValueType = dimensionValueType;
         }
 
         public int Id { get; }
@@ -211,11 +212,20 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
 
         public FabricationDimensionType DimensionType { get; }
+
+        /// <summary>Whether the dimension holds a number or a text (an option name).</summary>
+        public FabricationDimensionValueType DimensionValueType { get; }
     }
 
     public enum FabricationDimensionType
     {
         Linear = 0,
         Angle = 1,
+    }
+
+    public enum FabricationDimensionValueType
+    {
+        Numeric = 0,
+        Text = 1,
     }
 }

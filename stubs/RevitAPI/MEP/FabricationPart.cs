@@ -33,19 +33,39 @@ namespace Autodesk.Revit.DB
 
         public FabricationPartKind Kind { get; set; }
 
+        public ConnectorDomainType DomainType { get; set; }
+
         public int ServiceId { get; set; } = -1;
 
         public string ServiceName { get; set; } = string.Empty;
 
+        public string ServiceAbbreviation { get; set; } = string.Empty;
+
         public int ItemCustomId { get; set; }
 
+        public string ItemNumber { get; set; } = string.Empty;
+
+        public string Alias { get; set; } = string.Empty;
+
         public string ProductName { get; set; } = string.Empty;
+
+        public string ProductCode { get; set; } = string.Empty;
+
+        public string ProductShortDescription { get; set; } = string.Empty;
 
         public string ProductLongDescription { get; set; } = string.Empty;
 
         public string Size { get; set; } = string.Empty;
 
         public int Material { get; set; } = -1;
+
+        public int Specification { get; set; } = -1;
+
+        public int PartStatus { get; set; } = -1;
+
+        public double Weight { get; set; }
+
+        public bool HasInsulation { get; set; }
 
         public double CenterlineLength { get; set; }
 

@@ -13,6 +13,11 @@ namespace Autodesk.Revit.UI
 
         public static RevitCommandId LookupPostableCommand(PostableCommand postableCommand) => new RevitCommandId(postableCommand.ToString());
 
+        public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand) => LookupPostableCommand(postableCommand);
+
+        /// <summary>The command of the given name; null for no name.</summary>
+        public static RevitCommandId LookupCommandId(string name) => string.IsNullOrEmpty(name) ? null : new RevitCommandId(name);
+
         public override string ToString() => Name;
     }
 }

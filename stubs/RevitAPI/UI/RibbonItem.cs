@@ -64,5 +64,11 @@ namespace Autodesk.Revit.UI
         }
 
         public ContextualHelp GetContextualHelp() => contextualHelp;
+
+        /// <summary>
+        /// The ribbon framework's item this item stands on (the stand-in's way to what an add-in
+        /// reaches through the framework).
+        /// </summary>
+        public Autodesk.Windows.RibbonItem InnerItem => ribbonItem;
     }
 }

@@ -38,6 +38,12 @@ namespace Autodesk.Revit.UI
 
         public ControlledApplication ControlledApplication { get; }
 
+        /// <summary>
+        /// The id of the add-in being started, as its manifest gives it; the host sets it before it
+        /// calls the add-in.
+        /// </summary>
+        public Autodesk.Revit.DB.AddInId ActiveAddInId { get; set; }
+
         /// <summary>The handle of the host's main window; no window stands behind this stand-in, so it is zero.</summary>
         public IntPtr MainWindowHandle => IntPtr.Zero;
 

@@ -480,7 +480,7 @@ namespace alleBex.Mechanical.Revit
         {
             SelfInstanceHolder292.Invoke(this);
             AppEventRouter eventRouter = EventRouterHolder.Invoke();
-            eventRouter.CreateSubscription(new[] { DocumentLifecycleState.Changed })
+            eventRouter.CreateSubscription(new[] { DocumentLifecycleState.DocumentOpened })
                 .Subscribe(new Action<DocumentChangedEventArgs>(ApplicationCallbacks.Instance.UpdateProjectParameters));
         }
 
@@ -521,12 +521,12 @@ namespace alleBex.Mechanical.Revit
                 // folder does not exist.
                 if (!File.Exists(sharedParametersFilename))
                 {
-                    string templatePath = Path.Combine(ColorizerSettingsKey.BasePath, StringResource.ReadString(2007), StringResource.ReadString(237207));
+                    string templatePath = System.IO.Path.Combine(ColorizerSettingsKey.BasePath, StringResource.ReadString(2007), StringResource.ReadString(237207));
                     try
                     {
-                        if (!Directory.Exists(Path.GetDirectoryName(sharedParametersFilename)))
+                        if (!Directory.Exists(System.IO.Path.GetDirectoryName(sharedParametersFilename)))
                         {
-                            Directory.CreateDirectory(Path.GetDirectoryName(sharedParametersFilename));
+                            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(sharedParametersFilename));
                         }
                         File.Copy(templatePath, sharedParametersFilename, ResourceData.ReadInt32(52812) != 0);
                     }
@@ -556,8 +556,8 @@ namespace alleBex.Mechanical.Revit
             // The placement and secondary categories below come from the document's selection
             // configuration, so they change with that configuration.
             SelectionConfigurationData selectionConfigurationData = RevitConfigurationExtensions.LoadConfiguration<SelectionConfigurationData>(document);
-            selectionConfigurationData.CreateSelectionFilter(SelectionConfigurationFeatures.PlacementPointMappingTags, out alleBex.Core.Revit.SelectionFilter.SelectionFilter placementSelectionFilter);
-            selectionConfigurationData.CreateSelectionFilter(SelectionConfigurationFeatures.SecondaryMappingHostFilter, out alleBex.Core.Revit.SelectionFilter.SelectionFilter secondarySelectionFilter);
+            selectionConfigurationData.CreateSelectionFilter(SelectionConfigurationFeatures.HangerPlacement, out alleBex.Core.Revit.SelectionFilter.SelectionFilter placementSelectionFilter);
+            selectionConfigurationData.CreateSelectionFilter(SelectionConfigurationFeatures.Sleeves, out alleBex.Core.Revit.SelectionFilter.SelectionFilter secondarySelectionFilter);
 
             // Dictionary.Add throws ArgumentException on a duplicate key, so every group-name
             // resource here must be distinct.
@@ -599,7 +599,7 @@ namespace alleBex.Mechanical.Revit
             string definitionFilename = "";
             try
             {
-                definitionFilename = Path.Combine(ColorizerSettingsKey.BasePath, StringResource.ReadString(2007), StringResource.ReadString(237640));
+                definitionFilename = System.IO.Path.Combine(ColorizerSettingsKey.BasePath, StringResource.ReadString(2007), StringResource.ReadString(237640));
                 // The built-in definition file is always imported, whether or not the user's file
                 // is ready.
                 RevitExtensions2.ImportSharedParameters<InstanceBinding>(document, definitionFilename, SharedParameterGroupCategories, ResourceData.ReadInt32(52888) != 0, DefinitionPredicateHolder.Predicate);

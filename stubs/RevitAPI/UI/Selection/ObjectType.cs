@@ -5,5 +5,7 @@ namespace Autodesk.Revit.UI.Selection
     public enum ObjectType
     {
         Element,
+
+        LinkedElement,
     }
 }

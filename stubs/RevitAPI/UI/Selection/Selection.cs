@@ -41,6 +41,8 @@ namespace Autodesk.Revit.UI.Selection
 
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) => throw Cancelled(statusPrompt);
 
+        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt, IList<Reference> pPreSelected) => throw Cancelled(statusPrompt);
+
         public IList<Element> PickElementsByRectangle(string statusPrompt) => throw Cancelled(statusPrompt);
 
         public IList<Element> PickElementsByRectangle(ISelectionFilter selectionFilter, string statusPrompt) => throw Cancelled(statusPrompt);

@@ -40,6 +40,12 @@ namespace alleBex.Core.Revit.Framework
         internal virtual bool IsUserSpecific => false;
 
         /// <summary>
+        /// A configuration that is not user-specific is one copy shared by every user of the
+        /// document: in a workshared document a user must own its storage to change it.
+        /// </summary>
+        internal bool IsMultiUser => !IsUserSpecific;
+
+        /// <summary>
         /// The configuration form of this configuration, or null when it has none.
         /// </summary>
         internal abstract ICommandInfo GetCommandInfo();

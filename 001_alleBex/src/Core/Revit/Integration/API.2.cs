@@ -8,9 +8,9 @@ namespace alleBex.Core.Revit.Integration
 
         #region Auto Rev
         /// <summary>
-        /// Private to this class; only code inside API can read or set it.
+        /// The time the data profile collection last started, as formatted text.
         /// </summary>
-        private static string ExecutionTimestamp
+        internal static string ExecutionTimestamp
         {
             get
             {

@@ -252,6 +252,20 @@ namespace alleBex.Core.Revit.Integration
                 .Select(fld => fld.GetBestActualName())];
         }
 
+        /// <summary>
+        /// The names of the document's data profiles of the given direction, sorted, after the
+        /// text that stands for no profile when one is given.
+        /// </summary>
+        public static string[] GetProfilesNames(this Document document, ProfileDirection direction, string notSpecifiedText = null)
+        {
+            EnsureDataProfilesLoaded();
+            IEnumerable<string> names = document.LoadConfiguration<DataProfilesConfigurationData>().Definitions
+                .Where(profile => profile.Direction == direction)
+                .Select(profile => profile.Name)
+                .OrderBy(name => name, StringComparer.Ordinal);
+            return StringExtensions.IsNullOrEmpty(notSpecifiedText) ? names.ToArray() : new[] { notSpecifiedText }.Concat(names).ToArray();
+        }
+
         internal static DataProfileDefinition GetProfileDefinition(this Document document, string profileName, ProfileDirection direction)
         {
             // Profiles are loaded before the configuration is read, so a lookup never runs against

@@ -157,7 +157,7 @@ namespace alleBex.Core.Revit.Integration
                                 // empty string.
                                 context.FieldDefinition = FindFieldDefinition(Profile, fieldName);
                                 bool isReadOnly;
-                                object value = DependencyResolver.ResolveValue(
+                                object value = PowerShellIntegration.EvaluateValue(
                                     context.FieldDefinition,
                                     element,
                                     (StorageType)ResourceData.ReadInt32(100212),

@@ -165,7 +165,7 @@ namespace alleBex.Core.Revit.Integration
 
                                     bool blanked;
 
-                                    object evaluated = DependencyResolver.Evaluate(field.FieldDefinition, record.Element, storageType, out blanked, ResourceData.ReadInt32(11156) != 0, EnumerableExtensions.GetOrAdd<string, string>(nameCache, FieldFormulaReader.Invoke(field.FieldDefinition), field.NameSelector ?? (field.NameSelector = new System.Func<string, string>(field.ResolveName))), value, ResourceData.ReadInt32(11160) != 0);
+                                    object evaluated = PowerShellIntegration.EvaluateValue(field.FieldDefinition, record.Element, storageType, out blanked, ResourceData.ReadInt32(11156) != 0, EnumerableExtensions.GetOrAdd<string, string>(nameCache, FieldFormulaReader.Invoke(field.FieldDefinition), field.NameSelector ?? (field.NameSelector = new System.Func<string, string>(field.ResolveName))), value, ResourceData.ReadInt32(11160) != 0);
 
                                     string formatted = (evaluated == null) ? StringHolder.Text : LookUpValueReader.Invoke(evaluated);
 

@@ -273,7 +273,7 @@ namespace alleBex.Core.Revit.Integration
         /// </summary>
         /// <param name="candidates">All executeable groups to verify against</param>
         public IEnumerable<(Type Type, string Group)> GetDependencies(IBatchableConfiguration[] candidates) =>
-            DependencyResolver.ResolveDependencies(Fields);
+            PowerShellIntegration.GetTypeNames(Fields);
 
         #endregion
     }

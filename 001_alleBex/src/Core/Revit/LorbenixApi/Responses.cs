@@ -102,6 +102,14 @@ namespace alleBex.Core.Revit.LorbenixApi
             public bool licensingIgnoreMachineName { get; set; }
             public bool statsOptOut { get; set; }
             public string statsOverrideKey { get; set; }
+            /// <summary>
+            /// The licence level the entitlement grants.
+            /// </summary>
+            public string LicenseLevel { get; set; }
+            /// <summary>
+            /// The update channel the entitlement assigns; empty keeps the current one.
+            /// </summary>
+            public string UpdateChannel { get; set; }
         }
 
         public sealed class ProductPool

@@ -20,6 +20,18 @@ namespace alleBex.Core.Revit.MultiRun
 
     ChangeOfDirection = 2,
 
-    Single = 4
+    Single = 4,
+
+    Multiple = 8,
+
+    Continuous = 16,
+
+    RunNone = 0,
+
+    RunOnSelectedElements = 32,
+
+    RunOnActiveView = 64,
+
+    RunOnSpecifiedElements = 128
   }
 }

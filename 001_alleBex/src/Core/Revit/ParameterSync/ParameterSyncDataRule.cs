@@ -123,7 +123,7 @@ namespace alleBex.Core.Revit.ParameterSync
         /// </summary>
         internal void Prepare()
         {
-            viewSelectionFilter = StringExtensions.IsNullOrEmpty(ViewSelectionFilterData) ? null : FilterLookup.FromXMLString(ViewSelectionFilterData);
+            viewSelectionFilter = string.IsNullOrEmpty(ViewSelectionFilterData) ? null : FilterLookup.FromXMLString(ViewSelectionFilterData);
         }
 
         public string SourceParameterTemplate { get; set; }

@@ -32,7 +32,7 @@ namespace alleBex.Core.Revit.ProductInfo
             {
                 // The message names the component so the user knows which product needs a licence.
                 throw new global::System.InvalidOperationException(
-                    string.Format(ResourceServices.Strings.Exception_feature_not_accessible_without_license_WithComponentName,
+                    string.Format(Strings.Exception_feature_not_accessible_without_license_WithComponentName,
                                   DocumentProvider.ComponentName));
             }
         }

@@ -54,7 +54,7 @@ namespace alleBex.Core.Revit.Reporting
 
             // Reads through the per-document cache, so this sees the state as of the last
             // SaveTable, which clears that cache.
-            DataTable dataTable = TableCache.GetTable(document, name, out metadata);
+            DataTable dataTable = TableDataCache.GetTable(document, name, out metadata);
 
             if (dataTable == null)
             {
@@ -98,8 +98,8 @@ namespace alleBex.Core.Revit.Reporting
             // replaces its data, metadata and read-only flag.
             tableInfo.Name = name;
             tableInfo.IsReadOnly = isReadOnly;
-            tableInfo.Data = data;
-            tableInfo.MetaData = metadata;
+            tableInfo.Table = data;
+            tableInfo.Metadata = metadata;
 
             // A null description keeps the existing one, while an empty string overwrites it.
             if (description != null)
@@ -111,7 +111,7 @@ namespace alleBex.Core.Revit.Reporting
             document.StoreInDocument(configurationData);
 
             // Clear the in memory cache of tables.
-            TableCache.Clear(document);
+            TableDataCache.ClearDocumentDataCache(document);
         }
 
         public static void OpenTablesConfigurationDialog(this Document document)

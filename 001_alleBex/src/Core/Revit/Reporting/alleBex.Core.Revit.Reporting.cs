@@ -180,7 +180,7 @@ namespace alleBex.Core.Revit.Reporting
             // The table list is loaded from the active document on every evaluation, so each call
             // reflects the current configuration.
             var table = RevitConfigurationExtensions.LoadConfiguration<TablesConfigurationData>(DocumentProvider.ActiveDocument)
-                .FindTable(tableName);
+                .Table(tableName);
 
             // An unknown table name returns a readable message in place of the value instead of
             // failing the report.
@@ -265,7 +265,7 @@ namespace alleBex.Core.Revit.Reporting
 
         private protected override Object GetValue(TableInfo table)
         {
-            return table.LastUpdateDate;
+            return table.LastUpdated;
         }
     }
 

@@ -40,6 +40,11 @@ namespace alleBex.Core.Revit.RunAlignment
         /// </summary>
         public AlignmentBasis AlignmentBasis { get; set; }
         public double OffsetValue { get; set; }
+
+        /// <summary>
+        /// The integer id of the reference plane aligned to when the basis is the reference line.
+        /// </summary>
+        public int ReferencePlaneId { get; set; }
         public bool IncludeInsulation { get; set; }
 
         public bool RunHorizontalSpacing { get; set; } = _(nameof(RunHorizontalSpacing)).ToInt() != 0;

@@ -200,7 +200,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                                 e => categories.Contains(e.GetBuiltInCategory())
                             };
 
-                            if (!ElementPicker.PickElements(new ElementSelectionFilter(predicates),
+                            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(predicates),
                                     ColorizerSettingsKey.ActiveUIDocument,
                                     InputType == SelectionFilterOperand.MultiElementSelection,
                                     value, out var selected, null, true, false))

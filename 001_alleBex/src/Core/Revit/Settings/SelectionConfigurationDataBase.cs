@@ -45,7 +45,7 @@ public abstract class SelectionConfigurationDataBase : ConfigurationDataBase
       // can edit or store it.
       selectionFilter = filter;
       Predicate<Element>[] predicates = new Predicate<Element>[ResourceData.ReadInt32(43440)];
-      predicates[ResourceData.ReadInt32(43444)] = new Predicate<Element>(selectionFilter.Evaluate);
+      predicates[ResourceData.ReadInt32(43444)] = new Predicate<Element>(selectionFilter.IsMet);
       return new ElementSelectionFilter(predicates);
     }
 

@@ -10,7 +10,7 @@ namespace Talnelia.Autodesk.Revit
   /// </summary>
   [EditorBrowsable(EditorBrowsableState.Never)]
   [XmlRoot(ElementName = "entry")]
-  public class PartAtom
+  public partial class PartAtom
   {
     private String title; // The Family name is 'Title' in this data structure
 

@@ -519,6 +519,31 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        private readonly Dictionary<(int SourceIndex, GridColumn Column), string> columnErrors = new Dictionary<(int SourceIndex, GridColumn Column), string>();
+
+        /// <summary>Sets (or, with an empty text, clears) the error shown on a cell of the focused row.</summary>
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            int index = GetDataSourceRowIndex(FocusedRowHandle);
+            if (column == null || index < 0)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(errorText))
+            {
+                columnErrors.Remove((index, column));
+            }
+            else
+            {
+                columnErrors[(index, column)] = errorText;
+            }
+            Invalidate();
+        }
+
+        /// <summary>The error set on a cell, or null.</summary>
+        internal string GetCellError(int rowHandle, GridColumn column) =>
+            columnErrors.TryGetValue((GetDataSourceRowIndex(rowHandle), column), out string text) ? text : null;
+
         /// <summary>The settings of the editor open in the focused cell.</summary>
         internal DevExpress.XtraEditors.Repository.RepositoryItem ActiveEditorProperties { get; private set; }
 

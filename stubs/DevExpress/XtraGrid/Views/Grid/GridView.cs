@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Paints the view in the plain layout CalcHitInfo reads: the column headers, then one line a row from TopRowIndex.
         /// Each row asks RowStyle, each cell RowCellStyle, then CustomDrawCell and RowCellCustomDraw, which may draw it themselves;
-        /// an empty view asks CustomDrawEmptyForeground.</summary>
+        /// a cell with an error gets a red frame; an empty view asks CustomDrawEmptyForeground.</summary>
         protected internal override void Paint(Graphics graphics, Rectangle bounds)
         {
             using (GraphicsCache cache = new GraphicsCache(graphics))
@@ -172,7 +172,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                         {
                             e.DefaultDraw();
                         }
-                        graphics.DrawRectangle(SystemPens.ControlLight, cell);
+                        graphics.DrawRectangle(GetCellError(handle, column) == null ? SystemPens.ControlLight : Pens.Red, cell);
                         x += column.Width;
                     }
                 }
@@ -193,7 +193,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != GridControl.InvalidRowHandle && rowHandle != GridControl.NewItemRowHandle && rowHandle != GridControl.AutoFilterRowHandle;
+        /// <summary>Whether the handle is a group row's; this grid shows its rows ungrouped, so none is.</summary>
+        public bool IsGroupRow(int rowHandle) => false;
+
+        /// <summary>How many rows lie under a group row: every row under the root (the invalid handle), none under any other, as the rows are ungrouped.</summary>
+        public int GetChildRowCount(int groupRowHandle) => groupRowHandle == GridControl.InvalidRowHandle ? RowCount : 0;
+
+        /// <summary>The handle of a group row's child row (see GetChildRowCount).</summary>
+        public int GetChildRowHandle(int groupRowHandle, int childIndex) =>
+            groupRowHandle == GridControl.InvalidRowHandle && IsValidRowHandle(childIndex) ? childIndex : GridControl.InvalidRowHandle;
 
         /// <summary>Finds what lies under a point of the grid, from the plain layout: a header line, fixed-height rows, columns by width, the navigator at the bottom.</summary>
         public GridHitInfo CalcHitInfo(Point point)

@@ -53,5 +53,10 @@ namespace alleBex.Core.Revit.FamilyBrowser.Properties
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("GroupOff_16x16", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap Favorite_16x16
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Favorite_16x16", resourceCulture); }
+        }
     }
 }

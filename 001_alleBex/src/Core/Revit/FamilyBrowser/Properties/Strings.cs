@@ -133,5 +133,10 @@ namespace alleBex.Core.Revit.FamilyBrowser.Properties
         {
             get { return ResourceManager.GetString("WritingColumnHeadersInfo", resourceCulture); }
         }
+
+        internal static string LibraryFoldersWarningFormat
+        {
+            get { return ResourceManager.GetString("LibraryFoldersWarningFormat", resourceCulture); }
+        }
     }
 }

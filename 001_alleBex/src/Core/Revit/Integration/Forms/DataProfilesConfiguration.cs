@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             // two columns show related help.
             ProfileColumnSelectionListGridColumn.ToolTip = ProfileColumnSelectionListGridColumn.ToolTip + FieldColumnNameGridColumn.ToolTip;
 
-            DependencyResolver.Apply(PowerShellNoticeLabelControl);
+            PowerShellIntegration.UpdateLabelText(PowerShellNoticeLabelControl);
 
             PowerShellNoticeLabelControl.ToolTip = PowerShellNoticeLabelControl.ToolTip + new PowerShellIntegration().Value;
 

@@ -6,7 +6,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using alleBex.Core.Extensions;
 using alleBex.Core.Revit.LorbenixApi;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.ProductInfo.Properties;
 using alleBex.Core.Revit.UI;

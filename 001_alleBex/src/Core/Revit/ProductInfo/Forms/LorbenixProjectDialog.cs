@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using alleBex.Core.Revit.LorbenixApi.Responses;
+using static alleBex.Core.Revit.LorbenixApi.Responses;
 using alleBex.Core.Revit.LorbenixApi;
 using alleBex.Core.Revit.UI;
 namespace alleBex.Core.Revit.ProductInfo.Forms;

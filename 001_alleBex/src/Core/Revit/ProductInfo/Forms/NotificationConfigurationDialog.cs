@@ -33,7 +33,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             dialog.IncludeNormalPopupCheckEdit.Checked = NotificationManager.Configuration.Item4;
 
             // Cancel or close leaves the stored configuration unchanged.
-            if (dialog.ShowDialog(MainWindow.Owner) != DialogResult.OK)
+            if (dialog.ShowDialog(ColorizerSettingsKey.OwnerWindow) != DialogResult.OK)
             {
                 return false;
             }

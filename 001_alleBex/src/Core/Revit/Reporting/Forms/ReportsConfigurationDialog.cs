@@ -131,7 +131,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             // The not-specified text is passed as the placeholder entry, so it becomes one of the
             // list entries and a report without a profile can still match an item in Profiles().
-            var profiles = DocumentProvider.Document.GetProfilesNames(ProfileDirection.Source, ApplicationStrings.ReportProfile_ProfileNotSpecified);
+            var profiles = DocumentProvider.Document.GetProfilesNames(ProfileDirection.Export, ApplicationStrings.ReportProfile_ProfileNotSpecified);
 
             ProfilesRepositoryItemComboBoxEdit.Items.Clear();
             ProfilesRepositoryItemComboBoxEdit.Items.AddRange(profiles);
@@ -140,7 +140,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             AdditionalProfilesRepositoryItemCheckedComboBoxEdit.Items.AddRange(profiles);
 
             DataTablesRepositoryItemCheckedComboBoxEdit.Items.Clear();
-            var items = DocumentProvider.Document.GetSourceTableNames();
+            var items = DocumentProvider.Document.GetTableNames();
             DataTablesRepositoryItemCheckedComboBoxEdit.Items.AddRange(items);
 
             ReportsGridView.RefreshData();

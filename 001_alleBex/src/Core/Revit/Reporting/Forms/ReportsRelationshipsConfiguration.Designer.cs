@@ -48,8 +48,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
         private ReportsRelationshipsConfiguration()
         {
             InitializeComponent();
-            ProfilesGroupControl.Text = string.Format(ProfilesGroupControl.Text, new ProfileSettings().DisplayName);
-            DataTablesGroupControl.Text = string.Format(DataTablesGroupControl.Text, new TableSettings().DisplayName);
+            ProfilesGroupControl.Text = string.Format(ProfilesGroupControl.Text, new DataProfilesCommand().CommandName);
+            DataTablesGroupControl.Text = string.Format(DataTablesGroupControl.Text, new TableSettings().CommandName);
             RelationshipsInfoLabelControl.Text = string.Format(RelationshipsInfoLabelControl.Text, RelationshipSource1GridColumn.Caption, RelationshipField1GridColumn.Caption, RelationshipSource2GridColumn.Caption, RelationshipField2GridColumn.Caption);
             SequenceIterators.ForEach(new[] { EnforceConstraintsCheckEdit, DoNotEnforceConstraintsCheckEdit }, checkEdit => checkEdit.Text = string.Format(checkEdit.Text, RelationshipField2GridColumn.Caption, RelationshipField1GridColumn.Caption));
             CreateOrphanChildTableCheckEdit.Text = string.Format(CreateOrphanChildTableCheckEdit.Text, RelationshipSource2GridColumn.Caption, RelationshipSource1GridColumn.Caption);

@@ -95,7 +95,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 			try
 			{
 				form.Text = caption;
-				form.InitializeForm(new TableSettings().LayoutStream, null, true);
+				form.InitializeForm(new TableSettings().IconResource, null, true);
 				form.InstructionsLabelControl.Text = text;
 				return
 					form.ShowDialog(owner) != DialogResult.OK ? Array.Empty<DataRow>() :

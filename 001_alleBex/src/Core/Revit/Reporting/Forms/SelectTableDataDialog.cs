@@ -60,7 +60,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
         // without duplicating rows.
         TableData.Clear();
 
-        TableData.AddRange(DocumentProvider.ActiveDocument.LoadConfiguration<TablesConfigurationData>().TablesInfo);
+        TableData.AddRange(DocumentProvider.ActiveDocument.LoadConfiguration<TablesConfigurationData>().Tables);
         
         // The binding list is filled with AddRange, so the grid is refreshed explicitly to show
         // the new rows.

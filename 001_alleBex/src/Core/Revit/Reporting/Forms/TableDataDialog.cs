@@ -192,7 +192,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 Dictionary<bool?, string> importModes = new Dictionary<bool?, string>();
                 importModes.Add(new bool?(false), Resources.Replace);
                 importModes.Add(new bool?(true), Resources.Append);
-                appendImportData = ControlExtensions.ShowChoiceDialog<bool?>(importModes, this, new TableSettings().ImageStream, null, Resources.ImportModeQuestion, this.ImportFromExcelBarButtonItem.Caption, new bool?(true), null);
+                appendImportData = ControlExtensions.ShowChoiceDialog<bool?>(importModes, this, new TableSettings().IconResource, null, Resources.ImportModeQuestion, this.ImportFromExcelBarButtonItem.Caption, new bool?(true), null);
             }
             LateBoundSession session;
             LateBoundItem workbook;

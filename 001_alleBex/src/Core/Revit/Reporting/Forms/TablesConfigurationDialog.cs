@@ -61,8 +61,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 .MapColumnExpression(DescriptionGridColumn, t => t.Description)
                 .MapColumnExpression(GroupGridColumn, t => t.Group)
                 .MapColumnExpression(SubGroupGridColumn, t => t.SubGroup)
-                .MapColumnExpression(ReadOnlyGridColumn, t => t.ReadOnly)
-                .MapColumnExpression(LastUpdatedGridColumn, t => t.DataLastUpdatedOn);
+                .MapColumnExpression(ReadOnlyGridColumn, t => t.IsReadOnly)
+                .MapColumnExpression(LastUpdatedGridColumn, t => t.LastUpdated);
 
             EditTableButtonItem.ImageOptions.Image = ResourceImages.ResourceImage144171;
             TableInfoButtonItem.ImageOptions.Image = ResourceImages.ResourceImage144144;
@@ -333,7 +333,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 foreach (var row in staticVariables.selectedRows)
                 {
 
-                    var tableData = row.GetData();
+                    var tableData = row.Table;
                     var formatText = Properties.UIResources.TableInfoFormat;
                     // Size is the UTF-8 byte count of the data and schema XML together, in whole
                     // kilobytes with the remainder dropped. For example, 3000 bytes gives 3000 /
@@ -346,8 +346,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
                         };
                     var info = string.Format(formatText, values);
                     // The source file line is added only for tables that have a path.
-                    if (!StringExtensions.IsNullOrEmpty(row.Path))
-                        info = info + Environment.NewLine + string.Format(Properties.UIResources.LocalTablePrefix, row.Path);
+                    if (!StringExtensions.IsNullOrEmpty(row.ImportFilePath))
+                        info = info + Environment.NewLine + string.Format(Properties.UIResources.LocalTablePrefix, row.ImportFilePath);
                     staticVariables2.info.Add(info);
                 }
             });
@@ -389,9 +389,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
             }
         }
 
-        public string Title => new TableSettings().Title;
+        public string Title => new TableSettings().CommandName;
 
-        public string HelpLink => new TableSettings().HelpLink;
+        public string HelpLink => new TableSettings().HelpUrl;
 
         public Stream IconResource => new TableSettings().IconResource;
 

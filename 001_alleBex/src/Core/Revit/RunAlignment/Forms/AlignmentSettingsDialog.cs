@@ -70,28 +70,28 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
                 ControlExtensions.InitializeForm(form, new RunAlignmentSettingsCommand(), false);
                 AlignmentAndSpacingPreferences preferences = RunAlignmentSettings.Current.Get();
 
-                form.ElevationAlignmentCheckEdit.Checked = preferences.IsElevationAlignmentEnabled;
+                form.ElevationAlignmentCheckEdit.Checked = preferences.RunElevationAlignment;
                 // A value other than Top or Bottom leaves both boxes unchecked.
-                form.AlignToTopCheckEdit.Checked = preferences.ElevationAlignment == AlignmentType.Top;
-                form.AlignToBottomCheckEdit.Checked = preferences.ElevationAlignment == AlignmentType.Bottom;
+                form.AlignToTopCheckEdit.Checked = preferences.ElevationAlignmentType == AlignmentType.Top;
+                form.AlignToBottomCheckEdit.Checked = preferences.ElevationAlignmentType == AlignmentType.Bottom;
                 // At most one of these is checked, and only when the stored basis is one of the
                 // four listed values.
-                form.SelectRunForAlignmentCheckEdit.Checked = preferences.OffsetAndReferencePlaneCalculationSource == AlignmentBasis.SelectRunAndVariableOffset;
-                form.AlignToEdgeCheckEdit.Checked = preferences.OffsetAndReferencePlaneCalculationSource == AlignmentBasis.CalculateOffsetBetweenEdges;
-                form.ReferencePlaneCheckEdit.Checked = preferences.OffsetAndReferencePlaneCalculationSource == AlignmentBasis.ReferencePlane;
-                form.OffsetCheckEdit.Checked = preferences.OffsetAndReferencePlaneCalculationSource == AlignmentBasis.SpecifyOffset;
-                form.OffsetTextEdit.EditValue = preferences.SpecifyOffset;
-                form.RunSpacingCheckEdit.Checked = preferences.IsRunSpacingEnabled;
-                form.CenterToCenterRoundingComboBoxEdit.EditValue = preferences.CenterToCenterRoundingIncrement;
-                form.CenterToCenterPaddingTextEdit.EditValue = preferences.CenterToCenterPaddingPercentage;
-                form.EdgeToEdgeGapTextEdit.EditValue = preferences.MinimumEdgeToEdgeGap;
-                form.EdgeToEdgeRoundingComboBoxEdit.EditValue = preferences.EdgeToEdgeRoundingIncrement;
-                form.SpacingTextEdit.EditValue = preferences.CommonRunSpacing;
-                form.EdgeToEdgeCheckEdit.Checked = preferences.RunSpacingType == SpacingType.EdgeToEdge;
-                form.DynamicSpacingCheckEdit.Checked = preferences.RunSpacingType == SpacingType.DynamicCenterToCenter;
-                form.CommonSpacingCheckEdit.Checked = preferences.RunSpacingType == SpacingType.CommonSpacing;
-                form.MultipleRowsCheckEdit.Checked = preferences.IsMultipleRowsEnabled;
-                form.IncludeInsulationCheckEdit.Checked = preferences.IncludeInsulationInRunSpacing;
+                form.SelectRunForAlignmentCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Run;
+                form.AlignToEdgeCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Edge;
+                form.ReferencePlaneCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.ReferenceLine;
+                form.OffsetCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.UserEnteredZValue;
+                form.OffsetTextEdit.EditValue = preferences.OffsetValue;
+                form.RunSpacingCheckEdit.Checked = preferences.RunHorizontalSpacing;
+                form.CenterToCenterRoundingComboBoxEdit.EditValue = preferences.CenterToCenterRounding;
+                form.CenterToCenterPaddingTextEdit.EditValue = preferences.CenterToCenterPadding;
+                form.EdgeToEdgeGapTextEdit.EditValue = preferences.EdgeToEdgeSpacing;
+                form.EdgeToEdgeRoundingComboBoxEdit.EditValue = preferences.EdgeToEdgeRounding;
+                form.SpacingTextEdit.EditValue = preferences.CommonSpacing;
+                form.EdgeToEdgeCheckEdit.Checked = preferences.SpacingType == SpacingType.EdgeToEdge;
+                form.DynamicSpacingCheckEdit.Checked = preferences.SpacingType == SpacingType.CenterToCenter;
+                form.CommonSpacingCheckEdit.Checked = preferences.SpacingType == SpacingType.CommonSpacing;
+                form.MultipleRowsCheckEdit.Checked = preferences.MultiTierProcessing;
+                form.IncludeInsulationCheckEdit.Checked = preferences.IncludeInsulation;
                 // Load runs inside ShowDialog, after the controls were filled from the
                 // preferences, so anything Load unchecks overrides the stored value. On cancel,
                 // nothing is written back.
@@ -99,33 +99,33 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
                 {
                     return false;
                 }
-                preferences.IsElevationAlignmentEnabled = form.ElevationAlignmentCheckEdit.Checked;
+                preferences.RunElevationAlignment = form.ElevationAlignmentCheckEdit.Checked;
                 // Any state other than Top checked is saved as Bottom, including both boxes
                 // unchecked.
-                preferences.ElevationAlignment = form.AlignToTopCheckEdit.Checked ? AlignmentType.Top : AlignmentType.Bottom;
+                preferences.ElevationAlignmentType = form.AlignToTopCheckEdit.Checked ? AlignmentType.Top : AlignmentType.Bottom;
                 // The four check edits share radio group 1, but the read order still decides the
                 // result: select run, then edge, then reference plane. If none is checked, the
                 // basis falls back to SpecifyOffset.
-                preferences.OffsetAndReferencePlaneCalculationSource = form.SelectRunForAlignmentCheckEdit.Checked ? AlignmentBasis.SelectRunAndVariableOffset :
-                    form.AlignToEdgeCheckEdit.Checked ? AlignmentBasis.CalculateOffsetBetweenEdges :
-                    form.ReferencePlaneCheckEdit.Checked ? AlignmentBasis.ReferencePlane : AlignmentBasis.SpecifyOffset;
+                preferences.AlignmentBasis = form.SelectRunForAlignmentCheckEdit.Checked ? AlignmentBasis.Run :
+                    form.AlignToEdgeCheckEdit.Checked ? AlignmentBasis.Edge :
+                    form.ReferencePlaneCheckEdit.Checked ? AlignmentBasis.ReferenceLine : AlignmentBasis.UserEnteredZValue;
 
-                preferences.IsRunSpacingEnabled = form.RunSpacingCheckEdit.Checked;
+                preferences.RunHorizontalSpacing = form.RunSpacingCheckEdit.Checked;
                 // Dynamic spacing wins over edge-to-edge, and common spacing is the fallback when
                 // neither is checked. When Load has hidden and unchecked dynamic spacing, it can
                 // never be chosen here.
-                preferences.RunSpacingType = form.DynamicSpacingCheckEdit.Checked ? SpacingType.DynamicCenterToCenter :
+                preferences.SpacingType = form.DynamicSpacingCheckEdit.Checked ? SpacingType.CenterToCenter :
                     form.EdgeToEdgeCheckEdit.Checked ? SpacingType.EdgeToEdge : SpacingType.CommonSpacing;
                 // Each EditValue must hold a boxed double at this point. An unboxing cast from
                 // null or from another boxed type throws before anything is stored.
-                preferences.CenterToCenterRoundingIncrement = (double)form.CenterToCenterRoundingComboBoxEdit.EditValue;
-                preferences.CenterToCenterPaddingPercentage = (double)form.CenterToCenterPaddingTextEdit.EditValue;
-                preferences.MinimumEdgeToEdgeGap = (double)form.EdgeToEdgeGapTextEdit.EditValue;
-                preferences.EdgeToEdgeRoundingIncrement = (double)form.EdgeToEdgeRoundingComboBoxEdit.EditValue;
-                preferences.CommonRunSpacing = (double)form.SpacingTextEdit.EditValue;
-                preferences.SpecifyOffset = (double)form.OffsetTextEdit.EditValue;
-                preferences.IsMultipleRowsEnabled = form.MultipleRowsCheckEdit.Checked;
-                preferences.IncludeInsulationInRunSpacing = form.IncludeInsulationCheckEdit.Checked;
+                preferences.CenterToCenterRounding = (double)form.CenterToCenterRoundingComboBoxEdit.EditValue;
+                preferences.CenterToCenterPadding = (double)form.CenterToCenterPaddingTextEdit.EditValue;
+                preferences.EdgeToEdgeSpacing = (double)form.EdgeToEdgeGapTextEdit.EditValue;
+                preferences.EdgeToEdgeRounding = (double)form.EdgeToEdgeRoundingComboBoxEdit.EditValue;
+                preferences.CommonSpacing = (double)form.SpacingTextEdit.EditValue;
+                preferences.OffsetValue = (double)form.OffsetTextEdit.EditValue;
+                preferences.MultiTierProcessing = form.MultipleRowsCheckEdit.Checked;
+                preferences.IncludeInsulation = form.IncludeInsulationCheckEdit.Checked;
 
                 RunAlignmentSettings.Current.StoreUserPreferences(preferences);
 

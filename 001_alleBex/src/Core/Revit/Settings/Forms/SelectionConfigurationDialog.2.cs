@@ -55,7 +55,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                 { SelectionConfigurationFeatures.Alignment, (AlignmentSelectionFilterEditButton, AlignmentResetButton) },
                 { SelectionConfigurationFeatures.AssignLevel, (AssignLevelSelectionFilterEditButton, AssignLevelResetButton) },
                 { SelectionConfigurationFeatures.HangerPlacement, (HangerPlacementSelectionFilterEditButton, HangerPlacementResetButton) },
-                { SelectionConfigurationFeatures.Offset, (OffsetSelectionFilterEdit, OffsetResetButton) },
+                { SelectionConfigurationFeatures.InsertConnectOffset, (OffsetSelectionFilterEdit, OffsetResetButton) },
                 { SelectionConfigurationFeatures.LocationAreas, (LocationAreasSelectionFilterEditButton, LocationAreasResetButton) },
                 { SelectionConfigurationFeatures.Packages, (PackagesSelectionFilterEditButton, PackagesResetButton) },
                 { SelectionConfigurationFeatures.QuickTools, (QuickToolsSelectionFilterEditButton, QuickToolsResetButton) },

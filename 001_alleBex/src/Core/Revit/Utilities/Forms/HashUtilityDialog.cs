@@ -62,7 +62,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // The tooltip template is filled with the data profiles command name and a schema
             // list, so it must contain matching format placeholders.
-            HashRulesDataProfileColumn.ToolTip = string.Format(HashRulesDataProfileColumn.ToolTip, new DataProfilesCommandInfo().DisplayName, DataProfilesConfigurationData.Instance.GetSchemaList((ProfileDirection)ResourceData.ReadInt32(25124)));
+            HashRulesDataProfileColumn.ToolTip = string.Format(HashRulesDataProfileColumn.ToolTip, new DataProfilesCommand().CommandName, DataProfilesConfigurationData.Instance.GetSchemaList((ProfileDirection)ResourceData.ReadInt32(25124)));
             ControlExtensions.BindLookUpItems<ExecuteOn>(ExecuteOnRepositoryItemLookUpEdit, ExecuteOnDescriptions.Items, ExecuteOnDescriptions.NullText, StringHolder.Text);
 
             HashRulesPrecisionSpinEdit.MinValue = decimal.Zero;

@@ -71,28 +71,28 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
                 DialogShowHelper.Prepare(dialog, commandContext, false);
 
                 AlignmentAndSpacingPreferences preferences = MechanicalSettings.Instance.AlignmentAndSpacingPreferences;
-                dialog.AlignToTopCheckEdit.Checked = preferences.AlignmentType == AlignmentType.Top;
-                dialog.AlignToBottomCheckEdit.Checked = preferences.AlignmentType == AlignmentType.Bottom;
+                dialog.AlignToTopCheckEdit.Checked = preferences.ElevationAlignmentType == AlignmentType.Top;
+                dialog.AlignToBottomCheckEdit.Checked = preferences.ElevationAlignmentType == AlignmentType.Bottom;
                 dialog.AlignToRunCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Run;
                 dialog.AlignToEdgeCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Edge;
-                dialog.AlignToReferencePlaneCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.ReferencePlane;
-                dialog.UseInsulationCheckEdit.Checked = preferences.UseInsulation;
+                dialog.AlignToReferencePlaneCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.ReferenceLine;
+                dialog.UseInsulationCheckEdit.Checked = preferences.IncludeInsulation;
 
                 if (dialog.ShowDialog(RevitContext.MainWindow) != DialogResult.OK)
                     return false;
 
-                preferences.AlignElevation = true;
-                preferences.AlignSpacing = false;
-                preferences.AlignmentType = dialog.AlignToTopCheckEdit.Checked ? AlignmentType.Top : AlignmentType.Bottom;
+                preferences.RunElevationAlignment = true;
+                preferences.RunHorizontalSpacing = false;
+                preferences.ElevationAlignmentType = dialog.AlignToTopCheckEdit.Checked ? AlignmentType.Top : AlignmentType.Bottom;
                 preferences.AlignmentBasis = dialog.AlignToRunCheckEdit.Checked
                     ? AlignmentBasis.Run
-                    : dialog.AlignToEdgeCheckEdit.Checked ? AlignmentBasis.Edge : AlignmentBasis.ReferencePlane;
+                    : dialog.AlignToEdgeCheckEdit.Checked ? AlignmentBasis.Edge : AlignmentBasis.ReferenceLine;
 
                 Autodesk.Revit.DB.ReferencePlane referencePlane = dialog.AlignToReferencePlaneLookUpEdit.EditValue as Autodesk.Revit.DB.ReferencePlane;
                 preferences.ReferencePlaneId = referencePlane == null
                     ? Autodesk.Revit.DB.ElementId.InvalidElementId.IntegerValue
                     : referencePlane.Id.IntegerValue;
-                preferences.UseInsulation = dialog.UseInsulationCheckEdit.Checked;
+                preferences.IncludeInsulation = dialog.UseInsulationCheckEdit.Checked;
 
                 MechanicalSettings.Instance.AlignmentAndSpacingPreferences = preferences;
                 return true;

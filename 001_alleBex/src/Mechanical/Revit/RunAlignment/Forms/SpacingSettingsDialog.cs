@@ -180,7 +180,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 				}
 			}
 
-			BaseDisposeInvoker.InvokeDirect(this, disposing);
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()
@@ -292,13 +292,13 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
 		private void SetEdgeToEdgeGapToolTip(DevExpress.XtraEditors.BaseControl control)
 		{
-			DialogShowHelper.SetToolTip(control, FormToolTipController, EdgeToEdgeGapLabelControl, System.Array.Empty<string>());
+			DialogShowHelper.SetToolTip(control, DefaultToolTipController, EdgeToEdgeGapLabelControl, System.Array.Empty<string>());
 		}
 
 		private void SetEdgeToEdgeRoundingToolTip(DevExpress.XtraEditors.BaseControl control)
 		{
 			DevExpress.XtraEditors.BaseControl target = control;
-			DevExpress.Utils.ToolTipController toolTipController = FormToolTipController;
+			DevExpress.Utils.ToolTipController toolTipController = DefaultToolTipController;
 			DevExpress.XtraEditors.LabelControl label = EdgeToEdgeRoundingLabelControl;
 			// The tooltip for the rounding field is built with the edge-to-edge check box caption
 			// as its argument, so the text names the option it depends on.
@@ -310,7 +310,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 		private void SetCenterToCenterSpacingToolTip(DevExpress.XtraEditors.BaseControl control)
 		{
 			DevExpress.XtraEditors.BaseControl target = control;
-			DevExpress.Utils.ToolTipController toolTipController = FormToolTipController;
+			DevExpress.Utils.ToolTipController toolTipController = DefaultToolTipController;
 			DevExpress.XtraEditors.LabelControl label = CommonSpacingLabelControl;
 			string[] arguments = StringArrayFactory.Create(DimensionTable.GetInt32(52628));
 			arguments[DimensionTable.GetInt32(52632)] = TextGetter.Invoke(CenterToCenterSpacingCheckEdit);

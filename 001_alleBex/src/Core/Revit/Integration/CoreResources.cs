@@ -1,0 +1,40 @@
+namespace alleBex.Core.Revit.Integration
+{
+    using System.Globalization;
+    using System.Resources;
+
+    /// <summary>
+    /// The validation messages of the data profiles configuration. They are read from the add-in's resources, which are not part of this build, so each
+    /// one is not found and reads as null.
+    /// </summary>
+    internal static class CoreResources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager =>
+            resourceManager ?? (resourceManager = new ResourceManager("alleBex.Core.Revit.Integration.CoreResources", typeof(CoreResources).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                // The add-in's resources are not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+
+        internal static string InvalidBatchItemPrefix => GetString(nameof(InvalidBatchItemPrefix));
+
+        internal static string DataProfileName => GetString(nameof(DataProfileName));
+
+        internal static string DataProfileNameCannotBeEmpty => GetString(nameof(DataProfileNameCannotBeEmpty));
+
+        internal static string MissingGenericDataProfileDefinition => GetString(nameof(MissingGenericDataProfileDefinition));
+    }
+}

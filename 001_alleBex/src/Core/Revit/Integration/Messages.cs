@@ -1,0 +1,38 @@
+namespace alleBex.Core.Revit.Integration
+{
+    using System.Globalization;
+    using System.Resources;
+
+    /// <summary>
+    /// The validation messages of data profile definitions. They are read from the add-in's resources, which are not part of this build, so each
+    /// one is not found and reads as null.
+    /// </summary>
+    internal static class Messages
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager =>
+            resourceManager ?? (resourceManager = new ResourceManager("alleBex.Core.Revit.Integration.Messages", typeof(Messages).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                // The add-in's resources are not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+
+        internal static string ValueRequired => GetString(nameof(ValueRequired));
+
+        internal static string DuplicateValue => GetString(nameof(DuplicateValue));
+
+        internal static string InvalidFields => GetString(nameof(InvalidFields));
+    }
+}

@@ -1,0 +1,34 @@
+namespace alleBex.Core.Revit.Reporting.Properties
+{
+    using System.Globalization;
+    using System.Resources;
+
+    /// <summary>
+    /// The texts of the reporting table selection dialogs. They are read from the add-in's resources, which are not part of this build, so each
+    /// one is not found and reads as null.
+    /// </summary>
+    internal static class Resources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager =>
+            resourceManager ?? (resourceManager = new ResourceManager("alleBex.Core.Revit.Reporting.Properties.Resources", typeof(Resources).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                // The add-in's resources are not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+
+        internal static string NoRowSelectedMessage => GetString(nameof(NoRowSelectedMessage));
+    }
+}

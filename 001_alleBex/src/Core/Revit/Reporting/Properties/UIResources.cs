@@ -1,0 +1,40 @@
+namespace alleBex.Core.Revit.Reporting.Properties
+{
+    using System.Globalization;
+    using System.Resources;
+
+    /// <summary>
+    /// The texts of the tables configuration dialog. They are read from the add-in's resources, which are not part of this build, so each
+    /// one is not found and reads as null.
+    /// </summary>
+    internal static class UIResources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager =>
+            resourceManager ?? (resourceManager = new ResourceManager("alleBex.Core.Revit.Reporting.Properties.UIResources", typeof(UIResources).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                // The add-in's resources are not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+
+        internal static string ClearCacheMessage => GetString(nameof(ClearCacheMessage));
+
+        internal static string LocalTablePrefix => GetString(nameof(LocalTablePrefix));
+
+        internal static string SelectTable => GetString(nameof(SelectTable));
+
+        internal static string TableInfoFormat => GetString(nameof(TableInfoFormat));
+    }
+}

@@ -1,0 +1,43 @@
+using System.Globalization;
+using System.Resources;
+
+namespace alleBex.Mechanical.Revit.PropertiesPanel
+{
+    /// <summary>
+    /// Texts of the properties pane and its update tasks, read by name from the embedded
+    /// resources. The resource file is not part of this build, so a text that is not there reads
+    /// as empty.
+    /// </summary>
+    internal static class MechanicalStrings
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager => resourceManager ?? (resourceManager = new ResourceManager("alleBex.Mechanical.Revit.PropertiesPanel.MechanicalStrings", typeof(MechanicalStrings).Assembly));
+
+        internal static CultureInfo Culture { get; set; }
+
+        private static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture) ?? string.Empty;
+            }
+            catch (MissingManifestResourceException)
+            {
+                return string.Empty;
+            }
+        }
+
+        internal static string AppError_CouldNotFlipConnector => GetString(nameof(AppError_CouldNotFlipConnector));
+
+        internal static string PaneTitle_Properties => GetString(nameof(PaneTitle_Properties));
+
+        internal static string PropertiesGridUpdateScope_AllTypes => GetString(nameof(PropertiesGridUpdateScope_AllTypes));
+
+        internal static string PropertiesGridUpdateScope_Selection => GetString(nameof(PropertiesGridUpdateScope_Selection));
+
+        internal static string TaskName_UpdateParameters => GetString(nameof(TaskName_UpdateParameters));
+
+        internal static string TransactionName_UpdateParameter => GetString(nameof(TransactionName_UpdateParameter));
+    }
+}

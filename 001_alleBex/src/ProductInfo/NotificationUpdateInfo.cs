@@ -1,0 +1,18 @@
+using System.IO;
+using System.Reflection;
+using alleBex.Core.Revit.ProductInfo;
+
+namespace alleBex.ProductInfo
+{
+    /// <summary>
+    /// Describes the check for new notifications, run from the notification settings.
+    /// </summary>
+    internal sealed class NotificationUpdateInfo : ICommandInfo
+    {
+        public string Title => Strings.UpdateNotificationsTitle;
+
+        public Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), ManifestResourceNames.NotificationsCommandIcon);
+
+        public string HelpLink => Strings.NotificationsHelpUrl;
+    }
+}

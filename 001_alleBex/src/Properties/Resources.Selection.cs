@@ -1,0 +1,43 @@
+namespace alleBex.Properties
+{
+    /// <summary>
+    /// The texts of element selection, selection filters, families, system family placement, the
+    /// properties panel, project parameters and renumbering.
+    /// </summary>
+    internal sealed partial class Resources
+    {
+        internal static string ElementSelectionButtonText => GetString(nameof(ElementSelectionButtonText));
+
+        internal static string ElementSelectionDisplayNameFormat => GetString(nameof(ElementSelectionDisplayNameFormat));
+
+        internal static string ElementSelectionPickPrompt => GetString(nameof(ElementSelectionPickPrompt));
+
+        internal static string NoConnectedElementsCaption => GetString(nameof(NoConnectedElementsCaption));
+
+        internal static string NoConnectedElementsWarning => GetString(nameof(NoConnectedElementsWarning));
+
+        internal static string PickStartElementPrompt => GetString(nameof(PickStartElementPrompt));
+
+        internal static string ReleaseAssembliesConfirmFormat => GetString(nameof(ReleaseAssembliesConfirmFormat));
+
+        internal static string LibraryFolderWarning => GetString(nameof(LibraryFolderWarning));
+
+        internal static string FamilyLoadEventName => GetString(nameof(FamilyLoadEventName));
+
+        internal static string PathCopiedToClipboard => GetString(nameof(PathCopiedToClipboard));
+
+        internal static string FamilyLoadTitle => GetString(nameof(FamilyLoadTitle));
+
+        internal static string FamilyHasTypeCatalogMessage => GetString(nameof(FamilyHasTypeCatalogMessage));
+
+        internal static string OperationFailedMessage => GetString(nameof(OperationFailedMessage));
+
+        internal static string FamilyLoadFailedFormat => GetString(nameof(FamilyLoadFailedFormat));
+
+        internal static string FamilyHasNoTypesFormat => GetString(nameof(FamilyHasNoTypesFormat));
+
+        internal static string FamilyTypeNotFoundFormat => GetString(nameof(FamilyTypeNotFoundFormat));
+
+        internal static string OperationCancelledMessage => GetString(nameof(OperationCancelledMessage));
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class AlphaBox
+    {
+        internal static string Call() => ParameterSyncResources.ParameterNotFoundFormat;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static class ApplicationHolder
+    {
+        internal static UIApplication Get() => DocumentProvider.UIApplication;
+    }
+}

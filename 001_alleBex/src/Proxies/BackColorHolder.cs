@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class BackColorHolder
+    {
+        internal static Color Call() => Color.Transparent;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class BriskEmberHolder
+    {
+        internal static string Invoke() => AboutCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class BriskJuniper
+    {
+        internal static AboutDialog Invoke() => new AboutDialog();
+    }
+}

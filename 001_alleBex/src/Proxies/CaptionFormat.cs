@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class CaptionFormat
+    {
+        internal static string Get() => PowerShellResources.FailureCaptionFormat;
+    }
+}

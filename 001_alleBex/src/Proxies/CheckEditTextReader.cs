@@ -1,0 +1,9 @@
+using DevExpress.XtraEditors;
+
+namespace alleBex
+{
+    internal static class CheckEditTextReader
+    {
+        internal static string Invoke(CheckEdit checkEdit) => checkEdit.Properties.Caption;
+    }
+}

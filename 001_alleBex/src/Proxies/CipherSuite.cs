@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class CipherSuite
+    {
+        internal static string Invoke(PowerShellConfigurationData configuration) => configuration.SerializedData;
+    }
+}

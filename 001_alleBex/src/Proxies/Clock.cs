@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Clock
+    {
+        internal static DateTime Now() => DateTime.Now;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class DeltaVault
+    {
+        internal static string Invoke() => HelpCommand.HelpLinkUrl;
+    }
+}

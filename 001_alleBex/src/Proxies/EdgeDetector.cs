@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class EdgeDetector
+    {
+        internal static FamilyContentLoader.DelegateCache Invoke() => new FamilyContentLoader.DelegateCache();
+    }
+}

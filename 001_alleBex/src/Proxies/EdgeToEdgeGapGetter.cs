@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit.RunAlignment;
+
+namespace alleBex
+{
+    internal static class EdgeToEdgeGapGetter
+    {
+        internal static double Invoke(AlignmentAndSpacingPreferences preferences) => preferences.EdgeToEdgeSpacing;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ElementHighlighter
+    {
+        internal static string Call() => ParameterSyncResources.RequiredUpdaterLabel;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class ElementHolder
+    {
+        internal static readonly Element CurrentElement;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ErrorTextHolder
+    {
+        internal static string Invoke() => Properties.Resources.SharedParametersFileErrorFormat;
+    }
+}

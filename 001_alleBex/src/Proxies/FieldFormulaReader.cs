@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Integration;
+
+namespace alleBex
+{
+    internal static class FieldFormulaReader
+    {
+        internal static string Invoke(DataProfileFieldDefinition field) => field.PowerShellScript;
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class FjordKeel
+    {
+        internal static void Invoke<T>(List<T> list, IEnumerable<T> items) => list.AddRange(items);
+
+        internal static void Call<T>(List<T> list, IEnumerable<T> items) => list.AddRange(items);
+
+        internal static void Apply<T>(List<T> list, IEnumerable<T> items) => list.AddRange(items);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class GildedGrove
+    {
+        internal static string Get() => PowerShellResources.ExecutionConfirmationCaption;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class GiltEmberHolder
+    {
+        internal static string Call() => Properties.Resources.SettingsCopiedHint;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class GridRenderer
+    {
+        internal static string Get() => Properties.Resources.FamilyHasNoTypesFormat;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Holder031
+    {
+        internal static Document Invoke(DocumentTask task) => task.TaskDocument;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0673
+    {
+        internal static string GetValue() => Properties.Resources.FindElementsPaneLabel;
+    }
+}

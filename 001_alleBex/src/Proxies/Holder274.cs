@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder274
+    {
+        internal static ColorizerApplier.DelegateCache Call() => new ColorizerApplier.DelegateCache();
+    }
+}

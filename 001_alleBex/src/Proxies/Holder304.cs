@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class Holder304
+    {
+        internal static IEnumerator<T> Invoke<T>(IEnumerable<T> items) => items.GetEnumerator();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class Holder516
+    {
+        internal static Color Call() => Color.Blue;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderCS
+    {
+        internal static void Invoke(ErrorMessageSource source, string errorMessage) => source.ErrorMessage = errorMessage;
+    }
+}

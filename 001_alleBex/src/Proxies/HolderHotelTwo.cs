@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class HolderHotelTwo
+    {
+        internal static bool Invoke<T>(HashSet<T> set, T item) => set.Add(item);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Host006
+    {
+        internal static FamilyLoadApplication.Handlers Get() => new FamilyLoadApplication.Handlers();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Host045
+    {
+        internal static Setting<DateTime> Invoke() => UpdateNotifier.LastNotificationTime;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Host095
+    {
+        internal static string Invoke() => IdeasCommand.IdeasPageUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder0169
+    {
+        internal static string GetValue() => Properties.Resources.FindElementsPaneTitle;
+    }
+}

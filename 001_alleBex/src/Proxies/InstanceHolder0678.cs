@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class InstanceHolder0678
+    {
+        internal static TKey Call<TKey, TValue>(ref KeyValuePair<TKey, TValue> pair) => pair.Key;
+    }
+}

@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Integration;
+
+namespace alleBex
+{
+    internal static class InstanceHolder08911
+    {
+        internal static bool Invoke(DataProfileFieldDefinition field) => field.UseDisplayValue;
+    }
+}

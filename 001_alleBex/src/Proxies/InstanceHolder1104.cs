@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder1104
+    {
+        internal static XYZ Call(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ Create(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ Get(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ GetDirection(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ Invoke(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ Subtract(XYZ left, XYZ right) => left - right;
+
+        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(XYZ left, XYZ right) => left - right;
+    }
+}

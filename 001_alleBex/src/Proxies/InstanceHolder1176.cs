@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder1176
+    {
+        internal static void Apply(UpdaterId updaterId) => UpdaterRegistry.EnableUpdater(updaterId);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder515
+    {
+        internal static string Get() => ExtensionResources.LayoutFileErrorText;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder523
+    {
+        internal static EventBinding GetCurrent() => RevitEventDispatcher.CurrentEvent;
+    }
+}

@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Framework;
+
+namespace alleBex
+{
+    internal static class InstanceHolder810
+    {
+        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(SplitContainerControlData data) => data.SplitterPosition;
+    }
+}

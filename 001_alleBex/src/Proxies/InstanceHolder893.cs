@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder893
+    {
+        internal static string Get() => Properties.Resources.FamilyLoadEventName;
+    }
+}

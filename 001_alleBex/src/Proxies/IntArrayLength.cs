@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class IntArrayLength
+    {
+        internal static long GetLength(int[] array) => array.LongLength;
+    }
+}

@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.FamilyBrowser;
+
+namespace alleBex
+{
+    internal static class ItemTextSetter
+    {
+        internal static void Call(FamilyItem item, string imagePath) => item.ImagePath = imagePath;
+    }
+}

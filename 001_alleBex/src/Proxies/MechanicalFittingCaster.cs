@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class MechanicalFittingCaster
+    {
+        internal static MechanicalFitting AsMechanicalFitting(MEPModel model) => model as MechanicalFitting;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class MouseWheelRouter
+    {
+        internal static string Get() => Properties.Resources.AbandonChangesCaption;
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using System.Windows.Forms;
+
+namespace alleBex
+{
+    internal static class NameSetter
+    {
+        internal static void Invoke(Control control, string name) => control.Name = name;
+
+        internal static void InvokeDirect(Control control, string name) => control.Name = name;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class ObjectToCaster3
+    {
+        internal static SenderHandler ToConfiguration(Delegate handler) => (SenderHandler)handler;
+    }
+}

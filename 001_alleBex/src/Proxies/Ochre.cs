@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Ochre
+    {
+        internal static string Invoke() => ExtensionResources.NoValueParameterFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class OptionalUpdaterLabel
+    {
+        internal static string Call() => ParameterSyncResources.OptionalUpdaterLabel;
+    }
+}

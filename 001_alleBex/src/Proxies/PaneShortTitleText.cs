@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PaneShortTitleText
+    {
+        internal static string GetValue() => FindElementsDockPaneRegistration.PaneIdValue;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ParseErrorPrefix
+    {
+        internal static string Get() => PowerShellResources.ParseErrorPrefix;
+    }
+}

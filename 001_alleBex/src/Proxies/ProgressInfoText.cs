@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ProgressInfoText
+    {
+        internal static string Call() => ParameterSyncResources.ProgressInfoFormat;
+    }
+}

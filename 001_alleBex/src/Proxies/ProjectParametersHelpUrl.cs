@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ProjectParametersHelpUrl
+    {
+        internal static string Invoke() => OpenSettingsFormCommand.HelpLinkUrl;
+    }
+}

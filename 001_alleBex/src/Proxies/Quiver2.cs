@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Quiver2
+    {
+        internal static double Invoke(double value) => Math.Floor(value);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder041
+    {
+        internal static string Invoke() => SupportCommand.HelpLinkUrl;
+    }
+}

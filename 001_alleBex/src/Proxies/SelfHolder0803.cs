@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder0803
+    {
+        internal static string Invoke() => ExtensionResources.ExporterFilterFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder096
+    {
+        internal static string Invoke() => ExtensionResources.IntegerParameterTypeName;
+    }
+}

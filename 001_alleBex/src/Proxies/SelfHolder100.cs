@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder100
+    {
+        internal static string Create() => ExtensionResources.SharedParameterFileFailedText;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SelfInstanceHolder125
+    {
+        internal static void Invoke<T>(List<T> list, T item) => list.Add(item);
+    }
+}

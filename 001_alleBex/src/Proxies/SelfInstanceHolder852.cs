@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfInstanceHolder852
+    {
+        internal static string Invoke() => ExtensionResources.ParameterValueFromFormat2;
+    }
+}

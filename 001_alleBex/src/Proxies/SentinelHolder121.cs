@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SentinelHolder121
+    {
+        internal static ElementId Invoke(FabricationPart part) => part.GroupId;
+    }
+}

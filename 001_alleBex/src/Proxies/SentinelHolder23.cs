@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SentinelHolder23
+    {
+        internal static double Invoke(Connector connector) => connector.Radius;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class SentinelHolder78
+    {
+        internal static Color Get() => SelectionSettings.HighlightColor.Value;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder0232
+    {
+        internal static string Invoke() => Properties.Resources.ProjectParametersButtonText;
+    }
+}

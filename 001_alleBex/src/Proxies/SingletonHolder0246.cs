@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SingletonHolder0246
+    {
+        internal static Document Apply(Element element) => element.Document;
+
+        internal static Document Call(Element element) => element.Document;
+
+        internal static Document Get(Element element) => element.Document;
+
+        internal static Document GetDocument(Element element) => element.Document;
+
+        internal static Document Invoke(Element element) => element.Document;
+
+        internal static Document ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.Document;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SingletonHolder0347
+    {
+        internal static void Invoke(BranchRouteBuilder builder, bool enabled) => builder.IncludeInsulation = enabled;
+    }
+}

@@ -1,0 +1,17 @@
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static class SingletonHolder114
+    {
+        internal static UIApplication Invoke(ExternalCommandData commandData) => commandData.Application;
+
+        internal static UIApplication Call(ExternalCommandData commandData) => commandData.Application;
+
+        internal static UIApplication Get(ExternalCommandData commandData) => commandData.Application;
+
+        internal static UIApplication Apply(ExternalCommandData commandData) => commandData.Application;
+
+        internal static UIApplication ec2d74bf3d0b90b77cdf0b75d79b761a960(ExternalCommandData commandData) => commandData.Application;
+    }
+}

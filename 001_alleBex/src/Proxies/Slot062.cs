@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Slot062
+    {
+        internal static string Invoke() => SettingsLauncherCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SlotHolder068
+    {
+        internal static bool Apply(UpdaterId updaterId) => UpdaterRegistry.IsUpdaterRegistered(updaterId);
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using alleBex.Mechanical.Revit.RunAlignment.Forms;
+
+namespace alleBex
+{
+    internal static class SpacingSettingsDialogFactory
+    {
+        internal static SpacingSettingsDialog InvokeDirect() => new SpacingSettingsDialog();
+    }
+}

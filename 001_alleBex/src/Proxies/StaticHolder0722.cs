@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder0722
+    {
+        internal static void Apply(UpdaterId updaterId) => UpdaterRegistry.DisableUpdater(updaterId);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class StaticHolder109
+    {
+        internal static string Get() => Properties.Resources.FamilyHasTypeCatalogMessage;
+    }
+}

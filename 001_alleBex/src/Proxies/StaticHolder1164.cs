@@ -1,0 +1,17 @@
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static class StaticHolder1164
+    {
+        internal static UIDocument Invoke(UIApplication application) => application.ActiveUIDocument;
+
+        internal static UIDocument Call(UIApplication application) => application.ActiveUIDocument;
+
+        internal static UIDocument Get(UIApplication application) => application.ActiveUIDocument;
+
+        internal static UIDocument Apply(UIApplication application) => application.ActiveUIDocument;
+
+        internal static UIDocument ec2d74bf3d0b90b77cdf0b75d79b761a960(UIApplication application) => application.ActiveUIDocument;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder193
+    {
+        internal static double Apply(double value, ForgeTypeId unitTypeId) => UnitUtils.ConvertFromInternalUnits(value, unitTypeId);
+    }
+}

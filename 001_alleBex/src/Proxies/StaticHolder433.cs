@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder433
+    {
+        internal static HashSet<BuiltInCategory> Call() => FabricationExtensions.SupportedCategories;
+
+        internal static HashSet<BuiltInCategory> Invoke() => FabricationExtensions.SupportedCategories;
+
+        internal static HashSet<BuiltInCategory> eca1be15dda8420c2373091f2099d2567d0() => FabricationExtensions.SupportedCategories;
+    }
+}

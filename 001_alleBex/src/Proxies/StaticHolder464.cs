@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class StaticHolder464
+    {
+        internal static void Invoke(object instance) => GC.SuppressFinalize(instance);
+    }
+}

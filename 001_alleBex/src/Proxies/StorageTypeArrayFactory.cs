@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StorageTypeArrayFactory
+    {
+        internal static StorageType[] CreateArray(int length) => new StorageType[length];
+    }
+}

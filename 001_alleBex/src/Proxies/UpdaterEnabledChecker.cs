@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class UpdaterEnabledChecker
+    {
+        internal static bool Apply(UpdaterId updaterId) => UpdaterRegistry.IsUpdaterEnabled(updaterId);
+    }
+}

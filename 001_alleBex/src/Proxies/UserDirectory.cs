@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class UserDirectory
+    {
+        internal static string Invoke() => PostCommandLauncher.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class VesperSlot
+    {
+        internal static string Invoke() => Properties.Resources.IdeasButtonText;
+    }
+}

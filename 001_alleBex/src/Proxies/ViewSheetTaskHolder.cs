@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ViewSheetTaskHolder
+    {
+        internal static void Invoke(SpoolManagerBase.CreateViewSheetTask task, string assemblyName) => task.SpoolNumber = assemblyName;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Violet2
+    {
+        internal static string Invoke() => ExtensionResources.ElementIdParameterFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class WarningTextHolder
+    {
+        internal static string Get() => Properties.Resources.NoConnectedElementsWarning;
+    }
+}
