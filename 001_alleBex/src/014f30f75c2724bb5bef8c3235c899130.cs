@@ -19,6 +19,14 @@ namespace alleBex
         /// or lazy pattern is involved.
         /// </summary>
         internal static readonly SingletonHolder0739 Instance;
+
+        internal static Autodesk.Revit.DB.XYZ Invoke(alleBex.ConnectorMatch match) => match.ProjectCoordinate;
+
+        internal static Autodesk.Revit.DB.XYZ Call(alleBex.ConnectorMatch match) => match.ProjectCoordinate;
+
+        internal static Autodesk.Revit.DB.XYZ Get(alleBex.ConnectorMatch match) => match.ProjectCoordinate;
+
+        internal static Autodesk.Revit.DB.XYZ GetDirection(alleBex.ConnectorMatch match) => match.ProjectCoordinate;
     }
 
     internal sealed class SingletonHolder0749
@@ -124,6 +132,8 @@ namespace alleBex
         internal static readonly SingletonHolder0899 Instance;
 
         protected internal static readonly SingletonHolder0899 Empty;
+
+        internal static Autodesk.Revit.DB.XYZ Invoke(alleBex.ElementIntersection intersection) => intersection.Intersection;
     }
 
     internal sealed class SingletonHolder0909
@@ -185,6 +195,8 @@ namespace alleBex
     internal sealed class SingletonHolder10011
     {
         internal static readonly SingletonHolder10011 Instance;
+
+        internal static bool Invoke<T>(ref T? value) where T : struct => value.HasValue;
     }
 
     internal sealed class SingletonHolder10111
@@ -291,6 +303,8 @@ namespace alleBex
     internal sealed class SingletonHolder11711
     {
         internal static readonly SingletonHolder11711 Instance;
+
+        internal static string Value => alleBex.ColorizerSettingsKey.ProductName;
     }
 
     internal sealed class SingletonHolder11811
@@ -313,6 +327,8 @@ namespace alleBex
     internal sealed class SingletonHolder12111
     {
         internal static readonly SingletonHolder12111 Instance;
+
+        internal static ParameterCommandBase.CommandCache Call() => new ParameterCommandBase.CommandCache();
     }
 
     internal sealed class SingletonHolder12211
@@ -543,6 +559,9 @@ namespace alleBex
     internal sealed class SingletonHolder0349
     {
         protected internal static readonly SingletonHolder0349 Empty;
+
+        /// <summary>The handle of the view's focused row.</summary>
+        internal static int Invoke(DevExpress.XtraGrid.Views.Base.ColumnView view) => view.FocusedRowHandle;
     }
 
     internal sealed class SingletonHolder0359
@@ -554,7 +573,7 @@ namespace alleBex
     {
         internal static readonly SingletonHolder0369 Instance;
 
-        internal static ChangedNameRegistry Call() => ChangeTracker.Changes;
+        internal static ChangedNameRegistry Call() => Core.Revit.UI.ChangeTracker.Changes;
     }
 
     internal sealed class SingletonHolder0379

@@ -177,11 +177,11 @@ namespace alleBex
             SingletonHolder0557.Invoke(
                 InstanceHolder06312.Invoke(
                     DuskyCanopyHolder.Call()),
-                InstanceHolder1282.Call().UpdaterId);
+                InstanceHolder1282.Call().GetUpdaterId());
             InstanceHolder1317.Invoke(
                 InstanceHolder06312.Invoke(
                     DuskyCanopyHolder.Call()),
-                InstanceHolder0767.Call().UpdaterId);
+                InstanceHolder0767.Call().GetUpdaterId());
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace alleBex
                                  DelegateCache.Instance.RuleHasElementMatch))))
                 try
                 {
-                    rule.Apply(element);
+                    rule.UpdateElementHash(element);
                 }
                 catch (Exception exception)
                 {
@@ -570,7 +570,7 @@ namespace alleBex
             {
                 get
                 {
-                    return new PaneTextProvider().GetTitle(
+                    return new PropertiesPanel1Command().BuildLabel(
                         ResourceData.ReadInt32(102372) != 0);
                 }
             }
@@ -579,7 +579,7 @@ namespace alleBex
             {
                 get
                 {
-                    return new PaneTextProvider().LabelText;
+                    return new PropertiesPanel1Command().HelpUrl;
                 }
             }
 
@@ -698,7 +698,7 @@ namespace alleBex
             internal bool MatchesRuleTarget(HashGeneratorRule rule)
             {
                 return (object)rule
-                           .ResolveTarget(
+                           .FindDataProfile(
                                Holder0525
                                    .Invoke(updaterContext)) ==
                        (object)DataProfileCache.Cache;

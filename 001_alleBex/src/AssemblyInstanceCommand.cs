@@ -40,7 +40,7 @@ namespace alleBex
 
             // Returning Cancelled when picking is aborted keeps the transaction below from ever
             // opening.
-            if (!ElementPicker.PickElements(new ElementSelectionFilter(predicates), uidoc, true, SelectionFilterNameProvider.GetName(), out selectedElements, null, true, true))
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(predicates), uidoc, true, SelectionFilterNameProvider.GetName(), out selectedElements, null, true, true))
             {
                 return Result.Cancelled;
             }

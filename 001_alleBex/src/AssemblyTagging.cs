@@ -92,7 +92,7 @@ namespace alleBex
         /// <returns>The result of placing the tag.</returns>
         public static bool TryPlaceTag(this AssemblyInstance assemblyInstance, View3D view, XYZ headPosition, XYZ leaderEnd, ElementId typeId)
         {
-            StaticHolder91.Invoke().Log(NameQuoter.Invoke(StringResource.ReadString(253278), StringResource.ReadString(253307),
+            StaticHolder91.Invoke().LogInfo(NameQuoter.Invoke(StringResource.ReadString(253278), StringResource.ReadString(253307),
                 StringResource.ReadString(253350), assemblyInstance.Id));
             try
             {
@@ -122,7 +122,7 @@ namespace alleBex
         /// <param name="scale">The spacing factor for the tag heads.</param>
         private static void RefreshConnectedAssemblyTags(this AssemblyInstance assemblyInstance, int scale)
         {
-            StaticHolder91.Invoke().Log(StringResource.ReadString(253361));
+            StaticHolder91.Invoke().LogInfo(StringResource.ReadString(253361));
             var document = assemblyInstance.Document;
             var assemblyView = Holder995.Invoke(new FilteredElementCollector(document)).OfClass(typeof(View3D)).
                 Cast<View3D>().FirstOrDefault(a => a.AssociatedAssemblyInstanceId == assemblyInstance.Id);

@@ -44,7 +44,7 @@ namespace alleBex
             }
         }
 
-        protected override bool ResolveAssignTemplate() => SpoolSettings.Current.For(Document).AssignTemplate;
+        protected override bool ResolveAssignTemplate() => SpoolManagerBase.GetSpoolingConfigData(Document).AssignTemplate;
 
         /// <summary>
         /// Each categorized builder whose category id is invalid adds one error naming the builder.
@@ -55,7 +55,7 @@ namespace alleBex
 
             foreach (CategorizedScheduleBuilder builder in ScheduleBuilders.OfType<CategorizedScheduleBuilder>()) {
                 if (!RevitExtensions2.IsValid(builder.CategoryId)) {
-                    errors.Add(String.Format(SpoolViewNames.InvalidScheduleFormat, builder.Name));
+                    errors.Add(String.Format(SpoolViewNames.InvalidScheduleFormat, builder.Title));
                 }
             }
 
@@ -204,7 +204,7 @@ namespace alleBex
         /// ContinuationTagCandidateIds are not set on this spooler.
         /// </summary>
         public static void UpdateSpoolViews(AssemblyInstance spool, String previousSpoolNumber) {
-            AssemblyViewSpooler spooler = SpoolViewBuilderFactory.Current.Create(spool.Document, null, StringHolder.Text);
+            AssemblyViewSpooler spooler = SpoolManagerBase.GetSpoolViewSheetGenerator(spool.Document, null, StringHolder.Text);
             spooler.Spool = spool;
             spooler.SetParameter(previousSpoolNumber, spool.GetSpoolName());
         }
@@ -218,9 +218,9 @@ namespace alleBex
             ThreeDViewCreator[] orthoViews = AssemblyOrtho3dViews;
             for (Int32 index = ResourceData.ReadInt32(46272); index < orthoViews.Length; index += ResourceData.ReadInt32(46280)) {
                 ThreeDViewCreator creator = orthoViews[index];
-                SpoolLogger.Instance.Write(String.Format(StringResource.ReadString(210381), creator.Name));
+                StaticHolder91.Invoke().LogDebug(String.Format(StringResource.ReadString(210381), creator.Title));
 
-                View3D view = creator.CreateView3D(Document, Spool.Id, UseTemplates, SpoolNumber);
+                View3D view = creator.CreateView3D(Document, Spool.Id, AssignTemplate, SpoolNumber);
 
                 Int32 scalePercent = creator.ComputeScalePercent(view);
 
@@ -245,9 +245,9 @@ namespace alleBex
             List<ViewSection> sectionViews = new List<ViewSection>();
 
             foreach (SectionViewCreator creator in AssemblyDetailViews) {
-                SpoolLogger.Instance.Write(String.Format(StringResource.ReadString(210444), StringResource.ReadString(210471), (object)creator.Orientation, creator.Name));
+                StaticHolder91.Invoke().LogDebug(String.Format(StringResource.ReadString(210444), StringResource.ReadString(210471), (object)creator.ViewOrientation, creator.Title));
 
-                ViewSection section = creator.CreateViewSection(Document, Spool.Id, UseTemplates);
+                ViewSection section = creator.CreateViewSection(Document, Spool.Id, AssignTemplate);
                 sectionViews.Add(section);
 
                 // Filters are reapplied to every section collected so far, not only the new one.
@@ -361,7 +361,7 @@ namespace alleBex
 
             // A null schedule is returned as is and gets no view parameter.
             if (viewSchedule != null) {
-                SetViewParameter(viewSchedule, builder.Name);
+                SetViewParameter(viewSchedule, builder.Title);
             }
 
             return viewSchedule;
@@ -370,11 +370,11 @@ namespace alleBex
         protected override ScheduleCreatorBase BuildRecord(AnnotationRecord record) {
             // Only records whose kind equals the resource string get a templated builder. Every
             // other kind, including null, gets a categorized builder.
-            if (!String.Equals(record.Kind, StringResource.ReadString(210672))) {
-                return new CategorizedScheduleBuilder(UseTemplates);
+            if (!String.Equals(record.ScheduleType, StringResource.ReadString(210672))) {
+                return new CategorizedScheduleBuilder(AssignTemplate);
             }
 
-            return new TemplatedScheduleBuilder(UseTemplates);
+            return new TemplatedScheduleBuilder(AssignTemplate);
         }
     }
 }

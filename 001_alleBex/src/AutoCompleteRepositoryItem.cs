@@ -41,6 +41,18 @@ namespace alleBex
             set => noItemsFoundText = value;
         }
 
+        /// <summary>
+        /// Designer option: whether the word list follows the edited value's context.
+        /// </summary>
+        [System.ComponentModel.DefaultValue ( false )                           ]
+        public                 bool             Dynamic                         { get; set; }
+
+        /// <summary>
+        /// Designer option: whether the drop-down lists the words by module.
+        /// </summary>
+        [System.ComponentModel.DefaultValue ( false )                           ]
+        public                 bool             ModuleList                      { get; set; }
+
         public  override       string           EditorTypeName                  => AutoCompleteRepositoryItem.RegisteredEditName;
         /// <summary>
         /// Registers the editor type once when the class is first used, before any instance exists.

@@ -70,7 +70,7 @@ namespace alleBex
 
         public IEnumerable<Element> EnumerateElements()
         {
-            return this.Elements.Select(segment => segment.Element);
+            return this.Elements.Select(segment => segment.RevitElement);
         }
     }
 }

@@ -98,7 +98,7 @@ namespace alleBex
                             // An accessor mapping writes through its setter. An expression mapping
                             // falls back to reflection on the property named by the column's field
                             // name.
-                            var setter = info.Setter;
+                            var setter = info.BindingSetter;
                             if (setter != null) setter(list[e.NewIndex], id);
                             else property.SetValue(list[e.NewIndex], id);
                         }
@@ -129,9 +129,9 @@ namespace alleBex
                 {
                     // Returns early only when a getter exists. Without one, the grid's own value
                     // is left in place.
-                    if (info.Getter != null)
+                    if (info.BindingGetter != null)
                     {
-                        e.Value = info.Getter(item);
+                        e.Value = info.BindingGetter(item);
                         return;
                     }
                 }
@@ -140,9 +140,9 @@ namespace alleBex
                     // Values for read-only columns are dropped here even if the grid sends them.
                     if (!info.Column.OptionsColumn.ReadOnly)
                     {
-                        if (info.Setter != null)
+                        if (info.BindingSetter != null)
                         {
-                            info.Setter(item, e.Value);
+                            info.BindingSetter(item, e.Value);
                         }
                     }
                 }
@@ -160,9 +160,9 @@ namespace alleBex
                 if (!IsCellReadOnly(View.FocusedColumn, item))
                 {
                     var info = GetColumnInfo(e.Column);
-                    if (info.RepositoryItemSelector != null)
+                    if (info.ColumnEditorFunction != null)
                     {
-                        e.RepositoryItem = info.RepositoryItemSelector(item);
+                        e.RepositoryItem = info.ColumnEditorFunction(item);
                         return;
                     }
                 }
@@ -198,12 +198,12 @@ namespace alleBex
              unitCategory);
         }
 
-        public BulkUpdateToolbar<ElementType2> MapColumnAccessors<TValue>(GridColumn column, Func<ElementType2, TValue> getter, Action<ElementType2, TValue> setter, string propertyName, Func<ElementType2, RepositoryItem> itemSelector = null, bool readOnly = false, bool orderColumn = false, bool bulkEditable = false, bool hidden = false,
+        public BulkUpdateToolbar<ElementType2> MapColumnAccessors<TValue>(GridColumn column, Func<ElementType2, TValue> getter, Action<ElementType2, TValue> setter, string propertyName = null, Func<ElementType2, RepositoryItem> itemSelector = null, bool readOnly = false, bool orderColumn = false, bool bulkEditable = false, bool hidden = false,
          StorageType? storageType = null, ItemComparerType? comparerType = null, UnitCategory? unitCategory = null)
         {
             var info = GetColumnInfo(column);
-            info.Getter = row => getter((ElementType2)row);
-            info.Setter = (row, value) => setter((ElementType2)row, (TValue)value);
+            info.BindingGetter = row => getter((ElementType2)row);
+            info.BindingSetter = (row, value) => setter((ElementType2)row, (TValue)value);
             // Setting an unbound type makes the grid raise CustomColumnData for this column, which
             // routes reads and writes through the getter and setter above.
             info.Column.UnboundType = GridColumnHelpers.GetUnboundColumnType<TValue>();

@@ -70,7 +70,7 @@ namespace alleBex
 
 			internal void ClearRowValue(GridColumn column)
 			{
-				InstanceHolder01110.Invoke(Row, ResolveColumnKey(column), SharedHolder09.Invoke(Context.Owner.View, Context.RowHandle, column));
+				InstanceHolder01110.Invoke(Row, Aspen3.Invoke(column), SharedHolder09.Invoke(Context.Owner.View, Context.RowHandle, column));
 			}
 		}
 

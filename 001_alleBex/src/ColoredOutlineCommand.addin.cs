@@ -177,7 +177,7 @@ namespace alleBex
 			using (var transaction = new Transaction(doc, CommandName))
 			{
 				transaction.Start();
-				var builder = new BranchRouteBuilder(commandData.Application.ActiveUIDocument, ResourceData.ReadInt32(36248) != 0)
+				var builder = new BranchRouteBuilder(commandData.Application.ActiveUIDocument.Document, ResourceData.ReadInt32(36248) != 0)
 					.PickElements(StringResource.ВЫБЕРИТЕ_ЭЛЕМЕНТЫ, SelectionFilterHolder.Filter)
 					.AssignFromParameter(StringResource.СИМВОЛ_ПЕРЕХОД_ПЕРЕСЕЧЕНИЕ)
 					.SetPreferences(new RoutingPreferences((AnchorMode)ResourceData.ReadInt32(36252), (double)resultNominalDiameter, (double)resultDiameterTransition, (double)resultDiameterProcessing, ResourceData.ReadInt32(36256) != 0));

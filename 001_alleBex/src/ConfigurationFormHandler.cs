@@ -275,7 +275,7 @@ namespace alleBex
 				RevitConfigurationExtensions.SaveConfiguration<TConfiguration>(RevitConfigurationExtensions.ApplyFormToConfiguration<TConfiguration>(Parent.ConfigurationForm.Configuration, Parent.OwnerForm));
 				DevExpress.XtraEditors.BaseControl senderControl = BaseControlCaster.AsBaseControl(Sender);
 				// A null sender control simply leaves the control text out of the log entry.
-				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108484) != 0);
+				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke((System.Windows.Forms.Control)(object)senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108484) != 0);
 			}
 
 			public ConfigurationFormHandler<TConfiguration> Parent;
@@ -295,7 +295,7 @@ namespace alleBex
 				// the path read from the save dialog.
 				SingletonHolder0827.Call(SelfInstanceHolder442.Invoke(SaveDialog), RevitConfigurationExtensions.ApplyFormToConfiguration<TConfiguration>(Parent.ConfigurationForm.Configuration, Parent.OwnerForm).SerializedData);
 				DevExpress.XtraEditors.BaseControl senderControl = BaseControlCaster.AsBaseControl(Sender);
-				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke(senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108488) != 0);
+				UsageTracker.RecordCommand(SingletonHolder055.Call((senderControl != null) ? ComboBoxValueReader.Invoke((System.Windows.Forms.Control)(object)senderControl) : null, StringResource.ReadString(31793), FormTitleReader.Invoke(Parent.ConfigurationForm)), ResourceData.ReadInt32(108488) != 0);
 			}
 
 			public ConfigurationFormHandler<TConfiguration> Parent;

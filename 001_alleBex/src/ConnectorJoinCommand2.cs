@@ -89,7 +89,7 @@ namespace alleBex
                 if (TryFindNearestConnector(openConnector, SingletonHolder029.Invoke(DuskyCanopyHolder.Get()), out Element nearest))
                 {
                     Connector[] targetConnectors = RevitExtensions2.GetConnectors(nearest).ToArray();
-                    using (Transaction transaction = new Transaction(doc, Title))
+                    using (Transaction transaction = new Transaction(doc, CommandName))
                     {
                         transaction.Start();
                         // The owner's current connections are captured before the transition is
@@ -155,7 +155,7 @@ namespace alleBex
             args[ResourceData.ReadInt32(31944)] = joinedKeys.Count;
             args[ResourceData.ReadInt32(31948)] = candidates;
             args[ResourceData.ReadInt32(31952)] = transitions;
-            Dialogs.ShowNotice(string.Format(format, args), Title);
+            Dialogs.ShowNotice(string.Format(format, args), CommandName);
             return (Result)ResourceData.ReadInt32(31956);
 
             // Looks only within the selected loose connectors and keeps those inside the
@@ -182,7 +182,7 @@ namespace alleBex
                 {
                     return ResourceData.ReadInt32(103832) != 0;
                 }
-                using (Transaction joinTransaction = new Transaction(doc, Title))
+                using (Transaction joinTransaction = new Transaction(doc, CommandName))
                 {
                     joinTransaction.Start();
                     // The check runs before the connect. Either one failing rolls back, so a

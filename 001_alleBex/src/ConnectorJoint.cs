@@ -34,7 +34,7 @@ namespace alleBex
 
         internal Connector ReconnectTo => reconnectTo;
 
-        private XYZ RelativePosition => relativePosition;
+        internal XYZ RelativePosition => relativePosition;
 
         internal void Join()
         {

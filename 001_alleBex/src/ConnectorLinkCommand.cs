@@ -29,7 +29,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
     get { return EnvelopeBox.Get(); }
   }
 
-  protected override string ToolTipText
+  protected override string ToolTip
   {
     get { return Yonder2.Get(); }
   }
@@ -338,7 +338,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
     }
 
     using( Transaction transaction =
-      SingletonHolder0133.Get(document, TransactionName) )
+      SingletonHolder0133.Get(document, CommandName) )
     {
       TransactionStatus startStatus =
         Host023.Invoke(transaction);
@@ -352,8 +352,8 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         // throws before any change.
         try
         {
-          CanConnectConnectors(sourceConnector, targetConnector, document);
-          ConnectWithTransition(sourceConnector, targetConnector, document);
+          CanConnectConnectors(sourceConnector, targetConnector, document, CommandName);
+          ConnectConnectors(sourceConnector, targetConnector, document);
         }
         catch( Exception )
         {
@@ -387,7 +387,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         .ShowWarning(
           Lahar.Get(
             InstanceHolder563.Get(),
-            TransactionName), StringHolder.Text);
+            CommandName), StringHolder.Text);
 
       return 0 != ResourceData.ReadInt32(32416);
     }

@@ -31,7 +31,7 @@ namespace alleBex
 
         public Element OutsideOwner => InstanceHolder07012.Invoke(SingletonHolder1079.Call(this));
 
-        private XYZ Direction
+        internal XYZ Direction
         {
             get
             {

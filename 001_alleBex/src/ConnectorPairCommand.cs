@@ -19,7 +19,7 @@ namespace alleBex
 
         protected override string ButtonText => Holder0417.Get();
         protected override bool   IsExtraConnectionAllowed(Connector c1, Connector c2) => AreConnectorsCompatible(c1, c2);
-        protected override string LongName   => AgentRoster.Get();
+        protected override string LongDescription => AgentRoster.Get();
         protected override string ToolTip    => StringResource.ReadString(154397);
         internal static  string   HelpLinkUrl { get; set; }
 
@@ -137,7 +137,7 @@ namespace alleBex
                         // partner. Removing the partner and skipping this connector drops both
                         // ends of the joined pair.
                         var entry = allConnectors[owner.Id];
-                        var index = entry.Connectors.FindIndex(c => c.Id == match.Id);
+                        var index = entry.OpenConnectors.FindIndex(c => c.Id == match.Id);
                         if (index < ResourceData.ReadInt32(32176))
                         {
                             continue;
@@ -146,7 +146,7 @@ namespace alleBex
                         // FindIndex returns -1 when the partner is absent; the check above decides
                         // whether the index is used, so RemoveAt runs only on an index that came
                         // from the search.
-                        entry.Connectors.RemoveAt(index);
+                        entry.OpenConnectors.RemoveAt(index);
                         continue;
                     }
 
@@ -158,7 +158,7 @@ namespace alleBex
                 allConnectors[element.Id] = new ElementConnectorInfo(element, connectors);
             }
 
-            return allConnectors.Values.Where(e => e.Connectors.Any()).ToArray();
+            return allConnectors.Values.Where(e => e.OpenConnectors.Any()).ToArray();
         }
     }
 }

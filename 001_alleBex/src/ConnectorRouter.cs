@@ -355,7 +355,7 @@ namespace alleBex
 
     private (BranchRoute, InsulatedSegment) GetSegmentCandidate(Connector3 run)
     {
-      return (Mortar.Invoke(run), run.GetSegmentAt(CurrentOffset));
+      return (Mortar.Invoke(run), run.FindElement(CurrentOffset));
     }
 
     private bool CheckLeadingEnd(Connector3 run)
@@ -370,7 +370,7 @@ namespace alleBex
 
     private bool CheckActive(Connector3 run)
     {
-      return (run.IsActiveAt(CurrentOffset) ? 1 : 0) == ResourceData.ReadInt32(36148);
+      return (run.IsWithinStartRange(CurrentOffset) ? 1 : 0) == ResourceData.ReadInt32(36148);
     }
 
     private bool CheckCompletedState(Connector3 run)
@@ -385,7 +385,7 @@ namespace alleBex
 
     private bool IsObstructing(Connector3 run)
     {
-      return run.ObstructsAt(CurrentOffset);
+      return run.IsCovered(CurrentOffset);
     }
   }
 }

@@ -173,6 +173,110 @@ namespace alleBex
             return ShowInputBox(parent, image, caption, label, description, keySelected, selectList, defaultAnswer);
         }
 
+        /// <summary>
+        /// Asks the user to pick one of the choices (shown by their texts), starting on
+        /// defaultChoice; cancelling gives cancelValue. The help link is not shown by the input box.
+        /// </summary>
+        public static T ShowChoiceDialog<T>(Dictionary<T, string> choices, IWin32Window owner, Stream icon, string helpUrl, string caption, string prompt, T defaultChoice, T cancelValue)
+        {
+            return ShowChoiceDialog(choices, owner, icon != null ? new System.Drawing.Icon(icon) : null, helpUrl, caption, prompt, defaultChoice, cancelValue);
+        }
+
+        /// <summary>
+        /// As above, for an owner given by its window handle and an icon given as such.
+        /// </summary>
+        public static T ShowChoiceDialog<T>(Dictionary<T, string> choices, IntPtr owner, System.Drawing.Icon icon, string helpUrl, string caption, string prompt, T defaultChoice, T cancelValue)
+        {
+            return ShowChoiceDialog(choices, owner == IntPtr.Zero ? null : new WindowHandleWrapper(owner), icon, helpUrl, caption, prompt, defaultChoice, cancelValue);
+        }
+
+        private static T ShowChoiceDialog<T>(Dictionary<T, string> choices, IWin32Window owner, System.Drawing.Icon icon, string helpUrl, string caption, string prompt, T defaultChoice, T cancelValue)
+        {
+            choices.TryGetValue(defaultChoice, out string selectedText);
+            XtraInputBoxArgs args = new XtraInputBoxArgs(owner, prompt, caption, selectedText);
+            ComboBoxEdit input = new ComboBoxEdit();
+            input.Properties.Items.AddRange(choices.Values.ToArray());
+            input.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            args.Editor = input;
+            args.Showing += (sender, e) =>
+            {
+                e.Form.Text = caption;
+                if (icon != null)
+                {
+                    e.Form.Icon = icon;
+                }
+            };
+            object answer = XtraInputBox.Show(args);
+            if (answer == null)
+            {
+                return cancelValue;
+            }
+            // The chosen text is mapped back to its key; with duplicate texts the first key wins.
+            return choices.Where(pair => pair.Value == (string)answer).Select(pair => pair.Key).DefaultIfEmpty(cancelValue).First();
+        }
+
+        /// <summary>
+        /// The controls the control holds, and with recursive also those they hold, parents before
+        /// their children.
+        /// </summary>
+        public static IEnumerable<Control> GetAllControls(this Control control, bool recursive)
+        {
+            List<Control> controls = new List<Control>();
+            foreach (Control child in control.Controls)
+            {
+                controls.Add(child);
+                if (recursive)
+                {
+                    controls.AddRange(GetAllControls(child, true));
+                }
+            }
+            return controls;
+        }
+
+        /// <summary>
+        /// The colour of a cell value that cannot be taken as it is.
+        /// </summary>
+        public static System.Drawing.Color InvalidValueColor => System.Drawing.Color.Red;
+
+        /// <summary>
+        /// The background of a row that stands for an element of a linked model.
+        /// </summary>
+        public static System.Drawing.Color LinkedElementBackColor => System.Drawing.Color.LightYellow;
+
+        /// <summary>
+        /// The add-in's bars are fixed: the user cannot customize them, move them or switch them
+        /// off from their menu.
+        /// </summary>
+        public static void ConfigureBarManager(BarManager manager)
+        {
+            manager.AllowQuickCustomization = false;
+            manager.AllowShowToolbarsPopup = false;
+            manager.AllowMoveBarOnToolbar = false;
+        }
+
+        /// <summary>
+        /// Whether the Escape key is held down now, for long loops that the user may break off.
+        /// </summary>
+        public static bool IsEscapePressed() => System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.Escape);
+
+        /// <summary>
+        /// The texts of the checked items as the editor joins them: the text split at the editor's
+        /// separator, each part trimmed, empty parts left out.
+        /// </summary>
+        public static IEnumerable<string> ParseCheckedItems(this RepositoryItemCheckedComboBoxEdit item, string text)
+        {
+            return (text ?? "").Split(item.SeparatorChar).Select(part => part.Trim()).Where(part => part.Length > 0);
+        }
+
+        /// <summary>
+        /// The row objects of the view's visible rows, in their visible order; rows of another type
+        /// are left out.
+        /// </summary>
+        public static IEnumerable<T> GetVisibleDataRows<T>(this GridView view) where T : class
+        {
+            return Enumerable.Range(0, view.RowCount).Select(index => view.GetRow(view.GetVisibleRowHandle(index)) as T).Where(row => row != null).ToList();
+        }
+
         public static bool PromptUntilValid(IWin32Window parent, string description, string message, string expectedText = null)
         {
             if (expectedText == null) expectedText = Stubs.No;

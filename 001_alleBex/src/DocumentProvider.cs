@@ -49,6 +49,11 @@ namespace alleBex
 
         public static string SelectByIdCaption => UIResources.SelectByIdCaption;
 
+        /// <summary>
+        /// Brings Revit's main window to the front, so a command posted next acts on it.
+        /// </summary>
+        public static bool ActivateRevitWindow() => NativeMethods.SetForegroundWindow(MainWindowHandle);
+
         public static string RootFolder => ApplicationBase.UserDataFolder;
 
         public static string FolderWarning => Properties.Resources.LibraryFolderWarning;

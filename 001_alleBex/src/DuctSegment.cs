@@ -13,7 +13,7 @@ namespace alleBex
   /// </summary>
   internal sealed class DuctSegment
   {
-    private readonly FabricationPairBuilder mapper;
+    internal readonly FabricationPairBuilder mapper;
 
     private readonly Element element;
 
@@ -87,7 +87,7 @@ namespace alleBex
       {
         return this.cornerConnector;
       }
-      private set
+      internal set
       {
         this.cornerConnector = value;
       }
@@ -112,7 +112,7 @@ namespace alleBex
       {
         return this.intersectionTests;
       }
-      private set
+      internal set
       {
         this.intersectionTests = value;
       }

@@ -19,7 +19,7 @@ namespace alleBex
 
             // The inverted type filter keeps only instances, never types, of mechanical equipment.
             LogicalAndFilter filter = new LogicalAndFilter (new ElementIsElementTypeFilter (true), new ElementCategoryFilter (BuiltInCategory.OST_MechanicalEquipment));
-            List<UpdaterTrigger> triggers = SlotHolder127.Get ().Definition.Triggers;
+            List<UpdaterTrigger> triggers = SlotHolder127.Get ().Configuration.Triggers;
             triggers.AddRange (new [] {
                 new UpdaterTrigger (filter, InstanceHolder11118.Get ()),
                 new UpdaterTrigger (filter, SingletonHolder18.Get ())
@@ -27,8 +27,8 @@ namespace alleBex
 
             // Registration happens after both triggers are added, and enabling happens after
             // registration.
-            SlotHolder127.Get ().Register (DocumentHolder.Instance);
-            SlotHolder127.Get ().Enable (DocumentHolder.Instance);
+            SlotHolder127.Get ().RequestExecution (DocumentHolder.Instance);
+            SlotHolder127.Get ().EnableUpdater ();
             return true;
         }
     }

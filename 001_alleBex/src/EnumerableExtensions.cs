@@ -35,6 +35,34 @@ namespace alleBex {
                 return existing;
         }
         /// <summary>
+        /// The items whose key is shared with another item. With skipNullKeys, items without a key
+        /// are not counted.
+        /// </summary>
+        public static IEnumerable<TSource> Duplicates<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector, bool skipNullKeys) =>
+            source.Where(item => !skipNullKeys || keySelector(item) != null)
+                  .GroupBy(keySelector)
+                  .Where(group => group.Count() > 1)
+                  .SelectMany(group => group);
+        /// <summary>
+        /// True when the sequence holds no item.
+        /// </summary>
+        public static bool None<TSource>(this IEnumerable<TSource> source) => !source.Any();
+        /// <summary>
+        /// True when no item of the sequence meets the condition.
+        /// </summary>
+        public static bool None<TSource>(this IEnumerable<TSource> source, Func<TSource, bool> predicate) => !source.Any(predicate);
+        /// <summary>
+        /// The value stored under the key, or defaultValue when the key is missing; nothing is added.
+        /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue) =>
+            dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+        /// <summary>
+        /// The value stored under the key, or the factory's value for the key when it is missing;
+        /// nothing is added.
+        /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key, Func<TKey, TValue> defaultValueFactory) =>
+            dictionary.TryGetValue(key, out var value) ? value : defaultValueFactory(key);
+        /// <summary>
         /// A null key returns defaultValue instead of throwing.
         /// </summary>
         public static TValue GetOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue) =>

@@ -7,6 +7,11 @@ namespace alleBex;
 /// </summary>
 internal class EventBuilder
 {
+    /// <summary>
+    /// The builder shared by the callers that raise plain named jobs.
+    /// </summary>
+    internal static EventBuilder Instance { get; } = new EventBuilder();
+
     private string name;
 
     private Func<string> transactionGroupName;

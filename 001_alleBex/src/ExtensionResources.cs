@@ -101,5 +101,33 @@ namespace alleBex
         internal static string ParameterValueFormat => GetString("ParameterValueFormat");
 
         internal static string CategoryDisplayName => GetString("CategoryDisplayName");
+
+        internal static string RefreshPropertiesTransactionNameFormat => GetString("RefreshPropertiesTransactionNameFormat");
+
+        internal static string FileLoadErrorFormat => GetString("FileLoadErrorFormat");
+
+        internal static string ParameterBindingFailedText => GetString("ParameterBindingFailedText");
+
+        internal static string LayoutFileErrorTitle => GetString("LayoutFileErrorTitle");
+
+        internal static string OpenSheetsCountFormat => GetString("OpenSheetsCountFormat");
+
+        internal static string PropertiesRefreshedNotice => GetString("PropertiesRefreshedNotice");
+
+        internal static string FirstOrdinal => GetString("FirstOrdinal");
+
+        internal static string SecondOrdinal => GetString("SecondOrdinal");
+
+        internal static string ThirdOrdinal => GetString("ThirdOrdinal");
+
+        internal static string FourthOrdinal => GetString("FourthOrdinal");
+
+        internal static string FifthOrdinal => GetString("FifthOrdinal");
+
+        internal static string SixthOrdinal => GetString("SixthOrdinal");
+
+        internal static string SeventhOrdinal => GetString("SeventhOrdinal");
+
+        internal static string EighthOrdinal => GetString("EighthOrdinal");
     }
 }

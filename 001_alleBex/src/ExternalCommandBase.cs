@@ -31,7 +31,7 @@ namespace alleBex
 
         public abstract Stream IconResource { get; }
 
-        public string CommandName
+        public virtual string CommandName
         {
             get
             {

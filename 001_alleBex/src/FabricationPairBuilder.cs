@@ -369,7 +369,7 @@ namespace alleBex
 			for (int i = ResourceData.ReadInt32(104192); i < sorted.Length; i += ResourceData.ReadInt32(104208))
 			{
 				ElementIntersection current = sorted[i];
-				if (!usedIds.Add(HolderOrchid.Invoke(current).Id))
+				if (!usedIds.Add(HolderOrchid.Invoke(current).ElementKey))
 				{
 					continue;
 				}
@@ -377,7 +377,7 @@ namespace alleBex
 				// The partner is the nearest unused element on the other side. If none is left,
 				// null is yielded, and each element id is claimed only when FirstOrDefault tests
 				// it.
-				yield return candidates.Where((ElementIntersection candidate) => SingletonHolder04311.Invoke(HolderOrchid.Invoke(candidate).Id, HolderOrchid.Invoke(current).Id)).OrderBy((ElementIntersection candidate) => SingletonHolder042.Invoke(SingletonHolder0749.Invoke(line, SingletonHolder0899.Invoke(candidate)))).FirstOrDefault((ElementIntersection candidate) => usedIds.Add(FormBuilder.Invoke(candidate).Id));
+				yield return candidates.Where((ElementIntersection candidate) => SingletonHolder04311.Invoke(HolderOrchid.Invoke(candidate).ElementKey, HolderOrchid.Invoke(current).ElementKey)).OrderBy((ElementIntersection candidate) => SingletonHolder042.Invoke(SingletonHolder0749.Invoke(line, SingletonHolder0899.Invoke(candidate)))).FirstOrDefault((ElementIntersection candidate) => usedIds.Add(FormBuilder.Invoke(candidate).Id));
 			}
 
 			// An intersection is accepted in either orientation: A then B, or the two sides
@@ -757,10 +757,10 @@ namespace alleBex
 			}
 			if (compareAllParameters)
 			{
-				bool flag = FabricationPairBuilder.ParametersMatch(source.Item1, (BuiltInParameter)ResourceData.ReadInt32(104268), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(sourceConnector) ? ResourceData.ReadInt32(104276) : ResourceData.ReadInt32(104272)));
-				bool flag2 = FabricationPairBuilder.ParametersMatch(source.Item1, (BuiltInParameter)ResourceData.ReadInt32(104280), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(sourceConnector) ? ResourceData.ReadInt32(104288) : ResourceData.ReadInt32(104284)));
-				bool flag3 = FabricationPairBuilder.ParametersMatch(target.Item1, (BuiltInParameter)ResourceData.ReadInt32(104292), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(targetConnector) ? ResourceData.ReadInt32(104300) : ResourceData.ReadInt32(104296)));
-				bool flag4 = FabricationPairBuilder.ParametersMatch(target.Item1, (BuiltInParameter)ResourceData.ReadInt32(104304), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(targetConnector) ? ResourceData.ReadInt32(104312) : ResourceData.ReadInt32(104308)));
+				bool flag = FabricationPairBuilder.HasEqualParameters(source.Item1, (BuiltInParameter)ResourceData.ReadInt32(104268), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(sourceConnector) ? ResourceData.ReadInt32(104276) : ResourceData.ReadInt32(104272)));
+				bool flag2 = FabricationPairBuilder.HasEqualParameters(source.Item1, (BuiltInParameter)ResourceData.ReadInt32(104280), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(sourceConnector) ? ResourceData.ReadInt32(104288) : ResourceData.ReadInt32(104284)));
+				bool flag3 = FabricationPairBuilder.HasEqualParameters(target.Item1, (BuiltInParameter)ResourceData.ReadInt32(104292), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(targetConnector) ? ResourceData.ReadInt32(104300) : ResourceData.ReadInt32(104296)));
+				bool flag4 = FabricationPairBuilder.HasEqualParameters(target.Item1, (BuiltInParameter)ResourceData.ReadInt32(104304), (BuiltInParameter)(RevitExtensions2.IsConnectorValid(targetConnector) ? ResourceData.ReadInt32(104312) : ResourceData.ReadInt32(104308)));
 				if (flag & flag2 & flag3 & flag4)
 				{
 					yield return part;

@@ -47,7 +47,7 @@ namespace alleBex
          {
             return angleTolerance;
          }
-         private set
+         internal set
          {
             angleTolerance = value;
          }
@@ -59,7 +59,7 @@ namespace alleBex
          {
             return bend;
          }
-         private set
+         internal set
          {
             bend = value;
          }
@@ -71,7 +71,7 @@ namespace alleBex
          {
             return directionChange;
          }
-         private set
+         internal set
          {
             directionChange = value;
          }
@@ -83,7 +83,7 @@ namespace alleBex
          {
             return ductboard;
          }
-         private set
+         internal set
          {
             ductboard = value;
          }
@@ -95,7 +95,7 @@ namespace alleBex
          {
             return electrical;
          }
-         private set
+         internal set
          {
             electrical = value;
          }
@@ -107,7 +107,7 @@ namespace alleBex
          {
             return endOfLine;
          }
-         private set
+         internal set
          {
             endOfLine = value;
          }
@@ -119,7 +119,7 @@ namespace alleBex
          {
             return equipment;
          }
-         private set
+         internal set
          {
             equipment = value;
          }
@@ -131,7 +131,7 @@ namespace alleBex
          {
             return fitting;
          }
-         private set
+         internal set
          {
             fitting = value;
          }
@@ -143,7 +143,7 @@ namespace alleBex
          {
             return inLine;
          }
-         private set
+         internal set
          {
             inLine = value;
          }
@@ -155,7 +155,7 @@ namespace alleBex
          {
             return offset;
          }
-         private set
+         internal set
          {
             offset = value;
          }
@@ -167,7 +167,7 @@ namespace alleBex
          {
             return ovalDuctwork;
          }
-         private set
+         internal set
          {
             ovalDuctwork = value;
          }
@@ -179,7 +179,7 @@ namespace alleBex
          {
             return pipework;
          }
-         private set
+         internal set
          {
             pipework = value;
          }
@@ -191,7 +191,7 @@ namespace alleBex
          {
             return pTrap;
          }
-         private set
+         internal set
          {
             pTrap = value;
          }
@@ -203,7 +203,7 @@ namespace alleBex
          {
             return rectangularDuctwork;
          }
-         private set
+         internal set
          {
             rectangularDuctwork = value;
          }
@@ -215,7 +215,7 @@ namespace alleBex
          {
             return roundDuctwork;
          }
-         private set
+         internal set
          {
             roundDuctwork = value;
          }
@@ -227,7 +227,7 @@ namespace alleBex
          {
             return shapeChange;
          }
-         private set
+         internal set
          {
             shapeChange = value;
          }
@@ -239,7 +239,7 @@ namespace alleBex
          {
             return standard;
          }
-         private set
+         internal set
          {
             standard = value;
          }
@@ -251,7 +251,7 @@ namespace alleBex
          {
             return straight;
          }
-         private set
+         internal set
          {
             straight = value;
          }
@@ -263,7 +263,7 @@ namespace alleBex
          {
             return structural;
          }
-         private set
+         internal set
          {
             structural = value;
          }
@@ -275,7 +275,7 @@ namespace alleBex
          {
             return support;
          }
-         private set
+         internal set
          {
             support = value;
          }
@@ -287,7 +287,7 @@ namespace alleBex
          {
             return tee;
          }
-         private set
+         internal set
          {
             tee = value;
          }
@@ -299,7 +299,7 @@ namespace alleBex
          {
             return transition;
          }
-         private set
+         internal set
          {
             transition = value;
          }
@@ -311,7 +311,7 @@ namespace alleBex
          {
             return valve;
          }
-         private set
+         internal set
          {
             valve = value;
          }
@@ -323,7 +323,7 @@ namespace alleBex
          {
             return weld;
          }
-         private set
+         internal set
          {
             weld = value;
          }
@@ -335,7 +335,7 @@ namespace alleBex
          {
             return wye;
          }
-         private set
+         internal set
          {
             wye = value;
          }

@@ -643,7 +643,7 @@ namespace alleBex
       {
          if ( CanConnectConnectors( source, anchor, document, commandName ) )
          {
-            return ConnectFittings( source, anchor, document );
+            return ConnectConnectors( source, anchor, document );
          }
 
          return ResourceData.ReadInt32( 33228 ) != 0;
@@ -918,11 +918,11 @@ namespace alleBex
          {
             if ( Owner.CanConnectConnectors( connectors[ResourceData.ReadInt32( 104604 )], AnchorConnector, Document ) )
             {
-               if ( FabricationTransitionConnector.ConnectFittings( connectors[ResourceData.ReadInt32( 104608 )], AnchorConnector, Document ) )
+               if ( FabricationTransitionConnector.ConnectConnectors( connectors[ResourceData.ReadInt32( 104608 )], AnchorConnector, Document ) )
                {
                   if ( Owner.CanConnectConnectors( SourceConnector, connectors[ResourceData.ReadInt32( 104612 )], Document ) )
                   {
-                     return FabricationTransitionConnector.ConnectFittings( SourceConnector, connectors[ResourceData.ReadInt32( 104616 )], Document );
+                     return FabricationTransitionConnector.ConnectConnectors( SourceConnector, connectors[ResourceData.ReadInt32( 104616 )], Document );
                   }
                }
             }

@@ -51,7 +51,7 @@ internal class FamilyBrowserCommand : PromptCommand
         DockablePaneRegistry.GetPaneControl<FamilyBrowserControl>().ResetGridView();
 
         // Matches on LibraryName, not on a family name, and takes the first match only.
-        var currentLibrary = FamilyContentLoader.GetFamilies().FirstOrDefault( f => f.LibraryName == familyName );
+        var currentLibrary = FamilyContentLoader.LoadContentItems().FirstOrDefault( f => f.LibraryName == familyName );
 
         // An unknown name returns Failed without raising an error.
         if ( currentLibrary == null )

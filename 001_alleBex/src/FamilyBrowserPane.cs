@@ -17,6 +17,11 @@ namespace alleBex
             set => _ProvidedPaneId = value;
         }
 
+        /// <summary>
+        /// The pane's id, from the GUID string the application provides (ProvidedPaneId).
+        /// </summary>
+        private static System.Guid FamilyBrowserPaneId => new System.Guid(ProvidedPaneId);
+
         public override string Title => Strings.TITLE;
 
         public override string Label => Resources.DESCRIPTION;

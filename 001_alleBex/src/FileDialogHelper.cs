@@ -102,7 +102,7 @@ internal static class FileDialogHelper
 			application = CreateExcelApplication();
 			workbook = application.CreateItem();
 			worksheet = workbook.GetOrAddChild("", null, null, true);
-			workbook.SaveAs(fileName, FileFormats.SaveFormat.Excel, "");
+			workbook.SaveAs(fileName, FileFormats.SaveFormat.Default, "");
 			return true;
 		}
 		catch (Exception ex)

@@ -29,6 +29,9 @@ namespace alleBex
             set => _libraryName = value; 
         }
         
+        /// <summary>The family file's name; favourites and hot keys are remembered by it.</summary>
+        public string FileName => System.IO.Path.GetFileName(_familyFile ?? string.Empty);
+
         public string FamilyFile 
         {
             get => _familyFile;

@@ -78,6 +78,21 @@ namespace alleBex
             });
         }
 
+        /// <summary>
+        /// Adds a rule that the file the form's data is kept in (looked up when the form is
+        /// validated) can be written: an existing file must not be read only.
+        /// </summary>
+        public FormBindingHandle CreateFileLocationBinding(Func<string> fileLocation)
+        {
+            return AddRule(() =>
+            {
+                string path = fileLocation();
+                return !string.IsNullOrEmpty(path) && System.IO.File.Exists(path) && new System.IO.FileInfo(path).IsReadOnly
+                    ? string.Format("The file {0} is read only.", path)
+                    : null;
+            });
+        }
+
         public FormBindingHandle AddRule(Func<string> validateFunc)
         {
             var p = new ErrorMessageSource(validateFunc);

@@ -26,7 +26,7 @@ namespace alleBex
             InstanceHolder09512.Invoke(this, element);
         }
 
-        private Document Document => this.document;
+        internal Document Document => this.document;
 
         public RevitLinkInstance Link
         {
@@ -34,7 +34,7 @@ namespace alleBex
             {
                 return this.link;
             }
-            private set
+            internal set
             {
                 this.link = value;
             }
@@ -42,7 +42,12 @@ namespace alleBex
 
         public ElementId ElementId => this.elementId;
 
-        private Element ElementValue
+        /// <summary>
+        /// Whether the wrapped element can still be read: it exists and has not been deleted.
+        /// </summary>
+        public bool IsValidObject => this.LinkedElement?.IsValidObject == true;
+
+        internal Element ElementValue
         {
             get
             {

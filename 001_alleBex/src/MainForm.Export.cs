@@ -11,11 +11,11 @@ using Label = alleBex.Core.Revit.Label;
 
 namespace alleBex
 {
-  internal sealed partial class BulkUpdateToolbar<T> where T : new()
+  internal sealed partial class BulkUpdateToolbar<ElementType2> where ElementType2 : new()
   {
     #region Private properties
 
-    private Func<T, bool> OrderRowFilter
+    private Func<ElementType2, bool> OrderRowFilter
     {
       get { return rowFilter; }
       set { rowFilter = value; }
@@ -25,7 +25,7 @@ namespace alleBex
 
     #region Internal Methods
 
-    internal BulkUpdateToolbar<T> WithRowFilter( Func<T, bool> filter )
+    internal BulkUpdateToolbar<ElementType2> WithRowFilter( Func<ElementType2, bool> filter )
     {
       OrderRowFilter = filter;
       return this;
@@ -166,18 +166,18 @@ namespace alleBex
     private void OnCustomColumnSort( object sender, CustomColumnSortEventArgs e )
     {
       var columnInfo = GetColumnInfo( e.Column );
-      var unitCategory = columnInfo.UnitCategory;
+      var unitCategory = columnInfo.UnitType;
       // Columns without a unit category keep the grid's built-in sort.
       if( !unitCategory.HasValue ) return;
 
       var d = Document;
       var newValue = e.Value1 == null
         ? default( double? )
-        : RevitExtensions2.ParseLength( e.Value1.ToString(), d, columnInfo.UnitCategory.Value );
+        : RevitExtensions2.ParseLength( e.Value1.ToString(), d, columnInfo.UnitType.Value );
 
       var oldValue = e.Value2 == null
         ? default( double? )
-        : RevitExtensions2.ParseLength( e.Value2.ToString(), d, columnInfo.UnitCategory.Value );
+        : RevitExtensions2.ParseLength( e.Value2.ToString(), d, columnInfo.UnitType.Value );
 
       // If either side is null or fails to parse, the event is left unhandled and the grid falls
       // back to its default comparison for that pair.

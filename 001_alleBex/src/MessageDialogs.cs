@@ -67,7 +67,7 @@ namespace alleBex
 			//Select the log level depending on the icon type.
 			var level = iconKind == DialogIcon.Error
 				? Logger2.LogLevel.Error
-				: iconKind == DialogIcon.Warning ? Logger2.LogLevel.Warning : Logger2.LogLevel.Info;
+				: iconKind == DialogIcon.Warning ? Logger2.LogLevel.Warn : Logger2.LogLevel.Info;
 
 			// Logging runs before the suppression check, so suppressed messages still leave a log
 			// entry.

@@ -118,7 +118,6 @@ namespace alleBex.Core.Revit.QuickTools.QuicktoolsStartup { }
 namespace alleBex.Core.Revit.Renumber.Commands { }
 namespace alleBex.Core.Revit.Reporting.Elements { }
 namespace alleBex.Core.Revit.Reporting.Extensions { }
-namespace alleBex.Core.Revit.ResourceManager { }
 namespace alleBex.Core.Revit.Resources { }
 namespace alleBex.Core.Revit.RevitCategory { }
 namespace alleBex.Core.Revit.RoutingAssistanceApplication.Library { }
@@ -215,3 +214,4 @@ namespace alleBex.Wpf.Extensions { }
 namespace ee.Ui.Enumerations { }
 namespace ee.Ui.Forms { }
 namespace ee.Ui.Settings { }
+namespace beldaTra.Configuration { }

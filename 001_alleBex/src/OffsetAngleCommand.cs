@@ -33,7 +33,7 @@ namespace alleBex
 
         public override Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(typeof(OffsetAngleCommand).Assembly, "Offset_32.png");
 
-        protected override bool IsAvailable => true;
+        protected override bool IsEnabled => true;
 
         private Autodesk.Revit.DB.View View { get; set; }
 

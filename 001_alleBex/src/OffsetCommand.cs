@@ -137,7 +137,7 @@ namespace alleBex
 
             // The group gathers every transaction of one pick, so a failure on any curve rolls
             // back the curves already moved by that pick.
-            using (TransactionGroup group = new TransactionGroup(doc, Title))
+            using (TransactionGroup group = new TransactionGroup(doc, CommandName))
             {
                 group.Start();
                 bool commit = true;
@@ -180,7 +180,7 @@ namespace alleBex
                             horizontal != ResourceData.ReadDouble(31672) &&
                             vertical != ResourceData.ReadDouble(31680))
                         {
-                            using (Transaction t = new Transaction(doc, Title))
+                            using (Transaction t = new Transaction(doc, CommandName))
                             {
                                 t.Start();
                                 try

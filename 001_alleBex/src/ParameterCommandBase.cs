@@ -24,7 +24,7 @@ namespace alleBex
         {
             get
             {
-                return MessageFormatter.Call(StaticHolder432.Call(), TargetAxis, new RelatedCommand().CommandName);
+                return MessageFormatter.Call(StaticHolder432.Call(), TargetAxis, new AngleSelectionCommand().CommandName);
             }
         }
 
@@ -69,7 +69,7 @@ namespace alleBex
             context.view = ColorizerElementLookup.Invoke(uidocument);
             // The multiplier depends on the check on the active document and feeds into the line
             // offset computed below.
-            var num = ControlExtensions.Check(uidocument) ? ResourceData.ReadInt32(1944) : ResourceData.ReadInt32(1940);
+            var num = ControlExtensions.IsCommandKeyHeld(uidocument) ? ResourceData.ReadInt32(1944) : ResourceData.ReadInt32(1940);
             // The command stops early with a notice when the active view does not pass this check.
             if (!Holder0264.Invoke(ActiveViewAccessor.Invoke(context.document)))
             {

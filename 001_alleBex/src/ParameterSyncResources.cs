@@ -65,6 +65,24 @@ namespace alleBex
 
         /// <summary>The surface pattern name for which a colour rule sets the pattern overrides too.</summary>
         internal static string PatternOverridesName => GetString(nameof(PatternOverridesName));
+
+        internal static string ParameterUpdateEventName => GetString(nameof(ParameterUpdateEventName));
+
+        internal static string CarryOverEventName => GetString(nameof(CarryOverEventName));
+
+        internal static string CarryOverUpdaterName => GetString(nameof(CarryOverUpdaterName));
+
+        internal static string RefreshUpdaterInformation => GetString(nameof(RefreshUpdaterInformation));
+
+        internal static string RefreshUpdaterName => GetString(nameof(RefreshUpdaterName));
+
+        internal static string FabricationPartsUpdaterInformation => GetString(nameof(FabricationPartsUpdaterInformation));
+
+        internal static string FabricationPartsUpdaterName => GetString(nameof(FabricationPartsUpdaterName));
+
+        internal static string UpdaterFailureMessageFormat => GetString(nameof(UpdaterFailureMessageFormat));
+
+        internal static string UpdaterFailureTitle => GetString(nameof(UpdaterFailureTitle));
     
     }
 }

@@ -27,7 +27,7 @@ namespace alleBex
             // Queued parameter tasks pass through the queue filter before they run CopyParameters.
             parameterUpdateEvent = new EventBuilder()
                 .WithName(InstanceHolder0605.Get())
-                .CreateTypedBuilder<ParameterTask>(task => task.CopyParameters())
+                .CreateTypedBuilder<ParameterTask>(task => task.Execute())
                 .WithQueueFilter((queuedTasks, task) => Catalog.Get());
             carryOverPropertyEvent = new EventBuilder()
                 .WithName(SingletonHolder792.Get())
@@ -39,9 +39,9 @@ namespace alleBex
 
         public static TypedEventBuilder<ParameterTask> ParameterUpdateEvent => parameterUpdateEvent;
 
-        private static ExecutionFailureUpdater CarryOverPropertyUpdater { get; set; }
+        internal static ExecutionFailureUpdater CarryOverPropertyUpdater { get; set; }
 
-        private static TypedEventBuilder<ParameterCopyTask> CarryOverPropertyEvent => carryOverPropertyEvent;
+        internal static TypedEventBuilder<ParameterCopyTask> CarryOverPropertyEvent => carryOverPropertyEvent;
         #endregion
 
         #region Startup

@@ -75,7 +75,7 @@ namespace alleBex
             PowerShellTestRule powerShellRule;
             // When settings are skipped, the rule from the previous run (or the default) is reused
             // without showing the dialog.
-            if (!ControlExtensions.ShouldSkipSettings(uIDocument))
+            if (!ControlExtensions.IsCommandKeyHeld(uIDocument))
             {
                 powerShellRule = TestRule;
 

@@ -1,3 +1,4 @@
+using alleBex.Core.Revit;
 using alleBex.Core.Revit.ProductInfo;
 
 namespace alleBex
@@ -8,9 +9,9 @@ namespace alleBex
     internal static class ProductInfoProvider
     {
         /// <summary>
-        /// The product's notification defaults: automatic checks on, every ten hours, normal
-        /// notifications not in popups.
+        /// The notification settings stored in the user's settings, or the defaults (automatic
+        /// checks on, every ten hours, normal notifications not in popups) while none are loaded.
         /// </summary>
-        internal static NotificationInfo GetNotificationInfo() => new NotificationInfo();
+        internal static NotificationInfo GetNotificationInfo() => GlobalUserSettingsDataBase.Get()?.NotificationInfo ?? new NotificationInfo();
     }
 }

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using DevExpress.XtraEditors;
 using alleBex.Core.Revit;
-using alleBex.Core.Revit.ResourceManager;
 using alleBex.Core.Revit.UI;
 using Timer = System.Windows.Forms.Timer;
 

@@ -39,6 +39,92 @@ namespace alleBex
             return (IEnumerable<Element>)(assembly == null ? null : (ToElements(Holder1192.Apply(assembly), SingletonHolder0246.Invoke(assembly)))) ?? (Array.Empty<Element>());
         }
 
+        /// <summary>
+        /// The elements that belong to the element: the family instances nested in it (when
+        /// asked) and the elements that depend on it, such as those it hosts (when asked).
+        /// </summary>
+        public static IEnumerable<Element> GetNestedElements(this Element element, bool includeSubComponents, bool includeDependents)
+        {
+            Document document = element.Document;
+            HashSet<ElementId> ids = new HashSet<ElementId>();
+            if (includeSubComponents && element is FamilyInstance instance)
+            {
+                ids.UnionWith(instance.GetSubComponentIds());
+            }
+            if (includeDependents)
+            {
+                ids.UnionWith(element.GetDependentElements(null).Where(id => id != element.Id));
+            }
+            return ids.Select(document.GetElement).Where(child => child != null).ToList();
+        }
+
+        /// <summary>
+        /// The members of a group. A member that is itself a group is replaced by its own members
+        /// when recursive is set, and is kept as well when includeSubGroups is set. An element that
+        /// is no group has no members.
+        /// </summary>
+        public static IEnumerable<Element> GetGroupMembers(this Element group, bool recursive, bool includeSubGroups)
+        {
+            List<Element> members = new List<Element>();
+            if (group is Group container)
+            {
+                foreach (Element member in container.GetMemberIds().Select(group.Document.GetElement).Where(member => member != null))
+                {
+                    if (member is Group && recursive)
+                    {
+                        if (includeSubGroups)
+                        {
+                            members.Add(member);
+                        }
+                        members.AddRange(GetGroupMembers(member, true, includeSubGroups));
+                    }
+                    else
+                    {
+                        members.Add(member);
+                    }
+                }
+            }
+            return members;
+        }
+
+        /// <summary>
+        /// The names of the parameters the elements of the categories have: their instance
+        /// parameters and, when the scope takes them, the parameters of their types. Read-only
+        /// parameters are left out unless the scope takes them, as are those the filter (when
+        /// given) refuses. Each name is given once; sorted when asked.
+        /// </summary>
+        public static IEnumerable<string> GetParameterNames(this Document document, IEnumerable<BuiltInCategory> categories, Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope scope, bool sorted, Func<Parameter, bool> filter)
+        {
+            HashSet<BuiltInCategory> wanted = new HashSet<BuiltInCategory>(categories ?? Enumerable.Empty<BuiltInCategory>());
+            List<Element> instances = new FilteredElementCollector(document).WhereElementIsNotElementType()
+                .Where(element => element.Category != null && wanted.Contains((BuiltInCategory)element.Category.Id.Value))
+                .ToList();
+            List<Element> owners = new List<Element>();
+            if (scope.HasFlag(Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope.Instance))
+            {
+                owners.AddRange(instances);
+            }
+            if (scope.HasFlag(Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope.Type))
+            {
+                owners.AddRange(instances.Select(element => element.GetTypeId()).Distinct().Select(document.GetElement).Where(type => type != null));
+            }
+            bool readOnly = scope.HasFlag(Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope.ReadOnly);
+            IEnumerable<string> names = owners
+                .SelectMany(element => element.Parameters.Cast<Parameter>())
+                .Where(parameter => readOnly || !parameter.IsReadOnly)
+                .Where(parameter => filter == null || filter(parameter))
+                .Select(parameter => parameter.Definition.Name)
+                .Distinct();
+            return sorted ? names.OrderBy(name => name, StringComparer.CurrentCultureIgnoreCase).ToList() : names.ToList();
+        }
+
+        /// <summary>
+        /// The built-in parameters' names, each mapped to its numeric id as text (the form by which
+        /// a built-in parameter is named in a template).
+        /// </summary>
+        public static Dictionary<string, string> BuiltInParameterNames { get; } =
+            Enum.GetNames(typeof(BuiltInParameter)).Distinct().ToDictionary(name => name, name => ((int)(BuiltInParameter)Enum.Parse(typeof(BuiltInParameter), name)).ToString());
+
         public static string SubstituteText(this string text, string replacement)
         {
             return StringExtensions.SplitJoin(text, SingletonHolder12112.Apply(StringResource.ReadString(297947)), replacement);

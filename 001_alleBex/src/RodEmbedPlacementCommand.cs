@@ -42,7 +42,7 @@ namespace alleBex
             var hangerConfig = RevitConfigurationExtensions.LoadConfiguration<HangerConfigurationData>(document);
             // Hanger configuration without rod embed data cannot supply any families, so the
             // command stops early.
-            if (hangerConfig.RodEmbeds == null)
+            if (hangerConfig.RodEmbed == null)
             {
                 Dialogs.ShowWarning("No rod embed data has been configured for this project.", "Rod Embeds");
 
@@ -59,7 +59,7 @@ namespace alleBex
             var dialogResult = new ProgressTrackerDialog()
                 .SetTitle("Insert Tools")
                 .SetProgressValue(hangers.Length)
-                .Run(dialog => RevitExtensions2.SafeTransaction(document, CommandName, () =>
+                .Run(dialog => RevitExtensions2.Transact(document, CommandName, () =>
                 {
                     if (!PlaceRodEmbeds(document, hangerConfig, rodEmbedConfig, hangers, dialog))
                     {
@@ -86,21 +86,21 @@ namespace alleBex
                 try
                 {
                     var loadResult = new FamilyLoadResult();
-                    ISet<ElementId> symbolIds = RevitExtensions2.LoadFamily(document, data.FamilyName, data.FamilyPath, true, loadResult).GetFamilySymbolIds();
+                    ISet<ElementId> symbolIds = RevitExtensions2.LoadFamilyIfNeeded(document, data.FamilyName, data.FamilyFilePath, true, loadResult).GetFamilySymbolIds();
                     FamilySymbol symbol = symbolIds
                         .Select(id => document.GetElement(id) as FamilySymbol)
-                        .FirstOrDefault(familySymbol => string.Equals(familySymbol != null ? familySymbol.Name : null, data.TypeName));
+                        .FirstOrDefault(familySymbol => string.Equals(familySymbol != null ? familySymbol.Name : null, data.FamilyTypeName));
                     if (symbol == null)
                     {
                         // Missing files are collected and reported together after all sizes are
                         // processed. Other lookup failures are only logged.
                         if (loadResult.FileNotFound)
                         {
-                            missingFamilyNames.Add(data.FamilyPath);
+                            missingFamilyNames.Add(data.FamilyFilePath);
                         }
                         else
                         {
-                            Logger.Instance.Warning(string.Concat(StringResource.ReadString(382080), data.FamilyName, StringResource.ReadString(105865), data.TypeName));
+                            Logger2.Instance.LogWarn(string.Concat(StringResource.ReadString(382080), data.FamilyName, StringResource.ReadString(105865), data.FamilyTypeName));
                         }
                     }
                     else if (!symbol.IsActive)
@@ -115,7 +115,7 @@ namespace alleBex
                 {
                     // Any load failure is rethrown with the family, type and path added, which
                     // ends the placement run.
-                    throw new Exception(string.Concat(string.Format("Unable to load family '{0}' type '{1}' from '{2}'.", data.FamilyName, data.TypeName, data.FamilyPath), StringResource.ReadString(1973), ex.Message));
+                    throw new Exception(string.Concat(string.Format("Unable to load family '{0}' type '{1}' from '{2}'.", data.FamilyName, data.FamilyTypeName, data.FamilyFilePath), StringResource.ReadString(1973), ex.Message));
                 }
             }
 
@@ -133,9 +133,9 @@ namespace alleBex
                     // structure type, or a lookup made without a structure, matches too but sorts
                     // after exact matches.
                     return candidates
-                        .Where(candidate => string.Equals(familyName, candidate.Item1.StructureTypeName)
-                            || EnumerableExtensions.IsIn(RodEmbedData.AnyStructureType, new[] { familyName, candidate.Item1.StructureTypeName }))
-                        .OrderBy(candidate => string.Equals(candidate.Item1.StructureTypeName, RodEmbedData.AnyStructureType) ? 1 : 0)
+                        .Where(candidate => string.Equals(familyName, candidate.Item1.DeckType)
+                            || EnumerableExtensions.IsIn(RodEmbedData.AnyStructureType, new[] { familyName, candidate.Item1.DeckType }))
+                        .OrderBy(candidate => string.Equals(candidate.Item1.DeckType, RodEmbedData.AnyStructureType) ? 1 : 0)
                         .FirstOrDefault();
                 }
 
@@ -148,12 +148,12 @@ namespace alleBex
             {
                 // Only the first mapping for each rod size is used. If there is no mapping the
                 // name is null, and only embeds whose insert name is also null match.
-                string structureName = rodEmbedConfig.StructureInsertMappings
-                    .Where(mapping => mapping.RodSize == rodSize)
-                    .Select(mapping => mapping.InsertName)
+                string structureName = rodEmbedConfig.RodEmbedStructureInsertMappings
+                    .Where(mapping => mapping.EmbedRodSize == rodSize)
+                    .Select(mapping => mapping.RodEmbedDataName)
                     .FirstOrDefault();
-                IEnumerable<RodEmbedData> rodEmbeds = hangerConfig.RodEmbeds
-                    .Where(data => string.Equals(data.InsertName, structureName))
+                IEnumerable<RodEmbedData> rodEmbeds = hangerConfig.RodEmbed
+                    .Where(data => string.Equals(data.Name, structureName))
                     .Where(data => data.RodSize == rodSize);
                 if (rodEmbeds.Any())
                 {
@@ -193,13 +193,13 @@ namespace alleBex
                     continue;
                 }
 
-                if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.AttachToStructure && !rodInfo.IsAttachedToStructure)
+                if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.Structure && !rodInfo.IsAttachedToStructure)
                 {
                     rodInfo.CanRodsBeHosted = true;
                     rodInfo.AttachToStructure();
                     if (!rodInfo.IsAttachedToStructure)
                     {
-                        Logger.Instance.Warning(string.Format(StringResource.ReadString(282563), part.Id));
+                        Logger2.Instance.LogWarn(string.Format(StringResource.ReadString(282563), part.Id));
                         failedHangerIds.Add(part.Id);
                         continue;
                     }
@@ -216,7 +216,7 @@ namespace alleBex
                     LinkElementId hostId = null;
                     // Hosts are only looked up in attach mode. Every other mode selects an embed
                     // as if no structure were present.
-                    if (rodInfo.IsAttachedToStructure && rodEmbedConfig.ExtendRodOption == ExtendRodOptions.AttachToStructure)
+                    if (rodInfo.IsAttachedToStructure && rodEmbedConfig.ExtendRodOption == ExtendRodOptions.Structure)
                     {
                         hostId = rodInfo.GetRodHostElementId(rodIndex);
                     }
@@ -256,34 +256,34 @@ namespace alleBex
                         // Zero lengths mean the rod gets no embed allowance and rounding is
                         // skipped, because the increment check below fails.
                         var defaultRodEmbed = new RodEmbedData();
-                        defaultRodEmbed.EmbedLength = 0.0;
-                        defaultRodEmbed.RodLengthIncrement = 0.0;
+                        defaultRodEmbed.EmbedDepth = 0.0;
+                        defaultRodEmbed.RodLengthRounding = 0.0;
                         rodEmbed = defaultRodEmbed;
                     }
 
                     XYZ rodEnd = rodInfo.GetRodEndPosition(rodIndex);
                     double extension = 0.0;
-                    if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.ToReferencePlane)
+                    if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.ReferencePlane)
                     {
-                        var referencePlane = document.GetElement(rodEmbedConfig.ReferencePlaneId) as ReferencePlane;
+                        var referencePlane = document.GetElement(rodEmbedConfig.SelectedReferencePlaneId) as ReferencePlane;
                         // The plane is sampled at the rod's XY with Z zero, and the rod end height
                         // is subtracted. This gives the signed distance the rod must grow to reach
                         // the plane.
                         extension = RevitExtensions2.GetPlaneDistance(referencePlane.GetPlane(), new XYZ(rodEnd.X, rodEnd.Y, 0.0)) - rodEnd.Z;
                     }
-                    else if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.FixedExtension)
+                    else if (rodEmbedConfig.ExtendRodOption == ExtendRodOptions.AdjustLength)
                     {
-                        extension = rodEmbedConfig.FixedExtension;
+                        extension = rodEmbedConfig.ManualAdjustLength;
                     }
 
-                    if (rodEmbedConfig.IncludeEmbedLength)
+                    if (rodEmbedConfig.UseEmbedDepth)
                     {
-                        extension += rodEmbed.EmbedLength;
+                        extension += rodEmbed.EmbedDepth;
                     }
 
                     double newExtension = extension;
                     double currentExtension = rodInfo.GetRodStructureExtension(rodIndex);
-                    if (rodEmbedConfig.RoundToIncrement && !NumericExtensions.IsAlmostEqual(rodEmbed.RodLengthIncrement, 0.0, null))
+                    if (rodEmbedConfig.UseRounding && !NumericExtensions.IsAlmostEqual(rodEmbed.RodLengthRounding, 0.0, null))
                     {
                         // The base length is the dimension value minus the extension already
                         // applied, so existing extensions are not counted twice when rounding.
@@ -292,13 +292,13 @@ namespace alleBex
                         // multiple of the increment and keeps only the extension part. For
                         // example, base 2.3, extension 0.5 and increment 0.5 give ceil(2.8 / 0.5)
                         // * 0.5 = 3.0, so newExtension = 0.7.
-                        newExtension = Math.Ceiling((baseLength + extension) / rodEmbed.RodLengthIncrement) * rodEmbed.RodLengthIncrement - baseLength;
+                        newExtension = Math.Ceiling((baseLength + extension) / rodEmbed.RodLengthRounding) * rodEmbed.RodLengthRounding - baseLength;
                     }
 
                     if (!NumericExtensions.IsAlmostEqual(newExtension, 0.0, NumericExtensions.Tolerance))
                     {
                         ExtendRodOptions extendOption = rodEmbedConfig.ExtendRodOption;
-                        if (extendOption == ExtendRodOptions.AttachToStructure)
+                        if (extendOption == ExtendRodOptions.Structure)
                         {
                             // Any existing structure extension is cleared first, so the new value
                             // is applied starting from zero.
@@ -309,7 +309,7 @@ namespace alleBex
 
                             rodInfo.SetRodStructureExtension(rodIndex, newExtension);
                         }
-                        else if (extendOption == ExtendRodOptions.ToReferencePlane || extendOption == ExtendRodOptions.FixedExtension)
+                        else if (extendOption == ExtendRodOptions.ReferencePlane || extendOption == ExtendRodOptions.AdjustLength)
                         {
                             double rodLength = rodInfo.GetRodLength(rodIndex) + newExtension;
                             // Tiny negative values within tolerance are floating-point noise and

@@ -28,7 +28,7 @@ namespace alleBex
         /// <summary>
         /// Yields one element per segment, so an element spanning several segments repeats.
         /// </summary>
-        public IEnumerable<Element> GetElements() => EnumerateRunItems().Select(r => r.Element);
+        public IEnumerable<Element> GetElements() => EnumerateRunItems().Select(r => r.RevitElement);
         public IEnumerable<InsulatedSegment> EnumerateRunItems() => Runs.SelectMany(t => t.Elements);
     }
 }

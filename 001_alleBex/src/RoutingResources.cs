@@ -64,5 +64,165 @@ namespace alleBex
         internal static string SpacingInvalidValueMessage => Get("SpacingInvalidValueMessage");
 
         internal static string SpacingInvalidRoundingMessage => Get("SpacingInvalidRoundingMessage");
+    
+
+        internal static string PairBuilderBankSizeMismatchMessage => Get("PairBuilderBankSizeMismatchMessage");
+
+        internal static string PairBuilderConnectingMessage => Get("PairBuilderConnectingMessage");
+
+        internal static string PairBuilderConfirmDifferentReferenceMessage => Get("PairBuilderConfirmDifferentReferenceMessage");
+
+        internal static string PairBuilderNoIntersectionMessage => Get("PairBuilderNoIntersectionMessage");
+
+        internal static string PairBuilderNoElbowMessage => Get("PairBuilderNoElbowMessage");
+
+        internal static string PairBuilderElbowFailedFormat => Get("PairBuilderElbowFailedFormat");
+    
+
+        internal static string ConnectorJoinButtonText => Get("ConnectorJoinButtonText");
+
+        internal static string ConnectorJoinDisplayName => Get("ConnectorJoinDisplayName");
+
+        internal static string ConnectorJoinHelpUrl => Get("ConnectorJoinHelpUrl");
+
+        internal static string ConnectorJoinPickElementsPrompt => Get("ConnectorJoinPickElementsPrompt");
+
+        internal static string ConnectorJoinPickFirstPrompt => Get("ConnectorJoinPickFirstPrompt");
+
+        internal static string ConnectorJoinPickSecondPrompt => Get("ConnectorJoinPickSecondPrompt");
+
+        internal static string ConnectorJoinNoRunMessage => Get("ConnectorJoinNoRunMessage");
+
+        internal static string ConnectorJoinNoTraceMessage => Get("ConnectorJoinNoTraceMessage");
+
+        internal static string ConnectorJoinFailedMessage => Get("ConnectorJoinFailedMessage");
+
+        internal static string ConnectorJoinCommandFailedFormat => Get("ConnectorJoinCommandFailedFormat");
+
+        internal static string ConnectorJoinNoPathMessage => Get("ConnectorJoinNoPathMessage");
+
+        internal static string ConnectorJoinNoIntersectionMessage => Get("ConnectorJoinNoIntersectionMessage");
+
+        internal static string ConnectorJoinConfirmMessage => Get("ConnectorJoinConfirmMessage");
+
+        internal static string ConnectorJoin2ButtonText => Get("ConnectorJoin2ButtonText");
+
+        internal static string ConnectorJoin2ToolTip => Get("ConnectorJoin2ToolTip");
+
+        internal static string ConnectorJoin2CommandName => Get("ConnectorJoin2CommandName");
+
+        internal static string ConnectorJoin2PickElementsPrompt => Get("ConnectorJoin2PickElementsPrompt");
+
+        internal static string ConnectorJoin2SummaryFormat => Get("ConnectorJoin2SummaryFormat");
+    
+
+        internal static string TransitionMoveFailedMessage => Get("TransitionMoveFailedMessage");
+
+        internal static string TransitionMoveFailedCaption => Get("TransitionMoveFailedCaption");
+
+        internal static string TransitionPickConnectorPrompt => Get("TransitionPickConnectorPrompt");
+
+        internal static string TransitionPartIdFailedFormat => Get("TransitionPartIdFailedFormat");
+
+        internal static string TransitionPartIdCaptionFormat => Get("TransitionPartIdCaptionFormat");
+
+        internal static string TransitionNoConnectorMessage => Get("TransitionNoConnectorMessage");
+
+        internal static string TransitionNoTransitionMessage => Get("TransitionNoTransitionMessage");
+
+        internal static string TransitionNoTransitionCaption => Get("TransitionNoTransitionCaption");
+
+        internal static string TransitionPickPointPrompt => Get("TransitionPickPointPrompt");
+    
+
+        internal static string ConnectorPairButtonText => Get("ConnectorPairButtonText");
+
+        internal static string ConnectorPairLongDescription => Get("ConnectorPairLongDescription");
+
+        internal static string ConnectorPairCategory => Get("ConnectorPairCategory");
+
+        internal static string ConnectorPairPickElementsPrompt => Get("ConnectorPairPickElementsPrompt");
+
+        internal static string ConnectorPairPickTargetPrompt => Get("ConnectorPairPickTargetPrompt");
+
+        internal static string ConnectorPairPickNextPrompt => Get("ConnectorPairPickNextPrompt");
+    
+
+        internal static string ConnectorLinkButtonText => Get("ConnectorLinkButtonText");
+
+        internal static string ConnectorLinkToolTip => Get("ConnectorLinkToolTip");
+
+        internal static string ConnectorLinkCommandName => Get("ConnectorLinkCommandName");
+
+        internal static string ConnectorLinkFirstPrompt => Get("ConnectorLinkFirstPrompt");
+
+        internal static string ConnectorLinkSecondPrompt => Get("ConnectorLinkSecondPrompt");
+
+        internal static string ConnectorLinkNoPathMessage => Get("ConnectorLinkNoPathMessage");
+
+        internal static string ConnectorLinkNoConnectorMessage => Get("ConnectorLinkNoConnectorMessage");
+
+        internal static string ConnectorLinkCountMismatchMessage => Get("ConnectorLinkCountMismatchMessage");
+
+        internal static string ConnectorLinkPickElementsPrompt => Get("ConnectorLinkPickElementsPrompt");
+
+        internal static string ConnectorLinkPickSecondPrompt => Get("ConnectorLinkPickSecondPrompt");
+
+        internal static string ConnectorLinkConfirmTransitionMessage => Get("ConnectorLinkConfirmTransitionMessage");
+
+        internal static string ConnectorLinkConfirmTransitionCaption => Get("ConnectorLinkConfirmTransitionCaption");
+
+        internal static string ConnectorLinkTransactionFailedFormat => Get("ConnectorLinkTransactionFailedFormat");
+
+        internal static string TrimExtendButtonText => Get("TrimExtendButtonText");
+
+        internal static string TrimExtendLongDescription => Get("TrimExtendLongDescription");
+
+        internal static string TrimExtendNoticeMessage => Get("TrimExtendNoticeMessage");
+
+        internal static string TrimExtendNoticeTitle => Get("TrimExtendNoticeTitle");
+
+        internal static string TrimExtendStartConnectorPrompt => Get("TrimExtendStartConnectorPrompt");
+
+        internal static string TrimExtendEndConnectorPrompt => Get("TrimExtendEndConnectorPrompt");
+
+        internal static string TrimExtendStartElementsPrompt => Get("TrimExtendStartElementsPrompt");
+
+        internal static string TrimExtendEndElementsPrompt => Get("TrimExtendEndElementsPrompt");
+
+        internal static string ConnectorSelectionButtonText => Get("ConnectorSelectionButtonText");
+
+        internal static string ConnectorSelectionDisplayName => Get("ConnectorSelectionDisplayName");
+
+        internal static string ConnectorSelectionHelpUrl => Get("ConnectorSelectionHelpUrl");
+
+        internal static string ConnectorSelectionPickConnectorPrompt => Get("ConnectorSelectionPickConnectorPrompt");
+
+        internal static string ConnectorSelectionPickElementsPrompt => Get("ConnectorSelectionPickElementsPrompt");
+
+        internal static string FabricationConnectButtonText => Get("FabricationConnectButtonText");
+
+        internal static string FabricationConnectDisplayName => Get("FabricationConnectDisplayName");
+
+        internal static string FabricationConnectSourcePrompt => Get("FabricationConnectSourcePrompt");
+
+        internal static string FabricationConnectTargetPrompt => Get("FabricationConnectTargetPrompt");
+
+        internal static string OffsetAngleNoElementMessage => Get("OffsetAngleNoElementMessage");
+
+        internal static string OffsetAngleFailedMessage => Get("OffsetAngleFailedMessage");
+    
+
+        internal static string AlignmentFailedMessage => Get("AlignmentFailedMessage");
+
+        internal static string AlignmentIncompleteMessage => Get("AlignmentIncompleteMessage");
+
+        internal static string ConnectorSelection2DisplayName => Get("ConnectorSelection2DisplayName");
+
+        internal static string AngleSelectionButtonText => Get("AngleSelectionButtonText");
+
+        internal static string AngleSelectionDisplayName => Get("AngleSelectionDisplayName");
+
+        internal static string AngleSelectionHelpUrl => Get("AngleSelectionHelpUrl");
     }
 }

@@ -66,7 +66,7 @@ namespace alleBex
 			{
 				return ordered;
 			}
-			private set
+			internal set
 			{
 				ordered = value;
 			}
@@ -78,7 +78,7 @@ namespace alleBex
 			{
 				return areaInformation;
 			}
-			private set
+			internal set
 			{
 				areaInformation = value;
 			}
@@ -90,7 +90,7 @@ namespace alleBex
 			{
 				return insulatedAreaInformation;
 			}
-			private set
+			internal set
 			{
 				insulatedAreaInformation = value;
 			}
@@ -102,7 +102,7 @@ namespace alleBex
 			{
 				return plane;
 			}
-			private set
+			internal set
 			{
 				plane = value;
 			}

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-using Autodesk.Revit.DB;
+
 
 using alleBex.Core.Revit.Settings;
 
@@ -23,6 +23,6 @@ namespace alleBex
         {
         }
 
-        internal SelectionConfigurationDataBase GetConfiguration(Document document) => ConfigureSelectionCommand.GetConfigurationData(document);
+        internal SelectionConfigurationDataBase GetConfiguration(Autodesk.Revit.DB.Document document) => ConfigureSelectionCommand.GetConfigurationData(document);
     }
 }

@@ -21,22 +21,22 @@ namespace alleBex
 
                 // Lists two to seven are replayed for every outer item, so they are memoized
                 // rather than re-read.
-                using (DisposableCaster.TryCast(memo2 = SequenceConverter.Memoize(Source2)))
-                using (DisposableCaster.TryCast(memo3 = SequenceConverter.Memoize(Source3)))
-                using (DisposableCaster.TryCast(memo4 = SequenceConverter.Memoize(Source4)))
-                using (DisposableCaster.TryCast(memo5 = SequenceConverter.Memoize(Source5)))
-                using (DisposableCaster.TryCast(memo6 = SequenceConverter.Memoize(Source6)))
-                using (DisposableCaster.TryCast(memo7 = SequenceConverter.Memoize(Source7)))
+                using (DisposableCaster.TryCast(memo2 = SequenceConverter.Memoize(First)))
+                using (DisposableCaster.TryCast(memo3 = SequenceConverter.Memoize(Second)))
+                using (DisposableCaster.TryCast(memo4 = SequenceConverter.Memoize(Third)))
+                using (DisposableCaster.TryCast(memo5 = SequenceConverter.Memoize(Fourth)))
+                using (DisposableCaster.TryCast(memo6 = SequenceConverter.Memoize(Sixth)))
+                using (DisposableCaster.TryCast(memo7 = SequenceConverter.Memoize(Seventh)))
                 {
-                    // Source1 is walked once; the last list varies fastest.
-                    foreach (var item1 in Source1)
+                    // Fifth is walked once; the last list varies fastest.
+                    foreach (var item1 in Fifth)
                     foreach (var item2 in memo2)
                     foreach (var item3 in memo3)
                     foreach (var item4 in memo4)
                     foreach (var item5 in memo5)
                     foreach (var item6 in memo6)
                     foreach (var item7 in memo7)
-                        yield return Combiner(item1, item2, item3, item4, item5, item6, item7);
+                        yield return resultSelector(item1, item2, item3, item4, item5, item6, item7);
                 }
             }
         }

@@ -57,7 +57,7 @@ namespace alleBex
                             this.thirdSequence = AsyncHelpers.Memoize<TThird>(owner.Third);
                             this.thirdSequenceScope = DisposableCaster.TryCast(this.thirdSequence);
                             state = ResourceData.ReadInt32(126000);
-                            this.firstEnumerator = owner.Source.GetEnumerator();
+                            this.firstEnumerator = owner.Fifth.GetEnumerator();
                             state = ResourceData.ReadInt32(126004);
                             level = 1;
                         }
@@ -77,7 +77,7 @@ namespace alleBex
                                     // because the generic parameters and the levels are offset by
                                     // one. item1 comes from Source and item4 from the Third
                                     // sequence.
-                                    this.current = owner.ResultSelector(this.item1, this.item2, this.item3, item4);
+                                    this.current = owner.resultSelector(this.item1, this.item2, this.item3, item4);
                                     state = ResourceData.ReadInt32(126020);
                                     result = ResourceData.ReadInt32(126024) != 0;
                                     completed = true;

@@ -809,5 +809,241 @@ namespace alleBex
                 }
             }
         }
+        /// <summary>
+        /// The ordinal words the argument errors of the zips name a sequence by ("first",
+        /// "second" and so on), read from the resources.
+        /// </summary>
+        private static readonly string[] OrdinalNames =
+        {
+            ExtensionResources.FirstOrdinal,
+            ExtensionResources.SecondOrdinal,
+            ExtensionResources.ThirdOrdinal,
+            ExtensionResources.FourthOrdinal,
+            ExtensionResources.FifthOrdinal,
+            ExtensionResources.SixthOrdinal,
+            ExtensionResources.SeventhOrdinal,
+            ExtensionResources.EighthOrdinal,
+        };
+
+        /// <summary>
+        /// Runs the action on every item, in order.
+        /// </summary>
+        public static void ForEach<T>(IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// Every node below node (not node itself), parents before their children, as selector
+        /// gives the direct children of each.
+        /// </summary>
+        public static IEnumerable<T> IterateAllNodes<T>(T node, Func<T, IEnumerable<T>> selector)
+        {
+            Stack<IEnumerator<T>> stack = new Stack<IEnumerator<T>>();
+            stack.Push((selector(node) ?? Enumerable.Empty<T>()).GetEnumerator());
+            try
+            {
+                while (stack.Count > 0)
+                {
+                    IEnumerator<T> children = stack.Peek();
+                    if (!children.MoveNext())
+                    {
+                        stack.Pop().Dispose();
+                        continue;
+                    }
+                    T child = children.Current;
+                    yield return child;
+                    stack.Push((selector(child) ?? Enumerable.Empty<T>()).GetEnumerator());
+                }
+            }
+            finally
+            {
+                while (stack.Count > 0)
+                {
+                    stack.Pop().Dispose();
+                }
+            }
+        }
+
+        public static IOrderedEnumerable<T> SortBy<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector) => source.OrderBy(keySelector);
+
+        public static IOrderedEnumerable<T> OrderByKey<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector) => source.OrderBy(keySelector);
+
+        /// <summary>
+        /// The first item, or the default value when there is none.
+        /// </summary>
+        public static T FirstItem<T>(IEnumerable<T> source) => source.FirstOrDefault();
+
+        public static string JoinText(IEnumerable<string> values, string separator) => string.Join(separator, values);
+
+        public static string JoinShort(IEnumerable<string> values, string separator) => string.Join(separator, values);
+
+        public static string JoinToString<T>(IEnumerable<T> values, string separator) => string.Join(separator, values);
+
+        /// <summary>
+        /// Pairs each item with its position.
+        /// </summary>
+        private static IEnumerable<KeyValuePair<int, T>> IndexItems<T>(IEnumerable<T> items) =>
+            items.Select((item, index) => new KeyValuePair<int, T>(index, item));
+
+        /// <summary>
+        /// Inserts item into the ascending list, which keeps at most count items, and returns
+        /// where it went; null when the list is full and the item ranks after its last item.
+        /// </summary>
+        private static int? InsertSorted<T>(List<T> list, T item, IComparer<T> comparer, int count)
+        {
+            comparer = comparer ?? Comparer<T>.Default;
+            int index = list.BinarySearch(item, comparer);
+            if (index < 0)
+            {
+                index = ~index;
+            }
+            else
+            {
+                // Equal items keep their arrival order: the new one goes after them.
+                while (index < list.Count && comparer.Compare(list[index], item) == 0)
+                {
+                    index++;
+                }
+            }
+            if (index >= count)
+            {
+                return null;
+            }
+            if (list.Count == count)
+            {
+                list.RemoveAt(count - 1);
+            }
+            list.Insert(index, item);
+            return index;
+        }
+
+        /// <summary>
+        /// Every subset of exactly size items, each in the order of the buffer.
+        /// </summary>
+        private static IEnumerable<IList<T>> Subsets<T>(IList<T> buffer, int size)
+        {
+            int[] indexes = Enumerable.Range(0, size).ToArray();
+            while (true)
+            {
+                yield return indexes.Select(index => buffer[index]).ToList();
+                int position = size - 1;
+                while (position >= 0 && indexes[position] == buffer.Count - size + position)
+                {
+                    position--;
+                }
+                if (position < 0)
+                {
+                    yield break;
+                }
+                indexes[position]++;
+                for (int next = position + 1; next < size; next++)
+                {
+                    indexes[next] = indexes[next - 1] + 1;
+                }
+            }
+        }
+
+        private sealed partial class GroupingPipeline<TKey, TElement, TResult>
+        {
+            public Func<IEnumerable<TElement>, IEnumerable<TElement>, IEnumerable<IGrouping<TKey, TElement>>, TResult> Selector;
+        }
+
+        private sealed class ZipBuilder4<T1, T2, T3, TResult>
+        {
+            public IEnumerable<T2> First;
+            public IEnumerable<T3> Second;
+            public IEnumerable<T1> Fifth;
+            public Func<T1, T2, T3, TResult> resultSelector;
+
+            /// <summary>
+            /// One result per combination; the receiver (Fifth) is walked once and the other two
+            /// are cached, the last varying fastest.
+            /// </summary>
+            internal IEnumerable<TResult> CrossJoin()
+            {
+                IEnumerable<T2> second;
+                IEnumerable<T3> third;
+                using (DisposableCaster.TryCast(second = AsyncHelpers.Memoize(First)))
+                using (DisposableCaster.TryCast(third = AsyncHelpers.Memoize(Second)))
+                {
+                    foreach (T1 item1 in Fifth)
+                    foreach (T2 item2 in second)
+                    foreach (T3 item3 in third)
+                        yield return resultSelector(item1, item2, item3);
+                }
+            }
+        }
+
+        private sealed partial class ZipBuilder5<TSource, TFirst, TSecond, TThird, TResult>
+        {
+            public IEnumerable<TFirst> First;
+            public IEnumerable<TSecond> Second;
+            public IEnumerable<TThird> Third;
+            public IEnumerable<TSource> Fifth;
+            public Func<TSource, TFirst, TSecond, TThird, TResult> resultSelector;
+
+            internal IEnumerable<TResult> CrossJoin()
+            {
+                return new CrossJoinEnumerator(-2) { Owner = this };
+            }
+
+            private sealed partial class CrossJoinEnumerator
+            {
+                private int state;
+                private TResult current;
+                private int initialThreadId;
+                public ZipBuilder5<TSource, TFirst, TSecond, TThird, TResult> Owner;
+                private IEnumerable<TFirst> firstSequence;
+                private IDisposable firstSequenceScope;
+                private IEnumerable<TSecond> secondSequence;
+                private IDisposable secondSequenceScope;
+                private IEnumerable<TThird> thirdSequence;
+                private IDisposable thirdSequenceScope;
+                private IEnumerator<TSource> firstEnumerator;
+                private TSource item1;
+                private IEnumerator<TFirst> secondEnumerator;
+                private TFirst item2;
+                private IEnumerator<TSecond> thirdEnumerator;
+                private TSecond item3;
+                private IEnumerator<TThird> fourthEnumerator;
+
+                public CrossJoinEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+            }
+        }
+
+        private sealed partial class ZipBuilder8<T1, T2, T3, T4, T5, T6, T7, TResult>
+        {
+            public IEnumerable<T2> First;
+            public IEnumerable<T3> Second;
+            public IEnumerable<T4> Third;
+            public IEnumerable<T5> Fourth;
+            public IEnumerable<T1> Fifth;
+            public IEnumerable<T6> Sixth;
+            public IEnumerable<T7> Seventh;
+            public Func<T1, T2, T3, T4, T5, T6, T7, TResult> resultSelector;
+
+            internal IEnumerable<TResult> CrossJoin() => Enumerate();
+        }
+
+        private sealed partial class SequenceSource<T1, T2, T3, T4, T5, T6, T7, T8, TResult>
+        {
+            public IEnumerable<T1> source1;
+            public IEnumerable<T2> source2;
+            public IEnumerable<T3> source3;
+            public IEnumerable<T4> source4;
+            public IEnumerable<T5> source5;
+            public IEnumerable<T6> source6;
+            public IEnumerable<T7> source7;
+            public IEnumerable<T8> source8;
+            public Func<T1, T2, T3, T4, T5, T6, T7, T8, TResult> selector;
+        }
     }
 }

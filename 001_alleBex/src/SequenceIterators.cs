@@ -5,6 +5,42 @@ namespace alleBex
 
     internal static partial class SequenceIterators {
         /// <summary>
+        /// Pairs each item with its position, counted from zero.
+        /// </summary>
+        public static IEnumerable<(int Key, T Value)> Indexed<T>(this IEnumerable<T> source) {
+            int index = 0;
+            foreach (T item in source) {
+                yield return (index, item);
+                index += 1;
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on every item at once, in order, and gives the items back.
+        /// </summary>
+        public static IEnumerable<T> Apply<T>(this IEnumerable<T> source, Action<T> action) {
+            List<T> items = new List<T>(source);
+            items.ForEach(action);
+            return items;
+        }
+
+        /// <summary>
+        /// Joins the texts with the separator.
+        /// </summary>
+        public static string Combine<T>(this IEnumerable<T> parts, string separator) => string.Join(separator, parts);
+
+        /// <summary>
+        /// The items that are not null.
+        /// </summary>
+        public static IEnumerable<T> ExceptNull<T>(this IEnumerable<T> source) where T : class {
+            foreach (T item in source) {
+                if (item != null) {
+                    yield return item;
+                }
+            }
+        }
+
+        /// <summary>
         /// Combines three sequences with a selector. The arguments are checked here, outside any
         /// iterator, so a missing one throws as soon as the method is called, not when the result
         /// is first enumerated.

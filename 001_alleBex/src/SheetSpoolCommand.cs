@@ -63,13 +63,13 @@ namespace alleBex
 
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
             ElementSelectionFilter filter = SharedHolder21.Invoke(HolderLichen.Get(), doc)
-                .CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(45256), out selectionFilter);
+                .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(45256), out selectionFilter);
             filter.AddFilter(Callbacks.Instance.IsPrintableElement);
             var spoolData = new List<SheetInfo>();
             IEnumerable<Element> items;
             // Each pass picks one package. The loop runs until picking stops, and everything
             // picked is collected before any sheet is filled in or renamed.
-            while (ElementPicker.TryPick(filter, ui_doc, ResourceData.ReadInt32(45260) != 0,
+            while (ElementPicker.TryPickElements(filter, ui_doc, ResourceData.ReadInt32(45260) != 0,
                        Lahar.Get(SelfHolder0202.Get(), status), out items, null,
                        ResourceData.ReadInt32(45264) != 0, ResourceData.ReadInt32(45268) != 0))
             {

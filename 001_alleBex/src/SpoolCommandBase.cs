@@ -71,13 +71,13 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
 
         // Empty dialog values keep the template and title block already saved in the
         // configuration.
-        SpoolGenerationConfig.ViewTemplateName = StringExtensions.DefaultIfEmpty(plan.ViewTemplateName,
-            SpoolGenerationConfig.ViewTemplateName);
-        SpoolGenerationConfig.TitleBlockName = StringExtensions.DefaultIfEmpty(plan.TitleBlockName,
-            SpoolGenerationConfig.TitleBlockName);
+        SpoolGenerationConfig.LastSelectedTitleBlock = StringExtensions.DefaultIfEmpty(plan.ViewTemplateName,
+            SpoolGenerationConfig.LastSelectedTitleBlock);
+        SpoolGenerationConfig.LastSelectedTitleBlockType = StringExtensions.DefaultIfEmpty(plan.TitleBlockName,
+            SpoolGenerationConfig.LastSelectedTitleBlockType);
 
         var filter = SharedHolder21.Call(HolderLichen.Invoke(), Document)
-            .Configure((SelectionConfigurationFeatures)ResourceData.ReadInt32(45588),
+            .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(45588),
                 out var selectionFilter);
 
         SingletonHolder0752.Call(SingletonHolder1039.Call(filter), IsSelectable);
@@ -160,7 +160,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
 
                 RevitExtensions2.RunTransaction(Document, StringResource.ReadString(207376), () =>
                 {
-                    DefaultHolder103.Call(assembly, plan.FormatName(spoolElements, SingletonHolder057.Call(assembly)));
+                    DefaultHolder103.Call(assembly, plan.FormatName(spoolElements, assembly.Document));
                     SpoolManagerBase.RaiseSpoolChanged(assembly.Document,
                         new SpoolManagerBase.SpoolChangedEventArgs(
                             (SpoolManagerBase.SpoolAction)ResourceData.ReadInt32(107748), assembly,
@@ -180,7 +180,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
 
                 // The package name is saved with the configuration so the next run can offer it
                 // again.
-                SpoolGenerationConfig.LastPackageName = plan.Name;
+                SpoolGenerationConfig.NextSpoolName = plan.Name;
                 RevitConfigurationExtensions.StoreInDocument(Document, SpoolGenerationConfig);
 
                 // After the first assembly the prompt switches from TransactionName to NameFormat;
@@ -220,12 +220,12 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                 {
                     dialog.SetInfo(string.Format(ProgressInfoFormat.Invoke(), pair.Item2));
 
-                    var spooler = new AssemblyViewSpooler(Holder934.Invoke(), Document,
-                        SpoolGenerationConfig.ViewTemplateName, SpoolGenerationConfig.TitleBlockName);
+                    var spooler = ServiceHolder23.Invoke(Holder934.Invoke(), Document,
+                        SpoolGenerationConfig.LastSelectedTitleBlock, SpoolGenerationConfig.LastSelectedTitleBlockType);
 
                     // Each spooler receives the ids of every assembly from this run, not just its
                     // own.
-                    spooler.TryRun(out _,
+                    spooler.TryExecute(out _,
                         () => spooler.SetSpoolContext((AssemblyInstance)Document.GetElement(pair.Item1), pair.Item2,
                             elementIds),
                         () => spooler.AttachSpoolManager(null),
@@ -290,7 +290,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                 try
                 {
                     var plan = new ParameterItem(dialog.PackageName, dialog.SpoolName, dialog.StartNumber,
-                        dialog.ViewTemplateName, dialog.TitleBlockName);
+                        dialog.TitleBlockName, dialog.TitleBlockTypeName);
                     // Storing here brings up any error before elements are picked, so a failure
                     // sends the user back to the dialog.
                     plan.Store(Document, null);

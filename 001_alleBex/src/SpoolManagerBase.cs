@@ -111,7 +111,7 @@ namespace alleBex
 
         internal static void CheckPreFabAddedToSpool()
         {
-            StaticHolder91.Get()?.Information(NameQuoter.Get(StringResource.ReadString(208483), StringResource.ReadString(208540), StringResource.ReadString(208605), SingletonHolder008.Get().Value));
+            StaticHolder91.Get()?.LogInfo(NameQuoter.Get(StringResource.ReadString(208483), StringResource.ReadString(208540), StringResource.ReadString(208605), SingletonHolder008.Get().Value));
             if (!SingletonHolder008.Get().Value)
             {
                 SingletonHolder008.Get().Value = ResourceData.ReadInt32(45988) != 0;
@@ -139,7 +139,7 @@ namespace alleBex
             checkedCount.Value = checkedCount.Value + ResourceData.ReadInt32(46028);
             if (SlotHolder0942.Get().Value == ResourceData.ReadInt32(46032))
             {
-                StaticHolder91.Get().Warning(StringResource.ReadString(209189));
+                StaticHolder91.Get().LogWarn(StringResource.ReadString(209189));
                 return;
             }
 
@@ -227,7 +227,7 @@ namespace alleBex
                     .ThenBy(group => InstanceHolder35.Invoke(group))
                     .FirstOrDefault();
 
-                StaticHolder91.Get()?.Information(MessageFormatter.Get(StringResource.ReadString(209398), SingletonHolder1314.Invoke(assembly), mostCommon != null ? (object)InstanceHolder35.Invoke(mostCommon) : ObjectValueSlot.CachedObjectValue));
+                StaticHolder91.Get()?.LogInfo(MessageFormatter.Get(StringResource.ReadString(209398), SingletonHolder1314.Invoke(assembly), mostCommon != null ? (object)InstanceHolder35.Invoke(mostCommon) : ObjectValueSlot.CachedObjectValue));
 
                 // The first element of the winning group is the parameter source. With no group,
                 // the fallback element is used, and a null source copies nothing.

@@ -41,7 +41,7 @@ namespace alleBex
         {
             _maxSize = new BoxSize(configuration.MaxLength, configuration.MaxWidth, configuration.MaxHeight);
             _maxWeight = configuration.MaxWeight;
-            _fullLengthToSpool = configuration.FullLengthToSpool;
+            _fullLengthToSpool = configuration.SpoolFullLengthParts;
         }
 
         private BoxSize MaxSize => _maxSize;

@@ -128,7 +128,7 @@ namespace alleBex {
                 // The merge is raised before the sheet task, so the sheet is made after the parts
                 // are expected to be in the assembly. Both are raised events and run later,
                 // outside this updater callback.
-                mergeEvent.Raise(mergeTask);
+                mergeEvent.Subscribe(mergeTask);
                 TypedEventBuilder<SpoolManagerBase.CreateViewSheetTask> sheetEvent = SharedHolder1110.Get();
                 SpoolManagerBase.CreateViewSheetTask sheetTask = new SpoolManagerBase.CreateViewSheetTask();
                 Holder0866.Invoke(sheetTask, assemblyId);
@@ -136,7 +136,7 @@ namespace alleBex {
                 // The sheet task reuses the merge event's name, so both actions are reported under
                 // the same label.
                 SelfHolder472.Invoke(sheetTask, StaticHolder1022.Invoke(Holder116.Get()));
-                sheetEvent.Raise(sheetTask);
+                sheetEvent.Subscribe(sheetTask);
             }
         }
         

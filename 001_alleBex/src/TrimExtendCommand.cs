@@ -199,7 +199,7 @@ namespace alleBex
             }
         }
 
-        protected override string Tooltip
+        protected override string ToolTip
         {
             get
             {

@@ -28,6 +28,21 @@ internal sealed class TypedEventBuilder<ElementType2> : EventBuilder where Eleme
     }
 
     /// <summary>
+    /// Queues the task for the next Revit event, where the builder's action runs on it. The queue
+    /// filter, when set, sees the tasks of this kind already pending and the new one; when it
+    /// answers true the task is not queued.
+    /// </summary>
+    public void Subscribe(ElementType2 task)
+    {
+        if (QueuePredicate != null && QueuePredicate(RevitEventDispatcher.GetPendingItems<ElementType2>(), task))
+        {
+            return;
+        }
+
+        RevitEventDispatcher.Raise(new EventBinding(this, () => Action(task), task));
+    }
+
+    /// <summary>
     /// Stored for the typed builder; a null filter is accepted as is.
     /// </summary>
     public TypedEventBuilder<ElementType2> WithQueueFilter(DuplicateTaskCheck<ElementType2> queueFilter)

@@ -28,12 +28,12 @@ namespace alleBex
         public ValidationBuilder(FormBindingHandle formValidation, ElementType2 control)
         {
             this.formValidation = formValidation;
-            this.control = control;
+            this.control = (System.Windows.Forms.Control)(object)control;
             baseEdit = control;
             // The composite rule is registered with the provider before any rule is added. Rules
             // added later are still seen because the builder passes itself to the composite.
             devExpressRule = new CompositeValidationRule<ElementType2>(this);
-            FormValidation.ValidationProvider.SetValidationRule(Control, DevExpressRule);
+            FormValidation.DevExpressValidation.SetValidationRule(Control, DevExpressRule);
             // This starts as always enabled, so rules apply whenever the control itself is
             // enabled, until a condition is set.
             SetIsEnabled(() => true);
@@ -327,7 +327,7 @@ namespace alleBex
         {
             // This runs validation on the whole provider, so every control on the form is checked,
             // not only this one.
-            FormValidation.ValidationProvider.Validate();
+            FormValidation.DevExpressValidation.Validate();
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace alleBex
         private string GetErrorString(RuleDescriptor<ElementType2> container)
         {
             // The cast holds because the constructor only accepts an ElementType2 as the control.
-            return container.Rule((ElementType2)Control);
+            return container.Rule((ElementType2)(object)Control);
         }
         #endregion
     }

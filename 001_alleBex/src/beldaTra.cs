@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace alleBex
 {
-    internal static class Dialogs
+    internal static partial class Dialogs
     {
         private static Func<string, string, bool> abandonChangesOverride;
         private static Func<string, string, bool> confirmOverride;

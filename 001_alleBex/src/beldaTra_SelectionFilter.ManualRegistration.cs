@@ -34,7 +34,7 @@ namespace alleBex
             {
                 // The per-execution id sets live until the reset event named after this key fires,
                 // which removes them so the next execution starts with empty sets.
-                EventBuilder.Instance.Subscribe("ImpactedIdsReset_" + documentKey, () =>
+                RevitEventDispatcher.GlobalEvent.Subscribe("ImpactedIdsReset_" + documentKey, () =>
                 {
                     RetryHelper.TryExecute(() => ImpactedIdsThisExecution.Remove(documentKey), (Action<Exception>)null, (Action)null, 3, 300);
                 });
@@ -72,11 +72,11 @@ namespace alleBex
             // everything the updater reported. Example: a forced run where the only added id was
             // already seen yields OnEdit alone if a new modified id exists.
             ExecuteOn executeOn = ExecuteOn.None
-                | ((amForceExecution ? addedIds : data.GetAddedElementIds()).Any() ? ExecuteOn.OnCreate : ExecuteOn.None)
-                | ((amForceExecution ? modifiedIds : data.GetModifiedElementIds()).Any() ? ExecuteOn.OnEdit : ExecuteOn.None);
+                | ((amForceExecution ? addedIds : data.GetAddedElementIds()).Any() ? ExecuteOn.Add : ExecuteOn.None)
+                | ((amForceExecution ? modifiedIds : data.GetModifiedElementIds()).Any() ? ExecuteOn.Modify : ExecuteOn.None);
 
             ////where filter matches ExecuteOn context
-            return filterRules.Where(rule => (rule.ExecuteOn & executeOn) != ExecuteOn.None).Cast<ElementType2>();
+            return filterRules.Where(rule => (rule.ExecuteOnEvent & executeOn) != ExecuteOn.None).Cast<ElementType2>();
         }
 
         internal static void EnsureRulesLoaded(this ExecutionFailureUpdater updater, Document document, bool deferRegistration = false)
@@ -96,7 +96,7 @@ namespace alleBex
             // select them.
             DocumentSelectionFilterRuleCache[cacheKey] = registration.Item2(document)
                 .OrderRulesByPriority()
-                .Where(rule => rule.ExecuteOn != ExecuteOn.None)
+                .Where(rule => rule.ExecuteOnEvent != ExecuteOn.None)
                 .Peek(rule => rule.UpdateExecuteScope())
                 .ToArray();
 
@@ -114,8 +114,8 @@ namespace alleBex
                 foreach (SelectionFilterUpdaterRule rule in DocumentSelectionFilterRuleCache[cacheKey])
                 {
                     Logger2.Instance?.LogDebug("Selection filter rule: " + rule.ToString());
-                    if (rule.ExecuteOn.HasFlag(ExecuteOn.OnCreate)) createCategories.AddRange(rule.Categories);
-                    if (rule.ExecuteOn.HasFlag(ExecuteOn.OnEdit)) editCategories.AddRange(rule.Categories);
+                    if (rule.ExecuteOnEvent.HasFlag(ExecuteOn.Add)) createCategories.AddRange(rule.ExecuteOnCategories);
+                    if (rule.ExecuteOnEvent.HasFlag(ExecuteOn.Modify)) editCategories.AddRange(rule.ExecuteOnCategories);
                 }
 
                 UpdaterTrigger.GetTriggers(updater.GetUpdaterId()).Clear();
@@ -136,7 +136,7 @@ namespace alleBex
 
             if (deferRegistration)
             {
-                EventBuilder.Instance.Subscribe("SelectionFilterRules_" + updater.GetUpdaterName() + "_Register", RegisterForDocument);
+                RevitEventDispatcher.GlobalEvent.Subscribe("SelectionFilterRules_" + updater.GetUpdaterName() + "_Register", RegisterForDocument);
                 return;
             }
             RegisterForDocument();
@@ -163,9 +163,9 @@ namespace alleBex
         {
             [ExecuteOn.OnIds] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.OnIds.ToString()),
 
-            [ExecuteOn.OnCreate] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.OnCreate.ToString()),
+            [ExecuteOn.Add] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.Add.ToString()),
 
-            [ExecuteOn.OnEdit] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.OnEdit.ToString()),
+            [ExecuteOn.Modify] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.Modify.ToString()),
 
             [ExecuteOn.OnPeriodicHandlerTimerElapsed] = Conversion.GetDescriptions<ExecuteOn>().GetValue(ExecuteOn.OnPeriodicHandlerTimerElapsed.ToString())
         };

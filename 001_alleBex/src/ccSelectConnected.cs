@@ -15,7 +15,7 @@ namespace alleBex
     /// </summary>
     [Transaction(TransactionMode.Manual)]
     [Regeneration(RegenerationOption.Manual)]
-    internal sealed class ccSelectConnected : FabricationTransitionConnector
+    internal sealed partial class ccSelectConnected : FabricationTransitionConnector
     {
         private static string helpLinkUrl;
         public ccSelectConnected()
@@ -24,9 +24,9 @@ namespace alleBex
 
         protected override string ButtonText => InstanceHolder393.Get();
 
-        protected override string ToolTip => ValidationRuleSet.Get();
+        protected override string DisplayName => ValidationRuleSet.Get();
 
-        protected override string LongDescription => StringResource.ReadString(153414);
+        protected override string ToolTipTitle => StringResource.ReadString(153414);
 
         /// <summary>
         /// Static, so one value is shared by every instance of this command.
@@ -38,7 +38,7 @@ namespace alleBex
         public override Stream IconResource
             => ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.Get(), StringResource.ReadString(153451));
 
-        protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             var uidoc = commandData.Application.ActiveUIDocument;
             var doc = uidoc.Document;

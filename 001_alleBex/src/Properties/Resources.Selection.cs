@@ -39,5 +39,27 @@ namespace alleBex.Properties
         internal static string FamilyTypeNotFoundFormat => GetString(nameof(FamilyTypeNotFoundFormat));
 
         internal static string OperationCancelledMessage => GetString(nameof(OperationCancelledMessage));
+
+        internal static string SelectionFiltersButtonText => GetString(nameof(SelectionFiltersButtonText));
+
+        internal static string SelectionFiltersHelpUrl => GetString(nameof(SelectionFiltersHelpUrl));
+
+        internal static string RelatedElementsButtonText => GetString(nameof(RelatedElementsButtonText));
+
+        internal static string RelatedElementsDisplayName => GetString(nameof(RelatedElementsDisplayName));
+
+        internal static string RelatedElementsTransactionName => GetString(nameof(RelatedElementsTransactionName));
+
+        internal static string RelatedElementsNameFormat => GetString(nameof(RelatedElementsNameFormat));
+
+        internal static string NoPathFoundFormat => GetString(nameof(NoPathFoundFormat));
+
+        internal static string SelectionFilterButtonTextFormat => GetString(nameof(SelectionFilterButtonTextFormat));
+
+        internal static string SelectionFilterToolTip => GetString(nameof(SelectionFilterToolTip));
+
+        internal static string SelectionFilterCommandName => GetString(nameof(SelectionFilterCommandName));
+
+        internal static string FamilyBrowserButtonText => GetString(nameof(FamilyBrowserButtonText));
     }
 }

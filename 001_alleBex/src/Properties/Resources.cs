@@ -10,9 +10,9 @@ namespace alleBex.Properties
     /// </summary>
     internal sealed partial class Resources
     {
-        private static ResourceManager resourceManager;
+        private static System.Resources.ResourceManager resourceManager;
 
-        internal static ResourceManager ResourceManager => resourceManager ?? (resourceManager = new ResourceManager("alleBex.Properties.Resources", typeof(Resources).Assembly));
+        internal static System.Resources.ResourceManager ResourceManager => resourceManager ?? (resourceManager = new System.Resources.ResourceManager("alleBex.Properties.Resources", typeof(Resources).Assembly));
 
         internal static CultureInfo Culture { get; set; }
 
@@ -114,5 +114,17 @@ namespace alleBex.Properties
         internal static string SystemInfoHeader => GetString(nameof(SystemInfoHeader));
 
         internal static string SystemInfoCopied => GetString(nameof(SystemInfoCopied));
+
+        internal static string NoneEntry => GetString(nameof(NoneEntry));
+
+        internal static string SelectConnectedButtonText => GetString(nameof(SelectConnectedButtonText));
+
+        internal static string SelectConnectedDisplayName => GetString(nameof(SelectConnectedDisplayName));
+
+        internal static string ConnectorCommandName => GetString(nameof(ConnectorCommandName));
+
+        internal static string SelectConnectedPrompt => GetString(nameof(SelectConnectedPrompt));
+
+        internal static string RepeatCommandQuestion => GetString(nameof(RepeatCommandQuestion));
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Hazel
     {
-        internal static string Invoke(FamilyItem item) => item.FilePath;
+        internal static string Invoke(FamilyItem item) => item.FamilyFile;
     }
 }

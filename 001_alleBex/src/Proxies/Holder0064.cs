@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder0064
     {
-        internal static void Call(FamilyItem item, string filePath) => item.FilePath = filePath;
+        internal static void Call(FamilyItem item, string filePath) => item.FamilyFile = filePath;
     }
 }

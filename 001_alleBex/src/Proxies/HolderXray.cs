@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class HolderXray
     {
-        internal static string Invoke(FamilyItem item) => item.TypeCatalogPath;
+        internal static string Invoke(FamilyItem item) => item.TypeSelectionFile;
     }
 }

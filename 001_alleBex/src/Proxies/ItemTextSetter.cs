@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class ItemTextSetter
     {
-        internal static void Call(FamilyItem item, string imagePath) => item.ImagePath = imagePath;
+        internal static void Call(FamilyItem item, string imagePath) => item.ImageFile = imagePath;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class ItemTitleReader
     {
-        internal static string Call(FamilyItem item) => item.ImagePath;
+        internal static string Call(FamilyItem item) => item.ImageFile;
     }
 }

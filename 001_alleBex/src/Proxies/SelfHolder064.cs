@@ -5,8 +5,8 @@ namespace alleBex
 {
     internal static class SelfHolder064
     {
-        internal static DialogResult Call(XtraFileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
+        internal static DialogResult Call(FileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
 
-        internal static DialogResult Invoke(XtraFileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
+        internal static DialogResult Invoke(FileDialogBase dialog, IWin32Window owner) => dialog.ShowDialog(owner);
     }
 }

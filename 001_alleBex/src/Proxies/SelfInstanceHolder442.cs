@@ -4,8 +4,8 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder442
     {
-        internal static string Call(XtraFileDialogBase dialog) => dialog.FileName;
+        internal static string Call(FileDialogBase dialog) => dialog.FileName;
 
-        internal static string Invoke(XtraFileDialogBase dialog) => dialog.FileName;
+        internal static string Invoke(FileDialogBase dialog) => dialog.FileName;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder572
     {
-        internal static void Call(FamilyItem item, string typeCatalogPath) => item.TypeCatalogPath = typeCatalogPath;
+        internal static void Call(FamilyItem item, string typeCatalogPath) => item.TypeSelectionFile = typeCatalogPath;
     }
 }

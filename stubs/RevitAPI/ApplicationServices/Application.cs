@@ -86,6 +86,25 @@ namespace Autodesk.Revit.ApplicationServices
         }
 
         /// <summary>
+        /// Writes the part atom of a family file to the XML file: an entry with the family's name as title,
+        /// the file's path as id and its last change as updated. The stand-in reads no family contents.
+        /// </summary>
+        public void ExtractPartAtomFromFamilyFile(string familyFilePath, string xmlFilePath)
+        {
+            if (!System.IO.File.Exists(familyFilePath))
+            {
+                throw new Exceptions.ArgumentException("The family file does not exist.", nameof(familyFilePath));
+            }
+
+            var entry = new System.Xml.Linq.XElement(
+                "entry",
+                new System.Xml.Linq.XElement("title", System.IO.Path.GetFileNameWithoutExtension(familyFilePath)),
+                new System.Xml.Linq.XElement("id", System.IO.Path.GetFullPath(familyFilePath)),
+                new System.Xml.Linq.XElement("updated", System.Xml.XmlConvert.ToString(System.IO.File.GetLastWriteTimeUtc(familyFilePath), System.Xml.XmlDateTimeSerializationMode.Utc)));
+            entry.Save(xmlFilePath);
+        }
+
+        /// <summary>
         /// Reads the shared parameter file named by SharedParametersFilename: its GROUP lines become groups
         /// and its PARAM lines definitions in them. Gives null when no file is named or the file is missing.
         /// </summary>

@@ -70,6 +70,81 @@ namespace Autodesk.Revit.Creation
             return dimension;
         }
 
+        /// <summary>
+        /// Joins two connectors that meet with a union: a fitting instance between them whose two connectors
+        /// face each one and are connected to it. The two connectors must be unconnected and at one place.
+        /// </summary>
+        public FamilyInstance NewUnionFitting(Connector connector1, Connector connector2)
+        {
+            CheckFree(connector1, connector2);
+            if (connector1.Origin.DistanceTo(connector2.Origin) > 1e-6)
+            {
+                throw new Exceptions.InvalidOperationException("A union needs two connectors at one place.");
+            }
+
+            return NewFitting(connector1.Origin, connector1, connector2);
+        }
+
+        /// <summary>
+        /// Joins two connectors whose runs turn with an elbow: a fitting instance where the two connectors'
+        /// axes meet (midway between their nearest points), with a connector facing and connected to each.
+        /// </summary>
+        public FamilyInstance NewElbowFitting(Connector connector1, Connector connector2)
+        {
+            CheckFree(connector1, connector2);
+            XYZ d1 = connector1.Direction;
+            XYZ d2 = connector2.Direction;
+            XYZ w = connector1.Origin.Subtract(connector2.Origin);
+            double b = d1.DotProduct(d2);
+            double denominator = 1.0 - (b * b);
+            if (denominator < 1e-9)
+            {
+                throw new Exceptions.InvalidOperationException("An elbow needs two connectors whose axes are not parallel.");
+            }
+
+            double t = ((b * d2.DotProduct(w)) - d1.DotProduct(w)) / denominator;
+            double u = (d2.DotProduct(w) - (b * d1.DotProduct(w))) / denominator;
+            XYZ corner = connector1.Origin.Add(d1.Multiply(t)).Add(connector2.Origin.Add(d2.Multiply(u))).Divide(2.0);
+            return NewFitting(corner, connector1, connector2);
+        }
+
+        private static void CheckFree(Connector connector1, Connector connector2)
+        {
+            if (connector1 == null || connector2 == null)
+            {
+                throw new Exceptions.ArgumentException("Two connectors are needed.", connector1 == null ? nameof(connector1) : nameof(connector2));
+            }
+
+            if (connector1.IsConnected || connector2.IsConnected)
+            {
+                throw new Exceptions.InvalidOperationException("A fitting needs two free connectors.");
+            }
+        }
+
+        private FamilyInstance NewFitting(XYZ location, params Connector[] joined)
+        {
+            var fitting = new FamilyInstance
+            {
+                Location = new LocationPoint(location),
+                LevelId = joined[0].Owner?.LevelId ?? ElementId.InvalidElementId,
+            };
+            var model = new MechanicalFitting(fitting);
+            fitting.MEPModel = model;
+            foreach (Connector other in joined)
+            {
+                Connector end = model.ConnectorManager.AddConnector(other.Origin, other.Direction.Negate());
+                end.Domain = other.Domain;
+                end.Shape = other.Shape;
+                end.Radius = other.Radius;
+                end.Width = other.Width;
+                end.Height = other.Height;
+                end.ConnectTo(other);
+            }
+
+            Owner.AddElement(fitting);
+            return fitting;
+        }
+
         /// <summary>Places an instance of the symbol at the point, on the host, on the level, and adds it to the document.</summary>
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, StructuralType structuralType)
         {

@@ -255,6 +255,19 @@ namespace Autodesk.Revit.DB
         public override bool ElementPasses(Element element) => !InnerRule.ElementPasses(element);
     }
 
+    /// <summary>Passes the elements that have a parameter of the given name.</summary>
+    public class SharedParameterApplicableRule : FilterRule
+    {
+        public SharedParameterApplicableRule(string parameterName)
+        {
+            ParameterName = parameterName;
+        }
+
+        public string ParameterName { get; }
+
+        public override bool ElementPasses(Element element) => element.LookupParameter(ParameterName) != null;
+    }
+
     public class HasValueFilterRule : FilterRule
     {
         private readonly ParameterValueProvider provider;

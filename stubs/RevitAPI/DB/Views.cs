@@ -62,6 +62,10 @@ namespace Autodesk.Revit.DB
     {
         public PlanViewRange ViewRange { get; set; } = new PlanViewRange();
 
+        public PlanViewRange GetViewRange() => ViewRange;
+
+        public void SetViewRange(PlanViewRange newViewRange) => ViewRange = newViewRange;
+
         public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId) =>
             View3D.Create<ViewPlan>(document, viewFamilyTypeId, ViewType.FloorPlan, v => v.GenLevel = document.GetElement(levelId) as Level);
     }

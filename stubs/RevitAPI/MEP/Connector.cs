@@ -46,6 +46,12 @@ namespace Autodesk.Revit.DB
 
         public ConnectorType ConnectorType { get; set; } = ConnectorType.End;
 
+        /// <summary>The duct system type of a duct connector.</summary>
+        public Mechanical.DuctSystemType DuctSystemType { get; set; }
+
+        /// <summary>The pipe system type of a pipe connector.</summary>
+        public Plumbing.PipeSystemType PipeSystemType { get; set; }
+
         public ConnectorProfileType Shape { get; set; }
 
         public double Radius { get; set; }

@@ -75,6 +75,8 @@ namespace Autodesk.Revit.DB
         /// <summary>The material ids of the configuration (all of them: the stand-in keeps no per-part limits).</summary>
         public IList<int> GetAllMaterials(FabricationPart part) => materials.Keys.OrderBy(id => id).ToList();
 
+        public IList<int> GetAllPartStatuses() => partStatuses.Keys.OrderBy(id => id).ToList();
+
         public IList<int> GetAllCustomDatas() => customData.Keys.OrderBy(id => id).ToList();
 
         public bool CustomDataExists(int customId) => customData.ContainsKey(customId);
@@ -142,6 +144,7 @@ namespace Autodesk.Revit.DB
     public class FabricationServiceButton
     {
         private readonly List<string> conditions = new List<string>();
+        private readonly List<FabricationPartType> partTypes = new List<FabricationPartType>();
 
         public FabricationServiceButton(string name, string code, bool isStraight, bool isAHanger, params string[] conditionNames)
         {
@@ -165,6 +168,12 @@ namespace Autodesk.Revit.DB
         public int ConditionCount => conditions.Count;
 
         public FabricationService Service { get; internal set; }
+
+        /// <summary>Whether parts of the type are made by this button.</summary>
+        public bool ContainsFabricationPartType(FabricationPartType partType) => partType != null && partTypes.Any(t => ReferenceEquals(t, partType) || (t.Id == partType.Id && t.Id != ElementId.InvalidElementId));
+
+        /// <summary>Records a part type the button makes.</summary>
+        public void AddFabricationPartType(FabricationPartType partType) => partTypes.Add(partType ?? throw new ArgumentNullException(nameof(partType)));
 
         public bool IsValidConditionIndex(int index) => index >= 0 && index < conditions.Count;
 

@@ -89,6 +89,9 @@ namespace Autodesk.Revit.DB
 
         public bool IsLining() => Kind == FabricationPartKind.Lining;
 
+        /// <summary>Whether the part's length can be changed from the connector's end: straights can, at their own connectors.</summary>
+        public bool CanAdjustEndLength(Connector connector) => IsAStraight() && connector != null && ReferenceEquals(connector.Owner, this);
+
         public FabricationHostedInfo GetHostedInfo() => HostedInfo;
 
         public FabricationRodInfo GetRodInfo() => RodInfo;

@@ -44,11 +44,14 @@ namespace Autodesk.Revit.DB
         public ConnectorManager ConnectorManager { get; }
     }
 
+    /// <summary>The MEP side of a duct or pipe fitting: its connectors and what kind of fitting it is.</summary>
     public class MechanicalFitting : MEPModel
     {
         public MechanicalFitting(Element owner)
             : base(owner)
         {
         }
+
+        public PartType PartType { get; set; }
     }
 }

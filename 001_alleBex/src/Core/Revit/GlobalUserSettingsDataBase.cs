@@ -38,6 +38,11 @@ namespace alleBex.Core.Revit
         public NotificationInfo NotificationInfo { get; set; } = new NotificationInfo();
 
         /// <summary>
+        /// The EULA acceptances of this user, one for each Revit version the EULA was accepted in.
+        /// </summary>
+        public alleBex.Core.Revit.ProductInfo.Forms.EulaAcceptance[] EulaAcceptances { get; set; } = new alleBex.Core.Revit.ProductInfo.Forms.EulaAcceptance[0];
+
+        /// <summary>
         /// The messages the user has seen, and whether each is suppressed.
         /// </summary>
         public SuppressedDialogsRememberedData DialogSuppression { get; set; } = new SuppressedDialogsRememberedData();
@@ -146,7 +151,7 @@ namespace alleBex.Core.Revit
             }
             try
             {
-                LibraryDataFactory.Save(data, GetFilePath(typeof(T)));
+                LibraryDataFactory.Save(data, GetFilePath(data.GetType()));
             }
             catch (Exception exception)
             {

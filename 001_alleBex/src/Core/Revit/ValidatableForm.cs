@@ -190,6 +190,23 @@ namespace alleBex.Core.Revit
         }
 
         /// <summary>
+        /// Shows and hides the companions (an editor's label, say) together with the control: they
+        /// take its visibility now and whenever it changes.
+        /// </summary>
+        public void RegisterVisibility(Control control, params Control[] companions)
+        {
+            void Apply(object sender, EventArgs e)
+            {
+                foreach (Control companion in companions)
+                {
+                    companion.Visible = control.Visible;
+                }
+            }
+            control.VisibleChanged += Apply;
+            Apply(control, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Adds a check that tells whether the form has unsaved changes.
         /// </summary>
         public void AddChangeCheck(Func<bool> check)

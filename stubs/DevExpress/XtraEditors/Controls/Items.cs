@@ -160,6 +160,14 @@ namespace DevExpress.XtraEditors.Controls
             return values;
         }
 
+        /// <summary>Adds an item of the value shown by the description.</summary>
+        public CheckedListBoxItem Add(object value, string description)
+        {
+            var item = new CheckedListBoxItem(value, description);
+            Add(item);
+            return item;
+        }
+
         /// <summary>Adds an item for each value.</summary>
         public void AddRange(object[] values)
         {

@@ -310,6 +310,12 @@ namespace Autodesk.Revit.DB
         Intersect = 2,
     }
 
+    public static class SolidUtils
+    {
+        /// <summary>A copy of the solid moved by the transform.</summary>
+        public static Solid CreateTransformed(Solid solid, Transform transform) => solid.CreateTransformed(transform);
+    }
+
     public static class BooleanOperationsUtils
     {
         /// <summary>The intersection of two convex solids; other operations and shapes fail as an unfinished Boolean would.</summary>

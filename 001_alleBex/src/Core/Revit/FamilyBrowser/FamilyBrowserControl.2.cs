@@ -34,11 +34,11 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             SaveFavoritesAndHotKeys();
 
-            ContentGridControl.UseWaitCursor = ResourceData.ReadInt32(12708) != 0;
+            ContentGridViewControl.UseWaitCursor = ResourceData.ReadInt32(12708) != 0;
 
-            ContentGridControl.Refresh();
+            ContentGridViewControl.Refresh();
 
-            var items = FamilyContentLoader.LoadItems().ToList();
+            var items = FamilyContentLoader.LoadContentItems().ToList();
 
             // RemoveAll drops every item that matches the predicate and returns how many it
             // dropped. That count is used only for the report below.
@@ -50,8 +50,8 @@ namespace alleBex.Core.Revit.FamilyBrowser
             {
                 Dialogs.ShowError
                 (
-                    TextTools.DataDirectory + StringResource.ReadString(1349) + string.Format(Resources.RemovedItemsFormat, (object)removedCount),
-                    string.Format(Resources.ErrorCaptionFormat, new ProductInformation().ProductName)
+                    TextTools.DataDirectory + StringResource.ReadString(1349) + string.Format(Properties.Resources.RemovedItemsFormat, (object)removedCount),
+                    string.Format(Properties.Resources.ErrorCaptionFormat, new ProductInformation().ProductName)
                 );
             }
 
@@ -61,9 +61,9 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             // Link to the data.
 
-            ContentGridControl.BindTo<FilterItem>(ContentItems);
+            ContentGridViewControl.BindTo<FilterItem>(ContentItems);
 
-            ContentGridControl.UseWaitCursor = ResourceData.ReadInt32(12716) != 0;
+            ContentGridViewControl.UseWaitCursor = ResourceData.ReadInt32(12716) != 0;
 
             // The current combo box text and button state are written to the remembered data
             // before ControlLoaded runs with that same data.
@@ -95,15 +95,15 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             var config = FamilyBrowserRememberedData.Get();
 
-            GridViewCustom1Column.Caption = config.Custom1ColumnCaption;
+            GridViewCustom1Column.Caption = config.Custom1;
             
-            GridViewCustom2Column.Caption = config.Custom2ColumnCaption;
+            GridViewCustom2Column.Caption = config.Custom2;
 
-            GridViewCustom3Column.Caption = config.Custom3ColumnCaption;
+            GridViewCustom3Column.Caption = config.Custom3;
             
-            GridViewCustom4Column.Caption = config.Custom4ColumnCaption;
+            GridViewCustom4Column.Caption = config.Custom4;
 
-            GridViewCustom5Column.Caption = config.Custom5ColumnCaption;
+            GridViewCustom5Column.Caption = config.Custom5;
         }
 
         #endregion
@@ -118,9 +118,9 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             SaveFilterState();
 
-            loader.redirectedItems = new List<FilterItem>();
+            loader.redirectedItems = new HashSet<string>();
 
-            loader.userInteractionRequiredQueue = new Queue<FilterItem>();
+            loader.userInteractionRequiredQueue = new Queue<PlacementTask>();
 
             ProgressRunner.Current.Run(LoadFavoritesButton.Text, loader.ProcessFavorites);
         }
@@ -169,18 +169,18 @@ namespace alleBex.Core.Revit.FamilyBrowser
             handlers.config = FamilyBrowserRememberedData.Get();
 
             ViewTabPane.SelectedPage =
-                handlers.config.LocalViewIsCard == false
+                handlers.config.IsGridViewSelected
                 ? ViewTabPaneGridPage
                 : ViewTabPaneCardPage;
 
             // Set which group button will be selected.
 
-            if (handlers.config.CardViewRadioButtonIndex >= ResourceData.ReadInt32(12780)) 
+            if (handlers.config.SelectedGroupIndex >= ResourceData.ReadInt32(12780)) 
             {
-                if (handlers.config.CardViewRadioButtonIndex < CardViewGroupCheckButtons.Length)
+                if (handlers.config.SelectedGroupIndex < CardViewGroupCheckButtons.Length)
                 {
                     this.CardViewGroupCheckButtons
-                        [handlers.config.CardViewRadioButtonIndex].Checked =
+                        [handlers.config.SelectedGroupIndex].Checked =
                         ResourceData.ReadInt32(12784) != 0;
                 }
             }
@@ -189,17 +189,17 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             CardViewGroupComboBoxes.Do(CachedDelegates.Instance.AppendDelimiter);
             
-            LibraryCheckedComboBoxEdit.Text = handlers.config.LibraryGroupBy;
+            LibraryCheckedComboBoxEdit.Text = handlers.config.LibraryFilter;
 
-            CategoryCheckedComboBoxEdit.Text = handlers.config.CategoryGroupBy;
+            CategoryCheckedComboBoxEdit.Text = handlers.config.CategoryFilter;
 
-            SubCategoryCheckedComboBoxEdit.Text = handlers.config.SubCategoryGroupBy;
+            SubCategoryCheckedComboBoxEdit.Text = handlers.config.SubCategoryFilter;
 
-            ManufacturerCheckedComboBoxEdit.Text = handlers.config.ManufacturerGroupBy;
+            ManufacturerCheckedComboBoxEdit.Text = handlers.config.ManufacturerFilter;
 
-            if (handlers.config.FilterRadioButtonIndex >= ResourceData.ReadInt32(12788)) 
+            if (handlers.config.SelectedFilterIndex >= ResourceData.ReadInt32(12788)) 
             {
-                if (handlers.config.FilterRadioButtonIndex < FilterCheckButtons.Length)
+                if (handlers.config.SelectedFilterIndex < FilterCheckButtons.Length)
                 {
                     // The filter button is applied once the control becomes visible, and only when
                     // the saved index points to an existing button.
@@ -224,22 +224,22 @@ namespace alleBex.Core.Revit.FamilyBrowser
         {
             var config = FamilyBrowserRememberedData.Get();
 
-            config.LibraryGroupBy = LibraryCheckedComboBoxEdit.Text;
+            config.LibraryFilter = LibraryCheckedComboBoxEdit.Text;
 
-            config.CategoryGroupBy = CategoryCheckedComboBoxEdit.Text;
+            config.CategoryFilter = CategoryCheckedComboBoxEdit.Text;
 
-            config.SubCategoryGroupBy = SubCategoryCheckedComboBoxEdit.Text;
+            config.SubCategoryFilter = SubCategoryCheckedComboBoxEdit.Text;
 
-            config.ManufacturerGroupBy = ManufacturerCheckedComboBoxEdit.Text;
+            config.ManufacturerFilter = ManufacturerCheckedComboBoxEdit.Text;
 
             // IndexOf returns -1 when no button matches. That value is stored as it is, and the
             // range checks in InitializeControls skip it.
-            config.FilterRadioButtonIndex = FilterCheckButtons
+            config.SelectedFilterIndex = FilterCheckButtons
                 .Select(CachedDelegates.Instance.IsButtonEnabled)
                 .ToList()
                 .IndexOf(ResourceData.ReadInt32(12792) != 0);
 
-            config.CardViewRadioButtonIndex = CardViewGroupCheckButtons
+            config.SelectedGroupIndex = CardViewGroupCheckButtons
                 .Select(CachedDelegates.Instance.IsButtonSelected)
                 .ToList()
                 .IndexOf(ResourceData.ReadInt32(12796) != 0);
@@ -256,7 +256,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
                 var config = FamilyBrowserRememberedData.Get();
 
                 // Only item text is stored, so favorites are matched by text after a reload.
-                config.Favorites = ContentItems
+                config.FavoriteItems = ContentItems
                     .Where(CachedDelegates.Instance.IsRemovableItem)
                     .Select(CachedDelegates.Instance.GetItemText)
                     .ToArray();

@@ -21,14 +21,14 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase {
                 HashSet<HotKeyBinding> hotKeyBindings = FamilyBrowserSession.Current.Settings.HotKeyBindings.ToHashSet();
                 // Any earlier binding for this family type is dropped first, so each type keeps at
                 // most one binding; when there is none, the lookup yields the default value.
-                hotKeyBindings.Remove(hotKeyBindings.FirstOrDefault(x => x.Id == row.FamilyTypeId));
+                hotKeyBindings.Remove(hotKeyBindings.FirstOrDefault(x => x.UniqueKey == row.FileName));
                 // An empty or null hot key leaves the binding removed, which is how a shortcut is
                 // cleared.
-                if (!string.IsNullOrEmpty(row.HotKey)) {
+                if (!string.IsNullOrEmpty(row.Hotkey)) {
                     HashSet<HotKeyBinding> updatedHotKeyBindings = hotKeyBindings;
                     HotKeyBinding bindingUpdate = new HotKeyBinding();
-                    bindingUpdate.Id = row.FamilyTypeId;
-                    bindingUpdate.HotKey = row.HotKey;
+                    bindingUpdate.UniqueKey = row.FileName;
+                    bindingUpdate.HotKey = row.Hotkey;
                     updatedHotKeyBindings.Add(bindingUpdate);
                 }
                 // The settings array is replaced as a whole with the edited set rather than
@@ -94,7 +94,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase {
         }
         else {
             // The item is activated in the settings before it is loaded.
-            FamilyBrowserSession.Current.Settings.Activate(tableItem);
+            FamilyBrowserSession.Current.Settings.AddRecentItem(tableItem);
             LoadFamily(tableItem);
         }
     }
@@ -119,7 +119,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase {
                 (FilterItem)ContentGridView.GetRow(hitInfo.RowHandle);
             // Distinct makes a library path equal to the file location show only once, and the
             // entries are separated by a blank line.
-            IEnumerable<string?> store = Enumerable.Distinct(new[] { item.LibraryPath, item.FileLocation });
+            IEnumerable<string?> store = Enumerable.Distinct(new[] { item.LibraryName, item.FamilyFile });
             ToolTipControlInfo info =
                 new ToolTipControlInfo(item, string.Join(Environment.NewLine + Environment.NewLine, store));
             info.ToolTipImage = item.Image;

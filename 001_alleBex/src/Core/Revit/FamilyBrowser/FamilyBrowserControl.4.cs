@@ -23,9 +23,9 @@ namespace alleBex.Core.Revit.FamilyBrowser
 			(CheckedComboBoxEdit, Predicate<FamilyItem>, Func<FamilyItem, string>)[] selectionsData = new (CheckedComboBoxEdit, Predicate<FamilyItem>, Func<FamilyItem, string>)[]
 			{
 				(LibraryCheckedComboBoxEdit, (FamilyItem t) => LibraryCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.LibraryName), (FamilyItem t) => t.LibraryName),
-				(CategoryCheckedComboBoxEdit, (FamilyItem t) => CategoryCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.CategoryName), (FamilyItem t) => t.CategoryName),
-				(SubCategoryCheckedComboBoxEdit, (FamilyItem t) => SubCategoryCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.SubCategoryName), (FamilyItem t) => t.SubCategoryName),
-				(ManufacturerCheckedComboBoxEdit, (FamilyItem t) => ManufacturerCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.ManufacturerName), (FamilyItem t) => t.ManufacturerName)
+				(CategoryCheckedComboBoxEdit, (FamilyItem t) => CategoryCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.CategoryId), (FamilyItem t) => t.CategoryId),
+				(SubCategoryCheckedComboBoxEdit, (FamilyItem t) => SubCategoryCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.SubCategoryId), (FamilyItem t) => t.SubCategoryId),
+				(ManufacturerCheckedComboBoxEdit, (FamilyItem t) => ManufacturerCheckedComboBoxEdit.Properties.Items.GetCheckedValues().Contains(t.Manufacturer), (FamilyItem t) => t.Manufacturer)
 			};
 			// Handlers are detached while the editors are rebuilt so that setting Text and items
 			// here does not re-enter this method; they are reattached at the end.
@@ -33,7 +33,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
 			{
 				selectionData.Item1.EditValueChanged -= ControlLoaded;
 			});
-			List<FamilyItem> source = base.Data.ToList<FamilyItem>();
+			List<FamilyItem> source = FamilyBrowserSession.GetAllItems().ToList<FamilyItem>();
 			// A sender equal to ObjectValueSlot.CachedObjectValue resets every filter; otherwise
 			// only the editors after the one that changed are reset.
 			bool pickAll = sender == ObjectValueSlot.CachedObjectValue;
@@ -80,7 +80,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
 			}
 			source = this.ApplyQuickFilters(source);
 			this.ContentTileGridControl.DataSource = new BindingList<FamilyItem>((from t in source
-			orderby t.CategoryName, t.SubCategoryName, t.FamilyName
+			orderby t.CategoryId, t.SubCategoryId, t.Family
 			select t).ToList<FamilyItem>());
 			Array.ForEach<(CheckedComboBoxEdit, Predicate<FamilyItem>, Func<FamilyItem, string>)>(selectionsData, delegate((CheckedComboBoxEdit, Predicate<FamilyItem>, Func<FamilyItem, string>) selectionData)
 			{
@@ -102,10 +102,10 @@ namespace alleBex.Core.Revit.FamilyBrowser
 			{
 				// Recent names are compared case-insensitively; item names are also trimmed but
 				// recent names are not.
-				List<string> recent = (from t in base.CurrentExtClass.RecentFamilies
+				List<string> recent = (from t in FamilyBrowserRememberedData.Get().RecentItems
 				select t.ToLower()).ToList<string>();
 				source = from t in source
-				where recent.Contains(t.FamilyName.ToLower().Trim())
+				where recent.Contains(t.Family.ToLower().Trim())
 				select t;
 			}
 			return source.ToList<FamilyItem>();
@@ -113,26 +113,26 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
 		internal static void LoadFamily(FamilyItem item)
 		{
-			if (TextTools.IsSimplePath(item.FamilyPath))
+			if (TextTools.IsSimplePath(item.FamilyFile))
 			{
-				Dialogs.ShowError(item.FamilyPath + StringResource.ReadString(1349) + TextTools.DataDirectory, StringHolder.Text);
+				Dialogs.ShowError(item.FamilyFile + StringResource.ReadString(1349) + TextTools.DataDirectory, StringHolder.Text);
 				return;
 			}
 			FamilySymbol family;
 			string message;
-			FamilyLoader.LoadResult result;
+			FamilyLoadApplication.LoadOutcome result;
 			// If the symbol can be resolved now, placement starts at once; otherwise loading is
 			// deferred to an external event, which calls ShowFamilySymbol when done.
-			bool flag = FamilyLoader.TryGetFamilySymbol(DocumentProvider.Document, item, true, out family, out message, out result);
+			bool flag = FamilyLoadApplication.TryLoadSymbol(DocumentProvider.Document, item, true, out family, out message, out result);
 			if (flag)
 			{
 				FamilyBrowserControl.ShowFamilySymbol(family);
 				return;
 			}
-			RevitExternalEventHandler.Container.Raise(new FamilyBrowserArguments
+			FamilyLoadApplication.FamilyLoadEvent.Subscribe(new PlacementTask
 			{
-				FamilyItem = item,
-				ActionEvent = FamilyBrowserControl.ShowFamilySymbol
+				DataItem = item,
+				PlaceOnModelCallback = FamilyBrowserControl.ShowFamilySymbol
 			});
 		}
 

@@ -97,7 +97,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
     {
         public FilterItem[] favoriteItems;
 
-        public Queue<FamilyLoadRequest> userInteractionRequiredQueue;
+        public Queue<PlacementTask> userInteractionRequiredQueue;
 
         public FamilyBrowserControl Owner;
 
@@ -114,15 +114,15 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
             for(int i = ResourceData.ReadInt32(100404); i < array.Length; i += ResourceData.ReadInt32(100412))
             {
                 FilterItem favoriteItem = array[i];
-                FamilyLoadRequest familyLoadRequest = new FamilyLoadRequest
+                PlacementTask familyLoadRequest = new PlacementTask
                 {
-                    Item = favoriteItem
+                    DataItem = favoriteItem
                 };
-                FamilyLoadRequest key = familyLoadRequest;
+                PlacementTask key = familyLoadRequest;
 
                 // An empty main category skips the direct attempt and always queues the item, so
                 // it gets the idle-time load instead.
-                if(string.IsNullOrEmpty(favoriteItem.MainCategory) || !FamilyLoader.TryLoad(key, ResourceData.ReadInt32(100408) != 0))
+                if(string.IsNullOrEmpty(favoriteItem.CategoryId) || !FamilyLoadApplication.TryLoadFamily(key, ResourceData.ReadInt32(100408) != 0))
                 {
                     this.userInteractionRequiredQueue.Enqueue(key);
                 }
@@ -132,7 +132,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
             // pass never touches the Idling event.
             if(this.userInteractionRequiredQueue.Any())
             {
-                Cns.RevitApplication.Idling += this.OnIdleProcessFavorites;
+                DocumentProvider.UIApplication.Idling += this.OnIdleProcessFavorites;
             }
         }
 
@@ -150,12 +150,12 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
             // empty queue does, ending processing even if other items remain queued.
             if(this.userInteractionRequiredQueue.Any())
             {
-                FamilyLoadRequest familyLoadRequest = this.userInteractionRequiredQueue.Dequeue();
+                PlacementTask familyLoadRequest = this.userInteractionRequiredQueue.Dequeue();
                 if(familyLoadRequest != null)
                 {
                     try
                     {
-                        if(!FamilyLoader.TryLoad(familyLoadRequest, ResourceData.ReadInt32(100420) != 0))
+                        if(!FamilyLoadApplication.TryLoadFamily(familyLoadRequest, ResourceData.ReadInt32(100420) != 0))
                         {
                             // A failed load is turned into an exception so that returned failures
                             // and thrown failures share the same logging and collection path
@@ -168,9 +168,9 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
                         // The label is the family name, with the type name appended after a
                         // separator only when one is present; the same text is logged and
                         // collected for the warning.
-                        string itemName = familyLoadRequest.Item.FamilyName
-                                          + (!StringExtensions.IsNullOrEmpty(familyLoadRequest.Item.TypeName)
-                                                 ? StringResource.ReadString(376148) + familyLoadRequest.Item.TypeName
+                        string itemName = familyLoadRequest.DataItem.Family
+                                          + (!StringExtensions.IsNullOrEmpty(familyLoadRequest.DataItem.Type)
+                                                 ? StringResource.ReadString(376148) + familyLoadRequest.DataItem.Type
                                                  : "");
                         Logger.Instance?.Error(itemName);
                         Logger.Instance?.Error(e);
@@ -186,13 +186,13 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
             // Unsubscribes before the warning dialog is shown, so the modal dialog's own idle time
             // cannot re-enter this handler.
-            Cns.RevitApplication.Idling -= this.OnIdleProcessFavorites;
+            DocumentProvider.UIApplication.Idling -= this.OnIdleProcessFavorites;
             if(this.redirectedItems.Any())
             {
                 // The document title is put in front of the failed names, and the list is joined
                 // into one message.
                 Dialogs.ShowWarning(
-                    string.Join(StringResource.ReadString(218291), EnumerableExtensions.PrependItem<string>(this.redirectedItems, K.doc.Title + StringResource.ReadString(1973))),
+                    string.Join(StringResource.ReadString(218291), EnumerableExtensions.PrependItem<string>(this.redirectedItems, DocumentProvider.Document.Title + StringResource.ReadString(1973))),
                     this.Owner.LoadFavoritesButton.Text);
             }
             // Clears the status that every idle call set; it runs only once the queue is drained
@@ -217,14 +217,14 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
         internal void OnTabVisibilityChanged(object sender, EventArgs eventArgs)
         {
-            this.Owner.ViewPages[this.config.SelectedViewIndex].PageVisible = ResourceData.ReadInt32(100424) != 0;
+            this.Owner.ViewPages[this.config.SelectedFilterIndex].Checked = ResourceData.ReadInt32(100424) != 0;
         }
 
         internal void OnViewTabPageChanged(object sender, SelectedPageChangedEventArgs eventArgs)
         {
             // Grid view is remembered only when the grid page is the selected page; any other page
             // stores false.
-            this.config.ApplyGridView = (this.Owner.ViewTabPane.SelectedPage == this.Owner.ViewTabPaneGridPage);
+            this.config.IsGridViewSelected = (this.Owner.ViewTabPane.SelectedPage == this.Owner.ViewTabPaneGridPage);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
         {
             // Plain ordinal comparison: the command must match the item name exactly, including
             // case.
-            return string.Equals(hotKeyBinding.Command, this.rowItem.Name);
+            return string.Equals(hotKeyBinding.UniqueKey, this.rowItem.FileName);
         }
     }
 
@@ -315,7 +315,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
         /// </summary>
         internal bool MatchesSelection(FilterItem item)
         {
-            return FamilyBrowserControl.GetCheckedItemValues(this.Owner.LibraryCheckedComboBoxEdit).Contains(item.Library);
+            return FamilyBrowserControl.GetCheckedItemValues(this.Owner.LibraryCheckedComboBoxEdit).Contains(item.LibraryName);
         }
     }
 
@@ -376,7 +376,7 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
         internal bool IsItemVisible(FilterItem item)
         {
-            return TextTools.IsSimplePath(item.DefaultDenomination);
+            return TextTools.IsSimplePath(item.FamilyFile);
         }
 
         internal bool IsSelectableItem(FilterItem item)
@@ -406,21 +406,21 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
         internal string GetItemText(FilterItem item)
         {
-            return item.Name;
+            return item.FileName;
         }
 
         internal bool IsHiddenItem(FilterItem item)
         {
             // Compares the emptiness flag (1 for a missing shortcut, 0 otherwise) against a stored
             // value, so which case counts as hidden depends on that value.
-            return (StringExtensions.IsNullOrEmpty(item.KeyboardShortcut) ? 1 : 0) == ResourceData.ReadInt32(100396);
+            return (StringExtensions.IsNullOrEmpty(item.Hotkey) ? 1 : 0) == ResourceData.ReadInt32(100396);
         }
 
         internal HotKeyBinding CreateHotKeyBinding(FilterItem item)
         {
             HotKeyBinding hotKeyBinding = new HotKeyBinding();
-            hotKeyBinding.Command = item.Name;
-            hotKeyBinding.Key = item.KeyboardShortcut;
+            hotKeyBinding.UniqueKey = item.FileName;
+            hotKeyBinding.HotKey = item.Hotkey;
             return hotKeyBinding;
         }
 
@@ -431,17 +431,17 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
         internal string GetItemName(FilterItem item)
         {
-            return item.Library;
+            return item.LibraryName;
         }
 
         internal string GetItemCategory(FilterItem item)
         {
-            return item.Category;
+            return item.CategoryId;
         }
 
         internal string GetItemKey(FilterItem item)
         {
-            return item.SubCategory;
+            return item.SubCategoryId;
         }
 
         internal string GetItemTitle(FilterItem item)
@@ -462,17 +462,17 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
 
         internal string GetItemPath(FilterItem item)
         {
-            return item.Category;
+            return item.CategoryId;
         }
 
         internal string GetItemLabel(FilterItem item)
         {
-            return item.Division;
+            return item.Family;
         }
 
         internal string GetItemDescription(FilterItem item)
         {
-            return item.Comments;
+            return item.TypeDisplay;
         }
 
         internal bool IsAvailableItem(FilterItem item)

@@ -66,7 +66,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
                 .MapColumnExpression(this.Custom3Column, (item) => item.Custom3, null, ReadFlag(13860), ReadFlag(13864), ReadFlag(13868), ReadFlag(13872), null, null, null)
                 .MapColumnExpression(this.Custom4Column, (item) => item.Custom4, null, ReadFlag(13884), ReadFlag(13888), ReadFlag(13892), ReadFlag(13896), null, null, null)
                 .MapColumnExpression(this.Custom5Column, (item) => item.Custom5, null, ReadFlag(13908), ReadFlag(13912), ReadFlag(13916), ReadFlag(13920), null, null, null)
-                .MapColumnExpression<Image>(this.FavoriteImageColumn, (item) => item.FavoriteImage, null, ReadFlag(13932), ReadFlag(13936), ReadFlag(13940), ReadFlag(13944), null, null, null)
+                .MapColumnExpression<Image>(this.FavoriteImageColumn, (item) => item.FavoriteStar, null, ReadFlag(13932), ReadFlag(13936), ReadFlag(13940), ReadFlag(13944), null, null, null)
                 .MapColumnExpression(this.GridViewFavoriteColumn, (item) => item.IsFavorite, null, ReadFlag(13956), ReadFlag(13960), ReadFlag(13964), ReadFlag(13968), null, null, null)
                 .MapColumnExpression(this.GridViewCategoryColumn, (item) => item.CategoryId, null, ReadFlag(13980), ReadFlag(13984), ReadFlag(13988), ReadFlag(13992), null, null, null)
                 .MapColumnExpression(this.GridViewSubCategoryColumn, (item) => item.SubCategoryId, null, ReadFlag(14004), ReadFlag(14008), ReadFlag(14012), ReadFlag(14016), null, null, null)

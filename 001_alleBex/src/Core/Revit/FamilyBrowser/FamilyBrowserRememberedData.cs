@@ -61,14 +61,19 @@ public class FamilyBrowserRememberedData
     /// Moves the item's name to the position read from resources, trimming one entry when the list
     /// is already at capacity.
     /// </summary>
+    /// <summary>
+    /// The family browser's remembered data of the session's user settings.
+    /// </summary>
+    internal static FamilyBrowserRememberedData Get() => GlobalUserSettingsDataBase.Get().FamilyBrowser;
+
     internal void AddRecentItem( FamilyItem item )
     {
         var recent = RecentItems.ToList();
 
         // An existing name is removed first, so the list never holds the same family twice.
-        if ( RecentItems.Contains( item.Name ) )
+        if ( RecentItems.Contains( item.Family ) )
         {
-            _ = recent.Remove( item.Name );
+            _ = recent.Remove( item.Family );
         }
         else if ( recent.Count == NumberOfRecentItems )
         {
@@ -77,7 +82,7 @@ public class FamilyBrowserRememberedData
             recent.RemoveAt( NumberOfRecentItems - ResourceData.ReadInt32( 14416 ) );
         }
 
-        recent.Insert( ResourceData.ReadInt32( 14420 ), item.Name );
+        recent.Insert( ResourceData.ReadInt32( 14420 ), item.Family );
 
         RecentItems = recent.ToArray();
     }

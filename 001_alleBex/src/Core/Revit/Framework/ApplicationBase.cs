@@ -180,6 +180,25 @@ namespace alleBex.Core.Revit.Framework
         /// </summary>
         internal static string HelpBaseUrl { get; set; }
 
+        /// <summary>
+        /// The name of the theme (skin) the add-in's windows are drawn in.
+        /// </summary>
+        internal static Setting<string> ThemeName { get; } = new Setting<string>(nameof(ThemeName));
+
+        /// <summary>
+        /// Switches the add-in's windows to a theme.
+        /// </summary>
+        internal static class ThemeExtensions
+        {
+            /// <summary>
+            /// Draws the add-in's windows in the named skin from now on.
+            /// </summary>
+            internal static void ToggleTheme(string themeName)
+            {
+                DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(themeName);
+            }
+        }
+
         #endregion
 
         #region Settings of the product

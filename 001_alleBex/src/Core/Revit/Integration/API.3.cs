@@ -52,7 +52,7 @@ namespace alleBex.Core.Revit.Integration
                 Constants.SpecialCaseType => Enum.GetName(typeof(FabricationAncillaryType), ancillary.Type),
                 Constants.SpecialCaseUsageType => Enum.GetName(typeof(FabricationAncillaryUsageType), ancillary.UsageType),
                 Constants.SpecialCaseQuantity => ancillary.Quantity.ToString(),
-                Constants.SpecialCaseHole when FabricationExtension.CustomAssembliesDocument.Values is not null => FabricationExtension.CustomAssembliesDocument.Values.GetCustomHolesPart(fabPart.Document, ancillary.GetAncillaryName()),
+                Constants.SpecialCaseHole when ResolveFabAncillaryDescription.Value is not null => ResolveFabAncillaryDescription.Value(fabPart.Document, ancillary.GetAncillaryName()),
                 _ => defaultValue
             };
             // Formatting is applied only for keys that have an entry in dictKeys and whose unit
@@ -116,7 +116,7 @@ namespace alleBex.Core.Revit.Integration
             rdlg.InfoLabelControl.Text = infoText ?? "";
             // With no owner, the dialog is parented to the Revit main window so it stays modal to
             // the host application.
-            rdlg.ShowDialog(owner ?? RevitApplication.ApplicationInstance.GetMainWindowAsIWin32Window());
+            rdlg.ShowDialog(owner ?? DocumentProvider.OwnerWindow);
 
             // The selection is read after ShowDialog returns and before the using block disposes
             // the dialog.
@@ -173,7 +173,7 @@ namespace alleBex.Core.Revit.Integration
                 var selectedItems = GetProfileElements(processor.Profile, document, out var selectionFilter);
                 processor.ExcludedIds = selectedItems is null
                     ? null
-                    : [.. selectedItems.Where(e => e.IsValidObject).Select(el => el.Id)];
+                    : [.. selectedItems.Where(e => e.IsValidObject).Select(el => el.ElementId)];
 
                 // A null element set from the profile means nothing can be matched, so the method
                 // returns zero without opening a transaction and missingFields stays empty.
@@ -227,7 +227,7 @@ namespace alleBex.Core.Revit.Integration
             // The best actual name of the field is resolved against the element using the
             // profile's units. A column that does not map to a parameter on this element throws
             // instead of returning null.
-            if (!RevitExtensions2.TryGetParameter(element, field.GetBestActualName(), out var paramFound, dataProfile.GetDataProfileUnits()))
+            if (!RevitExtensions2.TryGetParameter(element, field.GetBestActualName(), out var paramFound, dataProfile.ApplicableParameterScope))
             {
                 throw new ArgumentException(Constants.ParameterNotFound + field.GetBestActualName());
             }
@@ -244,11 +244,11 @@ namespace alleBex.Core.Revit.Integration
         public static string[] GetProfileFieldNames(this Document document, string profileName, ProfileDirection direction)
         {
             var profile = document.GetProfileDefinition(profileName, direction);
-            var fields = profile.GetAllExportFieldDefinitions();
+            var fields = profile.Fields;
             // Field names are sorted by ColumnOrder. OrderBy is a stable sort, so fields that
             // share an order keep the order in which the profile lists them.
             return [.. fields
-                .OrderBy(field => field.ColumnOrder)
+                .OrderBy(field => field.Order)
                 .Select(fld => fld.GetBestActualName())];
         }
 
@@ -277,7 +277,7 @@ namespace alleBex.Core.Revit.Integration
             }
             // SingleOrDefault throws if two profiles share both this name and direction, so names
             // must be unique per direction; the name comparison is case-sensitive.
-            var dataProfile = document.LoadConfiguration<DataProfilesConfigurationData>().DataProfiles
+            var dataProfile = document.LoadConfiguration<DataProfilesConfigurationData>().Definitions
                 .Where(prof => prof.Direction == direction)
                 .Where(prof => prof.Name == profileName)
                 .SingleOrDefault();

@@ -45,7 +45,7 @@ namespace alleBex.Core.Revit.Integration
         FindFieldDefinition
         (   this   DataProfileDefinition   profile
         ,   string                         fieldName
-        ) => profile.Fields.SingleOrDefault(field => field.Name == fieldName) ?? throw new ArgumentNullException($"{fieldName}");
+        ) => profile.Fields.SingleOrDefault(field => field.ColumnName == fieldName) ?? throw new ArgumentNullException($"{fieldName}");
 
         public
         partial
@@ -190,28 +190,28 @@ namespace alleBex.Core.Revit.Integration
             profile = profile.ApplyExpansionDefaults();
 
             selectionFilter
-            = RevitSelectionFilter.FromDefinition( profile.SelectionFilterDefinition );
+            = RevitSelectionFilter.From( profile.SelectionFilterData );
 
             SelectionScope
             scope = profile.SelectionScope;
 
-            if ( scope == SelectionScope.AskUser )
+            if ( scope == SelectionScope.Prompt )
             {
                 Dictionary<SelectionScope, string>
                 scopeLabels
-                = SelectionScopeLabels.GetLabels();
+                = Forms.DataProfilesConfiguration.SelectionScopeDisplayLookup;
 
                 scope
-                = ControlExtensions.ShowOptionsDialog<SelectionScope>
+                = ControlExtensions.ShowChoiceDialog<SelectionScope>
                   (
-                      scopeLabels.Where( entry => entry.Key != SelectionScope.AskUser )
+                      scopeLabels.Where( entry => entry.Key != SelectionScope.Prompt )
                                  .ToDictionary( entry => entry.Key, entry => entry.Value )
                   ,   DocumentProvider.MainWindowHandle
                   ,   ApplicationBase.ProductIcon
                   ,   null
                   ,   Resources.Messages.SelectionScopeDialogTitle
                   ,   profile.Name
-                  ,   SelectionScope.EntireModel
+                  ,   SelectionScope.Project
                   ,   SelectionScope.Cancel
                   );
 
@@ -228,13 +228,13 @@ namespace alleBex.Core.Revit.Integration
             }
 
             // ActiveView is the only scope that limits collection to the active view.
-            bool      activeViewOnly = scope == SelectionScope.ActiveView;
+            bool      activeViewOnly = scope == SelectionScope.View;
 
             // Only CurrentSelection uses the live UI selection. Every other scope passes the
             // cached id collection.
             ICollection<ElementId>
             selectedElementIds
-            = ( scope == SelectionScope.CurrentSelection )
+            = ( scope == SelectionScope.Selection )
                 ? DocumentProvider.ActiveUIDocument.Selection.GetElementIds()
                 : ElementIdCollectionSlot.CachedElementIds;
 
@@ -251,21 +251,21 @@ namespace alleBex.Core.Revit.Integration
                );
 
             builder.ExpandGroups
-            = profile.ExpansionOption.HasFlag( ExpansionOption.GroupMembers );
+            = profile.ExpansionOption.HasFlag( ExpansionOption.ExpandGroups );
 
             builder.Elements = new();
 
             builder.FilterElements
-            = profile.ExpansionOption.HasFlag( ExpansionOption.FilterExpandedElements );
+            = profile.ExpansionOption.HasFlag( ExpansionOption.IgnoreFilter );
 
             // The filter is passed as a method group, so elements added by expansion are tested
             // with the same rules as the ones collected at first.
-            builder.ElementFilter = selectionFilter.Matches;
+            builder.ElementFilter = selectionFilter.IsMet;
 
             // Expansion runs in a fixed order: nested families, then group members, then child
             // elements. Each stage reads the entries left by ProjectEntries in the stage before,
             // so later stages also see what earlier stages added.
-            if ( profile.ExpansionOption.HasFlag( ExpansionOption.NestedFamilies ) )
+            if ( profile.ExpansionOption.HasFlag( ExpansionOption.ExpandNested ) )
             {
                 // The matches are copied with ToArray before ForEach, so the query is not
                 // enumerated while AddParameterElements is running.
@@ -277,7 +277,7 @@ namespace alleBex.Core.Revit.Integration
                 builder.ProjectEntries();
             }
 
-            if ( profile.ExpansionOption.HasFlag( ExpansionOption.GroupMembers ) )
+            if ( profile.ExpansionOption.HasFlag( ExpansionOption.ExpandGroups ) )
             {
                 builder.Entries
                     .Where( entry => entry.LinkedElement is Group )
@@ -287,7 +287,7 @@ namespace alleBex.Core.Revit.Integration
                 builder.ProjectEntries();
             }
 
-            if ( profile.ExpansionOption.HasFlag( ExpansionOption.ChildElements ) )
+            if ( profile.ExpansionOption.HasFlag( ExpansionOption.ExpandChildElements ) )
             {
                 // The entries are snapshotted with ToArray because AddEntries is called inside the
                 // loop, and enumerating the live collection while it changes would throw.
@@ -297,7 +297,7 @@ namespace alleBex.Core.Revit.Integration
                         .AddRange
                          (
                              entry.LinkedElement
-                                .GetChildElements
+                                .GetNestedElements
                                  (
                                      ResourceData.ReadInt32( 11388 ) != 0
                                  ,   ResourceData.ReadInt32( 11392 ) != 0

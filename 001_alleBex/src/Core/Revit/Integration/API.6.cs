@@ -13,7 +13,7 @@ namespace alleBex.Core.Revit.Integration
         {
             internal (string, string[]) CreateFieldEntry(DataProfileFieldDefinition field)
             {
-                return (field.Name, field.GetDisplayValues(Element));
+                return (field.ColumnName, field.GetDisplayValues(Element));
             }
 
             internal bool HasRepeatCount(KeyValuePair<string, string[]> pair)
@@ -40,7 +40,7 @@ namespace alleBex.Core.Revit.Integration
             /// </summary>
             internal string ResolveName(string name)
             {
-                return FieldDefinition.Name;
+                return FieldDefinition.ColumnName;
             }
         }
 
@@ -163,7 +163,7 @@ namespace alleBex.Core.Revit.Integration
                                     (StorageType)ResourceData.ReadInt32(100212),
                                     out isReadOnly,
                                     ResourceData.ReadInt32(100216) != 0,
-                                    EnumerableExtensions.GetValueOrDefault(FieldMap, context.FieldDefinition.Alias ?? "", context.ResolveName),
+                                    EnumerableExtensions.GetValueOrDefault(FieldMap, context.FieldDefinition.PowerShellScript ?? "", context.ResolveName),
                                     text,
                                     ResourceData.ReadInt32(100220) != 0);
                                 string valueText = value?.ToString();
@@ -175,7 +175,7 @@ namespace alleBex.Core.Revit.Integration
                                 }
                                 else
                                 {
-                                    RevitExtensions2.SetParameterValue(element, context.FieldDefinition.ParameterName, valueText, ResourceData.ReadInt32(100224) != 0, Profile.ParameterScope);
+                                    RevitExtensions2.SetParameterValue(element, context.FieldDefinition.ParameterName, valueText, ResourceData.ReadInt32(100224) != 0, Profile.ApplicableParameterScope);
                                 }
                             }
                             catch (KeyNotFoundException)
@@ -186,7 +186,7 @@ namespace alleBex.Core.Revit.Integration
                         // MissingFields gathers names across all elements handled so far, not just
                         // this one. With FailIfUnresolved, an element whose own fields all resolve
                         // still throws if an earlier element left a field missing.
-                        if (UnmappedAction == UnmappedFieldAction.FailIfUnresolved && MissingFields.Any())
+                        if (UnmappedAction == UnmappedFieldAction.Error && MissingFields.Any())
                         {
                             throw new Exception(string.Format(Properties.Resources.UnresolvedFieldsMessage, element.Id, string.Join(StringResource.ReadString(85795), MissingFields)));
                         }
@@ -220,7 +220,7 @@ namespace alleBex.Core.Revit.Integration
 
             internal string ResolveName(string name)
             {
-                return FieldDefinition.Name;
+                return FieldDefinition.ColumnName;
             }
         }
 
@@ -288,7 +288,7 @@ namespace alleBex.Core.Revit.Integration
                     LinkedElementWrapper item = new LinkedElementWrapper(element);
                     // New entries take the container's link instance, so members stay tied to the
                     // same linked model.
-                    item.SetLink(entry.LinkInstance);
+                    item.SetLink(entry.Link);
                     Entries.Add(item);
                 }
                 // The buffer is cleared so members collected for one container are not added again

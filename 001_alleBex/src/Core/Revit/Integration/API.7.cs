@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.Integration
                 // Ordinal prefix match: case and culture are not folded, so a field named "Duct"
                 // does not match an expected name of "duct", while "DuctWidth" matches "Duct". An
                 // empty ExpectedName matches every field.
-                return StringExtensions.StartsWithOrdinal(fieldDefinition.Name, ExpectedName);
+                return StringExtensions.StartsWithOrdinal(fieldDefinition.ColumnName, ExpectedName);
             }
         }
 

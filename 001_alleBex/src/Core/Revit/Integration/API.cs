@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.Integration
 
                                         if (!EnumerableExtensions.IsAnyOf<StorageType>(valueStorageType, array))
                                         {
-                                            value = RevitExtensions2.FormatLengthOrEmpty(value, SingletonHolder0246.Invoke(record.Element), RevitExtensions2.GetSpecType(parameter), ResourceData.ReadInt32(11184) != 0);
+                                            value = RevitExtensions2.FormatLengthOrEmpty(value, SingletonHolder0246.Invoke(record.Element), RevitExtensions2.GetUnitCategory(parameter), ResourceData.ReadInt32(11184) != 0);
                                         }
                                     }
                                 }

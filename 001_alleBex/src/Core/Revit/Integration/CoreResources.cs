@@ -36,5 +36,21 @@ namespace alleBex.Core.Revit.Integration
         internal static string DataProfileNameCannotBeEmpty => GetString(nameof(DataProfileNameCannotBeEmpty));
 
         internal static string MissingGenericDataProfileDefinition => GetString(nameof(MissingGenericDataProfileDefinition));
+
+        internal static string DataProfileConfigurationDisplayName => GetString(nameof(DataProfileConfigurationDisplayName));
+
+        internal static string ProfilesGroupTitle => GetString(nameof(ProfilesGroupTitle));
+
+        internal static string FieldsGroupConfiguration => GetString(nameof(FieldsGroupConfiguration));
+
+        internal static string IfcDataTypeDisplay => GetString(nameof(IfcDataTypeDisplay));
+
+        internal static string TxtDataTypeDisplay => GetString(nameof(TxtDataTypeDisplay));
+
+        internal static string CsvDataTypeDisplay => GetString(nameof(CsvDataTypeDisplay));
+
+        internal static string JsonDataTypeDisplay => GetString(nameof(JsonDataTypeDisplay));
+
+        internal static string XmlDataTypeDisplay => GetString(nameof(XmlDataTypeDisplay));
     }
 }

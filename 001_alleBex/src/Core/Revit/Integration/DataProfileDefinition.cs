@@ -14,7 +14,7 @@ namespace alleBex.Core.Revit.Integration
     [XmlType(TypeName = "ExternalIntegrationDefinition")]
     [Serializable]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class DataProfileDefinition : IBatchableConfiguration, IDataProfile
+    public partial class DataProfileDefinition : IBatchableConfiguration, IDataProfile
     {
         [NonSerialized]
         private readonly ChangeTracker _changeTracker;
@@ -217,7 +217,7 @@ namespace alleBex.Core.Revit.Integration
         /// Resolves applicable parameter scope
         /// </summary>
         internal ParameterScope ApplicableParameterScope => ParameterScope.All &
-                                                            ~(Direction != ProfileDirection.ToFile
+                                                            ~(Direction != ProfileDirection.Export
                                                                 ? ParameterScope.ReadOnly
                                                                 : ParameterScope.None);
 
@@ -230,8 +230,8 @@ namespace alleBex.Core.Revit.Integration
         {
             // Side effect: when reading from a file, every field's data type is forced to String
             // before validation, so validating also changes Fields.
-            if (Direction == ProfileDirection.FromFile)
-                SequenceIterators.ForEach(Fields, field => field.DataType = DataType.String);
+            if (Direction == ProfileDirection.Import)
+                SequenceIterators.ForEach(Fields, field => field.Type = DataType.Text);
 
             if (StringExtensions.IsNullOrEmpty(Name))
                 return string.Format(Messages.ValueRequired,
@@ -272,7 +272,7 @@ namespace alleBex.Core.Revit.Integration
         /// Gets the dependencies so that this group is executed after all dependents
         /// </summary>
         /// <param name="candidates">All executeable groups to verify against</param>
-        public IEnumerable<(Type Type, string Group)> GetDependencies(IBatchableConfiguration[] candidates) =>
+        public IEnumerable<(Type type, string key)> GetDependencies(IBatchableConfiguration[] candidates) =>
             PowerShellIntegration.GetTypeNames(Fields);
 
         #endregion

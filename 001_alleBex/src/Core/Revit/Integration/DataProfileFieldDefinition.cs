@@ -15,7 +15,7 @@ namespace alleBex.Core.Revit.Integration
     [Serializable]
     [XmlType("ExternalIntegrationFieldDefinition")]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class DataProfileFieldDefinition
+    public partial class DataProfileFieldDefinition
         : IPowerShellRunSettings, IStatusProvider
     {
         [NonSerialized] // Do not persist the 'InfoState' instance to the file.
@@ -116,7 +116,7 @@ namespace alleBex.Core.Revit.Integration
                 // the unit category looked up from the parameter name.
                 if (UseDisplayValue)
                 {
-                    var unitCategory = API.GetUnitCategory(entry.Name);
+                    var unitCategory = API.SpecialParameterNameKeys.GetSpecialParameterNameUnitType(entry.Name);
                     result[index] = RevitExtensions2.FormatLengthOrEmpty(result[index], element.Document, unitCategory, true);
                 }
             }
@@ -137,8 +137,8 @@ namespace alleBex.Core.Revit.Integration
                     // string reflects just the current ancillary.
                     foreach (var (index, entry) in parameterEntries)
                     {
-                        result[index] = ParameterNameProvider
-                            .GetParameterName(part, ancillaryUsage, entry.Name, UseDisplayValue, auxiliaryName: "");
+                        result[index] = API
+                            .GetFabAncillaryValue(part, ancillaryUsage, entry.Name, UseDisplayValue, defaultValue: "");
                     }
                     results.Add(SequenceIterators.Combine(result, ""));
                 }
@@ -198,7 +198,7 @@ namespace alleBex.Core.Revit.Integration
         {
             if (UseDisplayValue)
             {
-                Type = DataType.String;
+                Type = DataType.Text;
             }
 
             if (StringExtensions.IsNullOrEmpty(ColumnName))

@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.Integration
     [Serializable]
     [XmlType(TypeName = "ExternalIntegrationConfigurationData")]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class DataProfilesConfigurationData : ConfigurationDataBase, IBatchableConfigurationProvider
+    public partial class DataProfilesConfigurationData : ConfigurationDataBase, IBatchableConfigurationProvider
     {
         /// <summary>
         /// Gets or sets the collection of data profile definitions.
@@ -39,7 +39,7 @@ namespace alleBex.Core.Revit.Integration
         /// <returns>
         /// Returns the configuration form instance for data profiles.
         /// </returns>
-        internal override ICommandInfo GetCommandInfo() => new XtraDataProfileConfigurationForm();
+        internal override ICommandInfo GetCommandInfo() => new Forms.DataProfilesConfiguration();
 
         /// <summary>
         /// Returns the default data profiles configuration data.
@@ -105,7 +105,7 @@ namespace alleBex.Core.Revit.Integration
                 string error = $"{CoreResources.InvalidBatchItemPrefix} {CoreResources.DataProfileName}.{Environment.NewLine}{CoreResources.DataProfileNameCannotBeEmpty}";
                 DataProfileDefinition definition = null;
 
-                return error + definition.GetContextualDisplayMemberName(item => item.Name);
+                return error + definition.ResolveColumnCaption(item => item.Name);
             }
 
             // The general profile is the one of type EverythingElse. At least one must exist, so

@@ -51,6 +51,36 @@ namespace alleBex.Core.Revit.Integration
     /// <summary>
     ///   Recursively expands nested Revit elements.
     /// </summary>
-    ExpandNested = 64
+    ExpandNested = 64,
+
+    /// <summary>
+    ///   Expands the elements hosted by (the children of) an element.
+    /// </summary>
+    ExpandChildElements = 128,
+
+    /// <summary>
+    ///   Expands the super components of nested family instances.
+    /// </summary>
+    ExpandSuperComponents = 256,
+
+    /// <summary>
+    ///   Parameters are handled one by one.
+    /// </summary>
+    IndividualParameters = 512,
+
+    /// <summary>
+    ///   Parameters are handled in sorted order.
+    /// </summary>
+    SortedParameters = 1024,
+
+    /// <summary>
+    ///   Values are looked up by group.
+    /// </summary>
+    GroupedLookup = 2048,
+
+    /// <summary>
+    ///   Parameter sets are pushed to the elements.
+    /// </summary>
+    PushParameterSets = 4096
   }
 }

@@ -34,5 +34,7 @@ namespace alleBex.Core.Revit.Integration
         internal static string DuplicateValue => GetString(nameof(DuplicateValue));
 
         internal static string InvalidFields => GetString(nameof(InvalidFields));
+
+        internal static string OneOfValuesRequired => GetString(nameof(OneOfValuesRequired));
     }
 }

@@ -16,6 +16,17 @@ using System;
 
     Selection,
 
-    Prompt
+    Prompt,
+
+    /// <summary>
+    /// The whole model, searched for the elements shown on the active view or sheet (grids and
+    /// levels on all views).
+    /// </summary>
+    Model,
+
+    /// <summary>
+    /// No scope: the user cancelled the choice of scope.
+    /// </summary>
+    Cancel
   }
 }

@@ -5,7 +5,7 @@ using alleBex.Core.Revit.Framework;
 namespace alleBex.Core.Revit.ProductInfo
 {
 	[Serializable]
-	public class ProjectConfigurationData : ConfigurationDataBase
+	public partial class ProjectConfigurationData : ConfigurationDataBase
 	{
 		public string ProjectId { get; set; }
 
@@ -72,7 +72,7 @@ namespace alleBex.Core.Revit.ProductInfo
 			}
 		}
 
-		internal override IRevitAddInForm CreateEmptyConfiguration()
+		internal IRevitAddInForm CreateEmptyConfiguration()
 		{
 			return new ProjectConfigurationData();
 		}

@@ -10,9 +10,9 @@ namespace alleBex.Core.Revit.ProductInfo
     /// </summary>
     internal static class Strings
     {
-        private static ResourceManager resourceManager;
+        private static System.Resources.ResourceManager resourceManager;
 
-        internal static ResourceManager ResourceManager => resourceManager ?? (resourceManager = new ResourceManager("alleBex.Core.Revit.ProductInfo.Strings", typeof(Strings).Assembly));
+        internal static System.Resources.ResourceManager ResourceManager => resourceManager ?? (resourceManager = new System.Resources.ResourceManager("alleBex.Core.Revit.ProductInfo.Strings", typeof(Strings).Assembly));
 
         internal static CultureInfo Culture { get; set; }
 
@@ -85,5 +85,7 @@ namespace alleBex.Core.Revit.ProductInfo
         internal static string NotificationsUpdateSucceeded => GetString(nameof(NotificationsUpdateSucceeded));
 
         internal static string NotificationsUpdateFailed => GetString(nameof(NotificationsUpdateFailed));
+
+        internal static string LorbenixProjectsUnavailable => GetString(nameof(LorbenixProjectsUnavailable));
     }
 }

@@ -83,7 +83,7 @@ namespace alleBex.Core.Revit.Reporting
                     "Search Entire Model for elements only on active View / Sheet. Grid and Level elements are searched on all views / model."
                 },
                 {
-                    SelectionScope.Document,
+                    SelectionScope.Project,
                     "Search all elements in active document"
                 }
             };
@@ -101,29 +101,29 @@ namespace alleBex.Core.Revit.Reporting
             // pane then shares one tooltip look.
             using (var form = new ValidatableForm())
             {
-                ReflectionExtensions.CopyProperties(form.ToolTipController, ToolTipController);
+                ReflectionExtensions.CopyProperties(form.DefaultToolTipController, ToolTipController);
             }
 
             this.GetAllControls(true)
                 .OfType<BaseControl>()
-                .OperateOnEach(c => c.ToolTipController = ToolTipController);
+                .Apply(c => c.ToolTipController = ToolTipController);
 
             RefreshProfilesButton.ImageOptions.Image = ResourceImages.ResourceImage143749;
             RefreshProfilesButton.ToolTip = string.Format(RefreshProfilesButton.ToolTip,
-                ProfileGroupControl.Text, new CommandInfo().Title);
+                ProfileGroupControl.Text, new Integration.Forms.DataProfilesConfigurationResources().Title);
 
             new BaseControl[]
             {
                 OverrideSelectionFilterCheckEdit,
                 OverrideSelectionFilterEdit
-            }.OperateOnEach(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
+            }.Apply(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
                 OverrideSelectionFilterEdit, new[] { ProfileGroupControl.Text }));
 
             new BaseControl[]
             {
                 OverrideScopeCheckEdit,
                 OverrideScopeLookUpEdit
-            }.OperateOnEach(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
+            }.Apply(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
                 OverrideScopeLookUpEdit, new[] { ProfileGroupControl.Text }));
 
             RefreshDataBarButtonItem.ImageOptions.Image = ResourceImages.ResourceImage143749;
@@ -168,7 +168,7 @@ namespace alleBex.Core.Revit.Reporting
                 SelectionScopeLookup, null, string.Empty);
             // Document is the default scope. It only takes effect while the scope override box is
             // ticked.
-            OverrideScopeLookUpEdit.EditValue = SelectionScope.Document;
+            OverrideScopeLookUpEdit.EditValue = SelectionScope.Project;
 
             ControlExtensions.BindCheckEditToControl(OverrideScopeCheckEdit,
                 OverrideScopeLookUpEdit);
@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.Reporting
         public override void OnShowing()
         {
             var eventBuilder = EventBuilder.Instance;
-            var eventName = string.Format("{0}", new CommandInfo().Title);
+            var eventName = string.Format("{0}", new Integration.Forms.DataProfilesConfigurationResources().Title);
 
             eventBuilder.Subscribe(eventName,
                 () => RevitConfigurationExtensions
@@ -349,8 +349,8 @@ namespace alleBex.Core.Revit.Reporting
 
             try
             {
-                dpd = API.GetProfileDefinition(doc,
-                    ProfilesComboBoxEdit.Text, ProfileDirection.Any);
+                dpd = Integration.API.GetProfileDefinition(doc,
+                    ProfilesComboBoxEdit.Text, ProfileDirection.Export);
             }
             catch (Exception ex)
             {
@@ -411,11 +411,11 @@ namespace alleBex.Core.Revit.Reporting
                 // UniqueId repeats. That exception is caught below and turned into an error row.
                 ElementInfoMap.Clear();
 
-                var elements = API.GetProfileElements(dpd, doc,
+                var elements = Integration.API.GetProfileElements(dpd, doc,
                     out var selectionFilter);
 
                 DataTable data = new ProfileDataTable(
-                    API.CollectParameterValues(dpd, elements,
+                    Integration.API.CollectParameterValues(dpd, elements,
                         (index, count, element, values, columns) =>
                         {
                             ElementInfoMap.Add(element.UniqueId,
@@ -427,7 +427,7 @@ namespace alleBex.Core.Revit.Reporting
 
                 selectionFilterText = selectionFilter.ToSuperToolTipText();
 
-                var linkInstances = dpd.LinkSelection.GetLinkInstances(doc,
+                var linkInstances = dpd.SelectionFilter.GetLinkInstances(doc,
                     ViewHolder.CurrentView);
 
                 if (linkInstances != null && linkInstances.Length > 0)
@@ -500,7 +500,7 @@ namespace alleBex.Core.Revit.Reporting
         {
             var profiles =
                 DataProfilesConfigurationData.GetProfileNames(
-                    DocumentProvider.Document, ProfileDirection.Any,
+                    DocumentProvider.Document, ProfileDirection.Export,
                     "", string.Empty);
 
             if (ProfilesComboBoxEdit is not { } cb) return;
@@ -554,7 +554,7 @@ namespace alleBex.Core.Revit.Reporting
         private static void CopyElementIdsToClipboard(
             IEnumerable<ElementId> elementIds)
         {
-            Clipboard.SetText(elementIds.StringJoin(","));
+            Clipboard.SetText(elementIds.Combine(","));
         }
 
         #endregion

@@ -138,7 +138,7 @@ namespace alleBex.Core.Revit.Reporting
     {
         protected ReportMeasurementAirFlowFunctionBase() : base() { }
 
-        protected override UnitCategory Unit => UnitCategory.HvacAirflow;
+        protected override UnitCategory Unit => UnitCategory.AirFlow;
 
         protected override string MeasurementName => "AirFlow";
     }

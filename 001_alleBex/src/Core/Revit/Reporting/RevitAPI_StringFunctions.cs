@@ -101,7 +101,7 @@ namespace alleBex.Core.Revit.Reporting
             // cell instead of being thrown into the report engine.
             try
             {
-                DataTable dataTable = TableCache.GetTable(DocumentProvider.ActiveDocument, reportingTableName, out _);
+                DataTable dataTable = TableDataCache.GetTable(DocumentProvider.ActiveDocument, reportingTableName, out _);
 
                 // The match uses "as string", so a non-string cell compares as null and matches
                 // only when the wanted value is null; the first match wins.

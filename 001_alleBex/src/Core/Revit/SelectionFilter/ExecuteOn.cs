@@ -27,6 +27,16 @@ namespace alleBex.Core.Revit.SelectionFilter
     /// <summary>
     /// Modify mode.
     /// </summary>
-    Modify = 2
+    Modify = 2,
+
+    /// <summary>
+    /// Run on given element ids.
+    /// </summary>
+    OnIds = 4,
+
+    /// <summary>
+    /// Run when the periodic handler's timer elapses.
+    /// </summary>
+    OnPeriodicHandlerTimerElapsed = 8
   }
 }

@@ -61,6 +61,38 @@ namespace alleBex.Core.Revit.SelectionFilter
 
         public bool AllowMultipleSelection { get; set; }
 
+        /// <summary>
+        /// The window the filter designer is opened over.
+        /// </summary>
+        [Browsable(false)]
+        public System.Windows.Forms.IWin32Window DesignerOwner { get; private set; }
+
+        /// <summary>
+        /// Run when the filter designer needs the form it was opened from out of the way (to pick
+        /// in the model).
+        /// </summary>
+        [Browsable(false)]
+        public Action DesignerCloser { get; private set; }
+
+        internal void SetOwner(System.Windows.Forms.IWin32Window owner)
+        {
+            DesignerOwner = owner;
+        }
+
+        internal void SetCloser(Action closer)
+        {
+            DesignerCloser = closer;
+        }
+
+        /// <summary>
+        /// With the flag, the editor is read only while no Revit document is open, since the
+        /// designer reads the document's categories and parameters.
+        /// </summary>
+        internal void SetEnabledPropertyBasedOnRevitContext(bool dependsOnRevit)
+        {
+            ReadOnly = dependsOnRevit && DocumentProvider.ActiveDocument == null;
+        }
+
         public override string GetDisplayText(object editValue)
         {
             return editValue is alleBex.Core.Revit.SelectionFilter.SelectionFilter filter ? filter.GetDisplayName() : base.GetDisplayText(editValue);

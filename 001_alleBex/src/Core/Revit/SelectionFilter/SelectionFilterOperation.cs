@@ -21,7 +21,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         internal SelectionFilter Filter { get; set; }
         public SelectionFilterOperationType OperationType { get; set; }
 
-        public SelectionFilterOperator Operator { get; set; } = SelectionFilterOperator.IsEqualTo;
+        public SelectionFilterOperator Operator { get; set; } = SelectionFilterOperator.Equal;
 
         public SelectionFilterOperand InputType { get; set; } = SelectionFilterOperand.Parameter;
 
@@ -335,7 +335,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // has-value/has-no-value tests, have no fixed value to put into a native rule, so
             // these conditions are never converted.
             if (InputType == SelectionFilterOperand.Parameter ||
-                Operator.IsIn(SelectionFilterOperator.HasValue, SelectionFilterOperator.HasNoValue))
+                Operator.IsIn(SelectionFilterOperator.IsNotBlank, SelectionFilterOperator.IsBlank))
             {
                 return null;
             }
@@ -408,23 +408,23 @@ namespace alleBex.Core.Revit.SelectionFilter
                     FilterNumericRuleEvaluator frEval = null;
                     switch (Operator)
                     {
-                        case SelectionFilterOperator.IsEqualTo:
-                        case SelectionFilterOperator.IsNotEqualTo:
+                        case SelectionFilterOperator.Equal:
+                        case SelectionFilterOperator.NotEqual:
                             frEval = new FilterNumericEquals();
                             // There is no native not-equal evaluator, so not-equal is built as
                             // equals and the resulting parameter filter is inverted.
-                            inverted = Operator == SelectionFilterOperator.IsNotEqualTo;
+                            inverted = Operator == SelectionFilterOperator.NotEqual;
                             break;
-                        case SelectionFilterOperator.IsGreaterThan:
+                        case SelectionFilterOperator.GreaterThan:
                             frEval = new FilterNumericGreater();
                             break;
-                        case SelectionFilterOperator.IsGreaterOrEqualThan:
+                        case SelectionFilterOperator.GreaterThanEqual:
                             frEval = new FilterNumericGreaterOrEqual();
                             break;
-                        case SelectionFilterOperator.IsLessThan:
+                        case SelectionFilterOperator.LessThan:
                             frEval = new FilterNumericLess();
                             break;
-                        case SelectionFilterOperator.IsLessOrEqualThan:
+                        case SelectionFilterOperator.LessThanEqual:
                             frEval = new FilterNumericLessOrEqual();
                             break;
                     }
@@ -454,36 +454,36 @@ namespace alleBex.Core.Revit.SelectionFilter
                     FilterStringRuleEvaluator fsrEval = null;
                     switch (Operator)
                     {
-                        case SelectionFilterOperator.IsEqualTo:
-                        case SelectionFilterOperator.IsNotEqualTo:
+                        case SelectionFilterOperator.Equal:
+                        case SelectionFilterOperator.NotEqual:
                             fsrEval = new FilterStringEquals();
-                            inverted = Operator == SelectionFilterOperator.IsNotEqualTo;
+                            inverted = Operator == SelectionFilterOperator.NotEqual;
                             break;
                         case SelectionFilterOperator.Contains:
-                        case SelectionFilterOperator.DoesNotContain:
+                        case SelectionFilterOperator.NotContains:
                             fsrEval = new FilterStringContains();
-                            inverted = Operator == SelectionFilterOperator.DoesNotContain;
+                            inverted = Operator == SelectionFilterOperator.NotContains;
                             break;
-                        case SelectionFilterOperator.BeginsWith:
-                        case SelectionFilterOperator.DoesNotBeginWith:
+                        case SelectionFilterOperator.StartsWith:
+                        case SelectionFilterOperator.NotStartsWith:
                             fsrEval = new FilterStringBeginsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotBeginWith;
+                            inverted = Operator == SelectionFilterOperator.NotStartsWith;
                             break;
                         case SelectionFilterOperator.EndsWith:
-                        case SelectionFilterOperator.DoesNotEndWith:
+                        case SelectionFilterOperator.NotEndsWith:
                             fsrEval = new FilterStringEndsWith();
-                            inverted = Operator == SelectionFilterOperator.DoesNotEndWith;
+                            inverted = Operator == SelectionFilterOperator.NotEndsWith;
                             break;
-                        case SelectionFilterOperator.IsGreaterThan:
+                        case SelectionFilterOperator.GreaterThan:
                             fsrEval = new FilterStringGreater();
                             break;
-                        case SelectionFilterOperator.IsGreaterOrEqualThan:
+                        case SelectionFilterOperator.GreaterThanEqual:
                             fsrEval = new FilterStringGreaterOrEqual();
                             break;
-                        case SelectionFilterOperator.IsLessThan:
+                        case SelectionFilterOperator.LessThan:
                             fsrEval = new FilterStringLess();
                             break;
-                        case SelectionFilterOperator.IsLessOrEqualThan:
+                        case SelectionFilterOperator.LessThanEqual:
                             fsrEval = new FilterStringLessOrEqual();
                             break;
                     }

@@ -59,7 +59,7 @@ namespace alleBex.Core.Revit.Spooling
 
         #region Methods
 
-        internal override ICommandInfo GetSchemaDescriptor()
+        internal override ICommandInfo GetCommandInfo()
         {
             return null;
         }

@@ -17,6 +17,22 @@ namespace alleBex.Core.Revit.UI
         this.Validation = validation;
       }
 
+      /// <summary>
+      /// Which parameters the fabrication property refresh wrote again on an element it had
+      /// already handled, keyed by element, until the refresh flushes the record at its end.
+      /// </summary>
+      internal static alleBex.ChangedNameRegistry Changes { get; } = new alleBex.ChangedNameRegistry();
+
+      /// <summary>
+      /// The key an element is recorded under in <see cref="Changes"/>.
+      /// </summary>
+      internal static string GetKey(Autodesk.Revit.DB.Element element) => element.UniqueId;
+
+      /// <summary>
+      /// Forgets every recorded change.
+      /// </summary>
+      internal static void Flush() => Changes.Clear();
+
       internal event Action Changed;
 
       internal void RaiseChanged()
@@ -39,7 +55,7 @@ namespace alleBex.Core.Revit.UI
             }
             else if (!string.IsNullOrEmpty(this.ErrorText))
             {
-               return ChangeTrackerState.Invalid;
+               return ChangeTrackerState.Error;
             }
             else
             {
@@ -69,11 +85,11 @@ namespace alleBex.Core.Revit.UI
             }
             else if (!string.IsNullOrEmpty(this.ErrorText))
             {
-               value = ChangeTrackerState.Invalid;
+               value = ChangeTrackerState.Error;
             }
             else if (value != ChangeTrackerState.NoChange)
             {
-               value = ChangeTrackerState.Changed;
+               value = ChangeTrackerState.Modified;
             }
 
             // Listeners are raised only when the stored value really changes, so writing the same

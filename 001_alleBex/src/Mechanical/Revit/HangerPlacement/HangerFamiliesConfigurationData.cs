@@ -20,7 +20,7 @@ public class HangerFamiliesConfigurationData : HangerFamiliesConfigurationDataBa
     /// </summary>
     public HangerFamiliesConfigurationProfile[] Profiles { get; set; } = Array.Empty<HangerFamiliesConfigurationProfile>();
 
-    internal override ICommandInfo CreateSchema()
+    internal override ICommandInfo GetCommandInfo()
     {
         return SchemaFactory.Create();
     }

@@ -21,9 +21,9 @@ public class RodEmbedConfigurationData : ConfigurationDataBase
     /// </summary>
     internal override bool IsUserSpecific => UserSpecificAsInt == 1;
 
-    public ExtendRodOptions ExtendRodOption { get; set; } = ExtendRodOptions.ExtendRod;
+    public ExtendRodOptions ExtendRodOption { get; set; } = ExtendRodOptions.Structure;
 
-    internal override ICommandInfo CreateSchema()
+    internal override ICommandInfo GetCommandInfo()
     {
         return InstanceHolder12910.Create();
     }
@@ -48,4 +48,14 @@ public class RodEmbedConfigurationData : ConfigurationDataBase
     /// Starts empty, never null, until settings are loaded.
     /// </summary>
     public RodEmbedStructureInsertMapping[] RodEmbedStructureInsertMappings { get; set; } = Array.Empty<RodEmbedStructureInsertMapping>();
+
+    /// <summary>
+    /// Stored as a number; 1 keeps the configuration per user.
+    /// </summary>
+    public int UserSpecificAsInt { get; set; }
+
+    /// <summary>
+    /// Each placed rod embed is dimensioned in the section views.
+    /// </summary>
+    public bool CreateDimensions { get; set; }
 }

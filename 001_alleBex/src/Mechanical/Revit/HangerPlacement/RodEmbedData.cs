@@ -18,6 +18,11 @@ namespace alleBex.Mechanical.Revit.HangerPlacement
 	{
 		private static Dictionary<RodEmbedRodSize, string> _RodEmbedRodSizeDescriptions;
 
+		/// <summary>
+		/// The deck type of an embed that fits any structure: no deck type at all.
+		/// </summary>
+		internal const string AnyStructureType = null;
+
 		internal static Dictionary<RodEmbedRodSize, string> RodEmbedRodSizeDescriptions
 		{
 			// Only the static setter is reachable from outside, so the table is filled elsewhere
@@ -108,7 +113,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement
 				return string.Format("{0} is required.", GridColumnHelpers.ResolveColumnCaption(this, x => x.Name));
 
 			// NONE counts as unset, the same as an empty string does for the text fields.
-			if (RodSize == RodEmbedRodSize.NONE)
+			if (RodSize == RodEmbedRodSize.NA)
 				return string.Format("{0} is required.", GridColumnHelpers.ResolveColumnCaption(this, x => x.RodSize));
 
 			if (string.IsNullOrEmpty(FamilyName))

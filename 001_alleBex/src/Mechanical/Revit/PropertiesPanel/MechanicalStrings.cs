@@ -10,9 +10,9 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
     /// </summary>
     internal static class MechanicalStrings
     {
-        private static ResourceManager resourceManager;
+        private static System.Resources.ResourceManager resourceManager;
 
-        internal static ResourceManager ResourceManager => resourceManager ?? (resourceManager = new ResourceManager("alleBex.Mechanical.Revit.PropertiesPanel.MechanicalStrings", typeof(MechanicalStrings).Assembly));
+        internal static System.Resources.ResourceManager ResourceManager => resourceManager ?? (resourceManager = new System.Resources.ResourceManager("alleBex.Mechanical.Revit.PropertiesPanel.MechanicalStrings", typeof(MechanicalStrings).Assembly));
 
         internal static CultureInfo Culture { get; set; }
 

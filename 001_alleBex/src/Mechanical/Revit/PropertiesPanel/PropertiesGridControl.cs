@@ -332,11 +332,11 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
                 parameterName = parameterName.Substring(DimensionPrefix.Length);
                 // Dimension edits are applied only to the first selected element, which must be a
                 // FabricationPart or the cast throws.
-                ParameterTask.Events.Subscribe(new DimensionValueTask((FabricationDimensionDefinition)e.Row.Tag)
+                ParameterUpdaterApp.ParameterUpdateEvent.Subscribe(new DimensionValueTask((FabricationDimensionDefinition)e.Row.Tag)
                 {
-                    DisplayName = caption,
+                    RowDisplayText = caption,
                     ParameterName = parameterName,
-                    Value = value.ToString(),
+                    ValueString = value.ToString(),
                     Part = (FabricationPart)SelectedElements.First()
                 });
             }
@@ -349,23 +349,23 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
                 }
 
                 parameterName = parameterName.Substring(ConnectorPrefix.Length);
-                ParameterTask.Events.Subscribe(new ConnectorParameterSetter
+                ParameterUpdaterApp.ParameterUpdateEvent.Subscribe(new ConnectorParameterSetter
                 {
                     Elements = SelectedElements,
-                    DisplayName = caption,
+                    RowDisplayText = caption,
                     ParameterName = parameterName,
-                    Value = connectorValue.ToString(),
+                    ParameterValue = connectorValue.ToString(),
                     ConnectorIndex = (int)e.Row.Tag
                 });
             }
             else
             {
-                ParameterTask.Events.Subscribe(new ElementParameterSetter
+                ParameterUpdaterApp.ParameterUpdateEvent.Subscribe(new ElementParameterSetter
                 {
                     Elements = SelectedElements,
-                    DisplayName = caption,
+                    RowDisplayText = caption,
                     ParameterName = parameterName,
-                    Value = value.ToString()
+                    ParameterValue = value.ToString()
                 });
             }
         }
@@ -387,10 +387,10 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
                 carryOverNames.Remove(e.Row.Name);
             }
 
-            ParameterTask.Events.Subscribe(new CarryOverParameterTask
+            ParameterUpdaterApp.ParameterUpdateEvent.Subscribe(new CarryOverParameterTask
             {
-                ParameterNames = carryOverNames.ToArray(),
-                Description = description
+                CarryOverParameterNames = carryOverNames.ToArray(),
+                ChangeDescription = description
             });
         }
 
@@ -435,11 +435,11 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
     /// </summary>
     private void MainContextMenuStrip_ItemClicked(object? sender, ItemClickEventArgs e)
     {
-        ParameterTask.Events.Subscribe(new ElementParameterUpdate
+        ParameterUpdaterApp.ParameterUpdateEvent.Subscribe(new ElementParameterUpdate
         {
-            Operation = e.Item.Caption,
+            UpdateScope = e.Item.Caption,
             ElementIds = SelectedElementIds,
-            Completed = SubscribeEvents
+            OnCompleted = SubscribeEvents
         });
     }
 

@@ -43,7 +43,7 @@ namespace alleBex.Mechanical.Revit.Spooling
             get { return ResourceData.ReadInt32(53664) != 0; }
         }
 
-        internal override ICommandInfo GetSchema()
+        internal override ICommandInfo GetCommandInfo()
         {
             return Amber3.Get();
         }

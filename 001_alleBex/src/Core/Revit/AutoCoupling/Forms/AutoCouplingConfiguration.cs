@@ -174,8 +174,8 @@ namespace alleBex.Core.Revit.AutoCoupling.Forms
 
         #region Overrides
 
-        protected override SelectionConfigurationFeatures? ConfigurationFeatures =>
-            SelectionConfigurationFeatures.Pipes;
+        protected override SelectionConfigurationFeatures? SelectionFeatures =>
+            SelectionConfigurationFeatures.PlaceCouplings;
 
         protected override void Dispose(bool disposing)
         {

@@ -2,6 +2,7 @@ using alleBex.Core.Library;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
+using alleBex.Core.Revit.FamilyBrowser.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using System;
@@ -394,7 +395,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			Dialogs.ShowError(string.Format(Strings.FieldRequiredFormat, LocationGroupControl.Text), StringHolder.Text);
 			return;
 		}
-		if (!GenerateExcelFileDialog.ShowModal(CreateDefinitionFileButton.Text, text, out generator))
+		if (!GenerateExcelFileDialog.TryGenerateExcelFile(CreateDefinitionFileButton.Text, text, out generator))
 		{
 			return;
 		}
@@ -405,14 +406,14 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 		}
 		LateBoundSession application;
 		ExcelWorkbook workbook;
-		if (!TextTools.EnsureFileWritable(text2, ResourceData.ReadInt32(14716) != 0, ResourceData.ReadInt32(14720) != 0) || !FileDialogHelper.SaveWorkbook(text2, out application, out workbook, out worksheet))
+		if (!TextTools.TryDeleteFile(text2, ResourceData.ReadInt32(14716) != 0, ResourceData.ReadInt32(14720) != 0) || !FileDialogHelper.SaveWorkbook(text2, out application, out workbook, out worksheet))
 		{
 			return;
 		}
 		string operationName = Text;
 		// Every exit after this point reaches EndOperation, so the begin/end pair stays balanced.
 		ApplicationBase.BeginOperation(operationName, StringResource.ReadString(80263), ResourceData.ReadInt32(14724) != 0, StringHolder.Text);
-		Logger.Current.WriteInformation(string.Concat(StringResource.ReadString(80276), generator.FilePath));
+		Logger.Current.WriteInformation(string.Concat(StringResource.ReadString(80276), generator.Folder));
 		bool aborted = ResourceData.ReadInt32(14728) != 0;
 		ProgressTrackerDialog progressTrackerDialog = new ProgressTrackerDialog();
 		ProgressDialogState status = progressTrackerDialog.SetOwner(this).SetTitle(string.Format(Strings.CreatingFileTitleFormat, Strings.DefinitionFile)).SetInfo(Strings.CreatingDefinitionFileInfo).Run(delegate(ProgressTrackerDialog dialog)
@@ -446,14 +447,14 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			worksheet.SetValue(ResourceData.ReadInt32(100648), StringResource.ReadString(376682), StringResource.ReadString(75607));
 			worksheet.SetValue(ResourceData.ReadInt32(100652), StringResource.ReadString(376685), StringResource.ReadString(75622));
 			worksheet.SetValue(ResourceData.ReadInt32(100656), StringResource.ReadString(321438), StringResource.ReadString(376585));
-			if (!generator.Results.ContentItems.Any())
+			if (!generator.ContentLibrary.ContentItems.Any())
 			{
 				return;
 			}
-			dialog.SetProgressValue(generator.Results.ContentItems.Length);
+			dialog.SetProgressValue(generator.ContentLibrary.ContentItems.Length);
 			dialog.ReportProgress(ResourceData.ReadInt32(100660), Strings.ExportingContentRowsLabel);
 			int num = ResourceData.ReadInt32(100664);
-			ContentItemData[] contentItems = generator.Results.ContentItems;
+			ContentItemData[] contentItems = generator.ContentLibrary.ContentItems;
 			foreach (ContentItemData contentItemData in contentItems)
 			{
 				worksheet.SetValue(num, StringResource.ReadString(376608), contentItemData.Family);

@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
             var contentLibrary = new ContentLibraryData();
             // ToArray forces the lazy walk to run now, so ErrorMessage is set by the time Generate
             // returns.
-            contentLibrary.Items = GetContentItems(directory, directory, SubcategoryNamingMode).ToArray();
+            contentLibrary.ContentItems = GetContentItems(directory, directory, SubcategoryNamingMode).ToArray();
             ContentLibrary = contentLibrary;
         }
 
@@ -61,15 +61,15 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
                 }
                 var item = new ContentItemData();
 
-                item.SetName(Path.GetFileNameWithoutExtension(fileInfo.Name));
-                item.Category = labels.Category;
-                item.Subcategory = labels.Subcategory;
+                item.Family = Path.GetFileNameWithoutExtension(fileInfo.Name);
+                item.CategoryId = labels.Category;
+                item.SubCategoryId = labels.Subcategory;
                 item.Manufacturer = "";
-                item.ModelNumber = "";
+                item.Model = "";
                 // Path is relative to the root with separators trimmed, and empty for files in the
                 // root itself.
                 item.Path = directoryPath.IsSame(parentPath) ? "" : directoryPath.Substring(parentPath.Length).Trim(Path.DirectorySeparatorChar);
-                item.Url = "";
+                item.CustomImageFile = "";
                 yield return item;
             }
             var directories = dir.GetDirectories();
@@ -103,7 +103,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
             // True when the file sits exactly one folder below the root, where the subcategory
             // would just repeat the category.
             bool subcategoryIsEmpty = bits.Length - 3 ==  index;
-            if (mode == SubcategoryNamingMode.SingleSubcategoryFromPath)
+            if (mode == SubcategoryNamingMode.Folder)
             {
                 return (category, subcategoryIsEmpty ? "" : subcategory);
             }

@@ -37,7 +37,7 @@ internal sealed class GenerateExcelFileDialog : ValidatableForm
 			SubcategoryNamingMode namingMode =
 				form.SubcategoryNamingConcatenateCheckEdit.IsActuallyChecked()
 					? SubcategoryNamingMode.Concatenate
-					: SubcategoryNamingMode.UseRootFolder;
+					: SubcategoryNamingMode.Folder;
 			// The separator is read in both modes and passed even when it goes unused.
 			string separator = form.SeparatorTextBox.GetTextValue();
 			fileGenerator = new FamilyBrowserExcelFileGenerator(outputDirectoryPath, namingMode, separator);

@@ -48,15 +48,5 @@ namespace alleBex.Core.Revit.FamilyBrowser.Properties
         {
             get { return ResourceManager.GetString("RemovedItemsFormat", resourceCulture); }
         }
-
-        internal static System.Drawing.Bitmap GroupOff_16x16
-        {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("GroupOff_16x16", resourceCulture); }
-        }
-
-        internal static System.Drawing.Bitmap Favorite_16x16
-        {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Favorite_16x16", resourceCulture); }
-        }
     }
 }

@@ -59,8 +59,8 @@ namespace alleBex.Core.Revit.Integration.Forms
                              .MapColumnExpression(ProfileDescriptionGridColumn, d => d.DescriptionDisplay)
                              .MapColumnExpression(ProfileSelectionFilterGridColumn, d => d.SelectionFilter)
                              .MapColumnAccessors<string>(ProfileLimitToFeaturesGridColumn, GetLimitToFeaturesText, SetLimitToFeatures)
-                             .AddLookupColumn(ProfileDirectionGridColumn, d => d.Direction, DataProfileDefinition.DirectionDisplayValueMap)
-                             .AddLookupColumn(ProfileSelectionScope, d => d.SelectionScope, DataProfileDefinition.SelectionScopeDisplayValueMap)
+                             .AddLookupColumn(ProfileDirectionGridColumn, d => d.Direction, DirectionDisplayLookup)
+                             .AddLookupColumn(ProfileSelectionScope, d => d.SelectionScope, SelectionScopeDisplayLookup)
                              .MapColumnExpression(ProfileExpansionOptionsGridColumn, d => d.ExpansionOption)
                              .MapColumnExpression(ProfileColumnSelectionListGridColumn, d => d.ColumnNameSelectionList)
                              .MapColumnExpression(ProfileGroupGridColumn, d => d.Group)
@@ -81,9 +81,9 @@ namespace alleBex.Core.Revit.Integration.Forms
             // current-selection scope value. Any other braces in that text would make
             // string.Format throw a FormatException.
             ProfileExpansionOptionsGridColumn.ToolTip = string.Format(ProfileExpansionOptionsGridColumn.ToolTip,
-                                                                      string.Join(", ", DataProfileDefinition.ExpandableCategories.Select(c => GetCategoryName(c))),
+                                                                      string.Join(", ", global::alleBex.Core.Revit.SelectionFilter.SelectionFilter.AssemblyGroupCategories.Select(c => GetCategoryName(c))),
                                                                       ProfileSelectionScope.Caption,
-                                                                      SelectionScope.CurrentSelection);
+                                                                      SelectionScope.Selection);
 
             // Grid-level display text for the expansion options cell. The line below handles the
             // same value inside the checked combo editor.
@@ -92,11 +92,11 @@ namespace alleBex.Core.Revit.Integration.Forms
 
             // The checked items are added in this fixed order, and each caption comes from the
             // same formatter used for display text.
-            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.IncludeNestedFamilies, FormatExpansionOptions(ExpansionOption.IncludeNestedFamilies));
-            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.IncludeSuperComponents, FormatExpansionOptions(ExpansionOption.IncludeSuperComponents));
-            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.IncludeAssemblyMembers, FormatExpansionOptions(ExpansionOption.IncludeAssemblyMembers));
-            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.IncludeGroupMembers, FormatExpansionOptions(ExpansionOption.IncludeGroupMembers));
-            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.IncludeHostedElements, FormatExpansionOptions(ExpansionOption.IncludeHostedElements));
+            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.ExpandNested, FormatExpansionOptions(ExpansionOption.ExpandNested));
+            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.ExpandSuperComponents, FormatExpansionOptions(ExpansionOption.ExpandSuperComponents));
+            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.ExpandAssemblies, FormatExpansionOptions(ExpansionOption.ExpandAssemblies));
+            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.ExpandGroups, FormatExpansionOptions(ExpansionOption.ExpandGroups));
+            ProfileExpansionOptionsCheckedComboBoxEdit.Items.Add(ExpansionOption.ExpandChildElements, FormatExpansionOptions(ExpansionOption.ExpandChildElements));
 
             // This tooltip template takes one placeholder, filled with the field grid's
             // column-name caption, so the two grids' wording stays in step.
@@ -126,17 +126,17 @@ namespace alleBex.Core.Revit.Integration.Forms
                                               d => d.Type,
                                               new Dictionary<DataType, string>
                                               {
-                                                  { DataType.ifc, ProfileConstant.FieldDataTypeDisplay.IfcDataTypeDisplay },
-                                                  { DataType.txt, ProfileConstant.FieldDataTypeDisplay.TxtDataTypeDisplay },
-                                                  { DataType.csv, ProfileConstant.FieldDataTypeDisplay.CsvDataTypeDisplay },
-                                                  { DataType.json, ProfileConstant.FieldDataTypeDisplay.JsonDataTypeDisplay },
-                                                  { DataType.xml, ProfileConstant.FieldDataTypeDisplay.XmlDataTypeDisplay },
+                                                  { DataType.Autodetect, ProfileConstant.FieldDataTypeDisplay.IfcDataTypeDisplay },
+                                                  { DataType.Boolean, ProfileConstant.FieldDataTypeDisplay.TxtDataTypeDisplay },
+                                                  { DataType.Decimal, ProfileConstant.FieldDataTypeDisplay.CsvDataTypeDisplay },
+                                                  { DataType.Integer, ProfileConstant.FieldDataTypeDisplay.JsonDataTypeDisplay },
+                                                  { DataType.Text, ProfileConstant.FieldDataTypeDisplay.XmlDataTypeDisplay },
                                               })
                              .MapColumnExpression(FieldPowerShellScriptGridColumn, d => d.PowerShellScriptDisplay);
 
             // Special parameter names are offered sorted by their display value rather than their
             // key.
-            FieldSpecialParameterRepositoryItemDynamicNameEdit.SetAvailableNames(ProfileUtils.AvailableSpecialParameter
+            FieldSpecialParameterRepositoryItemDynamicNameEdit.AddWords(ProfileUtils.AvailableSpecialParameter
                                                                                              .OrderBy(d => d.Value)
                                                                                              .Select(d => d.Value));
 
@@ -147,10 +147,10 @@ namespace alleBex.Core.Revit.Integration.Forms
             FieldsGridView.CellValueChanged += OnFieldsCellValueChanged;
             // Both CustomRowCellEdit handlers run in subscription order for every cell. If both
             // assign an editor, the second one's choice is the one that stays.
-            FieldsGridView.CustomRowCellEdit += FieldCellEditHandler;
+            FieldsGridView.CustomRowCellEdit += FieldParameterRepositoryItemComboBoxEdit_CustomRowCellEdit;
             // Subscribed after FieldCellEditHandler, so it sees and can override that handler's
             // result.
-            FieldsGridView.CustomRowCellEdit += FieldCellEditHandlerAlt;
+            FieldsGridView.CustomRowCellEdit += FieldColumnNamesRepositoryItemComboBox_CustomRowCellEdit;
             FieldsGridView.RowCellStyle += OnFieldsRowCellStyle;
             // Runs before a field cell editor opens.
             FieldsGridView.ShowingEditor += ValidateFieldsBeforeClose;
@@ -159,7 +159,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             SetModified(false);
             // Runs after the modified flag is cleared, loading state for whichever profile row has
             // focus once binding is done.
-            DataProfilesConfigurationControlLoadedHandler(ProfilesGridView.FocusedRowHandle);
+            UpdateFieldsGroup(ProfilesGridView.FocusedRowHandle);
         }
     }
 }

@@ -41,15 +41,15 @@ namespace alleBex.Core.Revit.Integration.Forms
 			{
 				var data = new DataProfilesConfigurationData();
 				// Each read builds new data, passing every profile through PrepareProfile.
-				data.Profiles = ProfilesBindingSource.Apply(PrepareProfile).ToArray();
+				data.Definitions = ProfilesData.Apply(PrepareProfile).ToArray();
 				return data;
 			}
 			set
 			{
 				// The setter clears the existing profiles before adding, so it replaces them
 				// instead of merging. A null value throws when value.Profiles is read.
-				ProfilesBindingSource.Clear();
-				ProfilesBindingSource.Update(value.Profiles.Select(profile => profile));
+				ProfilesData.Clear();
+				ProfilesData.Update(value.Definitions.Select(profile => profile));
 			}
 		}
 
@@ -93,22 +93,22 @@ namespace alleBex.Core.Revit.Integration.Forms
 
 		/// <inheritdoc/>
 		/// <exception cref="ObjectDisposedException"/>
-		public override void InitializeForm()
+		public override void LoadConfiguration()
 		{
 			// The configuration is loaded before the profiles are bound, and the fields group is
 			// updated last because it reads the focused profile row.
 			Configuration = DocumentProvider.ActiveDocument.LoadConfiguration<DataProfilesConfigurationData>();
-			BindProfiles();
+			LoadData();
 			EnableEditing(NumericLiterals.ReadInt32(12116) != 0);
 			UpdateFieldsGroup(ProfilesGridView.FocusedRowHandle);
 		}
 
 		/// <inheritdoc/>
 		/// <exception cref="ObjectDisposedException"/>
-		protected override void BindProfiles()
+		public override void LoadData()
 		{
 			// Fields are loaded for every profile, not only for the focused one.
-			ProfilesBindingSource.ForEach(LoadFields);
+			ProfilesData.ForEach(LoadFields);
 			ModifyDataProfileNoticeLabelControl.Visible = NumericLiterals.ReadInt32(12112) != 0;
 		}
 
@@ -130,11 +130,11 @@ namespace alleBex.Core.Revit.Integration.Forms
 
 			// Row handles matching either value show the shared field holder instead of a
 			// profile's own fields, using the group caption and enabled flag set here.
-			if (rowHandle.IsOneOf(NumericLiterals.ReadInt32(12132), NumericLiterals.ReadInt32(12140)))
+			if (rowHandle.IsAnyOf(NumericLiterals.ReadInt32(12132), NumericLiterals.ReadInt32(12140)))
 			{
 				FieldsGroupControl.Text = EmbeddedCoreText.DataProfile.FieldsGroupConfiguration;
 				FieldsGroupControl.Enabled = NumericLiterals.ReadInt32(12144) != 0;
-				FieldsBindingSource = DataProfileFieldHolder.DataProfileFields;
+				FieldsData = DataProfileFieldHolder.DataProfileFields;
 			}
 			else
 			{
@@ -145,7 +145,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 				// Fields are copied into a new list after ConfigureFieldParameter and PrepareField
 				// run on each one, so the grid binds to that list rather than to the profile's own
 				// collection.
-				FieldsBindingSource = new BindingList<DataProfileFieldDefinition>
+				FieldsData = new BindingList<DataProfileFieldDefinition>
 				(
 					SelectedProfile.Fields
 						.Apply(ConfigureFieldParameter)
@@ -154,7 +154,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 				);
 				ChangeTrackerGrid.IsTrackerValid(SelectedProfile);
 			}
-			FieldsGridControl.DataSource = FieldsBindingSource;
+			FieldsGridControl.DataSource = FieldsData;
 		}
 
 		/// <summary>
@@ -187,27 +187,27 @@ namespace alleBex.Core.Revit.Integration.Forms
 			// Parameter names are cached per scope, so they are computed only once per scope until
 			// UpdateFieldsGroup clears the cache. The key ignores the selection filter, so the
 			// first profile's filter decides the names for that scope until the cache is cleared.
-			if (!AvailableScopeParameters.TryGetValue(profile.Scope, out var parameters))
+			if (!AvailableScopeParameters.TryGetValue(profile.ApplicableParameterScope, out var parameters))
 			{
-				var filter = SelectionFilterFactory.Create(profile.SelectionFilter);
+				var filter = profile.ExecuteSelectionFilter;
 
-				parameters = RevitExtensions2.GetScopeParameterNames
+				parameters = RevitExtensions2.GetParameterNames
 				(
 					DocumentProvider.ActiveDocument,
 					filter.GetBuiltInCategories().Select(category => category),
-					profile.Scope,
+					profile.ApplicableParameterScope,
 					NumericLiterals.ReadInt32(12192) != 0,
 					ParameterFilterSlot.CachedParameterFilter
 				)
 				.ToArray();
 
-				AvailableScopeParameters[profile.Scope] = parameters;
+				AvailableScopeParameters[profile.ApplicableParameterScope] = parameters;
 			}
 
 			// Profiles of the Any category get the dynamic name editor with the names added as
 			// words. Other categories get a combo whose items are replaced with exactly this
 			// scope's names.
-			if (profile.Category is eDataProfileCategory.Any)
+			if (profile.Type is DataProfileType.EverythingElse)
 			{
 				FieldParameterRepositoryItemDynamicNameEdit.AddWords(parameters);
 				e.RepositoryItem = FieldParameterRepositoryItemDynamicNameEdit;
@@ -245,8 +245,8 @@ namespace alleBex.Core.Revit.Integration.Forms
 			}
 			// A source name that is not registered falls back to no column names rather than
 			// throwing.
-			var (_, columnNames) = IFileShareManagerType.Current.Values
-				.GetValueOrDefault(SelectedProfile.SourceName, (null, Array.Empty<string>()));
+			var (_, columnNames) = API.FieldColumnNamesLookup.Value
+				.GetValueOrDefault(SelectedProfile.ColumnNameSelectionList, (null, Array.Empty<string>()));
 			// The item list is rebuilt only when the names differ, so repeated edits on the same
 			// source leave the combo untouched. An unknown source yields an empty array, which
 			// empties the list.
@@ -279,7 +279,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 			// Outside the row handle read here, any column other than these three follows the
 			// flag. The three listed columns always fall through to the checks below.
 			if (rowHandle != NumericLiterals.ReadInt32(12152) &&
-				!column.IsOneOf
+				!column.IsAnyOf
 				(
 					FieldUseDisplayValueGridColumn,
 					FieldDataTypeGridColumn,
@@ -302,7 +302,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 			}
 			// When a profile is focused, the listed columns are editable only if its category is
 			// not Any.
-			return profile.Category is not eDataProfileCategory.Any;
+			return profile.Type is not DataProfileType.EverythingElse;
 		}
 
 		private DataProfileDefinition SelectedProfile => ProfilesGridView.GetFocusedRow() as DataProfileDefinition;

@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.ProfileDescriptionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileDescriptionRepositoryItemMemoExEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
             this.ProfileSelectionFilterGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.ProfileSelectionFilterEditButton = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            this.ProfileSelectionFilterEditButton = new alleBex.Core.Revit.SelectionFilter.RepositoryItemSelectionFilterEditButton();
             this.ProfileDirectionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileLimitToFeaturesGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit();
@@ -62,7 +62,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.PowerShellScriptRepositoryItemButtonEdit = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
             this.FieldParameterRepositoryItemComboBoxEdit = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.PowerShellNoticeLabelControl = new DevExpress.XtraEditors.LabelControl();
-            this.ConfigurationFormAction = new DevExpress.XtraEditors.CheckEdit();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.ProfilesGroupControl = new DevExpress.XtraEditors.GroupControl();
             this.FabAncillaryProcessingNoticeLabelControl = new DevExpress.XtraEditors.LabelControl();
             this.ModifyDataProfileNoticeLabelControl = new DevExpress.XtraEditors.LabelControl();
@@ -460,7 +460,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             this.Controls.Add(this.barDockControlBottom);
             this.Controls.Add(this.barDockControlTop);
             this.Name = "DataProfilesConfiguration";
-            this.Load += new System.EventHandler(this.DataProfilesConfiguration_Load);
+            this.Load += new System.EventHandler(this.InitializeGrids);
             ((System.ComponentModel.ISupportInitialize)this.ProfilesSplitContainerControl.Panel1).EndInit();
             this.ProfilesSplitContainerControl.Panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)this.ProfilesSplitContainerControl.Panel2).EndInit();

@@ -36,23 +36,23 @@ namespace alleBex.Core.Revit.Integration.Forms
             // edit, and a null selection opens nothing.
             if (field != null && PowerShellScriptInput<DataProfileFieldDefinition>.TryEdit(this, ref field, FieldParameterGridColumn.Caption, null,
                 string.Concat(System.Windows.Forms.Application.ProductName, StringResource.ReadString(74470)), null, string.Empty))
-                ChangeTrackerGrid.SetChangeState(field, ChangeTrackerState.Edited);
+                ChangeTrackerGrid.SetChangeState(field, ChangeTrackerState.Modified);
         }
 
         private void OnImportItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) =>
             this.ImportItems<DataProfileDefinition>(ImportBarButtonItem.Caption,
                 "Import profile(s) from two Revit 2025 MEP projects that contain Data Profiles?",
-                Data, ProfilesGridView, null, true);
+                ProfilesData, ProfilesGridView, null, true);
 
         /// <summary>
         /// The joined text uses the checked combo box's own separator so SetLimitToFeatures can
         /// parse it back through the same editor.
         /// </summary>
         private string GetLimitToFeaturesText(DataProfileDefinition dataProfile) =>
-            string.Join(ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit.SeparatorChar.ToString(), dataProfile.LimitedFeatures);
+            string.Join(ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit.SeparatorChar.ToString(), dataProfile.FeatureIds);
 
         private void SetLimitToFeatures(DataProfileDefinition dataProfile, string limitToFeaturesNameList) =>
-            dataProfile.LimitedFeatures = ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit.ParseCheckedItems(limitToFeaturesNameList).ToArray();
+            dataProfile.FeatureIds = ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit.ParseCheckedItems(limitToFeaturesNameList).ToArray();
 
         private void OnExpansionOptionsDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
@@ -72,19 +72,19 @@ namespace alleBex.Core.Revit.Integration.Forms
             correctedOptions &= ~ExpansionOption.SortedParameters;
             // Each remaining flag other than Default is written as its word in enum declaration
             // order, joined by ", ".
-            return correctedOptions != ExpansionOption.Default
-                ? string.Join(", ", from ExpansionOption option in Enum.GetValues(typeof(ExpansionOption)) where option != ExpansionOption.Default && correctedOptions.HasFlag(option) select option.ExpansionOptionWord())
+            return correctedOptions != ExpansionOption.NoExpansion
+                ? string.Join(", ", from ExpansionOption option in Enum.GetValues(typeof(ExpansionOption)) where option != ExpansionOption.NoExpansion && correctedOptions.HasFlag(option) select option.ExpansionOptionWord())
                 : string.Empty;
         }
 
         private void OnProfileFocusedRowChanged(object sender, FocusedRowChangedEventArgs e) =>
-            GridViewOperator_FocusedRowChanged(e.FocusedRowHandle);
+            UpdateFieldsGroup(e.FocusedRowHandle);
 
         private void OnProfilesGridRowChanged(object sender, RowObjectEventArgs e)
         {
             // Re-runs the focused-row handling for the current focus so the dependent controls
             // pick up the changed row's values, then flags the pending profile change.
-            GridViewOperator_FocusedRowChanged(ProfilesGridView.FocusedRowHandle);
+            UpdateFieldsGroup(ProfilesGridView.FocusedRowHandle);
             ModifyDataProfileNoticeLabelControl.Visible = true;
         }
 
@@ -98,7 +98,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         {
             // Greys a selection-list cell whose text is not a key of
             // DataPipeParameter.BindableFields; a null cell value is looked up as an empty string.
-            if (e.Column is GridColumn column && ReferenceEquals(column, ProfileColumnSelectionListGridColumn) && !DataPipeParameter.BindableFields.Values.ContainsKey(e.CellValue?.ToString() ?? string.Empty))
+            if (e.Column is GridColumn column && ReferenceEquals(column, ProfileColumnSelectionListGridColumn) && !API.FieldColumnNamesLookup.Value.ContainsKey(e.CellValue?.ToString() ?? string.Empty))
                 e.Appearance.BackColor = SystemColors.Menu;
         }
 
@@ -106,7 +106,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         {
             // Rebuilds the profile's field list from the rows visible in the fields grid, so the
             // stored order follows the grid and rows hidden by a filter are not written back.
-            SelectedProfile.DataProfileFields = FieldsGridView.GetVisibleDataRows<DataProfileFieldDefinition>().ToArray();
+            SelectedProfile.Fields = FieldsGridView.GetVisibleDataRows<DataProfileFieldDefinition>().ToArray();
             SetDataTransactionFilterType(true);
             ModifyDataProfileNoticeLabelControl.Visible = true;
         }
@@ -115,7 +115,7 @@ namespace alleBex.Core.Revit.Integration.Forms
         {
             // Removes the deleted row by reference, so a different field object with equal
             // contents stays in the list.
-            SelectedProfile.DataProfileFields = SelectedProfile.DataProfileFields.Where(field => !ReferenceEquals(field, e.Row)).ToArray();
+            SelectedProfile.Fields = SelectedProfile.Fields.Where(field => !ReferenceEquals(field, e.Row)).ToArray();
             ModifyDataProfileNoticeLabelControl.Visible = true;
         }
 
@@ -124,7 +124,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 
         private void OnFieldsRowCellStyle(object sender, RowCellStyleEventArgs e)
         {
-            if (HasInvalidValue(e.Column, e.RowHandle))
+            if (!IsGridColumnOpenForEditing(e.Column, e.RowHandle))
                 e.Appearance.ForeColor = ControlExtensions.InvalidValueColor;
         }
 
@@ -133,13 +133,13 @@ namespace alleBex.Core.Revit.Integration.Forms
         /// cleared; only the focused field cell is checked.
         /// </summary>
         private void ValidateFieldsBeforeClose(object sender, System.ComponentModel.CancelEventArgs e) =>
-            e.Cancel = e.Cancel | HasInvalidValue(FieldsGridView.FocusedColumn, FieldsGridView.FocusedRowHandle);
+            e.Cancel = e.Cancel | !IsGridColumnOpenForEditing(FieldsGridView.FocusedColumn, FieldsGridView.FocusedRowHandle);
 
         private void LoadFields(DataProfileDefinition dataProfile) =>
-            ChangeTrackerGrid.RefreshTrackedItems(FieldsGridView, dataProfile.DataProfileFields);
+            ChangeTrackerGrid.RefreshTrackedItems(FieldsGridView, dataProfile.Fields);
 
         private void ConfigureFieldParameter(DataProfileFieldDefinition field) =>
-            field.Parameter = RevitExtensions2.ToLocalizedNames(field.Parameter, SelectedProfile.Direction == DataProfileDirection.Import,
+            field.ParameterName = RevitExtensions2.ToLocalizedNames(field.ParameterName, SelectedProfile.Direction == ProfileDirection.Import,
                 DocumentProvider.ActiveDocument, RevitExtensions2.BuiltInParameterNames);
     }
 }

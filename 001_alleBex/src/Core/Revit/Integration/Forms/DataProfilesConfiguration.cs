@@ -104,12 +104,12 @@ namespace alleBex.Core.Revit.Integration.Forms
 
             PowerShellIntegration.UpdateLabelText(PowerShellNoticeLabelControl);
 
-            PowerShellNoticeLabelControl.ToolTip = PowerShellNoticeLabelControl.ToolTip + new PowerShellIntegration().Value;
+            PowerShellNoticeLabelControl.ToolTip = PowerShellNoticeLabelControl.ToolTip + PowerShellIntegration.HelpLinkUrl;
 
             // Categories are sorted by display value and keyed by that same value, so the stored
             // selection is the displayed text. Two categories with the same value would make
             // ToDictionary throw.
-            ControlExtensions.BindCheckedComboItems(ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit, SelectionManagerUtilities.ApplicableElementCategories.Values
+            ControlExtensions.BindCheckedComboItems(ProfileLimitToFeaturesRepositoryItemCheckedComboBoxEdit, API.ImplementingFeaturesLookup.Value
                 .OrderBy(x => x.Value)
                 .ToDictionary(x => x.Value, x => x.Value), null, StringHolder.Text);
 
@@ -119,9 +119,9 @@ namespace alleBex.Core.Revit.Integration.Forms
 
             // An empty entry is put before the sorted categories, giving users a blank first
             // choice. ToDictionary throws if any category name repeats or is itself empty.
-            ControlExtensions.BindLookUpItems(ProfileColumnSelectionListRepositoryItemLookUpEdit, EnumerableExtensions.PrependItem(SelectionManagerUtilities.RevitSelectionCategoryData.Values
+            ControlExtensions.BindLookUpItems(ProfileColumnSelectionListRepositoryItemLookUpEdit, EnumerableExtensions.PrependItem(API.FieldColumnNamesLookup.Value
                 .Select(x => (Name: x.Key, Description: x.Value.Item1))
-                .OrderBy(x => x.Name), ("", ""))
+                .OrderBy(x => x.Name), (Name: "", Description: ""))
                 .ToDictionary(x => x.Name, x => x.Description), null, StringHolder.Text);
 
             // An empty null text makes an unset value look the same as the prepended blank entry.
@@ -139,7 +139,7 @@ namespace alleBex.Core.Revit.Integration.Forms
 
             ImportBarButtonItem.ItemClick += new ItemClickEventHandler(OnImportItemClick);
 
-            ControlExtensions.SetPopupContextMenu(BarManager);
+            ControlExtensions.ConfigureBarManager(BarManager);
 
             // Profile rows are checked per column, and messages are labelled with the group title
             // set above.
@@ -166,10 +166,10 @@ namespace alleBex.Core.Revit.Integration.Forms
         /// </summary>
         internal static Dictionary<SelectionScope, string> SelectionScopeDisplayLookup { get; } = new()
         {
-            [SelectionScope.All] = $"All model elements are selected with the exception of selection filters and selection limits configured below",
-            [SelectionScope.RevitSelection] = $"Uses any active Revit selection of elements (selection filters and limits still apply)",
-            [SelectionScope.SelectionManager] = $"User selects elements based on selection filters and limits configured below",
-            [SelectionScope.SelectionFilterApplied] = $"Selection filters are applied without any selection limit defined below"
+            [SelectionScope.Project] = $"All model elements are selected with the exception of selection filters and selection limits configured below",
+            [SelectionScope.Selection] = $"Uses any active Revit selection of elements (selection filters and limits still apply)",
+            [SelectionScope.Prompt] = $"User selects elements based on selection filters and limits configured below",
+            [SelectionScope.View] = $"Selection filters are applied without any selection limit defined below"
         };
 
         /// <summary>

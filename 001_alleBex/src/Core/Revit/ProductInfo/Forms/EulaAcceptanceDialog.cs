@@ -106,7 +106,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                     // always has an object to land on.
                     if (FindStoredAcceptance() == null)
                     {
-                        var gus = GlobalUserSettings.Instance;
+                        var gus = GlobalUserSettingsDataBase.Get();
                         var userAcceptances = gus.EulaAcceptances;
                         var currentAcceptance = new EulaAcceptance();
                         currentAcceptance.Version = RevitExtensions.CurrentVersion;
@@ -260,7 +260,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         internal static EulaAcceptance FindStoredAcceptance()
         {
-            var acceptances = GlobalUserSettings.Instance.EulaAcceptances;
+            var acceptances = GlobalUserSettingsDataBase.Get().EulaAcceptances;
             // Only the first entry for a version counts; later duplicates are ignored.
             return acceptances.FirstOrDefault(a => a.Version == RevitExtensions.CurrentVersion);
         }

@@ -20,14 +20,14 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
     /// SaveToRevit is called after a successful sync, so the host must assign it before the refresh
     /// button is used.
     /// </summary>
-    internal sealed class LorbenixDashboardDialog : ValidatableForm, IConfigurableForm<ProjectConfigurationData>, IRevitAddInForm
+    internal sealed class LorbenixDashboardDialog : ValidatableForm, IConfigurationProvider<ProjectConfigurationData>, IRevitAddInForm
     {
         public LorbenixDashboardDialog()
         {
             InitializeComponent();
             LorbenixProjectInfoButton.Text = Strings.SelectProject;
             LorbenixProjectSyncRequiredLabelControl.Text = string.Concat(LorbenixProjectSyncRequiredLabelControl.Text, LorbenixRefreshButton.Text);
-            ProjectInfo revitProjectInfo = CurrentDocument.Document.ProjectInformation;
+            ProjectInfo revitProjectInfo = DocumentProvider.Document.ProjectInformation;
             RevitProjectNameLabelControl.Text = StringExtensions.IfEmpty(revitProjectInfo.Name, Strings.NotAvailable);
             RevitProjectNumberLabelControl.Text = StringExtensions.IfEmpty(revitProjectInfo.Number, Strings.NoProjectNumber);
             new TextEdit[] { LocationsLorbenixTotalTextEdit, LocationsRevitTotalTextEdit, LocationsMappedTextEdit, MaterialsElementCountTextEdit, MaterialsElementCountPreviousTextEdit }
@@ -57,11 +57,11 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // recorded. DateTime.MinValue is the "never synchronized" sentinel.
             if (!StringExtensions.IsEmpty(CurrentLorbenixProject.Id))
             {
-                if (Configuration.LastLorbenixSyncConfiguration != DateTime.MinValue)
+                if (Configuration.LastUpdated != DateTime.MinValue)
                 {
                     // Checks the stored link for this document. When the check succeeds, a warning
                     // is added that the materials data is outdated.
-                    if (SafeExecution.Try(() => LorbenixProjectLink.Open(CurrentDocument.Document, new MaterialsTableBuilder().GetDisplayName()), null, null, DimensionTable.GetInt32(20916), DimensionTable.GetInt32(20920)))
+                    if (SafeExecution.Try(() => LorbenixProjectLink.Open(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName()), null, null, DimensionTable.GetInt32(20916), DimensionTable.GetInt32(20920)))
                         warnings.Add(string.Format(Strings.MaterialsDataOutdatedFormat, new IHaveLorbenixMaterials().Title, new MaterialsTableBuilder().GetDisplayName()));
                     // Reads the value UpdateLocationCounts stored, so that method must have run
                     // first. The Shown handler calls it before this method for that reason. A
@@ -97,10 +97,10 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         private void MaterialsDataProfilesButton_Click(object sender, EventArgs e)
         {
-            ConfigurationDialogs.Show<DataProfilesConfigurationData>(CurrentDocument.Document);
+            ConfigurationDialogs.Show<DataProfilesConfigurationData>(DocumentProvider.Document);
             // Reloads the profile list after the configuration dialog, since profiles may have
             // been added or removed. The current check marks are kept by name.
-            LoadMaterialsProfiles(DialogShowHelper.GetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties).ToArray());
+            LoadMaterialsProfiles(ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties).ToArray());
         }
 
         private void LocationsManagerButton_Click(object sender, EventArgs e)
@@ -114,18 +114,18 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         private void UpdateLocationCounts()
         {
-            ParameterElement parameter = StringDecryptor.FindParameter(CurrentDocument.Document, ResourceStrings.Get(96934));
+            ParameterElement parameter = StringDecryptor.FindParameter(DocumentProvider.Document, ResourceStrings.Get(96934));
             ElementId parameterId = parameter == null ? ElementId.InvalidElementId : parameter.Id;
 
             // A failure reading the stored table is caught and shown as 0 rather than stopping the
             // dialog.
-            LocationsLorbenixTotalTextEdit.EditValue = SafeExecution.Try(() => LorbenixDataStorage.Read(CurrentDocument.Document, new MaterialsTableBuilder().GetDisplayName(), out _).Rows.Count, out int lorbenixTotal, null, null, DimensionTable.GetInt32(20936), DimensionTable.GetInt32(20940)) ? lorbenixTotal : 0;
-            LocationsRevitTotalTextEdit.EditValue = LocationCollector.GetLocationInstances(CurrentDocument.Document, ElementFilters.All).Count();
+            LocationsLorbenixTotalTextEdit.EditValue = SafeExecution.Try(() => LorbenixDataStorage.Read(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName(), out _).Rows.Count, out int lorbenixTotal, null, null, DimensionTable.GetInt32(20936), DimensionTable.GetInt32(20940)) ? lorbenixTotal : 0;
+            LocationsRevitTotalTextEdit.EditValue = LocationCollector.GetLocationInstances(DocumentProvider.Document, ElementFilters.All).Count();
             // Counts only instances whose mapping parameter has a value that is not the empty
             // string. If the parameter is not found, the count is 0.
             LocationsMappedTextEdit.EditValue = !StringDecryptor.IsValidId(parameterId)
                 ? 0
-                : LocationCollector.GetLocationInstances(CurrentDocument.Document,
+                : LocationCollector.GetLocationInstances(DocumentProvider.Document,
                     new LogicalAndFilter(
                         new ElementParameterFilter(ParameterFilterRuleFactory.CreateHasValueParameterRule(parameterId)),
                         new ElementParameterFilter(StringDecryptor.CreateRule(parameterId, StringDecryptor.RuleComparison.NotEquals, ""))))
@@ -150,12 +150,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // The items are cleared first so that repeated loads do not duplicate profile names.
             MaterialsProfilesCheckedComboBoxEdit.Properties.Items.Clear();
             var checkedItems = MaterialsProfilesCheckedComboBoxEdit.Properties.Items;
-            object[] profileNames = DataProfileCatalog.GetProfileNames(CurrentDocument.Document, ProfileDirection.Export, DataProfiles.AllProfiles);
+            object[] profileNames = DataProfileCatalog.GetProfileNames(DocumentProvider.Document, ProfileDirection.Export, DataProfiles.AllProfiles);
             checkedItems.AddRange(profileNames);
             // The drop-down grows with the item count plus a margin, capped at a maximum, so a
             // long list scrolls instead of filling the screen.
             MaterialsProfilesCheckedComboBoxEdit.Properties.DropDownRows = Math.Min(MaterialsProfilesCheckedComboBoxEdit.Properties.Items.Count + DimensionTable.GetInt32(20960), DimensionTable.GetInt32(20964));
-            DialogShowHelper.SetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties, materialsProfileNames, DimensionTable.GetInt32(20968) != 0);
+            ControlExtensions.SetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties, materialsProfileNames, DimensionTable.GetInt32(20968) != 0);
             MaterialsProfilesCheckedComboBoxEdit.RefreshEditValue();
         }
 
@@ -166,51 +166,51 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
         /// </summary>
         private bool ValidateSync()
         {
-            if (!StringDecryptor.HasLorbenixParameters(CurrentDocument.Document, DimensionTable.GetInt32(20972) != 0))
+            if (!StringDecryptor.HasLorbenixParameters(DocumentProvider.Document, DimensionTable.GetInt32(20972) != 0))
             {
-                MessageDialog.Error(Strings.ParametersNotLoaded, LorbenixRefreshButton.Text);
+                Dialogs.ShowError(Strings.ParametersNotLoaded, LorbenixRefreshButton.Text);
                 return false;
             }
 
             if (StringExtensions.IsEmpty(CurrentLorbenixProject.Id))
             {
-                MessageDialog.Error(string.Concat(Strings.ProjectNotSelected, LorbenixInfoGroupControl.Text), string.Empty);
+                Dialogs.ShowError(string.Concat(Strings.ProjectNotSelected, LorbenixInfoGroupControl.Text), string.Empty);
                 return false;
             }
 
             if (!LorbenixProjects.TryRetrieve(CurrentLorbenixProject.Id, out Project _))
             {
-                MessageDialog.Error(string.Concat(Strings.ProjectNotFound, LorbenixInfoGroupControl.Text), string.Empty);
+                Dialogs.ShowError(string.Concat(Strings.ProjectNotFound, LorbenixInfoGroupControl.Text), string.Empty);
                 return false;
             }
 
             if (this.GetActiveModelName() != Configuration.ActiveModelName)
             {
-                MessageDialog.Error(Strings.ModelMismatch, string.Empty);
+                Dialogs.ShowError(Strings.ModelMismatch, string.Empty);
                 return false;
             }
 
             if (MaterialsCheckEdit.Checked)
             {
                 string caption = string.Concat(MaterialsCheckEdit.Text, ResourceStrings.Get(44033), MaterialsProfilesGroupControl.Text);
-                if (DialogShowHelper.GetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties).IsEmpty())
+                if (ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties).IsEmpty())
                 {
-                    MessageDialog.Error(string.Concat(Strings.NoProfilesSelected, caption), MaterialsCheckEdit.Text);
+                    Dialogs.ShowError(string.Concat(Strings.NoProfilesSelected, caption), MaterialsCheckEdit.Text);
                     return false;
                 }
 
                 var invalidProfiles = new List<string>();
                 // Every checked profile is validated before any error is shown, so the user sees
                 // all invalid profiles at once.
-                foreach (string profileName in DialogShowHelper.GetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties))
+                foreach (string profileName in ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties))
                 {
-                    if (!DataProfiles.TryValidate(CurrentDocument.Document, profileName, out string error))
+                    if (!DataProfiles.TryValidate(DocumentProvider.Document, profileName, out string error))
                         invalidProfiles.Add(error);
                 }
 
                 if (invalidProfiles.Any())
                 {
-                    MessageDialog.Error(string.Concat(caption, ResourceStrings.Get(2859), invalidProfiles.Join(ResourceStrings.Get(3454))), MaterialsCheckEdit.Text);
+                    Dialogs.ShowError(string.Concat(caption, ResourceStrings.Get(2859), invalidProfiles.Join(ResourceStrings.Get(3454))), MaterialsCheckEdit.Text);
                     return false;
                 }
             }
@@ -238,12 +238,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             {
                 if (!MaterialsCheckEdit.Checked)
                 {
-                    MessageDialog.Error(Strings.NothingSelected, LorbenixRefreshButton.Text);
+                    Dialogs.ShowError(Strings.NothingSelected, LorbenixRefreshButton.Text);
                     return;
                 }
             }
 
-            if (!MessageDialog.Confirm(string.Concat(Strings.SyncConfirmation, Strings.SyncConfirmationTarget, LorbenixProjectNameLabelControl.Text,
+            if (!Dialogs.Confirm(string.Concat(Strings.SyncConfirmation, Strings.SyncConfirmationTarget, LorbenixProjectNameLabelControl.Text,
                     implementations.Select(implementation => string.Concat(implementation.Description, ResourceStrings.Get(168276), implementation.Name))
                         .Concat(MaterialsCheckEdit.Checked ? MaterialsCheckEdit.Text.Yield() : Enumerable.Empty<string>())
                         .PrependItem("")
@@ -256,7 +256,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             try
             {
                 Project project = LorbenixProjects.Retrieve(CurrentLorbenixProject.Id);
-                CurrentLorbenixProject = new LorbenixProjectDialog.CurrentLorbenixProjectInfo(project.Id, project.Name);
+                CurrentLorbenixProject = new LorbenixProjectDialog.CurrentLorbenixProjectInfo(project.projectId, project.projectName);
             }
             catch (Exception ex)
             {
@@ -266,16 +266,16 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
             using (var progressDialog = new ProgressTrackerDialog())
             {
-                ProgressDialogState state = progressDialog.WithOwner(this)
-                    .WithTitle(string.Concat(Strings.SyncProgressTitle, ResourceStrings.Get(30005), LorbenixProjectNameLabelControl.Text))
-                    .WithMaximum(implementations.Length)
+                ProgressDialogState state = progressDialog.SetOwner(this)
+                    .SetTitle(string.Concat(Strings.SyncProgressTitle, ResourceStrings.Get(30005), LorbenixProjectNameLabelControl.Text))
+                    .SetProgressValue(implementations.Length)
                     .Run(tracker =>
                     {
                         foreach (var implementation in implementations)
                         {
-                            tracker.Step(implementation.GetDisplayName());
-                            implementation.BuildMaterialsTable(CurrentDocument.Document, CurrentLorbenixProject.Id);
-                            tracker.Advance();
+                            tracker.SetInfo(implementation.GetDisplayName());
+                            implementation.BuildMaterialsTable(DocumentProvider.Document, CurrentLorbenixProject.Id);
+                            tracker.Increment();
                         }
                     });
 
@@ -283,10 +283,10 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 // materials sync, timestamp or save.
                 switch (state)
                 {
-                    case ProgressDialogState.Failed:
-                        MessageDialog.Error(progressDialog.Exception.Message, LorbenixInfoGroupControl.Text);
+                    case ProgressDialogState.Error:
+                        Dialogs.ShowError(progressDialog.Error.Message, LorbenixInfoGroupControl.Text);
                         return;
-                    case ProgressDialogState.Cancelled:
+                    case ProgressDialogState.Canceled:
                         return;
                 }
 
@@ -299,7 +299,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 bool materialsUpdated = false;
                 if (MaterialsCheckEdit.Checked)
                 {
-                    if (DataProfiles.TrySync(CurrentDocument.Document, DialogShowHelper.GetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties), out int elementCount, out string error, this))
+                    if (DataProfiles.TrySync(DocumentProvider.Document, ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties), out int elementCount, out string error, this))
                     {
                         // The current count is moved into "previous" before it is overwritten, so
                         // the user can compare the two runs.
@@ -309,7 +309,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                     }
                     else
                     {
-                        MessageDialog.Error(error, MaterialsCheckEdit.Text);
+                        Dialogs.ShowError(error, MaterialsCheckEdit.Text);
                         // A materials failure returns before the timestamp and save. The location
                         // changes already made stay in place but are not recorded as a sync.
                         return;
@@ -323,7 +323,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 Logger.Instance.Info(ResourceStrings.Get(97159));
                 SaveToRevit();
                 UpdateSyncWarnings();
-                MessageDialog.Information(Strings.SyncCompleted, LorbenixInfoGroupControl.Text);
+                Dialogs.ShowNotice(Strings.SyncCompleted, LorbenixInfoGroupControl.Text);
             }
         }
 
@@ -335,26 +335,26 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // would throw here.
             get => new()
             {
-                LorbenixProjectId = CurrentLorbenixProject.Id,
-                LorbenixProjectName = CurrentLorbenixProject.Name,
-                LastLorbenixSyncConfiguration = (DateTime)LorbenixProjectLastUpdatedLabelControl.Tag,
-                MaterialsSyncConfigured = MaterialsCheckEdit.Checked,
-                MaterialsProfileNames = DialogShowHelper.GetCheckedValues(MaterialsProfilesCheckedComboBoxEdit.Properties).ToArray(),
-                MaterialsElementCount = (int)MaterialsElementCountTextEdit.EditValue,
-                MaterialsElementCountPrevious = (int)MaterialsElementCountPreviousTextEdit.EditValue,
-                LocationsSyncConfigured = LocationsCheckEdit.Checked
+                ProjectId = CurrentLorbenixProject.Id,
+                ProjectName = CurrentLorbenixProject.Name,
+                LastUpdated = (DateTime)LorbenixProjectLastUpdatedLabelControl.Tag,
+                SyncMaterials = MaterialsCheckEdit.Checked,
+                MaterialsProfileNames = ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties).ToArray(),
+                MaterialsLastSentCount = (int)MaterialsElementCountTextEdit.EditValue,
+                MaterialsLastSentCountPrevious = (int)MaterialsElementCountPreviousTextEdit.EditValue,
+                SyncLocations = LocationsCheckEdit.Checked
             };
             set
             {
                 // Restores the whole dialog state. The profiles load last, so their check marks
                 // apply to a freshly filled list.
-                CurrentLorbenixProject = new LorbenixProjectDialog.CurrentLorbenixProjectInfo(value.LorbenixProjectId, value.LorbenixProjectName);
-                LorbenixProjectNameLabelControl.Text = StringExtensions.IfEmpty(value.LorbenixProjectName, Strings.NotAvailable);
-                SetLastUpdated(value.LastLorbenixSyncConfiguration);
-                MaterialsCheckEdit.Checked = value.MaterialsSyncConfigured;
-                MaterialsElementCountTextEdit.EditValue = value.MaterialsElementCount;
-                MaterialsElementCountPreviousTextEdit.EditValue = value.MaterialsElementCountPrevious;
-                LocationsCheckEdit.Checked = value.LocationsSyncConfigured;
+                CurrentLorbenixProject = new LorbenixProjectDialog.CurrentLorbenixProjectInfo(value.ProjectId, value.ProjectName);
+                LorbenixProjectNameLabelControl.Text = StringExtensions.IfEmpty(value.ProjectName, Strings.NotAvailable);
+                SetLastUpdated(value.LastUpdated);
+                MaterialsCheckEdit.Checked = value.SyncMaterials;
+                MaterialsElementCountTextEdit.EditValue = value.MaterialsLastSentCount;
+                MaterialsElementCountPreviousTextEdit.EditValue = value.MaterialsLastSentCountPrevious;
+                LocationsCheckEdit.Checked = value.SyncLocations;
                 LoadMaterialsProfiles(value.MaterialsProfileNames);
             }
         }

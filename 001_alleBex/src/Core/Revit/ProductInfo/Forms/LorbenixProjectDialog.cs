@@ -50,7 +50,7 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
         // first one in ExistingProjects wins, and picking the none entry yields a result whose Id
         // and Name are both null.
         Project? project = lorbenixProjectDialog.GetProject(lorbenixProjectDialog.ProjectComboBoxEdit.Text);
-        newLorbenixProject = new CurrentLorbenixProjectInfo(project?.Id, project?.Name);
+        newLorbenixProject = new CurrentLorbenixProjectInfo(project?.projectId, project?.projectName);
         return true;
     }
 
@@ -64,8 +64,8 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
             ModelAssociatedToLabelControl.Visible = false;
             return;
         }
-        Project project = ExistingProjects.FirstOrDefault((Project p) => p.Id == CurrentLorbenixProject.Id);
-        ModelAssociatedToLabelControl.Text = ModelAssociatedToLabelControl.Text + (project?.Name ?? CurrentLorbenixProject.Name);
+        Project project = ExistingProjects.FirstOrDefault((Project p) => p.projectId == CurrentLorbenixProject.Id);
+        ModelAssociatedToLabelControl.Text = ModelAssociatedToLabelControl.Text + (project?.projectName ?? CurrentLorbenixProject.Name);
         // The linked id is not among the loaded projects, either because loading failed or because
         // the project no longer exists, so the stored name is shown with the spinner.
         if (project == null)
@@ -85,17 +85,17 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
         ComboBoxItemCollection items = ProjectComboBoxEdit.Properties.Items;
         // Items are ordered by name only for display; ExistingProjects keeps the order the service
         // returned.
-        object[] items2 = ExistingProjects.Select((Project p) => p.Name).OrderBy((string v) => v).ToArray();
+        object[] items2 = ExistingProjects.Select((Project p) => p.projectName).OrderBy((string v) => v).ToArray();
         items.AddRange(items2);
         // Projects are matched by name, so the previous selection survives a reload only if a
         // project with the same name is still listed; otherwise the box falls back to
         // DialogOwnerHelper.None.
-        ProjectComboBoxEdit.Text = GetProject(value)?.Name ?? DialogOwnerHelper.None;
+        ProjectComboBoxEdit.Text = GetProject(value)?.projectName ?? DialogOwnerHelper.None;
     }
 
     private Project? GetProject(string name)
     {
-        return ExistingProjects.FirstOrDefault((Project p) => name == p.Name);
+        return ExistingProjects.FirstOrDefault((Project p) => name == p.projectName);
     }
 
     private void RefreshProjectsButton_Click(object? sender, EventArgs e)
@@ -113,7 +113,7 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
         }
         catch
         {
-            ErrorMessageBox.Show(ErrorMessages.LorbenixProjectsUnavailable, RefreshProjectsButton.Text);
+            Dialogs.ShowError(ErrorMessages.LorbenixProjectsUnavailable, RefreshProjectsButton.Text);
         }
     }
 

@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             // matches the selection filter feature's own title.
             this.SelectionFilterGridColumn.Caption = new DefaultStreamFactory().Title;
             // This replaces the designer placeholder caption with the form's localized title.
-            this.SelectionFilterEditButton.DialogCaption = this.Text;
+            this.SelectionFilterEditButton.DesignerTitle = this.Text;
 
             this.WriteToRepositoryItemTokenEdit.Separators.Clear();
             this.WriteToRepositoryItemTokenEdit.Separators.Add(ListSeparator.ToString());
@@ -412,9 +412,9 @@ namespace alleBex.Core.Revit.Renumber.Forms
             resources.ApplyResources(this.SelectionFilterEditButton, "SelectionFilterEditButton");
             this.SelectionFilterEditButton.Buttons.AddRange(new EditorButton[] {
                 new EditorButton()});
-            this.SelectionFilterEditButton.DialogCaption = "RenumberConfiguration";
+            this.SelectionFilterEditButton.DesignerTitle = "RenumberConfiguration";
             this.SelectionFilterEditButton.ExportMode = ExportMode.DisplayText;
-            this.SelectionFilterEditButton.IconStream = StreamResources.Stream;
+            this.SelectionFilterEditButton.DesignerIcon = StreamResources.Stream;
             this.SelectionFilterEditButton.Name = "SelectionFilterEditButton";
             // 
             // PrefixGridColumn

@@ -136,7 +136,7 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
             return true;
         }
 
-        protected override SelectionConfigurationFeatures? ConfigurationFeatures => SelectionConfigurationFeatures.RunAlignment;
+        protected override SelectionConfigurationFeatures? SelectionFeatures => SelectionConfigurationFeatures.Alignment;
 
         protected override void Dispose(bool disposing)
         {

@@ -195,7 +195,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 filter.SubGroup = SubGroupTextEdit.Text;
                 // Only ticked categories are stored, so a filter with none ticked gets an empty
                 // array rather than null.
-                filter.CategoryIds = CategoryList.Where(c => c.Checked).Select(c => c.Id).ToArray();
+                filter.CategoryIds = CategoryList.Where(c => c.Checked).Select(c => (long)c.Id).ToArray();
                 // When the default action is enabled, one entry in DefaultActionNames must match
                 // the combo selection, otherwise First throws.
                 filter.DefaultAction = DefaultActionCheckEdit.Checked

@@ -58,11 +58,11 @@ namespace alleBex.Core.Revit.Settings.Forms
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.ApplyButtonVisible = false;
             this.ConfigurationFormAction.CancelButtonVisible = false;
-            this.ConfigurationFormAction.CloseButtonVisible = true;
-            this.ConfigurationFormAction.HelpButtonVisible = false;
+            this.ConfigurationFormAction.ExportImportVisible = true;
+            this.ConfigurationFormAction.LogoVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.RightMetaCommand = false;
-            this.ConfigurationFormAction.ShortcutKeysVisible = false;
+            this.ConfigurationFormAction.OKButtonVisible = false;
+            this.ConfigurationFormAction.TakeOwnershipVisible = false;
             // 
             // EntriesGroupControl
             // 

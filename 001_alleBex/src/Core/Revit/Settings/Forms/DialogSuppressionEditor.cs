@@ -48,7 +48,7 @@ namespace alleBex.Core.Revit.Settings.Forms
         {
             // Edit copies, not the stored messages, so the grid never changes the settings before
             // Save and HasChanges can compare the two.
-            Items.ReplaceWith(ApplicationSettings.Current.DialogSuppression.Messages.Select(m => m.CreateCopy()));
+            Items.ReplaceWith(GlobalUserSettingsDataBase.Get().DialogSuppression.Messages.Select(m => m.CreateCopy()));
 
             MessagesGridControl.DataSource = Items;
 
@@ -71,19 +71,19 @@ namespace alleBex.Core.Revit.Settings.Forms
             // The tracker is created only after Items is filled and bound, so loading the rows is
             // not taken for a user edit.
             DirtyTracker = new FormDirtyTracker(this, true);
-            DirtyTracker.CustomChecks.Add(new Func<bool>(HasChanges));
+            DirtyTracker.CustomEvaluations.Add(new Func<bool>(HasChanges));
         }
 
         protected override void SaveSettings()
         {
-            ApplicationSettings.Current.DialogSuppression.Messages = WorkingMessages.ToArray();
+            GlobalUserSettingsDataBase.Get().DialogSuppression.Messages = WorkingMessages.ToArray();
         }
 
         private bool HasChanges()
         {
             // Compares serialized text rather than references, because the working list holds
             // copies; any edit to a kept row, including a tick, makes the texts differ.
-            return ApplicationSettings.Current.DialogSuppression.Messages.Serialize() != WorkingMessages.Serialize();
+            return GlobalUserSettingsDataBase.Get().DialogSuppression.Messages.Serialize() != WorkingMessages.Serialize();
         }
 
         protected override void Dispose(bool disposing)
@@ -115,10 +115,10 @@ namespace alleBex.Core.Revit.Settings.Forms
             // ConfigurationFormAction
             //
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.AllowApply = false;
-            ConfigurationFormAction.AllowReset = false;
+            ConfigurationFormAction.ApplyButtonVisible = false;
+            ConfigurationFormAction.ExportImportVisible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.ShowHelp = false;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
             //
             // MessagesGridControl
             //

@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.Settings.Forms
         /// </summary>
         public string Title { get; } = new ConfigureSelectionCommand().CommandName;
         public string HelpLink { get; } = new ConfigureSelectionCommand().HelpUrl;
-        public Stream IconResource { get; } = new ConfigureSelectionCommand().LoadIconResource();
+        public Stream IconResource { get; } = new ConfigureSelectionCommand().IconResource;
 
         /// <summary>
         /// Maps each feature to its editor and reset button. Loading, saving and the reset wiring
@@ -285,11 +285,11 @@ namespace alleBex.Core.Revit.Settings.Forms
                 // not allowed.
                 SelectionConfigurationDataBase base_ = new TConfig();
 
-                base_.FeatureDescriptions = FeatureSelectionFilterLookup.Select(x => new FeatureSelectionInfo
+                base_.FeatureSelectionInfos = FeatureSelectionFilterLookup.Select(x => new FeatureSelectionInfo
                 {
                     Feature = x.Key,
-                    Description = GetFilterNameIfValid(x.Value.selectionFilterButton)
-                }).Where(x => !StringExtensions.IsNullOrEmpty(x.Description)).ToArray();
+                    SelectionFilterData = GetFilterNameIfValid(x.Value.selectionFilterButton)
+                }).Where(x => !StringExtensions.IsNullOrEmpty(x.SelectionFilterData)).ToArray();
 
                 return (TConfig)(object)base_;
             }
@@ -308,7 +308,7 @@ namespace alleBex.Core.Revit.Settings.Forms
 
                     // A feature that is missing from the configuration, or has an empty
                     // description, gets the default filter.
-                    string featureConfigurationValue = value.FeatureDescriptions.FirstOrDefault(x => x.Feature == feature)?.Description ?? String.Empty;
+                    string featureConfigurationValue = value.FeatureSelectionInfos.FirstOrDefault(x => x.Feature == feature)?.SelectionFilterData ?? String.Empty;
 
                     selectionFilterButton.EditValue = !StringExtensions.IsNullOrEmpty(featureConfigurationValue) ? SelectionFilter.FromString(featureConfigurationValue) : selectionFilter;
 
@@ -420,8 +420,8 @@ namespace alleBex.Core.Revit.Settings.Forms
             ConfigurationFormAction.ApplyButtonVisible = true;
             ConfigurationFormAction.CancelButtonVisible = true;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.OkButtonVisible = true;
-            ConfigurationFormAction.ResetButtonVisible = true;
+            ConfigurationFormAction.OKButtonVisible = true;
+            ConfigurationFormAction.TakeOwnershipVisible = true;
             // 
             // LocationAreasSelectionFilterEditButton
             // 

@@ -115,10 +115,10 @@ partial class UserSelectionOverlay
         // ConfigurationFormAction
         // 
         resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-        ConfigurationFormAction.CancelButtonVisibility = true;
-        ConfigurationFormAction.ExportButtonVisibility = false;
+        ConfigurationFormAction.CancelButtonVisible = true;
+        ConfigurationFormAction.ExportImportVisible = false;
         ConfigurationFormAction.Name = "ConfigurationFormAction";
-        ConfigurationFormAction.OKButtonVisibility = true;
+        ConfigurationFormAction.OKButtonVisible = true;
         // 
         // SelectionModeGroupControl
         // 

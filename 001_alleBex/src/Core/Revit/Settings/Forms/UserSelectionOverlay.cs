@@ -18,15 +18,15 @@ internal sealed partial class UserSelectionOverlay : XtraForm
         "csharpsquid",
         "S3963:\"static\" fields should be initialized inline",
         Justification = "Init in a static constructor is extremely slow")]
-    public static ElementPicker.SelectionHandler SelectionHandler { get; } = CreateSelectionHandler();
+    public static ElementPicker.SelectionContext SelectionHandler { get; } = CreateSelectionHandler();
 
-    private static ElementPicker.SelectionHandler CreateSelectionHandler()
+    private static ElementPicker.SelectionContext CreateSelectionHandler()
     {
         // Shared by both delegates so the finish callback can reach the overlay of the pick in
         // progress; it is reset to null once the pick returns, making a late finish request a
         // no-op.
         UserSelectionOverlay overlay = null;
-        return new ElementPicker.SelectionHandler(
+        return new ElementPicker.SelectionContext(
             (document, filter, prompt, preSelection) =>
             {
                 overlay = new UserSelectionOverlay();
@@ -73,7 +73,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
 
         InitializeComponent();
 
-        ConfigurationFormAction.OKButton.Text = ElementPicker.GetFinishButtonText();
+        ConfigurationFormAction.OKButton.Text = ElementPicker.GetLanguageLabel();
         ConfigurationFormAction.OKButton.Click += OnOKButtonClick;
         // Cancel shares the OK handler, which tells the two apart by sender.
         ConfigurationFormAction.Cancel_Button.Click += OnOKButtonClick;
@@ -81,7 +81,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
         Load += OnOverlayLoad;
         FormClosed += OnFormClosed;
 
-        PressEnterFeatureLabelControl.Text = string.Format(PressEnterFeatureLabelControl.Text, SelectionSettings.KeepSelectionHighlighting.Values ? "keep" : "remove");
+        PressEnterFeatureLabelControl.Text = string.Format(PressEnterFeatureLabelControl.Text, SelectionSettings.KeepSelectionHighlighting.Value ? "keep" : "remove");
 
         KeyPreview = true;
         KeyDown += OnKeyDown;
@@ -200,7 +200,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
             DocumentProvider.UIApplication.ViewActivating -= OnViewActivating;
         }
 
-        var elementIds = State is UserSelectionOverlayActionState.Selected
+        var elementIds = State is UserSelectionOverlayActionState.None
                 ? SelectedElementIds.ToArray() : null;
 
         Close();
@@ -208,7 +208,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
         // Cancelling surfaces as OperationCanceledException to the caller rather than a null
         // result; null is returned only when the loop ends in any state other than Selected or
         // Cancelled.
-        if (State is UserSelectionOverlayActionState.Cancelled)
+        if (State is UserSelectionOverlayActionState.Canceled)
             throw new OperationCanceledException();
 
         return elementIds;
@@ -230,7 +230,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
             Actions.Enqueue(null);
         }
 
-        State = UserSelectionOverlayActionState.Selected;
+        State = UserSelectionOverlayActionState.None;
         // A synthetic Escape ends any running Revit pick so the pump can regain control.
         PressEscape();
 
@@ -250,7 +250,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
         {
             LastSelectedMethodWasMulti = ReferenceEquals(edit, MultiSelectionCheckEdit);
             toUncheck.Checked = false;
-            State = UserSelectionOverlayActionState.ShowDialog;
+            State = UserSelectionOverlayActionState.ChangingMode;
             PressEscape();
 
             InvokeOnLock(() => PerformSelection(sender, e));
@@ -294,12 +294,12 @@ internal sealed partial class UserSelectionOverlay : XtraForm
             switch (State)
             {
                 case UserSelectionOverlayActionState.Selecting:
-                    State = UserSelectionOverlayActionState.Cancelled;
+                    State = UserSelectionOverlayActionState.Canceled;
                     InvokeOnLock(null);
                     break;
 
-                case UserSelectionOverlayActionState.ShowDialog:
-                    State = UserSelectionOverlayActionState.Cancelled;
+                case UserSelectionOverlayActionState.ChangingMode:
+                    State = UserSelectionOverlayActionState.Canceled;
                     break;
             }
 
@@ -340,7 +340,7 @@ internal sealed partial class UserSelectionOverlay : XtraForm
             foreach (var elementId in elementIds)
                 AddElementId(elementId);
 
-            RevitExtensions2.ApplyColorOverride(view, elements, SelectionSettings.HighlightColor.Values, null, 0, false, false, false);
+            RevitExtensions2.ApplyColorOverride(view, elements, SelectionSettings.HighlightColor.Value, null, 0, false, false, false);
         }
         else
         {

@@ -12,7 +12,7 @@ using alleBex.Core.Revit.Settings;
 
 namespace alleBex.Core.Revit.Spooling.Forms
 {
-    internal sealed class CreatePackageOrSpoolDialog : ValidatableForm
+    internal sealed partial class CreatePackageOrSpoolDialog : ValidatableForm
     {
         private CreatePackageOrSpoolDialog(
             string title,
@@ -79,11 +79,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     typeof(PrefabPackageParameterNames))
                 .ToHashSet();
 
-            SelectionManager
-                .Instance
-                .Get(
+            ConfigureSelectionCommand
+                .GetConfigurationData(
                     DocumentProvider.ActiveDocument)
-                .Get(
+                .CreateSelectionFilter(
                     SelectionConfigurationFeatures.Packages,
                     out SelectionFilter.SelectionFilter selectionFilter);
 
@@ -119,7 +118,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             SpoolGenerationData data)
             : this(
                 title,
-                UISettings.Default.Spooling.OpenSheetsAfterCreate)
+                GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation)
         {
             IsSpoolDialog = true;
 
@@ -130,11 +129,11 @@ namespace alleBex.Core.Revit.Spooling.Forms
                         DocumentProvider.ActiveDocument));
 
             NameDynamicNameTextEdit.Text =
-                data.SpoolName ?? "";
+                data.NextSpoolName ?? "";
 
             PopulateTitleBlock(
-                data.TitleBlockName,
-                data.TitleBlockType);
+                data.LastSelectedTitleBlock,
+                data.LastSelectedTitleBlockType);
         }
 
         public string SpoolName =>
@@ -172,7 +171,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// </summary>
         protected override void SaveSettings()
         {
-            UISettings.Default.Spooling.OpenSheetsAfterCreate =
+            GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation =
                 OpenSheetsCheckEdit.Checked;
         }
 
@@ -181,12 +180,12 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// </summary>
         protected override SelectionConfigurationFeatures? SelectionFeatures =>
             IsSpoolDialog ?
-            SelectionConfigurationFeatures.Spools :
+            SelectionConfigurationFeatures.Spooling :
             SelectionConfigurationFeatures.Packages;
 
         public override bool IsSpoolDialogMode => IsSpoolDialog;
 
-        public override DialogResult GetDialogResult()
+        public override DialogResult ShowConfigurationDialog()
         {
             return RevitDialogHost.Current.ShowModal();
         }

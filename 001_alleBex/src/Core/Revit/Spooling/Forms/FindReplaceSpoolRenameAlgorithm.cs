@@ -21,9 +21,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// <summary>
         /// An empty FindText makes this algorithm not applicable.
         /// </summary>
-        public override bool IsApplicable => FindText?.Length != 0;        
+        public override bool SupportsPreview => FindText?.Length != 0;        
 
-        public override IEnumerable<SpoolRenameData> GenerateRenameData(SpoolRenameDataSource selectedItems)
+        public override IEnumerable<SpoolRenameData> GenerateRenames(SpoolRenameDataSource selectedItems)
         {
             // Each selected pair yields exactly one rename entry, lazily, as the caller
             // enumerates.
@@ -31,7 +31,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             {
                 // DisplayPackage decides which name is renamed: the package display name or the
                 // spool's DWG file name.
-                if (selectedItems.DisplayPackage)
+                if (selectedItems.IsPreFab)
                 {
                     // Only PreFabPackage is set here, so Spool stays null on package entries.
                     yield return new SpoolRenameData
@@ -49,10 +49,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     yield return new SpoolRenameData
                     {
                         Spool = spool,                        
-                        OldName = spool.FilenameDWG,
+                        OldName = spool.SpoolName,
                         NewName = RevitExtensions2.SubstituteText(this.MatchCase
-                                ? spool.FilenameDWG.Replace(this.FindText, this.ReplaceText)
-                                : StringExtensions.ReplaceAll(spool.FilenameDWG, this.FindText, this.ReplaceText), "")
+                                ? spool.SpoolName.Replace(this.FindText, this.ReplaceText)
+                                : StringExtensions.ReplaceAll(spool.SpoolName, this.FindText, this.ReplaceText), "")
                     };
                 }
             }
@@ -62,7 +62,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// The placeholders are out of order, so MatchCase prints last, e.g. Find "A" replace with
         /// "B" True.
         /// </summary>
-        public override string GetDisplayName()
+        public override string GetAlgorithmName()
             => string.Format("Find \"{0}\" replace with \"{2}\" {1}", this.FindText, this.MatchCase, this.ReplaceText);
         
     }

@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         public InOrderSpoolRenameAlgorithm() { }
 
         public string StartingValue { get; set; }
-        public override bool IsAvailable
+        public override bool SupportsPreview
         {
             get => true;
         }
@@ -23,14 +23,14 @@ namespace alleBex.Core.Revit.Spooling.Forms
             {
                 SequenceIterators.ForEach(spoolDataSource.PreFabPackages, AddPackage);
 
-                foreach (var pkg in OrderProviders(spoolDataSource.Renamer.PreFabs).Cast<SheetInfo>())
+                foreach (var pkg in OrderProviders(spoolDataSource.Renamer.AllPreFabPackages).Cast<SheetInfo>())
                     AddPackage(pkg);
             }
             else
             {
                 SequenceIterators.ForEach(spoolDataSource.Spools, AddSpool);
 
-                foreach (var spool in OrderProviders(spoolDataSource.Renamer.Spools).Cast<SpoolManagerDataBase>())
+                foreach (var spool in OrderProviders(spoolDataSource.Renamer.AllSpools).Cast<SpoolManagerDataBase>())
                     AddSpool(spool);
             }
 
@@ -39,27 +39,27 @@ namespace alleBex.Core.Revit.Spooling.Forms
             IEnumerable<IRenamerNameProvider> OrderProviders(IRenamerNameProvider[] providers)
             {
                 return providers
-                    .OrderBy(p => p.DisplayName)
+                    .OrderBy(p => p.NameSource)
                     .Where(HasRenameConflict)
                     .Where(IsNotUsedByRenames);
             }
 
             bool HasRenameConflict(IRenamerNameProvider existing)
             {
-                return toRename.Any(r => StringExtensions.StartsWithOrdinal(r.NewName, existing.DisplayName));
+                return toRename.Any(r => StringExtensions.StartsWithOrdinal(r.NewName, existing.NameSource));
             }
 
             bool IsNotUsedByRenames(IRenamerNameProvider existing)
             {
-                return EnumerableExtensions.None(toRename, r => StringExtensions.StartsWithOrdinal(r.OriginalName, existing.DisplayName));
+                return EnumerableExtensions.None(toRename, r => StringExtensions.StartsWithOrdinal(r.OldName, existing.NameSource));
             }
 
             void AddPackage(SheetInfo pkg)
             {
                 toRename.Add(new SpoolRenameData
                 {
-                    PreFab = pkg,
-                    OriginalName = pkg.BuildDisplayName(),
+                    PreFabPackage = pkg,
+                    OldName = pkg.BuildDisplayName(),
                     NewName = SpoolNameFormatter.FormatName(pkg.GetAllElements(true), prefix, number),
                 });
                 number = StringExtensions.PadLeftWithSpaces(number);
@@ -70,8 +70,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 toRename.Add(new SpoolRenameData
                 {
                     Spool = spool,
-                    OriginalName = spool.SystemName,
-                    NewName = SpoolNameFormatter.FormatName(RevitExtensions2.GetAssemblyMembers(spool.Assembly), prefix, number),
+                    OldName = spool.SpoolName,
+                    NewName = SpoolNameFormatter.FormatName(RevitExtensions2.GetAssemblyMembers(spool.Spool), prefix, number),
                 });
                 number = StringExtensions.PadLeftWithSpaces(number);
             }
@@ -85,19 +85,19 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 var node = renameInfo[i];
                 IRenamerNameProvider[] items;
                 if (node.IsPreFab) {
-                    items = spoolRenameManager.PreFabs;
+                    items = spoolRenameManager.AllPreFabPackages;
                 } else {
-                    items = spoolRenameManager.Spools;
+                    items = spoolRenameManager.AllSpools;
                 }
                 var existingNames = EnumerableExtensions.ToHashSet(items
                     .Where(IsInRenameInfo)
-                    .Select(s => s.DisplayName));
+                    .Select(s => s.NameSource));
                 AssignNames(node, existingNames, i);
             }
 
             bool IsInRenameInfo(IRenamerNameProvider existing)
             {
-                return EnumerableExtensions.None(renameInfo, r => StringExtensions.StartsWithOrdinal(r.OriginalName, existing.DisplayName));
+                return EnumerableExtensions.None(renameInfo, r => StringExtensions.StartsWithOrdinal(r.OldName, existing.NameSource));
             }
 
             void AssignNames(SpoolRenameData target, HashSet<string> takenNames, int index)
@@ -120,12 +120,12 @@ namespace alleBex.Core.Revit.Spooling.Forms
             {
                 number = StringExtensions.PadLeftWithZeros(number, '0');
                 target.NewName = isPreFab ?
-                    SpoolNameFormatter.FormatName(target.PreFab.GetAllElements(true), prefix, number) :
-                    SpoolNameFormatter.FormatName(RevitExtensions2.GetAssemblyMembers(target.Spool.Assembly), prefix, number);
+                    SpoolNameFormatter.FormatName(target.PreFabPackage.GetAllElements(true), prefix, number) :
+                    SpoolNameFormatter.FormatName(RevitExtensions2.GetAssemblyMembers(target.Spool.Spool), prefix, number);
             }
         }
 
-        public override string GetDescription()
+        public override string GetAlgorithmName()
         {
             return string.Format(SpoolRenameResources.InOrderDescription, StartingValue);
         }

@@ -22,7 +22,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             WeightColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             RotationAngleGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             PreFabPackagesRepositoryItemComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-            ConfigurationFormAction = new DevExpress.XtraEditors.SimpleButton();
+            ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             BarManager = new DevExpress.XtraBars.BarManager(components);
             SpoolsBar = new DevExpress.XtraBars.Bar();
             LocateElementButton = new DevExpress.XtraBars.BarButtonItem();
@@ -55,7 +55,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             PreFabPackageTitleBlockGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             PreFabPackageTitleBlockTypeGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             PreFabPackageStatusGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            SpoolStatusComponent = new DevExpress.Utils.Design.DataAccessCheckSynchronizationComponent(components);
+            SpoolStatusComponent = new alleBex.Core.Revit.UI.StatusComponent(components);
             StatusBindingSource = new System.Windows.Forms.BindingSource(components);
             SpoolFamilyTypeNamesComponent = new FamilyTypeSelector(components);
             ((System.ComponentModel.ISupportInitialize)SpoolsGridControl).BeginInit();
@@ -411,15 +411,15 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // 
             // SpoolStatusComponent
             // 
-            SpoolStatusComponent.BindingSource = StatusBindingSource;
-            SpoolStatusComponent.ParentControl = SpoolsGridView;
-            SpoolStatusComponent.SelectDataSource = StatusRepositoryItemComboBox;
+            SpoolStatusComponent.DataSource = StatusBindingSource;
+            SpoolStatusComponent.GridView = SpoolsGridView;
+            SpoolStatusComponent.StatusComboBox = StatusRepositoryItemComboBox;
             // 
             // SpoolFamilyTypeNamesComponent
             // 
-            SpoolFamilyTypeNamesComponent.TitleBlockComboBox = TitleBlockTypeComboBox;
-            SpoolFamilyTypeNamesComponent.TitleBlockFamilyName = TitleBlockTypeColumn;
-            SpoolFamilyTypeNamesComponent.TitleBlockGridColumn = TitleBlockColumn;
+            SpoolFamilyTypeNamesComponent.FamilyTypeComboBox = TitleBlockTypeComboBox;
+            SpoolFamilyTypeNamesComponent.FamilyTypeColumn = TitleBlockTypeColumn;
+            SpoolFamilyTypeNamesComponent.FamilyNameColumn = TitleBlockColumn;
             // 
             // SpoolManagerBase
             // 

@@ -56,17 +56,17 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             foreach (var spool in spools)
             {
-                spool.Title = getTitleBlock(spool);
+                spool.TitleBlock = getTitleBlock(spool);
                 spool.DrawingNumber = spool.SpoolName + StringResource.ReadString(218298);
-                spool.TitleBlock = getTitleBlockType(spool);
+                spool.TitleBlockType = getTitleBlockType(spool);
                 // The spool is marked Removed in the change tracker after its sheet data is filled
                 // in, so the grid shows it as handled once the form closes.
-                ChangeTrackerGrid.SetChangeState(spool, ChangeTrackerState.Removed);
+                ChangeTrackerGrid.SetChangeState(spool, ChangeTrackerState.Deleted);
             }
 
             // This copies the environment setting to the form so that code reading the form after
             // Close() knows whether to open the new sheets.
-            OpenSheetsAfterGenerating = MyCadEnvironment.Default.OpenSheetsAfterGenerating;
+            OpenSheetsAfterGenerating = GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation;
             
             Close();
         }
@@ -116,12 +116,12 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             RefreshGridControls();
 
-            if (MyCadEnvironment.Default.OpenSheetsAfterGenerating)
+            if (GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation)
             {
                 ControlExtensions.TryOpenSheets(DocumentProvider.ActiveUIDocument, context.generatedSheets.ToArray());
             }
 
-            OpenSheetsAfterGenerating = MyCadEnvironment.Default.OpenSheetsAfterGenerating;
+            OpenSheetsAfterGenerating = GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation;
 
             Close();
         }
@@ -163,7 +163,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             // The chosen name can be replaced by a unique variant before it is used for the
             // package and assigned to the spools.
-            context.packageName = PreFabPackageWorker.Settings.GetUniquePackageName(assemblies, context.packageName);
+            context.packageName = PreFabPackageWorker.PackageSettings.GetUniquePackageName(assemblies, context.packageName);
 
             try
             {
@@ -177,18 +177,18 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 // not act on spools that are already packaged.
                 SpoolsGridView.ClearSelection();
 
-                if (PreFabPackageWorker.Settings.RenameSheets)
+                if (PreFabPackageWorker.PackageSettings.RenameSheets)
                 {
                     // The new sheet is opened only when renaming is enabled, the rename succeeds,
                     // and opening is enabled.
-                    if (RenamePackage(newPackage, PreFabPackageWorker.Settings.SheetName,
-                            PreFabPackageWorker.Settings.ExcludedParameter))
+                    if (RenamePackage(newPackage, PreFabPackageWorker.PackageSettings.SheetName,
+                            PreFabPackageWorker.PackageSettings.ExcludedParameter))
                     {
-                        if (PreFabPackageWorker.Settings.OpenCreatedSheet)
+                        if (PreFabPackageWorker.PackageSettings.OpenCreatedSheet)
                         {
                             UIDocument uiDocument = DocumentProvider.ActiveUIDocument;
                             ViewSheet[] sheets = new ViewSheet[1];
-                            sheets[0] = newPackage.Sheet;
+                            sheets[0] = newPackage.ViewSheet;
                             ControlExtensions.TryOpenSheets(uiDocument, sheets);
                         }
                     }
@@ -214,15 +214,15 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// </summary>
         private static bool RenamePackage(SheetInfo preFabPackageData, string newPackageName, string packageExcludedParameter)
         {
-            preFabPackageData.PackageName = newPackageName;
-            preFabPackageData.PackagingExcludedParameter = packageExcludedParameter;
+            preFabPackageData.TitleBlock = newPackageName;
+            preFabPackageData.TitleBlockType = packageExcludedParameter;
 
             bool renamed = preFabPackageData.TryRename(out var pendingActionText);
             ChangeTrackerGrid.SetPendingActionText(preFabPackageData, pendingActionText);
 
             var changeTrackerState = !StringExtensions.IsNullOrEmpty(pendingActionText)
                 ? ChangeTrackerState.Modified
-                : ChangeTrackerState.Unchanged;
+                : ChangeTrackerState.NoChange;
 
             ChangeTrackerGrid.SetChangeState(preFabPackageData, changeTrackerState);
 
@@ -260,10 +260,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             // Elements are deleted inside one named transaction. Afterward, only spools that pass
             // HasValidSpoolElement are reset.
-            RevitExtensions2.RunTransaction(DocumentProvider.ActiveDocument, DeleteButton.Caption, context.DeleteSpoolElements);
+            RevitExtensions2.RunTransaction(DocumentProvider.ActiveDocument, DeleteButton.Caption, context.DeleteSpools);
 
             SequenceIterators.ForEach(context.spoolsToDelete.Where(DelegateCache.Instance.HasValidSpoolElement),
-                context.ResetSpool);
+                context.RemoveSpool);
 
             RefreshGridControls();
         }
@@ -306,7 +306,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 // Data is reloaded only when Process returns true. Otherwise the grids keep their
                 // current contents.
                 if (Holder953.RenamePackages(DocumentProvider.ActiveDocument, renameSpoolDialog.GetRenameOptions(),
-                        PreFabPackagesData, packages).Process(this, DelegateCache.Instance.HandleRenameData))
+                        PreFabPackagesData, packages).ExecuteRename(this, DelegateCache.Instance.HandleRenameData))
                 {
                     ReloadData();
                 }

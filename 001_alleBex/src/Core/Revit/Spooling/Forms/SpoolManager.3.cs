@@ -36,7 +36,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         private void SelectAssemblies(object sender, ItemClickEventArgs e)
         {
             var spools = SpoolsGridView.GetSelectedOrAll<TSpoolData>();
-            SpoolManagerBase.RenumberSpools(spools.Select(x => x.AssemblyInstance), ResourceData.ReadInt32(48012) != 0);
+            SpoolManagerBase.RenumberSpools(spools.Select(x => x.Spool), ResourceData.ReadInt32(48012) != 0);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 // The array is built once so the count and the sheet lookup see the same
                 // selection.
                 var spools = SpoolsGridView.GetSelectedOrAll<TSpoolData>().ToArray();
-                ValidateSheetCount(SpoolsTabPage, spools.Length, spools.Select(x => x.AssemblyInstance).Select(a => SpoolingExtensions.FindSpoolSheet(a)));
+                ValidateSheetCount(SpoolsTabPage, spools.Length, spools.Select(x => x.Spool).Select(a => SpoolingExtensions.FindSpoolSheet(a)));
                 return;
             }
             if (Equals(TabControl.SelectedTabPage, PreFabPackagesTabPage))

@@ -28,7 +28,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
       /// The validity of the spool element is compared as 1 or 0 against a stored resource value
       /// rather than used directly.
       /// </summary>
-      internal bool HasValidSpoolElement(TSpoolData spoolData) => (RevitExtensions2.IsValid((Element) spoolData.GetSpoolElement()) ? 1 : 0) == ResourceData.ReadInt32(107952);
+      internal bool HasValidSpoolElement(TSpoolData spoolData) => (RevitExtensions2.IsValid((Element) spoolData.CreateSpool()) ? 1 : 0) == ResourceData.ReadInt32(107952);
 
       internal bool IsSheetElement(Autodesk.Revit.DB.ViewSheet sheet) => RevitExtensions2.IsValid(sheet);
 
@@ -58,7 +58,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
           Autodesk.Revit.DB.AssemblyInstance spool = spoolsInDoc[index];
           dialog.SetInfo(Lahar.Call(SelfInstanceHolder053.Call(), SingletonHolder046.Invoke(spool)));
           TSpoolData spoolManagerData = Activator.CreateInstance<TSpoolData>();
-          spoolManagerData.SetSpool(spool, this.sheets);
+          spoolManagerData.InitializeSpool(spool, this.sheets);
           this.Manager.SpoolsData.Add(spoolManagerData);
           dialog.Increment();
         }
@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Sheets are added to the generated list only when generation succeeds; on failure the
             // returned message is added to the shared error set and the spool still gets its
             // status updated below.
-            if (generationState.generator.TryGenerate(out string str, new System.Action(generationState.GenerateSheets), new System.Action(generationState.FinalizeSpool), new System.Action(generationState.generator.GenerateViews), ResourceData.ReadInt32(107976) != 0))
+            if (generationState.generator.TryExecute(out string str, new System.Action(generationState.GenerateSheets), new System.Action(generationState.FinalizeSpool), new System.Action(generationState.generator.GenerateViews), ResourceData.ReadInt32(107976) != 0))
               ViewSheetListAdd.Invoke(this.generatedSheets, SpoolSheetHolder.Invoke((object) generationState.Owner.spoolManagerData));
             else
               Calendar2.Invoke(this.errorMessages, str);
@@ -117,7 +117,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
           // The spool record is rebuilt from its assembly and a fresh sheet list after processing,
           // because the transaction and sheet generation above may have changed both; the pending
           // text and change state are set afterwards so the rebuild does not discard them.
-          processingState.spoolManagerData.SetSpool(SelfHolder1053.Invoke((object) processingState.spoolManagerData), SpoolManager<TSpoolData>.GetViewSheets());
+          processingState.spoolManagerData.InitializeSpool(SelfHolder1053.Invoke((object) processingState.spoolManagerData), SpoolManager<TSpoolData>.GetViewSheets());
           ChangeTrackerGrid.SetPendingActionText((IStatusProvider) processingState.spoolManagerData, str1);
           ChangeTrackerGrid.SetChangeState((IStatusProvider) processingState.spoolManagerData, cts);
           processingState.Parent.dialog.Increment();
@@ -161,7 +161,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         // Errors are added only when missing parameters could not be handled; the result set is
         // read even on failure and must therefore always be assigned by
         // TryHandleMissingParameters.
-        if (!this.spoolManagerData.TryHandleMissingParameters(this.Parent.Context.Manager.SpoolingConfigurationData, out result, out errors))
+        if (!this.spoolManagerData.ValidateRename(this.Parent.Context.Manager.SpoolingConfigurationData, out result, out errors))
           EnumerableExtensions.AddRange<string>(this.Parent.Context.errorMessages, (IEnumerable<string>) errors);
         // The spool-changed event is raised only when at least one parameter was actually changed,
         // so listeners are not notified for spools that needed no update.

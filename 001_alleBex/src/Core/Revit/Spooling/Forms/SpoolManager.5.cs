@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             internal bool MatchesRenamedSpool(TSpoolData data)
             {
-                return data.SpoolId == renamedSpool.Element.Id;
+                return data.SpoolId == renamedSpool.Spool?.SpoolId;
             }
         }
 
@@ -93,7 +93,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         }
     }
 
-    internal abstract class SpoolManagerDataBase : ISpoolData, IElementHolder<AssemblyInstance>, IStatusHolder, IRenamerNameProvider, ISpoolSettings
+    internal abstract partial class SpoolManagerDataBase : ISpoolData, IElementHolder<AssemblyInstance>, IStatusHolder, IRenamerNameProvider, ISpoolSettings
     {
         public abstract void InitializeSpool(AssemblyInstance spool);
         public abstract void BindGridColumns<ElementType2>(GridView view, BulkUpdateToolbar<ElementType2> toolbar, Document document) where ElementType2 : SpoolManagerDataBase, new();
@@ -102,7 +102,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         protected SpoolManagerDataBase()
         {
             // The tracker starts in the not-changed state.
-            this.StatusInfo = new ChangeTracker(false, StringFuncCache.Cache);
+            this.StatusInfo = new Core.Revit.UI.ChangeTracker(false, StringFuncCache.Cache);
         }
         public string SpoolSheetCondition { get; set; }
         public string SpoolName { get; set; }
@@ -149,7 +149,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         }
         public ElementId SpoolId { get; private set; }
         internal AssemblyInstance Spool { get; private set; }
-        public ChangeTracker StatusInfo { get; }
+        public Core.Revit.UI.ChangeTracker StatusInfo { get; }
         AssemblyInstance IElementHolder<AssemblyInstance>.Element => this.Spool;
         public ParameterValueCache ParameterCache { get; private set; }
         public string SpoolStatus { get; set; }
@@ -166,7 +166,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         {
             this.Spool = spool;
             this.SpoolId = spool.Id;
-            this.ParameterCache = new LazyElementParameters(this.Spool, this.Predicate, true);
+            this.ParameterCache = new ParameterValueCache(this.Spool, this.Predicate, true);
             this.SpoolName = spool.Name;
             this.PreFabPackageName = PackageController.GetPackageParameterValue(spool);
             // The first sheet whose number starts with the normalized spool key is used; with no

@@ -108,7 +108,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
 
     private SpoolingConfigurationDataBase SpoolingConfigurationData { get; set; }
 
-    public override bool IsAvailable => ResourceData.ReadInt32(47348) != 0;
+    public override bool IsEnabled => ResourceData.ReadInt32(47348) != 0;
 
     public override DialogResult ShowConfigurationDialog() {
       return IndigoFalcon.Invoke(SingletonHolder0049.Call());
@@ -123,7 +123,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
       ComboBoxItemCollection statusItems = Holder0862.Invoke(StatusRepositoryItemComboBox);
       // Only labels go into the combo box; the binding source below gets the status objects
       // themselves.
-      object[] statusNames = SpoolingConfigurationData.Statuses.Select(DelegateCache.Callbacks.GetItemLabel).ToArray();
+      object[] statusNames = SpoolingConfigurationData.Statuses.Select(DelegateCache.Instance.GetItemLabel).ToArray();
       HolderCR.Invoke(statusItems, statusNames);
       InstanceHolder0867.Invoke(StatusBindingSource, SpoolingConfigurationData.Statuses);
 
@@ -133,7 +133,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
     private void OnPreFabPackageNameChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e) {
       // A package rename marks every spool that belongs to the package, matched on the package
       // name read from the changed row, as changed.
-      SequenceIterators.ForEach<TSpoolData>(GetSpoolsForPackage(StringCaster.Cast(InstanceHolder524.Invoke(PreFabPackagesGridView, SocketBridge.Invoke(e), PreFabPackageNameGridColumn))), DelegateCache.Callbacks.SetSpoolChangeState);
+      SequenceIterators.ForEach<TSpoolData>(GetSpoolsForPackage(StringCaster.Cast(InstanceHolder524.Invoke(PreFabPackagesGridView, SocketBridge.Invoke(e), PreFabPackageNameGridColumn))), DelegateCache.Instance.SetSpoolChangeState);
     }
 
     #region Generation
@@ -143,7 +143,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
       ComboBoxItemCollection packageItems = Holder0862.Invoke(PreFabPackagesRepositoryItemComboBox);
       // Package names are made distinct and sorted, so several sheets sharing one package name
       // show once in the choice list.
-      object[] packageNames = PreFabPackagesData.Select(DelegateCache.Callbacks.GetPrefabDisplayName).Distinct().OrderBy(DelegateCache.Callbacks.PassThroughName).ToArray();
+      object[] packageNames = PreFabPackagesData.Select(DelegateCache.Instance.GetPrefabDisplayName).Distinct().OrderBy(DelegateCache.Instance.PassThroughName).ToArray();
       HolderCR.Invoke(packageItems, packageNames);
     }
 
@@ -161,7 +161,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
 
       // Only cached entries whose assembly passes the accessibility check are kept; the progress
       // length below is taken from this filtered array.
-      context.spoolsInDoc = SpoolManagerBase.LoadDocumentSpoolCache(ColorizerSettingsKey.Document).Select(DelegateCache.Callbacks.GetAssemblyFromEntry).Where(DelegateCache.Callbacks.IsAssemblyAccessible).ToArray();
+      context.spoolsInDoc = SpoolManagerBase.LoadDocumentSpoolCache(ColorizerSettingsKey.Document).Select(DelegateCache.Instance.GetAssemblyFromEntry).Where(DelegateCache.Instance.IsAssemblyAccessible).ToArray();
 
       int spoolCount = (int)AssemblyInstanceArrayLength.GetLength(context.spoolsInDoc);
 
@@ -201,8 +201,8 @@ namespace alleBex.Core.Revit.Spooling.Forms {
       OpenSheetsAfterGenerating = ResourceData.ReadInt32(47360) != 0;
 
       // Only editable spools and eligible packages are processed.
-      context.spoolsToProcess = SpoolsData.Where(DelegateCache.Callbacks.IsSpoolEditable).ToArray();
-      context.packagesToProcess = PreFabPackagesData.Where(DelegateCache.Callbacks.IsPrefabEligible).ToArray();
+      context.spoolsToProcess = SpoolsData.Where(DelegateCache.Instance.IsSpoolEditable).ToArray();
+      context.packagesToProcess = PreFabPackagesData.Where(DelegateCache.Instance.IsPrefabEligible).ToArray();
 
       // With nothing to process, the method returns before any dialog is shown; the setting has
       // already been reset by then.
@@ -210,7 +210,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
         return;
 
       // Element ids are captured before the run starts, so processing works from a fixed list.
-      context.spoolIdsToBeProcessed = context.spoolsToProcess.Select(DelegateCache.Callbacks.GetSpoolElementId).ToArray();
+      context.spoolIdsToBeProcessed = context.spoolsToProcess.Select(DelegateCache.Instance.GetSpoolElementId).ToArray();
 
       context.generatedSheets = SheetListHolder.Call();
       context.errorMessages = StaticHolder1093.Call();
@@ -267,7 +267,7 @@ namespace alleBex.Core.Revit.Spooling.Forms {
         if (confirm) {
           // Confirmation is asked only when confirm is set and the checked state is active;
           // otherwise the resource-defined result is returned directly.
-          if (StaticHolder1163.Call(this).IsActive) return ConfirmSelection();
+          if (StaticHolder1163.Call(this).IsDirty) return ConfirmSelection();
         }
       }
 

@@ -2,7 +2,7 @@ using alleBex.Revit.PreFabUtils;
 
 namespace alleBex.Core.Revit.Spooling.Forms
 {
-    internal sealed class SpoolRenameData
+    internal sealed partial class SpoolRenameData
     {
         public SpoolRenameData()
         {
@@ -19,7 +19,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// Whichever of PreFabPackage or Spool is null shows as empty brackets, e.g. "Package[]
         /// Sheet[12]".
         /// </summary>
-        public string DisplayName => $"Package[{this.PreFabPackage?.PackageNumber}] Sheet[{this.Spool?.SheetNumberClean}]";
+        public string DisplayName => $"Package[{this.PreFabPackage?.Name}] Sheet[{this.Spool?.SpoolSheetKey}]";
 
         public string NewName { get; set; }
     }

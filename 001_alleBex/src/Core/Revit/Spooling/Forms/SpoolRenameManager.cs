@@ -54,7 +54,7 @@ internal sealed partial class SpoolRenameManager
     /// </summary>
     private SpoolRenameData[] BuildRenameData(out string[] namesInUse)
     {
-        var itemsToRename = Algorithm.BuildChangeData(SelectSource
+        var itemsToRename = Algorithm.GenerateRenames(SelectSource
                 ? new SpoolRenameDataSource(this, SelectedSpools)
                 : new SpoolRenameDataSource(this, SelectedPreFabPackages))
             .ToArray();
@@ -63,10 +63,10 @@ internal sealed partial class SpoolRenameManager
         // Names belonging to the current selection are excluded because those items are being
         // renamed themselves and free their names.
         namesInUse = existing
-            .Where(x => EnumerableExtensions.None(sourceSelected, y => y.DisplayName == x.DisplayName))
-            .Where(x => itemsToRename.Any(y => StringExtensions.StartsWithOrdinal(y.NewName, x.DisplayName)))
-            .Select(x => x.DisplayName).ToArray();
-        if (!Algorithm.CanRenameExisting)
+            .Where(x => EnumerableExtensions.None(sourceSelected, y => y.NameSource == x.NameSource))
+            .Where(x => itemsToRename.Any(y => StringExtensions.StartsWithOrdinal(y.NewName, x.NameSource)))
+            .Select(x => x.NameSource).ToArray();
+        if (!Algorithm.SupportsPreview)
         {
             var newNameDuplicates = itemsToRename.Select(x => x.NewName).CountDuplicate();
             namesInUse = namesInUse.Concat(
@@ -77,7 +77,7 @@ internal sealed partial class SpoolRenameManager
 
         // Runs after namesInUse is computed, so the algorithm sees the final rename list before it
         // is returned.
-        Algorithm.UpdateListsAfterBuild(this, itemsToRename);
+        Algorithm.ApplyRenames(this, itemsToRename);
         return itemsToRename;
     }
 
@@ -90,7 +90,7 @@ internal sealed partial class SpoolRenameManager
         var returnBad =
             listToValidate.Where(x => SpoolRenameData.IsNameBad(x.NewName, out _, out _)).ToArray();
         if (returnBad.Any())
-            Dialogs.ShowError(string.Concat(Algorithm.GetDisplayName(), Environment.NewLine,
+            Dialogs.ShowError(string.Concat(Algorithm.GetAlgorithmName(), Environment.NewLine,
                     "This action is unable to run because the following names have been bad:", Environment.NewLine,
                     string.Join(Environment.NewLine, returnBad.Select(x => x.OldName))),
                 string.Empty);
@@ -103,7 +103,7 @@ internal sealed partial class SpoolRenameManager
         if (ValidateRenameData(namesInUse))
             return false;
         if (deeperNamesInUse.Any())
-            if (Algorithm.CanRenameExisting)
+            if (Algorithm.SupportsPreview)
             {
                 var choices = new Dictionary<SpoolRenameExistingMode, string>();
                 choices.Add(SpoolRenameExistingMode.Increment,
@@ -111,7 +111,7 @@ internal sealed partial class SpoolRenameManager
                 choices.Add(SpoolRenameExistingMode.Replace,
                     "Replace the Name;Allows the difference to be replaced. Example:A-12 becomes A-1 + your replacement text.");
 
-                RenameExistingMode = ControlExtensions.ChosenFromDictionary(choices, owner, null, null,
+                RenameExistingMode = ControlExtensions.ShowDictionaryInputBox(choices, owner, null, null,
                     "Names Already In Use",
                     "Some of the new names are already in use. How should the existing names be handled?",
                     SpoolRenameExistingMode.Increment, SpoolRenameExistingMode.None);
@@ -123,7 +123,7 @@ internal sealed partial class SpoolRenameManager
             }
             else
             {
-                Dialogs.ShowError(string.Concat(Algorithm.GetDisplayName(), Environment.NewLine,
+                Dialogs.ShowError(string.Concat(Algorithm.GetAlgorithmName(), Environment.NewLine,
                         "This rename will not work because of the following names.", Environment.NewLine,
                         string.Join(Environment.NewLine, deeperNamesInUse)),
                     string.Empty);
@@ -157,18 +157,18 @@ internal sealed partial class SpoolRenameManager
                         for (var ix = 1; ix <= 2; ix += 1)
                             foreach (var x in spoolsToProcess)
                             {
-                                var message = ix == 1 ? Strings.CreatingPalceHoldersDialogMessage : string.Format(Strings.SpoolRenamerRenamingWarnedMessagetemplate, x.OldName, x.NewName);
+                                var message = ix == 1 ? SpoolRenameResources.CreatingPalceHoldersDialogMessage : string.Format(SpoolRenameResources.SpoolRenamerRenamingWarnedMessagetemplate, x.OldName, x.NewName);
 
                                 dialog.ReportProgress(count++, message);
                                 var newName = ix == 1 ? x.DisplayName : x.NewName;
-                                if (x.Renameable is not null)
+                                if (x.PreFabPackage is not null)
                                 {
-                                    x.Renameable.SetName("PreFab " + newName);
-                                    x.Renameable.ValidateSpool(null, true);
+                                    x.PreFabPackage.SetName("PreFab " + newName);
+                                    x.PreFabPackage.ValidateSpool(null, true);
                                 }
                                 else
                                 {
-                                    SpoolingExtensions.RenameSpool(x.Spool.Assembly, newName);
+                                    SpoolingExtensions.RenameSpool(x.Spool.Spool, newName);
                                 }
 
                                 // The callback runs only in the final pass, once per item, after

@@ -23,14 +23,14 @@ namespace alleBex.Core.Revit.Spooling.Forms
             if (renameDialog.ShowDialog(this) != DialogResult.OK)
                 return;
 
-            var spoolRenamer = GetSpoolRenamerForMode(DocumentProvider.Document, renameDialog.GetRenameMode(), SpoolsData, spoolDatas);
-            if (spoolRenamer.ApplyRename(this, x => x.SpoolData.ApplySpoolRename(x)))
+            var spoolRenamer = GetSpoolRenamerForMode(DocumentProvider.Document, renameDialog.GetRenameOptions(), SpoolsData, spoolDatas);
+            if (spoolRenamer.ExecuteRename(this, x => x.Spool.ApplySpoolRename(x)))
                 ReloadData();
         }
 
         private bool ValidateSheets(IEnumerable<ViewSheet> sheets, ref string message) {
             if (sheets.Any())
-                return new SheetValidator(DocumentProvider.Document).ValidateSheets(this, sheets, ref message);
+                return new SheetValidator(DocumentProvider.Document).CreateViewSheetSet(this, sheets, ref message);
             return true;
         }
 
@@ -58,10 +58,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 if (calcResult == null)
                     continue;
                 double value = calcResult.Value;
-                double orgRotDegValue = spoolData.Rotation;
+                double orgRotDegValue = spoolData.SpoolViewRotationAngle;
                 if (!NumericExtensions.IsAlmostEqual(value, orgRotDegValue, null)) {
-                    spoolData.Rotation = value;
-                    ChangeTrackerGrid.SetChangeState((IStatusProvider)spoolData, ChangeTrackerState.Changed);
+                    spoolData.SpoolViewRotationAngle = value;
+                    ChangeTrackerGrid.SetChangeState((IStatusProvider)spoolData, ChangeTrackerState.Modified);
                 }
             }
 

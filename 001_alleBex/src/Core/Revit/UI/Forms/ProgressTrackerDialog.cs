@@ -35,7 +35,7 @@ namespace alleBex.Core.Revit.UI.Forms
 
     public Exception Error { get; private set; }
 
-    public bool IsCompleted => State == ProgressDialogState.Completed;
+    public bool IsCompleted => State == ProgressDialogState.Finished;
 
     bool IsDialog { get; set; } = false;
 
@@ -109,7 +109,7 @@ namespace alleBex.Core.Revit.UI.Forms
     public ProgressTrackerDialog SetInfo(string message)
     {
       InfoLabel.Text = message;
-      Logger2 logger = Logger2.Current;
+      Logger2 logger = Logger2.Instance;
       if (logger != null)
         logger.LogDebug(string.Format(Properties.Resources.ExportingParametersMessage, message));
       UpdateElapsedTime();
@@ -149,7 +149,7 @@ namespace alleBex.Core.Revit.UI.Forms
       double gn = Convert.ToDouble(Progress.EditValue);
       int rb = Progress.Properties.Maximum;
 
-      Logger2 logger = Logger2.Current;
+      Logger2 logger = Logger2.Instance;
       if (logger != null)
         logger.LogFatal(string.Format(Properties.Resources.ExportingElementMessage, gn / rb, gn, rb));
       UpdateElapsedTime();
@@ -159,7 +159,7 @@ namespace alleBex.Core.Revit.UI.Forms
 
     void LogElapsedTimes()
     {
-      Logger2 logger = Logger2.Current;
+      Logger2 logger = Logger2.Instance;
       if (logger != null)
       {
         string title = Properties.Resources.ExportingParameterElementMessage;
@@ -184,22 +184,22 @@ namespace alleBex.Core.Revit.UI.Forms
       {
         TotalElapsedTime.Start();
         IncrementTime.Start();
-        State = ProgressDialogState.Busy;
+        State = ProgressDialogState.Started;
         UpdateElapsedTime();
         Action(this);
         // A job that returns normally after Cancel set the state still ends as Canceled, not
         // Completed.
-        State = (State == ProgressDialogState.Busy) ? ProgressDialogState.Completed : ProgressDialogState.Canceled;
+        State = (State == ProgressDialogState.Started) ? ProgressDialogState.Finished : ProgressDialogState.Canceled;
       }
       catch (Exception ex)
       {
-        Logger2.Current?.LogTraceError(ex);
+        Logger2.Instance?.LogError(ex);
         Error = ex;
         // An OperationCanceledException thrown by UpdateElapsedTime lands here; because State is
         // already Canceled it is recorded as Canceled, not Faulted, though Error still holds it.
-        State = (State == ProgressDialogState.Busy) ? ProgressDialogState.Faulted : ProgressDialogState.Canceled;
+        State = (State == ProgressDialogState.Started) ? ProgressDialogState.Error : ProgressDialogState.Canceled;
       }
-      Logger2 logger = Logger2.Current;
+      Logger2 logger = Logger2.Instance;
       if (logger != null)
         logger.LogFatal(string.Format(Properties.Resources.ExportedParameterElementMessage, Text));
       LogElapsedTimes();

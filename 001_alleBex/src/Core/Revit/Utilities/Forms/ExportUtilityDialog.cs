@@ -36,9 +36,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
             DestinationLocationRepositoryItemButtonEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
             DestinationRepositoryItemSelectionFilterEditButton.AllowMultipleSelection = false;
             DestinationSheetLabelControl.Text = RevitExtensions2.FormatDynamicNameLabelText(BuiltInCategory.OST_TitleBlocks);
-            DestinationSheetDynamicNameTextEdit.Properties.AssociateNameSuggestions(RevitExtensions2.LoadNameSuggestions(ColorizerSettingsKey.Document, BuiltInCategory.OST_TitleBlocks.ToSingleItemEnumerable(), ParameterScope.Type, true, ParameterFilterSlot.CachedParameterFilter));
+            DestinationSheetDynamicNameTextEdit.Properties.AddWords(RevitExtensions2.GetParameterNames(ColorizerSettingsKey.Document, BuiltInCategory.OST_TitleBlocks.ToSingleItemEnumerable(), ParameterScope.Type, true, ParameterFilterSlot.CachedParameterFilter));
             DestinationViewLabelControl.Text = RevitExtensions2.FormatDynamicNameLabelText(BuiltInCategory.OST_Views);
-            DestinationViewDynamicNameTextEdit.Properties.AssociateNameSuggestions(RevitExtensions2.LoadNameSuggestions(ColorizerSettingsKey.Document, BuiltInCategory.OST_Views.ToSingleItemEnumerable(), ParameterScope.Instance, true, ParameterFilterSlot.CachedParameterFilter));
+            DestinationViewDynamicNameTextEdit.Properties.AddWords(RevitExtensions2.GetParameterNames(ColorizerSettingsKey.Document, BuiltInCategory.OST_Views.ToSingleItemEnumerable(), ParameterScope.Instance, true, ParameterFilterSlot.CachedParameterFilter));
 
             // Each exporter type needs a public parameterless constructor. ToDictionary throws if
             // two exporters report the same Format.
@@ -54,8 +54,8 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // The two predicates are complementary. Source filters accept only sheet and view
             // categories, and destination filters accept every other category.
-            SourceFilterRepositoryItemSelectionFilterEditButton.Predicate = category => sourceCategories.Contains(category.GetBuiltInCategory());
-            DestinationRepositoryItemSelectionFilterEditButton.Predicate = category => !sourceCategories.Contains(category.GetBuiltInCategory());
+            SourceFilterRepositoryItemSelectionFilterEditButton.SelectionFilter = category => sourceCategories.Contains(category.GetBuiltInCategory());
+            DestinationRepositoryItemSelectionFilterEditButton.SelectionFilter = category => !sourceCategories.Contains(category.GetBuiltInCategory());
 
             DestinationFormatGridColumn.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
 

@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                     .GetAvailableParameterNames(document, EnumerableExtensions.Yield(BuiltInCategory.OST_Views), ParameterScope.All, false)
                     .ToArray();
             
-            ViewNameDynamicNameTextEdit.Properties.SetAllowedParameters(viewParameters);
+            ViewNameDynamicNameTextEdit.Properties.AddWords(viewParameters);
 
             DialogShowHelper.ApplyCheckEditStyle(QRCodeCheckEdit);
 

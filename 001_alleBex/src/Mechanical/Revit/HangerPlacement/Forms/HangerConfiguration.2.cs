@@ -33,7 +33,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             // family loads but no type matches the embed type, FirstOrDefault yields 0.0, not this
             // value.
             double d = ResourceData.ReadDouble(61108);
-            Family b = RevitExtensions2.FindOrLoadFamily(
+            Family b = RevitExtensions2.LoadFamilyIfNeeded(
                 DocumentProvider.Document,
                 RodEmbedGridView.GetRowCellValue(rowHandle, RodEmbedFamilyNameGridColumn) as string,
                 RodEmbedGridView.GetRowCellValue(rowHandle, RodEmbedFamilyFilePathGridColumn) as string,

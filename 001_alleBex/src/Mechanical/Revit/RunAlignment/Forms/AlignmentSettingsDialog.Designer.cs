@@ -99,7 +99,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
             }
         }
 
-        protected override SelectionConfigurationFeatures? ConfigurationFeatures
+        protected override SelectionConfigurationFeatures? SelectionFeatures
         {
             get { return SelectionConfigurationFeatures.None; }
         }

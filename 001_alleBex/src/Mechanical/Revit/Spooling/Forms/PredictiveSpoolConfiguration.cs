@@ -27,23 +27,23 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             // The same LengthFormatOptions are used here, in the getter and in the setter, so text
             // typed by the user parses the way it was shown.
             SequenceIterators.ForEach(new[] { LengthTextEdit, WidthTextEdit, HeightTextEdit },
-                textBox => ControlExtensions.ApplyDefaultFormattingSettings(textBox.Properties, DocumentProvider.ActiveDocument, new LengthFormatOptions()));
+                textBox => ControlExtensions.ApplyDefaultFormattingSettings(textBox.Properties, DocumentProvider.ActiveDocument, UnitCategory.Length));
 
             // Runs on Load rather than in the constructor, so the warning opens with this form
             // already built and passed as its owner.
             Load += ShowDeprecationNotice;
 
             // Each dimension box is validated together with its label.
-            Validator.For(LengthTextEdit, LengthLabelControl);
-            Validator.For(WidthTextEdit, WidthLabelControl);
-            Validator.For(HeightTextEdit, HeightLabelControl);
+            Validator.CreateEditValidator(LengthTextEdit, LengthLabelControl);
+            Validator.CreateEditValidator(WidthTextEdit, WidthLabelControl);
+            Validator.CreateEditValidator(HeightTextEdit, HeightLabelControl);
         }
 
         /// <summary>
         /// Title, icon and help link are read from a fresh command instance on every access.
         /// </summary>
         public string Title => new PredictiveSpoolCommand().CommandName;
-        public Stream IconResource => new PredictiveSpoolCommand().GetIconResource();
+        public Stream IconResource => new PredictiveSpoolCommand().IconResource;
         public string HelpLink => new PredictiveSpoolCommand().HelpUrl;
 
         public PredictiveSpoolConfigurationData Configuration
@@ -54,17 +54,17 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             {
                 var danglerConfiguration = new PredictiveSpoolConfigurationData();
 
-                danglerConfiguration.OverallLength = RevitExtensions2
-                    .ParseLength(LengthTextEdit.Text, DocumentProvider.ActiveDocument, new LengthFormatOptions());
+                danglerConfiguration.MaxLength = RevitExtensions2
+                    .ParseLength(LengthTextEdit.Text, DocumentProvider.ActiveDocument, UnitCategory.Length);
 
-                danglerConfiguration.OverallWidth = RevitExtensions2
-                    .ParseLength(WidthTextEdit.Text, DocumentProvider.ActiveDocument, new LengthFormatOptions());
+                danglerConfiguration.MaxWidth = RevitExtensions2
+                    .ParseLength(WidthTextEdit.Text, DocumentProvider.ActiveDocument, UnitCategory.Length);
 
-                danglerConfiguration.OverallHeight = RevitExtensions2
-                    .ParseLength(HeightTextEdit.Text, DocumentProvider.ActiveDocument, new LengthFormatOptions());
+                danglerConfiguration.MaxHeight = RevitExtensions2
+                    .ParseLength(HeightTextEdit.Text, DocumentProvider.ActiveDocument, UnitCategory.Length);
 
-                // The spin edit holds a decimal, and the configuration stores a double.
-                danglerConfiguration.WeightLimit = (double)WeightLimitSpinEdit.Value;
+                // The spin edit holds a decimal, and the configuration stores a whole number.
+                danglerConfiguration.MaxWeight = (int)WeightLimitSpinEdit.Value;
                 danglerConfiguration.SpoolFullLengthParts = SpoolFullLengthPartsCheckEdit.Checked;
 
                 return danglerConfiguration;
@@ -73,17 +73,16 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             set
             {
                 LengthTextEdit.Text = RevitExtensions2
-                    .FormatLength(value.OverallLength, DocumentProvider.ActiveDocument, new LengthFormatOptions(), false);
+                    .FormatLength(value.MaxLength, DocumentProvider.ActiveDocument, UnitCategory.Length, false);
 
                 WidthTextEdit.Text = RevitExtensions2
-                    .FormatLength(value.OverallWidth, DocumentProvider.ActiveDocument, new LengthFormatOptions(), false);
+                    .FormatLength(value.MaxWidth, DocumentProvider.ActiveDocument, UnitCategory.Length, false);
 
                 HeightTextEdit.Text = RevitExtensions2
-                    .FormatLength(value.OverallHeight, DocumentProvider.ActiveDocument, new LengthFormatOptions(), false);
+                    .FormatLength(value.MaxHeight, DocumentProvider.ActiveDocument, UnitCategory.Length, false);
 
-                // The cast to decimal throws OverflowException when WeightLimit is NaN, infinite
-                // or outside the decimal range.
-                WeightLimitSpinEdit.Value = (decimal)value.WeightLimit;
+                // The cast to decimal cannot overflow, since MaxWeight is a whole number.
+                WeightLimitSpinEdit.Value = (decimal)value.MaxWeight;
                 SpoolFullLengthPartsCheckEdit.Checked = value.SpoolFullLengthParts;
             }
         }

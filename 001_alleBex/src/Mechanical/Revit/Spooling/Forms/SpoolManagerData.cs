@@ -21,24 +21,24 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
 
     public string PageName => LazyService.Value;
 
-    public override void OnStartup(AssemblyInstance spool)
+    public override void InitializeSpool(AssemblyInstance spool)
     {
         // Defers the service lookup until the grid first reads PageName, then caches it for this
         // entry.
         LazyService = new Lazy<string>(Evaluate);
     }
 
-    public override void BuildGridColumns<ElementType2>(GridView grid, BulkUpdateToolbar<ElementType2> toolbar, Document doc)
+    public override void BindGridColumns<ElementType2>(GridView grid, BulkUpdateToolbar<ElementType2> toolbar, Document doc)
     {
         GridColumnCollection columns = grid.Columns;
         // The column is bound by the PageName member name and is read-only; the service is changed
         // through the toolbar button.
         columns.AddVisible(this.GetMemberName(x => x.PageName), Properties.Resources.Service).OptionsColumn.AllowEdit = false;
 
-        GenerateColumns(grid, toolbar, doc.LoadConfiguration<MechanicalProjectParametersConfigurationData>().Parameters);
+        GenerateColumns(grid, toolbar, doc.LoadConfiguration<MechanicalProjectParametersConfigurationData>().ParameterData);
     }
 
-    public override void AddSpoolMenuButton(Bar toolbar, GridView gv, Document doc, Func<SpoolManagerDataBase[]> GetSelectedEntries)
+    public override void BuildToolbar(Bar toolbar, GridView gv, Document doc, Func<SpoolManagerDataBase[]> GetSelectedEntries)
     {
         BarButtonItem bb = new BarButtonItem(toolbar.Manager, Properties.Resources.EditService);
         bb.ImageOptions.Image = ResourceImages.ResourceImage142667;
@@ -60,9 +60,9 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
         spools.SelectMany(x => x.Spool.GetAssemblyMembers()).SetService(spools.Length == 1 ? spools.First().PageName : string.Empty);
     }
 
-    public override void RenameSpools(Document doc, SpoolRenameData spoolRenameData)
+    public override void ApplyRename(Document doc, SpoolRenameData spoolRenameData)
     {
-        AssemblyInstance[] array = Spool.GetConnectedAssemblies();
+        AssemblyInstance[] array = AssemblyTagging.GetConnectedAssemblies(Spool);
         for (int i = 0; i < array.Length; i++)
         {
             AssemblyInstance item = array[i];
@@ -72,15 +72,15 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
                 string parameterName = AssemblyTagging.FormatIndexedLabel(index);
                 // A prefix match, so an old number of "A1" also matches a value of "A10". Each
                 // match is written in its own AcceptChanges call.
-                if (item.GetParameterValueOrDefault<string>(parameterName, null, ParameterScope.Instance).StartsWithOrdinal(spoolRenameData.OldCADNumber))
+                if (item.GetParameterValueOrDefault<string>(parameterName, null, ParameterScope.Instance).StartsWithOrdinal(spoolRenameData.OldName))
                 {
-                    _ = doc.AcceptChanges("", () => item.SetParameterValue(parameterName, spoolRenameData.NewCADNumberComplete, false, ParameterScope.Instance));
+                    _ = doc.AcceptChanges("", () => item.SetParameterValue(parameterName, spoolRenameData.NewName, false, ParameterScope.Instance));
                 }
             }
         }
     }
 
-    public override string[] GetSpoolNames()
+    public override string[] GetParameterNames()
     {
         return ((IEnumerable<string>)DocumentProvider.ActiveDocument.GetPropertiesData().SpoolParameters.Names).ToArray();
     }

@@ -16,7 +16,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
     {
         private void BindStatusGrids(object sender, System.EventArgs e)
         {
-            StatusGridControl.SetBinding(Data);
+            StatusGridControl.SetBinding(SpoolStatuses);
 
             StatusGridView.ToColumnBinder<SpoolStatus>(null)
                 .MapColumnExpression(StatusNameGridColumn, x => x.Name)
@@ -42,7 +42,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
         {
             // Snapshot the names before Data is changed below, so the removal loop can use
             // Data.First without enumerating a collection it is modifying.
-            string[] existingSpoolStatusNames = Data.Select(x => x.Name).ToArray();
+            string[] existingSpoolStatusNames = SpoolStatuses.Select(x => x.Name).ToArray();
 
             bool syncingWithFab = SyncStatusWithFabDbCheckEdit.Checked;
             // While in sync the names and row set come from the fabrication database, so hand
@@ -60,15 +60,15 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
                 // Names new in the fabrication database are added without a colour.
                 statusAndDescriptions.Where(x => !existingSpoolStatusNames.Contains(x)).Do(nonExistingName =>
                 {
-                    Data.Add(new SpoolStatus { Name = nonExistingName });
+                    SpoolStatuses.Add(new SpoolStatus { Name = nonExistingName });
                 });
 
                 // Statuses missing from the fabrication database are removed; with duplicate names
                 // only the first match goes, once per distinct name.
                 foreach (string nameToRemove in existingSpoolStatusNames.Except(statusAndDescriptions))
                 {
-                    SpoolStatus existingStatus = Data.First(x => x.Name == nameToRemove);
-                    Data.Remove(existingStatus);
+                    SpoolStatus existingStatus = SpoolStatuses.First(x => x.Name == nameToRemove);
+                    SpoolStatuses.Remove(existingStatus);
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SpoolingConfiguration));
-            ConfigurationFormAction = new alleBex.Core.Revit.FormActionsControl();
+            ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             TabControl = new DevExpress.XtraTab.XtraTabControl();
             GeneralTabPage = new DevExpress.XtraTab.XtraTabPage();
             ViewTemplatesGroupControl = new DevExpress.XtraEditors.GroupControl();

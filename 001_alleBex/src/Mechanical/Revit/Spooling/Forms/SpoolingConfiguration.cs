@@ -145,36 +145,36 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
 
             // Set some tips
             this.RenumberSpoolsWhenModifiedCheckEdit.SetToolTip(
-                this.ValidationRule2,
+                this.DefaultToolTipController,
                 this.RenumberSpoolsWhenModifiedCheckEdit,
                 new[] { new RenumberCommandButton().CommandName });
             this.IncludeHangersCheckEdit.SetToolTip(
-                this.ValidationRule2,
+                this.DefaultToolTipController,
                 this.IncludeHangersCheckEdit,
                 new[] { new RelatedElementsCommand().CommandName, new PredictiveSpoolCommand().CommandName });
 
             // The family name is required only while continuation tags are enabled; an empty name
             // then shows the localized selection error.
-            _ = this.Validation
+            _ = this.Validator
                     .CreateEditValidator<ComboBoxEdit>(this.ContinuationTagFamilyNameComboBoxEdit, LabelRegistry.StatusLabel)
                     .AddCheckRule(this.EnableContinuationTagsCheckEdit, true)
                     .RequireNotEmptyLocalized(StringKey.ErrorSelection.GetString());
             // The handle length is checked only while dimensions are enabled.
-            this.Validation
+            this.Validator
                     .CreateEditValidator<SpinEdit>(this.DimensionHandleLengthSpinEdit, this.DimensionHandleLengthLabel)
                     .AddCheckRule(this.EnableDimensionsCheckEdit, true);
             // This rule adds the result of IsRevitValid to the checks run before the settings can
             // be saved.
-            _ = this.Validation.AddRule(() => IsRevitValid());
+            _ = this.Validator.AddRule(() => IsRevitValid());
         }
 
         private BindingList<SpoolStatus> SpoolStatuses { get; set; }
 
         private Dictionary<string, CustomDataEntry> CustomPropertyLookup { get; }
 
-        protected override SelectionConfigurationFeatures? SelectionConfigurationFeatures
+        protected override SelectionConfigurationFeatures? SelectionFeatures
         {
-            get => alleBex.Core.Revit.Settings.SelectionConfigurationFeatures.Selection;
+            get => alleBex.Core.Revit.Settings.SelectionConfigurationFeatures.Spooling;
         }
 
         public string Title
@@ -186,7 +186,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
 
         Stream ICommandInfo.IconResource
         {
-            get => new SpoolConfigurationCommand().GetIconStream();
+            get => new SpoolConfigurationCommand().IconResource;
         }
 
         public string HelpLink

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class BoxMinFactory
+    {
+        internal static XYZ Get(View view) => view.UpDirection;
+
+        internal static XYZ Invoke(View view) => view.UpDirection;
+
+        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(View view) => view.UpDirection;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Catalog
+    {
+        internal static bool Get() => !ParameterUpdaterApp.Enabled;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Corrie
+    {
+        internal static string Call() => ParameterCommandBase.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class EtaCell
+    {
+        internal static string Get() => ParameterSyncResources.FabricationPartsUpdaterInformation;
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Reflection;
+
+namespace alleBex
+{
+    internal static class FieldReflector
+    {
+        internal static PropertyInfo[] Call(Type type) => type.GetProperties();
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class GridPatchesHolder
+    {
+        internal static PlanarPatch[] Invoke(ElementGrid grid) => grid.Columns;
+    }
+}

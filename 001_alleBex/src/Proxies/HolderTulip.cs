@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderTulip
+    {
+        internal static string Invoke() => OpaqueData.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Host025
+    {
+        internal static string Call() => Properties.Resources.HashRulesMissingDataProfileFormat;
+    }
+}

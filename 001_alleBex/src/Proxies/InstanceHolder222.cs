@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder222
+    {
+        internal static string Call() => Properties.Resources.RotateButtonTextFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class KryptonSlot
+    {
+        internal static string Get() => ParameterSyncResources.RefreshUpdaterInformation;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class LineStyleApplier
+    {
+        internal static string Call() => Properties.Resources.MigrateDataProfilesTransactionFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class LogFormatter
+    {
+        internal static GridStateManager Invoke() => GridStateManager.Instance;
+    }
+}

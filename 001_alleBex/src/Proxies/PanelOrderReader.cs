@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Utilities;
+
+namespace alleBex
+{
+    internal static class PanelOrderReader
+    {
+        internal static int Invoke(PropertiesPanelProfileData profile) => profile.OrderOnPanel1;
+    }
+}

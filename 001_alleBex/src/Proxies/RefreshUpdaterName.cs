@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class RefreshUpdaterName
+    {
+        internal static string Get() => ParameterSyncResources.RefreshUpdaterName;
+    }
+}

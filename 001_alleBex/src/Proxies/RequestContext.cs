@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class RequestContext
+    {
+        internal static int Invoke(FaceArray faces) => faces.Size;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class RoomTagger
+    {
+        internal static string Invoke() => Properties.Resources.SelectionFilterToolTip;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder0562
+    {
+        internal static string Invoke() => Properties.Resources.ResetSettingsRestartNotice;
+    }
+}

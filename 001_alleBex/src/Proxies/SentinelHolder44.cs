@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SentinelHolder44
+    {
+        internal static ExecutionFailureUpdater Call() => AddinApplication.HashGeneratorUpdater;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder03
+    {
+        internal static string Get() => ParameterSyncResources.FabricationPartsUpdaterName;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder1111
+    {
+        internal static void Invoke(Connector connector, double value) => connector.Width = value;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder392
+    {
+        internal static XYZ Call(View view) => view.RightDirection;
+
+        internal static XYZ Get(View view) => view.RightDirection;
+
+        internal static XYZ Invoke(View view) => view.RightDirection;
+
+        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(View view) => view.RightDirection;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SubtotalAggregator
+    {
+        internal static RevitLinkInstance Invoke(LinkedElementWrapper wrapper) => wrapper.Link;
+    }
+}

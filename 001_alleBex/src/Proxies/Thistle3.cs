@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Talnelia.Autodesk.Revit;
+
+namespace alleBex
+{
+    internal static class Thistle3
+    {
+        internal static void Invoke(CIDPatternListing listing) => FabricationPatterns.Bend = listing;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ValidationRuleSet
+    {
+        internal static string Get() => Properties.Resources.SelectConnectedDisplayName;
+    }
+}

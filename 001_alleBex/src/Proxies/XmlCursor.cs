@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class XmlCursor
+    {
+        internal static string Call() => ExtensionResources.PropertiesRefreshedNotice;
+    }
+}
