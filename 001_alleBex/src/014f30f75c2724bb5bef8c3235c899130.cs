@@ -202,6 +202,8 @@ namespace alleBex
     internal sealed class SingletonHolder10111
     {
         protected internal static readonly SingletonHolder10111 Empty;
+
+        internal static bool Call(Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view) => element.CanBeHidden(view);
     }
     internal sealed class SingletonHolder10211
     {
@@ -391,6 +393,8 @@ namespace alleBex
     internal sealed class SingletonHolder0049
     {
         internal static readonly SingletonHolder0049 Instance;
+
+        internal static System.Func<System.Windows.Forms.DialogResult> Call() => SpoolManagerCommand.OpenSpoolConfiguration;
     }
 
     internal sealed class SingletonHolder0059

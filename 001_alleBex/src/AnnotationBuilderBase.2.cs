@@ -197,7 +197,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
 
         protected virtual IEnumerable<string> GetExtraErrors() => Array.Empty<string>();
 
-        protected Autodesk.Revit.DB.ViewSheet Sheet
+        protected internal Autodesk.Revit.DB.ViewSheet Sheet
         {
             get => viewSheet;
             private set => viewSheet = value;

@@ -120,7 +120,7 @@ namespace alleBex
         /// </summary>
         private static (HashSet<string>, HashSet<string>) ignoredParameterSets = (new HashSet<string>(), new HashSet<string>());
 
-        protected Document Document => document;
+        protected internal Document Document => document;
 
         private Family TitleBlockFamily => titleBlockFamily;
 
@@ -168,7 +168,7 @@ namespace alleBex
         {
         }
 
-        protected Dictionary<string, AnnotationRecord[]> ViewPlacementInfos { get => viewPlacementInfos; private set => viewPlacementInfos = value; }
+        protected internal Dictionary<string, AnnotationRecord[]> ViewPlacementInfos { get => viewPlacementInfos; private set => viewPlacementInfos = value; }
 
         #endregion Main Document Setup
     }

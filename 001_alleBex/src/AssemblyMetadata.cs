@@ -19,7 +19,7 @@ namespace alleBex
                               DefaultAssemblyProvider.Invoke());
         }
 
-        private Assembly Assembly => this._assembly;
+        internal Assembly Assembly => this._assembly;
 
         /// <summary>
         /// Each selector delegate is created on first use and cached in a static field; a race only

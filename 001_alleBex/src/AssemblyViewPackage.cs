@@ -25,7 +25,7 @@ namespace alleBex
     {
       return SingletonHolder01111.Call(Holder0244.Invoke());
     }
-    private string PackageId
+    internal string PackageId
     {
       get
       {
@@ -36,7 +36,7 @@ namespace alleBex
         packageId = value;
       }
     }
-    private Autodesk.Revit.DB.Element[] PackageElements
+    internal Autodesk.Revit.DB.Element[] PackageElements
     {
       get
       {
@@ -47,7 +47,7 @@ namespace alleBex
         packageElements = value;
       }
     }
-    private System.Collections.Generic.HashSet<Autodesk.Revit.DB.ElementId> MemberIds
+    internal System.Collections.Generic.HashSet<Autodesk.Revit.DB.ElementId> MemberIds
     {
       get
       {

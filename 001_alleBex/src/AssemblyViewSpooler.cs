@@ -53,8 +53,8 @@ namespace alleBex
         protected override IEnumerable<String> GetExtraErrors() {
             List<String> errors = new List<String>();
 
-            foreach (CategorizedScheduleBuilder builder in ScheduleBuilders.OfType<CategorizedScheduleBuilder>()) {
-                if (!RevitExtensions2.IsValid(builder.CategoryId)) {
+            foreach (CategorizedScheduleBuilder builder in ScheduleViews.OfType<CategorizedScheduleBuilder>()) {
+                if (!RevitExtensions2.IsValid(builder.ScheduleCategoryId)) {
                     errors.Add(String.Format(SpoolViewNames.InvalidScheduleFormat, builder.Title));
                 }
             }
@@ -327,7 +327,7 @@ namespace alleBex
         protected override PlanSpec CreatePlanSpec(AnnotationRecord record) => new PlanSpec();
 
         protected override ViewPlan CreatePlan(PlanSpec spec) {
-            var viewPlan = spec.CreatePlan(Document, CropBox, TitleBlockId, PlanViewDefaults.ViewRange, null, ResourceData.ReadInt32(46320) != 0);
+            var viewPlan = spec.CreatePlan(Document, CropBox, TitleBlockId, HolderWhiskeyTwo.Invoke(), null, ResourceData.ReadInt32(46320) != 0);
 
             SetViewParameter(viewPlan, String.Format(SpoolViewNames.PlanFormat, SpoolNumber));
 

@@ -119,7 +119,7 @@ internal sealed class BatchExportCommand : ExternalCommandBase
         OverwriteExistingFile = ResourceData.ReadInt32(14568) != 0
       };
 
-      new ProgressDialogState()
+      new ProgressTrackerDialog()
         .SetOwner(ColorizerSettingsKey.OwnerWindow)
         .SetTitle(CommandName)
         .SetProgressValue(models.Count)
@@ -133,7 +133,7 @@ internal sealed class BatchExportCommand : ExternalCommandBase
           {
             obj.ReportProgress(counterCurrentModel++, model.RelativePath);
             string targetPath = string.Concat(targetDir, model.RelativePath);
-            StaticHolder91.Get().Log(string.Concat(StringResource.ReadString(376251), model.FullPath, StringResource.ReadString(376276), targetPath));
+            StaticHolder91.Get().LogInfo(string.Concat(StringResource.ReadString(376251), model.FullPath, StringResource.ReadString(376276), targetPath));
             // Each file's subfolder is created under the target before it is saved or copied
             // there; CreateDirectory does nothing if the folder already exists.
             Directory.CreateDirectory(Path.GetDirectoryName(targetPath));

@@ -236,20 +236,20 @@ namespace alleBex
 			// Runs before any rule so that the failure log and the macro queue are reset once per
 			// session, not once per element.
 			StartSession();
-			StaticHolder91.Call().Info(MessageFormatter.Call(StringResource.ReadString(221466), SingletonHolder1314.Invoke(element), (object)isAddition));
+			StaticHolder91.Call().LogInfo(MessageFormatter.Call(StringResource.ReadString(221466), SingletonHolder1314.Invoke(element), (object)isAddition));
 			IEnumerator<ParameterSyncDataRule> enumerator = SelfHolder272.Invoke(rules);
 			try
 			{
 				while (ViewFilter.Invoke(enumerator))
 				{
 					ParameterSyncDataRule rule = SingletonHolder0847.Invoke(enumerator);
-					StaticHolder91.Call().Debug(NameQuoter.Call(StringResource.ReadString(221517), (object)InstanceHolder1074.Invoke(rule), RuleFlagReader.Invoke(rule) ? StringResource.ReadString(221554) : "", SingletonHolder0343.Invoke(rule)));
+					StaticHolder91.Call().LogDebug(NameQuoter.Call(StringResource.ReadString(221517), (object)InstanceHolder1074.Invoke(rule), RuleFlagReader.Invoke(rule) ? StringResource.ReadString(221554) : "", SingletonHolder0343.Invoke(rule)));
 					string ruleName = SingletonHolder0343.Invoke(rule);
 					Document document = SingletonHolder0246.Invoke(element);
 					// Excluded elements are skipped, unless the rule itself allows them.
 					if (!Davit.Invoke(rule) && RevitExtensions2.IsExcluded(element))
 					{
-						StaticHolder91.Call().Debug(StringResource.ReadString(221573));
+						StaticHolder91.Call().LogDebug(StringResource.ReadString(221573));
 						continue;
 					}
 					alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter = Holder064.Invoke(rule);
@@ -259,7 +259,7 @@ namespace alleBex
 					// counted as a failure.
 					if (EnumerableExtensions.IsNullOrEmpty<LinkedElementWrapper>(selectionFilter.GetMatchingElements(document, ResourceData.ReadInt32(48484) != 0, elementIds, ResourceData.ReadInt32(48488) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories)))
 					{
-						StaticHolder91.Call().Debug(StringResource.ReadString(221690));
+						StaticHolder91.Call().LogDebug(StringResource.ReadString(221690));
 						continue;
 					}
 					try
@@ -387,7 +387,7 @@ namespace alleBex
 								object value = PowerShellIntegration.EvaluateValue(rule, element, InstanceHolder025.Invoke(parameter), out skipped, RuleFlagReader.Invoke(rule), StaticHolder0342.Invoke(rule), null, ResourceData.ReadInt32(48516) != 0);
 								if (skipped)
 								{
-									StaticHolder91.Call().Info(SingletonHolder055.Call(StringResource.ReadString(47285), SingletonHolder0343.Invoke(rule), StringResource.ReadString(221780)));
+									StaticHolder91.Call().LogInfo(SingletonHolder055.Call(StringResource.ReadString(47285), SingletonHolder0343.Invoke(rule), StringResource.ReadString(221780)));
 								}
 								else
 								{
@@ -423,7 +423,7 @@ namespace alleBex
 											value = lookedUpId;
 										}
 									}
-									StaticHolder91.Call().Info(NameQuoter.Call(StringResource.ReadString(221815), SingletonHolder0343.Invoke(rule), InstanceHolder03010.Invoke(Holder10310.Invoke(parameter)), value));
+									StaticHolder91.Call().LogInfo(NameQuoter.Call(StringResource.ReadString(221815), SingletonHolder0343.Invoke(rule), InstanceHolder03010.Invoke(Holder10310.Invoke(parameter)), value));
 									RevitExtensions2.SetParameterValue(element, InstanceHolder03010.Invoke(Holder10310.Invoke(parameter)), value, ResourceData.ReadInt32(48524) != 0, (Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope)(byte)ResourceData.ReadInt32(48528));
 								}
 								break;

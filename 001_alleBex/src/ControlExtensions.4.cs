@@ -234,6 +234,15 @@ namespace alleBex
         }
 
         /// <summary>
+        /// The row objects of the view's selected rows that are of the type asked for, in the order
+        /// they were selected.
+        /// </summary>
+        public static IEnumerable<T> GetSelectedItems<T>(GridView view) where T : class
+        {
+            return view.GetSelectedRows().Select(view.GetRow).OfType<T>().ToList();
+        }
+
+        /// <summary>
         /// The colour of a cell value that cannot be taken as it is.
         /// </summary>
         public static System.Drawing.Color InvalidValueColor => System.Drawing.Color.Red;

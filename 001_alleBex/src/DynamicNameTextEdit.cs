@@ -9,7 +9,7 @@ namespace alleBex
     /// </summary>
     internal class DynamicNameTextEdit : PopupContainerEdit
     {
-        public new AutoCompleteRepositoryItem Properties => GetProperties() as AutoCompleteRepositoryItem;
+        public new AutoCompleteRepositoryItem Properties => base.Properties as AutoCompleteRepositoryItem;
 
         public override string EditorTypeName => AutoCompleteRepositoryItem.RegisteredEditName;
 

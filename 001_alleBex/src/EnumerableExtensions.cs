@@ -48,6 +48,14 @@ namespace alleBex {
         /// </summary>
         public static bool None<TSource>(this IEnumerable<TSource> source) => !source.Any();
         /// <summary>
+        /// True when the sequence holds no item.
+        /// </summary>
+        public static bool IsEmpty<TSource>(this IEnumerable<TSource> source) => !source.Any();
+        /// <summary>
+        /// True when the sequence is null or holds no item.
+        /// </summary>
+        public static bool IsNullOrEmpty<TSource>(this IEnumerable<TSource> source) => source == null || !source.Any();
+        /// <summary>
         /// True when no item of the sequence meets the condition.
         /// </summary>
         public static bool None<TSource>(this IEnumerable<TSource> source, Func<TSource, bool> predicate) => !source.Any(predicate);

@@ -130,6 +130,12 @@ namespace alleBex
 			}
 		}
 
+		// ConnectBanks stores the origin point when no connector gives a bank its direction;
+		// a zero-length vector therefore means that end is still unresolved.
+		internal bool HasStartConnector => this.BankADirectionVector != null && !this.BankADirectionVector.IsZeroLength();
+
+		internal bool HasEndConnector => this.BankBDirectionVector != null && !this.BankBDirectionVector.IsZeroLength();
+
 		private DuctSegment[] AllElements
 		{
 			get
@@ -377,7 +383,7 @@ namespace alleBex
 				// The partner is the nearest unused element on the other side. If none is left,
 				// null is yielded, and each element id is claimed only when FirstOrDefault tests
 				// it.
-				yield return candidates.Where((ElementIntersection candidate) => SingletonHolder04311.Invoke(HolderOrchid.Invoke(candidate).ElementKey, HolderOrchid.Invoke(current).ElementKey)).OrderBy((ElementIntersection candidate) => SingletonHolder042.Invoke(SingletonHolder0749.Invoke(line, SingletonHolder0899.Invoke(candidate)))).FirstOrDefault((ElementIntersection candidate) => usedIds.Add(FormBuilder.Invoke(candidate).Id));
+				yield return candidates.Where((ElementIntersection candidate) => SingletonHolder04311.Invoke(HolderOrchid.Invoke(candidate).ElementKey, HolderOrchid.Invoke(current).ElementKey)).OrderBy((ElementIntersection candidate) => SingletonHolder042.Invoke(SingletonHolder0749.Invoke(line, SingletonHolder0899.Invoke(candidate)))).FirstOrDefault((ElementIntersection candidate) => usedIds.Add(FormBuilder.Invoke(candidate).ElementKey));
 			}
 
 			// An intersection is accepted in either orientation: A then B, or the two sides
@@ -403,7 +409,7 @@ namespace alleBex
 			// The element from bank A always becomes firstItem, whichever side of the intersection
 			// it is on. The profile and sizes in the key, and the offsets, are read from
 			// firstItem.
-			if (SharedHolder1092.Invoke(InstanceHolder634.Invoke(HolderOrchid.Invoke(pair))) != ToggleState.Off)
+			if (SharedHolder1092.Invoke(InstanceHolder634.Invoke(HolderOrchid.Invoke(pair))) != ToggleState.Inactive)
 			{
 				firstItem = InstanceHolder634.Invoke(FormBuilder.Invoke(pair));
 				secondItem = InstanceHolder634.Invoke(HolderOrchid.Invoke(pair));
@@ -801,7 +807,7 @@ namespace alleBex
 		/// </summary>
 		public DuctSegment[] GetItemsByKind(ToggleState kind)
 		{
-			if (kind != ToggleState.Off)
+			if (kind != ToggleState.Inactive)
 			{
 				return this.BankA;
 			}
@@ -901,6 +907,12 @@ namespace alleBex
 		private sealed partial class ElementHolder
 		{
 			public DuctSegment item;
+
+			// Keeps the intersections whose far side is the held segment.
+			public bool Matches(ElementIntersection intersection)
+			{
+				return FormBuilder.Invoke(intersection).Element == this.item;
+			}
 		}
 	}
 }

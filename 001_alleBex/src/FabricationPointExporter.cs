@@ -83,14 +83,14 @@ namespace alleBex
                 XYZ pt = rodInfo.GetRodEndPosition(i);
                 string pointName = BuildPointName(elem.Name, StringResource.ReadString(270805), ref standardFixtureNumberIndex);
 
-                PointRecord pointRecord = new PointRecord(elem);
-                pointRecord.PointName = pointName;
-                pointRecord.PointNotes = GetPointDescription(elem);
+                // The record keeps the part it came from, so the part id travels with the point.
+                ElementPointSource pointRecord = new ElementPointSource(elem);
+                pointRecord.Name = pointName;
+                pointRecord.Description = GetPointDescription(elem);
                 pointRecord.PointNumber = NextAvailablePointNumber;
-                pointRecord.XCoordinate = pt.X;
-                pointRecord.YCoordinate = pt.Y;
-                pointRecord.Elevation = pt.Z;
-                pointRecord.PartId = elem.Id;
+                pointRecord.X = pt.X;
+                pointRecord.Y = pt.Y;
+                pointRecord.Z = pt.Z;
                 PointsToExport.Add(pointRecord);
                 // Point numbers are shared by the whole exporter and never reset, so calling
                 // GetPointData twice on one instance continues numbering and keeps the earlier
@@ -190,7 +190,7 @@ namespace alleBex
                 // collected so far carries the same name, so every exported point name is unique
                 // within one run.
                 text = string.Format(StringResource.ReadString(270847), StringResource.ReadString(1970), partName, folderName, pointIndex);
-                flag = !PointsToExport.Any(point => point.PointName == text);
+                flag = !PointsToExport.Any(point => point.Name == text);
                 // The index advances even on the accepted name, and because it is passed by ref
                 // the next rod of the same part starts past it rather than retrying used numbers.
                 pointIndex = pointIndex + 1;

@@ -181,7 +181,7 @@ internal sealed partial class FabricationRouter
             {
                 return;
             }
-            ParameterDefinition projected = ProjectOntoGeometry(tuple2.Item2, tuple2.Item1);
+            ConnectorMatch projected = ProjectOntoGeometry(tuple2.Item2, tuple2.Item1);
             PathSegment intersection = ComputeIntersectionSegment(origin, segment, direction, SingletonHolder0739.Call(projected), ResourceData.ReadDouble(55128), offset);
             if (intersection == null)
             {
@@ -254,7 +254,7 @@ internal sealed partial class FabricationRouter
                 bool isInSpool = Enumerable.Contains<ElementId>(SpoolIdSource.Invoke(this), ownerId);
                 if (isInSpool)
                 {
-                    return SearchRoute((CompletionCallbackType.ObjectKind)(isFirst ? ResourceData.ReadInt32(55144) : ResourceData.ReadInt32(55140)), ref pair);
+                    return SearchRoute((ElementGeometry.SearchMode)(isFirst ? ResourceData.ReadInt32(55144) : ResourceData.ReadInt32(55140)), ref pair);
                 }
             }
             if (FabricationPatterns.ContainsPatternId(StaticHolder904.Invoke(), (Element)pair.Part))
@@ -265,7 +265,7 @@ internal sealed partial class FabricationRouter
                     // The search kind depends on the part's position in the run, with a separate
                     // choice for a part that is both first and last.
                     bool useAlternate = (byte)(isFirst & isLast ? ResourceData.ReadInt32(55156) : ((isFirst ? 1 : 0) == ResourceData.ReadInt32(55152) ? 1 : 0)) != 0;
-                    RouteResult result = SearchRoute((CompletionCallbackType.ObjectKind)(useAlternate ? ResourceData.ReadInt32(55164) : ResourceData.ReadInt32(55160)), ref pair);
+                    RouteResult result = SearchRoute((ElementGeometry.SearchMode)(useAlternate ? ResourceData.ReadInt32(55164) : ResourceData.ReadInt32(55160)), ref pair);
                     if (result != null)
                     {
                         Holder854.Call(result, ResourceData.ReadInt32(55168) != 0);

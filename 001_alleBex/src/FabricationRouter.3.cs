@@ -19,7 +19,7 @@ namespace alleBex
             context.Element = element;
             // Stops on a missing element, a part already collected (so loops in the model cannot
             // recurse forever) or an element outside PartIds.
-            if (context.Element == null || ids.Contains(context.Element.Id) || !PartIds.Contains(context.Element.Id))
+            if (context.Element == null || ids.Contains(context.Element.Id) || !SpoolDimensionalblePartIds.Contains(context.Element.Id))
             {
                 return ids.ToArray();
             }
@@ -29,7 +29,7 @@ namespace alleBex
             ids.Add(context.Element.Id);
             // When no filter is given, the context's own rule decides; a match ends the walk with
             // the current part already included as the last id.
-            if ((filter ?? new ElementFilter2(context.ShouldInclude)).IsMatch(context.Element, previousPart, view, isStrict))
+            if ((filter ?? new ElementFilter2(context.ShouldInclude)).Invoke(context.Element, previousPart, view, isStrict))
             {
                 return ids.ToArray();
             }
@@ -66,7 +66,7 @@ namespace alleBex
             Connector connected = RevitExtensions2.FindConnectedConnector(connector);
             // A connector with nothing attached, or attached to a part outside PartIds, leaves the
             // result as it was given.
-            if (connected == null || !PartIds.Contains(connected.Owner.Id))
+            if (connected == null || !SpoolDimensionalblePartIds.Contains(connected.Owner.Id))
             {
                 return result;
             }
@@ -153,32 +153,32 @@ namespace alleBex
             // The source is routed first because the target route reuses its line, flip state and
             // end connector.
             RouteResult sourceRoute = BuildRoute(state.SourcePart, ResourceData.ReadInt32(55228) != 0, line, ResourceData.ReadInt32(55232) != 0, startConnector != null ? startConnector.Origin : null, state.IsUpstream, state.IsDownstream, sourceSide, state.IsRoot, null, ResourceData.ReadInt32(55236) != 0);
-            state.Relation = BuildRoute(state.TargetPart, ResourceData.ReadInt32(55240) != 0, sourceRoute.Line, sourceRoute.IsFlipped, null, state.IsUpstream, state.IsDownstream, targetSide, state.IsRoot, sourceRoute.EndConnector, ResourceData.ReadInt32(55244) != 0);
-            if (state.Relation.Line != null)
+            state.Relation = BuildRoute(state.TargetPart, ResourceData.ReadInt32(55240) != 0, sourceRoute.ReferenceLine, sourceRoute.IsFlipped, null, state.IsUpstream, state.IsDownstream, targetSide, state.IsRoot, sourceRoute.OnConnector, ResourceData.ReadInt32(55244) != 0);
+            if (state.Relation.ReferenceLine != null)
             {
                 // If only the target route produced a line, the source route shares it so both
                 // halves of the candidate carry a line.
-                if (sourceRoute.Line == null)
+                if (sourceRoute.ReferenceLine == null)
                 {
-                    sourceRoute.Line = state.Relation.Line;
+                    sourceRoute.ReferenceLine = state.Relation.ReferenceLine;
                 }
             }
             ConnectorCandidate candidate = new ConnectorCandidate();
-            candidate.TargetRoute = state.Relation;
-            candidate.SourceRoute = sourceRoute;
+            candidate.End = state.Relation;
+            candidate.Start = sourceRoute;
             return candidate;
         }
 
         private RouteResult ResolveSegment(ElementId elementId)
         {
-            if (SpoolIds.Length <= ResourceData.ReadInt32(55328))
+            if (SpoolDimensionalblePartIds.Length <= ResourceData.ReadInt32(55328))
             {
                 return null;
             }
             // Uses the first spool id when it matches elementId and the last one in every other
             // case.
-            ElementId startId = (SpoolIds.First() == elementId) ? SpoolIds.First() : SpoolIds.Last();
-            return Segments.FindSegmentMatching(startId, null, SpoolIds);
+            ElementId startId = (SpoolDimensionalblePartIds.First() == elementId) ? SpoolDimensionalblePartIds.First() : SpoolDimensionalblePartIds.Last();
+            return SharedDimensionCoordinates.FindSegmentMatching(startId, null, SpoolDimensionalblePartIds);
         }
 
         private Connector GetConnector(FabricationPart part, ConnectorSide side, Connector endConnector = null)
@@ -190,7 +190,7 @@ namespace alleBex
             Connector first, second;
             if (RevitExtensions2.TryGetConnectorPair(part, out first, out second, null))
             {
-                if (side != ConnectorSide.Start)
+                if (side != ConnectorSide.Upstream)
                 {
                     return second;
                 }

@@ -36,7 +36,7 @@ namespace alleBex
             ConnectorMatch targetTap = this.FindNearestConnector(RevitExtensions2.GetVisibleGeometry(sourcePart, ElementIdFactory.Call(this), ResourceData.ReadInt32(55380) != 0), SelfHolder422.Invoke(sourceConnector));
             if (targetTap != null)
             {
-                ConnectorMatch match = FabricationQueries.GetConnectionAtLocation(part, ElementIdFactory.Call(this), SelfHolder422.Invoke(targetConnector), SingletonHolder0739.Invoke(targetTap), (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(55384));
+                ConnectorMatch match = FabricationQueries.GetConnectionAtLocation(part, ElementIdFactory.Call(this), SelfHolder422.Invoke(targetConnector), SingletonHolder0739.Invoke(targetTap), (ElementGeometry.SearchMode)ResourceData.ReadInt32(55384));
                 if (match == null)
                 {
                     return null;
@@ -82,7 +82,7 @@ namespace alleBex
             // stored value, which leaves match2 null and ends the route.
             if (!NumericExtensions.IsAlmostEqual(InstanceHolder10214.Invoke(SelfHolder422.Invoke(targetConnector), SelfHolder422.Invoke(sourceConnector)), ResourceData.ReadDouble(55400), new double?(InstanceHolder0927.Call())))
             {
-                match2 = FabricationQueries.GetConnectionAtLocation(part, ElementIdFactory.Call(this), startPoint, startPoint, (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(55408));
+                match2 = FabricationQueries.GetConnectionAtLocation(part, ElementIdFactory.Call(this), startPoint, startPoint, (ElementGeometry.SearchMode)ResourceData.ReadInt32(55408));
             }
             if (match2 == null)
             {
@@ -168,7 +168,7 @@ namespace alleBex
             {
                 return null;
             }
-            ConnectorMatch match = FabricationQueries.GetConnectionAtLocation(element, ElementIdFactory.Call(this), SelfHolder422.Invoke(connector), point, (CompletionCallbackType.ObjectKind)(useAlternateMode ? ResourceData.ReadInt32(55432) : ResourceData.ReadInt32(55428)));
+            ConnectorMatch match = FabricationQueries.GetConnectionAtLocation(element, ElementIdFactory.Call(this), SelfHolder422.Invoke(connector), point, (ElementGeometry.SearchMode)(useAlternateMode ? ResourceData.ReadInt32(55432) : ResourceData.ReadInt32(55428)));
             if (match == null)
             {
                 return null;

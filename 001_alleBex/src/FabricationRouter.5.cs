@@ -37,7 +37,7 @@ namespace alleBex
                 if (nearest != null)
                 {
                     var distance = InstanceHolder1104.Get(SingletonHolder0739.Invoke(nearest), origin);
-                    var match = FabricationQueries.GetConnectionAtLocation(neighbour, ElementIdFactory.Get(this), SelfHolder422.Invoke(second), origin, (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(55440));
+                    var match = FabricationQueries.GetConnectionAtLocation(neighbour, ElementIdFactory.Get(this), SelfHolder422.Invoke(second), origin, (ElementGeometry.SearchMode)ResourceData.ReadInt32(55440));
                     if (match == null || !RevitExtensions2.IsAlmostEqualTo(distance, InstanceHolder1104.Get(SingletonHolder0739.Invoke(match), origin), ResourceData.ReadDouble(55444)))
                     {
                         startConnector = first;
@@ -77,7 +77,7 @@ namespace alleBex
                     facing = SelfHolder422.Invoke(targetConnector);
                 }
 
-                var targetMatch = FabricationQueries.GetConnectionAtLocation(targetPart, ElementIdFactory.Get(this), SelfHolder422.Invoke(targetConnector), facing, (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(55464));
+                var targetMatch = FabricationQueries.GetConnectionAtLocation(targetPart, ElementIdFactory.Get(this), SelfHolder422.Invoke(targetConnector), facing, (ElementGeometry.SearchMode)ResourceData.ReadInt32(55464));
                 // Without a match at the target there is no point or reference to give the result,
                 // so null is returned.
                 if (targetMatch == null)
@@ -167,7 +167,7 @@ namespace alleBex
         /// the normal of the given point. Returns null if there are too few faces or no point
         /// matches.
         /// </summary>
-        private static ParameterDefinition FindNearestConnector(ElementGeometry geometry, XYZ point)
+        private static ConnectorMatch FindNearestConnector(ElementGeometry geometry, XYZ point)
         {
             var state = new FaceSearchState();
             var faces = geometry.GetPlanarFaces().ToArray();

@@ -18,25 +18,25 @@ namespace alleBex
             // The direct face projection is used only for a straight result with a centre line and
             // a point that does not include faces. Every other case falls back to searching the
             // part geometry.
-            if( startResult.CenterLine != null )
+            if( startResult.ReferenceLine != null )
             {
                 if( startResult.Point != null )
                 {
-                    if( !startResult.IncludeFaces )
+                    if( !startResult.IsRectangularOrOvalDuctBend )
                     {
-                        if( startResult.IsStraight )
+                        if( startResult.OnEdge )
                         {
-                            return ProjectOntoFace( partFromSketch, startResult.Point, startResult.CenterLine );
+                            return ProjectOntoFace( partFromSketch, startResult.Point, startResult.ReferenceLine );
                         }
                     }
                 }
             }
 
-            ConnectorMatch newSet = BuildPathBetween( partFromSketch, startResult.Point, startResult.IncludeFaces, endResult.Point );
+            ConnectorMatch newSet = BuildPathBetween( partFromSketch, startResult.Point, startResult.IsRectangularOrOvalDuctBend, endResult.Point );
 
             if( newSet != null )
             {
-                return (newSet.CenterLinePoint, newSet.Reference);
+                return (newSet.ProjectCoordinate, newSet.LocalPointReference);
             }
 
             return (null, null);
@@ -46,7 +46,7 @@ namespace alleBex
         {
             IntersectionContext context = new IntersectionContext();
 
-            var geometry = RevitExtensions2.GetVisibleGeometry( fabPart, ActiveView, ResourceData.ReadInt32( 55516 ) != 0 );
+            var geometry = RevitExtensions2.GetVisibleGeometry( fabPart, View, ResourceData.ReadInt32( 55516 ) != 0 );
 
             if( geometry?.Solid == null )
                 return null;
@@ -71,14 +71,14 @@ namespace alleBex
                 compareListPrimary = geometry.ExpectedPlacement( secondaryPoint );
             }
 
-            if( !CompletionCallbackType.MinBy<Point>( newEndPoints, compareListPrimary, (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32( 55520 ), out Point pnt ) )
+            if( !CompletionCallbackType.MinBy<Point>( newEndPoints, compareListPrimary, (ElementGeometry.SearchMode)ResourceData.ReadInt32( 55520 ), out Point pnt ) )
                 return null;
 
             return geometry.GetBranchPoint( pnt );
         }
 
         ConnectorMatch ProjectOntoGeometry( Element element, XYZ point ) =>
-            RevitExtensions2.GetVisibleGeometry( element, ActiveView, ResourceData.ReadInt32( 55524 ) != 0 )?.ProjectPoint( point );
+            RevitExtensions2.GetVisibleGeometry( element, View, ResourceData.ReadInt32( 55524 ) != 0 )?.ProjectPoint( point );
 
         #endregion
 
@@ -110,7 +110,7 @@ namespace alleBex
             {
                 // A fallback direction that points away from the picked point is flipped so the
                 // new line runs towards it.
-                if( RevitExtensions2.IsOppositeDirection( PickedPoint - testXYZ, direction, ResourceData.ReadDouble( 55536 ) ) )
+                if( RevitExtensions2.IsOppositeDirection( GeometryCenterOfView - testXYZ, direction, ResourceData.ReadDouble( 55536 ) ) )
                 {
                     direction = direction.Negate();
                 }
@@ -122,12 +122,12 @@ namespace alleBex
             {
                 // Both route results are given the same centre line so later offsets and
                 // projections on either end use one axis.
-                startResult.CenterLine = offsetCenterLine;
-                endResult.CenterLine = offsetCenterLine;
+                startResult.ReferenceLine = offsetCenterLine;
+                endResult.ReferenceLine = offsetCenterLine;
 
                 return ComputeIntersectionSegment( normal, offsetCenterLine,
-                                                   testXYZ + offsetCenterLine.Direction * startResult.ComputeOffset( ActiveView ),
-                                                   approachPnt + offsetCenterLine.Direction * endResult.ComputeOffset( ActiveView ),
+                                                   testXYZ + offsetCenterLine.Direction * startResult.ComputeOffset( View ),
+                                                   approachPnt + offsetCenterLine.Direction * endResult.ComputeOffset( View ),
                                                    lengthAdjustment1, lengthAdjustment2 );
             }
 
@@ -225,7 +225,7 @@ namespace alleBex
         {
             CategoryIdFilter filter = new CategoryIdFilter();
 
-            if( element == null || connector == null || !RevitExtensions2.TryGetConnectorPair( element, out Connector firstConnector, out Connector secondConnector, ActiveView ) )
+            if( element == null || connector == null || !RevitExtensions2.TryGetConnectorPair( element, out Connector firstConnector, out Connector secondConnector, View ) )
                 return null;
 
             IEnumerable<Connector> connectors = RevitExtensions2.GetConnectors( element, Array.Empty<ConnectorType>() );
@@ -254,31 +254,31 @@ namespace alleBex
             // point, or to the second one.
             if( preferFarthest )
             {
-                return PickedPoint.DistanceTo( firstConnector.Origin ) > PickedPoint.DistanceTo( secondConnector.Origin ) ? firstConnector : secondConnector;
+                return GeometryCenterOfView.DistanceTo( firstConnector.Origin ) > GeometryCenterOfView.DistanceTo( secondConnector.Origin ) ? firstConnector : secondConnector;
             }
 
             return secondConnector;
         }
 
         FabricationPart GetFabricationPartById( ElementId id ) =>
-            Doc.GetElement( id ) as FabricationPart;
+            Document.GetElement( id ) as FabricationPart;
 
         bool HasConnectedConnector( FabricationPart fabPart )
         {
-            Connector connector = FabricationQueries.GetPrimaryConnector( fabPart, ActiveView );
+            Connector connector = FabricationQueries.GetPrimaryConnector( fabPart, View );
 
             if( connector != null )
             {
                 // The primary connector counts as connected when its owner has already been
                 // processed in this routing pass.
-                return ProcessedIds.Contains( connector.Owner.Id );
+                return PartIdsInProcessingDimension.Contains( connector.Owner.Id );
             }
 
             return ResourceData.ReadInt32( 55592 ) != 0;
         }
 
         FabricationPart FindFabricationPartById( ElementId id ) =>
-            Doc.GetElement( id ) as FabricationPart;
+            Document.GetElement( id ) as FabricationPart;
 
         internal static double ComputeAngleBetweenConnectors( FabricationPart fabPart )
         {

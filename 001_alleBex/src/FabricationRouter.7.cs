@@ -303,32 +303,42 @@ namespace alleBex
     }
 
     /// <summary>
-    /// A path line with its reference line and a handle length set at construction.
+    /// The centre line a dimension runs along, the length adjustments worked out for it and the
+    /// short connecting line from the shifted start to the line through the shifted end. The
+    /// first adjustment is set at construction and stays as given; the total length is set once
+    /// the gap between the ends is known.
     /// </summary>
     internal sealed class PathSegment
     {
-      private Autodesk.Revit.DB.Line line;
-      private double handleLength;
-      private Autodesk.Revit.DB.Line referenceLine;
+      private Autodesk.Revit.DB.Line centerLine;
+      private double lengthAdjustment1;
+      private double lengthToFinalPosition;
+      private Autodesk.Revit.DB.Line connectingLine;
 
-      public PathSegment(double handleLength) => InstanceHolder07312.Invoke(this, handleLength);
+      public PathSegment(double lengthAdjustment1) => InstanceHolder07312.Invoke(this, lengthAdjustment1);
 
-      public Autodesk.Revit.DB.Line Line
+      public Autodesk.Revit.DB.Line CenterLine
       {
-        get => this.line;
-        set => this.line = value;
+        get => this.centerLine;
+        set => this.centerLine = value;
       }
 
-      public double HandleLength
+      public double LengthAdjustment1
       {
-        get => this.handleLength;
-        set => this.handleLength = value;
+        get => this.lengthAdjustment1;
+        set => this.lengthAdjustment1 = value;
       }
 
-      public Autodesk.Revit.DB.Line ReferenceLine
+      public double LengthToFinalPosition
       {
-        get => this.referenceLine;
-        set => this.referenceLine = value;
+        get => this.lengthToFinalPosition;
+        set => this.lengthToFinalPosition = value;
+      }
+
+      public Autodesk.Revit.DB.Line ConnectingLine
+      {
+        get => this.connectingLine;
+        set => this.connectingLine = value;
       }
     }
   }

@@ -121,7 +121,7 @@ namespace alleBex
 			{
 				// Same lookup as FindPartById, keyed by the item's elementId. Null comes back when
 				// the element is not a fabrication part.
-				return FabricationPartCaster.CastToFabricationPart(Holder0532.Invoke(InstanceHolder0153.Get(this.Owner), info.elementId));
+				return FabricationPartCaster.CastToFabricationPart(Holder0532.Invoke(InstanceHolder0153.Get(this.Owner), info.PartId));
 			}
 
 			internal bool IsIncluded(ElementId id)
@@ -158,7 +158,7 @@ namespace alleBex
 		{
 			internal bool MatchesPart(FabricationRouter.ContinuationInfo info)
 			{
-				return info.elementId == this.Part.Id;
+				return info.PartId == this.Part.Id;
 			}
 
 			public FabricationPart Part;
@@ -190,7 +190,7 @@ namespace alleBex
 		{
 			internal bool MatchesElement(FabricationRouter.ContinuationInfo info)
 			{
-				return info.elementId == this.TargetId;
+				return info.PartId == this.TargetId;
 			}
 
 			public ElementId TargetId;
@@ -276,8 +276,8 @@ namespace alleBex
 			{
 				return new FabricationRouter.ContinuationInfo
 				{
-					isUnClosedElement = (ResourceData.ReadInt32(109252) != 0),
-					elementId = part.Id
+					IsInContinuingDirection = (ResourceData.ReadInt32(109252) != 0),
+					PartId = part.Id
 				};
 			}
 
@@ -343,6 +343,8 @@ namespace alleBex
 			public static Func<FabricationPart, bool> PartFilter;
 
 			public static Func<FabricationPart, int> CategoryCodeSelector;
+
+			public static Func<double, bool> WithinTolerance;
 
 			public static Func<Connector, bool> ConnectedFilter;
 

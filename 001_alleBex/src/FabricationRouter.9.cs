@@ -29,7 +29,7 @@ namespace alleBex
 
 			public XYZ Location;
 
-			public CompletionCallbackType.ObjectKind Role;
+			public ElementGeometry.SearchMode Role;
 		}
 
 		internal sealed partial class ConnectedElementSearch

@@ -1045,6 +1045,28 @@ namespace alleBex
          public SelectionContext ()
          {
          }
+
+         /// <summary>
+         /// Pick filter: the element must be in one of the configured categories, must not be
+         /// excluded, and must not own the start connector.
+         /// </summary>
+         internal bool AllowReference ( Reference reference, XYZ position )
+         {
+            Element element = SelfHolder1243.Invoke( StaticHolder274.Invoke( UiDocument ), reference );
+            if ( element == null || element.Category == null )
+            {
+               return false;
+            }
+            if ( ExcludedIds != null && ExcludedIds.Contains( element.Id ) )
+            {
+               return false;
+            }
+            if ( StartConnector != null && StartConnector.Owner != null && StartConnector.Owner.Id == element.Id )
+            {
+               return false;
+            }
+            return CategoryFilter == null || CategoryFilter.Contains( (BuiltInCategory)element.Category.Id.IntegerValue );
+         }
       }
    }
 }

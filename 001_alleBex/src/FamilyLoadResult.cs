@@ -5,7 +5,7 @@ namespace alleBex
     /// its file: Revit asks back only when it loads a file that holds the family, so a load that
     /// was never asked about found no file to load.
     /// </summary>
-    internal sealed class FamilyLoadResult : global::FamilyLoadOptions
+    internal sealed class FamilyLoadResult : FamilyLoadOptions
     {
         /// <summary>
         /// True when no family file was loaded.

@@ -42,7 +42,7 @@ namespace alleBex
 
         public IEnumerable<INameProvider> GetValidators() => Validators.ToList();
 
-        public GridValidator<ElementType2> CreateGridColumnValidator<ElementType2>(GridView view, string errMsg)
+        public GridValidator<ElementType2> CreateGridColumnValidator<ElementType2>(GridView view, string errMsg = null)
         {
             GridValidator<ElementType2> p = new GridValidator<ElementType2>(view, errMsg);
             Validators.Add(p);

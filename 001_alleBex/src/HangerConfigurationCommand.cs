@@ -3,7 +3,7 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Mechanical.Revit.HangerPlacement;
-using alleBex.Mechanical.Revit.HangerPlacement.Forms.HangerConfiguration;
+using static alleBex.Mechanical.Revit.HangerPlacement.Forms.HangerConfiguration;
 
 namespace alleBex
 {

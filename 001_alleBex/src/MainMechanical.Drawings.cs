@@ -178,7 +178,7 @@ namespace alleBex
             return placement;
         }
 
-        private Action CloseSheetOnGenerationComplete
+        internal Action CloseSheetOnGenerationComplete
         {
             get => closeSheetAction;
             set => closeSheetAction = value;

@@ -76,10 +76,10 @@ namespace alleBex
                     // The sort axis is horizontal and perpendicular to the first band's direction,
                     // so parallel runs are ordered side by side across the run rather than along
                     // it.
-                    XYZ direction = firstBand.Direction.CrossProduct(XYZ.BasisZ);
+                    XYZ direction = firstBand.TraverseDirection.CrossProduct(XYZ.BasisZ);
                     // An unbound line lets Project return a signed parameter for any origin,
                     // giving a consistent left-to-right order for both selections.
-                    Line connectorLine = Line.CreateUnbound(firstBand.Origin, direction);
+                    Line connectorLine = Line.CreateUnbound(firstBand.StartOrigin, direction);
                     OffsetResolver resolver = new OffsetResolver(data.ActiveDocument, this.View, offsetData.Settings);
                     // The group gathers every per-pair transaction so one undo reverts all moves,
                     // and a failure can roll back the pairs already moved.
@@ -93,17 +93,17 @@ namespace alleBex
                     // silently.
                     while (index < fromConnectors.Length && index < toConnectors.Length)
                     {
-                        ElementBand[] array1 = fromConnectors[index].OrderBy(band => connectorLine.Project(band.Origin).Parameter).ToArray();
-                        ElementBand[] array2 = toConnectors[index].OrderBy(band => connectorLine.Project(band.Origin).Parameter).ToArray();
+                        ElementBand[] array1 = fromConnectors[index].OrderBy(band => connectorLine.Project(band.StartOrigin).Parameter).ToArray();
+                        ElementBand[] array2 = toConnectors[index].OrderBy(band => connectorLine.Project(band.StartOrigin).Parameter).ToArray();
                         int index2 = 0;
                         while (index2 < array1.Length && index2 < array2.Length)
                         {
                             // Pairs where either element is not an MEPCurve are skipped without a
                             // result, so they cannot fail the group.
-                            MEPCurve from = array1[index2].Element as MEPCurve;
+                            MEPCurve from = array1[index2].Part as MEPCurve;
                             if (from != null)
                             {
-                                MEPCurve to = array2[index2].Element as MEPCurve;
+                                MEPCurve to = array2[index2].Part as MEPCurve;
                                 if (to != null)
                                 {
                                     bool b = resolver.CanAlign(from, to, data.OffsetDistance);
@@ -137,7 +137,7 @@ namespace alleBex
                                         catch (Exception ex)
                                         {
                                             if (outcome == null)
-                                                outcome = new EquatableItem(RunStatus.Failed, ex.Message);
+                                                outcome = new EquatableItem(RunStatus.Thrown, ex.Message);
                                         }
                                     }
                                     else
@@ -160,7 +160,7 @@ namespace alleBex
                     {
                         if (outcome.Status != RunStatus.Success)
                         {
-                            Dialogs.ShowError(string.Concat(RunStatusDescriptions.GetDescription(outcome.Status), StringResource.ReadString(31793), outcome.Message), this.Title);
+                            Dialogs.ShowError(string.Concat(RunStatusDescriptions.GetDescription(outcome.Status), StringResource.ReadString(31793), outcome.Message), this.CommandName);
                             transaction.RollBack();
                             // After a rollback, continue jumps to the repeat question, skipping
                             // the commit.
@@ -227,7 +227,7 @@ namespace alleBex
             // Bands are sorted by the height of their first origin, so index i in both selections
             // pairs runs at the same relative elevation.
             return ChainBuilder.SplitIntoBands(source.First<ElementBand[]>(), true)
-                .OrderBy<ElementBand[], double>(chain => chain[0].Origin.Z)
+                .OrderBy<ElementBand[], double>(chain => chain[0].StartOrigin.Z)
                 .ToArray<ElementBand[]>();
         }
 
@@ -245,13 +245,13 @@ namespace alleBex
                 // compatibility.
                 for (int index2 = 0; index2 < first[index].Length; index2 += 2)
                 {
-                    if (!RevitExtensions2.AreProfilesCompatible(first[index][index2].Connector, second[index][index2].Connector))
+                    if (!RevitExtensions2.AreProfilesCompatible(first[index][index2].StartConnector, second[index][index2].StartConnector))
                         return false;
                 }
             }
             // Assumes at least one band with one element on each side; Execute guarantees
             // non-empty outer arrays before calling.
-            return RevitExtensions2.AreParallel(first[0][0].Direction, second[0][0].Direction, 1e-6);
+            return RevitExtensions2.AreParallel(first[0][0].TraverseDirection, second[0][0].TraverseDirection, 1e-6);
         }
 
         /// <summary>

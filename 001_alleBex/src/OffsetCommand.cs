@@ -195,7 +195,7 @@ namespace alleBex
                                     // the error, so the group rollback never meets an open
                                     // transaction.
                                     t.RollBack();
-                                    result = new EquatableItem(RunStatus.Error, ex.ToString());
+                                    result = new EquatableItem(RunStatus.Thrown, ex.ToString());
                                 }
                             }
                         }
@@ -208,7 +208,7 @@ namespace alleBex
                             }
                             catch (Exception ex)
                             {
-                                result = new EquatableItem(RunStatus.Error, ex.ToString());
+                                result = new EquatableItem(RunStatus.Thrown, ex.ToString());
                             }
                         }
 

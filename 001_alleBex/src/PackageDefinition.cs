@@ -74,6 +74,21 @@ namespace alleBex
         public bool OpenCreatedSheet => AutoNumber;
 
         /// <summary>
+        /// Whether the views on the package sheets get their view templates, as the sheet command
+        /// is set up.
+        /// </summary>
+        public bool AssignViewTemplates => SheetSpoolCommand.GetAssignTemplateSetting?.Invoke() ?? false;
+
+        /// <summary>
+        /// The package name with its parameter tokens replaced by the values of the package's
+        /// elements.
+        /// </summary>
+        public string ResolveStatus(IEnumerable<Element> elements, string name)
+        {
+            return RevitExtensions2.JoinParameterValues(elements, name ?? string.Empty);
+        }
+
+        /// <summary>
         /// The names the packages of the document already use.
         /// </summary>
         public abstract IEnumerable<string> GetAssemblyNames(Document doc);

@@ -35,7 +35,7 @@ namespace alleBex
                     CopyContext context = new CopyContext();
                     context.owner = this;
                     context.element = SingletonHolder0469.Invoke(enumerator);
-                    StaticHolder91.Call().Log(NameQuoter.Call(StringResource.ReadString(19341), SingletonHolder046.Invoke(context.element), SharedHolder332.Invoke(InstanceHolder9.Invoke(context.element)), SingletonHolder1314.Invoke(context.element)));
+                    StaticHolder91.Call().LogInfo(NameQuoter.Call(StringResource.ReadString(19341), SingletonHolder046.Invoke(context.element), SharedHolder332.Invoke(InstanceHolder9.Invoke(context.element)), SingletonHolder1314.Invoke(context.element)));
                     // Every parameter name is logged just before its value is set on the current
                     // element.
                     SequenceIterators.ForEach<string>(SequenceIterators.Do<string>(InstanceHolder0936.Call(this), CopyCache.logAction ?? (CopyCache.logAction = CopyCache.Instance.LogMessage)), new Action<string>(context.SetParameterValue));
@@ -67,7 +67,7 @@ namespace alleBex
 
             internal void LogMessage(string parameterName)
             {
-                StaticHolder91.Call().Log(Canyon3.Call(StringResource.ReadString(375162), parameterName));
+                StaticHolder91.Call().LogInfo(Canyon3.Call(StringResource.ReadString(375162), parameterName));
             }
 
             public static Func<Element, bool> filterPredicate;

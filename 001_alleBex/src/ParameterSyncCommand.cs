@@ -28,9 +28,9 @@ namespace alleBex
         {
         }
 
-        protected override string ButtonText => Resources.ParameterSyncCommandName;
+        protected override string ButtonText => ParameterSyncResources.ParameterSyncCommandName;
 
-        protected override string DisplayName => Resources.ParameterSyncCommandDescription;
+        protected override string DisplayName => ParameterSyncResources.ParameterSyncCommandDescription;
 
         internal static string HelpLinkUrl
         {

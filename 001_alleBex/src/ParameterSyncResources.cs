@@ -83,6 +83,22 @@ namespace alleBex
         internal static string UpdaterFailureMessageFormat => GetString(nameof(UpdaterFailureMessageFormat));
 
         internal static string UpdaterFailureTitle => GetString(nameof(UpdaterFailureTitle));
+
+        internal static string ParameterSyncCommandName => GetString(nameof(ParameterSyncCommandName));
+
+        internal static string ParameterSyncCommandDescription => GetString(nameof(ParameterSyncCommandDescription));
+
+        internal static string ColorizerDisplayName => GetString(nameof(ColorizerDisplayName));
+
+        internal static string ColorizerButtonText => GetString(nameof(ColorizerButtonText));
+
+        internal static string ApplyColorizerDisplayNameFormat => GetString(nameof(ApplyColorizerDisplayNameFormat));
+
+        internal static string ApplyColorizerButtonText => GetString(nameof(ApplyColorizerButtonText));
+
+        internal static string MacroExecutionDisplayName => GetString(nameof(MacroExecutionDisplayName));
+
+        internal static string MacroExecutionButtonText => GetString(nameof(MacroExecutionButtonText));
     
     }
 }

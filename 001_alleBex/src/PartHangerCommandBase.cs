@@ -32,8 +32,8 @@ namespace alleBex
                 SingletonHolder1134.Invoke(
                         SelfInstanceHolder1232.Invoke(
                             Holder995.Invoke(
-                                DocumentElementSource.Invoke(Document, selectedModelId),
-                                (BuiltInCategory)ResourceData.ReadInt32(53580))))
+                                DocumentElementSource.Invoke(Document, selectedModelId)),
+                                (BuiltInCategory)ResourceData.ReadInt32(53580)))
                     .Cast<FabricationPart>();
 
             foreach (var fabPart in fabricationParts)
@@ -47,7 +47,7 @@ namespace alleBex
                 }
 
                 // Several hangers can share one host; the set keeps each hanger id once per host.
-                PartHangersLookup.GetAndAddIfMissing(hostId, _ => new HashSet<ElementId>()).Add(fabPart.Id);
+                PartHangersLookup.GetOrAdd(hostId, _ => new HashSet<ElementId>()).Add(fabPart.Id);
             }
         }
 

@@ -55,5 +55,7 @@ namespace alleBex
 
         /// <summary>The text a script cell shows in place of the script.</summary>
         internal static string ScriptCellText => GetString(nameof(ScriptCellText));
+
+        internal static string ActiveViewPickPrompt => GetString(nameof(ActiveViewPickPrompt));
     }
 }

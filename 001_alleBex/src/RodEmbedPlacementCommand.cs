@@ -22,6 +22,11 @@ namespace alleBex
 
         public override string HelpUrl => StringResource.ReadString(282405);
 
+        /// <summary>
+        /// The text of the command's button.
+        /// </summary>
+        private static string HangerRodPlacementToolName() => Properties.Resources.RodEmbedPlacementButtonText;
+
         public override Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), "beldaTra.Assets.AddRodToHangers_16x16.png");
 
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
@@ -30,7 +35,7 @@ namespace alleBex
             var categoryFilter = new CategorySelectionFilter(Array.Empty<Predicate<Element>>());
             BuiltInCategory[] categories = new BuiltInCategory[1];
             categories[0] = BuiltInCategory.OST_FabricationHangers;
-            categoryFilter.Categories = EnumerableExtensions.ToHashSet(categories);
+            categoryFilter.FilterCategories = EnumerableExtensions.ToSet(categories);
             var hangers = ElementPicker.PickElements(categoryFilter, commandData.Application.ActiveUIDocument, true, "Select the fabrication hangers to add rod embeds to", true)
                 .Cast<FabricationPart>()
                 .ToArray();
@@ -295,14 +300,14 @@ namespace alleBex
                         newExtension = Math.Ceiling((baseLength + extension) / rodEmbed.RodLengthRounding) * rodEmbed.RodLengthRounding - baseLength;
                     }
 
-                    if (!NumericExtensions.IsAlmostEqual(newExtension, 0.0, NumericExtensions.Tolerance))
+                    if (!NumericExtensions.IsAlmostEqual(newExtension, 0.0, NumericExtensions.IsAlmostEqualToTolerance))
                     {
                         ExtendRodOptions extendOption = rodEmbedConfig.ExtendRodOption;
                         if (extendOption == ExtendRodOptions.Structure)
                         {
                             // Any existing structure extension is cleared first, so the new value
                             // is applied starting from zero.
-                            if (!NumericExtensions.IsAlmostEqual(currentExtension, 0.0, NumericExtensions.Tolerance))
+                            if (!NumericExtensions.IsAlmostEqual(currentExtension, 0.0, NumericExtensions.IsAlmostEqualToTolerance))
                             {
                                 rodInfo.SetRodStructureExtension(rodIndex, 0.0);
                             }

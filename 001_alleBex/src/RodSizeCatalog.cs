@@ -21,17 +21,17 @@ namespace alleBex
 			var rodSizes = new Dictionary<decimal, RodEmbedRodSize>();
 			// Sizes are given in inches and divided by 12 to get feet. For example, 0.375 / 12 =
 			// 0.03125 ft, which becomes the key 0.031 after rounding.
-			rodSizes.Add(ToDecimalKey(0.25 / 12), RodEmbedRodSize._1_4);
-			rodSizes.Add(ToDecimalKey(0.375 / 12), RodEmbedRodSize._3_8);
-			rodSizes.Add(ToDecimalKey(0.5 / 12), RodEmbedRodSize._1_2);
-			rodSizes.Add(ToDecimalKey(0.625 / 12), RodEmbedRodSize._5_8);
-			rodSizes.Add(ToDecimalKey(0.75 / 12), RodEmbedRodSize._3_4);
-			rodSizes.Add(ToDecimalKey(0.875 / 12), RodEmbedRodSize._7_8);
-			rodSizes.Add(ToDecimalKey(1.0 / 12), RodEmbedRodSize._1);
-			rodSizes.Add(ToDecimalKey(1.25 / 12), RodEmbedRodSize._1_1_4);
-			rodSizes.Add(ToDecimalKey(1.5 / 12), RodEmbedRodSize._1_1_2);
-			rodSizes.Add(ToDecimalKey(2.0 / 12), RodEmbedRodSize._2);
-			rodSizes.Add(ToDecimalKey(2.5 / 12), RodEmbedRodSize._2_1_2);
+			rodSizes.Add(ToDecimalKey(0.25 / 12), RodEmbedRodSize.FourthOfAnInch);
+			rodSizes.Add(ToDecimalKey(0.375 / 12), RodEmbedRodSize.ThreeEighthsOfAnInch);
+			rodSizes.Add(ToDecimalKey(0.5 / 12), RodEmbedRodSize.HalfOfAnInch);
+			rodSizes.Add(ToDecimalKey(0.625 / 12), RodEmbedRodSize.FiveEighthsOfAnInch);
+			rodSizes.Add(ToDecimalKey(0.75 / 12), RodEmbedRodSize.ThreeFourthsOfAnInch);
+			rodSizes.Add(ToDecimalKey(0.875 / 12), RodEmbedRodSize.SevenEighthsOfAnInch);
+			rodSizes.Add(ToDecimalKey(1.0 / 12), RodEmbedRodSize.OneInch);
+			rodSizes.Add(ToDecimalKey(1.25 / 12), RodEmbedRodSize.OneAndAFourthOfAnInch);
+			rodSizes.Add(ToDecimalKey(1.5 / 12), RodEmbedRodSize.OneAndAHalfOfAnInch);
+			rodSizes.Add(ToDecimalKey(2.0 / 12), RodEmbedRodSize.TwoInches);
+			rodSizes.Add(ToDecimalKey(2.5 / 12), RodEmbedRodSize.TwoAndAHalfInches);
 			return rodSizes;
 		}
 
@@ -47,7 +47,7 @@ namespace alleBex
 			// therefore needs an open document and changes when that document's unit settings
 			// change.
 			var descriptions = BuildRodSizeTable().ToDictionary(x => x.Value,
-			  x => RevitExtensions2.FormatLength((double)x.Key, DocumentProvider.ActiveDocument, LengthFormat.Default, false));
+			  x => RevitExtensions2.FormatLength((double)x.Key, DocumentProvider.ActiveDocument, UnitCategory.Length, false));
 			// Storing the result here is what makes RodSizeDisplay usable, so this must run before
 			// any RodSizeDisplay access.
 			RodEmbedData.RodEmbedRodSizeDescriptions = descriptions;

@@ -63,6 +63,11 @@ namespace alleBex {
             }
         }
 
+        /// <summary>
+        /// The name renames are matched against: the package's display name.
+        /// </summary>
+        public string NameSource => DisplayName;
+
         public string Status {
             get {
                 return _status;

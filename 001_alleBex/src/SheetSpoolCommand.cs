@@ -87,7 +87,7 @@ namespace alleBex
 
                 // The raw picked items, assemblies included, go to BuildPackageSet, while status
                 // resolution sees only the expanded list.
-                spoolData.AddRange(generationData.BuildPackageSet(items, status));
+                spoolData.Add(generationData.BuildPackageSet(items, status));
 
                 // The package parameter is written before the next name is chosen.
                 // IsPrintableElement rejects elements that already have a package value, so a

@@ -55,7 +55,7 @@ namespace alleBex
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     // An OK with no changes skips the save and the ribbon refresh.
-                    if (dialog.SettingsChanged)
+                    if (dialog.HasChanges)
                     {
                         // Store a fresh clone rather than the dialog's own list, so the settings
                         // never share objects with a form that is about to be disposed.

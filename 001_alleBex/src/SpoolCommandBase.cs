@@ -57,7 +57,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
         var uiDoc = commandData.Application.ActiveUIDocument;
         Document = uiDoc.Document;
 
-        Holiday.Invoke().Values = ResourceData.ReadInt32(45580) != 0;
+        Holiday.Invoke().Value = ResourceData.ReadInt32(45580) != 0;
 
         OnPrepare(commandData);
 

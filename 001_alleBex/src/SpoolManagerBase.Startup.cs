@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
 namespace alleBex
@@ -14,6 +16,19 @@ namespace alleBex
             SpoolChanged += OnSpoolChanged;
             RegisterEventHandlers();
             return true;
+        }
+
+        /// <summary>
+        /// Updates are skipped for family documents, for changes that touch no element, and while
+        /// the updater is disabled.
+        /// </summary>
+        private static bool ShouldSkipUpdate(Document document, ICollection<ElementId> changedIds, ExecutionFailureUpdater updater)
+        {
+            return document == null
+                   || document.IsFamilyDocument
+                   || changedIds == null
+                   || changedIds.Count == 0
+                   || (updater != null && !updater.IsRegistered);
         }
     }
 }

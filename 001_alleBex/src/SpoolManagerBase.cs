@@ -28,7 +28,7 @@ namespace alleBex
             .WithTransactionGroup()
             .CreateTypedBuilder<SpoolingTask>(AddRemoveSpoolElements);
 
-        private static ExecutionFailureUpdater AddRemoveSpoolElementsUpdater { get; set; }
+        internal static ExecutionFailureUpdater AddRemoveSpoolElementsUpdater { get; set; }
 
         public void OnShutdown(UIControlledApplication application)
         {
@@ -105,7 +105,7 @@ namespace alleBex
             }
         }
 
-        private static Setting<bool> AllowPreFabPackageUpdates { get; } = new Setting<bool>(StringResource.ReadString(209615), ResourceData.ReadInt32(46164) != 0, ResourceData.ReadInt32(46168) != 0, null, null);
+        internal static Setting<bool> AllowPreFabPackageUpdates { get; } = new Setting<bool>(StringResource.ReadString(209615), ResourceData.ReadInt32(46164) != 0, ResourceData.ReadInt32(46168) != 0, null, null);
 
         private static Setting<bool?> PreFabPackageBlockOverride { get; } = new Setting<bool?>(StringResource.ReadString(209688), ResourceData.ReadInt32(46172) != 0, ResourceData.ReadInt32(46176) != 0, null, null);
 
@@ -119,9 +119,9 @@ namespace alleBex
             }
         }
 
-        private static Setting<bool> PreFabAddedToSpoolCheckFailed { get; } = new Setting<bool>(StringResource.ReadString(209761), ResourceData.ReadInt32(46180) != 0, ResourceData.ReadInt32(46184) != 0, null, null);
+        internal static Setting<bool> PreFabAddedToSpoolCheckFailed { get; } = new Setting<bool>(StringResource.ReadString(209761), ResourceData.ReadInt32(46180) != 0, ResourceData.ReadInt32(46184) != 0, null, null);
 
-        private static Setting<int> PreFabAddedToSpoolCheckedCount { get; } = new Setting<int>(StringResource.ReadString(209834), ResourceData.ReadInt32(46188) != 0, ResourceData.ReadInt32(46192) != 0, null, null);
+        internal static Setting<int> PreFabAddedToSpoolCheckedCount { get; } = new Setting<int>(StringResource.ReadString(209834), ResourceData.ReadInt32(46188) != 0, ResourceData.ReadInt32(46192) != 0, null, null);
 
         private static void ResetPreFabCheck(object sender, UpdaterData data)
         {
@@ -172,7 +172,7 @@ namespace alleBex
 
         internal static Func<Document, string, string, AssemblyViewSpooler> GetSpoolViewSheetGenerator { get; set; }
 
-        private static Setting<ElementId[]> ResetSpoolProcessedElements { get; } = new Setting<ElementId[]>(StringResource.ReadString(209907), ResourceData.ReadInt32(46196) != 0, ResourceData.ReadInt32(46200) != 0, null, () => Array.Empty<ElementId>());
+        internal static Setting<ElementId[]> ResetSpoolProcessedElements { get; } = new Setting<ElementId[]>(StringResource.ReadString(209907), ResourceData.ReadInt32(46196) != 0, ResourceData.ReadInt32(46200) != 0, null, () => Array.Empty<ElementId>());
 
         private static void OnAssemblyCreated(object sender, UpdaterData data)
         {
@@ -597,7 +597,7 @@ namespace alleBex
             return (AssemblySpoolNameAccessor.Invoke(assembly), SingletonHolder1189.Invoke(assembly), PackageController.GetPackageParameterValue(assembly), EnumerableExtensions.ToHashSet<ElementId>(Holder1192.Invoke(assembly)));
         }
 
-        private static Setting<Dictionary<string, Dictionary<ElementId, (string, string, string, HashSet<ElementId>)>>> DocumentSpoolCacheLookup { get; } = new Setting<Dictionary<string, Dictionary<ElementId, (string, string, string, HashSet<ElementId>)>>>(StringResource.ReadString(210246), ResourceData.ReadInt32(46220) != 0, ResourceData.ReadInt32(46224) != 0, null, () => InstanceHolder706.Get());
+        internal static Setting<Dictionary<string, Dictionary<ElementId, (string, string, string, HashSet<ElementId>)>>> DocumentSpoolCacheLookup { get; } = new Setting<Dictionary<string, Dictionary<ElementId, (string, string, string, HashSet<ElementId>)>>>(StringResource.ReadString(210246), ResourceData.ReadInt32(46220) != 0, ResourceData.ReadInt32(46224) != 0, null, () => InstanceHolder706.Get());
 
         internal static Dictionary<ElementId, (string, string, string, HashSet<ElementId>)> LoadDocumentSpoolCache(Document document)
         {
@@ -689,9 +689,9 @@ namespace alleBex
         {
             public override string TaskName => SpoolNumberAccessor.Get(this);
 
-            public ElementId SpoolAssemblyId { get; init; }
+            public ElementId SpoolAssemblyId { get; set; }
 
-            public string SpoolNumber { get; init; }
+            public string SpoolNumber { get; set; }
 
             public string TitleBlockFamilyName { get; set; }
 
@@ -701,14 +701,14 @@ namespace alleBex
 
             public string UserPrompt { get; } = ServiceHolder082.Get();
 
-            public string MessageId { get; init; }
+            public string MessageId { get; set; }
         }
 
         internal sealed class PreFabPackageViewSheetTask : DocumentTask
         {
             public override string TaskName => Alert.Invoke(SingletonHolder0606.Get(this));
 
-            public SheetInfo PackageData { get; init; }
+            public SheetInfo PackageData { get; set; }
         }
 
         public sealed class SpoolChangedEventArgs : EventArgs

@@ -69,7 +69,7 @@ internal sealed class SpoolManagerCommand : ExternalCommandBase
 	{
 		// The result flag is set before spools are checked and the form is built, so everything
 		// that runs afterwards sees it.
-		Holiday.Invoke().Values = ResourceData.ReadInt32(45776) != 0;
+		Holiday.Invoke().Value = ResourceData.ReadInt32(45776) != 0;
 		SpoolManagerBase.CheckPreFabAddedToSpool();
 		// The form is created here so that the finally block can always release it, even when
 		// initialization or display throws.

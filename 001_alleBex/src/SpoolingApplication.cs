@@ -18,7 +18,7 @@ namespace alleBex {
         /// </summary>
         private static readonly TypedEventBuilder<SpoolPartMergeTask> mergePartsIntoSpoolEvent = new EventBuilder().WithName(InstanceHolder03312.Get()).WithTransactionGroup().CreateTypedBuilder<SpoolPartMergeTask>(new System.Action<SpoolPartMergeTask>(MergePartsIntoSpool));
         
-        private static TypedEventBuilder<SpoolPartMergeTask> MergePartsIntoSpoolEvent {
+        internal static TypedEventBuilder<SpoolPartMergeTask> MergePartsIntoSpoolEvent {
             get {
                 return mergePartsIntoSpoolEvent;
             }

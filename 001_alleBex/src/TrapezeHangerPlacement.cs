@@ -60,7 +60,7 @@ namespace alleBex {
                         RevitExtensions2.FormatLength(
                             ResourceData.ReadDouble(38344),
                             Document,
-                            LengthFormat.Default,
+                            UnitCategory.Length,
                             ResourceData.ReadInt32(38352) != 0));
 
                     return ResourceData.ReadInt32(38356) != 0;

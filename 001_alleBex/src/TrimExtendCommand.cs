@@ -34,6 +34,16 @@ namespace alleBex
             #region Internal Methods
 
             /// <summary>
+            /// Pick filter for the connector prompts: only parts that pass the command's element
+            /// test, that is parts with a usable connector, can be picked.
+            /// </summary>
+            internal bool AllowsReference(Autodesk.Revit.DB.Reference reference, Autodesk.Revit.DB.XYZ position)
+            {
+                Autodesk.Revit.DB.Element element = SelfHolder1243.Invoke(Document, reference);
+                return element != null && Predicates.Instance.HasMatchingConnector(element);
+            }
+
+            /// <summary>
             /// Fills in any connector that ConnectBanks could not determine by asking the user to
             /// pick one. The returned step tells the caller whether to stop, restart the pass, or
             /// go on.
@@ -45,7 +55,7 @@ namespace alleBex
                 if (!state.Operation.HasStartConnector || 
                     !state.Operation.HasEndConnector)
                 {
-                    if (!MessageDialogs.ShowSuppressibleMessage(null, Owner.Name, ServiceHolder120.Get(), Holder12611.Get(), null, null, ResourceData.ReadInt32(103976) != 0, (MessageDialogs.DialogIcon)ResourceData.ReadInt32(103980)))
+                    if (!MessageDialogs.ShowSuppressibleMessage(null, Owner.CommandName, ServiceHolder120.Get(), Holder12611.Get(), null, null, ResourceData.ReadInt32(103976) != 0, (MessageDialogs.DialogIcon)ResourceData.ReadInt32(103980)))
                     {
                         return (StepResult)ResourceData.ReadInt32(103984);
                     }
@@ -330,7 +340,7 @@ namespace alleBex
                         // If this check accepts the start and end connectors, the pass restarts
                         // without an error dialog. Otherwise control falls through to the error
                         // dialog.
-                        if (Holder0486.Invoke(InstanceHolder75.Get(), state.Operation.StartConnectors.ToArray(), state.Operation.EndConnectors.ToArray()))
+                        if (Holder0486.Invoke(InstanceHolder75.Get(), state.Operation.BankAConnectors.ToArray(), state.Operation.BankBConnectors.ToArray()))
                             {
                                 continue;
                             }

@@ -48,6 +48,12 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// How far the view is set off from where it would otherwise be placed, as the sheet's
+        /// settings give it.
+        /// </summary>
+        internal double Offset { get; private protected set; }
+
         internal double Width
         {
             get

@@ -19,6 +19,10 @@ namespace alleBex.Properties
 
         internal static string HashRulesMissingDataProfileFormat => GetString(nameof(HashRulesMissingDataProfileFormat));
 
+        internal static string KeyboardShortcutsDisplayName => GetString(nameof(KeyboardShortcutsDisplayName));
+
+        internal static string KeyboardShortcutsText => GetString(nameof(KeyboardShortcutsText));
+
         internal static string MigrateDataProfilesTransactionFormat => GetString(nameof(MigrateDataProfilesTransactionFormat));
 
         internal static string MissingColumnsFormat => GetString(nameof(MissingColumnsFormat));
@@ -26,6 +30,14 @@ namespace alleBex.Properties
         internal static string NotNegativeValueMessage => GetString(nameof(NotNegativeValueMessage));
 
         internal static string OkButtonText => GetString(nameof(OkButtonText));
+
+        internal static string PlacementCornerMissingFormat => GetString(nameof(PlacementCornerMissingFormat));
+
+        internal static string PlacementSettingsMissing => GetString(nameof(PlacementSettingsMissing));
+
+        internal static string PlacementTooLowFormat => GetString(nameof(PlacementTooLowFormat));
+
+        internal static string PlacementTooNarrowFormat => GetString(nameof(PlacementTooNarrowFormat));
 
         internal static string PositiveValueMessage => GetString(nameof(PositiveValueMessage));
 
@@ -53,6 +65,8 @@ namespace alleBex.Properties
 
         internal static string ResetWindowPositionsText => GetString(nameof(ResetWindowPositionsText));
 
+        internal static string ScheduleNotFoundFormat => GetString(nameof(ScheduleNotFoundFormat));
+
         internal static string SettingsLauncherButtonText => GetString(nameof(SettingsLauncherButtonText));
 
         internal static string SettingsLauncherDisplayNameFormat => GetString(nameof(SettingsLauncherDisplayNameFormat));
@@ -70,6 +84,8 @@ namespace alleBex.Properties
         internal static string SharedParametersImportErrorStart => GetString(nameof(SharedParametersImportErrorStart));
 
         internal static string SharedParametersImportErrorTitle => GetString(nameof(SharedParametersImportErrorTitle));
+
+        internal static string ShortcutNameFormat => GetString(nameof(ShortcutNameFormat));
 
         internal static string StoreDataProfilesTransactionFormat => GetString(nameof(StoreDataProfilesTransactionFormat));
 

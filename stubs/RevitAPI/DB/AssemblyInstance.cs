@@ -54,6 +54,18 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>Takes the given elements out of the assembly; ids that are no members are skipped.</summary>
+        public void RemoveMemberIds(ICollection<ElementId> memberIds)
+        {
+            foreach (ElementId id in memberIds)
+            {
+                if (this.memberIds.Remove(id) && Document?.GetElement(id) is Element member)
+                {
+                    member.AssemblyInstanceId = ElementId.InvalidElementId;
+                }
+            }
+        }
+
         /// <summary>Releases the members and deletes the assembly; gives the ids of the released members.</summary>
         public ICollection<ElementId> Disassemble()
         {

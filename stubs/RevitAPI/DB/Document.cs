@@ -45,6 +45,17 @@ namespace Autodesk.Revit.DB
 
         public PrintManager PrintManager => printManager ?? (printManager = new PrintManager(this));
 
+        private readonly List<FailureMessage> postedFailures = new List<FailureMessage>();
+
+        /// <summary>Keeps the failure with the document; the key tells the posted failures apart.</summary>
+        public FailureMessageKey PostFailure(FailureMessage failure)
+        {
+            postedFailures.Add(failure);
+            return new FailureMessageKey(postedFailures.Count);
+        }
+
+        internal IList<FailureMessage> PostedFailures => postedFailures;
+
         public BindingMap ParameterBindings { get; } = new BindingMap();
 
         /// <summary>The worksets of a workshared document.</summary>

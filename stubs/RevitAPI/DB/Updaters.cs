@@ -229,6 +229,28 @@ namespace Autodesk.Revit.DB
         }
 
         public FailureDefinitionId FailureDefinitionId { get; }
+
+        private readonly List<ElementId> failingElements = new List<ElementId>();
+
+        public FailureMessage SetFailingElements(ICollection<ElementId> idsToReport)
+        {
+            failingElements.Clear();
+            failingElements.AddRange(idsToReport);
+            return this;
+        }
+
+        public ICollection<ElementId> GetFailingElements() => failingElements.ToList();
+    }
+
+    /// <summary>The key under which a posted failure is kept by its document.</summary>
+    public class FailureMessageKey
+    {
+        internal FailureMessageKey(int key)
+        {
+            Key = key;
+        }
+
+        internal int Key { get; }
     }
 
     /// <summary>The failures defined, by id, with their severity and description.</summary>

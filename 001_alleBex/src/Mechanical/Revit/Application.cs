@@ -481,7 +481,7 @@ namespace alleBex.Mechanical.Revit
             SelfInstanceHolder292.Invoke(this);
             AppEventRouter eventRouter = EventRouterHolder.Invoke();
             eventRouter.CreateSubscription(new[] { DocumentLifecycleState.DocumentOpened })
-                .Subscribe(new Action<DocumentChangedEventArgs>(ApplicationCallbacks.Instance.UpdateProjectParameters));
+                .Attach(new Action<DocumentChangedEventArgs>(ApplicationCallbacks.Instance.UpdateProjectParameters));
         }
 
         /// <summary>

@@ -182,6 +182,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string EditorTypeName => "ComboBoxEdit";
 
+        /// <summary>Whether typing completes the text from the items of the list.</summary>
+        public bool AutoComplete { get; set; } = true;
+
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 
         public bool Sorted

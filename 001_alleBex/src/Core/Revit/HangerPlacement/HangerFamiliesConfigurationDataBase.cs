@@ -24,6 +24,11 @@ namespace alleBex.Core.Revit.HangerPlacement
         public string ClashHighlightColor { get; set; } = SelfHolder1114.Get(Holder0202.Get());
 
         /// <summary>
+        /// The clash highlight color as an ARGB value.
+        /// </summary>
+        internal int ClashColor => System.Drawing.ColorTranslator.FromHtml(ClashHighlightColor ?? string.Empty).ToArgb();
+
+        /// <summary>
         /// Name of the 3D view used for clash highlighting.
         /// </summary>
         public string ClashView3dName { get; set; } = "Clash 3D";

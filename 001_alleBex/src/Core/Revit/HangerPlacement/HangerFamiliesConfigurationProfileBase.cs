@@ -176,7 +176,57 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// Override the collision fixes from the end.
         /// </summary>
         public bool CollisionOverrideFromEnd { get; set; }
+
+        /// <summary>
+        /// How the hangers of this profile are placed.
+        /// </summary>
+        public HangerPlacementType PlacementType { get; set; }
+
+        /// <summary>
+        /// A group type based placement of this profile must attach its rods to structure.
+        /// </summary>
+        public bool RequiresStructureAttachment { get; set; }
+
+        /// <summary>
+        /// A colliding hanger may be moved back as well as forward along its run.
+        /// </summary>
+        public bool AllowBidirectionalMovement { get; set; }
+
+        /// <summary>
+        /// Distance kept between a moved hanger and the element it collided with, 1".
+        /// </summary>
+        public double Clearance { get; set; } = 0.0254;
+
+        /// <summary>
+        /// Raise the hanger to fix collision, 1/4".
+        /// </summary>
+        public double VerticalMovementInterval { get; set; } = 0.00635;
+
+        /// <summary>
+        /// Raise the hanger at most this much to fix collision, 6".
+        /// </summary>
+        public double MaximumVerticalMovement { get; set; } = 0.1524;
+
+        /// <summary>
+        /// The raised hanger with its width must fit in this height, 12".
+        /// </summary>
+        public double MaximumVerticalSpace { get; set; } = 0.3048;
         #endregion
+
+        /// <summary>
+        /// A copy of this profile under another name; the strut tiers are copied too, so the two
+        /// profiles can be changed apart.
+        /// </summary>
+        internal HangerFamiliesConfigurationProfileBase Clone(string name)
+        {
+            HangerFamiliesConfigurationProfileBase copy = (HangerFamiliesConfigurationProfileBase)MemberwiseClone();
+            copy.Name = name;
+            copy.StrutTier1 = StrutTier1?.Copy();
+            copy.StrutTier2 = StrutTier2?.Copy();
+            copy.StrutTier3 = StrutTier3?.Copy();
+            copy.StrutTier4 = StrutTier4?.Copy();
+            return copy;
+        }
     }
 
     /// <summary>
@@ -208,5 +258,7 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// Strut type.
         /// </summary>
         public StrutType StrutType { get; set; }
+
+        internal StrutTierData Copy() => (StrutTierData)MemberwiseClone();
     }
 }

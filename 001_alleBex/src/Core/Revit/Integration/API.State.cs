@@ -138,6 +138,24 @@ namespace alleBex.Core.Revit.Integration
         }
 
         /// <summary>
+        /// Collects the values of the document's export profile of the given name from the
+        /// elements, as <see cref="CollectParameterValues(DataProfileDefinition, LinkedElementWrapper[], OnElementProcessed)"/> does.
+        /// </summary>
+        internal static Dictionary<string, Dictionary<string, string>> CollectParameterValues(this Document document, string profileName, LinkedElementWrapper[] elements, OnElementProcessed onElementProcessed)
+        {
+            return document.GetProfileDefinition(profileName, ProfileDirection.Export).CollectParameterValues(elements, onElementProcessed);
+        }
+
+        /// <summary>
+        /// The collected rows as a table: one row for each collected row, one column for each
+        /// field.
+        /// </summary>
+        internal static System.Data.DataTable ToDataTable(this Dictionary<string, Dictionary<string, string>> rows, string tableName, bool includeRowKeys, Document document, string caption)
+        {
+            return new Reporting.ProfileDataTable(rows, tableName, includeRowKeys, document, caption);
+        }
+
+        /// <summary>
         /// Where the element stands: its location point, the middle of its location curve, or the
         /// centre of its bounding box; null when it has none of these.
         /// </summary>

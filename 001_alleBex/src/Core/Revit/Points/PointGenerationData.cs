@@ -30,7 +30,7 @@ namespace alleBex.Core.Revit.Points
         /// </summary>
         internal override bool IsUserSpecific => false;
 
-        internal override ICommandInfo CreateSchema()
+        internal override ICommandInfo GetCommandInfo()
         {
             return null;
         }

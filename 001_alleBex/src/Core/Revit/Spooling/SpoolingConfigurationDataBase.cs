@@ -22,6 +22,11 @@ namespace alleBex.Core.Revit.Spooling
         internal abstract string InitialSpoolStatus { get; }
 
         /// <summary>
+        /// The status a new prefabrication package starts with.
+        /// </summary>
+        internal abstract string InitialPrefabPackageStatus { get; }
+
+        /// <summary>
         /// The status a spool takes when its assembly is taken apart.
         /// </summary>
         internal abstract string StatusAfterUnassemble { get; }

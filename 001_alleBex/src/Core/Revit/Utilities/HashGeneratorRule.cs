@@ -15,7 +15,7 @@ namespace alleBex.Core.Revit.Utilities
 {
   [Serializable]
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public class HashGeneratorRule : SelectionFilter.SelectionFilterUpdaterRule, IBatchableConfiguration, IStatusProvider
+  public partial class HashGeneratorRule : SelectionFilter.SelectionFilterUpdaterRule, IBatchableConfiguration, IStatusProvider
   {
     internal const int DefaultHashLength = 5;
     internal const int MaxHashLength = 25;
@@ -51,14 +51,14 @@ namespace alleBex.Core.Revit.Utilities
       // nothing.
       if (!RetryHelper.TryExecute(() =>
           {
-            return API.GetProfileDefinition(document, DataProfileName, ProfileDirection.Source);
+            return API.GetProfileDefinition(document, DataProfileName, ProfileDirection.Export);
           }, out DataProfileDefinition result))
       { return null; }
 
       return result;
     }
 
-    public bool PushToNested { get; set; } // It has no meaning for the rule
+    public bool PushToNested { get; set; } // Nested elements that match the rule get the hash too
 
     public int HashLength { get; set; } = DefaultHashLength;
 
@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.Utilities
       // without throwing is treated as valid.
       try
       {
-        API.GetProfileDefinition(DocumentProvider.ActiveDocument, DataProfileName, ProfileDirection.Source);
+        API.GetProfileDefinition(DocumentProvider.ActiveDocument, DataProfileName, ProfileDirection.Export);
 
       }
       catch (Exception ex)
@@ -118,7 +118,7 @@ namespace alleBex.Core.Revit.Utilities
         is not DataProfileDefinition profile)
       { return; }
 
-      LogWriter.Instance.Info(string.Format("{0} <{1}> processing element <{2}>", nameof(HashGeneratorRule), Name, ele.Id));
+      Logger2.Instance.LogInfo(string.Format("{0} <{1}> processing element <{2}>", nameof(HashGeneratorRule), Name, ele.Id));
       Document document = ele.Document;
       string profileName = profile.Name;
       var elements = new LinkedElementWrapper[] { new LinkedElementWrapper(ele) };
@@ -126,7 +126,7 @@ namespace alleBex.Core.Revit.Utilities
 
       if (data.Rows.Count == 0)
       {
-        LogWriter.Instance.Debug("No profile data found for the element");
+        Logger2.Instance.LogDebug("No profile data found for the element");
         return;
       }
 
@@ -137,14 +137,14 @@ namespace alleBex.Core.Revit.Utilities
         allValues.AddRange(data.Rows.Cast<DataRow>().Select(row => row[col]).Select(value => value != DBNull.Value ? value : null));
 
       string hash = GetElementHash(allValues);
-      LogWriter.Instance.Debug("Generated hash: " + hash);
+      Logger2.Instance.LogDebug("Generated hash: " + hash);
 
       // The hash is always written to the element itself. With NestedScope, nested elements that
       // match the rule receive the same hash.
       IEnumerable<Element> collector = new[] { ele };
-      if (NestedScope)
+      if (PushToNested)
       {
-        LogWriter.Instance.Debug("Including nested elements");
+        Logger2.Instance.LogDebug("Including nested elements");
         collector = collector.Concat(RevitExtensions2.GetNestedElements(ele, true, false).Where(nested => MatchesElement(nested)));
       }
 

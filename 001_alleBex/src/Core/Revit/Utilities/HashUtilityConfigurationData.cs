@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.Utilities
 {
     [Serializable]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class HashUtilityConfigurationData : ConfigurationDataBase, IBatchableConfigurationProvider
+    public partial class HashUtilityConfigurationData : ConfigurationDataBase, IBatchableConfigurationProvider
     {
         /// <summary>
         /// Starts empty rather than null so batch export can enumerate it before any rules are set.

@@ -8,7 +8,7 @@ namespace alleBex.Core.Revit.Utilities
     /// Holds all the values available for a PowerShell R.U.L.E.
     /// </summary>
     [Serializable, System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    public class PowerShellTestRule : TestRuleBase
+    public class PowerShellTestRule : TestRuleBase, IPowerShellRunSettings
     {
         #region #### PROPERTIES ####
 

@@ -58,5 +58,17 @@ namespace alleBex.Core.Revit.Utilities
         internal static string QRCodePositionTopLeft => GetString(nameof(QRCodePositionTopLeft));
 
         internal static string QRCodePositionTopRight => GetString(nameof(QRCodePositionTopRight));
+
+        internal static string MissingOutputProfileQuestion => GetString(nameof(MissingOutputProfileQuestion));
+
+        internal static string ExecuteOnNullText => GetString(nameof(ExecuteOnNullText));
+
+        internal static string HashUtilityTitle => GetString(nameof(HashUtilityTitle));
+
+        internal static string HashUtilityIconName => GetString(nameof(HashUtilityIconName));
+
+        internal static string HashUtilityHelpLink => GetString(nameof(HashUtilityHelpLink));
+
+        internal static string ApplicableTypeDisplay => GetString(nameof(ApplicableTypeDisplay));
     }
 }

@@ -66,6 +66,16 @@ namespace alleBex.Mechanical.Revit.HangerPlacement
     /// <summary>
     ///   Represents 1 1/2".
     /// </summary>
-    OneAndAHalfOfAnInch = 10
+    OneAndAHalfOfAnInch = 10,
+
+    /// <summary>
+    ///   Represents 2".
+    /// </summary>
+    TwoInches = 11,
+
+    /// <summary>
+    ///   Represents 2 1/2".
+    /// </summary>
+    TwoAndAHalfInches = 12
   }
 }

@@ -95,6 +95,8 @@ namespace alleBex.Mechanical.Revit.Spooling
 
         internal override string InitialSpoolStatus => Status_InitialSpoolStatus;
 
+        internal override string InitialPrefabPackageStatus => Status_InitialPrefabPackageStatus;
+
         internal override string StatusAfterUnassemble => Status_AfterUnassemble;
 
         internal override bool AutoRenumberSpools => AutoRenumber;

@@ -99,7 +99,7 @@ namespace alleBex.Core.Revit.AssignLevel.Forms
             return true;
         }
 
-        protected override SelectionConfigurationFeatures? ConfigurationFeatures => new SelectionConfigurationFeatures?(SelectionConfigurationFeatures.AssignLevel);
+        protected override SelectionConfigurationFeatures? SelectionFeatures => new SelectionConfigurationFeatures?(SelectionConfigurationFeatures.AssignLevel);
 
         protected override void Dispose(bool disposing)
         {

@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             profile.RodGapDistance = (double)(GapDistanceTextEdit.EditValue ?? ResourceData.ReadDouble(40096));
             profile.BeamOffsetDistance = (double)(BeamOffsetTextEdit.EditValue ?? ResourceData.ReadDouble(40104));
             profile.UseBeamClampForBeamOffset = UseBeamClampOnOffsetCheckEdit.Checked;
-            profile.CenterRodMode = (RodCenterOption)CenterRodGroupControl.ControlRecursive(ResourceData.ReadInt32(40112) != 0).OfType<CheckEdit>().Where(cb => cb.CheckState == CheckState.Checked).Select(cb => cb.Tag).First();
+            profile.CenterRodMode = (RodCenterOption)CenterRodGroupControl.GetAllControls(ResourceData.ReadInt32(40112) != 0).OfType<CheckEdit>().Where(cb => cb.CheckState == CheckState.Checked).Select(cb => cb.Tag).First();
             profile.CenterRodMinimumWidth = (double)(CenterRodMinWidthTextEdit.EditValue ?? ResourceData.ReadDouble(40116));
             profile.HangerHardwareSize = (HardwareSize)HardwareSizeLookUpEdit.EditValue;
             profile.HighlightCollisions = HighlightClashesCheckEdit.Checked;

@@ -23,15 +23,15 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 // colorizer value and the two interval labels.
                 string[] lines = new[]
                 {
-                    collisionPreferenceLookup[CollisionAdjustments.Off],
-                    collisionPreferenceLookup[CollisionAdjustments.On],
-                    collisionPreferenceLookup[CollisionAdjustments.Up],
+                    collisionPreferenceLookup[CollisionAdjustments.MoveBackThenStretch],
+                    collisionPreferenceLookup[CollisionAdjustments.StretchThenMoveBack],
+                    collisionPreferenceLookup[CollisionAdjustments.MoveBack],
                     ColorizerSettingsKey.Value,
                     Owner.MovementIntervalLabelControl.Text,
                     Owner.StretchIntervalLabelControl.Text
                 };
 
-                ControlExtensions.ShowToolTip(control, Owner.ToolTipController, Owner.CollisionPreferenceLabelControl, lines);
+                ControlExtensions.ShowToolTip(control, Owner.DefaultToolTipController, Owner.CollisionPreferenceLabelControl, lines);
             }
         }
 
@@ -48,12 +48,12 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             {
                 HangerFamiliesConfigurationProfileBase newProfile = OwnerConfiguration.CreateNewProfile();
                 newProfile.Name = name;
-                OwnerConfiguration.Profiles.Add(newProfile);
+                OwnerConfiguration.ConfigProfiles.Add(newProfile);
             }
 
             internal void RenameSelectedProfile(string name)
             {
-                OwnerConfiguration.Profiles[currentlySelectedProfileIndex].Name = name;
+                OwnerConfiguration.ConfigProfiles[currentlySelectedProfileIndex].Name = name;
                 // Renaming marks unsaved changes, but adding and duplicating here do not set the
                 // flag.
                 OwnerConfiguration.HasUnsavedChanges = true;
@@ -64,9 +64,9 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 HangerFamiliesConfigurationProfileBase newProfile = OwnerConfiguration.CreateNewProfile();
                 // The copy is made from the selected profile before the name is set, so the new
                 // name is not overwritten by the copied one.
-                OwnerConfiguration.CopyProfile(OwnerConfiguration.Profiles[currentlySelectedProfileIndex], newProfile);
+                OwnerConfiguration.CopyProfile(OwnerConfiguration.ConfigProfiles[currentlySelectedProfileIndex], newProfile);
                 newProfile.Name = name;
-                OwnerConfiguration.Profiles.Add(newProfile);
+                OwnerConfiguration.ConfigProfiles.Add(newProfile);
             }
         }
 
@@ -90,7 +90,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             {
                 // The cast throws InvalidCastException if a checkbox's Tag is null or not a
                 // RodCenterOption, so every checkbox tested here must carry one.
-                return (RodCenterOption)checkEdit.Tag == value.RodCenterOption;
+                return (RodCenterOption)checkEdit.Tag == value.CenterRodMode;
             }
         }
     }

@@ -40,57 +40,57 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private protected void ApplyProfile(HangerFamiliesConfigurationProfileBase profile)
         {
-            PerProjectConfigurationRecord record = profile;
+            HangerFamiliesConfigurationProfileBase record = profile;
 
-            HangerSelectionRadioGroup.BindTo(record.HangerSelectionMethod);
+            HangerSelectionRadioGroup.BindTo(record.HangerContent);
 
-            SpacingTextEdit.BindTo(record.MinimumHangerSpacing);
-            FromEndTextEdit.BindTo(record.DistanceFromPipeEnd);
-            FromUnionTextEdit.BindTo(record.DistanceFromUnion);            
-            WidthRoundingComboBoxEdit.BindTo(record.WidthRounding);
-            AlignToInsulationCheckEdit.BindTo(record.AlignHangerToInsulation);
-            HangerTypeLookUpEdit.BindTo(record.HangerType);
-            AutoDetectTypeCheckEdit.BindTo(record.AutoDetectType);
+            SpacingTextEdit.BindTo(record.Spacing);
+            FromEndTextEdit.BindTo(record.EndDistance);
+            FromUnionTextEdit.BindTo(record.UnionDistance);            
+            WidthRoundingComboBoxEdit.BindTo(record.StrutWidthRounding);
+            AlignToInsulationCheckEdit.BindTo(record.AlignHangerToBottomOfInsulation);
+            HangerTypeLookUpEdit.BindTo(record.HangerFamilySymbolId);
+            AutoDetectTypeCheckEdit.BindTo(record.AutoDetectHangerType);
 
-            HangerAttachmentLookUpEdit.BindTo(record.HangerAttachment);
+            HangerAttachmentLookUpEdit.BindTo(record.RodHangerAttachment);
 
-            Tier1PositionLookUpEdit.BindTo(record.TierSettings.Tier1.Position);
-            Tier1StrutSizeLookUpEdit.BindTo(record.TierSettings.Tier1.StrutSize);
-            Tier1StrutTypeRadioGroup.BindTo(record.TierSettings.Tier1.StrutType);
-            Tier2PositionLookUpEdit.BindTo(record.TierSettings.Tier2.Position);
-            Tier2StrutSizeLookUpEdit.BindTo(record.TierSettings.Tier2.StrutSize);
-            Tier2StrutTypeRadioGroup.BindTo(record.TierSettings.Tier2.StrutType);
-            Tier3PositionLookUpEdit.BindTo(record.TierSettings.Tier3.Position);
-            Tier3StrutSizeLookUpEdit.BindTo(record.TierSettings.Tier3.StrutSize);
-            Tier3StrutTypeRadioGroup.BindTo(record.TierSettings.Tier3.StrutType);
-            Tier4PositionLookUpEdit.BindTo(record.TierSettings.Tier4.Position);
-            Tier4StrutSizeLookUpEdit.BindTo(record.TierSettings.Tier4.StrutSize);
-            Tier4StrutTypeRadioGroup.BindTo(record.TierSettings.Tier4.StrutType);
+            Tier1PositionLookUpEdit.BindTo(record.StrutTier1.ContentPosition);
+            Tier1StrutSizeLookUpEdit.BindTo(record.StrutTier1.StrutSize);
+            Tier1StrutTypeRadioGroup.BindTo(record.StrutTier1.StrutType);
+            Tier2PositionLookUpEdit.BindTo(record.StrutTier2.ContentPosition);
+            Tier2StrutSizeLookUpEdit.BindTo(record.StrutTier2.StrutSize);
+            Tier2StrutTypeRadioGroup.BindTo(record.StrutTier2.StrutType);
+            Tier3PositionLookUpEdit.BindTo(record.StrutTier3.ContentPosition);
+            Tier3StrutSizeLookUpEdit.BindTo(record.StrutTier3.StrutSize);
+            Tier3StrutTypeRadioGroup.BindTo(record.StrutTier3.StrutType);
+            Tier4PositionLookUpEdit.BindTo(record.StrutTier4.ContentPosition);
+            Tier4StrutSizeLookUpEdit.BindTo(record.StrutTier4.StrutSize);
+            Tier4StrutTypeRadioGroup.BindTo(record.StrutTier4.StrutType);
 
-            GapDistanceTextEdit.BindTo(record.MinimumBeamOffset);
-            BeamOffsetTextEdit.BindTo(record.BeamOffset);
-            UseBeamClampOnOffsetCheckEdit.BindTo(record.UseBeamClampOnOffset);
+            GapDistanceTextEdit.BindTo(record.RodGapDistance);
+            BeamOffsetTextEdit.BindTo(record.BeamOffsetDistance);
+            UseBeamClampOnOffsetCheckEdit.BindTo(record.UseBeamClampForBeamOffset);
 
-            ControlFinder.FindControls(CenterRodGroupControl, ResourceData.ReadInt32(40172) != 0)
+            ControlExtensions.GetAllControls(CenterRodGroupControl, ResourceData.ReadInt32(40172) != 0)
                 .OfType<CheckEdit>()
                 .First(checkEdit => IsRodCenterOption(checkEdit, profile))
                 .BindTo(ResourceData.ReadInt32(40176) != 0);
 
             // Center Rod
-            CenterRodMinWidthTextEdit.BindTo(record.CenterRodBreakPoint);
+            CenterRodMinWidthTextEdit.BindTo(record.CenterRodMinimumWidth);
             
-            HardwareSizeLookUpEdit.BindTo(record.HardwareSize);
-            HighlightClashesCheckEdit.BindTo(record.HighlightClashes);
-            CollisionAdjustmentCheckEdit.BindTo(record.AdjustForCollisions);
-            CollisionPreferenceLookUpEdit.BindTo(record.CollisionPreference);
-            ToleranceComboBoxEdit.BindTo(record.CollisionTolerance);
-            MovementIntervalTextEdit.BindTo(record.MovementInterval);
-            MaximumMovementTextEdit.BindTo(record.MaximumMovement);
-            StretchIntervalTextEdit.BindTo(record.StretchInterval);
-            MaximumStretchTextEdit.BindTo(record.MaximumStretch);
-            MaximumStrutLengthTextEdit.BindTo(record.MaximumStrutLength); 
+            HardwareSizeLookUpEdit.BindTo(record.HangerHardwareSize);
+            HighlightClashesCheckEdit.BindTo(record.HighlightCollisions);
+            CollisionAdjustmentCheckEdit.BindTo(record.CollisionAdjustmentEnabled);
+            CollisionPreferenceLookUpEdit.BindTo(record.CollisionAdjustmentOption);
+            ToleranceComboBoxEdit.BindTo(record.CollisionDetectionTolerance);
+            MovementIntervalTextEdit.BindTo(record.CollisionAdjustmentMovementInterval);
+            MaximumMovementTextEdit.BindTo(record.CollisionAdjustmentMovementMaximum);
+            StretchIntervalTextEdit.BindTo(record.CollisionAdjustmentStretchInterval);
+            MaximumStretchTextEdit.BindTo(record.CollisionAdjustmentStretchMaximum);
+            MaximumStrutLengthTextEdit.BindTo(record.CollisionAdjustmentMaximumStrutLength); 
 
-            OverrideDistanceFromEndCheckEdit.BindTo(record.OverrideDistanceFromEnd); 
+            OverrideDistanceFromEndCheckEdit.BindTo(record.CollisionOverrideFromEnd); 
         }
     }
 }

@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HangerFamiliesConfigurationBase));
-            this.ConfigurationFormAction = new ConfigurationFormActionControl();
+            this.ConfigurationFormAction = new ConfigurationFormAction();
             this.BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.ProfileBar = new DevExpress.XtraBars.Bar();
             this.NewProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();
@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             this.ConfigurationFormAction.ApplyButtonVisible = false;
             this.ConfigurationFormAction.CancelButtonVisible = true;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.OkButtonVisible = true;
+            this.ConfigurationFormAction.OKButtonVisible = true;
             this.ConfigurationFormAction.ShowSaveButton = false;
             // 
             // BarManager

@@ -165,7 +165,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         private GroupControl ClashViewGroupControl;
 
         protected override SelectionConfigurationFeatures? SelectionFeatures =>
-            SelectionConfigurationFeatures.SelectionFilter | SelectionConfigurationFeatures.TypeSelection;
+            SelectionConfigurationFeatures.HangerPlacement;
 
         private bool SkipValidation { get; set; }
 
@@ -190,7 +190,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 return;
             }
 
-            e.Cancel |= !IsFormValid();
+            e.Cancel |= !ValidateForm();
 
             if (!e.Cancel)
             {
@@ -223,7 +223,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private void RefreshProfileNames(string lookupToSelect)
         {
-            var profileNames = ConfigProfiles.Select(p => p.ConfigurationName).ToArray();
+            var profileNames = ConfigProfiles.Select(p => p.Name).ToArray();
             ProfileComboBoxEdit.Properties.Items.Clear();
             ProfileComboBoxEdit.Properties.Items.AddRange(profileNames);
             ProfileComboBoxEdit.Properties.Sorted = true;
@@ -257,7 +257,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 return;
             }
 
-            if (!IsFormValid())
+            if (!ValidateForm())
                 return;
 
             var xtraInputBoxArgs = new DevExpress.XtraEditors.XtraInputBoxArgs(
@@ -283,14 +283,14 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             {
                 xtraInputBoxArgs.Prompt = string.Format(Resources.ConfigurationFormBase_InputProfileName, ProfileGroupControl.Text);
 
-                action = p => ConfigProfiles.Add(new HangerFamiliesConfigurationNewProfile());
+                action = new ProfileActions { OwnerConfiguration = this }.AddProfile;
             }
             else if (e.Item == RenameProfileButtonItem && !string.IsNullOrEmpty(ProfileComboBoxEdit.Text))
             {
                 xtraInputBoxArgs.Prompt = string.Format(Resources.ConfigurationForm_SelectProfileName, ProfileGroupControl.Text, ProfileComboBoxEdit.Text);
                 xtraInputBoxArgs.DefaultResponse = ProfileComboBoxEdit.Text;
 
-                action = p => ConfigProfiles[currentlySelectedProfileIndex].ConfigurationName = p;
+                action = p => ConfigProfiles[currentlySelectedProfileIndex].Name = p;
             }
             else if (e.Item == CopyProfileButtonItem)
             {
@@ -315,12 +315,12 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
                 newName = newName.Trim();
 
-                if (!ConfigProfiles.Any(p => p.ConfigurationName == newName))
+                if (!ConfigProfiles.Any(p => p.Name == newName))
                 {
                     break;
                 }
 
-                Dialogs.ShowError(string.Format(SettingsCache.NameIsAlreadyInUse, ProfileGroupControl.Text),
+                Dialogs.ShowError(string.Format(Resources.NameIsAlreadyInUse, ProfileGroupControl.Text),
                                   string.Empty);
 
                 xtraInputBoxArgs.DefaultResponse = newName;
@@ -341,20 +341,20 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private protected void LoadClashSettings(HangerFamiliesConfigurationDataBase data)
         {
-            ClashHighlightColorEdit.Color = Color.FromArgb(data.ClashHighlightColor);
+            ClashHighlightColorEdit.Color = Color.FromArgb(data.ClashColor);
 
-            string clashView = data.ClashView;
+            string clashView = data.ClashView3dName;
             string clashViewText;
 
             if (clashView == StringResource.ReadString(21661) ||
                 clashView == StringResource.ReadString(26521) ||
                 clashView == StringResource.ReadString(26504))
             {
-                clashViewText = ClashView3dSelections[data.ClashView];
+                clashViewText = ClashView3dSelections[data.ClashView3dName];
             }
             else
             {
-                clashViewText = data.ClashView;
+                clashViewText = data.ClashView3dName;
             }
 
             ClashViewComboBoxEdit.Text = clashViewText;

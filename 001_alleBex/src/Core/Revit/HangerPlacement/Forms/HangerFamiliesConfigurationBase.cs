@@ -36,40 +36,40 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         /// matching label, or the checkbox for center rod width, as the validation target.
         /// </summary>
         private void ValidateSpacingLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, SpacingLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, SpacingLabelControl, Array.Empty<string>());
 
         private void ValidateFromEndLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, FromEndLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, FromEndLabelControl, Array.Empty<string>());
 
         private void ValidateFromUnionLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, FromUnionLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, FromUnionLabelControl, Array.Empty<string>());
 
         private void ValidateGapDistanceLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, GapDistanceLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, GapDistanceLabelControl, Array.Empty<string>());
 
         private void ValidateBeamOffsetLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, BeamOffsetLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, BeamOffsetLabelControl, Array.Empty<string>());
 
         private void ValidateCenterRodMinWidthCheck(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, CenterRodMinWidthCheckEdit, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, CenterRodMinWidthCheckEdit, Array.Empty<string>());
 
         private void ValidateToleranceLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, ToleranceLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, ToleranceLabelControl, Array.Empty<string>());
 
         private void ValidateMovementIntervalLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, MovementIntervalLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MovementIntervalLabelControl, Array.Empty<string>());
 
         private void ValidateMaximumMovementLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, MaximumMovementLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MaximumMovementLabelControl, Array.Empty<string>());
 
         private void ValidateStretchIntervalLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, StretchIntervalLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, StretchIntervalLabelControl, Array.Empty<string>());
 
         private void ValidateMaximumStretchLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, MaximumStretchLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MaximumStretchLabelControl, Array.Empty<string>());
 
         private void ValidateMaximumStrutLengthLabel(BaseControl control) =>
-            ControlExtensions.AddValidationRule(control, ValidationRule2, MaximumStrutLengthLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MaximumStrutLengthLabelControl, Array.Empty<string>());
 
         /// <summary>
         /// The caption is treated as a format string; it needs a {0} placeholder for the profile
@@ -79,7 +79,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             @bar.Caption = string.Format(@bar.Caption, ProfileGroupControl.Text);
 
         private void BindItemClickHandler(BarButtonItem item) =>
-            item.ItemClick += new ItemClickEventHandler(BarButtonItem_ItemClick);
+            item.ItemClick += new ItemClickEventHandler(OnProfileButtonItemClick);
 
         private void OnProfileSelectionChanged(object sender, EventArgs b)
         {

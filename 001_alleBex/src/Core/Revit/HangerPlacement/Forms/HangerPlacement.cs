@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 			// The offset field and its option are both linked to ValidationRule2 through the below
 			// level option, so the hint appears on either control.
 			new BaseControl[] { AttachToBelowLevelCheckEdit, AttachToBelowLevelTextEdit }
-				.ForEach(control => ControlExtensions.AddDependencyHint(control, ValidationRule2, AttachToBelowLevelCheckEdit, Array.Empty<string>()));
+				.ForEach(control => ControlExtensions.ShowToolTip(control, DefaultToolTipController, AttachToBelowLevelCheckEdit, Array.Empty<string>()));
 
 			// The caption text is a format string whose placeholder takes the name of the families
 			// configuration command.

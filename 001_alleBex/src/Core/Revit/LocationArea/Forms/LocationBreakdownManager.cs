@@ -15,9 +15,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         private LocationConfigurationData Settings { get; set; }
 
         public override bool AllowsSave => true;
-        public override System.Windows.Forms.DialogResult ResolveDialogResult() => FormInfo.GetDialogResult(DocumentProvider.ActiveDocument);
+        public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => FormInfo.GetDialogResult(DocumentProvider.ActiveDocument);
 
-        public override void InitializeFormData()
+        public override void LoadData()
         {
             Settings = RevitConfigurationExtensions.LoadConfiguration<LocationConfigurationData>(DocumentProvider.ActiveDocument);
 
@@ -203,7 +203,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 UserSettings.Current.ViewSheetSetName = viewSheetSetName;
         }
 
-        protected override void SaveModifiedLocations()
+        protected override void SaveSettings()
         {
             // Only rows that the change tracker marks with status info are saved; with none, no
             // dialog or transaction is started.

@@ -15,27 +15,6 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 {
     internal sealed partial class LocationConfiguration : ValidatableForm, IConfigurationProvider<LocationConfigurationData>, ICommandInfo
     {
-        private CheckEdit     SheetsNumberingParametersCheckEdit;
-        private CheckEdit     SheetsNumberingStartCheckEdit;
-        private LookUpEdit    SheetsNumberingDuplicateLookUpEdit;
-        private LookUpEdit    ViewsTemplateLookUpEdit;
-        private LookUpEdit    ViewsNamingDuplicateLookUpEdit;
-        private CheckEdit     ChangeLocationStatusCheckEdit;
-        private LookUpEdit    ViewportTypeOrientationLookUpEdit;
-        private ComboBoxEdit  View3DComboBoxEdit;
-        private ComboBoxEdit  PlanViewsComboBoxEdit;
-        private ComboBoxEdit  SchedulesApplyParameterComboBoxEdit;
-        private ComboBoxEdit  SchedulesFilterByComboBoxEdit;
-        private LookUpEdit    SchedulesFilterConditionLookUpEdit;
-        private LookUpEdit    SchedulesNamingDuplicateLookUpEdit;
-        private ComboBoxEdit  SectionViewsComboBox;
-        private LabelControl  PercentageFillLabel;
-        private SpinEdit      PercentageFillSpinEdit;
-        private DynamicNameTextEdit ViewsNamingParametersDynamicNameTextEdit;
-        private DynamicNameTextEdit SheetsNamingParametersDynamicNameTextEdit;
-        private DynamicNameTextEdit SheetsNumberingParametersDynamicNameTextEdit;
-        private DynamicNameTextEdit SchedulesNamingParametersDynamicNameTextEdit;
-        private ComboBoxEdit  ElevationViewsComboBox;
             
         private void PopulateControls()
         {

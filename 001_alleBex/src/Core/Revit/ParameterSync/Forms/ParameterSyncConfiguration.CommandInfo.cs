@@ -16,10 +16,18 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
             this.command = command;
         }
 
-        public string Title => (command ?? new ParameterSyncCommand()).CommandName;
+        /// <summary>
+        /// The rule command that is opening its configuration now; it registers itself before the
+        /// form is shown, so the form (and what it starts) can find it.
+        /// </summary>
+        internal static ExternalCommandBase OpeningCommand { get; set; }
 
-        public Stream IconResource => (command ?? new ParameterSyncCommand()).IconResource;
+        private ExternalCommandBase Command => command ?? OpeningCommand ?? new ParameterSyncCommand();
 
-        public string HelpLink => (command ?? new ParameterSyncCommand()).HelpUrl;
+        public string Title => Command.CommandName;
+
+        public Stream IconResource => Command.IconResource;
+
+        public string HelpLink => Command.HelpUrl;
     }
 }

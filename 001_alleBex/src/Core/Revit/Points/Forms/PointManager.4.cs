@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.Points.Forms
     {
       // The coordinate system is edited before the reload, so the reloaded rows are built with the
       // updated transform.
-      EditCoordinateSystem();
+      ShowConfigurationDialog();
       LoadData();
     }
 

@@ -33,7 +33,7 @@ namespace alleBex.Core.Revit.Points.Forms
             this.LayerGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.StatusGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.ExportedDateGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.ConfigurationFormAction = new FormAction();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.Bar = new DevExpress.XtraBars.Bar();
             this.LocateElementButton = new DevExpress.XtraBars.BarButtonItem();
@@ -304,7 +304,7 @@ namespace alleBex.Core.Revit.Points.Forms
         private DevExpress.XtraBars.BarDockControl barDockControlBottom;
         private DevExpress.XtraBars.BarDockControl barDockControlLeft;
         private DevExpress.XtraBars.BarDockControl barDockControlRight;
-        private FormAction ConfigurationFormAction;
+        private alleBex.Core.Revit.UI.ConfigurationFormAction ConfigurationFormAction;
         private DevExpress.XtraBars.BarStaticItem PointOriginBarStaticItem;
         private DevExpress.XtraBars.BarEditItem SelectionScopeBarEditItem;
         private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit SelectionScopeLookUpEdit;

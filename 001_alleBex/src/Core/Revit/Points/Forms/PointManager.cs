@@ -26,37 +26,6 @@ namespace alleBex.Core.Revit.Points.Forms
 {
   internal sealed partial class PointManager : ValidatableForm
   {
-    private System.ComponentModel.IContainer components;
-    private DevExpress.XtraGrid.GridControl CoordinatesGridControl;
-    private DevExpress.XtraGrid.Views.Grid.GridView GridView;
-    private DevExpress.XtraGrid.Columns.GridColumn XGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn YGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn ZGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn DescriptionGridColumn;
-    private alleBex.Core.Revit.UI.ConfigurationFormAction ConfigurationFormAction;
-    private DevExpress.XtraGrid.Columns.GridColumn NumberGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn HostGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn IsNestedGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn LayerGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn TypeNameGridColumn;
-    private DevExpress.XtraBars.BarManager BarManager;
-    private DevExpress.XtraBars.Bar Bar;
-    private DevExpress.XtraBars.BarButtonItem AutoButton;
-    private DevExpress.XtraBars.BarButtonItem ExportGridDataButton;
-    private DevExpress.XtraBars.BarButtonItem ExportPointsButton;
-    private DevExpress.XtraBars.BarEditItem SelectionScopeBarEditItem;
-    private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit SelectionScopeLookUpEdit;
-    private DevExpress.XtraBars.BarDockControl barDockControlTop;
-    private DevExpress.XtraBars.BarDockControl barDockControlBottom;
-    private DevExpress.XtraBars.BarDockControl barDockControlLeft;
-    private DevExpress.XtraBars.BarDockControl barDockControlRight;
-    private DevExpress.XtraGrid.Columns.GridColumn StatusGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn ExportedDateGridColumn;
-    private DevExpress.XtraGrid.Columns.GridColumn DocumentGridColumn;
-    private DevExpress.XtraBars.BarButtonItem ImportPointsButtonItem;
-    private DevExpress.XtraBars.BarButtonItem LocateElementButton;
-    private DevExpress.XtraBars.BarStaticItem PointOriginBarStaticItem;
-
     private PointCoordinateSystemData CoordinateSystemData { get; set; }
     private XYZ SurveyPoint { get; set; }
     private BasePoint ProjectBasePoint { get; }
@@ -104,7 +73,7 @@ namespace alleBex.Core.Revit.Points.Forms
     private string[] PointNames => PointDataList.Select(DelegateCache.Instance.GetPointName).ToArray();
     private double AngleToTrueNorth { get; set; }
     public override Boolean IsValid => true;
-    public override System.Windows.Forms.DialogResult EditCoordinateSystem() => DocumentProvider.ActiveDocument.ShowConfigurationForm<PointCoordinateSystemData>();
+    public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => DocumentProvider.ActiveDocument.ShowConfigurationForm<PointCoordinateSystemData>();
     public override void LoadData()
     {
       CoordinateSystemData = DocumentProvider.ActiveDocument.LoadConfiguration<PointCoordinateSystemData>();
@@ -151,7 +120,7 @@ namespace alleBex.Core.Revit.Points.Forms
       WriteParameterValues();
       CoordinatesGridControl.RefreshDataSource();
     }
-    protected override void SavePoints()
+    protected override void SaveSettings()
     {
       var context = new PointProcessingContext { Owner = this };
       context.pointsToProcess = Points.Where(DelegateCache.Instance.IsRemovable).ToArray();

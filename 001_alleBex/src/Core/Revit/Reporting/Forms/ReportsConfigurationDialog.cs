@@ -70,13 +70,13 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // in the setters below work on the same format.
             DataTablesRepositoryItemCheckedComboBoxEdit.SeparatorChar = AdditionalProfilesRepositoryItemCheckedComboBoxEdit.SeparatorChar;
 
-            Validation.CreateEditValidator<TextEdit>(DefaultFolderTextEdit).RequireNotEmptyLocalized(DefaultFolderGroupControl.Text);
+            Validator.CreateEditValidator<TextEdit>(DefaultFolderTextEdit).RequireNotEmptyLocalized(DefaultFolderGroupControl.Text);
 
-            Validation.CreateGridColumnValidator<ReportItem>(ReportsGridView);
+            Validator.CreateGridColumnValidator<ReportItem>(ReportsGridView);
 
             // The rule reads Configuration, which is rebuilt from the current text box and grid on
             // every call, so validation always sees the live edits.
-            Validation.AddRule(new Func<string>(Configuration.Validate));
+            Validator.AddRule(new Func<string>(Configuration.Validate));
         }
 
         private void ReportsConfigurationDialog_Load(object sender, EventArgs e)
@@ -116,18 +116,18 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             // This runs after binding so the profile and table lists exist before the first
             // GetIssues call. If they were empty, every row would report its profile as not found.
-            UpdateUI();
+            LoadData();
         }
 
-        public override bool HasUnsavedChanges => ResourceData.ReadInt32(22264) != 0;
+        public override bool IsEnabled => ResourceData.ReadInt32(22264) != 0;
 
-        public override DialogResult ChangeConfiguration() => DocumentProvider.Document.ShowConfigurationForm<DataProfilesConfigurationData>();
+        public override DialogResult ShowConfigurationDialog() => DocumentProvider.Document.ShowConfigurationForm<DataProfilesConfigurationData>();
 
         /// <summary>
         /// Call this again after profiles or tables change in the document. RefreshData makes each
         /// row's Issues text be recomputed against the new lists.
         /// </summary>
-        public override void UpdateUI()
+        public override void LoadData()
         {
             // The not-specified text is passed as the placeholder entry, so it becomes one of the
             // list entries and a report without a profile can still match an item in Profiles().
@@ -146,7 +146,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             ReportsGridView.RefreshData();
         }
 
-        public override void ValidateConfiguration()
+        public override void LoadConfiguration()
         {
             // Replaces the default folder and every grid row with what the document has stored.
             // Any unsaved edits in the dialog are discarded.
@@ -558,8 +558,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
             ConfigurationFormAction.ApplyButtonVisible = ResourceData.ReadInt32(22356) != 0;
             ConfigurationFormAction.CancelButtonVisible = ResourceData.ReadInt32(22360) != 0;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.OkButtonVisible = ResourceData.ReadInt32(22364) != 0;
-            ConfigurationFormAction.SaveButtonVisible = ResourceData.ReadInt32(22368) != 0;
+            ConfigurationFormAction.OKButtonVisible = ResourceData.ReadInt32(22364) != 0;
+            ConfigurationFormAction.ApplyButtonVisible = ResourceData.ReadInt32(22368) != 0;
             // 
             // ReportsGrid
             // 

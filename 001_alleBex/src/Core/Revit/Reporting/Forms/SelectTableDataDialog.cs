@@ -42,19 +42,19 @@ internal sealed class SelectTableDataDialog : ValidatableForm
     /// <summary>
     /// Gets a value indicating whether validation is skipped.
     /// </summary>
-    public override bool SkipValidation => true;
+    public override bool IsEnabled => true;
 
     /// <summary>
     /// Shows the tables configuration form.
     /// </summary>
     /// <returns>The dialog result.</returns>
-    public override DialogResult ValidateForm()
+    public override DialogResult ShowConfigurationDialog()
         => DocumentProvider.ActiveDocument.ShowConfigurationForm<TablesConfigurationData>();
     
     /// <summary>
     /// Loads the table data from the tables configuration.
     /// </summary>
-    public override void LoadTableData()
+    public override void LoadData()
     {
         // Clearing first lets this method be called again after the configuration form is shown
         // without duplicating rows.
@@ -111,7 +111,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
             // Data is loaded on Shown rather than Load, so the grid's data source and column
             // binding from the Load handler are already in place when rows arrive and are
             // preselected.
-            LoadTableData();
+            LoadData();
 
             // A null name list is treated the same as an empty one, so no rows are preselected.
             string[] tablesToSelect = selectedTableNames?.ToArray() ?? [];

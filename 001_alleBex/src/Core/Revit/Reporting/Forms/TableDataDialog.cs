@@ -418,7 +418,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             this.ConfigurationFormAction.CancelButtonVisible = true;
             this.ConfigurationFormAction.HelpButtonVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.OkButtonVisible = true;
+            this.ConfigurationFormAction.OKButtonVisible = true;
             this.ConfigurationFormAction.ResetButtonVisible = false;
             resources.ApplyResources(this.DataGridControl, "DataGridControl");
             this.DataGridControl.MainView = this.DataGridView;

@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace alleBex.Core.Revit.Shortcuts.Forms
 {
-    internal sealed class UserShortcutsSettingsDialog : ValidatableForm
+    internal sealed partial class UserShortcutsSettingsDialog : ValidatableForm
     {
         private IContainer components;
         private GridControl UserShortcutsGridControl;
@@ -37,7 +37,7 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
         /// serialized field counts as a change, while a field left out of serialization never does.
         /// </summary>
         public bool HasChanges =>
-            SerializationExtensions.Serialize(UserShortcutSettings.Load().Shortcuts) != SerializationExtensions.Serialize(Shortcuts);
+            SerializationExtensions.Serialize(RibbonApplication.Instance.Shortcuts) != SerializationExtensions.Serialize(Shortcuts);
 
         private Dictionary<UserShortcut, Image> ImageCache { get; } = new();
 
@@ -51,7 +51,7 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
             // shortcut objects themselves are still shared.
             Shortcuts = shortcuts.ToArray();
 
-            Validator.ConfigureNew<UserShortcut>(UserShortcutsGridView, string.Empty);
+            Validator.CreateGridColumnValidator<UserShortcut>(UserShortcutsGridView, string.Empty);
         }
 
         private void UserShortcutsSettingsDialog_Load(object sender, EventArgs e)

@@ -30,8 +30,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
             OpenSheetsCheckEdit.Checked =
                 openSheetsChecked;
 
-            Validation
-                .Register<DynamicNameTextEdit>(
+            Validator
+                .CreateEditValidator<DynamicNameTextEdit>(
                     NameDynamicNameTextEdit,
                     LabelRegistry.StatusLabel)
                 .AddRule(
@@ -45,15 +45,15 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             // The title block combos are validated only while sheet creation is checked; otherwise
             // they are skipped.
-            Validation
-                .Register<ComboBoxEdit>(
+            Validator
+                .CreateEditValidator<ComboBoxEdit>(
                     TitleBlockComboEdit,
                     TitleBlockLabel)
                 .SetIsEnabled(
                     () => CreateSheetsCheckEdit.Checked);
 
-            Validation
-                .Register<ComboBoxEdit>(
+            Validator
+                .CreateEditValidator<ComboBoxEdit>(
                     TitleBlockTypeComboEdit,
                     TitleBlockTypeLabel)
                 .SetIsEnabled(
@@ -187,7 +187,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
         public override DialogResult ShowConfigurationDialog()
         {
-            return RevitDialogHost.Current.ShowModal();
+            return SpoolManagerCommand.OpenSpoolConfiguration();
         }
 
         private void PopulateTitleBlock(

@@ -97,8 +97,8 @@ namespace alleBex.Core.Revit.Spooling.Forms {
 
       // Hookups run last, once both grids and their data sources exist.
       FormClosedHookup.Call(this, new FormClosedEventHandler(HandleFormClosed));
-      OverlayStack.Call(this).RegisterGridView<TSpoolData>(SpoolsGridView, ComboBoxValueReader.Invoke(SpoolsTabPage));
-      OverlayStack.Call(this).RegisterGridView<SheetInfo>(PreFabPackagesGridView, ComboBoxValueReader.Invoke(PreFabPackagesTabPage));
+      OverlayStack.Call(this).CreateGridColumnValidator<TSpoolData>(SpoolsGridView, ComboBoxValueReader.Invoke(SpoolsTabPage));
+      OverlayStack.Call(this).CreateGridColumnValidator<SheetInfo>(PreFabPackagesGridView, ComboBoxValueReader.Invoke(PreFabPackagesTabPage));
     }
 
     private SpoolGenerationData SpoolGenerationConfig { get; }

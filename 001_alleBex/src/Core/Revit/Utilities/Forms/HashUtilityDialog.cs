@@ -21,7 +21,7 @@ using alleBex.Core.Revit.UI.Forms;
 
 namespace alleBex.Core.Revit.Utilities.Forms
 {
-    internal sealed class HashUtilityDialog : ValidatableForm, IConfigurationProvider<HashUtilityConfigurationData>, ICommandInfo
+    internal sealed partial class HashUtilityDialog : ValidatableForm, IConfigurationProvider<HashUtilityConfigurationData>, ICommandInfo
     {
         private IContainer components;
         private ConfigurationFormAction ConfigurationFormAction;
@@ -82,7 +82,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 item.PaintStyle = (BarItemPaintStyle)ResourceData.ReadInt32(25120);
             });
 
-            LoadDataProfileOptions();
+            LoadData();
 
             // When the dialog closes, the selection filter rules are loaded again for the active
             // document, so later filter use sees any edits made here.
@@ -123,16 +123,16 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
         #region Commands
 
-        public override bool IsValid => true;
+        public override bool IsEnabled => true;
 
-        public override DialogResult ShowDataProfilesDialog() => RevitConfigurationExtensions.ShowConfigurationForm<DataProfilesConfigurationData>(DocumentProvider.ActiveDocument);
+        public override DialogResult ShowConfigurationDialog() => RevitConfigurationExtensions.ShowConfigurationForm<DataProfilesConfigurationData>(DocumentProvider.ActiveDocument);
 
-        public override void LoadDataProfileOptions()
+        public override void LoadData()
         {
             // Clearing first keeps repeated calls, for example after the data profiles dialog,
             // from piling up duplicate entries.
             HashRulesDataProfileComboBoxEdit.Items.Clear();
-            HashRulesDataProfileComboBoxEdit.Items.AddRange(GetProfileListByDirection(DocumentProvider.ActiveDocument, (ProfileDirection)ResourceData.ReadInt32(24844), StringResource.ReadString(116909), StringHolder.Text));
+            HashRulesDataProfileComboBoxEdit.Items.AddRange(DataProfilesConfigurationData.GetProfileNames(DocumentProvider.ActiveDocument, (ProfileDirection)ResourceData.ReadInt32(24844), StringResource.ReadString(116909), StringHolder.Text));
         }
 
         public override void LoadConfiguration()
@@ -282,7 +282,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // choice list instead of the previous row's parameters.
             HashRulesTargetParameterComboBoxEdit.Items.Clear();
 
-            var profile = rule.GetDataProfile(DocumentProvider.ActiveDocument);
+            var profile = rule.FindDataProfile(DocumentProvider.ActiveDocument);
 
             if (profile == null) return;
 

@@ -120,7 +120,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // A null return means the rule passes. The rule passes whenever the tree has any node
             // at all.
-            Validation.AddRule(() =>
+            Validator.AddRule(() =>
             {
                 if (!EnumerableExtensions.IsEmpty(FolderTreeList.Nodes))
                 {
@@ -129,23 +129,23 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 return string.Format("{0}: {1}", FolderGroupControl.Text, Resources.FolderRequired);
             });
 
-            Validation.Bind(SheetIdDynamicNameTextEdit, SheetIdLabelControl);
-            Validation.Bind(SheetNameDynamicNameTextEdit, SheetNameLabelControl);
-            Validation.Bind(ViewNameDynamicNameTextEdit, ViewNameLabelControl);
+            Validator.CreateEditValidator(SheetIdDynamicNameTextEdit, SheetIdLabelControl);
+            Validator.CreateEditValidator(SheetNameDynamicNameTextEdit, SheetNameLabelControl);
+            Validator.CreateEditValidator(ViewNameDynamicNameTextEdit, ViewNameLabelControl);
             // The QR code checks run only while the QR checkbox is ticked. When it is unticked,
             // those fields are not checked.
-            Validation.Bind(QRCodeLocationLookUpEdit, QRCodeLocationLabelControl)
-                .WhenChecked(QRCodeCheckEdit, true);
-            Validation.Bind(QRCodeHorizontalOffsetTextEdit, NumericTextValidator.Default)
-                .WhenChecked(QRCodeCheckEdit, true)
+            Validator.CreateEditValidator(QRCodeLocationLookUpEdit, QRCodeLocationLabelControl)
+                .AddCheckRule(QRCodeCheckEdit, true);
+            Validator.CreateEditValidator(QRCodeHorizontalOffsetTextEdit, NumericTextValidator.Default)
+                .AddCheckRule(QRCodeCheckEdit, true)
                 .RequireNumber(true, QRCodeHorizontalOffsetLabelControl.Text);
-            Validation.Bind(QRCodeVerticalOffsetTextEdit, NumericTextValidator.Default)
-                .WhenChecked(QRCodeCheckEdit, true)
+            Validator.CreateEditValidator(QRCodeVerticalOffsetTextEdit, NumericTextValidator.Default)
+                .AddCheckRule(QRCodeCheckEdit, true)
                 .RequireNumber(true, QRCodeVerticalOffsetLabelControl.Text);
             // Image size passes false to RequireNumber where both offsets pass true, so it is
             // checked differently from them.
-            Validation.Bind(QRCodeImageSizeTextEdit, NumericTextValidator.Default)
-                .WhenChecked(QRCodeCheckEdit, true)
+            Validator.CreateEditValidator(QRCodeImageSizeTextEdit, NumericTextValidator.Default)
+                .AddCheckRule(QRCodeCheckEdit, true)
                 .RequireNumber(false, QRCodeImageSizeLabelControl.Text);
         }
 

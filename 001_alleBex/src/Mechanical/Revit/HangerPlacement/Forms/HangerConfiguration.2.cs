@@ -119,7 +119,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 
         Stream ICommandInfo.IconResource
         {
-            get { return new HangerConfigurationCommand().GetValidIconStream(); }
+            get { return new HangerConfigurationCommand().DefaultIconStream; }
         }
 
         public string HelpLink

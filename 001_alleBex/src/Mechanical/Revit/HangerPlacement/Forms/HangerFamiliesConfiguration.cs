@@ -26,8 +26,8 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 		{
 			ContentToBearerLookup = new Dictionary<ContentToBearer, string>
 			{
-				[ContentToBearer.Pipe] = Resources.ParentPipeStructure,
-				[ContentToBearer.Duct] = Resources.ParentDuctStructure
+				[ContentToBearer.AboveBearer] = Resources.ParentPipeStructure,
+				[ContentToBearer.UnderneathBearer] = Resources.ParentDuctStructure
 			};
 
 			// ContentToBearerLookup must be set before InitializeComponent, since the base class
@@ -65,12 +65,12 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 
 			// Each combo box is validated only while its selection mode is chosen, so the hidden
 			// one never blocks saving.
-			Validator.Register(ServiceTypeComboBoxEdit, ServiceTypeLabelControl)
+			Validator.CreateEditValidator(ServiceTypeComboBoxEdit, ServiceTypeLabelControl)
 				.SetIsEnabled(() => (HangerContentSelection)HangerSelectionRadioGroup.EditValue ==
-				                    HangerContentSelection.HangerContent);
-			Validator.Register(HangerTypeComboBoxEdit, HangerTypeLabelControl)
+				                    HangerContentSelection.Fabrication);
+			Validator.CreateEditValidator(HangerTypeComboBoxEdit, HangerTypeLabelControl)
 				.SetIsEnabled(() => (HangerContentSelection)HangerSelectionRadioGroup.EditValue ==
-				                    HangerContentSelection.HangerParameter);
+				                    HangerContentSelection.Family);
 		}
 
 		private protected override Dictionary<ContentToBearer, string> ContentToBearerLookup { get; }
@@ -78,11 +78,11 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 		private void HangerSelectionRadioGroup_EditValueChanged(object sender, EventArgs e)
 		{
 			HangerContentSelection selection = (HangerContentSelection)HangerSelectionRadioGroup.EditValue;
-			ProductOptionsTabPage.PageEnabled = selection == HangerContentSelection.HangerContent;
-			FamilySettingsTabPage.PageEnabled = selection == HangerContentSelection.HangerParameter;
+			ProductOptionsTabPage.PageEnabled = selection == HangerContentSelection.Fabrication;
+			FamilySettingsTabPage.PageEnabled = selection == HangerContentSelection.Family;
 		}
 
-		private protected override HangerFamiliesConfigurationProfileBase CreateDefaultProfile()
+		private protected override HangerFamiliesConfigurationProfileBase CreateNewProfile()
 		{
 			return new HangerFamiliesConfigurationProfile();
 		}
@@ -91,7 +91,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 		{
 			HangerFamiliesConfigurationProfile profile = new();
 			profile.ServiceType = ServiceTypeComboBoxEdit.Text;
-			profile.HangerType = HangerTypeComboBoxEdit.Text;
+			profile.HangerName = HangerTypeComboBoxEdit.Text;
 			profile.HonorSingleService = HonorSingleServiceCheckEdit.Checked;
 			return profile;
 		}
@@ -110,7 +110,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 			// Setting the service text raises the selection handler, which clears the hanger type;
 			// the hanger type must be assigned afterwards.
 			ServiceTypeComboBoxEdit.Text = profile.ServiceType;
-			HangerTypeComboBoxEdit.Text = profile.HangerType;
+			HangerTypeComboBoxEdit.Text = profile.HangerName;
 			HonorSingleServiceCheckEdit.Checked = profile.HonorSingleService;
 		}
 

@@ -1,0 +1,28 @@
+using System.IO;
+using System.Resources;
+
+namespace alleBex.Properties
+{
+    /// <summary>
+    /// The images of the PowerShell commands.
+    /// </summary>
+    internal sealed partial class Resources
+    {
+        internal static Stream mphPowerSHellIcon => GetStream(nameof(mphPowerSHellIcon));
+
+        /// <summary>
+        /// An image resource as a stream; null when the resource is not there.
+        /// </summary>
+        private static Stream GetStream(string name)
+        {
+            try
+            {
+                return ResourceManager.GetStream(name, Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ButtonTextResources
+    {
+        internal static string Get() => Properties.Resources.SpoolConfigurationButtonText;
+    }
+}

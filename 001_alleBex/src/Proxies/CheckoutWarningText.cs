@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class CheckoutWarningText
+    {
+        internal static string Invoke() => Properties.Resources.SpoolElementsCheckedOutMessage;
+    }
+}

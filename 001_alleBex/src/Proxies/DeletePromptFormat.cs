@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class DeletePromptFormat
+    {
+        internal static string Get() => Properties.Resources.DeleteSelectedFormat;
+    }
+}

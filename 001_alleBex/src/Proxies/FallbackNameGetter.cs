@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class FallbackNameGetter
+    {
+        internal static string Call(AnnotationRecord record) => record.Name;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class FormResolver
+    {
+        internal static object Call(Func<object> createForm) => createForm();
+    }
+}

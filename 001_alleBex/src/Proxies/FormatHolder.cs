@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class FormatHolder
+    {
+        internal static string Call() => Properties.Resources.PackageSheetErrorFormat;
+    }
+}

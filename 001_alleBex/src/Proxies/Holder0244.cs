@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class Holder0244
+    {
+        internal static Func<bool> Invoke() => SheetSpoolCommand.GetAssignTemplateSetting;
+    }
+}

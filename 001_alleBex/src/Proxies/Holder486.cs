@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Holder486
+    {
+        internal static BoundingBoxXYZ Invoke() => new BoundingBoxXYZ();
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderUniformFive
+    {
+        internal static string Get() => OpenHangerFamiliesConfigurationCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holiday
+    {
+        internal static Setting<bool> Invoke() => SpoolManagerBase.DisableRenumberOnSpoolModifyEvent;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Host027
+    {
+        internal static string Get() => Properties.Resources.UpdatingCustomDataTitle;
+    }
+}

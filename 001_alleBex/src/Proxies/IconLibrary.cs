@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class IconLibrary
+    {
+        internal static string Call() => Properties.Resources.SheetGenerationErrorsHeading;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class InstanceHolder12111
+    {
+        internal static bool Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, ref TValue value) => dictionary.TryGetValue(key, out value);
+    }
+}

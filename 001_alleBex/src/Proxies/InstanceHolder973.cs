@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder973
+    {
+        internal static string Get() => Properties.Resources.BindingCustomDataFormat;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Islet
+    {
+        internal static LocationPoint Call(AnnotationRecord record) => record.Start;
+    }
+}

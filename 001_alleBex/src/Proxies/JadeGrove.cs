@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class JadeGrove
+    {
+        internal static string Invoke() => ParameterSyncResources.ColorizerDisplayName;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class MacroExecutionDescription
+    {
+        internal static string Invoke() => MacroExecutionCommand.HelpLinkUrl;
+    }
+}

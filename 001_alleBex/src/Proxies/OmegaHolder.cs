@@ -1,0 +1,9 @@
+using System.Reflection;
+
+namespace alleBex
+{
+    internal static class OmegaHolder
+    {
+        internal static AssemblyName Call(Assembly assembly) => assembly.GetName();
+    }
+}

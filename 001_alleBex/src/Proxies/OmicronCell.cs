@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class OmicronCell
+    {
+        internal static string Get() => BatchExportCommand.HelpLinkUrl;
+    }
+}

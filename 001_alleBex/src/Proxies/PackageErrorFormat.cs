@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PackageErrorFormat
+    {
+        internal static string Get() => Properties.Resources.PackageCreationErrorFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ProgressInfoFormat
+    {
+        internal static string Invoke() => Properties.Resources.GenerateSpoolViewsInfoFormat;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace alleBex
+{
+    internal static class ReferencedTypeFourAccess
+    {
+        internal static RuntimeTypeHandle ReferencedTypeFourHandle() => typeof(SheetInfo).TypeHandle;
+    }
+}

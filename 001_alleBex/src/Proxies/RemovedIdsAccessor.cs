@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class RemovedIdsAccessor
+    {
+        internal static ElementId[] Invoke(SpoolingTask task) => task.RemoveIds;
+    }
+}

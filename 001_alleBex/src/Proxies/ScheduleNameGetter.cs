@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ScheduleNameGetter
+    {
+        internal static string Call(FilteredScheduleCreator schedule) => schedule.ScheduleToCopy;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelectorFactory
+    {
+        internal static AssemblyMetadata.AttributeSelectors Invoke() => new AssemblyMetadata.AttributeSelectors();
+    }
+}

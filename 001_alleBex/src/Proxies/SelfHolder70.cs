@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfHolder70
+    {
+        internal static string Call() => Properties.Resources.LoadingPackagesFormat;
+    }
+}

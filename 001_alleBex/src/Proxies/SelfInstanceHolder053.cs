@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SelfInstanceHolder053
+    {
+        internal static string Call() => Properties.Resources.LoadingSpoolFormat;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Reflection;
+
+namespace alleBex
+{
+    internal static class SelfInstanceHolder612
+    {
+        internal static string Call(AssemblyCompanyAttribute attribute) => attribute.Company;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SentinelHolder051
+    {
+        internal static bool Invoke(AssemblyPackage package) => package.AssignViewTemplates;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class ServiceHolder1152
+    {
+        internal static void Invoke<TKey, TValue>(Dictionary<TKey, TValue> dictionary, TKey key, TValue value) => dictionary[key] = value;
+    }
+}

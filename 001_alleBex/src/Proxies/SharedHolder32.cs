@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder32
+    {
+        internal static string Invoke(AssemblyPackage package) => package.ExcludedParameter;
+    }
+}

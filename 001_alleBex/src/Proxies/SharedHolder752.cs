@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder752
+    {
+        internal static string Get() => Properties.Resources.BatchExportSameFolderFormat;
+    }
+}

@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class SheetListHolder
+    {
+        internal static List<ViewSheet> Call() => new List<ViewSheet>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SheetNameSetter
+    {
+        internal static void Invoke(SpoolManagerBase.CreateViewSheetTask task, string spoolNumber) => task.SpoolNumber = spoolNumber;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder008
+    {
+        internal static Setting<bool> Get() => SpoolManagerBase.AllowPreFabPackageUpdates;
+    }
+}

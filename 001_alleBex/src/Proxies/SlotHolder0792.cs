@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static class SlotHolder0792
+    {
+        internal static void Call(UIDocument uiDocument, View view) => uiDocument.ActiveView = view;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SlotHolder0942
+    {
+        internal static Setting<int> Get() => SpoolManagerBase.PreFabAddedToSpoolCheckedCount;
+    }
+}

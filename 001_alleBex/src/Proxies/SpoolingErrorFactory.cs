@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SpoolingErrorFactory
+    {
+        internal static SpoolingExtensions.SpoolingException Invoke(string message) => new SpoolingExtensions.SpoolingException(message);
+    }
+}

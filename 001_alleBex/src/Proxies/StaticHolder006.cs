@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder006
+    {
+        internal static FailureDefinitionId Invoke(ExecutionFailureUpdater updater) => updater.FailureDefinitionId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class WarningMessageHolder
+    {
+        internal static string Get() => Properties.Resources.BatchExportSaveModelFirst;
+    }
+}
