@@ -95,6 +95,8 @@ namespace alleBex
     {
         internal static readonly SingletonHolder0839 Instance;
 
+        internal static alleBex.Setting<double> Get() => alleBex.FabricationConnectCommand.ConnectTolerance;
+
         internal static alleBex.Mechanical.Revit.GlobalUserSettingsData Call() => alleBex.Mechanical.Revit.Application.UserSettingsData;
     }
 
@@ -233,6 +235,8 @@ namespace alleBex
     internal sealed class SingletonHolder10711
     {
         internal static readonly SingletonHolder10711 Instance;
+
+        internal static string Get() => Properties.Resources.LocationConfigurationButtonText;
     }
 
     internal sealed class SingletonHolder10811
@@ -659,6 +663,8 @@ namespace alleBex
     internal sealed class SingletonHolder0519
     {
         protected internal static readonly SingletonHolder0519 Empty;
+
+        internal static System.Collections.Generic.IEnumerator<Autodesk.Revit.DB.FabricationAncillaryUsage> ec2d74bf3d0b90b77cdf0b75d79b761a960(System.Collections.Generic.IList<Autodesk.Revit.DB.FabricationAncillaryUsage> usages) => usages.GetEnumerator();
     }
 
     internal sealed class SingletonHolder0529
@@ -775,6 +781,8 @@ namespace alleBex
     internal sealed class SingletonHolder0719
     {
         protected internal static readonly SingletonHolder0719 Empty;
+
+        internal static double Invoke(Autodesk.Revit.DB.FabricationPart part, Autodesk.Revit.DB.Connector connector, double deltaLength, bool allowTransition) => part.AdjustEndLength(connector, deltaLength, allowTransition);
     }
 
     internal sealed class SingletonHolder0729

@@ -11,7 +11,7 @@ namespace alleBex
     /// </summary>
     [TransactionAttribute(TransactionMode.Manual)]
     [RegenerationAttribute(RegenerationOption.Manual)]
-    internal sealed class AssignLevelButton : ExternalCommandBase
+    internal sealed partial class AssignLevelButton : ExternalCommandBase
     {
         internal static string HelpLinkUrl { get; set; }
         /// <summary>

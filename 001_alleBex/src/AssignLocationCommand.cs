@@ -93,7 +93,7 @@ namespace alleBex
                             predicates[ResourceData.ReadInt32(9292)] = FamilyLocation.IsLocationFamily;
                             IEnumerable<Element> pickedElements;
 
-                            if (ElementPicker.PickElements(new ElementSelectionFilter(predicates), uiDocument, ResourceData.ReadInt32(9296) != 0, PickLocationsPrompt.Invoke(), out pickedElements, null, ResourceData.ReadInt32(9300) != 0, ResourceData.ReadInt32(9304) != 0))
+                            if (ElementPicker.TryPickElements(new ElementSelectionFilter(predicates), uiDocument, ResourceData.ReadInt32(9296) != 0, PickLocationsPrompt.Invoke(), out pickedElements, null, ResourceData.ReadInt32(9300) != 0, ResourceData.ReadInt32(9304) != 0))
                             {
                                 nodes = pickedElements.Cast<FamilyInstance>().Select(instance => new ElementNode(instance, view, SessionCookie.Call(configuration))).ToArray();
                                 LoadNodes();
@@ -305,7 +305,7 @@ namespace alleBex
 
         #region Nested type: ElementNode
 
-        private sealed partial class ElementNode : FamilyLocation
+        internal sealed partial class ElementNode : FamilyLocation
         {
             private string _InceptionId;
 
@@ -364,9 +364,9 @@ namespace alleBex
 
             private List<ElementNode> Parents { get; }
 
-            private double AxisAlignedBoundingBoxVolume { get; }
+            internal double AxisAlignedBoundingBoxVolume { get; }
 
-            private double LengthTolerance { get; }
+            internal double LengthTolerance { get; }
 
             internal string InceptionId { get { return _InceptionId; } private set { _InceptionId = value; } }
 

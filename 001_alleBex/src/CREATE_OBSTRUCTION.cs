@@ -50,6 +50,21 @@ namespace alleBex
 
         public bool Immovable { get; set; }
 
+        /// <summary>
+        /// The last test found an element in the way (set by the hanger placement).
+        /// </summary>
+        public bool HasClash { get; set; }
+
+        /// <summary>
+        /// The element in the way lies in a linked model.
+        /// </summary>
+        public bool IsLinked { get; set; }
+
+        /// <summary>
+        /// The element in the way is another hanger.
+        /// </summary>
+        public bool IsHanger { get; set; }
+
         public void TestElement(Element element)
         {
             // A null element's candidacy comes from a stored flag. Otherwise the

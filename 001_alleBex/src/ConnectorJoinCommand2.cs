@@ -27,7 +27,7 @@ namespace alleBex
             predicates[ResourceData.ReadInt32(31872)] = element => RevitExtensions2.GetConnectors(element).Any(c => (ConnectorChecker.Invoke(c) ? 1 : 0) == ResourceData.ReadInt32(103780));
 
             IEnumerable<Element> selection;
-            if (!ElementPicker.PickElements(new ElementSelectionFilter(predicates), uiDoc, ResourceData.ReadInt32(31876) != 0, InstanceHolder0434.Get(), out selection, null, ResourceData.ReadInt32(31880) != 0, ResourceData.ReadInt32(31884) != 0))
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(predicates), uiDoc, ResourceData.ReadInt32(31876) != 0, InstanceHolder0434.Get(), out selection, null, ResourceData.ReadInt32(31880) != 0, ResourceData.ReadInt32(31884) != 0))
             {
                 return (Result)ResourceData.ReadInt32(31888);
             }

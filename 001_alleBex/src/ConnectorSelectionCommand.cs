@@ -56,7 +56,7 @@ namespace alleBex
 			{
 				ConnectorCollector collector = new ConnectorCollector();
 				collector.Context = scope;
-				if (!ElementPicker.PickElements(selectionFilter, collector.Context.UiDocument, ResourceData.ReadInt32(31840) != 0,
+				if (!ElementPicker.TryPickElements(selectionFilter, collector.Context.UiDocument, ResourceData.ReadInt32(31840) != 0,
 						Slot0762.Get(), out collector.Elements, null,
 						ResourceData.ReadInt32(31844) != 0, ResourceData.ReadInt32(31848) != 0))
 				{

@@ -90,7 +90,7 @@ namespace alleBex
 				return ResourceData.ReadInt32(103888) != 0;
 			});
 			IEnumerable<Element> pickedElements;
-			bool b = ElementPicker.PickElements(pickFilter, uidocument, ResourceData.ReadInt32(31980) != 0, text, out pickedElements, null, ResourceData.ReadInt32(31984) != 0, ResourceData.ReadInt32(31988) != 0);
+			bool b = ElementPicker.TryPickElements(pickFilter, uidocument, ResourceData.ReadInt32(31980) != 0, text, out pickedElements, null, ResourceData.ReadInt32(31984) != 0, ResourceData.ReadInt32(31988) != 0);
 			bool flag2 = !b;
 			bool result;
 			if (flag2)

@@ -26,21 +26,21 @@ namespace alleBex
 			internal void ValidateAndClose()
 			{
 				string error = Form.GetValidationError();
-				// Only a non-empty message blocks the close. ApplyChanges and SaveConfiguration
-				// run only after validation returns no error.
+				// Only a non-empty message blocks the configuration form. It is shown, and the
+				// form reloaded, only after validation returns no error.
 				bool flag = error != null && !string.IsNullOrEmpty(error);
 				if (flag)
 				{
 					Dialogs.ShowError(error, StringHolder.Text);
 					return;
 				}
-				DialogResult result = Form.ApplyChanges();
-				bool flag2 = OperatingModeManager.ShouldBeInteractive();
-				// The configuration is written to storage only in interactive mode. In other modes
-				// the changes are applied to the form but not saved.
+				DialogResult result = Form.ShowConfigurationDialog();
+				bool flag2 = result == DialogResult.OK;
+				// The form reads its lists and its configuration again only when the
+				// configuration form was accepted.
 				if (flag2)
 				{
-					Form.SaveConfiguration();
+					Form.LoadData(); Form.LoadConfiguration();
 				}
 			}
 		}
@@ -53,8 +53,8 @@ namespace alleBex
 			{
 				// The settings list is rebuilt before the filter settings are loaded, so the
 				// loaded settings land on the current list.
-				Form.BuildFormSettingsList();
-				Form.LoadCurrentFilterSettings();
+				Form.LoadData();
+				Form.LoadConfiguration();
 			}
 		}
 

@@ -107,16 +107,16 @@ namespace alleBex {
                 TreeListNodes nodes = Holder1167.Invoke(this.SourceTreeList);
                 // The selector and filter delegates are created once and cached in static fields,
                 // so repeated enumerations don't allocate new delegates.
-                Func<TreeListNode, IEnumerable<TreeListNode>> selector = ControlExtensions.CachedDelegates.nodeSelector;
+                Func<TreeListNode, IEnumerable<TreeListNode>> selector = ControlExtensions.CachedDelegates.DescendantNodesSelector;
                 if (selector == null) {
-                    selector = new Func<TreeListNode, IEnumerable<TreeListNode>>(ControlExtensions.CachedDelegates.Selectors.SelectNodes);
-                    ControlExtensions.CachedDelegates.nodeSelector = selector;
+                    selector = new Func<TreeListNode, IEnumerable<TreeListNode>>(ControlExtensions.CachedDelegates.Instance.GetDescendants);
+                    ControlExtensions.CachedDelegates.DescendantNodesSelector = selector;
                 }
                 IEnumerable<TreeListNode> allNodes = Enumerable.SelectMany<TreeListNode, TreeListNode>(nodes, selector);
-                Func<TreeListNode, bool> filter = ControlExtensions.CachedDelegates.nodeFilter;
+                Func<TreeListNode, bool> filter = ControlExtensions.CachedDelegates.NodeFilter;
                 if (filter == null) {
-                    filter = new Func<TreeListNode, bool>(ControlExtensions.CachedDelegates.Selectors.FilterNode);
-                    ControlExtensions.CachedDelegates.nodeFilter = filter;
+                    filter = new Func<TreeListNode, bool>(ControlExtensions.CachedDelegates.Instance.IsRootNode);
+                    ControlExtensions.CachedDelegates.NodeFilter = filter;
                 }
                 IEnumerator<TreeListNode> enumerator = EnumeratorFactory.Invoke(Enumerable.Where<TreeListNode>(allNodes, filter));
                 try {

@@ -41,14 +41,14 @@ namespace alleBex
                     helpHandler.Form.HelpRequested += new HelpEventHandler(helpHandler.OnHelpRequested);
             }
             ToolbarState toolbarState = new ToolbarState();
-            toolbarState.Toolbar = pictureFactory.Parent as ValidatableForm;
+            toolbarState.Form = pictureFactory.Parent as ValidatableForm;
             Action action;
             // A validatable form gets a toggle action. Any other parent gets a refresh action only
             // when it is an enabled dockable panel. When the parent is neither, no second icon is
             // made.
-            if (toolbarState.Toolbar != null)
+            if (toolbarState.Form != null)
             {
-                action = toolbarState.Toolbar.IsEnabled ? new Action(toolbarState.ToggleVisibility) : null;
+                action = toolbarState.Form.IsEnabled ? new Action(toolbarState.ValidateAndClose) : null;
             }
             else
             {
@@ -58,27 +58,27 @@ namespace alleBex
             if (action != null)
                 pictureFactory.CreatePictureEdit(StringResource.ReadString(4252), null, action);
             ValidationState validationState = new ValidationState();
-            validationState.Form2 = pictureFactory.Parent as ValidatableForm;
-            Action submitAction = validationState.Form2 != null && validationState.Form2.ShowSubmitButton ? new Action(validationState.Submit) : null;
+            validationState.Form = pictureFactory.Parent as ValidatableForm;
+            Action submitAction = validationState.Form != null && validationState.Form.ShowSubmitButton ? new Action(validationState.RefreshForm) : null;
             if (submitAction != null)
             {
                 // The created icon is kept on the form as its submit button. The form can then
                 // reach the button after layout.
                 ValidatableForm validatableForm = pictureFactory.Parent as ValidatableForm;
                 if (validatableForm != null)
-                    validatableForm.SubmitButton = pictureFactory.CreatePictureEdit(ValidatableForm.SubmitImageName, new ConfigureSelectionCommand().ToolTip, submitAction);
+                    validatableForm.SubmitButton = pictureFactory.CreatePictureEdit(ValidatableForm.SubmitImageName, new ConfigureSelectionCommand().CommandName, submitAction);
             }
             FormState2 windowState = new FormState2();
-            windowState.Window = pictureFactory.Parent as ValidatableForm;
-            if (windowState.Window != null)
+            windowState.Form = pictureFactory.Parent as ValidatableForm;
+            if (windowState.Form != null)
             {
                 // The close icon appears only when the parent implements a matching generic
                 // interface. Its first type argument must also be assignable to the linked type,
                 // so forms without such an interface get no close icon.
-                Type genericInterface = ((IEnumerable<Type>)pictureFactory.Parent.GetType().GetInterfaces()).Where<Type>(CachedDelegates.Selectors.IsCompatibleType).FirstOrDefault<Type>(CachedDelegates.Selectors.IsSecondaryType);
+                Type genericInterface = ((IEnumerable<Type>)pictureFactory.Parent.GetType().GetInterfaces()).Where<Type>(CachedDelegates.Instance.IsBrowsable).FirstOrDefault<Type>(CachedDelegates.Instance.IsEditableType);
                 Type argumentType = genericInterface?.GetGenericArguments().FirstOrDefault<Type>();
                 if (argumentType != null && Type.GetTypeFromHandle(LinkedTypeHandleProvider.GetTypeHandle()).IsAssignableFrom(argumentType))
-                    pictureFactory.CreatePictureEdit(StringResource.ReadString(4289), new CloseWindowCommand().ToolTip, new Action(windowState.CloseWindow));
+                    pictureFactory.CreatePictureEdit(StringResource.ReadString(4289), new ConfigurationExchangeCommand().CommandName, new Action(windowState.ImportConfigurations));
             }
         }
 
@@ -123,21 +123,21 @@ namespace alleBex
           IEnumerable<Control> containedControls = null)
         {
             LayoutScope scope = new LayoutScope();
-            scope.Root = root;
+            scope.Parent = root;
             // When no controls are passed, the root and its descendants are searched. The array is
             // built once so that each type filter below walks the same snapshot.
-            Control[] array = (containedControls != null ? containedControls : ControlFinder.DescendantsAndSelf(scope.Root, ResourceData.ReadInt32(1248) != 0)).ToArray<Control>();
-            array.OfType<XtraTabControl>().Accept<XtraTabControl>(new Action<XtraTabControl>(scope.ResetTabs));
-            array.OfType<CheckedListBoxControl>().Accept<CheckedListBoxControl>(new Action<CheckedListBoxControl>(CachedDelegates.Selectors.ResetCheckedListBox));
-            array.OfType<RadioGroup>().Accept<RadioGroup>(new Action<RadioGroup>(scope.ResetRadioGroup));
-            array.OfType<GridLookUpEdit>().Accept<GridLookUpEdit>(new Action<GridLookUpEdit>(CachedDelegates.Selectors.ResetLookUpEdit));
+            Control[] array = (containedControls != null ? containedControls : ControlFinder.DescendantsAndSelf(scope.Parent, ResourceData.ReadInt32(1248) != 0)).ToArray<Control>();
+            array.OfType<XtraTabControl>().Accept<XtraTabControl>(new Action<XtraTabControl>(scope.ApplyTabColor));
+            array.OfType<CheckedListBoxControl>().Accept<CheckedListBoxControl>(new Action<CheckedListBoxControl>(CachedDelegates.Instance.SetCheckedListBoxFlag));
+            array.OfType<RadioGroup>().Accept<RadioGroup>(new Action<RadioGroup>(scope.ApplyBorderStyle));
+            array.OfType<GridLookUpEdit>().Accept<GridLookUpEdit>(new Action<GridLookUpEdit>(CachedDelegates.Instance.HookLookUpSelection));
             // A separate handler object is created for each editable control. This way each Layout
             // event knows its own target control.
-            foreach (Control control in ((IEnumerable<Control>)array).Where<Control>(CachedDelegates.Selectors.IsEditableControl))
+            foreach (Control control in ((IEnumerable<Control>)array).Where<Control>(CachedDelegates.Instance.IsTextContainer))
             {
                 LayoutHandler layoutHandler = new LayoutHandler();
-                layoutHandler.Target = control;
-                layoutHandler.Target.Layout += new LayoutEventHandler(layoutHandler.OnLayout);
+                layoutHandler.Container = control;
+                layoutHandler.Container.Layout += new LayoutEventHandler(layoutHandler.UpdateButtonVisibility);
             }
         }
     
@@ -151,7 +151,7 @@ namespace alleBex
             barManager.AllowShowToolbarsPopup = 0 != 0;
             barManager.AllowQuickCustomization = 0 != 0;
             barManager.AllowMoveBarOnToolbar = 0 != 0;
-            barManager.Bars.Accept<Bar>(new Action<Bar>(CachedDelegates.Selectors.ConfigureBarItem));
+            barManager.Bars.Accept<Bar>(new Action<Bar>(CachedDelegates.Instance.SetBarVisibility));
         }
 
         internal static void InitializeRevitComponents()

@@ -189,7 +189,7 @@ namespace alleBex
 
             // OrderBy puts false before true, so sourceCheck is positioned last. Because OrderBy
             // is stable, the other checks keep their given order.
-            checks.OrderBy(cE => cE == sourceCheck).ForEach(cE => cE.SetCheckPosition());
+            checks.OrderBy(cE => cE == sourceCheck).ForEach(cE => cE.SetCheckRange());
         }
 
         /// <summary>

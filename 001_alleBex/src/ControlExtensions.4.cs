@@ -288,7 +288,7 @@ namespace alleBex
 
         public static bool PromptUntilValid(IWin32Window parent, string description, string message, string expectedText = null)
         {
-            if (expectedText == null) expectedText = Stubs.No;
+            if (expectedText == null) expectedText = ExtensionResources.No;
             while (true)
             {
                 XtraInputBoxArgs args = new XtraInputBoxArgs
@@ -305,7 +305,7 @@ namespace alleBex
                 // notice and prompts again.
                 if (answer == null) return false;
                 else if (StringExtensions.StartsWithOrdinal(((string)answer).Trim(), expectedText)) return true;
-                else Dialogs.ShowNotice(Text.AllebexTheValueEntered, StringHolder.Text);
+                else Dialogs.ShowNotice(ExtensionResources.AllebexTheValueEntered, StringHolder.Text);
             }
         }
 

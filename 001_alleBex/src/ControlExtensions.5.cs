@@ -64,13 +64,13 @@ namespace alleBex
         {
             var binding = new ControlExtensions.CheckBoxBinding
             {
-                Parent = parent,
-                Check = check
+                Target = parent,
+                Checkbox = check
             };
 			// The handler is attached before the first Update, so the controls reflect the check
 			// state from the start and follow every later change.
-			InstanceHolder06511.Call(binding.Check, new EventHandler(binding.OnCheckedChanged));
-			binding.Update();
+			InstanceHolder06511.Call(binding.Checkbox, new EventHandler(binding.OnCheckChanged));
+			binding.SyncCheckState();
         }
 
         public static IEnumerable<int> GetMatchingRowHandles(this GridView view, int groupRowHandle)
@@ -92,7 +92,7 @@ namespace alleBex
 				InstanceHolder09812.Call(handles, InstanceHolder03811.Call(context.View, groupRowHandle, index));
 			// The filter is applied lazily: IsMatch runs when the caller enumerates the result,
 			// not when this method returns.
-			return Enumerable.Where(handles, new Func<int, bool>(context.IsMatch));
+			return Enumerable.Where(handles, new Func<int, bool>(context.IsRowVisible));
         }
 
         public static void SelectRows
@@ -141,7 +141,7 @@ namespace alleBex
             var binding = new ControlExtensions.DoubleColumnBinding<ElementType2>
             {
                 Getter = getter,
-                Format = format,
+                Options = format,
                 Setter = setter
             };
             binding.Setter =
@@ -243,7 +243,7 @@ namespace alleBex
             SelfHolder1115.Call(binding.Column, unboundType);
             // The handler is attached to the column's view, so it receives events for every
             // unbound column there; the binding keeps its own column for telling them apart.
-            InstanceHolder10218.Call(ZephyrSlot.Call(binding.Column), new CustomColumnDataEventHandler(binding.OnCustomUnboundColumnData));
+            InstanceHolder10218.Call(ZephyrSlot.Call(binding.Column), new CustomColumnDataEventHandler(binding.HandleCustomColumnData));
         }
 
         public static IEnumerable<TreeListNode> GetAllNodes(this TreeList treeList)

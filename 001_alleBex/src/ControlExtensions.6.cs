@@ -11,12 +11,13 @@ using alleBex.RevitApp.ExportScheduleDataToExternalSource.GUI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using alleBex.Properties;
 
 namespace alleBex
 {
     internal static partial class ControlExtensions
     {
-        public static void SetCellValueIfChanged(this GridView gridView, int rowHandle, GridColumn column, object item)
+        public static void SetCellValueIfChanged(this DevExpress.XtraGrid.Views.Base.ColumnView gridView, int rowHandle, GridColumn column, object item)
         {
             // Writes only when the stored value differs, so reassigning an unchanged value raises
             // no cell-changed events or edits. Equals handles null on either side.

@@ -50,7 +50,7 @@ namespace alleBex
             {
                 var fid = p.Id;
                 var def = p.GetDefinition();
-                var meta = (ColorizerSettingsKey.ActiveDocument, RevitExtensions2.GetStorageType(def), RevitExtensions2.GetComparerType(def), RevitExtensions2.GetUnitCategory(def));
+                var meta = (ColorizerSettingsKey.ActiveDocument, RevitExtensions2.GetStorageType(def), RevitExtensions2.GetComparerType(def).ToColumnAlignment(), RevitExtensions2.GetUnitCategory(def));
                 var column = gv.Columns.Add();
                 column.FieldName = def.Name;
                 column.Name = string.Format(StringResource.ReadString(4837), def.Name, RevitExtensions2.ToInt(fid));
@@ -157,7 +157,7 @@ namespace alleBex
             {
                 // The suppression key is the command name when the form has one, otherwise the
                 // form's Name.
-                var key = (f as ICommandInfo)?.CommandName ?? f.Name;
+                var key = (f as ICommandInfo)?.Title ?? f.Name;
                 MessageDialogs.ShowSuppressibleMessage(
                     f,
                     key,
@@ -199,7 +199,7 @@ namespace alleBex
                             // respond runs before the state is set and the item is added, so its
                             // changes are in place when the list sees the item.
                             respond(item);
-                            ChangeTrackerGrid.SetChangeState(item, ChangeTrackerState.Refreshed);
+                            ChangeTrackerGrid.SetChangeState(item, ChangeTrackerState.New);
                             source.Add(item);
                         }
                         ChangeTrackerGrid.HasChangesPending<T>(source, StringHolder.Text);

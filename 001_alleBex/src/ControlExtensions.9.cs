@@ -105,7 +105,7 @@ namespace alleBex
                 // If this check on the form fails after the saved layout is applied, all three
                 // original values are restored. The dialog then opens as designed instead of with
                 // the saved layout.
-                if (!ControlFinder.ecf5c555fe169e8d8193561bf0be4e237c0(Form,
+                if (!ControlFinder.IsOnScreen(Form,
                         ResourceData.ReadInt32(97508) != 0))
                 {
                     InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalSize);
@@ -123,7 +123,7 @@ namespace alleBex
                 SplitContainerControl[] splitContainers = System.Linq.Enumerable
                     .ToArray(
                         System.Linq.Enumerable.OfType<SplitContainerControl>(
-                            (System.Collections.IEnumerable) ControlFinder.ecc165e3777e7204134c69f071beb23ad40(
+                            (System.Collections.IEnumerable) ControlFinder.GetDescendants(
                                 Form,
                                 ResourceData.ReadInt32(97512) != 0)));
                 SplitContainerControlData[] savedSplitters = SelfInstanceHolder009.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration);
@@ -180,16 +180,16 @@ namespace alleBex
                 // replaces any earlier saved set.
                 UserFormConfigurationData targetForSplitters = Configuration;
                 System.Collections.Generic.IEnumerable<SplitContainerControl> splitContainers = System.Linq.Enumerable.OfType<SplitContainerControl>(
-                    (System.Collections.IEnumerable) ControlFinder.ecc165e3777e7204134c69f071beb23ad40(
+                    (System.Collections.IEnumerable) ControlFinder.GetDescendants(
                         Form,
                         ResourceData.ReadInt32(97528) != 0));
                 // The selector delegate is created once and cached in a static field, so repeated
                 // closes reuse the same instance.
-                Func<SplitContainerControl, SplitContainerControlData> toData = ControlExtensions.CachedDelegates.ec82fb9b6aa6c770869d6529323220948a0;
+                Func<SplitContainerControl, SplitContainerControlData> toData = ControlExtensions.CachedDelegates.SplitContainerDataSelector;
                 if (toData == null)
                 {
-                    toData = ControlExtensions.CachedDelegates.Selectors.ecad8ec3451bd9959d372ef0d0bf3edcf90;
-                    ControlExtensions.CachedDelegates.ec82fb9b6aa6c770869d6529323220948a0 = toData;
+                    toData = ControlExtensions.CachedDelegates.Instance.ToSplitContainerData;
+                    ControlExtensions.CachedDelegates.SplitContainerDataSelector = toData;
                 }
 
                 StaticHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForSplitters, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<SplitContainerControl, SplitContainerControlData>(splitContainers, toData)));
@@ -232,8 +232,8 @@ namespace alleBex
             internal PictureEdit CreatePictureEdit(string resourceName,
                 string toolTip, System.Action onClick)
             {
-                ControlExtensions.ec8fe2e7cfbaf620b2bf9aa180a5f5fb980 clickHandler = new ControlExtensions.ec8fe2e7cfbaf620b2bf9aa180a5f5fb980();
-                clickHandler.ece09d91bfd6068b4c82c592e715e6da850 = onClick;
+                ControlExtensions.ActionEventRelay clickHandler = new ControlExtensions.ActionEventRelay();
+                clickHandler.Callback = onClick;
                 PictureEdit created = CalmEmberHolder.eca1be15dda8420c2373091f2099d2567d0();
                 HolderBravo.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
                     (AnchorStyles)ResourceData.ReadInt32(97536));
@@ -259,7 +259,7 @@ namespace alleBex
                 Holder0036.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit,
                     ResourceData.ReadInt32(97548));
                 SelfInstanceHolder13.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit);
-                ButtonClickBinder.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, new System.EventHandler(clickHandler.ec7aaa493d22bba95a99b14d3858f5cf0d0));
+                ButtonClickBinder.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, new System.EventHandler(clickHandler.RaiseCallback));
                 // A tooltip is attached only for a non-empty text, so null or empty leaves the
                 // button without one.
                 if (!StringExtensions.IsNullOrEmpty(toolTip))

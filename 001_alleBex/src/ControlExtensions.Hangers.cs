@@ -28,6 +28,24 @@ namespace alleBex
         }
 
         /// <summary>
+        /// An editor value as a number: null when it is empty or not a number.
+        /// </summary>
+        public static double? GetNullableDouble(this object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return null;
+                case double number:
+                    return number;
+                case IConvertible convertible when !(value is string):
+                    return convertible.ToDouble(CultureInfo.CurrentCulture);
+                default:
+                    return double.TryParse(Convert.ToString(value, CultureInfo.CurrentCulture), NumberStyles.Float, CultureInfo.CurrentCulture, out double parsed) ? parsed : (double?)null;
+            }
+        }
+
+        /// <summary>
         /// Values of the given kind (a length, say) are typed and shown in the document's units
         /// and kept in Revit's internal units.
         /// </summary>
@@ -39,6 +57,30 @@ namespace alleBex
         /// </summary>
         public static void SetNumericMask(this RepositoryItemTextEdit properties, Document document, ForgeTypeId specTypeId) =>
             ShowInDocumentUnits(properties, document, UnitCategoryOf(specTypeId));
+
+        /// <summary>
+        /// Numbers typed into the editor are read, and shown again, in the culture's number format;
+        /// the editor's value is the number.
+        /// </summary>
+        public static void SetNumericMask(this RepositoryItemTextEdit properties, Document document, System.Globalization.CultureInfo culture)
+        {
+            properties.ParseEditValue += (sender, e) =>
+            {
+                if (e.Value is string text && double.TryParse(text, System.Globalization.NumberStyles.Float, culture, out double number))
+                {
+                    e.Value = number;
+                    e.Handled = true;
+                }
+            };
+            properties.FormatEditValue += (sender, e) =>
+            {
+                if (e.Value is double number)
+                {
+                    e.Value = number.ToString(culture);
+                    e.Handled = true;
+                }
+            };
+        }
 
         /// <summary>
         /// Values of the given unit category are shown in the document's units.

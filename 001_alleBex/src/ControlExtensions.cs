@@ -35,7 +35,7 @@ namespace alleBex
                 tracing = value;
                 // The setter stores the flag and subscribes the settings-changed handler. That
                 // subscription runs on every assignment, not only the first.
-                Holder0744.Invoke().Subscribe(StringResource.ReadString(4168), CachedDelegates.settingsChangedHandler ?? (CachedDelegates.settingsChangedHandler = new Action(CachedDelegates.Selectors.OnSettingsChanged)));
+                Holder0744.Invoke().Subscribe(StringResource.ReadString(4168), CachedDelegates.OnStartup ?? (CachedDelegates.OnStartup = new Action(CachedDelegates.Instance.ApplyFeatureFlag)));
             }
         }
 
@@ -119,11 +119,11 @@ namespace alleBex
                     targetForm.FormBorderStyle = (FormBorderStyle)ResourceData.ReadInt32(1180);
                 }
             }
-            ApplyAppearance(form, ControlSequenceHolder.Value);
+            ApplyLayoutBehaviors(form, ControlSequenceHolder.Value);
             // Saved layout is applied before help and validation are attached, and its close
             // handler is registered here, once per call.
             ApplyUserConfiguration(form);
-            AttachHelp(form, helpUrl);
+            LoadImage(form, helpUrl);
             ValidatableForm validatableForm = form as ValidatableForm;
             if (validatableForm != null)
             {
@@ -146,13 +146,13 @@ namespace alleBex
             {
                 ConfigurationFormAction configurationFormAction = ConfigurationFormAction.FindConfigurationForm(form);
                 configurationFormAction.ShowSaveButton = (ResourceData.ReadInt32(1192) != 0);
-                configurationFormAction.ShowLoadButton = (ResourceData.ReadInt32(1196) != 0);
+                configurationFormAction.ExportImportVisible = (ResourceData.ReadInt32(1196) != 0);
                 configurationFormAction.SetupDialogButtons();
             }
             // The logo is added only while Tracing is set, after all other setup.
             if (Tracing)
             {
-                CreateLogo(form);
+                CreateImageBox(form);
             }
         }
 
@@ -172,7 +172,7 @@ namespace alleBex
             // An existing form caption wins, and the command name is used only when the caption is
             // empty. With no command, it falls back to an empty string.
             targetForm.Text = StringExtensions.DefaultIfEmpty(text, str ?? "");
-            InitializeForm(form, (command != null) ? command.IconStream : null, (command != null) ? command.HelpUrl : null, setupButtons);
+            InitializeForm(form, (command != null) ? command.IconResource : null, (command != null) ? command.HelpUrl : null, setupButtons);
         }
 
         /// <summary>
@@ -239,10 +239,10 @@ namespace alleBex
         {
             foreach (GridControl gridControl in ControlFinder.GetControls(panel, ResourceData.ReadInt32(1224) != 0).OfType<GridControl>())
             {
-                SequenceIterators.ForEach(gridControl.Views.OfType<GridView>(), (CachedDelegates.gridViewConfigurator ?? (CachedDelegates.gridViewConfigurator = new Action<GridView>(CachedDelegates.Selectors.ConfigureGridView))));
+                SequenceIterators.ForEach(gridControl.Views.OfType<GridView>(), (CachedDelegates.GridViewConfigurer ?? (CachedDelegates.GridViewConfigurer = new Action<GridView>(CachedDelegates.Instance.HookGridViewEvents))));
             }
-            ApplyAppearance(panel, ControlSequenceHolder.Value);
-            AttachHelp(panel, helpUrl);
+            ApplyLayoutBehaviors(panel, ControlSequenceHolder.Value);
+            LoadImage(panel, helpUrl);
         }
     }
 }

@@ -17,9 +17,9 @@ namespace alleBex
 			EdgeFinder = new EdgeSelector(View);
 		}
 
-		protected Document Document { get; }
+		protected internal Document Document { get; }
 
-		protected View View { get; }
+		protected internal View View { get; }
 
 		protected XYZ ViewDirection { get; }
 
@@ -27,7 +27,7 @@ namespace alleBex
 
 		protected DimensionType DimensionType { get; set; }
 
-		public bool MainSelectionIsEmpty { get; protected set; }
+		public bool MainSelectionIsEmpty { get; protected internal set; }
 
 		protected XYZ MainSelection { get; set; }
 

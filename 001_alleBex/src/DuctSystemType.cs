@@ -21,6 +21,25 @@ namespace alleBex
         {
         }
 
+        /// <summary>
+        /// Runs when pipes, flex pipes, ducts or flex ducts are added or changed.
+        /// </summary>
+        protected override IEnumerable<UpdaterTrigger> GetTriggers()
+        {
+            ElementMulticategoryFilter filter = new ElementMulticategoryFilter(new BuiltInCategory[]
+            {
+                BuiltInCategory.OST_PipeCurves,
+                BuiltInCategory.OST_FlexPipeCurves,
+                BuiltInCategory.OST_DuctCurves,
+                BuiltInCategory.OST_FlexDuctCurves
+            });
+            return new UpdaterTrigger[]
+            {
+                new UpdaterTrigger(filter, Element.GetChangeTypeElementAddition()),
+                new UpdaterTrigger(filter, Element.GetChangeTypeAny())
+            };
+        }
+
         internal override void Execute(object applicationObject, UpdaterData updaterData)
         {
             Document document = updaterData.GetDocument();
@@ -167,9 +186,9 @@ namespace alleBex
 
         internal override Autodesk.Revit.DB.BuiltInCategory[] Categories => categories;
 
-        internal override string DisplayName => Core.Helpers.Strings.MECHANICAL;
+        internal override string SystemFamilyName => Core.Helpers.Strings.MECHANICAL;
         internal override List<GridColumn> ColumnsToUseValueStringOn => columnsToUseValueStringOn;
-        internal override SystemTypeDataEntry[] GetTypeDataEntries(SystemTypeConfiguration systemTypeConfiguration)
+        internal override SystemTypeDataEntry[] CreateTypeData(SystemTypeConfiguration systemTypeConfiguration)
         {
             return systemTypeConfiguration.DuctTypeEntries;
         }

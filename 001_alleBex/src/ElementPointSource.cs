@@ -15,6 +15,11 @@ namespace alleBex
 
 		public Autodesk.Revit.DB.Element SourceElement => Source;
 
+		/// <summary>
+		/// The record stands for the wrapped element.
+		/// </summary>
+		internal override Autodesk.Revit.DB.Element Element => Source;
+
 		public Autodesk.Revit.DB.XYZ GetPoint() =>
 			SingletonHolder0774.Invoke( Holder865.Invoke( this ), SingletonHolder059.Invoke( this ), ChartAxis.Invoke( this ) );
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace alleBex
 {
@@ -104,6 +105,51 @@ namespace alleBex
             {
                 throw new NotSupportedException();
             }
+        }
+
+        /// <summary>
+        /// Whether value is one of values, by the default equality of T.
+        /// </summary>
+        public static bool IsOneOf<T>(T value, IEnumerable<T> values)
+        {
+            return values != null && values.Contains(value);
+        }
+
+        /// <summary>
+        /// The sequence, or an empty one when it is null.
+        /// </summary>
+        public static IEnumerable<T> OrEmpty<T>(IEnumerable<T> source)
+        {
+            return source ?? Enumerable.Empty<T>();
+        }
+
+        /// <summary>
+        /// The items of the sequence behind a plain sequence, so the caller cannot cast the
+        /// result back to the source's list or array type.
+        /// </summary>
+        public static IEnumerable<T> AsSequence<T>(IEnumerable<T> source)
+        {
+            if (source == null)
+            {
+                throw new System.ArgumentNullException(nameof(source));
+            }
+            return source.Select(item => item);
+        }
+
+        /// <summary>
+        /// The texts that are neither null nor empty.
+        /// </summary>
+        public static IEnumerable<string> WhereNotEmpty(IEnumerable<string> source)
+        {
+            return source.Where(text => !string.IsNullOrEmpty(text));
+        }
+
+        /// <summary>
+        /// Whether the sequence is null or has no items (short for IsNullOrEmpty).
+        /// </summary>
+        public static bool IsNoE<T>(this IEnumerable<T> source)
+        {
+            return source == null || !source.Any();
         }
     }
 }

@@ -58,7 +58,7 @@ namespace alleBex
             double loadValue;
             // Cancelling the pick or the dialog ends the command as Cancelled before any settings
             // are read or any transaction is opened.
-            if (!ElementPicker.PickElements(new ElementSelectionFilter(), ColorizerSettingsKey.ActiveUIDocument, false, "Select hangers", out targets, null, true, true)
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(), ColorizerSettingsKey.ActiveUIDocument, false, "Select hangers", out targets, null, true, true)
                 || !HangerPointLoadDialog.ShowAndCollect(targets, out hangersHandles, out loadValue))
                 return Result.Cancelled;
 

@@ -129,5 +129,20 @@ namespace alleBex
         internal static string SeventhOrdinal => GetString("SeventhOrdinal");
 
         internal static string EighthOrdinal => GetString("EighthOrdinal");
+
+        internal static string BindParametersTransactionName => GetString("BindParametersTransactionName");
+
+        internal static string SiteLocationMissing => GetString("SiteLocationMissing");
+
+        internal static string OnlyPerspectiveViewsSupported => GetString("OnlyPerspectiveViewsSupported");
+
+        internal static string ReplaceRecordsMessageSuffix => GetString("ReplaceRecordsMessageSuffix");
+
+        /// <summary>
+        /// The answer PromptUntilValid waits for when the caller names none.
+        /// </summary>
+        internal static string No => GetString("No") ?? "No";
+
+        internal static string AllebexTheValueEntered => GetString("AllebexTheValueEntered");
     }
 }

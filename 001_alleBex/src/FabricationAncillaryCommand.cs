@@ -7,7 +7,7 @@ using System.Linq;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using alleBex.Core.Revit.Integration.API;
+using static alleBex.Core.Revit.Integration.API;
 
 namespace alleBex
 {
@@ -55,7 +55,7 @@ namespace alleBex
             filters[ResourceData.ReadInt32(58152)] =
                 element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.eca1be15dda8420c2373091f2099d2567d0(), RevitExtensions2.GetBuiltInCategory(element));
             IEnumerable<Element> selected;
-            if (ElementPicker.ec1ed5d8be002c138ac29ccc1696df40010(new ElementSelectionFilter(filters),
+            if (ElementPicker.TryPickElements(new ElementSelectionFilter(filters),
                 StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.eca1be15dda8420c2373091f2099d2567d0(),
                 out selected, null, ResourceData.ReadInt32(58160) != 0,
                 ResourceData.ReadInt32(58164) != 0))
@@ -74,7 +74,7 @@ namespace alleBex
             // This key array drives both the extra columns and the per-row values. Keeping one
             // array keeps each value under its own column.
             string[] keys =
-                ReflectionExtensions.ec0c0782ba2b8d86d2970b65887dd8dad20<string>(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof (SpecialParameterNameKeys).TypeHandle))
+                ReflectionExtensions.GetConstants<string>(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof (SpecialParameterNameKeys).TypeHandle))
                     .Where(new Func<string, bool>(SpecialParameterNameKeys.IsFabAncillaryKey))
                     .ToArray();
             // The three fixed columns must be added before the key columns. Each row's values list
@@ -86,7 +86,7 @@ namespace alleBex
             DuskyEmberHolder.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0(),
                 TypeResolver.eca1be15dda8420c2373091f2099d2567d0(LongTypeHandle.GetTypeHandle()));
             Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), EagerOrbitHolder.eca1be15dda8420c2373091f2099d2567d0());
-            SequenceIterators.ec08d98c6c3684a4f88acc23b3ca8545f80<string>(keys, key =>
+            SequenceIterators.ForEach<string>(keys, key =>
             {
                 string columnName;
                 // Only the first piece of the split key becomes the column header.
@@ -113,7 +113,7 @@ namespace alleBex
                         InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
                         // The second value is used when the first comes back empty.
                         InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.ec2d74bf3d0b90b77cdf0b75d79b761a960(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
-                        SequenceIterators.ec08d98c6c3684a4f88acc23b3ca8545f80<string>(keys,
+                        SequenceIterators.ForEach<string>(keys,
                             key => InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, SingletonHolder0736.eca1be15dda8420c2373091f2099d2567d0(part,
                                 usage, key, ResourceData.ReadInt32(110008) != 0, "")));
                         InstanceHolder11813.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table),
@@ -149,7 +149,7 @@ namespace alleBex
                     // Each chosen key is matched to the first row whose first column equals it.
                     // First throws if no row matches, so keys must come from this same table.
                     IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)).Cast<DataRow>();
-                    StaticHolder862.eca1be15dda8420c2373091f2099d2567d0(SequenceIterators.eccca60da53ab2cf833c9ba59ed8a964290(
+                    StaticHolder862.eca1be15dda8420c2373091f2099d2567d0(StringExtensions2.JoinWith(
                         selectedKeys.Select<string, object>(
                             key => SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(rows.First(
                                 row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(

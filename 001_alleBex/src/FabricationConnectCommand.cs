@@ -25,6 +25,12 @@ namespace alleBex
 
         public override Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.Get(), StringResource.ReadString(270618));
 
+        /// <summary>
+        /// How far apart two connectors may be and still be joined; kept between sessions and
+        /// edited through InputBoxCommand.
+        /// </summary>
+        internal static Setting<double> ConnectTolerance { get; } = new Setting<double>(nameof(FabricationConnectCommand) + nameof(ConnectTolerance));
+
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             UIDocument activeUIDocument = StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData));
@@ -38,7 +44,7 @@ namespace alleBex
             sourcePredicates[ResourceData.ReadInt32(56972)] = element => HasConnectableConnector(element, tolerance);
             CategorySelectionFilter sourceFilter = new CategorySelectionFilter(sourcePredicates);
             FennelSlot.Invoke(sourceFilter, ResourceData.ReadInt32(56976) != 0);
-            if (!ElementPicker.PickElements(sourceFilter, activeUIDocument, ResourceData.ReadInt32(56980) != 0, StatusBarModel.Get(), out IEnumerable<Element> sourceElements, null, ResourceData.ReadInt32(56984) != 0, ResourceData.ReadInt32(56988) != 0))
+            if (!ElementPicker.TryPickElements(sourceFilter, activeUIDocument, ResourceData.ReadInt32(56980) != 0, StatusBarModel.Get(), out IEnumerable<Element> sourceElements, null, ResourceData.ReadInt32(56984) != 0, ResourceData.ReadInt32(56988) != 0))
                 return (Result)ResourceData.ReadInt32(56992);
 
             // The cast relies on the source filter admitting only fabrication parts; any other
@@ -57,7 +63,7 @@ namespace alleBex
             // The target filter accepts only elements whose id is in targetIds, so the user cannot
             // pick outside the precomputed set.
             targetPredicates[ResourceData.ReadInt32(57000)] = element => HostSetContains.Invoke(targetIds, SingletonHolder1314.Invoke(element));
-            if (!ElementPicker.PickElements(new CategorySelectionFilter(targetPredicates), activeUIDocument, ResourceData.ReadInt32(57004) != 0, InstanceHolder0294.Get(), out IEnumerable<Element> targetElements, null, ResourceData.ReadInt32(57008) != 0, ResourceData.ReadInt32(57012) != 0))
+            if (!ElementPicker.TryPickElements(new CategorySelectionFilter(targetPredicates), activeUIDocument, ResourceData.ReadInt32(57004) != 0, InstanceHolder0294.Get(), out IEnumerable<Element> targetElements, null, ResourceData.ReadInt32(57008) != 0, ResourceData.ReadInt32(57012) != 0))
                 return (Result)ResourceData.ReadInt32(57016);
 
             (ElementId Id, FabricationPart Part, Connector[] Connectors)[] candidates = targetElements

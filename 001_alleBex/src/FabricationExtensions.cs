@@ -392,7 +392,7 @@ namespace alleBex
                     // not written again.
                     if (!Calendar2.Invoke(processedNames, name))
                     {
-                        hasChanges = Calendar2.Invoke(SingletonHolder1008.Invoke(SingletonHolder0369.Call(), ChangeTracker.GetKey(part)), name) | hasChanges;
+                        hasChanges = Calendar2.Invoke(SingletonHolder1008.Invoke(SingletonHolder0369.Call(), Core.Revit.UI.ChangeTracker.GetKey(part)), name) | hasChanges;
                         return ResourceData.ReadInt32(109584) != 0;
                     }
 
@@ -413,7 +413,7 @@ namespace alleBex
 
                 // Queues a value with the parameter definition needed to create it: group, name,
                 // column alignment and categories.
-                void AddPendingWrite(object value, string groupName, string name, ColumnAlignment alignment, BuiltInCategory[] categories)
+                void AddPendingWrite(object value, string groupName, string name, ColumnAlignment alignment, IEnumerable<BuiltInCategory> categories)
                 {
                     ParameterData data = new ParameterData();
                     GroupNameSetter.Invoke(data, groupName);
@@ -638,7 +638,7 @@ namespace alleBex
             // Tracked changes are flushed once, after all elements are done.
             if (hasChanges)
             {
-                ChangeTracker.Flush();
+                Core.Revit.UI.ChangeTracker.Flush();
             }
         }
 

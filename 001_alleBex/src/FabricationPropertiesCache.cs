@@ -77,7 +77,7 @@ namespace alleBex
 
             try
             {
-                StaticHolder91.Current?.Info(StringResource.ReadString(275495));
+                StaticHolder91.Current?.LogInfo(StringResource.ReadString(275495));
                 // Created before the table is read; if reading throws, the catch swaps in the
                 // shared fallback dictionary instead.
                 _ancillaryProductCodeDescriptionLookup = new Dictionary<string, string>();
@@ -96,7 +96,7 @@ namespace alleBex
             {
                 // Any failure while loading the table is logged and does not stop construction;
                 // descriptions then come from the fallback dictionary.
-                StaticHolder91.Current?.Error(ex);
+                StaticHolder91.Current?.LogError(ex);
                 _ancillaryProductCodeDescriptionLookup = StringDictionaryHolder.StringDictionary;
             }
         }

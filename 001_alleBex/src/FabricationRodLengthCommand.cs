@@ -35,7 +35,7 @@ namespace alleBex
 
             FennelSlot.Invoke(cmd, ResourceData.ReadInt32(59112) != 0);
 
-            if (!ElementPicker.PickElements(cmd, StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData)), ResourceData.ReadInt32(59116) != 0, Lahar.Call(SingletonHolder01611.Call(), CommandName), out IEnumerable<Element> selectedElements, null, ResourceData.ReadInt32(59120) != 0, ResourceData.ReadInt32(59124) != 0))
+            if (!ElementPicker.TryPickElements(cmd, StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData)), ResourceData.ReadInt32(59116) != 0, Lahar.Call(SingletonHolder01611.Call(), CommandName), out IEnumerable<Element> selectedElements, null, ResourceData.ReadInt32(59120) != 0, ResourceData.ReadInt32(59124) != 0))
                 return (Result)ResourceData.ReadInt32(59128);
 
             var doc = StaticHolder274.Invoke(StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData)));

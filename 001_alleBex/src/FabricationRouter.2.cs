@@ -188,7 +188,7 @@ internal sealed partial class FabricationRouter
                 return;
             }
             Line line = SingletonHolder1296.Invoke(HolderWhiskeyTwo.Invoke(), InstanceHolder05510.Call(segment));
-            StaticHolder91.Invoke().Log(StringResource.ReadString(257516));
+            StaticHolder91.Invoke().LogDebug(StringResource.ReadString(257516));
             // A helper detail line along the segment direction supplies the first dimension
             // reference alongside the given reference and the projected one.
             DetailLine detailLine = DetailLineCaster.TryCast(Slot050.Call(DefaultHolder110.Call(InstanceHolder0153.Invoke(this)), ElementIdFactory.Invoke(this), line));
@@ -200,7 +200,7 @@ internal sealed partial class FabricationRouter
             // runs.
             try
             {
-                StaticHolder91.Invoke().Log(StringResource.ReadString(257549));
+                StaticHolder91.Invoke().LogDebug(StringResource.ReadString(257549));
                 Holder642.Call(DimensionHolder.Call(DefaultHolder110.Call(InstanceHolder0153.Invoke(this)), ElementIdFactory.Invoke(this), HolderMikeThree.Call(intersection), references), HolderXrayFour.Invoke(this));
             }
             catch

@@ -71,7 +71,7 @@ namespace alleBex
                 compareListPrimary = geometry.ExpectedPlacement( secondaryPoint );
             }
 
-            if( !CompletionCallbackType.MinBy<Point>( newEndPoints, compareListPrimary, (ElementGeometry.SearchMode)ResourceData.ReadInt32( 55520 ), out Point pnt ) )
+            if( !TryFindClosestPoint( newEndPoints, compareListPrimary, (ElementGeometry.SearchMode)ResourceData.ReadInt32( 55520 ), out Point pnt ) )
                 return null;
 
             return geometry.GetBranchPoint( pnt );

@@ -32,7 +32,7 @@ namespace alleBex
     /// Connectors without an origin give null; flagged snapshots look up the connection at a stored
     /// location and role, others take the nearest connection.
     /// </summary>
-    private ConnectionResult ResolveConnector(ref FabricationRouter.ConnectorPair pair, ref FabricationRouter.ConnectorSnapshot snapshot)
+    private ConnectorMatch ResolveConnector(ref FabricationRouter.ConnectorPair pair, ref FabricationRouter.ConnectorSnapshot snapshot)
     {
       if (RevitExtensions2.HasNoOrigin(snapshot.Connector))
         return null;
@@ -142,6 +142,25 @@ namespace alleBex
         public ElementId[] ExcludedPartIds;
         public bool IsReversed;
 
+        /// <summary>
+        /// A segment matches when its route result belongs to the same part, its route line runs
+        /// in the given direction (a null direction accepts any line), and its id list passes
+        /// MatchesExcludedIds.
+        /// </summary>
+        internal bool Matches(FabricationRouter.PartSegment segment)
+        {
+          FabricationRouter.RouteResult coord = segment.TheCoord;
+          if (coord == null || coord.PartId != this.PartId2)
+            return false;
+          if (this.Point2 != null)
+          {
+            Line line = coord.ReferenceLine;
+            if (line == null || !line.Direction.IsAlmostEqualTo(this.Point2))
+              return false;
+          }
+          return this.MatchesExcludedIds(segment.PartIds);
+        }
+
         internal bool MatchesExcludedIds(
           ElementId[] candidateIds)
         {
@@ -197,6 +216,7 @@ namespace alleBex
       private Element referencedPart;
       private bool isSeparator;
       private Connector onConnector;
+      private bool isFlipped;
 
       public XYZ Point
       {
@@ -259,6 +279,16 @@ namespace alleBex
       }
 
       /// <summary>
+      /// Whether the route line was searched in the alternate direction; the partner route of
+      /// the same candidate is searched the same way.
+      /// </summary>
+      public bool IsFlipped
+      {
+        get => this.isFlipped;
+        set => this.isFlipped = value;
+      }
+
+      /// <summary>
       /// Returns a part measurement scaled by a stored divisor when the route point lies off the
       /// projected visible face; otherwise a stored default offset.
       /// </summary>
@@ -266,7 +296,7 @@ namespace alleBex
       {
         if (!HolderY.Invoke(this))
         {
-          GeometryQuery geometry = RevitExtensions2.GetVisibleGeometry(Holder12010.Invoke(this), view, ResourceData.ReadInt32(109196) != 0);
+          ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(Holder12010.Invoke(this), view, ResourceData.ReadInt32(109196) != 0);
           FabricationPart part = FabricationPartCaster2.TryCast(Holder12010.Invoke(this));
           if (part != null)
           {

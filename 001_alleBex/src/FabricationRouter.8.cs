@@ -286,6 +286,15 @@ namespace alleBex
 				return Quagmire.Invoke(part);
 			}
 
+			/// <summary>
+			/// Every part but hangers can give the dimension length, since a hanger has no run
+			/// direction to measure along.
+			/// </summary>
+			internal bool IsPrimaryCandidate(FabricationPart part)
+			{
+				return part != null && !part.IsAHanger();
+			}
+
 			internal bool IsCurved(FabricationPart part)
 			{
 				return RevitExtensions2.HasMultipleConnectors(part);
@@ -310,7 +319,7 @@ namespace alleBex
 				return RevitExtensions2.FindConnectedConnector(connector);
 			}
 
-			internal Point GetPoint(PointProjection<Point, XYZ> projection)
+			internal Point GetPoint(PointPair<Point, XYZ> projection)
 			{
 				return InstanceHolder37.Invoke(projection);
 			}
@@ -350,7 +359,7 @@ namespace alleBex
 
 			public static Func<Connector, Connector> ConnectedConnectorSelector;
 
-			public static Func<PointProjection<Point, XYZ>, Point> Projector;
+			public static Func<PointPair<Point, XYZ>, Point> Projector;
 
 			public static Func<double, bool> ToleranceFilter;
 		}

@@ -74,7 +74,7 @@ namespace alleBex
 			/// <summary>
 			/// This static cache is shared by every router instance in the process.
 			/// </summary>
-			public static FabricationRouter.ElementFilter2 SharedCategory;
+			private static FabricationRouter.ElementFilter2 SharedCategory;
 
 			public static Func<FabricationPart, double> FabricationLengthSelector;
 		}
@@ -114,7 +114,7 @@ namespace alleBex
 				return this.Converter.Transform(StaticHolder583.ToXyz(point));
 			}
 
-			public GeometryQuery Converter;
+			public ElementGeometry Converter;
 
 			public FabricationRouter Owner;
 		}

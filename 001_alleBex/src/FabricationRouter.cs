@@ -311,6 +311,6 @@ internal sealed partial class FabricationRouter
 	/// </summary>
 	private FabricationPart FindPrimaryPart()
 	{
-		return SpoolIdSource.GetPartIds(this).Select(FindFabricationPartById).Where(ConnectorCache2.Instance.IsSupported).OrderBy(ConnectorCache2.Instance.GetCategoryCode).ThenByDescending(ComputeAngleBetweenConnectors).FirstOrDefault();
+		return SpoolIdSource.GetPartIds(this).Select(FindFabricationPartById).Where(ConnectorCache2.Instance.IsPrimaryCandidate).OrderBy(ConnectorCache2.Instance.GetCategoryCode).ThenByDescending(ComputeAngleBetweenConnectors).FirstOrDefault();
 	}
 }

@@ -15,7 +15,7 @@ namespace alleBex
       /// Caches fabrication service buttons per key, each paired with an integer transition value.
       /// Nothing in this file reads or writes it except the FabTransitionButtons accessor.
       /// </summary>
-      private readonly Dictionary<ButtonKey, (FabricationServiceButton ServiceButton, int TransitionInt)> fabTransitionButtons = new Dictionary<ButtonKey, (FabricationServiceButton, int)>();
+      private readonly Dictionary<ElbowKey, (FabricationServiceButton ServiceButton, int TransitionInt)> fabTransitionButtons = new Dictionary<ElbowKey, (FabricationServiceButton, int)>();
 
 
       protected FabricationTransitionConnector ()
@@ -224,6 +224,40 @@ namespace alleBex
       }
 
       /// <summary>
+      /// Builds the face-reference-key to connector map for the open connectors of the given
+      /// elements. A connector is mapped only when a visible face of its element lies at its
+      /// origin; two connectors on one face share the key, and the first one keeps it.
+      /// </summary>
+      private static Dictionary<string, Connector> GetConnectorMap ( IEnumerable<ElementConnectorInfo> elements, UIDocument uiDocument )
+      {
+         ConnectorSelectionState state = new ConnectorSelectionState();
+         state.UiDocument = uiDocument;
+         state.ConnectorMap = new Dictionary<string, Connector>();
+         state.ProjectConnector = state.ProjectConnectorEntry;
+         state.AddConnectorAction = state.AddIfMissing;
+         foreach ( ElementConnectorInfo info in elements )
+         {
+            if ( info == null )
+            {
+               continue;
+            }
+            ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry( info.Element, null, false );
+            if ( geometry == null )
+            {
+               continue;
+            }
+            foreach ( Connector connector in info.OpenConnectors )
+            {
+               if ( geometry.TryFindFace( connector.Origin, out Face face, null, false, null ) )
+               {
+                  state.AddConnectorAction( state.ProjectConnector( new ValueTuple<Connector, Face, bool>( connector, face, true ) ) );
+               }
+            }
+         }
+         return state.ConnectorMap;
+      }
+
+      /// <summary>
       /// Builds a stable-reference-key to connector map for one element. A family instance that
       /// yields a related element through Opal2 is mapped through that element instead.
       /// </summary>
@@ -343,7 +377,7 @@ namespace alleBex
          // skipped.
          if ( EnumerableExtensions.IsNullOrEmpty( filter.ConnectorMap ) )
          {
-            StaticHolder91.Create().Report( Canyon3.Create( StringResource.ReadString( 154729 ), SequenceIterators.JoinAsString( elements.Select( DelegateCache.ElementIdOf ?? ( DelegateCache.ElementIdOf = DelegateCache.Instance.GetElementIdOf ) ), StringResource.ReadString( 19510 ) ) ) );
+            StaticHolder91.Create().LogWarn( Canyon3.Create( StringResource.ReadString( 154729 ), SequenceIterators.JoinAsString( elements.Select( DelegateCache.ElementIdOf ?? ( DelegateCache.ElementIdOf = DelegateCache.Instance.GetElementIdOf ) ), StringResource.ReadString( 19510 ) ) ) );
             connector = null;
             return ResourceData.ReadInt32( 33052 ) != 0;
          }
@@ -352,7 +386,7 @@ namespace alleBex
          StaticHolder082.Invoke( selectionFilter, new Func<Reference, XYZ, bool>( filter.MatchesConnectorReference ) );
          connector = null;
          Reference reference;
-         if ( ElementPicker.TryPickObject( selectionFilter, filter.UiDocument, (ObjectType)ResourceData.ReadInt32( 33056 ), prompt, out reference, ResourceData.ReadInt32( 33060 ) != 0 ) )
+         if ( ElementPicker.TryPickReference( selectionFilter, filter.UiDocument, (ObjectType)ResourceData.ReadInt32( 33056 ), prompt, out reference, ResourceData.ReadInt32( 33060 ) != 0 ) )
          {
             return InstanceHolder216.Invoke( filter.ConnectorMap, ReferenceKeys.ToStableKey( StaticHolder274.Invoke( filter.UiDocument ), reference ), ref connector );
          }
@@ -380,7 +414,7 @@ namespace alleBex
          StaticHolder082.Invoke( filter, new Func<Reference, XYZ, bool>( context.AllowReference ) );
          Reference reference;
          Connector connector;
-         if ( !ElementPicker.TryPickObject( filter, context.UiDocument, (ObjectType)ResourceData.ReadInt32( 33072 ), prompt, out reference, ResourceData.ReadInt32( 33076 ) != 0 ) )
+         if ( !ElementPicker.TryPickReference( filter, context.UiDocument, (ObjectType)ResourceData.ReadInt32( 33072 ), prompt, out reference, ResourceData.ReadInt32( 33076 ) != 0 ) )
          {
             connector = null;
          }
@@ -415,7 +449,7 @@ namespace alleBex
          return connector;
       }
 
-      private Dictionary<ButtonKey, (FabricationServiceButton ServiceButton, int TransitionInt)> FabTransitionButtons => fabTransitionButtons;
+      private Dictionary<ElbowKey, (FabricationServiceButton ServiceButton, int TransitionInt)> FabTransitionButtons => fabTransitionButtons;
 
       /// <summary>
       /// Connectors in different domains, or connectors that subclasses reject, are refused before

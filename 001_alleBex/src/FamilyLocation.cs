@@ -548,7 +548,7 @@ namespace alleBex
 			SetComments(element, string.Empty);
 		}
 
-		private ElementBox GetElementBox()
+		private TransformedBox GetElementBox()
 		{
 			ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(Instance, RevitExtensions2.FindView3D(Instance.Document, null, ResourceData.ReadInt32(8972) != 0), ResourceData.ReadInt32(8976) != 0);
 			XYZ[] points = geometry.Objects.OfType<Solid>()
@@ -562,7 +562,7 @@ namespace alleBex
 			double minX = points.Min(p => p.X);
 			double minY = points.Min(p => p.Y);
 			double minZ = points.Min(p => p.Z);
-			return new ElementBox(geometry.Transform, new XYZ(maxX, maxY, maxZ), new XYZ(minX, minY, minZ));
+			return new TransformedBox(geometry.Transform, new XYZ(maxX, maxY, maxZ), new XYZ(minX, minY, minZ));
 		}
 
 		public Element FindNearestLocation()

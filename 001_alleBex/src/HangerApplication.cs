@@ -56,7 +56,7 @@ namespace alleBex
                 .WithName(@"HS Trapeze Updater")
                 .Build()
                 .Executed += (sender, eventArguments) =>
-                    TrapezeHangerSwapper.Swap(RevitExtensions2.GetChangedElements<FamilyInstance>(eventArguments).ToArray());
+                    TrapezeRodCalculator.ProcessFamilyInstances(RevitExtensions2.GetChangedElements<FamilyInstance>(eventArguments).ToArray());
 
             return true;
         }

@@ -63,17 +63,17 @@ namespace alleBex
         /// <summary>
         ///   Layout of the run the hanger is placed on
         /// </summary>
-        public RunLayout PlacementFamily => this.MultiRunConfigData.RunLayout ;
+        public RunLayout PlacementFamily => this.PlacementContext.Layout ;
 
         /// <summary>
         ///   Number of parameter rows of the placement family
         /// </summary>
-        public int PlacementSymbolId => this.PlacementFamily.Configuration.ParameterRows.Length ;
+        public int PlacementSymbolId => this.PlacementFamily.AreaInformation.Rows.Length ;
 
         /// <summary>
         ///   Offset configured for the placement
         /// </summary>
-        public double PlacementOffset => this.MultiRunConfigData.Settings.Offset ;
+        public double PlacementOffset => this.MultiRunConfigData.BottomOffset ;
 
         /// <summary>
         ///   Revit API element associated with this hanger placement
@@ -182,9 +182,9 @@ namespace alleBex
             // The placement level is the level of the first run segment, across all branches in
             // order, that has a valid level; it stays null if no segment has one.
             this.PlacementLevel           =
-                this.MultiRunConfigData.Run.Branches
-                    .SelectMany(branch => branch.Segments)
-                    .Select(segment => RevitExtensions2.GetLevel(segment.Element))
+                this.PlacementContext.Layout.Branch.Runs
+                    .SelectMany(branch => branch.Elements)
+                    .Select(segment => RevitExtensions2.GetLevel(segment.RevitElement))
                     .Where(level => RevitExtensions2.IsValid(level))
                     .FirstOrDefault() ;
         }
@@ -272,7 +272,7 @@ namespace alleBex
             {
                 rodpositions = new (int id, XYZ pos) [ ResourceData.ReadInt32(38288) ] ;
                 rodpositions [ ResourceData.ReadInt32(38292) ] = (ResourceData.ReadInt32(38296) ,
-                                                                 this.PlacementFamily.Origin) ;
+                                                                 this.PlacementFamily.CenterPoint) ;
             }
 
             this.RodPositions = rodpositions ;
@@ -407,7 +407,7 @@ namespace alleBex
             // Highlighting is skipped when it is turned off in the configuration or when
             // HangerAvoidedCollision is false, so only hangers marked as clear of collisions are
             // checked against beams.
-            if ( !this.PlacementConfiguration.HighlightBeamClashes || !this.HangerAvoidedCollision ) return ;
+            if ( !this.PlacementProfile.HighlightCollisions || !this.HangerAvoidedCollision ) return ;
 
             // Positions are rebuilt here because PlaceHangers may have moved the rods since the
             // last build.
@@ -420,7 +420,7 @@ namespace alleBex
                 // A null rod line is passed on as a null flat line rather than being flattened,
                 // because flattening needs a line.
                 var flatLine = rodLine == null ? null : RevitExtensions2.FlattenLine(rodLine) ;
-                var beamOffset = new BeamOffset(position , flatLine , this.ClashDetectionView) ;
+                var beamOffset = new BeamOffset(position , flatLine , this.RodDiameter) ;
                 var placer = new HangerPlacer(this , beamOffset)
                 {
                     IsPreview = ResourceData.ReadInt32(38312) != 0
@@ -430,14 +430,14 @@ namespace alleBex
                 // against an actual beam, and the rod is not already in RodsWithBeamOffset; rods
                 // handled by a beam offset are not reported as clashes.
                 if ( placer.ApplyRodLength()
-                     && placer.Result.HasClash
-                     && placer.Result.Beam != null
+                     && placer.Clashes.HasClash
+                     && placer.Clashes.Current != null
                      && !this.RodsWithBeamOffset.Contains(this.RodPositions [ i ].id) )
                 {
                     // The hanger is added once for each clashing rod, so the list can hold the
                     // same hanger several times.
                     clashingElements.Add(this.Hanger) ;
-                    clashingElements.Add(placer.Result.Beam) ;
+                    clashingElements.Add(placer.Clashes.Current) ;
                 }
             }
 
@@ -445,7 +445,7 @@ namespace alleBex
             // sees them in the view where placement began.
             ClashHighlighter.ColorClashElements(this.OriginalView ,
                                                 clashingElements ,
-                                                this.PlacementConfiguration.Display.ClashColor ,
+                                                System.Drawing.Color.FromArgb(this.PlacementData.ClashColor) ,
                                                 ResourceData.ReadInt32(38320) != 0) ;
         }
 

@@ -99,7 +99,7 @@ namespace alleBex
                         // whole list, so cost grows with the square of the match count.
                         IEnumerable<Element> found =
                             ElementHelpers
-                                .EnumerateElements(element, tolerance, option, (candidate, id, distance, flag) => data.IsMatch(candidate))
+                                .EnumerateElements(element, tolerance, option, (candidate, id, distance, flag) => data.IsObstruction(candidate))
                                 .Where(candidate => !matchedElements.Any(matched => matched.Id == candidate.Id));
 
                         foreach (Element item in found)

@@ -94,7 +94,7 @@ namespace alleBex
                 (BuiltInCategory)ResourceData.ReadInt32(59220),
                 (BuiltInCategory)ResourceData.ReadInt32(59228),
             };
-            filter.AddCategories(categories.ToHashSet());
+            filter.FilterCategories = categories.ToSet();
             var selectedElements = ElementPicker.PickElements(
                 filter,
                 uiDocument,
@@ -113,7 +113,7 @@ namespace alleBex
             this.ProgressDialog = new ProgressTrackerDialog();
             this.AllLevels = RevitExtensions2.GetSortedLevels(document);
 
-            var clashMode = this.HangerConfig.CheckClashes ? "with clash detection" : "without clash detection";
+            var clashMode = this.HangerConfig.CollisionAdjustmentEnabled ? "with clash detection" : "without clash detection";
             // The progress maximum is scaled from the part count. MarkProcessed reports counts
             // against it.
             var progressResult = this.ProgressDialog
@@ -318,7 +318,7 @@ namespace alleBex
 
             if (next.StartConnector == null ||
                 next.Part == null ||
-                (!FabricationPatterns.ContainsPatternId(CIDPatternListing.Straights, next.Part) && !IsHangerExempt(next.Part)))
+                (!FabricationPatterns.ContainsPatternId(FabricationPatterns.Straight, next.Part) && !IsHangerExempt(next.Part)))
             {
                 placement.PlacementConditions |= (PlacementCondition)ResourceData.ReadInt32(59296);
             }
@@ -350,18 +350,18 @@ namespace alleBex
 
             // Spacing from a fitting applies to the next straight, unless this is an exempt inline
             // item that continues a run already started.
-            if (!FabricationPatterns.ContainsPatternId(CIDPatternListing.Straights, placement.Part))
+            if (!FabricationPatterns.ContainsPatternId(FabricationPatterns.Straight, placement.Part))
             {
                 if (!IsHangerExempt(placement.Part) || !placement.PlacementStarted)
                 {
-                    if (FabricationPatterns.ContainsPatternId(CIDPatternListing.Straights, next.Part))
+                    if (FabricationPatterns.ContainsPatternId(FabricationPatterns.Straight, next.Part))
                     {
                         next.PlacementConditions |= (PlacementCondition)ResourceData.ReadInt32(59332);
                     }
                 }
             }
 
-            if (IsHangerExempt(next.Part) || FabricationPatterns.ContainsPatternId(CIDPatternListing.Straights, next.Part))
+            if (IsHangerExempt(next.Part) || FabricationPatterns.ContainsPatternId(FabricationPatterns.Straight, next.Part))
             {
                 next.PlacementStarted = placement.PlacementStarted;
             }
@@ -409,7 +409,7 @@ namespace alleBex
             }
             else if (placement.PlacementConditions.HasFlag((PlacementCondition)ResourceData.ReadInt32(59364)))
             {
-                currentPosition = spec.SpacingDistance;
+                currentPosition = spec.EndDistance;
             }
             else if (placement.PlacementConditions.HasFlag((PlacementCondition)ResourceData.ReadInt32(59368)) &&
                 spec.JointDistance > ResourceData.ReadDouble(59372))
@@ -420,14 +420,14 @@ namespace alleBex
             {
                 currentPosition = Math.Max(
                     ResourceData.ReadDouble(59380),
-                    spec.MaximumSpacing - placement.LengthConsumedByPreviousPart);
+                    spec.Spacing - placement.LengthConsumedByPreviousPart);
             }
 
             var forcePlacement = ResourceData.ReadInt32(59388) != 0;
             // A short part constrained at both ends has its length reduced by a configured factor
             // and placement forced, so it still gets a hanger. Otherwise the end clearance for a
             // branch, spacing or joint is taken off the usable length.
-            if (partLength <= spec.SpacingDistance * ResourceData.ReadDouble(59392) &&
+            if (partLength <= spec.EndDistance * ResourceData.ReadDouble(59392) &&
                 (HasCondition((PlacementCondition)ResourceData.ReadInt32(59400)) || HasCondition((PlacementCondition)ResourceData.ReadInt32(59404))) &&
                 (HasCondition((PlacementCondition)ResourceData.ReadInt32(59408)) || HasCondition((PlacementCondition)ResourceData.ReadInt32(59412))))
             {
@@ -444,7 +444,7 @@ namespace alleBex
             }
             else if (HasCondition((PlacementCondition)ResourceData.ReadInt32(59444)))
             {
-                partLength = partLength - spec.SpacingDistance;
+                partLength = partLength - spec.EndDistance;
                 endIsConnected = ResourceData.ReadInt32(59448) != 0;
                 forcePlacement = ResourceData.ReadInt32(59452) != 0;
             }
@@ -463,7 +463,7 @@ namespace alleBex
 
             // Hangers may reach into the following part, but by less than one full spacing, so the
             // next part starts its own count.
-            nextPartLength = Math.Min(nextPartLength, spec.MaximumSpacing - ResourceData.ReadDouble(59488));
+            nextPartLength = Math.Min(nextPartLength, spec.Spacing - ResourceData.ReadDouble(59488));
             var endPosition = partLength + nextPartLength + ResourceData.ReadDouble(59496);
             // Positions are distances from StartConnector along this unit direction. They are what
             // CreateHanger takes, and what shifted clash points are moved by.
@@ -490,9 +490,9 @@ namespace alleBex
                 var checkedDistance = ResourceData.ReadDouble(59512);
                 var clashFound = ResourceData.ReadInt32(59520) != 0;
                 var clashingElements = new List<Element>();
-                if (currentHanger != null && this.HangerConfig.CheckClashes)
+                if (currentHanger != null && this.HangerConfig.CollisionAdjustmentEnabled)
                 {
-                    var (points, tolerance) = ElementHelpers.SampleCurvePoints(currentHanger, this.HangerConfig.ClashSampleSpacing);
+                    var (points, tolerance) = ElementHelpers.SampleCurvePoints(currentHanger, this.HangerConfig.CollisionAdjustTolerance);
                     if (!points.Any())
                     {
                         AdvancePosition();
@@ -506,8 +506,8 @@ namespace alleBex
                     // start and tests again, until nothing collides or MaximumShiftDistance is
                     // used up. The ShiftIncrement bound keeps the loop from spinning when
                     // checkedDistance would never grow.
-                    while (checkedDistance <= this.HangerConfig.MaximumShiftDistance &&
-                        this.HangerConfig.ShiftIncrement > ResourceData.ReadDouble(59540))
+                    while (checkedDistance <= this.HangerConfig.CollisionAdjustmentMaximum &&
+                        this.HangerConfig.CollisionAdjustmentInterval > ResourceData.ReadDouble(59540))
                     {
                         if (firstPass)
                         {
@@ -529,7 +529,7 @@ namespace alleBex
                                 var moved = point.Item1.Add(direction.Multiply(currentPosition - originalPosition));
                                 return (moved, ComputeRemainingLength(moved, point.Item2));
                             })
-                            .SelectMany(point => ElementHelpers.GetCollidingElements(
+                            .SelectMany(point => ElementHelpers.FindElementsAroundPoint(
                                 currentHanger,
                                 point.Item1,
                                 singlePoint,
@@ -561,17 +561,17 @@ namespace alleBex
                             clashingElements.AddRange(collidingElements);
                         }
 
-                        checkedDistance += this.HangerConfig.ShiftIncrement;
-                        currentPosition = currentPosition - this.HangerConfig.ShiftIncrement;
+                        checkedDistance += this.HangerConfig.CollisionAdjustmentInterval;
+                        currentPosition = currentPosition - this.HangerConfig.CollisionAdjustmentInterval;
                     }
                 }
 
                 // Highlighting happens when the shift search ran out or TryAdvanceTo could not
                 // move. The hanger that was placed is added so it is coloured along with what it
                 // hits.
-                if (clashFound || checkedDistance > this.HangerConfig.MaximumShiftDistance)
+                if (clashFound || checkedDistance > this.HangerConfig.CollisionAdjustmentMaximum)
                 {
-                    if (this.HangerConfig.HighlightClashes)
+                    if (this.HangerConfig.CollisionAdjustmentHighlight)
                     {
                         clashingElements.Add(currentHanger);
                         ClashHighlighter.ColorClashElements(
@@ -588,7 +588,7 @@ namespace alleBex
             // The leftover spacing is carried into the next part's LengthConsumedByPreviousPart,
             // so spacing continues across joints. For example, with MaximumSpacing 10, a final
             // currentPosition of 13 and partLength 8, this returns 10 - (13 - 8) = 5.
-            return spec.MaximumSpacing - (currentPosition - partLength);
+            return spec.Spacing - (currentPosition - partLength);
 
             (double, double) ComputeSpanRange(FabricationPart part) => GetSpanRange(placement, part);
 
@@ -604,7 +604,7 @@ namespace alleBex
                 {
                     case PlacementCondition.BeginSpacing:
                     case PlacementCondition.EndSpacing:
-                        distance = spec.SpacingDistance;
+                        distance = spec.EndDistance;
                         break;
                     case PlacementCondition.BeginJointSpacing:
                     case PlacementCondition.EndJointSpacing:
@@ -727,7 +727,7 @@ namespace alleBex
             void AdvancePosition()
             {
                 previousPosition = currentPosition;
-                currentPosition += spec.MaximumSpacing;
+                currentPosition += spec.Spacing;
             }
 
             // Clash checks reach up to the level above the nearest one. The index bounds check
@@ -749,7 +749,7 @@ namespace alleBex
 
         private bool ShouldProcess(FabricationPart part)
         {
-            if (FabricationPatterns.ContainsPatternId(CIDPatternListing.Skipped, part))
+            if (FabricationPatterns.ContainsPatternId(FabricationPatterns.Support, part))
             {
                 this.MarkProcessed(part);
                 return ResourceData.ReadInt32(59552) != 0;
@@ -793,7 +793,7 @@ namespace alleBex
 
         private bool ValidateSpecifications()
         {
-            var specifications = this.HangerConfig.HangerSpecifications;
+            var specifications = this.HangerConfig.HangerSpecification;
             if (!specifications.All(specification => specification.HasDisplayExpression()))
             {
                 return Dialogs.Confirm("Some hanger specifications have no display expression. Continue anyway?", null);
@@ -829,7 +829,7 @@ namespace alleBex
             var specification = this.HangerConfig.GetHangerSpecification(materialName, serviceName, cutType, size);
             var entries = new[]
             {
-                (specification?.HangerTypeName, ResourceData.ReadInt32(59708) != 0),
+                (specification?.HangerType, ResourceData.ReadInt32(59708) != 0),
                 (specification?.GetEffectiveHangerType(), ResourceData.ReadInt32(59716) != 0),
             };
 
@@ -878,9 +878,9 @@ namespace alleBex
         /// </summary>
         internal static bool IsHangerExempt(FabricationPart part)
         {
-            if (!FabricationPatterns.ContainsPatternId(CIDPatternListing.InlineFittings, part))
+            if (!FabricationPatterns.ContainsPatternId(FabricationPatterns.InLine, part))
             {
-                return FabricationPatterns.ContainsPatternId(CIDPatternListing.InlineAccessories, part);
+                return FabricationPatterns.ContainsPatternId(FabricationPatterns.Valve, part);
             }
 
             return ResourceData.ReadInt32(59736) != 0;

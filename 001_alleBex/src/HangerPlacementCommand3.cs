@@ -76,7 +76,7 @@ namespace alleBex
             context.WorkerFactory = Slot0072.Invoke(SingletonHolder0665.Get(), context.Profile);
 
             Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
-            ElementSelectionFilter filter = SharedHolder21.Invoke(HolderLichen.Get(), context.Document).CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(38212), out selectionFilter);
+            ElementSelectionFilter filter = SharedHolder21.Invoke(HolderLichen.Get(), context.Document).CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(38212), out selectionFilter);
             // The predicate is cached in a static field, so the delegate is created once and then
             // reused by later executions of the command.
             filter.AddFilter(PredicateCache.ElementPredicate ?? (PredicateCache.ElementPredicate = PredicateCache.Instance.IsSelectableElement));
@@ -239,8 +239,8 @@ namespace alleBex
             internal void RunPlacement()
             {
                 BranchRouteBuilder builder = Runner
-                    .WithRoutingPreferences(new RoutingPreferences((AnchorMode)ResourceData.ReadInt32(105976), ResourceData.ReadDouble(105980), ResourceData.ReadDouble(105988), Holder32.Invoke(Options), ResourceData.ReadInt32(105996) != 0))
-                    .WithAccess((AccessFlags)ResourceData.ReadInt32(106000));
+                    .WithSpacing(new RoutingPreferences((AnchorMode)ResourceData.ReadInt32(105976), ResourceData.ReadDouble(105980), ResourceData.ReadDouble(105988), Holder32.Invoke(Options), ResourceData.ReadInt32(105996) != 0))
+                    .WithOptions((AccessFlags)ResourceData.ReadInt32(106000));
 
                 // The handler is stored in ItemHandler so the same delegate is reused on every
                 // pass instead of being rebuilt.
@@ -250,7 +250,7 @@ namespace alleBex
                     handler = ItemHandler = PlaceHanger;
                 }
 
-                builder.ForEachPlacement(BottomOffset, BottomOffset, TopOffset, handler)
+                builder.WithDimensions(BottomOffset, BottomOffset, TopOffset, handler)
                     .WithPartialElements((int)Holder0923.Invoke(Options) == ResourceData.ReadInt32(106004))
                     .WithInsulation(ResourceData.ReadInt32(106008) != 0)
                     .ApplyFilter(ElementFilter ?? (ElementFilter = IsNewLocation), ResourceData.ReadInt32(106012) != 0);
@@ -277,7 +277,7 @@ namespace alleBex
                 HangerPlacementBase worker = InstanceHolder675.Invoke(WorkerFactory);
                 // When no 3D view was loaded or cached, a 3D view is looked up from the document
                 // for each placement.
-                worker.Initialize(Document, View, ThreeDView ?? RevitExtensions2.FindView3D(Document, null, ResourceData.ReadInt32(106032) != 0), LinkedDocument, Levels, Options, ConfigurationData, Profile, FamiliesConfiguration, FamilySymbols, placement);
+                worker.SetDocumentAndView(Document, View, ThreeDView ?? RevitExtensions2.FindView3D(Document, null, ResourceData.ReadInt32(106032) != 0), LinkedDocument, Levels, Options, ConfigurationData, Profile, FamiliesConfiguration, FamilySymbols, placement);
 
                 string errorMessage;
                 // When no family name is resolved, the placement is flagged and an error is shown,

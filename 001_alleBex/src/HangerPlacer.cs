@@ -39,7 +39,7 @@ namespace alleBex
         /// This is worked out again on every read from Adjustment and Placement. The log lines
         /// after each step therefore show the point after that step's move.
         /// </summary>
-        public XYZ RodTopPoint => Rod.GetOffsetPoint(Adjustment, Placement.Point);
+        public XYZ RodTopPoint => Rod.GetOffsetPoint(Adjustment, Placement.CenterPoint);
 
         private bool _skipAdjustment = false;
 
@@ -48,14 +48,14 @@ namespace alleBex
         public HangerPlacer(HangerPlacementBase placement, BeamOffset rod)
         {
             _document = placement.Document;
-            _view = placement.View;
+            _view = placement.ClashDetectionView;
             LinkedModelDocument = placement.LinkedModelDocument;
             Placement = placement.PlacementFamily;
-            Profile = placement.Profile;
-            Config = placement.Config;
+            Profile = placement.PlacementProfile;
+            Config = placement.PlacementConfiguration;
             // The rod count is read once here, so changing the placement's rod points later does
             // not change this flag.
-            _isSingleRodHanger = placement.RodPoints.Length == ResourceData.ReadInt32(38180);
+            _isSingleRodHanger = placement.RodPositions.Length == ResourceData.ReadInt32(38180);
             _hanger = placement.Hanger;
             GetHangerWidth = placement.GetBeamOffset;
             Levels = placement.Levels;
@@ -75,7 +75,7 @@ namespace alleBex
         public static (double allowedLength, bool isSingleRod)? CalculateRodLength(Document document, Level[] levels, HangerPlacementConfigurationData placementConfig, XYZ rodPoint)
         {
             var option = placementConfig.RodLengthOption;
-            if (option is RodLengthOption.Custom or RodLengthOption.PickFromList)
+            if (option is RodLengthOption.ToStructureAbove or RodLengthOption.ToStructureLink)
             {
                 return (ResourceData.ReadDouble(37416), ResourceData.ReadInt32(37424) != 0);
             }
@@ -83,14 +83,14 @@ namespace alleBex
             var level = RevitExtensions2.GetNearestLevel(document, rodPoint, levels);
             var upperLevelInd = level.Item3;
             double allowed;
-            if (option == RodLengthOption.UpperFloor)
+            if (option == RodLengthOption.ToReferencePlane)
             {
                 var ff = placementConfig.FindUpperFloor(document);
                 if (ff is null)
                     return default;
                 // The length is the distance from the plane to the horizontal projection of the
                 // rod point, minus the rod point's own height.
-                allowed = RevitExtensions2.GetPlaneDistance(ff.GetPlane(), RevitExtensions2.ToHorizontal(rodPoint)) - rodPoint.Z;
+                allowed = RevitExtensions2.GetPlaneDistance(ff.GetPlane(), RevitExtensions2.Flatten(rodPoint)) - rodPoint.Z;
             }
             else
             {
@@ -102,8 +102,8 @@ namespace alleBex
                     // The tolerance option lowers the ceiling by the configured offset. Example:
                     // an upper level at 3000, an offset of 200 and a rod top at 2400 give 400
                     // instead of 600.
-                    allowed = (option == RodLengthOption.UpperFloorToleranceOffset ?
-                        levels[upperLevelInd + 1].Elevation - placementConfig.RodLengthUpperFloorOffset - rodPoint.Z :
+                    allowed = (option == RodLengthOption.DistanceBelowLevelAbove ?
+                        levels[upperLevelInd + 1].Elevation - placementConfig.BelowLevelOffset - rodPoint.Z :
                         levels[upperLevelInd + 1].Elevation - rodPoint.Z);
                 }
                 else
@@ -116,7 +116,7 @@ namespace alleBex
 
         public bool ApplyRodLength()
         {
-            Logger.Instance.Debug(StringResource.ReadString(177830));
+            Logger2.Instance.LogDebug(StringResource.ReadString(177830));
 
             var result = CalculateRodLength(Document, Levels, Config, RodTopPoint);
             if (result.HasValue)
@@ -124,19 +124,19 @@ namespace alleBex
                 var (length, isFixedLength) = result.Value;
                 AllowedRodLength = length;
                 Adjustment.RodLength = length;
-                Logger.Instance.Debug(string.Format(StringResource.ReadString(177889), length));
-                Logger.Instance.Debug(string.Format(StringResource.ReadString(177940), isFixedLength));
+                Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(177889), length));
+                Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(177940), isFixedLength));
                 // The non-short-circuit OR evaluates both sides. Adjustment runs when collision
                 // adjustment is on or when the length is fixed.
-                if (Profile.CollisionAdjustment | isFixedLength)
+                if (Profile.CollisionAdjustmentEnabled | isFixedLength)
                 {
-                    Logger.Instance.Debug(StringResource.ReadString(177993));
+                    Logger2.Instance.LogDebug(StringResource.ReadString(177993));
                     AdjustRodLength(isFixedLength);
                 }
                 return ResourceData.ReadInt32(37456) != 0;
             }
 
-            Logger.Instance.Debug(StringResource.ReadString(178030));
+            Logger2.Instance.LogDebug(StringResource.ReadString(178030));
             // No length could be derived, so the rod length is set from the rod top height alone,
             // with its sign flipped.
             Adjustment.RodLength = -RodTopPoint.Z;
@@ -145,19 +145,19 @@ namespace alleBex
 
         private bool ResolveClash(bool forceForward)
         {
-            Logger.Instance.Debug(string.Format(StringResource.ReadString(178257), forceForward));
+            Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(178257), forceForward));
 
             // With bidirectional movement the direction depends on the current offset along the
             // run. Without it the direction comes from the profile constant. Either way
             // forceForward overrides both.
             bool moveForward = (Profile.AllowBidirectionalMovement
-                ? ((Placement.Position.Offset > ResourceData.ReadDouble(37740) ? 1 : 0) == ResourceData.ReadInt32(37748))
+                ? ((Placement.DistanceFromStart > ResourceData.ReadDouble(37740) ? 1 : 0) == ResourceData.ReadInt32(37748))
                 : ResourceData.ReadInt32(37752) != 0) | forceForward;
 
-            Line clashLine = Clashes.ClashLine;
+            Line clashLine = Clashes.CurrentLine;
             bool atRodLocation = clashLine is null
                 ? ResourceData.ReadInt32(37756) != 0
-                : (RevitExtensions2.IsAlmostEqualTo(clashLine.Origin, Placement.Point, ResourceData.ReadDouble(37760)) ? 1 : 0) == ResourceData.ReadInt32(37768);
+                : (RevitExtensions2.IsAlmostEqual(clashLine.Origin, Placement.CenterPoint, ResourceData.ReadDouble(37760)) ? 1 : 0) == ResourceData.ReadInt32(37768);
 
             if (atRodLocation)
             {
@@ -167,9 +167,9 @@ namespace alleBex
                 return MoveAlongRun(moveForward);
             }
 
-            if (Clashes.ClashLine != null && CheckClashElement())
+            if (Clashes.CurrentLine != null && CheckClashElement())
             {
-                if (!moveForward && Adjustment.Offset >= Placement.Position.Offset - ResourceData.ReadDouble(37784))
+                if (!moveForward && Adjustment.Movement >= Placement.DistanceFromStart - ResourceData.ReadDouble(37784))
                 {
                     // The method calls itself with the forward flag set, so the inner call always
                     // moves forward and does not come back into this branch through moveForward.
@@ -177,7 +177,7 @@ namespace alleBex
                     // MaximumMovement.
                     if (ResolveClash(ResourceData.ReadInt32(37792) != 0))
                     {
-                        return (Math.Abs(Adjustment.Offset) <= Profile.MaximumMovement ? 1 : 0) == ResourceData.ReadInt32(37796);
+                        return (Math.Abs(Adjustment.Movement) <= Profile.CollisionAdjustmentMovementMaximum ? 1 : 0) == ResourceData.ReadInt32(37796);
                     }
                     return ResourceData.ReadInt32(37800) != 0;
                 }
@@ -185,7 +185,7 @@ namespace alleBex
                 bool resolved = ResourceData.ReadInt32(37804) != 0;
                 if (!moveForward)
                 {
-                    resolved = Placement.Position.Offset + Adjustment.Offset > ResourceData.ReadDouble(37808);
+                    resolved = Placement.DistanceFromStart + Adjustment.Movement > ResourceData.ReadDouble(37808);
                 }
                 Clashes.HasClash = ResourceData.ReadInt32(37816) != 0;
                 Clashes.IsLinked = ResourceData.ReadInt32(37820) != 0;
@@ -204,55 +204,55 @@ namespace alleBex
 
         private bool AdjustVertically()
         {
-            Logger.Instance.Debug(StringResource.ReadString(178495));
+            Logger2.Instance.LogDebug(StringResource.ReadString(178495));
 
-            Adjustment.VerticalOffset = ResourceData.ReadDouble(37856);
+            Adjustment.Stretch = ResourceData.ReadDouble(37856);
             if (!SkipAdjustment && Rod.LineStart != null)
             {
                 double hangerWidth = GetHangerWidth();
                 // The lift stops at MaximumVerticalMovement, and also once the lift plus the
                 // hanger width would pass MaximumVerticalSpace. The width is read once, before the
                 // loop.
-                while (Adjustment.VerticalOffset <= Profile.MaximumVerticalMovement && Adjustment.VerticalOffset + hangerWidth <= Profile.MaximumVerticalSpace)
+                while (Adjustment.Stretch <= Profile.MaximumVerticalMovement && Adjustment.Stretch + hangerWidth <= Profile.MaximumVerticalSpace)
                 {
                     if (IsPositionClear())
                     {
-                        Logger.Instance.Debug(StringResource.ReadString(178528));
+                        Logger2.Instance.LogDebug(StringResource.ReadString(178528));
                         return ResourceData.ReadInt32(37864) != 0;
                     }
                     // VerticalMovementInterval must be positive. If it is zero or negative, the
                     // loop only ends through IsPositionClear.
-                    Adjustment.VerticalOffset += Profile.VerticalMovementInterval;
-                    Logger.Instance.Debug(string.Format(StringResource.ReadString(178569), Profile.VerticalMovementInterval));
-                    Logger.Instance.Debug(string.Format(StringResource.ReadString(178598), RodTopPoint));
+                    Adjustment.Stretch += Profile.VerticalMovementInterval;
+                    Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(178569), Profile.VerticalMovementInterval));
+                    Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(178598), RodTopPoint));
                 }
             }
 
             // Reaching this point means no clear height was found or adjustment was skipped, so
             // the rod length and offset are put back to their fixed values.
             Adjustment.RodLength = ResourceData.ReadDouble(37868);
-            Adjustment.Offset = ResourceData.ReadDouble(37876);
-            Logger.Instance.Debug(StringResource.ReadString(178637));
+            Adjustment.Movement = ResourceData.ReadDouble(37876);
+            Logger2.Instance.LogDebug(StringResource.ReadString(178637));
             return ResourceData.ReadInt32(37884) != 0;
         }
 
         private bool MoveAlongRun(bool moveForward)
         {
-            Logger.Instance.Debug(StringResource.ReadString(178666));
+            Logger2.Instance.LogDebug(StringResource.ReadString(178666));
 
             // A fixed position, or one too close to the start of the run to take a single
             // interval, is never moved.
-            if (Placement.Position.IsFixed || Placement.Position.Offset - Profile.MovementInterval <= ResourceData.ReadDouble(37888))
+            if (SkipAdjustment || Placement.DistanceFromStart - Profile.CollisionAdjustmentMovementInterval <= ResourceData.ReadDouble(37888))
             {
-                Logger.Instance.Debug(StringResource.ReadString(178691));
+                Logger2.Instance.LogDebug(StringResource.ReadString(178691));
                 return ResourceData.ReadInt32(37896) != 0;
             }
 
-            Logger.Instance.Info(StringResource.ReadString(178851));
+            Logger2.Instance.LogInfo(StringResource.ReadString(178851));
             // The search stops before the hanger would pass the run start, or once the offset goes
             // past MaximumMovement in either direction. It can therefore overshoot by up to one
             // interval before it ends.
-            while (Placement.Position.Offset + Adjustment.Offset > ResourceData.ReadDouble(37904) && Math.Abs(Adjustment.Offset) <= Profile.MaximumMovement)
+            while (Placement.DistanceFromStart + Adjustment.Movement > ResourceData.ReadDouble(37904) && Math.Abs(Adjustment.Movement) <= Profile.CollisionAdjustmentMovementMaximum)
             {
                 if (IsPositionClear())
                 {
@@ -260,17 +260,17 @@ namespace alleBex
                 }
                 // MovementInterval must be positive, or the offset never grows and the loop is
                 // bounded only by the clear check.
-                Adjustment.Offset = moveForward
-                    ? Adjustment.Offset + Profile.MovementInterval
-                    : Adjustment.Offset - Profile.MovementInterval;
-                Logger.Instance.Debug(string.Format(StringResource.ReadString(178904), Profile.MovementInterval));
-                Logger.Instance.Debug(string.Format(StringResource.ReadString(178598), RodTopPoint));
+                Adjustment.Movement = moveForward
+                    ? Adjustment.Movement + Profile.CollisionAdjustmentMovementInterval
+                    : Adjustment.Movement - Profile.CollisionAdjustmentMovementInterval;
+                Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(178904), Profile.CollisionAdjustmentMovementInterval));
+                Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(178598), RodTopPoint));
             }
 
             // Failing to find a clear spot puts the offset back, so a failed search leaves no
             // partial move.
-            Adjustment.Offset = ResourceData.ReadDouble(37912);
-            Logger.Instance.Debug(StringResource.ReadString(178637));
+            Adjustment.Movement = ResourceData.ReadDouble(37912);
+            Logger2.Instance.LogDebug(StringResource.ReadString(178637));
             return ResourceData.ReadInt32(37920) != 0;
         }
 
@@ -278,12 +278,12 @@ namespace alleBex
         {
             // The element is looked up at the adjusted distance, not at the original placement
             // distance.
-            double distance = Placement.Distance + Adjustment.Offset;
-            XYZ point = Placement.Run.Line.Evaluate(distance, ResourceData.ReadInt32(37944) != 0);
+            double distance = Placement.DistanceFromStart + Adjustment.Movement;
+            XYZ point = Placement.Branch.Line.Evaluate(distance, ResourceData.ReadInt32(37944) != 0);
 
-            Wire wire = Placement.Run.Branches
-                .Select(branch => branch.Source)
-                .SelectMany(source => source.Wires)
+            Wire wire = Placement.Branch.Runs
+                .Select(branch => branch.PlacementData)
+                .SelectMany(source => source.Elements)
                 .ToArray()
                 .FirstOrDefault(w => w.IsWithinSpan(distance)
                     ? (w.HitTest(distance) ? 1 : 0) == ResourceData.ReadInt32(105932)
@@ -295,7 +295,7 @@ namespace alleBex
 
             // An unconnected connector falls back to its owning element, so the result is null
             // only when there is no matching wire or the wire has no connectors.
-            return RevitExtensions2.GetConnectors(wire.Segment.Element, Array.Empty<ConnectorType>())
+            return RevitExtensions2.GetConnectors(wire.Element.RevitElement, Array.Empty<ConnectorType>())
                 .Select(connector => (point: connector.Origin, element: RevitExtensions2.GetConnectedElement(connector) ?? connector.Owner))
                 .OrderBy(pair => pair.point.DistanceTo(point))
                 .Select(pair => pair.element)
@@ -304,33 +304,33 @@ namespace alleBex
 
         private bool CheckClashElement()
         {
-            Logger.Instance.Debug(StringResource.ReadString(179337));
+            Logger2.Instance.LogDebug(StringResource.ReadString(179337));
 
             // A clash with another hanger is handled on its own and skips the width-based shift
             // below.
-            Clashes.IsHanger = RevitExtensions.IsHangerFamilyInstance(Clashes.Element);
+            Clashes.IsHanger = RevitExtensions.IsHangerFamilyInstance(Clashes.Current);
             if (Clashes.IsHanger)
             {
                 return ResolveHangerClash();
             }
 
-            double width = RevitExtensions2.GetElementWidth(Clashes.Element, ResourceData.ReadInt32(38020) != 0, ResourceData.ReadInt32(38024) != 0, ResourceData.ReadDouble(38028), ResourceData.ReadInt32(38036) != 0);
+            double width = RevitExtensions2.GetWidth(Clashes.Current, ResourceData.ReadInt32(38020) != 0, ResourceData.ReadInt32(38024) != 0, ResourceData.ReadDouble(38028), ResourceData.ReadInt32(38036) != 0);
             if (width > ResourceData.ReadDouble(38040))
             {
-                Line runLine = Placement.Run.Line;
+                Line runLine = Placement.Branch.Line;
                 double rodParameter = runLine.Project(RodTopPoint).Parameter;
                 // The clash point is shifted along the run by a fraction of the element width, so
                 // the gap is measured to that shifted point and not to the clash origin.
-                double clashParameter = runLine.Project(Clashes.ClashLine.Origin).Parameter - width / ResourceData.ReadDouble(38048);
+                double clashParameter = runLine.Project(Clashes.CurrentLine.Origin).Parameter - width / ResourceData.ReadDouble(38048);
                 double gap = Math.Abs(rodParameter - clashParameter);
                 // The offset shrinks by the gap plus the profile clearance. Example: with a gap of
                 // 120 and a clearance of 25, an offset of 0 becomes -145.
-                Adjustment.Offset -= gap + Profile.Clearance;
-                Logger.Instance.Debug(string.Format(StringResource.ReadString(179400), Adjustment.Offset));
+                Adjustment.Movement -= gap + Profile.Clearance;
+                Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(179400), Adjustment.Movement));
                 return ResourceData.ReadInt32(38056) != 0;
             }
 
-            Adjustment.Offset = ResourceData.ReadDouble(38060);
+            Adjustment.Movement = ResourceData.ReadDouble(38060);
             return ResourceData.ReadInt32(38068) != 0;
         }
 

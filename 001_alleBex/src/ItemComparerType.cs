@@ -103,6 +103,7 @@ namespace alleBex
         MassPerUnitLength,
         Material,
         Moment,
+        MultilineText,
         NonEmpty,
         Number,
         NumberOfPoles,

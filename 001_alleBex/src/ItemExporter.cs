@@ -109,7 +109,7 @@ namespace alleBex
         private static void CheckError(FieldLinkNative.FileHandle handle)
         {
             FieldLinkNative.FieldLinkError error = FieldLinkNative.TFLGetError(handle);
-            if (error != FieldLinkNative.FieldLinkError.Success)
+            if (error != FieldLinkNative.FieldLinkError.NoError)
                 throw new ExportException(error.ToString());
         }
 

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 
 using alleBex.Core.Revit.LocationArea;
 using alleBex.Core.Revit.LocationArea.Forms;
-using alleBex.Core.Revit.Resources;
 using alleBex.Core.Revit.Sheets;
 
 using ParameterScope = Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope;
@@ -23,7 +22,7 @@ namespace alleBex
         public LocationAreaViewCreator(Autodesk.Revit.DB.Document document, string appDataRootDirectory, string appVersionName)
             : base(document, appDataRootDirectory, appVersionName) { }
 
-        protected override bool ResolveAssignTemplate() => Settings.AssignViewTemplate;
+        protected override bool ResolveAssignTemplate() => Settings.ViewsTemplate;
 
 
         protected override void OnInitialized()
@@ -53,7 +52,7 @@ namespace alleBex
             }
             if (Sheet != null)
             {
-                RevitExtensions2.RunTransaction(Document, StringResource.ReadString(52014), ApplySheetParameters);
+                RevitExtensions2.Transact(Document, StringResource.ReadString(52014), ApplySheetParameters);
             }
         }
 
@@ -63,7 +62,7 @@ namespace alleBex
         /// </summary>
         protected override (string, string) GetTitleBlockNames()
         {
-            TransactionStatus result = RevitExtensions2.RunTransaction(Document, StringResource.ReadString(52061), AssignSheetNumber);
+            TransactionStatus result = RevitExtensions2.Transact(Document, StringResource.ReadString(52061), AssignSheetNumber);
 
             return (null, null);
         }
@@ -115,10 +114,10 @@ namespace alleBex
             string sheetNumber = Settings.GetSheetNumber(location.Element);
             if (StringExtensions.IsNullOrEmpty(sheetNumber))
             {
-                Dialogs.ShowError(string.Format(Resources.MissingParameterValueFormat, Settings.SheetNumberParameter), null);
+                Dialogs.ShowError(string.Format(Resources.MissingParameterValueFormat, Settings.SheetsNumberingParameters), null);
                 throw new OperationCanceledException();
             }
-            sheet.Name = RevitExtensions2.GetParameterText(location.Element, Settings.SheetNameParameter, null, (ParameterScope)ResourceData.ReadInt32(9100), ResourceData.ReadInt32(9104) != 0);
+            sheet.Name = RevitExtensions2.GetParameterText(location.Element, Settings.SheetNamingParameters, null, (ParameterScope)ResourceData.ReadInt32(9100), ResourceData.ReadInt32(9104) != 0);
             // ToDictionary throws on duplicate keys, so this relies on sheet numbers being unique
             // in the document.
             Dictionary<string, ViewSheet> sheetsByNumber = RevitExtensions2.GetViewSheets(Document).ToDictionary(s => s.SheetNumber, s => s);
@@ -150,7 +149,7 @@ namespace alleBex
                     // The dialog returns the chosen option, and the method recurses with it. The
                     // chosen option is never PromptAtEachOccurrence again unless the dialog
                     // returns it, so recursion ends once the user picks a concrete option.
-                    if (!NameConflictDialog.ShowDialog(Resources.SheetNumberConflictCaption, string.Format(Resources.SheetNumberExistsFormat, sheetNumber), out conflictResolutionMethod))
+                    if (!NameConflictDialog.ShowConflictDialog(Resources.SheetNumberConflictCaption, string.Format(Resources.SheetNumberExistsFormat, sheetNumber), out conflictResolutionMethod))
                     {
                         throw new OperationCanceledException();
                     }
@@ -159,7 +158,7 @@ namespace alleBex
                 case ViewNameConflictOptions.OverrideExisting:
                     // Skips the confirmation when the user ticked "do not ask again" in the
                     // conflict dialog.
-                    if (NameConflictDialog.DoNotAskAgain || Dialogs.ConfirmLocalized(string.Format(Resources.ReplaceSheetFormat, sheetNumber), null))
+                    if (NameConflictDialog.HasNoSavedOption || Dialogs.ConfirmLocalized(string.Format(Resources.ReplaceSheetFormat, sheetNumber), null))
                     {
                         // Retried up to a configured count and delay. The matched sheet is found
                         // by prefix, not exact equality, so it can be a different sheet whose
@@ -226,7 +225,7 @@ namespace alleBex
                 switch (conflictResolutionMethod)
                 {
                     case ViewNameConflictOptions.PromptAtEachOccurrence:
-                        if (!NameConflictDialog.ShowDialog(Resources.ViewNameConflictCaption, string.Format(Resources.ViewNameExistsFormat, name), out conflictResolutionMethod))
+                        if (!NameConflictDialog.ShowConflictDialog(Resources.ViewNameConflictCaption, string.Format(Resources.ViewNameExistsFormat, name), out conflictResolutionMethod))
                         {
                             throw new OperationCanceledException();
                         }
@@ -234,7 +233,7 @@ namespace alleBex
                         // suffix work done earlier in this call is discarded.
                         return NameView(view, location, parameterName, conflictResolutionMethod);
                     case ViewNameConflictOptions.OverrideExisting:
-                        if (!NameConflictDialog.DoNotAskAgain)
+                        if (!NameConflictDialog.HasNoSavedOption)
                         {
                             if (!Dialogs.ConfirmLocalized(Resources.ReplaceViewMessage, null))
                             {
@@ -421,7 +420,7 @@ namespace alleBex
             creator.ViewTemplateName = Settings.View3DTemplateName;
             // The parameter name is the configured prefix plus the creator's suffix, so each view
             // kind reads its own name parameter.
-            return NameView<View3D>(creator.Create3DView(Document, CropBox, new OrientationDirection?(Settings.ViewOrientation)), Location, string.Concat(Settings.ViewNameParameterPrefix, creator.NameSuffix), Settings.NamingConflictResolution);
+            return NameView<View3D>(creator.Create3DView(Document, CropBox, new OrientationDirection?(Settings.ViewOrientation)), Location, string.Concat(Settings.ViewNamingParameters, creator.NameSuffix), Settings.ViewNamingDuplicate);
         }
 
         protected override PlanSpec CreatePlanSpec(AnnotationRecord record)
@@ -442,7 +441,7 @@ namespace alleBex
             // Isolates the location element so that only it shows in the new plan. The same is
             // done for sections and elevations.
             viewPlan2.IsolateElements(cropIDs);
-            return NameView<ViewPlan>(viewPlan, Location, string.Concat(Settings.ViewNameParameterPrefix, StringResource.ReadString(1970), spec.NameSuffix), Settings.NamingConflictResolution);
+            return NameView<ViewPlan>(viewPlan, Location, string.Concat(Settings.ViewNamingParameters, StringResource.ReadString(1970), spec.NameSuffix), Settings.ViewNamingDuplicate);
         }
 
         protected override SectionCreator CreateSectionSpec(AnnotationRecord record)
@@ -460,10 +459,10 @@ namespace alleBex
             string[] strings = new string[ResourceData.ReadInt32(9204)];
             strings[ResourceData.ReadInt32(9208)] = Resources.SectionNamePrefix;
             strings[ResourceData.ReadInt32(9212)] = StringResource.ReadString(1962);
-            strings[ResourceData.ReadInt32(9216)] = Settings.ViewNameParameterPrefix;
+            strings[ResourceData.ReadInt32(9216)] = Settings.ViewNamingParameters;
             strings[ResourceData.ReadInt32(9220)] = StringResource.ReadString(1970);
             strings[ResourceData.ReadInt32(9224)] = creator.DirectionLabel;
-            return NameView<ViewSection>(viewSection, Location, string.Concat(strings), Settings.NamingConflictResolution);
+            return NameView<ViewSection>(viewSection, Location, string.Concat(strings), Settings.ViewNamingDuplicate);
         }
 
         protected override OffsetSectionCreator CreateElevationSpec(AnnotationRecord record)
@@ -482,22 +481,22 @@ namespace alleBex
             string[] strings = new string[ResourceData.ReadInt32(9236)];
             strings[ResourceData.ReadInt32(9240)] = Resources.ElevationNamePrefix;
             strings[ResourceData.ReadInt32(9244)] = StringResource.ReadString(1962);
-            strings[ResourceData.ReadInt32(9248)] = Settings.ViewNameParameterPrefix;
+            strings[ResourceData.ReadInt32(9248)] = Settings.ViewNamingParameters;
             strings[ResourceData.ReadInt32(9252)] = StringResource.ReadString(1970);
             strings[ResourceData.ReadInt32(9256)] = creator.DirectionLabel;
-            return NameView<ViewSection>(viewSection, Location, string.Concat(strings), Settings.NamingConflictResolution);
+            return NameView<ViewSection>(viewSection, Location, string.Concat(strings), Settings.ViewNamingDuplicate);
         }
 
         protected override ScheduleCreatorBase BuildRecord(AnnotationRecord record)
         {
-            return new FilteredScheduleCreator(Settings.ScheduleTemplateName, Settings.ScheduleFilterParameter, Settings.ScheduleFilterValue);
+            return new FilteredScheduleCreator(Settings.ScheduleFilterParameters, Settings.ScheduleApplyParameters, Settings.ScheduleFilterType);
         }
 
         protected override ViewSchedule CreateSchedule(ScheduleCreatorBase creator)
         {
             ViewSchedule viewSchedule = creator.CreateSchedule(Document, Location.Element);
             // Schedules use their own conflict option, separate from the one used for views.
-            return NameView<ViewSchedule>(viewSchedule, Location, string.Concat(((FilteredScheduleCreator)creator).NamePrefix, StringResource.ReadString(1970), Settings.ScheduleNameSuffix), Settings.ScheduleNamingConflictResolution);
+            return NameView<ViewSchedule>(viewSchedule, Location, string.Concat(((FilteredScheduleCreator)creator).NamePrefix, StringResource.ReadString(1970), Settings.SchedulesNamingParameters), Settings.SchedulesDuplicate);
         }
 
         private bool IsLocationScopeBox(Element element)
@@ -511,11 +510,11 @@ namespace alleBex
         /// </summary>
         private void ApplySheetParameters()
         {
-            if (Settings.UpdateLabel)
+            if (Settings.UseStatus)
             {
-                if (!StringExtensions.IsNullOrEmpty(Settings.LabelText))
+                if (!StringExtensions.IsNullOrEmpty(Settings.StatusParameters))
                 {
-                    Location.Label = Settings.LabelText;
+                    Location.Label = Settings.StatusParameters;
                 }
             }
             RevitExtensions2.SetParameterValue(Sheet, StringResource.ReadString(51492), Location.Comments, ResourceData.ReadInt32(9260) != 0, (ParameterScope)ResourceData.ReadInt32(9264));
@@ -523,7 +522,7 @@ namespace alleBex
 
         private void AssignSheetNumber()
         {
-            NumberSheet(Sheet, Location, Settings.SheetNamingConflictResolution);
+            NumberSheet(Sheet, Location, Settings.SheetsNumberingDuplicate);
         }
 
         #endregion

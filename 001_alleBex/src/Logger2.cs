@@ -210,6 +210,15 @@ namespace alleBex
         }
 
         /// <summary>
+        /// Logs a progress line of a long operation with <see cref="LogLevel.Info"/> log level.
+        /// </summary>
+        /// <param name="message">The formatted message to log.</param>
+        public void WriteLine(string message)
+        {
+            LogInfo(message);
+        }
+
+        /// <summary>
         /// Logs message with <see cref="LogLevel.Warn"/> log level.
         /// </summary>
         /// <param name="ex">The exception to log.</param>

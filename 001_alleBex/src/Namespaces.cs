@@ -86,7 +86,6 @@ namespace alleBex.Core.Revit.Integration.InMemoryDocument.GraphicalUserInterface
 namespace alleBex.Core.Revit.Integration.InMemoryDocument.Workbook { }
 namespace alleBex.Core.Revit.Integration.Publish { }
 namespace alleBex.Core.Revit.Integration.Publish.GlobalConfiguration { }
-namespace alleBex.Core.Revit.Integration.SelectionFilter { }
 namespace alleBex.Core.Revit.Integration.SharedParameters { }
 namespace alleBex.Core.Revit.Integration.Utilities { }
 namespace alleBex.Core.Revit.Integration.Variable.CommonVariables { }
@@ -118,7 +117,6 @@ namespace alleBex.Core.Revit.QuickTools.QuicktoolsStartup { }
 namespace alleBex.Core.Revit.Renumber.Commands { }
 namespace alleBex.Core.Revit.Reporting.Elements { }
 namespace alleBex.Core.Revit.Reporting.Extensions { }
-namespace alleBex.Core.Revit.Resources { }
 namespace alleBex.Core.Revit.RevitCategory { }
 namespace alleBex.Core.Revit.RoutingAssistanceApplication.Library { }
 namespace alleBex.Core.Revit.Schedule__Tagging.Library { }
@@ -191,7 +189,6 @@ namespace alleBex.Native.Core.Resources { }
 namespace alleBex.Native.Revit.Articles { }
 namespace alleBex.Native.Revit.Configuration { }
 namespace alleBex.Native.Revit.Extensions { }
-namespace alleBex.ProductInfo { }
 namespace alleBex.Properties { }
 namespace alleBex.Revit.Fabrication.Addin.Properties { }
 namespace alleBex.Revit.PreFabUtils { }

@@ -43,7 +43,7 @@ namespace alleBex
             // max, so max wins.
             if (min > max + ResourceData.ReadDouble(64492))
             {
-                throw new ArgumentException("Is not a valid range.");
+                throw new System.ArgumentException("Is not a valid range.");
             }
             return Math.Min(Math.Max(min, value), max);
         }

@@ -80,7 +80,7 @@ namespace alleBex
                     // An unbound line lets Project return a signed parameter for any origin,
                     // giving a consistent left-to-right order for both selections.
                     Line connectorLine = Line.CreateUnbound(firstBand.StartOrigin, direction);
-                    OffsetResolver resolver = new OffsetResolver(data.ActiveDocument, this.View, offsetData.Settings);
+                    OffsetResolver resolver = new OffsetResolver(data.ActiveDocument, this.View, offsetData.HorizontalOffsetAngle);
                     // The group gathers every per-pair transaction so one undo reverts all moves,
                     // and a failure can roll back the pairs already moved.
                     TransactionGroup transaction = new TransactionGroup(data.ActiveDocument, CommandName);
@@ -191,7 +191,7 @@ namespace alleBex
             IEnumerable<Element> elements1;
             // Returns null only when picking failed and gave no elements; a failed pick that still
             // yields elements goes on.
-            if (!ElementPicker.TryPickPreselectedElements(local1, data.UiDocument, true, string.Format("Pick a mechanical element to be aligned ({0})", RevitExtensions2.FormatLength(data.OffsetDistance, ColorizerSettingsKey.ActiveDocument, LengthFormatStyle.Default, false)), out elements1, null, true, false) && elements1 == null)
+            if (!ElementPicker.TryPickElements(local1, data.UiDocument, true, string.Format("Pick a mechanical element to be aligned ({0})", RevitExtensions2.FormatLength(data.OffsetDistance, ColorizerSettingsKey.ActiveDocument, LengthFormatStyle.Default, false)), out elements1, null, true, false) && elements1 == null)
                 return (FromConnectors: null, ToConnectors: null);
             var array = elements1.ToArray();
             if (array.IsEmpty<Element>())
@@ -202,7 +202,7 @@ namespace alleBex
             if (fromConnectors == null)
                 return (FromConnectors: null, ToConnectors: null);
             IEnumerable<Element> elements2;
-            if (!ElementPicker.TryPickPreselectedElements(local1, data.UiDocument, true, string.Format("Pick a mechanical element to align to ({0})", RevitExtensions2.FormatLength(data.OffsetDistance, ColorizerSettingsKey.ActiveDocument, LengthFormatStyle.Default, false)), out elements2, null, true, false) && elements2 == null)
+            if (!ElementPicker.TryPickElements(local1, data.UiDocument, true, string.Format("Pick a mechanical element to align to ({0})", RevitExtensions2.FormatLength(data.OffsetDistance, ColorizerSettingsKey.ActiveDocument, LengthFormatStyle.Default, false)), out elements2, null, true, false) && elements2 == null)
                 return (FromConnectors: null, ToConnectors: null);
             var array2 = elements2.ToArray();
             if (array2.IsEmpty<Element>())
@@ -226,7 +226,7 @@ namespace alleBex
             }
             // Bands are sorted by the height of their first origin, so index i in both selections
             // pairs runs at the same relative elevation.
-            return ChainBuilder.SplitIntoBands(source.First<ElementBand[]>(), true)
+            return ChainBuilder.BuildChainsFromBands(source.First<ElementBand[]>(), true)
                 .OrderBy<ElementBand[], double>(chain => chain[0].StartOrigin.Z)
                 .ToArray<ElementBand[]>();
         }

@@ -20,15 +20,15 @@ namespace alleBex
     {
         internal static string HelpLinkUrl { get; set; }
 
-        public override string ClassName => Lang.OffsetMEP_Descr();
+        public override string ClassName => RoutingResources.OffsetMepClassName;
 
         public OffsetCommand() : base() { }
 
         #region Base Class Overrides
         #region Command Attributes
 
-        protected override string ButtonText => Lang.OffsetMEP();
-        protected override string ToolTip => Lang.OffsetMEPCurve_Summary();
+        protected override string ButtonText => RoutingResources.OffsetMepButtonText;
+        protected override string ToolTip => RoutingResources.OffsetMepToolTip;
         protected override string LongDescription => StringResource.ReadString(153506);
         public override Stream IconResource => Assembly.GetExecutingAssembly().OpenEmbeddedResource(StringResource.ReadString(153541));
         protected override bool IsEnabled => true;
@@ -61,12 +61,12 @@ namespace alleBex
 
             OffsetConfigurationData config = doc.LoadConfiguration<OffsetConfigurationData>();
             int counter = 1;
-            OffsetResolver resolver = new OffsetResolver(doc, View, config.FittingAngle);
+            OffsetResolver resolver = new OffsetResolver(doc, View, config.HorizontalOffsetAngle);
 
             // Runs after every pick, and also when picking stops, to clear a temporary hide or
             // isolate left in the view.
             void ExecuteInTransaction() =>
-                doc.RunTransaction(StringResource.ReadString(380141),
+                RevitExtensions2.RunInTransaction(doc, StringResource.ReadString(380141),
                                    () => View.DisableTemporaryViewMode(TemporaryViewMode.TemporaryHideIsolate));
 
             bool keepUi;
@@ -102,7 +102,7 @@ namespace alleBex
                     // fresh copy.
                     config = doc.LoadConfiguration<OffsetConfigurationData>();
                 }
-            } while (config.ContinuousMode & keepUi);
+            } while (config.ContinousCycle & keepUi);
 
             // Returning Succeeded after the loop ends, including when the user stops picking; only
             // cancelling the opening settings form reports Failed.
@@ -149,24 +149,24 @@ namespace alleBex
                     if (element is MEPCurve curve)
                     {
                         double vertical = ResourceData.ReadDouble(31620);
-                        if (config.Direction != Direction.Horizontal)
+                        if (config.Type != OffsetTypes.Horizontal)
                         {
-                            if (config.UseRelativeOffset)
-                                vertical = config.VerticalDirection == Direction.Up ? config.VerticalOffset : -config.VerticalOffset;
-                            else if (config.Elevation > ResourceData.ReadDouble(31632))
+                            if (config.VerticalOffsetEnabled)
+                                vertical = config.VerticalOffsetDirection == OffsetVerticalDirections.Up ? config.VerticalOffset : -config.VerticalOffset;
+                            else if (config.CustomTargetElevation > ResourceData.ReadDouble(31632))
                             {
                                 // Absolute mode moves the curve by the difference between the
                                 // wanted elevation and its current one; a curve at 10 with a
                                 // target of 12 moves by 2.
-                                double current = curve.GetCurveDimension((Choice)config.ElevationReference,
+                                double current = curve.GetCurveDimension(config.TargetElevation,
                                                                          ResourceData.ReadDouble(31640));
-                                vertical = config.Elevation - current;
+                                vertical = config.CustomTargetElevation - current;
                             }
                         }
 
-                        double horizontal = config.Direction == Direction.Vertical
+                        double horizontal = config.Type == OffsetTypes.Vertical
                             ? ResourceData.ReadDouble(31648)
-                            : config.HorizontalOffset;
+                            : config.HorizontalOffsetValue;
 
                         // Only the first connector decides the profile, so a curve with no
                         // connectors throws here, outside the try blocks.
@@ -186,7 +186,7 @@ namespace alleBex
                                 try
                                 {
                                     result = resolver.CreateCombinedOffset(curve, horizontal, scaleOffset, vertical,
-                                                                           iPoint, edge, workPlane, config.Side == Direction.Left);
+                                                                           iPoint, edge, workPlane, config.HorizontalOffsetDirection == OffsetHorizontalDirections.Left);
                                     t.Commit();
                                 }
                                 catch (Exception ex)
@@ -204,7 +204,7 @@ namespace alleBex
                             try
                             {
                                 result = resolver.CreateOffset(curve, horizontal, scaleOffset, vertical,
-                                                               iPoint, edge, workPlane, config.Side == Direction.Left);
+                                                               iPoint, edge, workPlane, config.HorizontalOffsetDirection == OffsetHorizontalDirections.Left);
                             }
                             catch (Exception ex)
                             {
@@ -236,7 +236,7 @@ namespace alleBex
                 if (result.Status != RunStatus.Success)
                 {
                     string hint = StringResource.ReadString(153615) + Environment.NewLine + StringResource.ReadString(31793);
-                    Dialogs.ShowError(result.Status.GetDescription() + hint + result.Error, ButtonText);
+                    Dialogs.ShowError(result.Status.GetDescription() + hint + result.Message, ButtonText);
 
                     // Closing the reopened form without OK ends continuous picking.
                     if (doc.ShowConfigurationForm<OffsetConfigurationData>() != DialogResult.OK)

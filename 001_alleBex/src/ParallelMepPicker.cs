@@ -58,12 +58,9 @@ namespace alleBex
         }
 
         public override XYZ FindReferencePoint(
-            IEnumerable<(
-                Element element,
-                RevitLinkInstance revitLink
-            )> elementsList,
+            IEnumerable<(Element, RevitLinkInstance)> elementsList,
             IEnumerable<Reference> referenceArray,
-            out (Element element, RevitLinkInstance revitLink)[] otherSameElements
+            out (Element, RevitLinkInstance)[] otherSameElements
         )
         {
             // Materialised once because the pairs are enumerated several times below, including
@@ -222,7 +219,7 @@ namespace alleBex
                     // The runs are grouped into chains; more than a threshold count of chains
                     // switches to the averaged-centre logic instead of the first chain.
                     var chains = ChainBuilder
-                        .ece6081a1abac16b080bf0d984bd0ad7c40(
+                        .BuildChainsFromBands(
                             InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this),
                             ResourceData.ReadInt32(103688) != 0
                         )
@@ -239,7 +236,7 @@ namespace alleBex
                             // Accumulates a value per run, then divides by the run count to get
                             // their mean, e.g. three runs give the sum divided by 3.
                             var sum = HolderWhiskeyTwo.eca1be15dda8420c2373091f2099d2567d0();
-                            SequenceIterators.ec08d98c6c3684a4f88acc23b3ca8545f80(
+                            SequenceIterators.ForEach(
                                 InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this),
                                 part => sum = SingletonHolder0319.eca1be15dda8420c2373091f2099d2567d0(
                                     sum,
@@ -319,7 +316,7 @@ namespace alleBex
                     referencePoint = EnumerableExtensions
                         .ece844e1fa1f164d6861893e78004f66600(
                             HingeSlot.eca1be15dda8420c2373091f2099d2567d0(this).Select(
-                                StaticHolder593.eca1be15dda8420c2373091f2099d2567d0(this).ecc1bf0a03940a02d3b504dd18fdc1e2e70
+                                StaticHolder593.eca1be15dda8420c2373091f2099d2567d0(this).GetClosestEdgePoint
                             )
                         )
                         .FirstOrDefault();
@@ -335,7 +332,7 @@ namespace alleBex
 
             XYZ GetReferencePosition(Reference reference)
             {
-                return InstanceHolder012.eca1be15dda8420c2373091f2099d2567d0(this).ec2fb35baf0b2bffee4f762a389c375c6b0(
+                return InstanceHolder012.eca1be15dda8420c2373091f2099d2567d0(this).GetFaceNormal(
                     reference,
                     out _
                 );

@@ -65,7 +65,7 @@ namespace alleBex
 				return Result.Cancelled;
 			}
 
-			var symbol = LayoutPointHelper.FindFamilySymbol(document, data.FamilyName, out string loadMessage);
+			var symbol = LayoutPointHelper.FindFamilySymbol(document, data.PointFamilyType, out string loadMessage);
 
 			if (symbol is null)
 			{
@@ -74,7 +74,7 @@ namespace alleBex
 				return Result.Failed;
 			}
 
-			LayoutPointHelper.CollectLayoutPoints(document, LayoutPointHelper.SearchScope.Document, out FamilyInstance[] existingPoints, out string[] reflectedCeilingPointNames);
+			LayoutPointHelper.CollectLayoutPoints(document, LayoutPointHelper.SearchScope.WholeDocument, out FamilyInstance[] existingPoints, out string[] reflectedCeilingPointNames);
 
 			var reflectedCeilingPoints = reflectedCeilingPointNames.ToList();
 
@@ -99,7 +99,7 @@ namespace alleBex
 			// placed, so an aborted run leaves the next name unchanged.
 			if (isTransactionSucceeded.HasValue)
 			{
-				data.Name = LayoutPointHelper.ResolveUniqueName(data.Name, reflectedCeilingPoints, ResourceData.ReadInt32(16820) != 0).Item1;
+				data.NextPointNumber = LayoutPointHelper.ResolveUniqueName(data.NextPointNumber, reflectedCeilingPoints, ResourceData.ReadInt32(16820) != 0).Item1;
 
 				if (isTransactionSucceeded.Value)
 				{
@@ -284,19 +284,19 @@ namespace alleBex
 						// Only the very first point of the command may keep the current name;
 						// every later point asks for a new unique one, and any rename is
 						// remembered for the final notice.
-						var (name, isRenamed) = LayoutPointHelper.ResolveUniqueName(data.Name, reflectedCeilingPoints, !isFirstRound || i != 0);
+						var (name, isRenamed) = LayoutPointHelper.ResolveUniqueName(data.NextPointNumber, reflectedCeilingPoints, !isFirstRound || i != 0);
 
-						data.Name = name;
+						data.NextPointNumber = name;
 						hasChanges |= isRenamed;
 
 						placedInstances.Add(LayoutPointHelper.PlaceOrUpdateLayoutPoint(
 							document,
 							null,
 							snapPoints[i],
-							data.Name,
+							data.NextPointNumber,
 							data.Description,
 							symbol,
-							data.Comments,
+							data.Layer,
 							LayoutPointHelper.LookupNames.PointDescriptionName,
 							""));
 					}
@@ -356,7 +356,7 @@ namespace alleBex
 				.SetInfo(MarkerEight.Get())
 				.Run(progress =>
 				{
-					LayoutPointHelper.CollectLayoutPoints(document, LayoutPointHelper.SearchScope.Document, out FamilyInstance[] allPoints, out _);
+					LayoutPointHelper.CollectLayoutPoints(document, LayoutPointHelper.SearchScope.WholeDocument, out FamilyInstance[] allPoints, out _);
 
 					// New points are found by difference: every layout point now in the model
 					// minus those that existed before placement began.
@@ -373,19 +373,19 @@ namespace alleBex
 						{
 							// Only the first new point may keep the current name; later ones
 							// always get a fresh unique name.
-							var (name, isRenamed) = LayoutPointHelper.ResolveUniqueName(data.Name, reflectedCeilingPoints, i != 0);
+							var (name, isRenamed) = LayoutPointHelper.ResolveUniqueName(data.NextPointNumber, reflectedCeilingPoints, i != 0);
 
-							data.Name = name;
+							data.NextPointNumber = name;
 							hasChanges |= isRenamed;
 
 							_ = LayoutPointHelper.PlaceOrUpdateLayoutPoint(
 								document,
 								placedElements[i],
 								null,
-								data.Name,
+								data.NextPointNumber,
 								data.Description,
 								null,
-								data.Comments,
+								data.Layer,
 								LayoutPointHelper.LookupNames.PointDescriptionName,
 								"");
 

@@ -4,7 +4,7 @@ namespace alleBex
 	/// One survey point as passed to the format writers. It is a plain mutable holder with no
 	/// checks.
 	/// </summary>
-	internal class PointRecord
+	internal partial class PointRecord
 	{
         public string Name
         {

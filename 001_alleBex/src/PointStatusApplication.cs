@@ -75,7 +75,7 @@ namespace alleBex {
 
                 if ( host != null ) {
                     try {
-                        StaticHolder91.Invoke().Information( NameQuoter.Invoke( StringResource.ReadString( 87868 ),
+                        StaticHolder91.Invoke().LogInfo( NameQuoter.Invoke( StringResource.ReadString( 87868 ),
                             status, RevitExtensions2.GetDisplayName( host ), SingletonHolder1314.Call( element ) ) );
                         // The |= keeps an earlier true; added points use the cached filter, others
                         // only transfer when the parameter matches the status name.
@@ -88,7 +88,7 @@ namespace alleBex {
                         Calendar2.Call( errors, InstanceHolder063.Call( ex ) );
                     }
                 } else {
-                    StaticHolder91.Invoke().Information( NameQuoter.Invoke( StringResource.ReadString( 88026 ),
+                    StaticHolder91.Invoke().LogInfo( NameQuoter.Invoke( StringResource.ReadString( 88026 ),
                         status, RevitExtensions2.GetDisplayName( element ), SingletonHolder1314.Call( element ) ) );
 
                     string parameterName = StringResource.ReadString( 87745 );
@@ -97,7 +97,7 @@ namespace alleBex {
                         // A fabrication part for which this lookup returns null is logged and
                         // skipped, so no value is written and no change message follows.
                         if ( StaticHolder114.Call( part ) == null ) {
-                            StaticHolder91.Invoke().Information( StringResource.ReadString( 88057 ) );
+                            StaticHolder91.Invoke().LogInfo( StringResource.ReadString( 88057 ) );
                             continue;
                         }
 
@@ -121,7 +121,7 @@ namespace alleBex {
                 }
 
                 if ( updated ) {
-                    StaticHolder91.Invoke().Information( Canyon3.Invoke( StringResource.ReadString( 88116 ), value ) );
+                    StaticHolder91.Invoke().LogInfo( Canyon3.Invoke( StringResource.ReadString( 88116 ), value ) );
                 }
             }
 

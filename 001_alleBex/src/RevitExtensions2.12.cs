@@ -252,8 +252,8 @@ namespace alleBex
                 return ResourceData.ReadInt32(66800) != 0;
             }
             Connector[] array = GetConnectors(element, Array.Empty<ConnectorType>())
-                .Where(new Func<Connector, bool>(DelegateCache.DelegateTargets.MatchesFirstConnectorFilter))
-                .Where(new Func<Connector, bool>(DelegateCache.DelegateTargets.MatchesSecondConnectorFilter))
+                .Where(new Func<Connector, bool>(DelegateCache.Instance.MatchesFirstConnectorFilter))
+                .Where(new Func<Connector, bool>(DelegateCache.Instance.MatchesSecondConnectorFilter))
                 .ToArray();
             // Both array indexes below assume the filtered count matched, so this guard must stay
             // before them.
@@ -321,7 +321,7 @@ namespace alleBex
             {
                 return null;
             }
-            return GetConnectors(element, Array.Empty<ConnectorType>()).FirstOrDefault(new Func<Connector, bool>(DelegateCache.DelegateTargets.MatchesFittingConnector));
+            return GetConnectors(element, Array.Empty<ConnectorType>()).FirstOrDefault(new Func<Connector, bool>(DelegateCache.Instance.MatchesFittingConnector));
         }
     }
 }

@@ -67,7 +67,7 @@ namespace alleBex
           {
             // Every candidate that has a connected connector overwrites the pair, so the last such
             // candidate in the sequence wins.
-            foreach (Connector candidate in connectors.Where(DelegateCache.DelegateTargets.IsFabricationCandidate))
+            foreach (Connector candidate in connectors.Where(DelegateCache.Instance.IsFabricationCandidate))
             {
               Connector connected = FindConnectedConnector(element, candidate, ResourceData.ReadInt32(66988) != 0);
               if (connected != null)
@@ -110,9 +110,9 @@ namespace alleBex
       // The filtered connectors are ordered so that the fixed index picks below always select the
       // same connectors.
       state.Connectors = connectors
-        .Where(DelegateCache.DelegateTargets.IsPhysicalConnector)
-        .Where(DelegateCache.DelegateTargets.IsPairCandidate)
-        .OrderBy(DelegateCache.DelegateTargets.GetConnectorOrder)
+        .Where(DelegateCache.Instance.IsPhysicalConnector)
+        .Where(DelegateCache.Instance.IsPairCandidate)
+        .OrderBy(DelegateCache.Instance.GetConnectorOrder)
         .ToArray();
       if (state.Connectors.Length < ResourceData.ReadInt32(67004))
       {
@@ -147,8 +147,8 @@ namespace alleBex
       // Connectors are split into batches of a fixed size, and only the batches that pass the
       // group filter are kept.
       IList<Connector>[] groups = SequenceIterators
-        .Batch(connectors.Where(DelegateCache.DelegateTargets.IsGroupCandidate), ResourceData.ReadInt32(67032))
-        .Where(DelegateCache.DelegateTargets.IsPairGroup)
+        .Batch(connectors.Where(DelegateCache.Instance.IsGroupCandidate), ResourceData.ReadInt32(67032))
+        .Where(DelegateCache.Instance.IsPairGroup)
         .ToArray();
       if (groups.Length == ResourceData.ReadInt32(67036))
       {
@@ -167,7 +167,7 @@ namespace alleBex
 
       // This is the last fallback: connector flags decide, and a later flagged connector replaces
       // an earlier one.
-      foreach (Connector connector in connectors.Where(DelegateCache.DelegateTargets.IsFlowCandidate))
+      foreach (Connector connector in connectors.Where(DelegateCache.Instance.IsFlowCandidate))
       {
         MEPConnectorInfo info = Holder0562.GetInfo(connector);
         if (info != null)
@@ -229,7 +229,7 @@ namespace alleBex
       types[ResourceData.ReadInt32(67124)] = (ConnectorType)ResourceData.ReadInt32(67128);
       Connector[] candidates = GetConnectors(element, types)
         .Where(matcher.IsMatch)
-        .Where(DelegateCache.DelegateTargets.IsLinkedConnector)
+        .Where(DelegateCache.Instance.IsLinkedConnector)
         .ToArray();
 
       // This holder's value is what the method returns when no candidate passes the filters.

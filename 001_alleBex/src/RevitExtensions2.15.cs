@@ -146,11 +146,11 @@ namespace alleBex
           RevitExtensions2.DelegateCache.cachedLineFilter ?? 
           (RevitExtensions2.DelegateCache.cachedLineFilter = 
           new Func<Line, bool>(
-          RevitExtensions2.DelegateCache.DelegateTargets.IsCandidateLine))), 
+          RevitExtensions2.DelegateCache.Instance.IsCandidateLine))), 
           RevitExtensions2.DelegateCache.cachedLineOrderKey ?? 
           (RevitExtensions2.DelegateCache.cachedLineOrderKey = 
           new Func<Line, double>(
-          RevitExtensions2.DelegateCache.DelegateTargets.GetLineOrderKey))));
+          RevitExtensions2.DelegateCache.Instance.GetLineOrderKey))));
       if (line == null)
         return null;
       return InstanceHolder05510.Call(line);
@@ -418,11 +418,11 @@ namespace alleBex
             RevitExtensions2.DelegateCache.cachedServiceIdSelector ?? 
             (RevitExtensions2.DelegateCache.cachedServiceIdSelector = 
               new Func<FabricationService, int>(
-                RevitExtensions2.DelegateCache.DelegateTargets.GetServiceId)), 
+                RevitExtensions2.DelegateCache.Instance.GetServiceId)), 
             RevitExtensions2.DelegateCache.cachedServiceNameSelector ?? 
             (RevitExtensions2.DelegateCache.cachedServiceNameSelector = 
               new Func<FabricationService, string>(
-                RevitExtensions2.DelegateCache.DelegateTargets.GetFabricationServiceName)));
+                RevitExtensions2.DelegateCache.Instance.GetFabricationServiceName)));
     }
 
     public static Dictionary<int, string> 
@@ -440,7 +440,7 @@ namespace alleBex
             RevitExtensions2.DelegateCache.cachedStatusIdSelector ?? 
             (RevitExtensions2.DelegateCache.cachedStatusIdSelector = 
               new Func<int, int>(
-                RevitExtensions2.DelegateCache.DelegateTargets.GetStatusId)), 
+                RevitExtensions2.DelegateCache.Instance.GetStatusId)), 
             new Func<int, string>(
               fabricationConfig.GetPartStatusDescription));
     }

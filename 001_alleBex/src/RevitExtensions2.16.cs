@@ -99,13 +99,13 @@ namespace alleBex
         #endregion
 
         #region FabricationCustomDataType
-        public static ItemComparerType ToCustomDataKind(this FabricationCustomDataType customDataType)
+        public static ColumnAlignment ToCustomDataKind(this FabricationCustomDataType customDataType)
         {
             return customDataType switch
             {
-                FabricationCustomDataType.Integer => ItemComparerType.Integer,
-                FabricationCustomDataType.Real => ItemComparerType.Double,
-                _ => ItemComparerType.Label
+                FabricationCustomDataType.Integer => ColumnAlignment.Integer,
+                FabricationCustomDataType.Real => ColumnAlignment.Number,
+                _ => ColumnAlignment.Label
             };
         }
         #endregion

@@ -69,14 +69,14 @@ namespace alleBex
 
             // When both points land on the same spot, the line runs along the plane's normal, so
             // that spot is where it crosses the plane.
-            if (IsAlmostEqual(xyz1, xyz2))
+            if (xyz1.IsAlmostEqualTo(xyz2))
             {
                 return xyz1;
             }
 
             // Otherwise the line meets the plane where it crosses its own shadow.
             var otherLine = Line.CreateUnbound(xyz1, xyz2 - xyz1);
-            var comparisonResult = IntersectCurves((Curve)l, (Curve)otherLine);
+            var comparisonResult = IntersectFirst((Curve)l, (Curve)otherLine);
 
             // Disjoint means the line never reaches the plane, and the caller receives null.
             if (comparisonResult.Item1 == SetComparisonResult.Disjoint)

@@ -93,7 +93,7 @@ namespace alleBex
         public static DefinitionFile ImportSharedParameters<ElementType2>(this Document document, string filePath, Dictionary<string, IEnumerable<BuiltInCategory>> categoryMap, bool restoreSharedParameterFile, Func<Definition, bool> definitionFilter = null) where ElementType2 : ElementBinding
         {
             RevitExtensions2.BindingContext2<ElementType2> bindingContext = new RevitExtensions2.BindingContext2<ElementType2>();
-            bindingContext.categoryMap = categoryMap;
+            bindingContext.CategoryMap = categoryMap;
             // This throws before any application setting is touched, so a bad path leaves the
             // shared parameter file unchanged.
             if (!SingletonHolder10611.Create(filePath))
@@ -139,7 +139,7 @@ namespace alleBex
 
                 if (Enumerable.Any<(DefinitionGroup, Definition)>(definitionPairs))
                 {
-                    BindDefinitions<ElementType2>(document, definitionPairs, bindingContext.categoryMap);
+                    BindDefinitions<ElementType2>(document, definitionPairs, bindingContext.CategoryMap);
                 }
             }
             catch (Exception exception)
@@ -169,7 +169,7 @@ namespace alleBex
         {
             IEnumerable<Category> categories = Enumerable.Cast<Category>(InstanceHolder912.Invoke(DocumentSettings.Invoke(document)));
             // ToDictionary throws if two categories map to the same built-in category.
-            return Enumerable.ToDictionary<Category, BuiltInCategory, Category>(Enumerable.Where<Category>(categories, DelegateCache.DelegateTargets.IsBuiltInCategory), DelegateCache.DelegateTargets.GetBuiltInCategory, DelegateCache.DelegateTargets.GetCategory);
+            return Enumerable.ToDictionary<Category, BuiltInCategory, Category>(Enumerable.Where<Category>(categories, DelegateCache.Instance.IsBuiltInCategory), DelegateCache.Instance.GetBuiltInCategory, DelegateCache.Instance.GetCategory);
         }
 
         // 7. BuiltInParameter Checking Extension

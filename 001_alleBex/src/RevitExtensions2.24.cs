@@ -19,15 +19,15 @@ namespace alleBex
             context.includeEmpty = includeEmpty;
             // A null filter is replaced so later steps can call it without a null check.
             if (context.filter == null)
-                context.filter = DelegateCache.DelegateTargets.AcceptAll;
+                context.filter = DelegateCache.Instance.AcceptAll;
             context.pairs = new List<(string, string)>();
             // Empty tokens are dropped before lookup, so a name with doubled separators adds no
             // pairs for the gaps.
-            SequenceIterators.ForEach(SplitTokens(paramName).Where(DelegateCache.DelegateTargets.IsNotEmpty), context.AddValue);
+            SequenceIterators.ForEach(SplitTokens(paramName).Where(DelegateCache.Instance.IsNotEmpty), context.AddValue);
             context.result = new StringBuilder(paramName);
             // Pairs are grouped by their first item, so each key appears once in the output
             // however many elements supplied it.
-            SequenceIterators.ForEach(context.pairs.GroupBy(DelegateCache.DelegateTargets.GetFirstItem).Select(DelegateCache.DelegateTargets.GetGroupValues), context.AddPair);
+            SequenceIterators.ForEach(context.pairs.GroupBy(DelegateCache.Instance.GetFirstItem).Select(DelegateCache.Instance.GetGroupValues), context.AddPair);
             // The input name seeds the builder, so the result starts with the name itself and each
             // group's values follow it; every escaped occurrence of the resource delimiter is then
             // stripped from the whole text.

@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using alleBex.Properties;
 
 namespace alleBex
 {
@@ -154,11 +155,11 @@ namespace alleBex
 			// reports only the missing location.
 			if (!view.InstalledLocation())
 			{
-				failureMessage = Messages.SiteLocationMissing;
+				failureMessage = ExtensionResources.SiteLocationMissing;
 			}
 			else if (!view3D.IsPerspective)
 			{
-				failureMessage = Messages.OnlyPerspectiveViewsSupported;
+				failureMessage = ExtensionResources.OnlyPerspectiveViewsSupported;
 			}
 			else
 			{

@@ -128,7 +128,7 @@ namespace alleBex
                 {
                     return EnumerableExtensions.ToSingleItemEnumerable<Element>(element);
                 }
-                IEnumerable<Element> elements = GetRelatedElements(element, ResourceData.ReadInt32(112408) != 0, ResourceData.ReadInt32(112412) != 0);
+                IEnumerable<Element> elements = GetNestedElements(element, ResourceData.ReadInt32(112408) != 0, ResourceData.ReadInt32(112412) != 0);
                 return elements;
             }
         }

@@ -1,7 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
+using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 namespace alleBex
 {
@@ -133,6 +137,540 @@ namespace alleBex
             {
                 return ((IEnumerable<(int, int, FabricationServiceButton)>)this).GetEnumerator();
             }
+        }
+        // ---- Transactions -------------------------------------------------------------------
+
+        /// <summary>
+        /// Runs the action in a transaction of the given name, or directly when the document is
+        /// already modifiable (a transaction is open). A failing action rolls the transaction back
+        /// and its exception goes on to the caller.
+        /// </summary>
+        internal static TransactionStatus SafeRun(Document document, string transactionName, Action action)
+        {
+            if (document.IsModifiable)
+            {
+                action();
+                return TransactionStatus.Committed;
+            }
+            using (Transaction transaction = new Transaction(document, transactionName))
+            {
+                transaction.Start();
+                try
+                {
+                    action();
+                }
+                catch
+                {
+                    if (transaction.GetStatus() == TransactionStatus.Started)
+                    {
+                        transaction.RollBack();
+                    }
+                    throw;
+                }
+                return transaction.Commit();
+            }
+        }
+
+        internal static TransactionStatus LoadActivityTransaction(Document document, string transactionName, Action action) =>
+            SafeRun(document, transactionName, action);
+
+        internal static TransactionStatus LockedDocAction(Document document, string transactionName, Action action) =>
+            SafeRun(document, transactionName, action);
+
+        internal static T LockedDocFunc<T>(Document document, string transactionName, Func<T> function)
+        {
+            T result = default(T);
+            SafeRun(document, transactionName, () => result = function());
+            return result;
+        }
+
+        // ---- Documents ------------------------------------------------------------------------
+
+        /// <summary>
+        /// The key the per-document caches use: the path of a saved document, else its title.
+        /// </summary>
+        public static string GetDocumentKey(this Document document) =>
+            string.IsNullOrEmpty(document.PathName) ? document.Title : document.PathName;
+
+        internal static string GetProjectCacheKey(Document document) => GetDocumentKey(document);
+
+        public static string GetPathName(this Document document) => document?.PathName;
+
+        /// <summary>
+        /// How an updater message names the document: its title, and its path when it has one.
+        /// </summary>
+        internal static string DescribeDocument(Document document) =>
+            document == null ? string.Empty : string.IsNullOrEmpty(document.PathName) ? document.Title : document.Title + " (" + document.PathName + ")";
+
+        // ---- Collectors and filters -------------------------------------------------------
+
+        /// <summary>
+        /// A collector over the given ids when there are any, else over the view when one is
+        /// given, else over the whole document.
+        /// </summary>
+        public static FilteredElementCollector CreateCollector(this Document document, ElementId viewId, ICollection<ElementId> elementIds)
+        {
+            if (elementIds != null && elementIds.Count > 0)
+            {
+                return new FilteredElementCollector(document, elementIds);
+            }
+            if (viewId != null && viewId != ElementId.InvalidElementId)
+            {
+                return new FilteredElementCollector(document, viewId);
+            }
+            return new FilteredElementCollector(document);
+        }
+
+        public static FilteredElementCollector GetCollector(this Document document, ElementId viewId, ICollection<ElementId> elementIds) =>
+            CreateCollector(document, viewId, elementIds);
+
+        public static ElementFilter CreateCategoryFilter(IEnumerable<BuiltInCategory> categories) =>
+            new ElementMulticategoryFilter(categories.ToList());
+
+        public static ElementCategoryFilter CreateCategoryFilter(this ElementId categoryId) => new ElementCategoryFilter(categoryId);
+
+        internal static ElementMulticategoryFilter CreateMultiCategoryFilter(BuiltInCategory[] categories) =>
+            new ElementMulticategoryFilter(categories);
+
+        // ---- Parameters -----------------------------------------------------------------------
+
+        public static Parameter GetParameter(this Element element, BuiltInParameter parameter) => element.get_Parameter(parameter);
+
+        internal static string GetBuiltInParameterName(BuiltInParameter parameter) => LabelUtils.GetLabelFor(parameter);
+
+        public static ItemComparerType GetDataType(this Parameter parameter) => GetParameterKind(parameter);
+
+        public static ItemComparerType GetDataType(this Definition definition) => GetParameterKind(definition);
+
+        internal static ItemComparerType GetParameterType(Definition definition) => GetParameterKind(definition);
+
+        public static ItemComparerType GetComparerType(this Definition definition) => GetParameterKind(definition);
+
+        internal static UnitCategory GetUnitType(Parameter parameter) => GetUnitCategory(parameter);
+
+        /// <summary>
+        /// Writes the value into the parameter after TryGetValueText has accepted it; a rejected
+        /// value is reported unless suppressError is set, and leaves the parameter unchanged.
+        /// </summary>
+        internal static bool TrySetValueString(Parameter parameter, object value, bool suppressError)
+        {
+            if (!TryGetValueText(parameter, value, out string message))
+            {
+                if (!suppressError && !string.IsNullOrEmpty(message))
+                {
+                    Dialogs.ShowWarning(message);
+                }
+                return false;
+            }
+            if (value == null || parameter.StorageType == StorageType.None)
+            {
+                return false;
+            }
+            string text = value.ToString();
+            switch (parameter.StorageType)
+            {
+                case StorageType.Integer:
+                    if (value is bool flag || TryParseBool(text, out flag))
+                    {
+                        return parameter.Set(flag ? 1 : 0);
+                    }
+                    return parameter.Set(value is int number ? number : int.Parse(text, System.Globalization.CultureInfo.InvariantCulture));
+                case StorageType.Double:
+                    if (value is double length || double.TryParse(text, NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out length)
+                        || TryParseLength(text, parameter.Element.Document, GetUnitCategory(parameter), out length))
+                    {
+                        return parameter.Set(length);
+                    }
+                    return false;
+                case StorageType.ElementId:
+                    return parameter.Set(value as ElementId ?? new ElementId(int.Parse(text, System.Globalization.CultureInfo.InvariantCulture)));
+                default:
+                    return parameter.Set(text);
+            }
+        }
+
+        /// <summary>
+        /// The end of the delimited range that starts at start: the position just after its
+        /// closing bracket.
+        /// </summary>
+        internal static bool TryFindRangeEnd(string input, int start, out int end)
+        {
+            int close = input.IndexOf(']', start);
+            end = close < 0 ? start : close + 1;
+            return close >= 0;
+        }
+
+        /// <summary>
+        /// Binds each definition to the categories its group is mapped to, as an instance or a
+        /// type binding after TBinding, replacing an existing binding of the definition.
+        /// </summary>
+        internal static void BindDefinitions<TBinding>(Document document, List<(DefinitionGroup, Definition)> definitionPairs, Dictionary<string, IEnumerable<BuiltInCategory>> categoryMap) where TBinding : ElementBinding
+        {
+            Autodesk.Revit.Creation.Application create = document.Application.Create;
+            SafeRun(document, ExtensionResources.BindParametersTransactionName, () =>
+            {
+                foreach ((DefinitionGroup group, Definition definition) in definitionPairs)
+                {
+                    CategorySet categories = create.NewCategorySet();
+                    if (categoryMap.TryGetValue(group.Name, out IEnumerable<BuiltInCategory> builtInCategories))
+                    {
+                        foreach (BuiltInCategory builtInCategory in builtInCategories)
+                        {
+                            Category category = Category.GetCategory(document, builtInCategory);
+                            if (category != null)
+                            {
+                                categories.Insert(category);
+                            }
+                        }
+                    }
+                    ElementBinding binding = typeof(TBinding) == typeof(TypeBinding)
+                        ? (ElementBinding)create.NewTypeBinding(categories)
+                        : create.NewInstanceBinding(categories);
+                    if (!document.ParameterBindings.Insert(definition, binding))
+                    {
+                        document.ParameterBindings.ReInsert(definition, binding);
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// Makes sure a shared parameter exists and is bound for every valid parameter data:
+        /// the definition is taken from (or added to) the shared parameter file, under the data's
+        /// group, and bound to the data's categories when accept lets it. True when any binding
+        /// was made.
+        /// </summary>
+        public static bool EnsureParameters(this Document document, IEnumerable<ParameterData> parameters, string sharedParametersFile, Func<Definition, bool> accept)
+        {
+            if (string.IsNullOrEmpty(sharedParametersFile))
+            {
+                return false;
+            }
+            Autodesk.Revit.ApplicationServices.Application application = document.Application;
+            string previousFile = application.SharedParametersFilename;
+            bool bound = false;
+            try
+            {
+                application.SharedParametersFilename = sharedParametersFile;
+                DefinitionFile file = application.OpenSharedParameterFile();
+                if (file == null)
+                {
+                    return false;
+                }
+                SafeRun(document, ExtensionResources.BindParametersTransactionName, () =>
+                {
+                    foreach (ParameterData data in parameters.Where(data => data.IsValid()))
+                    {
+                        DefinitionGroup group = file.Groups.get_Item(data.GroupName) ?? file.Groups.Create(data.GroupName);
+                        Definition definition = group.Definitions.get_Item(data.ParameterName)
+                            ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(data.ParameterName, GetSpecTypeId(data.Type)));
+                        if (!accept(definition))
+                        {
+                            continue;
+                        }
+                        CategorySet categories = application.Create.NewCategorySet();
+                        foreach (BuiltInCategory builtInCategory in data.LimitToCategories)
+                        {
+                            Category category = Category.GetCategory(document, builtInCategory);
+                            if (category != null)
+                            {
+                                categories.Insert(category);
+                            }
+                        }
+                        InstanceBinding binding = application.Create.NewInstanceBinding(categories);
+                        bound |= document.ParameterBindings.Insert(definition, binding) || document.ParameterBindings.ReInsert(definition, binding);
+                    }
+                });
+            }
+            finally
+            {
+                application.SharedParametersFilename = previousFile;
+            }
+            return bound;
+        }
+
+        private static ForgeTypeId GetSpecTypeId(ColumnAlignment type)
+        {
+            switch (type)
+            {
+                case ColumnAlignment.Length:
+                    return SpecTypeId.Length;
+                case ColumnAlignment.Area:
+                    return SpecTypeId.Area;
+                case ColumnAlignment.Volume:
+                    return SpecTypeId.Volume;
+                case ColumnAlignment.Number:
+                    return SpecTypeId.Number;
+                case ColumnAlignment.Integer:
+                    return SpecTypeId.Int.Integer;
+                case ColumnAlignment.YesNo:
+                    return SpecTypeId.Boolean.YesNo;
+                default:
+                    return SpecTypeId.String.Text;
+            }
+        }
+
+        /// <summary>
+        /// The column kind a parameter kind is shown and edited as: text, whole number, plain
+        /// number, length, area, volume or yes/no. Any other measured kind is a plain number, and
+        /// kinds that are neither text nor numbers (element references and the like) are labels.
+        /// </summary>
+        internal static ColumnAlignment ToColumnAlignment(this ItemComparerType type)
+        {
+            switch (type)
+            {
+                case ItemComparerType.Text:
+                case ItemComparerType.URL:
+                    return ColumnAlignment.Text2;
+                case ItemComparerType.MultilineText:
+                    return ColumnAlignment.MultilineText;
+                case ItemComparerType.Integer:
+                case ItemComparerType.NumberOfPoles:
+                    return ColumnAlignment.Integer;
+                case ItemComparerType.Length:
+                    return ColumnAlignment.Length;
+                case ItemComparerType.Area:
+                    return ColumnAlignment.Area;
+                case ItemComparerType.Volume:
+                    return ColumnAlignment.Volume;
+                case ItemComparerType.YesNo:
+                    return ColumnAlignment.YesNo;
+                case ItemComparerType.Material:
+                case ItemComparerType.Image:
+                case ItemComparerType.LoadClassification:
+                case ItemComparerType.Label:
+                case ItemComparerType.Enumeration:
+                    return ColumnAlignment.Label;
+                default:
+                    return ColumnAlignment.Number;
+            }
+        }
+
+        // ---- Geometry -------------------------------------------------------------------------
+
+        internal static bool AreClose(XYZ first, XYZ second, double tolerance) => first.IsAlmostEqualTo(second, tolerance);
+
+        internal static bool CheckEndPoints(XYZ first, XYZ second) => first.IsAlmostEqualTo(second);
+
+        public static bool IsParallel(XYZ first, XYZ second, double tolerance) => IsParallelWithin(first, second, tolerance);
+
+        public static bool IsParallelTo(XYZ first, XYZ second, double tolerance) => IsParallelWithin(first, second, tolerance);
+
+        internal static XYZ GetDirection(XYZ from, XYZ to) => GetUnitVectorTo(from, to);
+
+        internal static XYZ WithZ(XYZ point, double z) => new XYZ(point.X, point.Y, z);
+
+        /// <summary>
+        /// The part of vector along the normal.
+        /// </summary>
+        internal static XYZ ProjectOnto(XYZ vector, XYZ normal) => normal.Multiply(vector.DotProduct(normal));
+
+        /// <summary>
+        /// The projected point when the projection found one, else the point itself.
+        /// </summary>
+        internal static XYZ SelectProjectedPoint(XYZ projected, XYZ point) => projected ?? point;
+
+        internal static (SetComparisonResult Result, IntersectionResult[] Results) ToIntersectionTuple(SetComparisonResult result, IntersectionResultArray results) =>
+            (result, results == null ? Array.Empty<IntersectionResult>() : results.Cast<IntersectionResult>().ToArray());
+
+        // ---- Elements ---------------------------------------------------------------------------
+
+        /// <summary>
+        /// The elements hosted by the family instance: those whose host it is, and, when asked,
+        /// its nested sub-components and the elements that depend on it.
+        /// </summary>
+        internal static IEnumerable<Element> GetHostedElements(FamilyInstance instance, bool includeSubComponents, bool includeDependents)
+        {
+            Document document = instance.Document;
+            IEnumerable<Element> hosted = new FilteredElementCollector(document)
+                .OfClass(typeof(FamilyInstance))
+                .Cast<FamilyInstance>()
+                .Where(candidate => candidate.Host != null && candidate.Host.Id == instance.Id);
+            return hosted.Concat(GetNestedElements(instance, includeSubComponents, includeDependents)).GroupBy(element => element.Id).Select(group => group.First()).ToList();
+        }
+
+        /// <summary>
+        /// The elements joined to element through its connectors, walking the whole connected
+        /// network when recursive is set; element itself is part of the result when includeSelf
+        /// is set.
+        /// </summary>
+        public static IEnumerable<Element> FindConnectedElements(this Element element, bool recursive, bool includeSelf)
+        {
+            HashSet<ElementId> seen = new HashSet<ElementId> { element.Id };
+            List<Element> result = new List<Element>();
+            if (includeSelf)
+            {
+                result.Add(element);
+            }
+            Queue<Element> pending = new Queue<Element>();
+            pending.Enqueue(element);
+            while (pending.Count > 0)
+            {
+                Element current = pending.Dequeue();
+                foreach (Connector connector in GetConnectors(current))
+                {
+                    if (!connector.IsConnected)
+                    {
+                        continue;
+                    }
+                    foreach (Connector other in connector.AllRefs.Cast<Connector>())
+                    {
+                        Element owner = other.Owner;
+                        if (owner != null && seen.Add(owner.Id))
+                        {
+                            result.Add(owner);
+                            if (recursive)
+                            {
+                                pending.Enqueue(owner);
+                            }
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        public static IEnumerable<Element> CollectConnectedElements(this Element element, bool recursive, bool includeSelf) =>
+            FindConnectedElements(element, recursive, includeSelf);
+
+        /// <summary>
+        /// The size of the conduit: its diameter, rounded to the increment (up when roundUp is
+        /// set) when round is set, and its outer diameter when outer is set.
+        /// </summary>
+        public static double GetConduitSize(this Conduit conduit, bool outer, bool round, double increment, bool roundUp)
+        {
+            double size = outer ? conduit.get_Parameter(BuiltInParameter.RBS_CONDUIT_OUTER_DIAM_PARAM)?.AsDouble() ?? conduit.Diameter : conduit.Diameter;
+            return round && increment > 0 ? NumericExtensions.RoundToIncrement(size, increment, -1, roundUp) : size;
+        }
+
+        /// <summary>
+        /// Loads the family from the file, or gives the one of the same name already in the
+        /// document unless reload is set. A category name, when given, must be the family's.
+        /// </summary>
+        internal static Family LoadFamilyAndSymbols(Document document, string familyPath, string categoryName, bool reload, IFamilyLoadOptions loadOptions)
+        {
+            string familyName = System.IO.Path.GetFileNameWithoutExtension(familyPath);
+            Family family = new FilteredElementCollector(document).OfClass(typeof(Family)).Cast<Family>().FirstOrDefault(candidate => candidate.Name == familyName);
+            if (family == null || reload)
+            {
+                Family loaded = null;
+                LockedDocFunc(document, familyName, () => document.LoadFamily(familyPath, loadOptions ?? FamilyLoadOptionsRegistry.FamilyLoadOptions, out loaded));
+                family = loaded ?? family;
+            }
+            if (family != null && categoryName != null && family.FamilyCategory != null && family.FamilyCategory.Name != categoryName)
+            {
+                return null;
+            }
+            return family;
+        }
+
+        /// <summary>
+        /// The section view called name: the one in the document, or a new one of the view
+        /// family type. The two other names are those of the sibling sections, which a new view
+        /// must not take.
+        /// </summary>
+        internal static ViewSection CreateViewSectionId(string name, string siblingName, string otherSiblingName, Document document, ViewFamilyType viewFamilyType)
+        {
+            ViewSection section = new FilteredElementCollector(document).OfClass(typeof(ViewSection)).Cast<ViewSection>()
+                .FirstOrDefault(view => !view.IsTemplate && view.Name == name);
+            if (section != null || name == siblingName || name == otherSiblingName)
+            {
+                return section;
+            }
+            return LockedDocFunc(document, name, () =>
+            {
+                ViewSection created = ViewSection.CreateSection(document, viewFamilyType.Id, new BoundingBoxXYZ());
+                created.Name = name;
+                return created;
+            });
+        }
+
+        internal sealed partial class DelegateCache
+        {
+            public static Func<Line, bool> cachedLineFilter;
+            public static Func<Line, double> cachedLineOrderKey;
+            public static Func<FabricationService, int> cachedServiceIdSelector;
+            public static Func<FabricationService, string> cachedServiceNameSelector;
+            public static Func<int, int> cachedStatusIdSelector;
+
+            internal bool AcceptAll(Parameter parameter) => true;
+
+            internal bool IsNotEmpty(string value) => !string.IsNullOrEmpty(value);
+
+            internal string GetFirstItem((string, string) pair) => pair.Item1;
+
+            internal (string, IEnumerable<string>) GetGroupValues(IGrouping<string, (string, string)> group) =>
+                (group.Key, group.Select(pair => pair.Item2));
+
+            internal bool IsBuiltInCategory(Category category) => category.Id.IntegerValue < 0;
+
+            internal BuiltInCategory GetBuiltInCategory(Category category) => (BuiltInCategory)category.Id.IntegerValue;
+
+            internal Category GetCategory(Category category) => category;
+
+            internal bool IsBuiltInCategoryMatch(BuiltInCategory category) => category != BuiltInCategory.INVALID;
+
+            internal bool IsBuiltInCategoryFlag(BuiltInCategory category) => (int)category < 0;
+
+            internal bool IsBuiltInCategoryOther(BuiltInCategory category) => category.ToString().EndsWith("CenterLine", StringComparison.Ordinal);
+
+            internal int GetConnectorOrder(Connector connector) => connector.Id;
+
+            internal bool IsPhysicalConnector(Connector connector) => connector.ConnectorType == ConnectorType.End || connector.ConnectorType == ConnectorType.Curve;
+
+            internal bool IsPairCandidate(Connector connector) => connector.Domain != Domain.Undefined;
+
+            internal bool IsFabricationCandidate(Connector connector) => connector.ConnectorType == ConnectorType.End;
+
+            internal bool IsGroupCandidate(Connector connector) => connector.ConnectorType == ConnectorType.End;
+
+            internal bool IsPairGroup(IList<Connector> group) => group.Count == 2;
+
+            internal bool IsFlowCandidate(Connector connector) => connector.ConnectorType == ConnectorType.End;
+
+            internal bool IsLinkedConnector(Connector connector) => connector.IsConnected;
+
+            internal bool MatchesFirstConnectorFilter(Connector connector) => connector.ConnectorType == ConnectorType.End;
+
+            internal bool MatchesSecondConnectorFilter(Connector connector) => connector.Domain != Domain.Undefined;
+
+            internal bool MatchesFittingConnector(Connector connector) => connector.GetMEPConnectorInfo()?.IsPrimary == true;
+
+            internal bool IsCandidateLine(Line line) => line.IsBound;
+
+            internal double GetLineOrderKey(Line line) => line.Length;
+
+            internal int GetServiceId(FabricationService service) => service.ServiceId;
+
+            internal int GetStatusId(int statusId) => statusId;
+
+            internal ElementId GetSheetInstanceId(ScheduleSheetInstance instance) => instance.Id;
+        }
+
+        /// <summary>
+        /// The default filter of the shared-parameter import for TBinding: every definition.
+        /// </summary>
+        private sealed class DelegateCache2<TBinding>
+        {
+            public static readonly DelegateCache2<TBinding> Instance2 = new DelegateCache2<TBinding>();
+
+            internal bool IncludeDefinition(Definition definition) => true;
+        }
+
+        /// <summary>
+        /// The dynamic call site DynamicElementBinder builds on first use and reuses after.
+        /// </summary>
+        private static class CallSiteCache
+        {
+            public static System.Runtime.CompilerServices.CallSite<Func<System.Runtime.CompilerServices.CallSite, object, object>> objectSite;
+        }
+
+        /// <summary>
+        /// The definition with the group it is to be bound under, for ParameterAdder.
+        /// </summary>
+        internal static ParameterAdder.ParameterDescriptor ToParameterDescriptor(this Definition definition, BuiltInParameterGroup group)
+        {
+            return new ParameterAdder.ParameterDescriptor(definition, group);
         }
     }
 }

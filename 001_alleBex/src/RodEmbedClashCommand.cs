@@ -104,11 +104,11 @@ namespace alleBex
                 .OfCategory((BuiltInCategory)ResourceData.ReadInt32(36996))
                 .ToElements()
                 .ToList();
-            StaticHolder91.Get().Log(string.Format(StringResource.ReadString(176800), clashElements.Count));
+            StaticHolder91.Get().LogInfo(string.Format(StringResource.ReadString(176800), clashElements.Count));
 
             // Only instances whose type is among these symbols count as rod embeds; the set gives
             // constant-time lookups during filtering.
-            HashSet<ElementId> rodEmbedIds = EnumerableExtensions.ToHashSet(
+            HashSet<ElementId> rodEmbedIds = EnumerableExtensions.ToSet(
                 RevitExtensions2.ToElementIds(
                     HangerPlacementBase.GetHangerFamilySymbols(
                         doc,
@@ -123,7 +123,7 @@ namespace alleBex
                 .ToElements()
                 .Where(e => rodEmbedIds.Contains(e.GetTypeId()))
                 .ToArray();
-            StaticHolder91.Get().Log(string.Format(StringResource.ReadString(176833), rodEmbeds.Length));
+            StaticHolder91.Get().LogInfo(string.Format(StringResource.ReadString(176833), rodEmbeds.Length));
 
             // Rod embeds are appended after the fabrication parts, so both groups share one loop,
             // one progress count and one list of results.
@@ -144,7 +144,7 @@ namespace alleBex
             // When no factory is set, or it returns null, an empty set is used, so no candidate is
             // skipped by family name.
             HashSet<string> familyNames = GetRodEmbedFamilyNames.Value?.Invoke(doc) ?? new HashSet<string>();
-            StaticHolder91.Get().Log(string.Format(StringResource.ReadString(176872), familyNames.Count));
+            StaticHolder91.Get().LogInfo(string.Format(StringResource.ReadString(176872), familyNames.Count));
 
             // Do it with progress tracker
             new ProgressTrackerDialog()
@@ -154,7 +154,7 @@ namespace alleBex
                 {
                     foreach (Element element in clashElements)
                     {
-                        HashSet<ElementId> hostIds = EnumerableExtensions.ToHashSet(
+                        HashSet<ElementId> hostIds = EnumerableExtensions.ToSet(
                             RevitExtensions2.ToElementIds(
                                 RevitExtensions2.GetHostElements(
                                     element,

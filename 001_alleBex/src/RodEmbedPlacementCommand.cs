@@ -72,7 +72,7 @@ namespace alleBex
                     }
                 }));
 
-            if (dialogResult != System.Windows.Forms.DialogResult.OK)
+            if (dialogResult != ProgressDialogState.Finished)
             {
                 return Result.Cancelled;
             }

@@ -65,7 +65,7 @@ internal sealed partial class RodHangerLayout : HangerPlacementBase
 
         if (StaticHolder019.Get(this).Any())
         {
-            ApplyRodExtension(SentinelHolder048.Invoke(PlacementFamily).Value, ResourceData.ReadInt32(58868) != 0);
+            ApplyRodExtension(SentinelHolder048.Invoke(PlacementFamily).Length, ResourceData.ReadInt32(58868) != 0);
             // Positions are rebuilt after the extension changes the part, since the rod points
             // move with it.
             BuildRodPositions();
@@ -113,7 +113,7 @@ internal sealed partial class RodHangerLayout : HangerPlacementBase
                     keepLocation = Holder0553.Get(ref rodCount) == ResourceData.ReadInt32(58884);
                 }
 
-                location = keepLocation ? location : RevitExtensions2.OffsetZ(location, top - lowestHeight);
+                location = keepLocation ? location : RevitExtensions2.OffsetAlongZ(location, top - lowestHeight);
             }
 
             ElementMover.MoveTo(InstanceHolder21.Get(this), location);
@@ -139,7 +139,7 @@ internal sealed partial class RodHangerLayout : HangerPlacementBase
         }
 
         var run = RunsHolder.Invoke(PlacementFamily).First();
-        double size = RevitExtensions2.RoundSize(StaticHolder128.Invoke(SingletonHolder1178.Invoke(run.Item3)),
+        double size = RevitExtensions2.GetWidth(StaticHolder128.Invoke(SingletonHolder1178.Invoke(run.Item3)),
             ResourceData.ReadInt32(58896) != 0, ResourceData.ReadInt32(58900) != 0,
             ResourceData.ReadDouble(58904), ResourceData.ReadInt32(58912) != 0);
         ApplyRodExtension(size, ResourceData.ReadInt32(58916) != 0);
@@ -184,7 +184,7 @@ internal sealed partial class RodHangerLayout : HangerPlacementBase
                     // rod number.
                     SequenceIterators.Enumerate(SequenceIterators.WithEach<Element>(
                         SingletonHolder0497.Invoke(SingletonHolder0538.Invoke(placer)),
-                        element => StaticHolder91.Get().Warning(NameQuoter.Get(StringResource.ReadString(380685), rodIndex,
+                        element => StaticHolder91.Get().LogWarn(NameQuoter.Get(StringResource.ReadString(380685), rodIndex,
                             RevitExtensions2.GetTypeName(element), SingletonHolder1314.Invoke(element)))));
                 }
 

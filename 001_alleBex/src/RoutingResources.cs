@@ -224,5 +224,57 @@ namespace alleBex
         internal static string AngleSelectionDisplayName => Get("AngleSelectionDisplayName");
 
         internal static string AngleSelectionHelpUrl => Get("AngleSelectionHelpUrl");
+
+        internal static string AncillaryUsageButtonText => Get("AncillaryUsageButtonText");
+
+        internal static string AncillaryUsageDisplayName => Get("AncillaryUsageDisplayName");
+
+        internal static string AncillaryUsagePickPrompt => Get("AncillaryUsagePickPrompt");
+
+        internal static string AncillaryUsagePartColumn => Get("AncillaryUsagePartColumn");
+
+        internal static string AncillaryUsageElementIdColumn => Get("AncillaryUsageElementIdColumn");
+
+        internal static string AncillaryUsageProductColumn => Get("AncillaryUsageProductColumn");
+
+        internal static string AncillaryUsageNoRowsMessage => Get("AncillaryUsageNoRowsMessage");
+
+        internal static string AncillaryUsageInfoFormat => Get("AncillaryUsageInfoFormat");
+
+        internal static string AncillaryUsageSelectedFormat => Get("AncillaryUsageSelectedFormat");
+
+        internal static string ParallelGridsMisalignedMessage => Get("ParallelGridsMisalignedMessage");
+
+        internal static string OffsetDisplayValueFormat => Get("OffsetDisplayValueFormat");
+
+        internal static string OffsetAngleRangeMessage => Get("OffsetAngleRangeMessage");
+
+        internal static string OffsetValueRequiredMessage => Get("OffsetValueRequiredMessage");
+
+        internal static string RunStatusSuccess => Get("RunStatusSuccess");
+
+        internal static string RunStatusConfigError => Get("RunStatusConfigError");
+
+        internal static string RunStatusMissingFamily => Get("RunStatusMissingFamily");
+
+        internal static string RunStatusThrown => Get("RunStatusThrown");
+
+        internal static string RunStatusTryDifferentAngle => Get("RunStatusTryDifferentAngle");
+
+        internal static string RunStatusRunOutOfAngle => Get("RunStatusRunOutOfAngle");
+
+        internal static string RunStatusOtherFailure => Get("RunStatusOtherFailure");
+
+        internal static string OffsetMepButtonText => Get("OffsetMepButtonText");
+
+        internal static string OffsetMepToolTip => Get("OffsetMepToolTip");
+
+        internal static string OffsetMepClassName => Get("OffsetMepClassName");
+
+        internal static string ConnectorSelection2ButtonText => Get("ConnectorSelection2ButtonText");
+
+        internal static string ConnectorSelection2HelpUrl => Get("ConnectorSelection2HelpUrl");
+
+        internal static string CornerPointNotNearEndMessage => Get("CornerPointNotNearEndMessage");
     }
 }

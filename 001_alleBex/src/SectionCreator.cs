@@ -69,7 +69,7 @@ namespace alleBex
             base.ApplySheetSettings(record, sourceDocument);
             // The parameter text is trimmed and upper-cased before it is compared, so case and
             // surrounding spaces do not matter. A missing value falls back to a fixed text.
-            string directionValue = RevitExtensions2.GetParameterValueOrDefault<string>(record.Element, ParameterName, null, (ParameterScope)ResourceData.ReadInt32(8296));
+            string directionValue = RevitExtensions2.GetParameterValueOrDefault<string>(record.DrivingAnnotation, ParameterName, null, (ParameterScope)ResourceData.ReadInt32(8296));
             string text = directionValue == null ? StringHolder.Text : directionValue.Trim().ToUpperInvariant();
             SectionDirection parsedDirection;
             if (text == StringResource.ReadString(46839))
@@ -95,13 +95,13 @@ namespace alleBex
                 parsedDirection = Direction;
             }
             Direction = parsedDirection;
-            string text2 = RevitExtensions2.GetParameterValueOrDefault<string>(record.Element, StringResource.ReadString(46542), null, (ParameterScope)ResourceData.ReadInt32(8316));
+            string text2 = RevitExtensions2.GetParameterValueOrDefault<string>(record.DrivingAnnotation, StringResource.ReadString(46542), null, (ParameterScope)ResourceData.ReadInt32(8316));
             // A view family type that is already set is kept. Only when none is set is the
             // document default picked, chosen by the prefix of the second parameter.
-            if (ViewFamilyType == null)
+            if (ViewType == null)
             {
                 ElementId elementId = sourceDocument.GetDefaultElementTypeId((ElementTypeGroup)(StringExtensions.StartsWithOrdinal(text2, StringResource.ReadString(46893)) ? ResourceData.ReadInt32(8324) : ResourceData.ReadInt32(8320)));
-                ViewFamilyType = ViewFamilyTypeCaster.Cast(sourceDocument.GetElement(elementId));
+                ViewType = ViewFamilyTypeCaster.Cast(sourceDocument.GetElement(elementId));
             }
         }
 
@@ -168,7 +168,7 @@ namespace alleBex
             context.Section = ViewSectionSlot.CachedViewSection;
             // The view is created inside a transaction. A failure leaves Section at the cached
             // value it was given beforehand.
-            RevitExtensions2.RunInTransaction(context.SourceDocument, StringResource.ReadString(46906), new Action(context.StoreResult));
+            RevitExtensions2.Transact(context.SourceDocument, StringResource.ReadString(46906), new Action(context.StoreResult));
             return context.Section;
         }
 
@@ -185,9 +185,9 @@ namespace alleBex
             /// </summary>
             internal void StoreResult()
             {
-                Section = (int)Owner.ViewFamilyType.ViewFamily == ResourceData.ReadInt32(99672)
-                    ? ViewSection.CreateDetail(SourceDocument, Owner.ViewFamilyType.Id, Box)
-                    : ViewSection.CreateSection(SourceDocument, Owner.ViewFamilyType.Id, Box);
+                Section = (int)Owner.ViewType.ViewFamily == ResourceData.ReadInt32(99672)
+                    ? ViewSection.CreateDetail(SourceDocument, Owner.ViewType.Id, Box)
+                    : ViewSection.CreateSection(SourceDocument, Owner.ViewType.Id, Box);
                 Section.CropBoxActive = ResourceData.ReadInt32(99676) != 0;
             }
         }

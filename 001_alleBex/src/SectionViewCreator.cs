@@ -20,7 +20,7 @@ internal sealed class SectionViewCreator : PlacementCommandBase
 		ViewSection result = ViewSectionSlot.CachedViewSection;
 		// The transaction name includes the orientation, so each created section is labelled in
 		// the undo history.
-		RevitExtensions2.RunTransaction(document, Lahar.Invoke(StringResource.ReadString(207630), (object)SelfInstanceHolder16.Invoke(this)), delegate
+		RevitExtensions2.Transact(document, Lahar.Invoke(StringResource.ReadString(207630), (object)SelfInstanceHolder16.Invoke(this)), delegate
 		{
 			result = SharedHolder93.Invoke(document, templateId, SelfInstanceHolder16.Invoke(this), AlphaAnchor.Invoke(this), isSpecial);
 			ViewFamilyType viewFamilyType = OwnerTracker.Invoke(this);

@@ -10,7 +10,7 @@ namespace alleBex
 {
 	[Transaction(TransactionMode.Manual)]
 	[Regeneration(RegenerationOption.Manual)]
-	internal sealed class SeismicHangerPlacementCommand : FamilyPlacementCommand
+	internal sealed partial class SeismicHangerPlacementCommand : FamilyPlacementCommand
 	{
 		[Serializable]
 		internal sealed class SelectionFilters
@@ -185,7 +185,7 @@ namespace alleBex
 
 		private protected override string PlacementTitle => InstanceHolder923.Invoke();
 
-		private SeismicSupportConfigurationData PlacementInfo
+		internal SeismicSupportConfigurationData PlacementInfo
 		{
 			get
 			{
@@ -197,7 +197,7 @@ namespace alleBex
 			}
 		}
 
-		private Level[] Levels
+		internal Level[] Levels
 		{
 			get
 			{
@@ -249,7 +249,7 @@ namespace alleBex
 			return ResourceData.ReadInt32(37076) != 0;
 		}
 
-		private ElementId PreviousFamilyId
+		internal ElementId PreviousFamilyId
 		{
 			get
 			{
@@ -303,7 +303,7 @@ namespace alleBex
 			double hangerElevation = Catalog2.Call(SelfInstanceHolder1003.Call(LocationPointCaster2.ToLocationPoint(Queue2.Call(placedInstance))));
 			bool elevationSet = RevitExtensions2.SetParameterValue(placedInstance, StringResource.ReadString(177601), hangerElevation, ResourceData.ReadInt32(37260) != 0, (ParameterScope)ResourceData.ReadInt32(37264));
 			XYZ hangerPoint = SelfInstanceHolder1003.Call(LocationPointCaster2.ToLocationPoint(Queue2.Call(placedInstance)));
-			StaticHolder91.Invoke().Log(MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(177634), RodLengthOptionAccessor.Call(SingletonHolder1097.Invoke(this))));
+			StaticHolder91.Invoke().LogInfo(MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(177634), RodLengthOptionAccessor.Call(SingletonHolder1097.Invoke(this))));
 			RodLengthOption rodLengthOption = RodLengthOptionAccessor.Call(SingletonHolder1097.Invoke(this));
 			switch (rodLengthOption)
 			{

@@ -828,7 +828,7 @@ namespace alleBex
         /// <summary>
         /// Runs the action on every item, in order.
         /// </summary>
-        public static void ForEach<T>(IEnumerable<T> source, Action<T> action)
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (T item in source)
             {
@@ -1044,6 +1044,138 @@ namespace alleBex
             public IEnumerable<T7> source7;
             public IEnumerable<T8> source8;
             public Func<T1, T2, T3, T4, T5, T6, T7, T8, TResult> selector;
+        }
+
+        /// <summary>
+        /// Takes every enumerator from the sequence into an array. If taking them fails part
+        /// way, the enumerators already taken are disposed before the error goes on.
+        /// </summary>
+        private static IEnumerator<T>[] Acquire<T>(IEnumerable<IEnumerator<T>> enumerators)
+        {
+            List<IEnumerator<T>> acquired = new List<IEnumerator<T>>();
+            try
+            {
+                foreach (IEnumerator<T> enumerator in enumerators)
+                {
+                    acquired.Add(enumerator);
+                }
+                return acquired.ToArray();
+            }
+            catch
+            {
+                foreach (IEnumerator<T> enumerator in acquired)
+                {
+                    enumerator?.Dispose();
+                }
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Splits the sequence into consecutive lists of size items; the last list holds what is
+        /// left and may be shorter. The source is read lazily, one list at a time.
+        /// </summary>
+        public static IEnumerable<IList<T>> Batch<T>(IEnumerable<T> source, int size)
+        {
+            if (source == null)
+            {
+                throw new System.ArgumentNullException(nameof(source));
+            }
+            if (size <= 0)
+            {
+                throw new System.ArgumentOutOfRangeException(nameof(size));
+            }
+            return new BatchSource<T> { Source = source, Size = size }.GetBatches();
+        }
+
+        private sealed partial class BatchSource<T>
+        {
+            /// <summary>
+            /// The enumerator of GetBatches: each step reads up to Parent.Size items into a new
+            /// list. Created in state -2 (not started); enumerating it on the creating thread
+            /// reuses it, any other enumeration gets a fresh copy.
+            /// </summary>
+            private sealed class ChunkEnumerator : IEnumerable<IList<T>>, IEnumerator<IList<T>>
+            {
+                public BatchSource<T> Parent;
+
+                private int state;
+                private readonly int initialThreadId;
+                private IEnumerator<T> sourceEnumerator;
+                private IList<T> current;
+
+                public ChunkEnumerator(int state)
+                {
+                    this.state = state;
+                    initialThreadId = Environment.CurrentManagedThreadId;
+                }
+
+                public IList<T> Current => current;
+
+                object IEnumerator.Current => current;
+
+                public IEnumerator<IList<T>> GetEnumerator()
+                {
+                    ChunkEnumerator enumerator;
+                    if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                    {
+                        state = 0;
+                        enumerator = this;
+                    }
+                    else
+                    {
+                        enumerator = new ChunkEnumerator(0) { Parent = Parent };
+                    }
+                    return enumerator;
+                }
+
+                IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+                public bool MoveNext()
+                {
+                    if (state == 0)
+                    {
+                        sourceEnumerator = Parent.Source.GetEnumerator();
+                        state = 1;
+                    }
+                    else if (state != 1)
+                    {
+                        return false;
+                    }
+                    List<T> batch = new List<T>(Parent.Size);
+                    while (batch.Count < Parent.Size && sourceEnumerator.MoveNext())
+                    {
+                        batch.Add(sourceEnumerator.Current);
+                    }
+                    if (batch.Count == 0)
+                    {
+                        Dispose();
+                        return false;
+                    }
+                    current = batch;
+                    return true;
+                }
+
+                public void Reset() => throw new NotSupportedException();
+
+                public void Dispose()
+                {
+                    state = -1;
+                    sourceEnumerator?.Dispose();
+                    sourceEnumerator = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on every item, in order; the same as ForEach.
+        /// </summary>
+        public static void Accept<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T item in source)
+            {
+                action(item);
+            }
         }
     }
 }

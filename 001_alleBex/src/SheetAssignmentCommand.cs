@@ -37,7 +37,7 @@ namespace alleBex
             string sheetNumber = StringHolder.Text;
 
             ElementSelectionFilter packageFilter = SharedHolder21.Call(HolderLichen.Invoke(), document)
-                .Configure((SelectionConfigurationFeatures)ResourceData.ReadInt32(45184), out SelectionFilter _);
+                .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(45184), out SelectionFilter _);
 
             // Only elements that carry a package value can be picked
             packageFilter.AddFilter(element =>
@@ -55,7 +55,7 @@ namespace alleBex
             // cancels the pick.
             while (sheetNumber == null)
             {
-                if (!ElementPicker.TryPick(packageFilter, uiDocument, ResourceData.ReadInt32(45188) != 0, StaticHolder93.Invoke(), out pickedElements, null, ResourceData.ReadInt32(45192) != 0, ResourceData.ReadInt32(45196) != 0))
+                if (!ElementPicker.TryPickElements(packageFilter, uiDocument, ResourceData.ReadInt32(45188) != 0, StaticHolder93.Invoke(), out pickedElements, null, ResourceData.ReadInt32(45192) != 0, ResourceData.ReadInt32(45196) != 0))
                 {
                     return (Result)ResourceData.ReadInt32(45200);
                 }
@@ -91,7 +91,7 @@ namespace alleBex
 
             SelectionFilter selectionFilter;
             ElementSelectionFilter assignFilter = SharedHolder21.Call(HolderLichen.Invoke(), document)
-                .Configure((SelectionConfigurationFeatures)ResourceData.ReadInt32(45224), out selectionFilter);
+                .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(45224), out selectionFilter);
             assignFilter.AddFilter(element =>
             {
                 if (RevitExtensions2.IsValid(element) && !RevitExtensions2.IsUsableElement(element))
@@ -108,7 +108,7 @@ namespace alleBex
                 .ToList();
 
             IEnumerable<Element> assignedElements;
-            if (!ElementPicker.TryPick(assignFilter, uiDocument, ResourceData.ReadInt32(45228) != 0, SelfHolder1104.Invoke(), out assignedElements, preselected, ResourceData.ReadInt32(45232) != 0, ResourceData.ReadInt32(45236) != 0))
+            if (!ElementPicker.TryPickElements(assignFilter, uiDocument, ResourceData.ReadInt32(45228) != 0, SelfHolder1104.Invoke(), out assignedElements, preselected, ResourceData.ReadInt32(45232) != 0, ResourceData.ReadInt32(45236) != 0))
             {
                 return (Result)ResourceData.ReadInt32(45240);
             }
@@ -124,7 +124,7 @@ namespace alleBex
             Dictionary<string, ViewSheet> sheetsByNumber = SheetInfo.GetSheets(document, StringHolder.Text)
                 .ToDictionary(sheet => PackageController.GetPackageParameterValue(sheet), sheet => sheet);
 
-            RevitExtensions2.RunTransaction(document, SingletonHolder055.Invoke(new SheetAssignmentCommand().CommandName, StringResource.ReadString(1962), Alert.Call(sheetBuilder)), () =>
+            RevitExtensions2.Transact(document, SingletonHolder055.Invoke(new SheetAssignmentCommand().CommandName, StringResource.ReadString(1962), Alert.Call(sheetBuilder)), () =>
             {
                 // The affected numbers combine the packages the picked elements came from with the
                 // target package; Clean runs before the append, and Distinct leaves each package

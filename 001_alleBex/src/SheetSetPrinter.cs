@@ -90,7 +90,7 @@ namespace alleBex
 
                 // The old set is deleted in its own transaction before the new one is saved, so if
                 // either confirmation is declined nothing in the document has changed.
-                vSheetSet.Document.NamedTransaction(StringResource.ReadString(47013), () =>
+                vSheetSet.Document.Transact(StringResource.ReadString(47013), () =>
                 {
                     vSheetSet.Document.Delete(vSheetSet.Id);
                     // The disposed element stays in AvailableSets, so this helper instance should
@@ -115,7 +115,7 @@ namespace alleBex
             vSets.CurrentViewSheetSet.Views = vTempSheets;
 
             // 5. Save the sheet set inside a named transaction.
-            Document.NamedTransaction(StringResource.ReadString(47074), () => vSets.SaveAs(strSetName));
+            Document.Transact(StringResource.ReadString(47074), () => vSets.SaveAs(strSetName));
 
             // 6. Return the sheet set name and notify the user.
             printedFile = strSetName;

@@ -8,7 +8,7 @@ internal sealed class ThreeDViewCreator : PlacementCommandBase
 	{
 		// The cached view is returned if the transaction body never assigns a new one.
 		View3D result = View3DCache.Cache;
-		RevitExtensions2.RunTransaction(document, StringResource.ReadString(207599), delegate
+		RevitExtensions2.Transact(document, StringResource.ReadString(207599), delegate
 		{
 			result = View3DFactory.Invoke(document, templateId, AlphaAnchor.Invoke(this), isSpecial);
 			ViewFamilyType viewFamilyType = OwnerTracker.Invoke(this);

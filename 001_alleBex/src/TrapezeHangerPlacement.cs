@@ -10,13 +10,13 @@ namespace alleBex {
     /// <summary>
     /// Hanger placement used for trapeze supports.
     /// </summary>
-    internal sealed class TrapezeHangerPlacement :
+    internal sealed partial class TrapezeHangerPlacement :
         HangerPlacementBase {
 
         /// <summary>
         /// The placed hanger as a family instance.
         /// </summary>
-        private FamilyInstance HangerFamilyInstance => HangerInstance as FamilyInstance;
+        private FamilyInstance HangerFamilyInstance => Hanger as FamilyInstance;
 
         /// <summary>
         /// Determines if it is currently valid to place a hanger.
@@ -32,7 +32,7 @@ namespace alleBex {
             // A missing type fails validation with load instructions attached. In auto-detect mode
             // the message names the rod count the family name was formatted with.
             if (InitializeHangerType() is null) {
-                if (Settings.AutoDetectType) {
+                if (PlacementProfile.AutoDetectHangerType) {
                     reason = string.Concat(
                         string.Format(
                             Properties.Resources.TrapezeFamilyNotFound,
@@ -53,8 +53,8 @@ namespace alleBex {
 
             // Widths below the stored minimum are reported only for placement types other than the
             // excepted one.
-            if (Settings.Width < ResourceData.ReadDouble(38332)) {
-                if ((int)Context.PlacementType != ResourceData.ReadInt32(38340)) {
+            if (PlacementFamily.AreaInformation.AllElements.Width < ResourceData.ReadDouble(38332)) {
+                if ((int)PlacementProfile.PlacementType != ResourceData.ReadInt32(38340)) {
                     reason = string.Format(
                         Properties.Resources.TrapezeMinimumLength,
                         RevitExtensions2.FormatLength(
@@ -80,7 +80,7 @@ namespace alleBex {
                 symbol.Activate();
             }
 
-            var startPoint = PlacementFamily.StartPoint;
+            var startPoint = PlacementFamily.CenterPoint;
             var direction = PlacementFamily.Direction;
             // For more than one attachment, the insertion height comes from a rod point on the
             // profile. Only X and Y come from the run start point.
@@ -88,25 +88,25 @@ namespace alleBex {
                 startPoint,
                 GetPoint(ResourceData.ReadInt32(38364)).Z);
 
-            Logger.Instance.Debug(
+            Logger2.Instance.LogDebug(
                 string.Format(
                     StringResource.ReadString(179655),
-                    PlacementFamily.Id));
+                    PlacementFamily.Branch));
 
             // With a level supplied, the creation data takes Z as an offset from that level. A
             // point at 12 ft on a level at 10 ft is therefore placed at 2 ft. Without this step
             // the hanger would sit one level elevation too high.
-            if (Level != null) {
+            if (PlacementLevel != null) {
                 position = RevitExtensions2.WithZ(
                     position,
-                    position.Z - Level.Elevation);
+                    position.Z - PlacementLevel.Elevation);
             }
 
             var instanceData = new Autodesk.Revit.Creation.FamilyInstanceCreationData(
                 position,
                 symbol,
-                Level,
-                Level,
+                PlacementLevel,
+                PlacementLevel,
                 (StructuralType)ResourceData.ReadInt32(38368));
 
             // Rotation about the vertical axis is measured from the Y axis, not the X axis,
@@ -124,7 +124,7 @@ namespace alleBex {
                 .Create
                 .NewFamilyInstances2(
                     data
-                    .SingleItemAsEnumerable()
+                    .Yield()
                     .ToList())
                 .FirstOrDefault();
 
@@ -163,7 +163,7 @@ namespace alleBex {
                 // Rod 0 has no predecessor, so no spacing is written for it.
                 if (rodIndex != 0) {
                     RevitExtensions2.SetParameterValue(
-                        HangerInstance,
+                        Hanger,
                         string.Format(StringResource.ReadString(179718), rodIndex + ResourceData.ReadInt32(38388)),
                         rodElevations[rodIndex] - rodElevations[rodIndex - ResourceData.ReadInt32(38392)],
                         ResourceData.ReadInt32(38396) != 0,
@@ -173,17 +173,17 @@ namespace alleBex {
 
             // All four tiers are written every time, whatever the rod count, so the tier flags of
             // unused tiers are still set.
-            UpdateThreadingSurface(ResourceData.ReadInt32(38408), Settings.Tier1.StrutType);
-            UpdateThreadingSurface(ResourceData.ReadInt32(38412), Settings.Tier2.StrutType);
-            UpdateThreadingSurface(ResourceData.ReadInt32(38416), Settings.Tier3.StrutType);
-            UpdateThreadingSurface(ResourceData.ReadInt32(38420), Settings.Tier4.StrutType);
+            UpdateThreadingSurface(ResourceData.ReadInt32(38408), PlacementProfile.StrutTier1.StrutType);
+            UpdateThreadingSurface(ResourceData.ReadInt32(38412), PlacementProfile.StrutTier2.StrutType);
+            UpdateThreadingSurface(ResourceData.ReadInt32(38416), PlacementProfile.StrutTier3.StrutType);
+            UpdateThreadingSurface(ResourceData.ReadInt32(38420), PlacementProfile.StrutTier4.StrutType);
 
-            UpdateStrutClip(ResourceData.ReadInt32(38424), Settings.Tier1.StrutSize);
-            UpdateStrutClip(ResourceData.ReadInt32(38428), Settings.Tier2.StrutSize);
-            UpdateStrutClip(ResourceData.ReadInt32(38432), Settings.Tier3.StrutSize);
-            UpdateStrutClip(ResourceData.ReadInt32(38436), Settings.Tier4.StrutSize);
+            UpdateStrutClip(ResourceData.ReadInt32(38424), PlacementProfile.StrutTier1.StrutSize);
+            UpdateStrutClip(ResourceData.ReadInt32(38428), PlacementProfile.StrutTier2.StrutSize);
+            UpdateStrutClip(ResourceData.ReadInt32(38432), PlacementProfile.StrutTier3.StrutSize);
+            UpdateStrutClip(ResourceData.ReadInt32(38436), PlacementProfile.StrutTier4.StrutSize);
 
-            UpdateHardwareSize(Settings.HardwareSize);
+            UpdateHardwareSize(PlacementProfile.HangerHardwareSize);
         }
 
         /// <summary>
@@ -228,12 +228,12 @@ namespace alleBex {
                     if (RodPositions.Length >= ResourceData.ReadInt32(38452) && measuredPoint != null) {
                         // The parameter receives one of two stored lengths, chosen by whether the
                         // measured point matches the rod offset within the tolerance.
-                        double length = RevitExtensions2.IsAlmostEqualTo(measuredPoint, GetAttachmentPoint(), ResourceData.ReadDouble(38456))
+                        double length = RevitExtensions2.IsAlmostEqual(measuredPoint, GetAttachmentPoint(), ResourceData.ReadDouble(38456))
                             ? ResourceData.ReadDouble(38472)
                             : ResourceData.ReadDouble(38464);
 
                         RevitExtensions2.SetParameterValue(
-                            HangerInstance,
+                            Hanger,
                             string.Concat(prefix, StringResource.ReadString(179766)),
                             RevitExtensions2.ConvertUnitsBackward(length),
                             ResourceData.ReadInt32(38480) != 0,
@@ -242,14 +242,14 @@ namespace alleBex {
                 } else if (useDefaultLength) {
                     if (IsSingleAttachment) {
                         RevitExtensions2.SetParameterValue(
-                            HangerInstance,
+                            Hanger,
                             StringResource.ReadString(179766),
                             RevitExtensions2.ConvertUnitsBackward(ResourceData.ReadDouble(38488)),
                             ResourceData.ReadInt32(38496) != 0,
                             (ParameterScope)ResourceData.ReadInt32(38500));
                     } else {
                         RevitExtensions2.SetParameterValue(
-                            HangerInstance,
+                            Hanger,
                             string.Concat(prefix, StringResource.ReadString(179766)),
                             RevitExtensions2.ConvertUnitsBackward(ResourceData.ReadDouble(38504)),
                             ResourceData.ReadInt32(38512) != 0,
@@ -261,28 +261,28 @@ namespace alleBex {
             // Each of these four flags is true only when the attachment equals its own value. At
             // most one of them is set for a given rod.
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Concat(prefix, StringResource.ReadString(179801)),
                 (int)attachment == ResourceData.ReadInt32(38520),
                 ResourceData.ReadInt32(38524) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38528));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Concat(prefix, StringResource.ReadString(179822)),
                 (int)attachment == ResourceData.ReadInt32(38532),
                 ResourceData.ReadInt32(38536) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38540));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Concat(prefix, StringResource.ReadString(179845)),
                 (int)attachment == ResourceData.ReadInt32(38544),
                 ResourceData.ReadInt32(38548) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38552));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Concat(prefix, StringResource.ReadString(179856)),
                 (int)attachment == ResourceData.ReadInt32(38556),
                 ResourceData.ReadInt32(38560) != 0,
@@ -295,10 +295,10 @@ namespace alleBex {
             // attachments. First() throws if the placement has no runs.
             if (IsSingleAttachment) {
                 RevitExtensions2.SetParameterValue(
-                    HangerInstance,
+                    Hanger,
                     StringResource.ReadString(180219),
                     RevitExtensions2.RoundElevation(
-                        PlacementFamily.Runs.First().Segment.BottomElevation,
+                        PlacementFamily.AreaInformation.AllElements.LowerCornerPoint.Z,
                         ResourceData.ReadInt32(38716) != 0,
                         ResourceData.ReadInt32(38720) != 0,
                         ResourceData.ReadDouble(38724),
@@ -314,8 +314,8 @@ namespace alleBex {
         /// <inheritdoc />
         protected override double GetRodOffset() {
             // The rod offset is the rod diameter of the configured hardware size.
-            return HardwareSizeExtensions.GetRodDiameter(
-                Settings.HardwareSize);
+            return HardwareSizeEx.ToDimension(
+                PlacementProfile.HangerHardwareSize);
         }
 
         /// <summary>
@@ -324,8 +324,8 @@ namespace alleBex {
         private XYZ GetPoint(int index) {
             // Patches are sorted from the lowest upper corner upward, so index 0 is the lowest
             // tier. ElementAt throws if the profile has fewer patches than the index requires.
-            PlanarPatch patch = (Settings.IncludeInsulation ? PlacementFamily.OuterProfile : PlacementFamily.Profile)
-                .Patches
+            PlanarPatch patch = (PlacementProfile.AlignHangerToBottomOfInsulation ? PlacementFamily.InsulatedAreaInformation : PlacementFamily.AreaInformation)
+                .Rows
                 .OrderBy(candidate => candidate.UpperCornerPoint.Z)
                 .ElementAt(index);
 
@@ -335,16 +335,16 @@ namespace alleBex {
             // setting.
             switch (index) {
                 case 0:
-                    contentToBearer = Settings.Tier1.ContentToBearer;
+                    contentToBearer = PlacementProfile.StrutTier1.ContentPosition;
                     break;
                 case 1:
-                    contentToBearer = Settings.Tier2.ContentToBearer;
+                    contentToBearer = PlacementProfile.StrutTier2.ContentPosition;
                     break;
                 case 2:
-                    contentToBearer = Settings.Tier3.ContentToBearer;
+                    contentToBearer = PlacementProfile.StrutTier3.ContentPosition;
                     break;
                 default:
-                    contentToBearer = Settings.Tier4.ContentToBearer;
+                    contentToBearer = PlacementProfile.StrutTier4.ContentPosition;
                     break;
             }
 
@@ -400,16 +400,16 @@ namespace alleBex {
 
             switch (index) {
                 case 0:
-                    strutSize = Settings.Tier1.StrutSize;
+                    strutSize = PlacementProfile.StrutTier1.StrutSize;
                     break;
                 case 1:
-                    strutSize = Settings.Tier2.StrutSize;
+                    strutSize = PlacementProfile.StrutTier2.StrutSize;
                     break;
                 case 2:
-                    strutSize = Settings.Tier3.StrutSize;
+                    strutSize = PlacementProfile.StrutTier3.StrutSize;
                     break;
                 default:
-                    strutSize = Settings.Tier4.StrutSize;
+                    strutSize = PlacementProfile.StrutTier4.StrutSize;
                     break;
             }
 
@@ -417,16 +417,16 @@ namespace alleBex {
 
             switch (index) {
                 case 0:
-                    strutType = Settings.Tier1.StrutType;
+                    strutType = PlacementProfile.StrutTier1.StrutType;
                     break;
                 case 1:
-                    strutType = Settings.Tier2.StrutType;
+                    strutType = PlacementProfile.StrutTier2.StrutType;
                     break;
                 case 2:
-                    strutType = Settings.Tier3.StrutType;
+                    strutType = PlacementProfile.StrutTier3.StrutType;
                     break;
                 default:
-                    strutType = Settings.Tier4.StrutType;
+                    strutType = PlacementProfile.StrutTier4.StrutType;
                     break;
             }
 
@@ -475,7 +475,7 @@ namespace alleBex {
             // Measure horizontally between the outermost rods
             var rodDistance = strutStartPoint.DistanceTo(strutEndPoint);
             var currentLength = RevitExtensions2.GetParameterValueOrDefault<double>(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180252),
                 ResourceData.ReadDouble(38812),
                 (ParameterScope)ResourceData.ReadInt32(38820));
@@ -483,16 +483,16 @@ namespace alleBex {
             // The current strut length is adjusted by how far the outer profile width exceeds the
             // rod span, plus rod clearance and a scaled gap. For example, width 2.0, current 3.0,
             // rod span 2.5 and clearance 0.25 give 2.75 before the gap term is added.
-            var length = PlacementFamily.OuterProfile.Width + currentLength - rodDistance + RodClearance +
-                ResourceData.ReadDouble(38824) * Settings.GapDistance;
+            var length = PlacementFamily.InsulatedAreaInformation.AllElements.Width + currentLength - rodDistance + RodDiameter +
+                ResourceData.ReadDouble(38824) * PlacementProfile.RodGapDistance;
 
-            double rounding = Settings.WidthRounding;
+            double rounding = PlacementProfile.StrutWidthRounding;
 
             // A rounding increment equal to the stored comparison value turns rounding off.
             // Otherwise the length is rounded up, so the strut is never shorter than required.
             if (!NumericExtensions.IsAlmostEqual(rounding, ResourceData.ReadDouble(38832), null)) {
                 // For example, 2.3 with an increment of 0.5 gives ceiling(4.6) × 0.5 = 2.5.
-                return Math.Ceiling(length / Settings.WidthRounding) * Settings.WidthRounding;
+                return Math.Ceiling(length / PlacementProfile.StrutWidthRounding) * PlacementProfile.StrutWidthRounding;
             }
 
             return length;
@@ -502,13 +502,13 @@ namespace alleBex {
         /// Determines the hanger family type to place.
         /// </summary>
         private FamilySymbol InitializeHangerType() {
-            var hangerType = Settings.HangerType;
+            var hangerType = PlacementProfile.HangerFamilySymbolId;
 
             // When no type is configured, multiple attachments search the loaded symbols by family
             // name. A single attachment uses the default symbol instead.
             if (hangerType == null) {
                 if (!IsSingleAttachment) {
-                    return AvailableSymbols.FirstOrDefault(IsMatchingSymbol);
+                    return Symbols.FirstOrDefault(IsMatchingSymbol);
                 }
 
                 return GetDefaultSymbol();
@@ -529,7 +529,7 @@ namespace alleBex {
         /// Retrieves the strut length parameter value.
         /// </summary>
         double GetHorizontalBoardParameterValue() => RevitExtensions2.GetParameterValueOrDefault<double>(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180252),
                 ResourceData.ReadDouble(38840),
                 (ParameterScope)ResourceData.ReadInt32(38848));
@@ -540,19 +540,19 @@ namespace alleBex {
         double UpdateHorizontalBoardParameter(
             double value,
             bool skipRounding) {
-            double rounding = Settings.WidthRounding;
+            double rounding = PlacementProfile.StrutWidthRounding;
 
             if (!NumericExtensions.IsAlmostEqual(rounding, ResourceData.ReadDouble(38852), null)) {
                 if (!skipRounding) {
                     // Rounding up to an exact multiple leaves the value unchanged, so a length
                     // already rounded by CalculateSpacing is not increased again beyond
                     // floating-point error.
-                    value = Math.Ceiling(value / Settings.WidthRounding) * Settings.WidthRounding;
+                    value = Math.Ceiling(value / PlacementProfile.StrutWidthRounding) * PlacementProfile.StrutWidthRounding;
                 }
             }
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180252),
                 value,
                 ResourceData.ReadInt32(38860) != 0,
@@ -574,7 +574,7 @@ namespace alleBex {
                 : string.Format(StringResource.ReadString(180295), index);
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 parameterName,
                 size,
                 ResourceData.ReadInt32(38872) != 0,
@@ -589,28 +589,28 @@ namespace alleBex {
             TrapezeHangerStrutSize strutSize) {
             // Each size flag is true only for its own strut size, so at most one is set per tier.
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180359), index),
                 (int)strutSize == ResourceData.ReadInt32(38880),
                 ResourceData.ReadInt32(38884) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38888));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180390), index),
                 (int)strutSize == ResourceData.ReadInt32(38892),
                 ResourceData.ReadInt32(38896) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38900));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180425), index),
                 (int)strutSize == ResourceData.ReadInt32(38904),
                 ResourceData.ReadInt32(38908) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38912));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180462), index),
                 (int)strutSize == ResourceData.ReadInt32(38916),
                 ResourceData.ReadInt32(38920) != 0,
@@ -624,14 +624,14 @@ namespace alleBex {
             int index,
             StrutType strutType) {
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180497), index),
                 (int)strutType == ResourceData.ReadInt32(38928),
                 ResourceData.ReadInt32(38932) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38936));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 string.Format(StringResource.ReadString(180532), index),
                 (int)strutType == ResourceData.ReadInt32(38940),
                 ResourceData.ReadInt32(38944) != 0,
@@ -646,21 +646,21 @@ namespace alleBex {
         /// </param>
         void UpdateHardwareSize(HardwareSize hardwareSize) {
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180567),
                 (int)hardwareSize == ResourceData.ReadInt32(38952),
                 ResourceData.ReadInt32(38956) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38960));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180606),
                 (int)hardwareSize == ResourceData.ReadInt32(38964),
                 ResourceData.ReadInt32(38968) != 0,
                 (ParameterScope)ResourceData.ReadInt32(38972));
 
             RevitExtensions2.SetParameterValue(
-                HangerInstance,
+                Hanger,
                 StringResource.ReadString(180645),
                 (int)hardwareSize == ResourceData.ReadInt32(38976),
                 ResourceData.ReadInt32(38980) != 0,

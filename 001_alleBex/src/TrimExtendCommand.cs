@@ -122,7 +122,7 @@ namespace alleBex
                     Reference reference;
                     // The pick goes through SelectionFilter, which is built in Execute around
                     // AllowsReference. This limits which references the user can pick.
-                    bool picked = ElementPicker.TryPickObject(SelectionFilter,
+                    bool picked = ElementPicker.TryPickReference(SelectionFilter,
                         UiDocument, (Autodesk.Revit.UI.Selection.ObjectType)ResourceData.ReadInt32(104000), prompt, out reference, ResourceData.ReadInt32(104004) != 0);
                     return picked ? FabricationTransitionConnector.GetConnectorFromReference(UiDocument,
                         SelfHolder1243.Invoke(Document, reference),

@@ -23,7 +23,7 @@ internal sealed class View3DCreator : ViewportPlacement
     {
         var curView = View3DCache.Cache;
 
-        doc.RunInTransaction(StringResource.ReadString(46777), () =>
+        doc.Transact(StringResource.ReadString(46777), () =>
         {
             curView = View3D.CreateIsometric(doc, ViewType.Id);
 

@@ -46,7 +46,7 @@ namespace alleBex
             Autodesk.Revit.DB.ViewPlan viewPlan = ViewPlanHolder.Plan;
             // Creation, cropping and rotation happen in one transaction, so the view and its crop
             // box are committed together.
-            RevitExtensions2.ExecuteInTransaction(document, StringResource.ReadString(46982), () =>
+            RevitExtensions2.Transact(document, StringResource.ReadString(46982), () =>
             {
                 StaticHolder91.Invoke().Log(MessageFormatter.Invoke(StringResource.ReadString(2839), StringResource.ReadString(375632), levelId));
                 viewPlan = SelfHolder0113.Invoke(document, SingletonHolder1314.Call(OwnerTracker.Invoke(this)), levelId);

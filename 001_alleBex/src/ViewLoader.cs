@@ -39,8 +39,8 @@ namespace alleBex
             ExternalCommandBase command,
             string caption, string contextName)
         {
-            StaticHolder91.Call().Log(StringResource.ReadString(225184) + viewTag + StringResource.ReadString(1880));
-            StaticHolder91.Call().Log(string.Format(StringResource.ReadString(49004), StringResource.ReadString(225261), skipSelection));
+            StaticHolder91.Call().LogInfo(StringResource.ReadString(225184) + viewTag + StringResource.ReadString(1880));
+            StaticHolder91.Call().LogInfo(string.Format(StringResource.ReadString(49004), StringResource.ReadString(225261), skipSelection));
             var views = BuildViewDictionary(doc);
             // The prompt entry is left out so the list offers only the other two tags and the
             // named views, and a choice can never loop back into prompting.
@@ -53,7 +53,7 @@ namespace alleBex
             // earlier choice.
             void PromptForValue()
             {
-                StaticHolder91.Call().Log(StringResource.ReadString(381152));
+                StaticHolder91.Call().LogInfo(StringResource.ReadString(381152));
                 promptValue = RevitExtensions2.FindView3D(doc, null, ResourceData.ReadInt32(108388) != 0).UniqueId;
             }
 
@@ -61,7 +61,7 @@ namespace alleBex
             {
                 if (viewTag == PromptTag)
                 {
-                    StaticHolder91.Call().Log(StringResource.ReadString(225298));
+                    StaticHolder91.Call().LogInfo(StringResource.ReadString(225298));
                     // Preselects the view whose display name equals filterKey. If none matches,
                     // the default-behaviour entry is preselected.
                     var preselected = EnumerableExtensions.FirstOrFallback<string>(
@@ -79,7 +79,7 @@ namespace alleBex
                     // A null selection means the dialog was dismissed without a choice.
                     if (selected == null)
                     {
-                        StaticHolder91.Call().Log(StringResource.ReadString(225347));
+                        StaticHolder91.Call().LogInfo(StringResource.ReadString(225347));
                         return InstanceHolder0079.Call();
                     }
                     // For the unfiltered tag neither branch below sets promptValue, so a new view
@@ -102,7 +102,7 @@ namespace alleBex
                 }
                 else if (viewTag != UnfilteredViewTag)
                 {
-                    StaticHolder91.Call().Log(StringResource.ReadString(225404));
+                    StaticHolder91.Call().LogInfo(StringResource.ReadString(225404));
                     // A named view is matched by display name to its UniqueId. With no match, the
                     // tag itself is kept and later looked up as an element id.
                     promptValue = EnumerableExtensions.FirstOrFallback<string>(
@@ -113,7 +113,7 @@ namespace alleBex
 
             if (!StringExtensions.IsNullOrEmpty(promptValue))
             {
-                StaticHolder91.Call().Log(StringResource.ReadString(225439) + promptValue + StringResource.ReadString(105865));
+                StaticHolder91.Call().LogInfo(StringResource.ReadString(225439) + promptValue + StringResource.ReadString(105865));
                 // This yields null when the id matches no element, or matches one that is not a 3D
                 // view.
                 targetView = View3DAs.AsView3D(doc.GetElement(promptValue));
@@ -121,7 +121,7 @@ namespace alleBex
                 {
                     if (!Dialogs.ConfirmLocalized(string.Format(InstanceHolder08213.Call(), promptValue, contextName), StringHolder.Text))
                     {
-                        StaticHolder91.Call().Log(StringResource.ReadString(225486));
+                        StaticHolder91.Call().LogInfo(StringResource.ReadString(225486));
                         return InstanceHolder0079.Call();
                     }
                     // The user agreed to go on without the missing view, so the value is cleared
@@ -135,13 +135,13 @@ namespace alleBex
             // transaction because it changes the document.
             if (StringExtensions.IsNullOrEmpty(promptValue))
             {
-                StaticHolder91.Call().Log(StringResource.ReadString(225591));
-                RevitExtensions2.RunInTransaction(doc, StringResource.ReadString(225642), () =>
+                StaticHolder91.Call().LogInfo(StringResource.ReadString(225591));
+                RevitExtensions2.Transact(doc, StringResource.ReadString(225642), () =>
                     targetView = SingletonHolder06611.Call(doc, doc.GetDefaultElementTypeId((ElementTypeGroup)ResourceData.ReadInt32(108392))));
                 return new ViewPlacementResult(doc, activeView, targetView, ResourceData.ReadInt32(49676) != 0, viewName, ResourceData.ReadInt32(49680) != 0);
             }
 
-            StaticHolder91.Call().Log(string.Format(StringResource.ReadString(225665), SingletonHolder1314.Invoke(targetView), targetView.Name));
+            StaticHolder91.Call().LogInfo(string.Format(StringResource.ReadString(225665), SingletonHolder1314.Invoke(targetView), targetView.Name));
             return new ViewPlacementResult(doc, activeView, targetView, ResourceData.ReadInt32(49684) != 0, viewName, ResourceData.ReadInt32(49688) != 0);
         }
     }

@@ -68,7 +68,7 @@ namespace alleBex
         // Return
         public bool Success => success;
 
-        private bool HasLoadedPlacementView { get => hasLoadedPlacementView; set => hasLoadedPlacementView = value; }
+        internal bool HasLoadedPlacementView { get => hasLoadedPlacementView; set => hasLoadedPlacementView = value; }
 
         /// <summary>
         /// Returns the working view only when every check passes; on any failure it logs and
@@ -76,7 +76,7 @@ namespace alleBex
         /// </summary>
         public Autodesk.Revit.DB.View3D ResolvePlacementView()
         {
-            StaticHolder91.Invoke().Log(MessageFormatter.Invoke(StringResource.ReadString(224486), RevitExtensions2.IsValid(InstanceHolder1308.Invoke(this)), SingletonHolder130.Invoke(this)));
+            StaticHolder91.Invoke().LogInfo(MessageFormatter.Invoke(StringResource.ReadString(224486), RevitExtensions2.IsValid(InstanceHolder1308.Invoke(this)), SingletonHolder130.Invoke(this)));
             if (RevitExtensions2.IsValid(InstanceHolder1308.Invoke(this)))
             {
                 if (BatchValidator.Invoke(this))
@@ -90,9 +90,9 @@ namespace alleBex
                         if (!SingletonHolder130.Invoke(this))
                         {
                             Holder0770.Call(StaticHolder1164.Call(Holder3F92.Invoke()));
-                            StaticHolder91.Invoke().Log(StringResource.ReadString(224597));
+                            StaticHolder91.Invoke().LogInfo(StringResource.ReadString(224597));
                         }
-                        else StaticHolder91.Invoke().Log(StringResource.ReadString(224612));
+                        else StaticHolder91.Invoke().LogInfo(StringResource.ReadString(224612));
                         // State is updated before the same view is returned, so it is set on both
                         // success paths.
                         StaticHolder594.Invoke(this, ResourceData.ReadInt32(49648) != 0);
@@ -100,40 +100,40 @@ namespace alleBex
                     }
                 }
             }
-            StaticHolder91.Invoke().Log(StringResource.ReadString(224643));
+            StaticHolder91.Invoke().LogInfo(StringResource.ReadString(224643));
             return null;
         }
 
         public bool ConfirmPlacement()
         {
-            StaticHolder91.Invoke().Log(Lahar.Invoke(StringResource.ReadString(224810), SingletonHolder130.Invoke(this)));
+            StaticHolder91.Invoke().LogInfo(Lahar.Invoke(StringResource.ReadString(224810), SingletonHolder130.Invoke(this)));
             // When the flag is false no view is loaded and the first branch is taken at once.
             if (!SingletonHolder130.Invoke(this) || LoadPlacementView(Holder473.Invoke(this)))
             {
-                StaticHolder91.Invoke().Log(StringResource.ReadString(224903));
+                StaticHolder91.Invoke().LogInfo(StringResource.ReadString(224903));
                 return ResourceData.ReadInt32(49652) != 0;
             }
             else
             {
-                StaticHolder91.Invoke().Log(StringResource.ReadString(224922));
+                StaticHolder91.Invoke().LogInfo(StringResource.ReadString(224922));
                 return ResourceData.ReadInt32(49656) != 0;
             }
         }
 
         private bool LoadPlacementView(Autodesk.Revit.DB.View placementView)
         {
-            StaticHolder91.Invoke().Log(MessageFormatter.Invoke(StringResource.ReadString(224959), SingletonHolder1314.Call(placementView), SingletonHolder046.Call(placementView)));
+            StaticHolder91.Invoke().LogInfo(MessageFormatter.Invoke(StringResource.ReadString(224959), SingletonHolder1314.Call(placementView), SingletonHolder046.Call(placementView)));
             // This early return skips setting the view, so the later call never runs on that path.
             if (Zephyr.Call(Holder0546.Invoke(this)))
             {
-                StaticHolder91.Invoke().Log(StringResource.ReadString(225042));
+                StaticHolder91.Invoke().LogInfo(StringResource.ReadString(225042));
                 return ResourceData.ReadInt32(49660) != 0;
             }
             // The view is set on the active document before the next call, which relies on that
             // order.
             SlotHolder0792.Call(ColorizerSettingsKey.ActiveDocument, placementView);
             Holder514.Invoke();
-            StaticHolder91.Invoke().Log(StringResource.ReadString(225165));
+            StaticHolder91.Invoke().LogInfo(StringResource.ReadString(225165));
             return ResourceData.ReadInt32(49664) != 0;
         }
     }

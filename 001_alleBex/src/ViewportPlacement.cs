@@ -144,7 +144,7 @@ namespace alleBex
             {
                 return viewTypeField;
             }
-            private protected set
+            set
             {
                 viewTypeField = value;
             }
@@ -214,16 +214,16 @@ namespace alleBex
             // An empty title or label falls back to the record's Name.
             Title = StringExtensions.DefaultIfEmpty(record.Title, record.Name);
             ViewLabel = StringExtensions.DefaultIfEmpty(record.Label, record.Name);
-            Location = record.LowerLeft.Point;
-            Width = record.UpperRight.Point.X - record.LowerLeft.Point.X;
-            Height = record.UpperRight.Point.Y - record.LowerLeft.Point.Y;
+            Location = record.Start.Point;
+            Width = record.End.Point.X - record.Start.Point.X;
+            Height = record.End.Point.Y - record.Start.Point.Y;
             ScaleToFit = record.ScaleToFit;
             PlaceOnSheet = record.PlaceOnSheet;
-            View template = RevitExtensions2.FindByName<View>(document, record.ViewTemplateName,
+            View template = RevitExtensions2.FindByName<View>(document, record.TemplateName,
                 candidate => candidate.IsTemplate, ResourceData.ReadInt32(8180) != 0);
             // A template that cannot be found is stored as InvalidElementId rather than null.
             ViewTemplateId = template?.Id ?? ElementId.InvalidElementId;
-            string typeName = RevitExtensions2.GetParameterValueOrDefault<string>(record.Element,
+            string typeName = RevitExtensions2.GetParameterValueOrDefault<string>(record.DrivingAnnotation,
                 StringResource.ReadString(46542), null, (ParameterScope)ResourceData.ReadInt32(8184));
             ViewType = RevitExtensions2.FindByName<ViewFamilyType>(document, typeName, null,
                 ResourceData.ReadInt32(8188) != 0);
@@ -238,7 +238,7 @@ namespace alleBex
             Viewport viewPort = null)
         {
             double? tolerance = null;
-            Logger.Instance.Info(string.Format(StringResource.ReadString(46561), Title));
+            Logger2.Instance.LogInfo(string.Format(StringResource.ReadString(46561), Title));
             Document document = view.Document;
             // A crop box with no height would give a zero box height to ComputeScalePercent, so
             // such views are rejected here together with views the sheet cannot take.
@@ -246,13 +246,13 @@ namespace alleBex
                 (!Viewport.CanAddViewToSheet(document, viewSheet.Id, view.Id) ||
                  NumericExtensions.IsAlmostEqual(view.CropBox.Max.Y, view.CropBox.Min.Y, tolerance)))
             {
-                Logger.Instance.Info(StringResource.ReadString(46600));
+                Logger2.Instance.LogInfo(StringResource.ReadString(46600));
                 return ResourceData.ReadInt32(8192) != 0;
             }
 
-            RevitExtensions2.RunInTransaction(document, StringResource.ReadString(46629), () =>
+            RevitExtensions2.Transact(document, StringResource.ReadString(46629), () =>
             {
-                Logger.Instance.Info(string.Format(StringResource.ReadString(2839),
+                Logger2.Instance.LogInfo(string.Format(StringResource.ReadString(2839),
                     StringResource.ReadString(375600), ScaleToFit));
                 if (ScaleToFit)
                 {
@@ -277,7 +277,7 @@ namespace alleBex
                     RevitExtensions2.CollectDependentIds(viewPort);
                 }
 
-                Logger.Instance.Info(string.Format(StringResource.ReadString(2839),
+                Logger2.Instance.LogInfo(string.Format(StringResource.ReadString(2839),
                     StringResource.ReadString(375621), view.Scale));
                 if (PlaceOnSheet)
                 {
@@ -311,7 +311,7 @@ namespace alleBex
         private Viewport CreateViewport(bool replaceExisting, ElementId sheetId, View view, ElementId viewportTypeId)
         {
             Viewport viewport = null;
-            RevitExtensions2.RunInTransaction(view.Document,
+            RevitExtensions2.Transact(view.Document,
                 string.Format(StringResource.ReadString(46672), view.Name),
                 () =>
                 {
@@ -394,7 +394,7 @@ namespace alleBex
         /// area. Min throws when an element has no visible lines, and First throws when none of
         /// them is vertical.
         /// </summary>
-        private static (Element element, ElementBox box, double area)[] GetElementBoxes(Document document)
+        private static (Element element, TransformedBox box, double area)[] GetElementBoxes(Document document)
         {
             View3D threeDView = RevitExtensions2.FindView3D(document, null, ResourceData.ReadInt32(8228) != 0);
             return RevitExtensions2.GetCategoryElements(document).Select(element =>
@@ -425,7 +425,7 @@ namespace alleBex
         /// Returns the element whose box contains the target and has the smallest area. Returns
         /// null when no box contains it. Elements whose edges could not form a box are skipped.
         /// </summary>
-        public static Element FindElementBounds(Document document, ElementBox target)
+        public static Element FindElementBounds(Document document, TransformedBox target)
         {
             var matches = GetElementBoxes(document)
                 .Where(bounds => bounds.box != null && bounds.box.Contains(target));
@@ -438,7 +438,7 @@ namespace alleBex
         /// Builds an oriented box from the base outline lines. Returns null when the line count, or
         /// the count of lines parallel to the shortest line, is not the expected one.
         /// </summary>
-        private static ElementBox CreateElementBox(Line[] lines, double height)
+        private static TransformedBox CreateElementBox(Line[] lines, double height)
         {
             if (lines.Length != ResourceData.ReadInt32(8232))
             {
@@ -481,7 +481,7 @@ namespace alleBex
             // Bottom is a configured elevation, and top lies one edge height above it.
             double bottom = ResourceData.ReadDouble(8260);
             double top = bottom + height;
-            return new ElementBox(transform, new XYZ(maxX, maxY, top), new XYZ(minX, minY, bottom));
+            return new TransformedBox(transform, new XYZ(maxX, maxY, top), new XYZ(minX, minY, bottom));
         }
 
         /// <summary>

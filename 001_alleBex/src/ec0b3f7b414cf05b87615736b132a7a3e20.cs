@@ -25,7 +25,21 @@ namespace alleBex
             Slot08,
             Slot09,
             Slot10,
-            Slot11
+            Slot11,
+
+            // The names the callers use, in the order of the cases of CreateParameterFilterRule.
+            BeginsWith = Slot00,
+            Contains2 = Slot01,
+            EndsWith = Slot02,
+            EqualTo = Slot03,
+            GreaterOrEqual = Slot04,
+            Greater = Slot05,
+            LessOrEqual = Slot06,
+            Less = Slot07,
+            NotBeginsWith = Slot08,
+            NotContains = Slot09,
+            NotEndsWith = Slot10,
+            NotEquals = Slot11,
         }
 
         private sealed partial class ElementEnumerator : IEnumerable<Element>, IEnumerable, IEnumerator<Element>, IDisposable, IEnumerator

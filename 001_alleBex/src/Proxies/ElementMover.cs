@@ -10,5 +10,7 @@ namespace alleBex
         internal static ICollection<ElementId> CopyElement(Element element, XYZ translation) => ElementTransformUtils.CopyElement(element.Document, element.Id, translation);
 
         internal static void MoveElement(Element element, XYZ translation) => ElementTransformUtils.MoveElement(element.Document, element.Id, translation);
+
+        internal static void MoveTo(Element element, XYZ location) => ((LocationPoint)element.Location).Point = location;
     }
 }

@@ -1,3 +1,4 @@
+using alleBex.Core.Revit.HangerPlacement;
 using System;
 using Autodesk.Revit.DB;
 

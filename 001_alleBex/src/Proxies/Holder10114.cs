@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder10114
     {
-        internal static void Call(ComboBoxItemCollection items, object[] values) => items.AddRange(values);
+        internal static void Call<T>(ComboBoxItemCollection items, T[] values) => items.AddRange(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(values)));
     }
 }

@@ -1,3 +1,4 @@
+using alleBex.Core.Revit.HangerPlacement;
 using System;
 
 namespace alleBex

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class LinkedTypeHandleProvider
     {
-        internal static RuntimeTypeHandle GetTypeHandle() => typeof(object).TypeHandle;
+        internal static RuntimeTypeHandle GetTypeHandle() => typeof(alleBex.Core.Revit.Settings.IBatchableConfiguration).TypeHandle;
     }
 }

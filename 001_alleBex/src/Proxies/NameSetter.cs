@@ -11,5 +11,7 @@ namespace alleBex
         internal static void Invoke(Control control, string name) => control.Name = name;
 
         internal static void InvokeDirect(Control control, string name) => control.Name = name;
+
+        internal static void Invoke(ParameterData data, string name) => data.ParameterName = name;
     }
 }

@@ -8,5 +8,7 @@ namespace alleBex
     internal static class SelfHolder093
     {
         internal static ICollection<ElementId> Call(Document document, ICollection<ElementId> ids) => document.Delete(ids);
+
+        internal static ICollection<ElementId> Invoke(Document document, ICollection<ElementId> ids) => document.Delete(ids);
     }
 }

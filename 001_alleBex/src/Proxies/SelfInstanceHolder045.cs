@@ -8,5 +8,7 @@ namespace alleBex
         internal static List<ElementId> Call() => new List<ElementId>();
 
         internal static List<ElementId> Invoke() => new List<ElementId>();
+
+        internal static List<ElementId> Apply() => new List<ElementId>();
     }
 }

@@ -6,6 +6,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0468
     {
-        internal static Element[] Invoke(IEnumerable<Element> elements) => elements.ToArray();
+        internal static Element[] Invoke(ConnectedElementSet elementSet) => elementSet.Elements;
     }
 }

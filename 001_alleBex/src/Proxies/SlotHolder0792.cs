@@ -6,5 +6,7 @@ namespace alleBex
     internal static class SlotHolder0792
     {
         internal static void Call(UIDocument uiDocument, View view) => uiDocument.ActiveView = view;
+
+        internal static void Call(Document document, View view) => new UIDocument(document).ActiveView = view;
     }
 }

@@ -295,6 +295,9 @@ namespace DevExpress.XtraEditors
 
         public ToolTipIconType ToolTipIconType { get; set; }
 
+        /// <summary>Raised when an item's check state changes, with the item and its new state.</summary>
+        public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
         public void BeginInit()
         {
         }
@@ -337,7 +340,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected override void OnItemCheck(ItemCheckEventArgs ice)
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
             if (!syncing && ice.Index >= 0 && ice.Index < Items.Count)
             {
@@ -353,6 +356,7 @@ namespace DevExpress.XtraEditors
             }
 
             base.OnItemCheck(ice);
+            ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue));
         }
     }
 }

@@ -6,6 +6,10 @@ namespace Autodesk.Revit.Creation
     /// <summary>The session's calls that make objects which are not elements (Application.Create).</summary>
     public class Application
     {
+        public CategorySet NewCategorySet() => new CategorySet();
+
         public InstanceBinding NewInstanceBinding(CategorySet categorySet) => new InstanceBinding(categorySet);
+
+        public TypeBinding NewTypeBinding(CategorySet categorySet) => new TypeBinding(categorySet);
     }
 }

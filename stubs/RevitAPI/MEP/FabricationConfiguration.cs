@@ -144,7 +144,7 @@ namespace Autodesk.Revit.DB
     public class FabricationServiceButton
     {
         private readonly List<string> conditions = new List<string>();
-        private readonly List<FabricationPartType> partTypes = new List<FabricationPartType>();
+        private readonly Dictionary<int, FabricationPartType> partTypes = new Dictionary<int, FabricationPartType>();
 
         public FabricationServiceButton(string name, string code, bool isStraight, bool isAHanger, params string[] conditionNames)
         {
@@ -170,10 +170,20 @@ namespace Autodesk.Revit.DB
         public FabricationService Service { get; internal set; }
 
         /// <summary>Whether parts of the type are made by this button.</summary>
-        public bool ContainsFabricationPartType(FabricationPartType partType) => partType != null && partTypes.Any(t => ReferenceEquals(t, partType) || (t.Id == partType.Id && t.Id != ElementId.InvalidElementId));
+        public bool ContainsFabricationPartType(FabricationPartType partType) => partType != null && partTypes.Values.Any(t => ReferenceEquals(t, partType) || (t.Id == partType.Id && t.Id != ElementId.InvalidElementId));
 
-        /// <summary>Records a part type the button makes.</summary>
-        public void AddFabricationPartType(FabricationPartType partType) => partTypes.Add(partType ?? throw new ArgumentNullException(nameof(partType)));
+        /// <summary>Records the part type the button makes for the condition.</summary>
+        public void SetFabricationPartType(int condition, FabricationPartType partType)
+        {
+            if (!IsValidConditionIndex(condition))
+            {
+                throw new Exceptions.ArgumentException("The button has no condition of this index.", nameof(condition));
+            }
+
+            partTypes[condition] = partType ?? throw new ArgumentNullException(nameof(partType));
+        }
+
+        internal FabricationPartType GetFabricationPartType(int condition) => partTypes.TryGetValue(condition, out FabricationPartType partType) ? partType : null;
 
         public bool IsValidConditionIndex(int index) => index >= 0 && index < conditions.Count;
 

@@ -51,6 +51,14 @@ namespace Autodesk.Revit.DB
 
         public string ProductCode { get; set; } = string.Empty;
 
+        /// <summary>The row of the item's product list the part is sized from; -1 when the item has no product list.</summary>
+        public int ProductListEntry { get; set; } = -1;
+
+        /// <summary>How many rows the item's product list has (0 when it has none).</summary>
+        public int ProductListEntryCount { get; set; }
+
+        public int GetProductListEntryCount() => ProductListEntryCount;
+
         public string ProductShortDescription { get; set; } = string.Empty;
 
         public string ProductLongDescription { get; set; } = string.Empty;
@@ -66,6 +74,10 @@ namespace Autodesk.Revit.DB
         public double Weight { get; set; }
 
         public bool HasInsulation { get; set; }
+
+        public string InsulationType { get; set; } = string.Empty;
+
+        public string SpoolName { get; set; } = string.Empty;
 
         public double CenterlineLength { get; set; }
 
@@ -177,6 +189,41 @@ namespace Autodesk.Revit.DB
             });
         }
 
+        /// <summary>
+        /// Turns and moves the moving connector's part so that the connector meets the fixed one, facing it.
+        /// False when the moving connector's owner is not a fabrication part of the document.
+        /// </summary>
+        public static bool AlignPartByConnectors(Document document, Connector movingConnector, Connector fixedConnector)
+        {
+            if (!(movingConnector?.Owner is FabricationPart part) || part.Document != document || fixedConnector == null)
+            {
+                return false;
+            }
+
+            XYZ pivot = movingConnector.Origin;
+            XYZ from = movingConnector.Direction;
+            XYZ to = fixedConnector.Direction.Negate();
+            XYZ axis = from.CrossProduct(to);
+            double angle = from.AngleTo(to);
+            axis = axis.IsZeroLength() ? movingConnector.CoordinateSystem.BasisX : axis.Normalize();
+            Transform rotation = angle < 1e-9 ? Transform.Identity : Transform.CreateRotationAtPoint(axis, angle, pivot);
+            Transform move = Transform.CreateTranslation(fixedConnector.Origin.Subtract(rotation.OfPoint(pivot)));
+            Transform whole = move.Multiply(rotation);
+            foreach (Connector connector in part.ConnectorManager.Connectors)
+            {
+                connector.CoordinateSystem = whole.Multiply(connector.CoordinateSystem);
+            }
+
+            part.Origin = whole.OfPoint(part.Origin);
+            if (angle >= 1e-9)
+            {
+                part.Location?.Rotate(Line.CreateUnbound(pivot, axis), angle);
+            }
+
+            part.Location?.Move(move.Origin);
+            return true;
+        }
+
         /// <summary>Makes a part from a service button and one of its conditions, on the level, and adds it to the document.</summary>
         public static FabricationPart Create(Document document, FabricationServiceButton button, int condition, ElementId levelId)
         {
@@ -190,8 +237,10 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.ArgumentException("The button has no such condition.", nameof(condition));
             }
 
+            FabricationPartType partType = button.GetFabricationPartType(condition);
             var part = new FabricationPart
             {
+                TypeId = partType != null && partType.Document == document ? partType.Id : ElementId.InvalidElementId,
                 Kind = button.IsAHanger ? FabricationPartKind.Hanger : button.IsStraight ? FabricationPartKind.Straight : FabricationPartKind.Fitting,
                 ServiceId = button.Service?.ServiceId ?? -1,
                 ServiceName = button.Service?.Name ?? string.Empty,
@@ -214,7 +263,7 @@ namespace Autodesk.Revit.DB
             FabricationPart hanger = Create(document, button, condition, host.LevelId);
             XYZ direction = attachToConnector.Direction.Negate();
             hanger.Origin = attachToConnector.Origin.Add(direction.Multiply(distance));
-            hanger.HostedInfo = new FabricationHostedInfo(hostId);
+            hanger.HostedInfo = new FabricationHostedInfo(hanger, hostId);
             hanger.RodInfo = new FabricationRodInfo(hanger);
             if (attachToStructure)
             {
@@ -255,16 +304,40 @@ namespace Autodesk.Revit.DB
 
     public class FabricationPartType : ElementType
     {
+        /// <summary>The id of the document's part type made by the button for the condition, or InvalidElementId.</summary>
+        public static ElementId Lookup(Document document, FabricationServiceButton button, int condition)
+        {
+            FabricationPartType partType = button?.GetFabricationPartType(condition);
+            return partType != null && partType.Document == document ? partType.Id : ElementId.InvalidElementId;
+        }
     }
 
+    /// <summary>What a hosted part (a hanger) sits on.</summary>
     public class FabricationHostedInfo
     {
-        public FabricationHostedInfo(ElementId hostId)
+        public FabricationHostedInfo(FabricationPart part, ElementId hostId)
         {
+            Part = part;
             HostId = hostId;
         }
 
-        public ElementId HostId { get; }
+        internal FabricationPart Part { get; }
+
+        public ElementId HostId { get; private set; }
+
+        /// <summary>Hosts the part on the element, at the distance back along its run from the connector.</summary>
+        public void HostTo(ElementId hostId, Connector connector, double distance)
+        {
+            if (Part.Document?.GetElement(hostId) == null)
+            {
+                throw new Exceptions.ArgumentException("The host is not in the part's document.", nameof(hostId));
+            }
+
+            HostId = hostId;
+            Part.Origin = connector.Origin.Add(connector.Direction.Negate().Multiply(distance));
+        }
+
+        public void DisconnectFromHost() => HostId = ElementId.InvalidElementId;
     }
 
     /// <summary>The fabrication side of a fabrication part's connector: the configuration's connector id it uses.</summary>

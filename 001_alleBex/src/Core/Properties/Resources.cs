@@ -16,24 +16,6 @@ namespace alleBex.Core.Properties
         /// <summary>The grouping buttons' picture while no grouping is on.</summary>
         internal static System.Drawing.Bitmap GroupOff_16x16 => GetBitmap(nameof(GroupOff_16x16));
 
-        /// <summary>The name of a pipe as the content a hanger strut carries.</summary>
-        internal static string ParentPipeStructure => GetString(nameof(ParentPipeStructure));
-
-        /// <summary>The name of a duct as the content a hanger strut carries.</summary>
-        internal static string ParentDuctStructure => GetString(nameof(ParentDuctStructure));
-
-        private static string GetString(string name)
-        {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
-        }
-
         private static System.Drawing.Bitmap GetBitmap(string name)
         {
             try

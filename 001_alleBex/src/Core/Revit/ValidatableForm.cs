@@ -75,6 +75,15 @@ namespace alleBex.Core.Revit
         /// </summary>
         public PictureEdit SubmitButton { get; set; }
 
+        private DevExpress.XtraEditors.Repository.PersistentRepository repository;
+
+        /// <summary>
+        /// The form's store of grid column editors: columns of one kind share the editor kept here
+        /// under that kind's name (ControlExtensions.ConfigureColumnEditor).
+        /// </summary>
+        public DevExpress.XtraEditors.Repository.PersistentRepository Repository =>
+            repository ?? (repository = new DevExpress.XtraEditors.Repository.PersistentRepository(DevExpressProvider));
+
         /// <summary>
         /// The embedded image of the selection configuration icon: the configure-selection command's icon.
         /// </summary>

@@ -91,4 +91,20 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+    /// <summary>The item of a checked list whose check state is changing, and its new state.</summary>
+    public class ItemCheckEventArgs : EventArgs
+    {
+        public ItemCheckEventArgs(int index, System.Windows.Forms.CheckState state)
+        {
+            Index = index;
+            State = state;
+        }
+
+        public int Index { get; }
+
+        public System.Windows.Forms.CheckState State { get; }
+    }
+
+    public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
 }

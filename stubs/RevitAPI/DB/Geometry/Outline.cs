@@ -35,6 +35,10 @@ namespace Autodesk.Revit.DB
             && point.Y >= MinimumPoint.Y - tolerance && point.Y <= MaximumPoint.Y + tolerance
             && point.Z >= MinimumPoint.Z - tolerance && point.Z <= MaximumPoint.Z + tolerance;
 
+        /// <summary>True when the other outline lies inside this one, within the tolerance.</summary>
+        public bool ContainsOtherOutline(Outline other, double tolerance) =>
+            Contains(other.MinimumPoint, tolerance) && Contains(other.MaximumPoint, tolerance);
+
         public bool Intersects(Outline other, double tolerance) =>
             MinimumPoint.X <= other.MaximumPoint.X + tolerance && other.MinimumPoint.X <= MaximumPoint.X + tolerance
             && MinimumPoint.Y <= other.MaximumPoint.Y + tolerance && other.MinimumPoint.Y <= MaximumPoint.Y + tolerance

@@ -26,6 +26,21 @@ namespace alleBex.Core.Revit.AssignLevel
     /// <summary>
     ///   Re-assign: different actions per element type.
     /// </summary>
-    Reassign = 2
+    Reassign = 2,
+
+    /// <summary>
+    ///   The elements of the whole project are re-assigned.
+    /// </summary>
+    Project = 3,
+
+    /// <summary>
+    ///   The elements visible in the active view are re-assigned.
+    /// </summary>
+    View = 4,
+
+    /// <summary>
+    ///   The selected elements are re-assigned.
+    /// </summary>
+    Selection = 5
   }
 }

@@ -36,6 +36,31 @@ namespace alleBex.Core.Revit.LocationArea
     /// <summary>
     ///   New views with conflicting with already existing names, will not be created.
     /// </summary>
-    DoNotCreateNew = 4
+    DoNotCreateNew = 4,
+
+    /// <summary>
+    ///   New views with names conflicting with existing ones get a prefix before creation.
+    /// </summary>
+    AppendPrefix = 5,
+
+    // The names the name conflict dialog, its option list and the location breakdown manager use
+    // for the options above.
+
+    /// <summary>
+    ///   No choice made (yet): the conflict is resolved on instance-by-instance basis.
+    /// </summary>
+    None = PromptAtEachOccurrence,
+
+    Overwrite = OverrideExisting,
+
+    Increment = AddSuffixToNew,
+
+    AppendSuffix = AddSuffixToNew,
+
+    Rename = RenameExistingWithSuffix,
+
+    AutoRename = RenameExistingWithSuffix,
+
+    Cancel = DoNotCreateNew
   }
 }

@@ -28,6 +28,28 @@ namespace alleBex.Core.Revit.Sheets
 
     SouthwestIso = 7,
 
-    Top = 8
+    Top = 8,
+
+    /// <summary>
+    /// The positions of a viewport on its sheet, a three-by-three grid read row by row from the
+    /// top: the location configuration's viewport orientation.
+    /// </summary>
+    UpperLeft = 9,
+
+    Up = 10,
+
+    UpperRight = 11,
+
+    Left = 12,
+
+    Center = 13,
+
+    Right = 14,
+
+    LowerLeft = 15,
+
+    Down = 16,
+
+    LowerRight = 17
   }
 }

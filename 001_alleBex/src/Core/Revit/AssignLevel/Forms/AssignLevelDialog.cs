@@ -43,7 +43,7 @@ namespace alleBex.Core.Revit.AssignLevel.Forms
             // attached.
             UpdateOffsetEditVisibility();
             SelectionOptionsRadioGroup.SelectedIndexChanged += OnSelectedIndexChangedRadioGroup;
-            ToolTipController toolTipController = ToolTipController;
+            ToolTipController toolTipController = DefaultToolTipController;
             RadioGroup radioGroupItems = SelectionOptionsRadioGroup;
             string[] items = new string[3];
             // The tooltip texts go in Project, View, Selection order and come from the item
@@ -53,7 +53,7 @@ namespace alleBex.Core.Revit.AssignLevel.Forms
             items[2] = SelectionOptionsRadioGroup.Properties.Items.First(item => (AssignLevelSelectionOptions) item.Value == AssignLevelSelectionOptions.Selection).Description;
             ControlExtensions.ShowToolTip(radioGroupItems, toolTipController, SelectionOptionsRadioGroup, items);
             // Binds the required-field message for the level to IsLevelSelected.
-            OverlayStack.FormFor(this).Bind(IsLevelSelected, string.Format(Properties.Resources.RequiredFieldMessage, LevelLabelControl.Text));
+            OverlayStack.FormFor(this).AddRule(IsLevelSelected, string.Format(Properties.Resources.RequiredFieldMessage, LevelLabelControl.Text));
         }
 
         /// <summary>

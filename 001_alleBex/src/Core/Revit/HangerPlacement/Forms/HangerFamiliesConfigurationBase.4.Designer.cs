@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HangerFamiliesConfigurationBase));
-            this.ConfigurationFormAction = new ConfigurationFormAction();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.ProfileBar = new DevExpress.XtraBars.Bar();
             this.NewProfileButtonItem = new DevExpress.XtraBars.BarButtonItem();

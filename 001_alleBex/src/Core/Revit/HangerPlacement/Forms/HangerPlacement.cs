@@ -26,7 +26,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
 			// Profiles must be loaded before any profile validation or selection handler reads the
 			// Profiles dictionary.
-			LoadProfiles();
+			LoadData();
 
 			Shown += HangerPlacement_Shown;
 
@@ -59,15 +59,15 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 			// setter matches against.
 			new (CheckEdit checkEdit, object option)[]
 			{
-				(AttachToLinkedModelCheckEdit, RodLengthOption.AttachToLinkedModel),
-				(AttachToStructureCheckEdit, RodLengthOption.AttachToStructure),
-				(AttachToReferencePlaneCheckEdit, RodLengthOption.AttachToReferencePlane),
-				(AttachToBelowLevelCheckEdit, RodLengthOption.AttachToLevel)
+				(AttachToLinkedModelCheckEdit, RodLengthOption.ToStructureLink),
+				(AttachToStructureCheckEdit, RodLengthOption.ToStructureAbove),
+				(AttachToReferencePlaneCheckEdit, RodLengthOption.ToReferencePlane),
+				(AttachToBelowLevelCheckEdit, RodLengthOption.DistanceBelowLevelAbove)
 			}.ForEach(pair => pair.checkEdit.Tag = pair.option);
 
 			ControlExtensions.BindLookUpItems(
 				LinkedModelLookUpEdit.Properties,
-				RevitExtensions2.GetRevitLinks(DocumentProvider.Document).ToDictionary(link => link.Key, link => link.Key),
+				RevitExtensions2.GetLinksByTitle(DocumentProvider.Document).ToDictionary(link => link.Key, link => link.Key),
 				Properties.Resources.LinkedModelLookUpEditNullText,
 				string.Empty);
 
@@ -83,24 +83,24 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 			UseEnhancedCollisionDetectionCheckEdit.Text
 				= string.Format(UseEnhancedCollisionDetectionCheckEdit.Text, new OpenHangerFamiliesConfigurationCommand().CommandName);
 
-			Validation.CreateEditValidator(ProfileComboBoxEdit, LabelRegistry.StatusLabel)
+			Validator.CreateEditValidator(ProfileComboBoxEdit, LabelRegistry.StatusLabel)
 				.RequireNotEmptyLocalized(ProfileGroupControl.Text);
 
 			// The offset is required only while the below level option is checked; the linked
 			// model and reference plane pickers follow the same rule.
-			Validation.CreateEditValidator(AttachToBelowLevelTextEdit, LabelRegistry.StatusLabel)
+			Validator.CreateEditValidator(AttachToBelowLevelTextEdit, LabelRegistry.StatusLabel)
 				.AddCheckRule(AttachToBelowLevelCheckEdit, true)
 				.RequireNotEmptyLocalized(AttachToBelowLevelCheckEdit.Text);
 
-			Validation.CreateEditValidator(LinkedModelLookUpEdit, LabelRegistry.StatusLabel)
+			Validator.CreateEditValidator(LinkedModelLookUpEdit, LabelRegistry.StatusLabel)
 				.AddCheckRule(AttachToLinkedModelCheckEdit, true)
 				.RequireNotEmptyLocalized(AttachToLinkedModelCheckEdit.Text);
 
-			Validation.CreateEditValidator(ReferencePlaneLookUpEdit, LabelRegistry.StatusLabel)
+			Validator.CreateEditValidator(ReferencePlaneLookUpEdit, LabelRegistry.StatusLabel)
 				.AddCheckRule(AttachToReferencePlaneCheckEdit, true)
 				.RequireNotEmptyLocalized(AttachToReferencePlaneCheckEdit.Text);
 
-			Validation.AddRule(ValidateProfileAttachment);
+			Validator.AddRule(ValidateProfileAttachment);
 		}
 
 		#endregion
@@ -117,8 +117,8 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
 		#region Methods - Non-Public
 
-		protected override SelectionConfigurationFeatures? ConfigurationFeatures
-			=> SelectionConfigurationFeatures.Nothing;
+		protected override SelectionConfigurationFeatures? SelectionFeatures
+			=> SelectionConfigurationFeatures.HangerPlacement;
 
 		public override bool AllowsMultipleRuns => true;
 
@@ -128,7 +128,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 		/// Rebuilds the profile list from the current families configuration. It is called again
 		/// after that configuration is edited.
 		/// </summary>
-		public override void LoadProfiles()
+		public override void LoadData()
 		{
 			HangerFamiliesConfigurationDataBase hangerFamiliesConfigurationData
 				= GetHangerFamiliesConfiguration();
@@ -262,7 +262,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
 		public string Title => new HangerPlacementCommand3().CommandName;
 
-		public Stream IconResource => IconExtensions.GetIconResource(new HangerPlacementCommand3());
+		public Stream IconResource => new HangerPlacementCommand3().IconResource;
 
 		public string HelpLink => new HangerPlacementCommand3().HelpUrl;
 

@@ -141,12 +141,12 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 			AdjustedAverageValueTextEdit.EditValue = (1.0 + Convert.ToDouble(AdditionalAdjustmentValueTextEdit.EditValue)) * (double)AverageWeightValueTextEdit.EditValue;
 		}
 
-		public override DialogResult EditSettings()
+		public override DialogResult ShowConfigurationDialog()
 		{
 			return RevitConfigurationExtensions.ShowConfigurationForm<EstimatePointLoadsSettingsData>(DocumentProvider.ActiveDocument);
 		}
 
-		public override void Recalculate()
+		public override void LoadData()
 		{
 			UpdateValues();
 		}

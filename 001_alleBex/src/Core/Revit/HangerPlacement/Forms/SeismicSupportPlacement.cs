@@ -16,7 +16,7 @@ using alleBex.Core.Utility;
 
 namespace alleBex.Core.Revit.HangerPlacement.Forms
 {
-    internal sealed class SeismicSupportPlacement : ValidatableForm, IConfigurationProvider<SeismicSupportConfigurationData>, ICommandInfo
+    internal sealed partial class SeismicSupportPlacement : ValidatableForm, IConfigurationProvider<SeismicSupportConfigurationData>, ICommandInfo
     {
         private const string SeismicSupportCategory = "Seismic Support";
 
@@ -59,10 +59,10 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
             (CheckEdit, RodLengthOption)[] options =
             [
-                (DistanceBelowCheckEdit, RodLengthOption.DistanceBelowCenter),
-                (NearestStructureCheckEdit, RodLengthOption.NearestStructure),
-                (LinkedModelCheckEdit, RodLengthOption.LinkedModelLevel),
-                (ReferencePlaneCheckEdit, RodLengthOption.ReferencePlane)
+                (DistanceBelowCheckEdit, RodLengthOption.DistanceBelowLevelAbove),
+                (NearestStructureCheckEdit, RodLengthOption.ToStructureAbove),
+                (LinkedModelCheckEdit, RodLengthOption.ToStructureLink),
+                (ReferencePlaneCheckEdit, RodLengthOption.ToReferencePlane)
             ];
             // Each rod-length radio carries its enum value in EditValue, so the Configuration
             // getter and setter can map between the checked radio and RodLengthOption without a
@@ -74,7 +74,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             ControlExtensions.BindReferencePlanes(ReferencePlaneLookUpEdit.Properties, true, DocumentProvider.CurrentDocument, ViewHolder.CurrentView);
 
             ControlExtensions.BindLookUpItems(LinkedModelLookUpEdit.Properties,
-                RevitExtensions2.GetLinkedModelFormattedNames(DocumentProvider.CurrentDocument).ToDictionary(static document => document.Key, static document => document.Key),
+                RevitExtensions2.GetLinksByTitle(DocumentProvider.CurrentDocument).ToDictionary(static document => document.Key, static document => document.Key),
                 "Title", StringHolder.Text);
 
             ControlExtensions.SetSuperTip(CenterOfRodCheckEdit, null, null, Resources.SupportAttachedToCenterOfRod);
@@ -158,10 +158,10 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             // Candidates are default items whose category starts with "Seismic Support", with
             // duplicate names dropped, that are not already keys in SeismicSupportSymbols. Nothing
             // is loaded when none remain.
-            FamilyItem[] unloadedSeismicSupportFamilyItems = FamilyContentLoader.GetFamilyItems().
-                Where(static item => StringExtensions.StartsWithOrdinal(item.Category, SeismicSupportCategory)).
-                DistinctBy(static item => item.Name).
-                Where(item => !SeismicSupportSymbols.ContainsKey(item.Name)).
+            FamilyItem[] unloadedSeismicSupportFamilyItems = FamilyContentLoader.LoadContentItems().
+                Where(static item => StringExtensions.StartsWithOrdinal(item.CategoryId, SeismicSupportCategory)).
+                DistinctBy(static item => item.Family).
+                Where(item => !SeismicSupportSymbols.ContainsKey(item.Family)).
                 ToArray();
 
             if (unloadedSeismicSupportFamilyItems.Length == 0) return;
@@ -169,17 +169,17 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             FamilyLoadOptions reloadOptions = new();
             List<string> conflictedFamilyPaths = [];
 
-            RevitExtensions2.ExecuteTransaction(DocumentProvider.CurrentDocument, CommonTerms.Load_Default_Families, () =>
+            RevitExtensions2.Transact(DocumentProvider.CurrentDocument, Resources.LoadDefaultFamiliesTransactionName, () =>
             {
                 unloadedSeismicSupportFamilyItems.ForEach(item =>
                 {
                     // A successful load needs no further handling; a failed load is recorded only
                     // when the load options report that an overwrite prompt response was required.
-                    if (DocumentProvider.CurrentDocument.LoadFamily(item.FamilyFilePath, reloadOptions, out Family _))
+                    if (DocumentProvider.CurrentDocument.LoadFamily(item.FamilyFile, reloadOptions, out Family _))
                         return;
-                    if (reloadOptions.IsOverwritePromptResponseRequired)
+                    if (reloadOptions.FamilyLoadAttempted)
                     {
-                        conflictedFamilyPaths.Add(item.FamilyFilePath);
+                        conflictedFamilyPaths.Add(item.FamilyFile);
                     }
                 });
             });
@@ -204,7 +204,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 data.FamilyType = (string)FamilyTypeLookUpEdit.EditValue;
 
                 data.AttachmentPoint =
-                    EdgeOfStrutCheckEdit.Checked ? SupportAttachmentPoint.EdgeOfStrut : SupportAttachmentPoint.CenterOfRod;
+                    EdgeOfStrutCheckEdit.Checked ? SupportAttachmentPoint.StrutEdge : SupportAttachmentPoint.RodCenter;
 
                 data.Angle1 = (double)Angle1SpinEdit.Value;
                 data.Angle2Enabled = Angle2EnabledCheckEdit.Checked;
@@ -236,8 +236,8 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                     FamilyTypeLookUpEdit.EditValue = value.FamilyType;
                 }, null, null, 1, 0);
 
-                EdgeOfStrutCheckEdit.Checked = value.AttachmentPoint == SupportAttachmentPoint.EdgeOfStrut;
-                CenterOfRodCheckEdit.Checked = value.AttachmentPoint == SupportAttachmentPoint.CenterOfRod;
+                EdgeOfStrutCheckEdit.Checked = value.AttachmentPoint == SupportAttachmentPoint.StrutEdge;
+                CenterOfRodCheckEdit.Checked = value.AttachmentPoint == SupportAttachmentPoint.RodCenter;
 
                 Angle1SpinEdit.EditValue = (decimal)value.Angle1;
                 Angle2EnabledCheckEdit.Checked = value.Angle2Enabled;
@@ -264,9 +264,9 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
             }
         }
 
-        public string Title => new SeismicHangerPlacementCommand().Title;
+        public string Title => new SeismicHangerPlacementCommand().CommandName;
 
-        public Stream IconResource => Resources.GetIcon(new SeismicHangerPlacementCommand());
+        public Stream IconResource => new SeismicHangerPlacementCommand().IconResource;
 
         public string HelpLink => new SeismicHangerPlacementCommand().HelpUrl;
 

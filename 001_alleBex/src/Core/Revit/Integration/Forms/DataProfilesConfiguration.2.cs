@@ -33,7 +33,6 @@ using alleBex.Core.Revit.Integration.InMemoryDocument.GraphicalUserInterface;
 using alleBex.Core.Revit.Integration.InMemoryDocument.Workbook;
 using alleBex.Core.Revit.Integration.Publish;
 using alleBex.Core.Revit.Integration.Publish.GlobalConfiguration;
-using alleBex.Core.Revit.Integration.SelectionFilter;
 using alleBex.Core.Revit.Integration.SharedParameters;
 using alleBex.Core.Revit.Integration.Variable.CommonVariables;
 using alleBex.Core.Revit.Integration.Variable.DataProfiles;

@@ -51,7 +51,7 @@ internal sealed class AssignLocationOptionsPrompt : ValidatableForm
             return SelectionScope.EntireProject;
 
         if ( UpdateSelectedAreasCheckEdit.Checked )
-            return SelectionScope.SelectedAreas;
+            return SelectionScope.SelectedLocations;
 
         if ( UpdateExistingLocationsCheckEdit.Checked )
             return SelectionScope.ExistingLocations;
@@ -112,22 +112,22 @@ internal sealed class AssignLocationOptionsPrompt : ValidatableForm
         // its initial check before the user touches anything.
         ControlExtensions.InvokeCheckChanged( UpdateExistingLocationsCheckEdit );
 
-        ControlExtensions.ShowToolTip( UpdateEntireProjectCheckEdit, ToolTipController, UpdateEntireProjectCheckEdit, new[] { "Only one option can be selected." } );
-        ControlExtensions.ShowToolTip( UpdateSelectedAreasCheckEdit, ToolTipController, UpdateSelectedAreasCheckEdit, new[] { "Only one option can be selected." } );
-        ControlExtensions.ShowToolTip( UpdateExistingLocationsCheckEdit, ToolTipController, UpdateExistingLocationsCheckEdit, new[] { "Only one option can be selected." } );
+        ControlExtensions.ShowToolTip( UpdateEntireProjectCheckEdit, DefaultToolTipController, UpdateEntireProjectCheckEdit, new[] { "Only one option can be selected." } );
+        ControlExtensions.ShowToolTip( UpdateSelectedAreasCheckEdit, DefaultToolTipController, UpdateSelectedAreasCheckEdit, new[] { "Only one option can be selected." } );
+        ControlExtensions.ShowToolTip( UpdateExistingLocationsCheckEdit, DefaultToolTipController, UpdateExistingLocationsCheckEdit, new[] { "Only one option can be selected." } );
 
         // Validation rule that blocks closing until one of the three scope options is checked, so
         // a confirmed dialog never yields SelectionScope.None.
         RevitDialog.Configure( this )
-            .Inject( () => GetSelectionScopeFromCheckedEdits() != SelectionScope.None, RevitDialog.IdInstanceProvider( UpdateScopeGroupControl ) );
+            .AddRule( () => GetSelectionScopeFromCheckedEdits() != SelectionScope.None, RevitDialog.IdInstanceProvider( UpdateScopeGroupControl ) );
 
         // Adds a critical error on the existing-locations option that applies only while that
         // option is checked, as set by DependsOn. It passes only when the lookup's view yields at
         // least one row.
         RevitDialog.Configure( this )
-            .ValidatableControl<CheckEdit>( UpdateExistingLocationsCheckEdit, LabelRegistry.StatusLabel )
-            .Inject( _ => GetAllLocations().Any(), RevitDialog.IdInstanceProvider( UpdateExistingLocationsCheckEdit ), DXErrorProvider.ErrorType.Critical )
-            .DependsOn( UpdateExistingLocationsCheckEdit, true );
+            .CreateEditValidator<CheckEdit>( UpdateExistingLocationsCheckEdit, LabelRegistry.StatusLabel )
+            .AddRule( _ => GetAllLocations().Any(), RevitDialog.IdInstanceProvider( UpdateExistingLocationsCheckEdit ), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical )
+            .AddCheckRule( UpdateExistingLocationsCheckEdit, true );
     }
 
     protected override void Dispose( bool disposing )

@@ -40,7 +40,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             {
                 ScopeBoxName = FamilyLocation.UnassignedScopeBox;
 
-                if (configData != null && configData.IsFixedFilterDirection)
+                if (configData != null && configData.AutoAssignScopeBoxes)
                 {
                     var nearestLocation = locationData.FindNearestLocation();
                     var nearestName = nearestLocation?.Name;
@@ -58,7 +58,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // The sheet-layout summary match takes precedence over the layout flag; the first
             // sheet whose number starts with the configured number wins, and ViewSheet stays null
             // when nothing matches or sheets is null.
-            if (configData != null && configData.HasSheetLayoutSummary)
+            if (configData != null && configData.SheetsUsedParameters)
             {
                 var sheetNum = configData.GetSheetNumber(LocationData.Instance);
                 ViewSheet = sheets?.FirstOrDefault(b => StringExtensions.StartsWithOrdinal(b.SheetNumber, sheetNum));

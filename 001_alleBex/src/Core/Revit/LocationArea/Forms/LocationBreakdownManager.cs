@@ -15,7 +15,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         private LocationConfigurationData Settings { get; set; }
 
         public override bool AllowsSave => true;
-        public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => FormInfo.GetDialogResult(DocumentProvider.ActiveDocument);
+        public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => LocationConfigCommand.ShowConfigurationDialog(DocumentProvider.ActiveDocument);
 
         public override void LoadData()
         {
@@ -91,7 +91,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             var document = DocumentProvider.ActiveDocument;
 
-            if (LocationAssignment.Assign(document, null, SelectionScope.ActiveView, locations.Select(l => l.Location).ToArray()) == Autodesk.Revit.UI.Result.Succeeded)
+            if (AssignLocationCommand.ExecuteWithSelection(document, null, SelectionScope.ExistingLocations, locations.Select(l => l.LocationData).ToArray()) == Autodesk.Revit.UI.Result.Succeeded)
                 Dialogs.ShowNotice(string.Format(Resources.LOCATIONS_ASSIGNED, Text), AssignLocationButton.Caption);
         }
 
@@ -100,10 +100,10 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             var locations = ControlExtensions.GetSelectedItems<LocationAreaData>(LocationManagerGridView).ToArray();
             // A location already counts as conflicting when it has any sheet number; the set holds
             // location names, which are listed in the confirmation and notice texts.
-            var existingSheetNames = EnumerableExtensions.ToHashSet(locations.Where(l => !StringExtensions.IsNullOrEmpty(l.SheetNumber)).Select(l => l.Name));
+            var existingSheetNames = EnumerableExtensions.ToHashSet(locations.Where(l => !StringExtensions.IsNullOrEmpty(l.SheetNumber)).Select(l => l.LocationName));
 
             string message;
-            switch (Settings.LayoutNameConflictBehavior)
+            switch (Settings.SheetsNumberingDuplicate)
             {
                 case ViewNameConflictOptions.Increment:
                     message = Resources.SHEET_CONFLICT_INCREMENT;
@@ -132,7 +132,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
                 // Cancel shows the conflicting names and stops before any title block is chosen or
                 // any sheet is created.
-                if (Settings.LayoutNameConflictBehavior == ViewNameConflictOptions.Cancel)
+                if (Settings.SheetsNumberingDuplicate == ViewNameConflictOptions.Cancel)
                 {
                     Dialogs.ShowNotice(string.Format(Resources.SHEET_CONFLICT_CANCEL, Environment.NewLine, string.Join(Environment.NewLine, existingSheetNames)), string.Empty);
                     return;
@@ -148,18 +148,18 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             {
                 // The remembered name-conflict choice is cleared at the start of each run, so an
                 // answer from an earlier run is not applied to this batch.
-                NameConflictDialog.ResetChoice();
+                NameConflictDialog.InitializeDefaults();
                 int progress = 0;
 
                 foreach (var location in locations)
                 {
-                    dialog.SetInfo(location.Name);
+                    dialog.SetInfo(location.LocationName);
                     var generator = new LocationAreaViewCreator(DocumentProvider.ActiveDocument, getTitleBlock(location), getTitleBlockType(location));
 
                     // Only locations whose generation succeeds add their sheet, so the set of
                     // sheets opened afterwards can be smaller than the selection.
-                    if (generator.RunOnce(out var generationMessage, () => generator.ApplyLocation(location.Location), () => generator.ApplyFormData(location), null, false))
-                        generatedSheets.Add(location.Sheet);
+                    if (generator.RunOnce(out var generationMessage, () => generator.ApplyLocation(location.LocationData), () => generator.ApplyFormData(location), null, false))
+                        generatedSheets.Add(location.ViewSheet);
 
                     dialog.ReportProgress(++progress);
                 }
@@ -176,7 +176,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             var locations = ControlExtensions.GetSelectedItems<LocationAreaData>(LocationManagerGridView).ToArray();
             // Locations without a valid sheet are dropped before opening.
-            var viewSheets = locations.Select(l => l.Sheet).Where(s => RevitExtensions2.IsValid((Element)s)).ToArray();
+            var viewSheets = locations.Select(l => l.ViewSheet).Where(s => RevitExtensions2.IsValid((Element)s)).ToArray();
 
             if (ControlExtensions.OpenSheets(DocumentProvider.ActiveUIDocument, viewSheets))
             {
@@ -199,7 +199,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
             // The set name is passed by reference and stored back only when creation succeeds, so
             // the last used name is offered next time.
-            if (validator.CreateViewSheetSet(this, locations.Select(l => l.Sheet), ref viewSheetSetName))
+            if (validator.CreateViewSheetSet(this, locations.Select(l => l.ViewSheet), ref viewSheetSetName))
                 UserSettings.Current.ViewSheetSetName = viewSheetSetName;
         }
 
@@ -218,13 +218,13 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             {
                 // All modified locations are saved inside one transaction, so they are committed
                 // together.
-                RevitExtensions2.RunTransaction(DocumentProvider.ActiveDocument, "Update Location Parameters", () =>
+                RevitExtensions2.Transact(DocumentProvider.ActiveDocument, "Update Location Parameters", () =>
                 {
                     foreach (var locationData in modifiedData)
                     {
                         // Progress is reported before each save, starting at 0, so the current
                         // location name shows while it is being written.
-                        dialog.ReportProgress(progressCount++, locationData.Name);
+                        dialog.ReportProgress(progressCount++, locationData.LocationName);
                         locationData.SaveChanges();
                     }
                 });
@@ -237,7 +237,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             // Unsaved-change detection for the form comes from the modified rows in the grid.
             DirtyTracker = new FormDirtyTracker(this, false);
-            DirtyTracker.DirtyChecks.Add(HasModifiedLocations);
+            DirtyTracker.CustomEvaluations.Add(HasModifiedLocations);
         }
 
         private bool HasModifiedLocations() => LocationAreas.Any(l => ChangeTrackerGrid.HasStatusInfo(l));

@@ -8,7 +8,7 @@ using alleBex.Core.Revit.Extensions;
 using alleBex.Core.Revit.LocationArea.Resources.Views;
 using alleBex.Core.Revit.Sheets;
 using alleBex.Core.Revit.Views;
-using Res = alleBex.Mechanical.Resources.Properties.Resources;
+using Res = alleBex.Core.Revit.LocationArea.Forms.Resources;
 using alleBex.Core.Revit.Templates;
 
 namespace alleBex.Core.Revit.LocationArea.Forms
@@ -94,10 +94,10 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         /// <summary>
         /// Each property builds a new FormInfo, so every read returns a fresh value.
         /// </summary>
-        public string Title => new FormInfo().Title;
+        public string Title => new LocationConfigCommand().CommandName;
         
-        public Stream IconResource => new FormInfo().Icon;
+        public Stream IconResource => new LocationConfigCommand().IconResource;
         
-        public string HelpLink => new FormInfo().HelpLink;
+        public string HelpLink => new LocationConfigCommand().HelpUrl;
     }
 }

@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             {
                 return new LocationConfigurationData
                 {
-                    StatusColors = this.StatusColors.ToArray(),
+                    StatusColors = this.StatusColorData.ToArray(),
                     UseStatus = ChangeLocationStatusCheckEdit.Checked,
                     StatusParameters = ComboBoxValueReader.ReadValue(ChangeLocationStatusLookUpEdit),
                     ViewNamingParameters = ComboBoxValueReader.ReadValue(ViewsNamingParametersDynamicNameTextEdit),
@@ -48,8 +48,8 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             }
             set
             {
-                StatusColors.Clear();
-                StatusColors.AddRange(value.StatusColors);
+                StatusColorData.Clear();
+                StatusColorData.AddRange(value.StatusColors);
                 ChangeLocationStatusCheckEdit.Checked = value.UseStatus;
                 ChangeLocationStatusLookUpEdit.EditValue = value.StatusParameters;
 

@@ -40,10 +40,10 @@ namespace alleBex.Core.Revit.Points.Forms
 
             BrowseSimpleButton.Click += OnClickBrowseFile;
 
-            ValidationProvider.SetValidationRule(FamilyTypeComboBoxEdit, TypeNameLabelControl);
+            Validator.CreateEditValidator(FamilyTypeComboBoxEdit, TypeNameLabelControl);
             // The file must exist before OK is accepted. This is marked critical, so the check
             // blocks the dialog rather than only warning.
-            ValidationProvider.SetValidationRule(BrowseFileTextEdit, LabelRegistry.StatusLabel).AddRule((TextEdit _x) => File.Exists(_x.Text), Strings.FileNotFound, ErrorType.Critical);
+            Validator.CreateEditValidator(BrowseFileTextEdit, LabelRegistry.StatusLabel).AddRule((TextEdit _x) => File.Exists(_x.Text), Strings.FileNotFound, ErrorType.Critical);
         }
 
         internal static string HelpLinkUrl { get; set; }
@@ -103,10 +103,10 @@ namespace alleBex.Core.Revit.Points.Forms
 
                 switch (progressData)
                 {
-                    case ProgressDialogState.Completed:
-                        Dialogs.ShowNotice(string.Format(Strings.Count0PointsImported, new ExportOptions().Count), data.dialog.Text);
+                    case ProgressDialogState.Finished:
+                        Dialogs.ShowNotice(string.Format(Strings.Count0PointsImported, data.importedCount), data.dialog.Text);
                         break;
-                    case ProgressDialogState.Failed:
+                    case ProgressDialogState.Error:
                         Dialogs.ShowError(string.Concat(progressDialog.Message, StringResource.ReadString(1973), progressDialog.Error.Message), data.dialog.Text);
                         break;
                 }
@@ -243,6 +243,7 @@ namespace alleBex.Core.Revit.Points.Forms
             public ImportPoints dialog;
             public Transform coordinateSystem;
             public FamilySymbol defaultFamilySymbol;
+            public int importedCount;
 
             internal void OnProgressDialogShown(ProgressTrackerDialog progressTrackerDialog)
             {
@@ -302,7 +303,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
                 data.progressTrackerDialog.SetProgressValue(data.rows);
 
-                RevitExtensions2.RunInTransaction(ColorizerSettingsKey.ActiveDocument, dialog.Text, data.CreatePoints);
+                RevitExtensions2.Transact(ColorizerSettingsKey.ActiveDocument, dialog.Text, data.CreatePoints);
             }
 
             internal string FormatColumnList(int key, Func<(string, string), string> columnSelector)
@@ -337,6 +338,7 @@ namespace alleBex.Core.Revit.Points.Forms
                     // empty, or the type is not found, the row uses the type chosen in the dialog.
                     var familySymbol = (!name.IsNullOrEmpty() ? LayoutPointHelper.FindFamilySymbol(ColorizerSettingsKey.ActiveDocument, name, out _) : null) ?? Session.defaultFamilySymbol;
                     LayoutPointHelper.PlaceOrUpdateLayoutPoint(ColorizerSettingsKey.ActiveDocument, null, xyz, ReadCell<string>(r, ImportColumns.Name), ReadCell<string>(r, ImportColumns.Description), familySymbol, ReadCell<string>(r, ImportColumns.Layer), LayoutPointHelper.LookupNames.PointLayerName, StringHolder.Text);
+                    Session.importedCount++;
                     progressTrackerDialog.ReportProgress(rows);
                 }
             }

@@ -22,11 +22,11 @@ namespace alleBex.Core.Revit.Points.Forms;
 
 internal sealed partial class PointManager
 {
-    bool IsSurveyPointOrigin => OriginKind == LayoutPointHelper.SearchScope.SurveyPoint;
+    bool IsSurveyPointOrigin => CoordinateSystemData.Origin == OriginPoint.SurveyPoint;
 
     void UpdateCoordinatesFromOrigin()
     {
-        var origin = (OriginPoint)this.Settings().SelectedOrigin;
+        var origin = (OriginPoint)this.Settings().Origin;
         var originPosition = origin switch
         {
             OriginPoint.InternalOrigin => XYZ.Zero,
@@ -43,7 +43,7 @@ internal sealed partial class PointManager
             // ProjectElevation 10 the offset Z is -10 for the survey point and +10 for the other
             // origins. The origin position is then subtracted.
             CoordinateOffset = CoordinateOffset.Add(XYZ.BasisZ.Multiply(
-                ((OriginPoint)this.Settings().SelectedOrigin is OriginPoint.SurveyPoint ? -1 : 1) * ProjectElevation));
+                ((OriginPoint)this.Settings().Origin is OriginPoint.SurveyPoint ? -1 : 1) * ProjectElevation));
         }
 
         // The origin is negated and added, so shown coordinates are relative to the chosen origin.
@@ -52,7 +52,7 @@ internal sealed partial class PointManager
         CoordinateOffset = CoordinateOffset.Add(originPosition.Negate());
 
         // The offset is kept even when there is no data yet, so rows bound later can use it.
-        if (DataSource is not { } dataSource)
+        if (Points is not { } dataSource)
         {
             return;
         }
@@ -64,11 +64,11 @@ internal sealed partial class PointManager
     void WriteParameterValues()
     {
         // Only rows marked ready are filled. A setting that is off leaves that field unchanged.
-        foreach (var pointData in DataSource.Where(x => x.IsReady))
+        foreach (var pointData in Points.Where(x => x.IsReady))
         {
             if (this.Settings().ReadNameFromParameter)
             {
-                pointData.Name = RevitExtensions2.GetParameterText(
+                pointData.Number = RevitExtensions2.GetParameterText(
                     DocumentProvider.Document.GetElement(pointData.Host),
                     this.Settings().NameParameter,
                     null,
@@ -93,7 +93,7 @@ internal sealed partial class PointManager
         // value explicitly, and declining cancels the change.
         if (SelectionScopeBarEditItem.EditValue != e.NewValue)
         {
-            if (ChangeTracker.HasChanges)
+            if (HasChanges)
             {
                 if (Dialogs.AskAbandonChanges(null, StringHolder.Text))
                 {
@@ -127,7 +127,7 @@ internal sealed partial class PointManager
             var (xGridColumn, yGridColumn, zGridColumn) = (this.XGridColumn, this.YGridColumn, this.ZGridColumn);
 
             if (GridView.FocusedColumn is var focusedColumn &&
-                focusedColumn.AnyOf(xGridColumn,
+                focusedColumn.IsAnyOf(xGridColumn,
                     yGridColumn,
                     zGridColumn))
             {
@@ -142,8 +142,8 @@ internal sealed partial class PointManager
         // source.
         var onlyStdGridView = isStdGridView switch
         {
-            false => DataSource,
-            _ => GridView.GetBoundData<PointManagerData>()
+            false => Points,
+            _ => GridView.GetDataRows<PointManagerData>()
         };
 
         // Standard rows and rows without a grid handle (negative) are ignored.
@@ -160,13 +160,13 @@ internal sealed partial class PointManager
 
     bool ValidateExportTargets()
     {
-        var selectedHosts = GridView.GetBoundData<PointManagerData>()
+        var selectedHosts = GridView.GetDataRows<PointManagerData>()
             .Select(x => x.Host)
             .Where(x => x.IsNotDefaultId())
             .ToArrayOrNew();
         // These are unselected rows whose host matches a selected row's host. Exporting must
         // include every point of a host.
-        var missingRows = DataSource
+        var missingRows = Points
             .Select((data, index) => (data, index))
             .Where(x => !GridView.IsRowSelected(GridView.GetRowHandle(x.index)))
             .Where(x => selectedHosts.Contains(x.data.Host))
@@ -195,11 +195,11 @@ internal sealed partial class PointManager
         }
 
         var pointsToExport = new List<PointRecord>();
-        ProcessPoints(points => points.Any(x => x.Active is true), point => pointsToExport.Add(new PointRecord(point)));
+        IterateFiltered(points => points.Any(x => x.Active is true), point => pointsToExport.Add(new PointRecord(point)));
 
         if (CanEditPoints)
         {
-            if (GridView.GetBoundData<PointManagerData>().Any(x => x.Active is true))
+            if (GridView.GetDataRows<PointManagerData>().Any(x => x.Active is true))
             {
                 MessageDialogs.ShowSuppressibleMessage(this, ExportPointsButton.Caption, Resources.noSurveyPoint,
                     ExportPointsButton.Caption, null, null, false, MessageDialogs.DialogIcon.Warning);
@@ -221,8 +221,8 @@ internal sealed partial class PointManager
                 {
                     // Change flags are cleared only after a file path was returned, so a failed
                     // write keeps the edits pending.
-                    ProcessPoints(points => points.Any(x => x.ActualChange), x => x.ActualChange = false);
-                    RefreshPointsView();
+                    IterateFiltered(points => points.Any(x => x.ActualChange), x => x.ActualChange = false);
+                    RefreshExportState();
 
                     // A DWG of the active view is produced only for the survey origin with the
                     // setting on. It is written beside the point file under the same base name.
@@ -238,7 +238,7 @@ internal sealed partial class PointManager
                             var externalDwgExport = new DWGExportOptions
                             {
                                 MergedViews = true,
-                                SharedCoords = (OriginPoint)this.Settings().SelectedOrigin is OriginPoint.SurveyPoint,
+                                SharedCoords = (OriginPoint)this.Settings().Origin is OriginPoint.SurveyPoint,
                             };
                             if (!doc.Export(folder, fileName, viewIds, externalDwgExport))
                             {
@@ -249,7 +249,7 @@ internal sealed partial class PointManager
                         {
                             // A DWG failure is logged and shown as a warning. The point file
                             // already written stays in place.
-                            Messenger.GetExecutionManager().Error(ex);
+                            Logger2.Instance.LogError(ex);
                             Dialogs.ShowWarning(
                                 string.Concat(Resources.operationCompleteFail, Environment.NewLine, ex.Message),
                                 StringHolder.Text);

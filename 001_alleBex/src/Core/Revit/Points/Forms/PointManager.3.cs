@@ -70,7 +70,7 @@ namespace alleBex.Core.Revit.Points.Forms
             context.worksheet.Name = Text;
 
             // The workbook is saved as xlsx under the name already chosen in the save dialog.
-            workbook.SaveAs(workbook.FullName, FileFormats.SaveFormat.Xlsx, "");
+            workbook.SaveAs(workbook.FullName, FileFormats.SaveFormat.Default, "");
 
             FileDialogHelper.CloseWorkbook(session, workbook, false);
 
@@ -83,7 +83,7 @@ namespace alleBex.Core.Revit.Points.Forms
             AddPointContext context = new AddPointContext();
             context.Manager = this;
 
-            SortKey editor = new SortKey();
+            ComboBoxEdit editor = new ComboBoxEdit();
 
             FamilySymbol symbol = LayoutPointHelper.FindFamilySymbol(ColorizerSettingsKey.ActiveDocument,
                 StringResource.ReadString(88852), out string message);
@@ -141,7 +141,7 @@ namespace alleBex.Core.Revit.Points.Forms
         private void IterateFiltered(Predicate<PointManagerData[]> predicate,
             Action<PointManagerData> action)
         {
-            PointManagerData[] dataList = GridView.GetSelectedData<PointManagerData>().ToArray();
+            PointManagerData[] dataList = ControlExtensions.GetSelectedItems<PointManagerData>(GridView).ToArray();
 
             // With no selection, an error is shown and neither the predicate nor the action runs.
             if (dataList.IsNullOrEmpty())
@@ -180,7 +180,7 @@ namespace alleBex.Core.Revit.Points.Forms
             }
 
             context.row.Level = level;
-            context.row.CoordinateSystem = CoordinateSystemName;
+            context.row.CoordinateSystemName = CoordinateSystemName;
 
             // Each new row gets its own validator so that number checks run on that row.
             context.row.Validators.Add(context.GetRowLabel);

@@ -57,7 +57,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
     private PointManagerData ToPointData(FamilyInstance instance)
     {
-      return new PointManagerData(instance, CoordinateTransform);
+      return new PointManagerData(instance, CoordinateSystem);
     }
 
     private IEnumerable<PointManagerData> GetLinkedPoints()
@@ -76,8 +76,8 @@ namespace alleBex.Core.Revit.Points.Forms
     {
       // This differs from ToPointData only in setting IsLinked, and linked points are built only
       // through this method.
-      PointManagerData o = new PointManagerData(instance, CoordinateTransform);
-      o.IsLinked = ResourceData.ReadInt32(18664) != 0;
+      PointManagerData o = new PointManagerData(instance, CoordinateSystem);
+      o.IsLinkedPoint = ResourceData.ReadInt32(18664) != 0;
       return o;
     }
 
@@ -85,7 +85,7 @@ namespace alleBex.Core.Revit.Points.Forms
     {
       // This reassigns the form's current transform to an existing row, for example after the
       // coordinate system has changed.
-      data.CoordinateSystem = CoordinateTransform;
+      data.CoordinateSystem = CoordinateSystem;
     }
 
     private void ApplyCellValue(GridColumn column,
@@ -179,7 +179,7 @@ namespace alleBex.Core.Revit.Points.Forms
       // The import receives this form together with the current transform and coordinate-system
       // data, so imported coordinates are read in the same system the grid shows.
       ImportPoints.
-        RunImport(pointManager, caption, importColumns, CoordinateTransform, 
+        RunImport(pointManager, caption, importColumns, CoordinateSystem, 
          CoordinateSystemData);
     }
 
@@ -279,7 +279,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
       internal string GetPointName(PointManagerData data)
       {
-        return data.Name;
+        return data.Number;
       }
 
       /// <summary>
@@ -302,12 +302,12 @@ namespace alleBex.Core.Revit.Points.Forms
       {
         // IsValidObject turns false once the Revit element has been deleted or its document
         // closed, so stale rows can be found without the API throwing.
-        return data.Instance.IsValidObject;
+        return data.Point.IsValidObject;
       }
 
       internal void ClearValue(PointManagerData data)
       {
-        data.Instance = null;
+        data.Point = null;
       }
 
       internal bool IsHidden(PointManagerData data)

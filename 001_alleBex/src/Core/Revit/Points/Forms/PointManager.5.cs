@@ -32,12 +32,12 @@ internal sealed partial class PointManager : ValidatableForm
                         case ChangeTrackerState.Deleted:
                         {
                             ICollection<ElementId> deletedIds =
-                                DocumentProvider.ActiveDocument.Delete(point.FamilyInstance.Id);
+                                DocumentProvider.ActiveDocument.Delete(point.Point.Id);
                             break;
                         }
                         // In this state a new instance is always placed (the existing instance
                         // argument is null), and the result replaces the point's FamilyInstance.
-                        case ChangeTrackerState.Viewing:
+                        case ChangeTrackerState.New:
                         {
                             string error;
                             FamilySymbol updatedPointType = LayoutPointHelper.FindFamilySymbol(
@@ -48,21 +48,21 @@ internal sealed partial class PointManager : ValidatableForm
                             if (updatedPointType == null) throw new Exception(error);
 
                             point.RecalculateTransform();
-                            point.FamilyInstance = LayoutPointHelper.PlaceOrUpdateLayoutPoint(
-                                DocumentProvider.ActiveDocument, null, point.Location, point.Number,
-                                point.Direction, updatedPointType, point.Comments,
+                            point.Point = LayoutPointHelper.PlaceOrUpdateLayoutPoint(
+                                DocumentProvider.ActiveDocument, null, point.InternalPoint, point.Number,
+                                point.Description, updatedPointType, point.Layer,
                                 point.WithElevation
                                     ? LayoutPointHelper.LookupNames.PointStatusName
                                     : LayoutPointHelper.LookupNames.PointDescriptionName,
-                                point.ParameterValue);
+                                point.ExportedDate);
                             break;
                         }
-                        case ChangeTrackerState.Normal:
+                        case ChangeTrackerState.Computed:
                         {
                             point.Status = LayoutPointHelper.LookupNames.PointStatusName;
                             bool statusMatches = LayoutPointHelper.MatchesParameter(
-                                point.HostInstance.Symbol, LayoutPointHelper.LookupNames.PointStatusName,
-                                point.ParameterValue);
+                                point.PointElement.Symbol, LayoutPointHelper.LookupNames.PointStatusName,
+                                point.ExportedDate);
                             break;
                         }
                         // This updates the existing instance in place. The location is passed only
@@ -72,15 +72,15 @@ internal sealed partial class PointManager : ValidatableForm
                         {
                             point.RecalculateTransform();
                             LayoutPointHelper.PlaceOrUpdateLayoutPoint(
-                                DocumentProvider.ActiveDocument, point.FamilyInstance,
-                                point.IsEmbedded ? point.Location : null, point.Number, point.Direction,
-                                null, point.Comments,
+                                DocumentProvider.ActiveDocument, point.Point,
+                                point.IsEmbedded ? point.InternalPoint : null, point.Number, point.Description,
+                                null, point.Layer,
                                 point.WithElevation
                                     ? LayoutPointHelper.LookupNames.PointStatusName
-                                    : string.Equals(point.Keynote, LayoutPointHelper.LookupNames.PointDescriptionName)
-                                        ? point.Keynote
+                                    : string.Equals(point.Status, LayoutPointHelper.LookupNames.PointDescriptionName)
+                                        ? point.Status
                                         : LayoutPointHelper.LookupNames.PointDateName,
-                                point.ParameterValue);
+                                point.ExportedDate);
                             break;
                         }
                     }
@@ -111,7 +111,7 @@ internal sealed partial class PointManager : ValidatableForm
             {
                 bool suppressed = MessageDialogs.ShowSuppressibleMessage(
                     RunContext.ProcessingContext.Owner,
-                    new ExportOptions().MessageKey,
+                    new PointManagerCommand().CommandName,
                     string.Concat(Resources.PointProcessingErrors, StringResource.ReadString(1349),
                                   string.Join(StringResource.ReadString(1973), exceptionMessages)),
                     Resources.PointManagerTitle,
@@ -130,7 +130,7 @@ internal sealed partial class PointManager : ValidatableForm
 
         internal string GetLabel()
         {
-            return manager.GetPointLabel(point);
+            return manager.GetName(point);
         }
     }
 
@@ -204,15 +204,15 @@ internal sealed partial class PointManager : ValidatableForm
         {
             List<PointRecord> records = pointsToExport;
             PointRecord exportPoint = new PointRecord();
-            exportPoint.Number = point.Number;
-            exportPoint.Direction = point.Direction;
-            exportPoint.Type = point.PointType;
+            exportPoint.Name = point.Number;
+            exportPoint.Description = point.Description;
+            exportPoint.Type = point.TypeName;
             exportPoint.X = point.X;
             exportPoint.Y = point.Y;
             // The index is 1-based and follows the order of the adds: the first record gets 1, the
             // third gets 3.
-            exportPoint.Index = pointsToExport.Count + 1;
-            exportPoint.Comments = point.Comments;
+            exportPoint.PointNumber = pointsToExport.Count + 1;
+            exportPoint.Layer = point.Layer;
             records.Add(exportPoint);
         }
 
@@ -311,7 +311,7 @@ internal sealed partial class PointManager : ValidatableForm
         internal void HandleExportError(Exception exception)
         {
             Dialogs.ShowError(string.Format(Resources.ExportFailed, exception.Message),
-                              manager.ExportPointsButton.Text);
+                              manager.ExportPointsButton.Caption);
         }
     }
 

@@ -29,7 +29,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
 			internal string GetRowLabel()
 			{
-				return Manager.GetRowDescription(row);
+				return Manager.GetName(row);
 			}
 		}
 

@@ -47,15 +47,15 @@ namespace alleBex.Core.Revit.Points.Forms
       ProjectBasePoint = FindBasePoint(BuiltInCategory.OST_ProjectBasePoint);
       ControlExtensions.BindLookUpItems(SelectionScopeLookUpEdit, new Dictionary<LayoutPointHelper.SearchScope, string>
       {
-        [LayoutPointHelper.SearchScope.AllPoints]     = Resources.AllPoints,
-        [LayoutPointHelper.SearchScope.SelectedLayer] = Resources.SelectedLayer,
-        [LayoutPointHelper.SearchScope.SelectedType]  = Resources.SelectedType
+        [LayoutPointHelper.SearchScope.WholeDocument]     = Resources.AllPoints,
+        [LayoutPointHelper.SearchScope.ByFamilySymbol] = Resources.SelectedLayer,
+        [LayoutPointHelper.SearchScope.ByElementIds]  = Resources.SelectedType
       }, Resources.SelectionScope, null);
       SelectionScopeBarEditItem.EditValue = scope;
       LoadData();
       // This is read after LoadData, so ResolveNumber always has a starting value before the first
       // save.
-      DefaultOrLastUsedNumberForPoint = DocumentProvider.ActiveDocument.LoadConfiguration<PointGenerationData>().DefaultOrLastUsedNumber;
+      DefaultOrLastUsedNumberForPoint = DocumentProvider.ActiveDocument.LoadConfiguration<PointGenerationData>().NextPointNumber;
     }
 
     private string DefaultOrLastUsedNumberForPoint { get; set; }
@@ -79,7 +79,7 @@ namespace alleBex.Core.Revit.Points.Forms
       CoordinateSystemData = DocumentProvider.ActiveDocument.LoadConfiguration<PointCoordinateSystemData>();
       switch (CoordinateSystemData.Origin)
       {
-        case PointCoordinateSystemOriginSetting.ProjectSurveyPoint:
+        case OriginPoint.SurveyPoint:
           ProjectLocation pl    = GetActiveProjectLocation();
           Transform       trans = pl?.GetTotalTransform();
 
@@ -108,7 +108,7 @@ namespace alleBex.Core.Revit.Points.Forms
       }
 
       PointOriginBarStaticItem.Caption = string.Format(Resources.PointOrigin, PointOriginBarStaticItem.Tag, CoordinateSystemData.Origin.Description());
-      if (CoordinateSystemData.Origin == PointCoordinateSystemOriginSetting.ProjectSurveyPoint)
+      if (CoordinateSystemData.Origin == OriginPoint.SurveyPoint)
       {
         PointOriginBarStaticItem.Caption += Resources.CoordinateSystemNote + GetActiveProjectLocation()?.Name;
       }
@@ -162,7 +162,7 @@ namespace alleBex.Core.Revit.Points.Forms
       PointGenerationData data = DocumentProvider.ActiveDocument.LoadConfiguration<PointGenerationData>();
       // Storing the resolved number in the document lets the next session continue numbering from
       // where this save ended.
-      data.LastUsedNumber = ResolveNumber(null);
+      data.NextPointNumber = ResolveNumber(null);
       DocumentProvider.ActiveDocument.StoreInDocument(data);
       CoordinatesGridControl.RefreshDataSource();
     }
@@ -172,7 +172,7 @@ namespace alleBex.Core.Revit.Points.Forms
       {
         // Points are never editable in the SelectedType scope. In the other scopes, editing
         // follows the IncludeLinkedPoints setting.
-        if (OriginKind != LayoutPointHelper.SearchScope.SelectedType)
+        if (OriginKind != LayoutPointHelper.SearchScope.ByElementIds)
         {
           return CoordinateSystemData.IncludeLinkedPoints;
         }
@@ -202,11 +202,11 @@ namespace alleBex.Core.Revit.Points.Forms
         // row starts out unchanged.
         if (!pointContext.point.IsReadOnly)
         {
-          pointContext.point.Validator.Add(pointContext.GetLabel);
+          pointContext.point.Validators.Add(pointContext.GetLabel);
           ChangeTrackerGrid.IsTrackerValid(pointContext.point);
         }
 
-        ChangeTrackerGrid.SetChangeState(pointContext.point, ChangeTrackerState.Accepted);
+        ChangeTrackerGrid.SetChangeState(pointContext.point, ChangeTrackerState.NoChange);
       }
 
       CoordinatesGridControl.DataSource = Points;

@@ -5,7 +5,7 @@ using Talnelia.Autodesk.Revit.PublicDefinitions;
 
 namespace alleBex.Core.Revit.Points.Forms
 {
-	internal sealed class PointManagerData : IStatusProvider
+	internal sealed partial class PointManagerData : IStatusProvider
 	{
 		public PointManagerData() : this(Transform.Identity)
 		{
@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.Points.Forms
 		{
 			this.Description = source.Description;
 			this.Layer = source.Layer;
-			this.Number = source.Number;
+			this.Number = source.Name;
 			this.InternalPoint = source.GetPoint();
 			this.StatusInfo = new ChangeTracker(ResourceData.ReadInt32(18832) != 0, StringFuncCache.Cache);
 			this.SetCoordinates(this.InternalPoint);
@@ -64,6 +64,12 @@ namespace alleBex.Core.Revit.Points.Forms
 			get
 			{
 				return this.CoordinateSystemValue;
+			}
+			set
+			{
+				this.CoordinateSystemValue = value;
+				this.InverseTransform = value.Inverse;
+				this.SetCoordinates(this.InternalPoint);
 			}
 		}
 

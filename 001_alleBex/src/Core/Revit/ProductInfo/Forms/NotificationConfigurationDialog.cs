@@ -1,5 +1,4 @@
 using alleBex.Core.Revit.UI;
-using alleBex.ProductInfo;
 using System;
 using System.Windows.Forms;
 

@@ -127,14 +127,14 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             // Each stored angle is wrapped in its own CustomAngle, so grid edits change only these
             // copies until OK. The rows go into the list already bound in the constructor, so they
             // show up in the grid.
-            tempAngles.AddRange(data.CustomAngles.Select(item => new CustomAngle {Angle = item}));
+            tempAngles.AddRange(data.OffsetAngles.Select(item => new CustomAngle {Angle = item}));
             
             if (configDialog.ShowDialog(dialog) != DialogResult.OK)
                 return false;
             
             // Runs only after OK, replacing the stored array with a new one built from the grid
-            // rows. Cancel or close returns before this, leaving data.CustomAngles untouched.
-            data.CustomAngles = configDialog.Angles.Select(item => item.Angle).ToArray();
+            // rows. Cancel or close returns before this, leaving data.OffsetAngles untouched.
+            data.OffsetAngles = configDialog.Angles.Select(item => item.Angle).ToArray();
             return true;
         }
 

@@ -6,7 +6,6 @@ namespace alleBex.Core.Revit.Utilities.Forms
     using Autodesk.Revit.DB;
     using System.Collections.Generic;
     using alleBex.Core.Revit.UI;
-    using alleBex.Core.Revit.LorbenixApi.Responses;
     using alleBex.Core.Revit.ProductInfo;
     using Talnelia.Autodesk.Revit.PublicDefinitions;
 

@@ -94,7 +94,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             helper.linkedModelSources = Data.SelectedLinkedModelNames;
             SequenceIterators.ForEach<KeyValuePair<string, (RevitLinkInstance instance, Document document)>>(
                 Enumerable.Where<KeyValuePair<string, (RevitLinkInstance instance, Document document)>>(
-                    RevitExtensions2.GetLinkedDocuments(DocumentProvider.Document),
+                    RevitExtensions2.GetLinksByTitle(DocumentProvider.Document),
                     helper.IsLinkedModelSelected),
                 helper.CollectDeckTypes);
             this.RodEmbedDeckTypeItemComboBox.Items.Clear();
@@ -142,16 +142,16 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             get
             {
                 HangerConfigurationData a = new HangerConfigurationData();
-                a.HangerSpecification = Enumerable.ToArray<HangerSpecificationData>(this.HangerBindingData);
+                a.HangerSpecification = Enumerable.ToArray<HangerSpecificationData>(this.HangerData);
                 a.RodEmbed = Enumerable.ToArray<RodEmbedData>(this.RodEmbedData);
                 a.UseHalfPerimiter = this.UseHalfPerimeterCheckEdit.Checked;
                 a.CollisionAdjustmentEnabled = this.CollisionAdjustmentEnabledCheckEdit.Checked;
                 a.CollisionAdjustmentHighlight = this.CollisionAdjustmentHighlightCheckEdit.Checked;
                 // The lengths are parsed in the units of the active document. The setter formats
                 // with the same document, so values round-trip.
-                a.CollisionAdjustmentInterval = RevitExtensions2.ParseLength(this.CollisionAdjustmentIntervalTextEdit.Text, DocumentProvider.Document, EpsilonAnchor.Create());
-                a.CollisionAdjustmentMaximum = RevitExtensions2.ParseLength(this.CollisionAdjustmentMaximumTextEdit.Text, DocumentProvider.Document, EpsilonAnchor.Create());
-                a.CollisionAdjustTolerance = RevitExtensions2.ParseLength(this.CollisionToleranceComboBoxEdit.Text, DocumentProvider.Document, EpsilonAnchor.Create());
+                a.CollisionAdjustmentInterval = RevitExtensions2.ParseLength(this.CollisionAdjustmentIntervalTextEdit.Text, DocumentProvider.Document, EpsilonAnchor.Get());
+                a.CollisionAdjustmentMaximum = RevitExtensions2.ParseLength(this.CollisionAdjustmentMaximumTextEdit.Text, DocumentProvider.Document, EpsilonAnchor.Get());
+                a.CollisionAdjustTolerance = RevitExtensions2.ParseLength(this.CollisionToleranceComboBoxEdit.Text, DocumentProvider.Document, EpsilonAnchor.Get());
                 HangerConfigurationData b = a;
                 string text = this.IgnoreListTextBox.Text;
                 char[] separator = new char[1] { ',' };
@@ -171,9 +171,9 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                 UseHalfPerimeterCheckEdit.Checked = value.UseHalfPerimiter;
                 CollisionAdjustmentEnabledCheckEdit.Checked = value.CollisionAdjustmentEnabled;
                 CollisionAdjustmentHighlightCheckEdit.Checked = value.CollisionAdjustmentHighlight;
-                CollisionAdjustmentIntervalTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentInterval, DocumentProvider.Document, EpsilonAnchor.Create(), false);
-                CollisionAdjustmentMaximumTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentMaximum, DocumentProvider.Document, EpsilonAnchor.Create(), false);
-                CollisionToleranceComboBoxEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustTolerance, DocumentProvider.Document, EpsilonAnchor.Create(), false);
+                CollisionAdjustmentIntervalTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentInterval, DocumentProvider.Document, EpsilonAnchor.Get(), false);
+                CollisionAdjustmentMaximumTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentMaximum, DocumentProvider.Document, EpsilonAnchor.Get(), false);
+                CollisionToleranceComboBoxEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustTolerance, DocumentProvider.Document, EpsilonAnchor.Get(), false);
                 IgnoreListTextBox.Text = SequenceIterators.Join(value.IgnoresList, ",");
                 ServiceAvailabilityChecker checker2 = checker;
                 IEnumerable<string> items = Enumerable.Distinct<string>(Enumerable.Select<HangerSpecificationData, string>(value.HangerSpecification, DelegateCache.Labels.GetService));
@@ -194,7 +194,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                         "Update data?");
                 // Only specifications that pass the checker's predicate are bound. The others are
                 // not shown and are not returned by the getter afterwards.
-                this.HangerBindingData = new BindingList<HangerSpecificationData>(Enumerable.ToList<HangerSpecificationData>(Enumerable.Where<HangerSpecificationData>(value.HangerSpecification, checker.IsSpecificationUnavailable)));
+                this.HangerData = new BindingList<HangerSpecificationData>(Enumerable.ToList<HangerSpecificationData>(Enumerable.Where<HangerSpecificationData>(value.HangerSpecification, checker.IsSpecificationUnavailable)));
                 this.RodEmbedData = new BindingList<RodEmbedData>(Enumerable.ToList<RodEmbedData>(value.RodEmbed));
                 // The primary-model checkbox is set before the linked-model selection, so both are
                 // in place for any later deck-type refresh.

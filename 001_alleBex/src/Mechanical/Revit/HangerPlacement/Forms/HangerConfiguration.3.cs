@@ -81,7 +81,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             this.IncludePrimaryModelAsSourceCheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.HangerBar = new DevExpress.XtraBars.Bar();
             this.RodEmbedBar = new DevExpress.XtraBars.Bar();
-            this.FormAction = new DevExpress.XtraLayout.LayoutControl();
+            this.FormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.FamilyTypeNames = new alleBex.FamilyTypeSelector(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.ClashHighlightColorEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CollisionAdjustmentGroupControl)).BeginInit();
@@ -525,7 +525,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             // 
             // FamilyTypeNames
             // 
-            this.FamilyTypeNames.FamilyFilePathButtonEdit = this.RodEmbedFamilyFilePathItemButtonEdit;
+            this.FamilyTypeNames.FamilyFilePathBrowseButton = this.RodEmbedFamilyFilePathItemButtonEdit;
             this.FamilyTypeNames.FamilyFilePathColumn = this.RodEmbedFamilyFilePathGridColumn;
             this.FamilyTypeNames.FamilyNameColumn = this.RodEmbedFamilyNameGridColumn;
             this.FamilyTypeNames.FamilyTypeColumn = this.RodEmbedFamilyTypeGridColumn;

@@ -98,7 +98,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 
             public HangerConfiguration Configuration;
 
-            public HashSet<string> servicesConfiguredButNotAvailable;
+            public List<string> servicesConfiguredButNotAvailable;
         }
     }
 }

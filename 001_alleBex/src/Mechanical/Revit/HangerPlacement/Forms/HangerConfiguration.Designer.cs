@@ -14,7 +14,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             EventArgs e
         )
         {
-            this.HangerGridControl.DataSource = this.DataSource;
+            this.HangerGridControl.DataSource = this.HangerData;
             GridColumnHelpers
                 .ToColumnBinder<HangerSpecificationData>(
                     this.HangerBandedGridView,
@@ -142,7 +142,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                     this.GetHangerBulkUpdateValues,
                     ActionHolder.Callback);
 
-            ControlExtensions.CreateLookUpEdit(this.TypeGridColumn, PartCutTypeNames);
+            ControlExtensions.CreateLookUpEdit(this.TypeGridColumn, RevitExtensions2.PartCutTypeLookup);
             ControlExtensions.CreateComboBoxEdit<string>(
                 this.ServiceGridColumn,
                 EnumerableExtensions.PrependItem<string>(this.SystemTypes.OrderBy(o => o), string.Empty),
@@ -157,7 +157,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             this.HangerBandedGridView.FocusedRowChanged += this.OnHangerFocusedRowChanged;
             this.LoadHangerOptions(this.HangerBandedGridView.FocusedRowHandle);
 
-            this.RodEmbedGridControl.DataSource = this.Data;
+            this.RodEmbedGridControl.DataSource = this.RodEmbedData;
             this.RodEmbedRodSizeItemComboBox.Items.AddRange(RodSizeCatalog.BuildRodSizeDescriptions().Select(o => o.Value).ToArray());
             this.RefreshDeckTypes();
 
@@ -288,8 +288,8 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                     changeButtonText(FormResources.ButtonOkText);
             };
             this.RodEmbedFamilyTypeItemComboBox.SelectedIndexChanged += this.OnRodEmbedEditorShown;
-            SequenceIterators.ForEach<RodEmbedData>(this.Data, this.UpdateRodEmbedRow);
-            ChangeTrackerGrid.HasChangesPending<HangerSpecificationData>(this.DataSource, StringHolder.Text);
+            SequenceIterators.ForEach<RodEmbedData>(this.RodEmbedData, this.UpdateRodEmbedRow);
+            ChangeTrackerGrid.HasChangesPending<HangerSpecificationData>(this.HangerData, StringHolder.Text);
             this.HangerBandedGridView.BestFitColumns();
         }
     }

@@ -107,7 +107,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
         /// RodEmbedData means the property wherever a member lookup wins.
         /// </summary>
         private BindingList<RodEmbedData> RodEmbedData { get; set; }
-        private HashSet<string> ServiceNames { get; }
+        internal HashSet<string> ServiceNames { get; }
 
         /// <summary>
         /// Lookup table of service name to hanger names. In other words, the key will be a service

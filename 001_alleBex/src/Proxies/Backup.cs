@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Backup
+    {
+        internal static string Get() => EstimatePointLoadsCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class BatchValidator
+    {
+        internal static bool Invoke(ViewPlacementResult result) => result.Success;
+    }
+}

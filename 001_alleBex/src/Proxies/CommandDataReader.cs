@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace alleBex
+{
+    internal static class CommandDataReader
+    {
+        internal static View Invoke(ExternalCommandData commandData) => commandData.View;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class DuplicateIdMessage
+    {
+        internal static string Invoke() => Properties.Resources.AssignLocationDuplicateIdMessage;
+    }
+}

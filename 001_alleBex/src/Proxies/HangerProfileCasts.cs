@@ -1,0 +1,10 @@
+using alleBex.Core.Revit.HangerPlacement;
+using alleBex.Mechanical.Revit.HangerPlacement;
+
+namespace alleBex
+{
+    internal static class HangerProfileCasts
+    {
+        internal static HangerFamiliesConfigurationProfile CastToHangerConfigurationProfile(HangerFamiliesConfigurationProfileBase profile) => (HangerFamiliesConfigurationProfile)profile;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HelpUrlHolder
+    {
+        internal static string Get() => AssignLevelButton.HelpLinkUrl;
+    }
+}

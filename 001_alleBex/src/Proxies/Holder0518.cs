@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Holder0518
+    {
+        internal static XYZ Invoke(object part) => (part as ElementBand)?.StartOrigin;
+
+        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(ElementBand band) => band.StartOrigin;
+    }
+}

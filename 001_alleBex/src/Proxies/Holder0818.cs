@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0818
+    {
+        internal static MultiRunConfigData Get(HangerPlacementBase placement) => placement.MultiRunConfigData;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder186
+    {
+        internal static string Get() => LocationBreakdownCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder213
+    {
+        internal static string Get() => Properties.Resources.EstimatePointLoadsDisplayName;
+    }
+}

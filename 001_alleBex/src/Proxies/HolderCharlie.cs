@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class HolderCharlie
+    {
+        internal static double Invoke(FabricationRodInfo rodInfo, int rodIndex) => rodInfo.GetRodLength(rodIndex);
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder01013
+    {
+        internal static string Get() => Properties.Resources.HangerPlacementButtonText;
+    }
+}

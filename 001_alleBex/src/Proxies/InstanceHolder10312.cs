@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder10312
+    {
+        internal static RevitLinkInstance ec2d74bf3d0b90b77cdf0b75d79b761a960(ElementBand band) => band.Host;
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class JadeCairn
+    {
+        internal static int Call(XYZ normal) => Math.Sign(Math.Round(normal.Z, 6));
+    }
+}

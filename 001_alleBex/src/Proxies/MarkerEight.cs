@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Points;
+
+namespace alleBex
+{
+    internal static class MarkerEight
+    {
+        internal static string Get() => PointsResources.UpdatingPointsProgressDescription;
+    }
+}

@@ -1,0 +1,9 @@
+using alleBex.Core.Revit.Points;
+
+namespace alleBex
+{
+    internal static class MessageFrame
+    {
+        internal static string Invoke() => PointsResources.PointStatusUpdaterDescription;
+    }
+}

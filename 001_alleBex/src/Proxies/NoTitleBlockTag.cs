@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class NoTitleBlockTag
+    {
+        internal static string Value => Properties.Resources.NoTitleBlockTag;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PickLocationsPrompt
+    {
+        internal static string Invoke() => Properties.Resources.AssignLocationPickPrompt;
+    }
+}

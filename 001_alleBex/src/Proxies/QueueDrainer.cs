@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class QueueDrainer
+    {
+        internal static string Invoke() => Properties.Resources.PointCoordinateSystemButtonText;
+    }
+}

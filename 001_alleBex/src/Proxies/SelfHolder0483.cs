@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class SelfHolder0483
+    {
+        internal static IEnumerable<GeometryObject> Invoke(ElementGeometry geometry) => geometry.GeometryObjects;
+    }
+}

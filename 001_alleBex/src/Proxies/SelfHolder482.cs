@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using System.Data;
+
+namespace alleBex
+{
+    internal static class SelfHolder482
+    {
+        internal static object ec2d74bf3d0b90b77cdf0b75d79b761a960(DataRow row, string columnName) => row[columnName];
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder30
+    {
+        internal static string Invoke() => Properties.Resources.AssignLocationClearStaleOption;
+    }
+}

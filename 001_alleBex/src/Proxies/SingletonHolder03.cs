@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder03
+    {
+        internal static string Get() => Properties.Resources.AssignLevelDisplayName;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder0844
+    {
+        internal static string Invoke() => Properties.Resources.SeismicSupportFamilyNotFoundFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SingletonHolder1154
+    {
+        internal static double Get(HangerPlacementBase placement) => placement.RodDiameter;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Slate
+    {
+        internal static RodState Invoke(HangerPlacer placer) => placer.Adjustment;
+    }
+}

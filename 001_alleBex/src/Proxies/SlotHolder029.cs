@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SlotHolder029
+    {
+        internal static string Get() => LocationConfigCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class StaticHolder1025
+    {
+        internal static Reference Get(Element element) => new Reference(element);
+
+        internal static Reference Invoke(Element element) => new Reference(element);
+
+        internal static Reference Call(Element element) => new Reference(element);
+
+        internal static Reference eca1be15dda8420c2373091f2099d2567d0(Element element) => new Reference(element);
+    }
+}

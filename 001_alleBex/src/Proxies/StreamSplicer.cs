@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class StreamSplicer
+    {
+        internal static string Invoke() => SheetAssignmentCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class TemplateResolver
+    {
+        internal static string Get() => Properties.Resources.LocationBreakdownDisplayNameFormat;
+    }
+}

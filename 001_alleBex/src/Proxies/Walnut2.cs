@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Walnut2
+    {
+        internal static LogicalAndFilter Invoke(ElementFilter[] filters) => new LogicalAndFilter(filters);
+    }
+}
