@@ -470,6 +470,10 @@ namespace alleBex
     internal sealed class SingletonHolder0179
     {
         protected internal static readonly SingletonHolder0179 Empty;
+
+        internal static void Call(Autodesk.Revit.DB.View view, Autodesk.Revit.DB.BoundingBoxXYZ cropBox) => view.CropBox = cropBox;
+
+        internal static void Invoke(Autodesk.Revit.DB.View view, Autodesk.Revit.DB.BoundingBoxXYZ cropBox) => view.CropBox = cropBox;
     }
 
     internal sealed class SingletonHolder0189

@@ -107,7 +107,7 @@ namespace alleBex
         /// </summary>
         private bool ValidateTitleBlocks()
         {
-            StaticHolder91.Invoke().LogStart(StringResource.ReadString(47396));
+            StaticHolder91.Invoke().LogInfo(StringResource.ReadString(47396));
 
             if (StringExtensions.IsNullOrEmpty(InstanceHolder11212.Invoke(this)))
             {
@@ -156,7 +156,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
                 SelfInstanceHolder152.Call(PsiSlot.Call(messageBoxArgs), ResourceData.ReadInt32(8488));
                 SentinelHolder61.Call(PsiSlot.Call(messageBoxArgs),
                     ResourceData.ReadInt32(8492) != 0);
-                StaticHolder91.Invoke().LogResult(InstanceHolder0210.Call(messageBoxArgs));
+                StaticHolder91.Invoke().LogInfo(InstanceHolder0210.Call(messageBoxArgs));
 
                 // The key is looked up in both sets before asking. A recorded answer from an
                 // earlier run is reused without a new dialog.
@@ -180,14 +180,14 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
                 if (InstanceHolder0398.Call(Mesh2.Invoke().Item2, titleBlockKey))
                 {
                     StaticHolder91.Invoke()
-                        .LogDecision(StringResource.ReadString(47467));
+                        .LogInfo(StringResource.ReadString(47467));
                     return ResourceData.ReadInt32(8500) != 0;
                 }
 
                 if (InstanceHolder0398.Call(Mesh2.Invoke().Item1, titleBlockKey))
                 {
                     StaticHolder91.Invoke()
-                        .LogDecision(StringResource.ReadString(47508));
+                        .LogInfo(StringResource.ReadString(47508));
                     return ResourceData.ReadInt32(8504) != 0;
                 }
             }
@@ -248,7 +248,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
         /// <summary>
         /// Writes one parameter value onto the given views inside a single transaction.
         /// </summary>
-        protected void SetViewParameters(IEnumerable<View> views, string parameterName, string parameterValue)
+        protected void SetViewParameters(IEnumerable<Autodesk.Revit.DB.View> views, string parameterName, string parameterValue)
         {
             var exporter = new ScheduleParameterExporter();
             exporter.ParameterName = parameterName;
@@ -260,7 +260,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
             if (StringExtensions.IsNullOrEmpty(exporter.ParameterName) ||
                 StringExtensions.IsNullOrEmpty(exporter.ParameterValue)
                 || SingletonHolder0136.Invoke(exporter.ParameterName, exporter.ParameterValue) ||
-                EnumerableExtensions.IsNullOrEmpty<View>(exporter.Views))
+                EnumerableExtensions.IsNullOrEmpty<Autodesk.Revit.DB.View>(exporter.Views))
             {
                 return;
             }

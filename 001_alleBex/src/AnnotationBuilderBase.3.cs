@@ -26,7 +26,7 @@ namespace alleBex
         /// Creates the record of an annotation symbol, with the start and end points
         /// taken from its dependent elements.
         /// </summary>
-        internal static AnnotationInfo CreateAnnotationRecord(AnnotationSymbol symbol)
+        internal static AnnotationRecord CreateAnnotationRecord(AnnotationSymbol symbol)
         {
             LocationPoint start = LocationPointHolder.Position;
             LocationPoint end = LocationPointHolder.Position;
@@ -64,7 +64,7 @@ namespace alleBex
             // Read before the record is built because it also serves as the label fallback below.
             string name = RevitExtensions2.GetParameterValueOrDefault<string>(symbol, StringResource.ReadString(47377), null, (ParameterScope)(byte)ResourceData.ReadInt32(8604));
 
-            AnnotationInfo info = new AnnotationInfo();
+            AnnotationRecord info = new AnnotationRecord();
             SelfHolder0913.Invoke(info, symbol);
             InstanceHolder04910.Invoke(info, start);
             EndPointSetter.Invoke(info, end);
@@ -102,9 +102,9 @@ namespace alleBex
             return SingletonHolder0136.Invoke(EaselSlot.Invoke(familyType), SentinelHolder84.Invoke(this));
         }
 
-        private ViewportPlacement ProjectRecord(AnnotationInfo info)
+        private ViewportPlacement ProjectRecord(AnnotationRecord info)
         {
-            return PlaceElevationView(new Func<AnnotationInfo, ViewportPlacement>(BuildRecord), info, ResourceData.ReadInt32(8656) != 0);
+            return PlaceElevationView(new Func<AnnotationRecord, ViewportPlacement>(BuildRecord), info, ResourceData.ReadInt32(8656) != 0);
         }
 
         private void AddSymbolEntry(string text, ref ConverterState state)

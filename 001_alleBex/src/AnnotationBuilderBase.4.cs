@@ -155,7 +155,7 @@ namespace alleBex
 
             internal void PlaceFamilySymbol()
             {
-                StaticHolder91.Call().Log(
+                StaticHolder91.Call().LogInfo(
                     SharedHolder05.Call(
                         StringResource.ReadString(375647),
                         InstanceHolder11212.Call(Owner),
@@ -224,7 +224,7 @@ namespace alleBex
                      index += ResourceData.ReadInt32(99732))
                 {
                     var schedule = schedules[index];
-                    StaticHolder91.Call().Log(
+                    StaticHolder91.Call().LogInfo(
                         Canyon3.Call(
                             StringResource.ReadString(
                                 375684),
@@ -272,7 +272,7 @@ namespace alleBex
                 where TView : View
                 where TSpec : ViewportPlacement
             {
-                StaticHolder91.Call().Log(
+                StaticHolder91.Call().LogInfo(
                     SharedHolder05.Call(
                         StringResource.ReadString(375749),
                         SharedHolder332.Invoke(

@@ -39,7 +39,6 @@ namespace alleBex
 
         protected abstract bool ResolveAssignTemplate();
         protected abstract (string, string) GetTitleBlockNames();
-        protected abstract void OnBeforeCreate();
         protected abstract void ApplyViewSettings(View view);
         protected abstract void SetParameter(string parameterName, string parameterValue);
         protected abstract ElementId FindTypeId(string name);
@@ -69,7 +68,7 @@ namespace alleBex
 
             // Logs the requested family and type names before loading, so a failed load can be
             // traced to its inputs.
-            StaticHolder91.Invoke().Trace(SharedHolder05.Invoke(StringResource.ReadString(48807), TitleBlockFamilyName, StringResource.ReadString(48852), titleBlockTypeName));
+            StaticHolder91.Invoke().LogDebug(SharedHolder05.Invoke(StringResource.ReadString(48807), TitleBlockFamilyName, StringResource.ReadString(48852), titleBlockTypeName));
             // Loads the title block family into the document if it is not already there; may
             // return null, which the next step handles.
             titleBlockFamily = RevitExtensions2.GetOrLoadFamily(Document, TitleBlockFamilyName, "", ResourceData.ReadInt32(8660) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
@@ -99,7 +98,7 @@ namespace alleBex
                 // Concat is skipped for an empty group, leaving the array unchanged.
                 if (elevationViews.Any())
                 {
-                    StaticHolder91.Invoke().Debug(MessageFormatter.Invoke(StringResource.ReadString(48891), StringResource.ReadString(48874), elevationViews.Length));
+                    StaticHolder91.Invoke().LogDebug(MessageFormatter.Invoke(StringResource.ReadString(48891), StringResource.ReadString(48874), elevationViews.Length));
                     ortho3dViews = ortho3dViews.Concat(elevationViews).ToArray();
                 }
             }
@@ -108,7 +107,7 @@ namespace alleBex
             sectionSpecs = GetViewsOfType<SectionCreator>(StringResource.ReadString(48950), CreateSectionSpec);
             elevationSpecs = GetViewsOfType<OffsetSectionCreator>(StringResource.ReadString(48975), CreateElevationSpec);
 
-            StaticHolder91.Invoke().Info(MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(49021), SharedHolder492.Get(Lotus.Invoke(this))));
+            StaticHolder91.Invoke().LogInfo(MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(49021), SharedHolder492.Get(Lotus.Invoke(this))));
         }
 
         #endregion Constructors
@@ -138,9 +137,9 @@ namespace alleBex
             // different document.
             if (defaultView3D is null)
             {
-                StaticHolder91.Invoke()?.Info(StringResource.ReadString(47122));
+                StaticHolder91.Invoke()?.LogInfo(StringResource.ReadString(47122));
                 defaultView3D = RevitExtensions2.CreateDefault3DView(document, SingletonHolder055.Invoke(StringResource.ReadString(47213), ApplicationBase.CurrentLanguage, StringResource.ReadString(47250)));
-                StaticHolder91.Invoke()?.Info(Canyon3.Invoke(StringResource.ReadString(47285), SingletonHolder046.Get(defaultView3D)));
+                StaticHolder91.Invoke()?.LogInfo(Canyon3.Invoke(StringResource.ReadString(47285), SingletonHolder046.Get(defaultView3D)));
                 // Registers a reset callback so the cached view is dropped when the static cache
                 // is cleared; the delegate is created once and reused.
                 Holder0744.Invoke().Register(StringResource.ReadString(47290), DelegateCache.OnClear ?? (DelegateCache.OnClear = DelegateCache.Instance.ResetStaticCache));

@@ -12,10 +12,10 @@ namespace alleBex
           ElementGeometry geometry)
         {
             var projector = new LineProjector();
-            var facePoints = geometry.GetFacePoints(face);
+            var facePoints = geometry.GetPoints(face);
             // The location is moved into the element's local space so it matches the face points
             // and the match origin.
-            var localLocation = geometry.TransformIn(location);
+            var localLocation = geometry.ToLocalPoint(location);
             var match = geometry.FindMatch(face, direction, (ElementGeometry.ObjectKind)ResourceData.ReadInt32(62284));
             projector.Origin = PlaneFactory.GetOrigin(match);
             // The axis runs from the match origin toward the local location.
@@ -59,7 +59,7 @@ namespace alleBex
             }
             // The point is transformed back out of local space. The direction comes from the
             // match, not from the input direction.
-            return (geometry.TransformOut(closestPoint), SingletonHolder0739.GetDirection(match));
+            return (geometry.TransformPoint(closestPoint), SingletonHolder0739.GetDirection(match));
         }
     }
 }

@@ -20,8 +20,8 @@ namespace alleBex
 
             state.Offset = second.Origin - first.Origin;
 
-            ParameterDefinition hit = geometry.FindHit(null, state.Offset, ResourceData.ReadInt32(62292) != 0);
-            XYZ hitPoint = hit == null ? PointRegistry.OriginPoint : hit.Point;
+            ConnectorMatch hit = geometry.FindNearest(null, state.Offset, ResourceData.ReadInt32(62292) != 0);
+            XYZ hitPoint = hit == null ? PointRegistry.OriginPoint : hit.ProjectCoordinate;
 
             Face face = geometry.FindFace(second.Origin, PointRegistry.OriginPoint);
 
@@ -105,14 +105,14 @@ namespace alleBex
             }
             else
             {
-                XYZ faceStart = geometry.ProjectOnFace(face, state.Offset.Normalize()).Point;
-                XYZ oppositePoint = geometry.FindHit(null, state.Offset.Normalize(), ResourceData.ReadInt32(62336) != 0).Point;
+                XYZ faceStart = geometry.ProjectOnFace(face, state.Offset.Normalize()).ProjectCoordinate;
+                XYZ oppositePoint = geometry.FindNearest(null, state.Offset.Normalize(), ResourceData.ReadInt32(62336) != 0).ProjectCoordinate;
                 Face oppositeFace = geometry.FindFace(oppositePoint, state.Offset);
 
                 XYZ faceEnd;
                 if (oppositeFace != GeometryObjectHolder.Instance)
                 {
-                    faceEnd = geometry.ProjectOnFace(oppositeFace, state.Offset).Point;
+                    faceEnd = geometry.ProjectOnFace(oppositeFace, state.Offset).ProjectCoordinate;
                 }
                 else
                 {
@@ -121,7 +121,7 @@ namespace alleBex
                         .SelectMany(mesh => mesh.Vertices)
                         .ToArray();
 
-                    Logger.Instance.Debug(string.Format(StringResource.ReadString(292675), element.Id, vertices.Length));
+                    Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(292675), element.Id, vertices.Length));
 
                     int vertexCount = vertices.Length;
                     // Which result an empty or oversized vertex list gives is taken from stored

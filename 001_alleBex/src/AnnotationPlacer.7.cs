@@ -126,7 +126,7 @@ namespace alleBex
                 // list. Last() throws if that list is empty, so at least one symbol must exist.
                 FamilySymbol tagSymbol = Sentence.Call(Utilities) ?? HolderGorse.Call(Utilities).Last();
                 ElementId typeId = SingletonHolder1314.Invoke(tagSymbol);
-                StaticHolder91.Call().Log(SingletonHolder055.Call(Utilities.CannotTagMessage, StringResource.ReadString(382319), SingletonHolder046.Invoke(tagSymbol)));
+                StaticHolder91.Call().LogInfo(SingletonHolder055.Call(Utilities.CannotTagMessage, StringResource.ReadString(382319), SingletonHolder046.Invoke(tagSymbol)));
 
                 Reference reference = StaticHolder1025.Call(InstanceHolder12014.Call(Utilities));
                 indexFilter.Tag = Holder0693.Call(
@@ -162,7 +162,7 @@ namespace alleBex
                             // and the type id used at creation passes.
                             if (StaticHolder032.Call(SingletonHolder1314.Invoke(candidate), typeId))
                             {
-                                StaticHolder91.Call().Log(Canyon3.Call(StringResource.ReadString(382342), SingletonHolder046.Invoke(candidate)));
+                                StaticHolder91.Call().LogInfo(Canyon3.Call(StringResource.ReadString(382342), SingletonHolder046.Invoke(candidate)));
                                 Holder642.Invoke(indexFilter.Tag, SingletonHolder1314.Invoke(candidate));
                             }
                         }

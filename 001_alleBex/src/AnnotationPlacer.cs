@@ -47,7 +47,7 @@ namespace alleBex
                     out startConnector, out endConnector))
                     return null;
 
-                PlanarFace startFace = geometry.GetFace(startConnector.Origin, null) as PlanarFace;
+                PlanarFace startFace = geometry.FindFace(startConnector.Origin, null) as PlanarFace;
 
                 // A face found at the connector point is used only if its normal is parallel to
                 // the connector's transformed Z axis; otherwise the face belonging to the
@@ -56,7 +56,7 @@ namespace alleBex
                     geometry.TransformDirection(startConnector.CoordinateSystem.BasisZ), ResourceData.ReadDouble(62096)))
                     startFace = RevitExtensions2.GetConnectorFace(startConnector);
 
-                PlanarFace endFace = geometry.GetFace(endConnector.Origin, null) as PlanarFace;
+                PlanarFace endFace = geometry.FindFace(endConnector.Origin, null) as PlanarFace;
 
                 if (endFace == null || !RevitExtensions2.IsParallel(endFace.FaceNormal,
                     geometry.TransformDirection(endConnector.CoordinateSystem.BasisZ), ResourceData.ReadDouble(62112)))
@@ -91,7 +91,7 @@ namespace alleBex
                 Element elementType = element.Document.GetElement(element.GetTypeId());
                 int? customId = fabricationPart?.ItemCustomId;
 
-                Logger2.Instance.Warning(string.Concat(new string[]
+                Logger2.Instance.LogWarn(string.Concat(new string[]
                 {
                     StringResource.ReadString(292346),
                     fabricationPart?.ProductName ?? element.Name,
@@ -128,15 +128,15 @@ namespace alleBex
 
             XYZ leader = normal.Multiply(ResourceData.ReadDouble(62228)).Multiply(LeaderLength);
 
-            Face originFace = geometry.GetFace(originConnector.Origin, null);
+            Face originFace = geometry.FindFace(originConnector.Origin, null);
 
             // The projections are read with null-conditional access, so a failed projection leaves
             // a null point; the Below cases use these points directly.
             XYZ startProjection = geometry.Project(originFace, startConnector.Origin,
-                (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(62236))?.Point;
+                (ElementGeometry.ObjectKind)ResourceData.ReadInt32(62236))?.ProjectCoordinate;
 
             XYZ endProjection = geometry.Project(originFace, endConnector.Origin,
-                (CompletionCallbackType.ObjectKind)ResourceData.ReadInt32(62240))?.Point;
+                (ElementGeometry.ObjectKind)ResourceData.ReadInt32(62240))?.ProjectCoordinate;
 
             XYZ headPosition = null;
             XYZ elbowPosition = null;

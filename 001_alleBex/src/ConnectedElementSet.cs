@@ -138,6 +138,21 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// The elements the path reaches from the element: every element of the path when it
+        /// holds the element, otherwise the element alone. IdValue is the element's id.
+        /// </summary>
+        public ConnectedElementSet(PathFinder path, Element element)
+            : this(path.Contains(element) ? path.ElementIds.Select(id => element.Document.GetElement(id)).Where(e => e != null).ToArray() : new[] { element }, new Connector[0])
+        {
+            IdValue = element.Id.IntegerValue;
+        }
+
+        /// <summary>
+        /// The id of the element the set was built for (see the constructor taking a path).
+        /// </summary>
+        public int IdValue { get; }
+
         private ConnectedElementSet(Element[] elements, Connector[] connectors)
         {
             Elements = elements;

@@ -43,7 +43,7 @@ namespace alleBex
             // share a file, and the extension from the resource decides which program opens it.
             string reportPath = Path.Combine(Path.GetTempPath(), Path.ChangeExtension(Path.GetRandomFileName(), StringResource.ReadString(4852)));
             // Layout: header, one blank line, then one path per line.
-            StringBuilder report = new StringBuilder(StaticHolder46.Get()).AppendLine().AppendLine().Append(SequenceIterators.JoinWith(files, Environment.NewLine));
+            StringBuilder report = new StringBuilder(StaticHolder46.Get()).AppendLine().AppendLine().Append(StringExtensions2.JoinWith(files, Environment.NewLine));
             File.WriteAllText(reportPath, report.ToString());
             Process.Start(reportPath);
             // Waits before deleting so the launched viewer has time to open the file. A shorter

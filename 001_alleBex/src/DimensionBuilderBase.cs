@@ -59,7 +59,7 @@ namespace alleBex
 				DimensionPoints points = context.BuildDimensionPoints();
 				if (context.useMainSelection || points.Point2 != null)
 				{
-					Logger.Instance?.Log(string.Format(StringResource.ReadString(236753), element.Id));
+					Logger2.Instance?.LogInfo(string.Format(StringResource.ReadString(236753), element.Id));
 				}
 
 				return points;
@@ -112,7 +112,7 @@ namespace alleBex
 					// would fail, so the view is logged and the call exits.
 					if (axis.IsZeroLength())
 					{
-						Logger.Instance?.Log(string.Format(StringResource.ReadString(236967), View.ViewType, View.Name));
+						Logger2.Instance?.LogInfo(string.Format(StringResource.ReadString(236967), View.ViewType, View.Name));
 						return ResourceData.ReadInt32(51376) != 0;
 					}
 
@@ -126,7 +126,7 @@ namespace alleBex
 				}
 				catch (Exception ex)
 				{
-					Logger.Instance?.Log(ex);
+					Logger2.Instance?.LogInfo(ex);
 				}
 
 				// The end is slid along the view direction so both ends lie at the same depth as
@@ -210,9 +210,9 @@ namespace alleBex
 				return SelectEnd(direction.Negate(), ResourceData.ReadInt32(51408) != 0);
 			}
 
-			if (pickedReference.OtherReference == null)
+			if (pickedReference.OppositePointReference == null)
 			{
-				return new ValueTuple<XYZ, Reference, bool>(pickedReference.PickPoint, pickedReference.Reference, ResourceData.ReadInt32(51412) != 0);
+				return new ValueTuple<XYZ, Reference, bool>(pickedReference.Point, pickedReference.PointReference, ResourceData.ReadInt32(51412) != 0);
 			}
 
 			return SelectEnd(direction, ResourceData.ReadInt32(51416) != 0);
@@ -221,12 +221,12 @@ namespace alleBex
 			{
 				// The second point wins only when it does not lie in the search direction from the
 				// pick point.
-				if (!RevitExtensions2.IsSameDirection(pickedReference.OtherPoint - pickedReference.PickPoint, searchDirection, ResourceData.ReadDouble(51564)))
+				if (!RevitExtensions2.IsSameDirection(pickedReference.OppositePoint - pickedReference.Point, searchDirection, ResourceData.ReadDouble(51564)))
 				{
-					return new ValueTuple<XYZ, Reference, bool>(pickedReference.OtherPoint, pickedReference.OtherReference, flag);
+					return new ValueTuple<XYZ, Reference, bool>(pickedReference.OppositePoint, pickedReference.OppositePointReference, flag);
 				}
 
-				return new ValueTuple<XYZ, Reference, bool>(pickedReference.PickPoint, pickedReference.Reference, flag);
+				return new ValueTuple<XYZ, Reference, bool>(pickedReference.Point, pickedReference.PointReference, flag);
 			}
 		}
 
@@ -249,12 +249,12 @@ namespace alleBex
 			}
 
 			ConnectorPickInfo pickInfo = new ConnectorPickInfo();
-			pickInfo.PickPoint = point;
-			pickInfo.OtherPoint = null;
-			pickInfo.Reference = reference;
-			pickInfo.OtherReference = null;
-			pickInfo.ElementId = reference.ElementId;
-			pickInfo.Connector = null;
+			pickInfo.Point = point;
+			pickInfo.OppositePoint = null;
+			pickInfo.PointReference = reference;
+			pickInfo.OppositePointReference = null;
+			pickInfo.PartId = reference.ElementId;
+			pickInfo.OnConnector = null;
 			return pickInfo;
 		}
 
@@ -394,7 +394,7 @@ namespace alleBex
 				XYZ origin = sourceElement.Transform.Inverse.OfPoint(pickPoint);
 				search.searchLine = Line.CreateUnbound(origin, search.startPoint);
 				search.endLine = Line.CreateUnbound(origin, search.endPoint);
-				IEnumerable<PlanarFace> faces = sourceElement.Geometry
+				IEnumerable<PlanarFace> faces = sourceElement.GeometryElement
 					.OfType<Solid>()
 					.SelectMany(solid => solid.Faces.Cast<object>())
 					.OfType<PlanarFace>();
@@ -485,14 +485,14 @@ namespace alleBex
 			internal ValueTuple<Reference, XYZ, double>[] FindCandidates()
 			{
 				ValueTuple<Reference, XYZ, double>[] result = null;
-				IEnumerable<Solid> solids = context.sourceElement.Geometry.OfType<Solid>();
+				IEnumerable<Solid> solids = context.sourceElement.GeometryElement.OfType<Solid>();
 				IEnumerable<Edge> edges = solids
 					.SelectMany(solid => solid.Edges.Cast<object>())
 					.OfType<Edge>()
 					.Where(IsCandidateEdge);
 				if (EnumerableExtensions.IsEmpty(edges))
 				{
-					edges = context.sourceElement.Geometry
+					edges = context.sourceElement.GeometryElement
 						.OfType<Solid>()
 						.SelectMany(solid => solid.Faces.Cast<object>())
 						.OfType<Face>()

@@ -51,7 +51,7 @@ namespace alleBex
             {
                 if (offsetDirection == null)
                 {
-                    offsetDirection = ActiveView.UpDirection;
+                    offsetDirection = View.UpDirection;
                 }
 
                 if (dimensionablePicks.FirstOrDefault() == null)
@@ -63,7 +63,7 @@ namespace alleBex
             {
                 // With a linked pick and an explicit offset direction, the offset comes from the
                 // largest extent of any picked element instead of the stored default.
-                maxExtent = picks.Max(pick => RevitExtensions2.GetExtentDistance(Document.GetElement(pick.Reference),
+                maxExtent = picks.Max(pick => RevitExtensions2.GetExtentDistance(Document.GetElement(pick.PointReference),
                                                                                   ResourceData.ReadInt32(108816) != 0,
                                                                                   ResourceData.ReadInt32(108820) != 0,
                                                                                   ResourceData.ReadDouble(108824),
@@ -88,7 +88,7 @@ namespace alleBex
                 // Text height is scaled by the view scale so the gap stays readable on the sheet.
                 // Text size 0.01 at scale 48 adds about 0.48 times the stored factor to the
                 // clamped offset.
-                linePoint = basePoint + offsetDirection * (offset + ActiveView.Scale * textSize * ResourceData.ReadDouble(51732));
+                linePoint = basePoint + offsetDirection * (offset + View.Scale * textSize * ResourceData.ReadDouble(51732));
             }
 
             bool useCurveReference = ResourceData.ReadInt32(51740) != 0;
@@ -97,8 +97,8 @@ namespace alleBex
             XYZ endPoint = null;
             // The direction between two picks is measured after both are flattened onto the work
             // plane, so height differences do not tilt the dimension.
-            XYZ pickDirection = RevitExtensions2.ProjectPointOnPlane(WorkPlane, picks[ResourceData.ReadInt32(51748)].Point)
-                                - RevitExtensions2.ProjectPointOnPlane(WorkPlane, picks[ResourceData.ReadInt32(51752)].Point);
+            XYZ pickDirection = RevitExtensions2.ProjectPointOnPlane(ViewPlane, picks[ResourceData.ReadInt32(51748)].Point)
+                                - RevitExtensions2.ProjectPointOnPlane(ViewPlane, picks[ResourceData.ReadInt32(51752)].Point);
             // The requested direction is flipped when needed so it points the same way as the
             // picks, which keeps the later face and line searches on the picked side.
             pickDirection = NormalizeDirection(direction, pickDirection);
@@ -183,7 +183,7 @@ namespace alleBex
                 XYZ span = extents.MaximumPoint - extents.MinimumPoint;
                 // A grid's direction is taken from its extent span reduced to an axis in the view
                 // plane.
-                direction = RevitExtensions2.GetAxisPoint(Plane.CreateByNormalAndOrigin(ActiveView.ViewDirection, XYZ.Zero), span);
+                direction = RevitExtensions2.GetAxisPoint(Plane.CreateByNormalAndOrigin(View.ViewDirection, XYZ.Zero), span);
             }
             else if (reference is DetailLine detailLine)
             {
@@ -194,14 +194,14 @@ namespace alleBex
             }
             else if (reference is ReferencePlane referencePlane)
             {
-                if (referencePlane.GetCurvesInView((DatumExtentType)ResourceData.ReadInt32(51800), ActiveView).FirstOrDefault() is Line line)
+                if (referencePlane.GetCurvesInView((DatumExtentType)ResourceData.ReadInt32(51800), View).FirstOrDefault() is Line line)
                 {
                     direction = line.Direction;
                 }
             }
             else if (reference is Floor || reference is Level)
             {
-                direction = ActiveView.RightDirection;
+                direction = View.RightDirection;
             }
             else if (reference is Wall wall)
             {
@@ -209,7 +209,7 @@ namespace alleBex
                 {
                     // Wall orientation crossed with the view direction gives the wall run
                     // direction in the view. Any exception leaves the direction null.
-                    direction = wall.Orientation.CrossProduct(ActiveView.ViewDirection);
+                    direction = wall.Orientation.CrossProduct(View.ViewDirection);
                 }
                 catch { }
             }
@@ -273,12 +273,12 @@ namespace alleBex
             planarReference = null;
             referenceType = (ElementReferenceType)ResourceData.ReadInt32(51828);
             usedPlanarFace = ResourceData.ReadInt32(51832) != 0;
-            ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(candidate.element, ActiveView, ResourceData.ReadInt32(51836) != 0);
+            ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(candidate.element, View, ResourceData.ReadInt32(51836) != 0);
 
             if (candidate.element is ReferencePlane referencePlane)
             {
                 Plane plane = referencePlane.GetPlane();
-                candidate.pickPoint = IsAutomatic ? null : RevitExtensions2.ProjectPointOnPlane(plane, CursorPoint);
+                candidate.pickPoint = MainSelectionIsEmpty ? null : RevitExtensions2.ProjectPointOnPlane(plane, MainSelection);
                 referenceType = (ElementReferenceType)ResourceData.ReadInt32(51840);
                 return referencePlane.GetReference();
             }
@@ -287,16 +287,16 @@ namespace alleBex
             {
                 // In automatic mode a level's pick point is a fixed XY at the level elevation.
                 // Otherwise the cursor XY is kept at that elevation.
-                candidate.pickPoint = IsAutomatic
+                candidate.pickPoint = MainSelectionIsEmpty
                     ? new XYZ(ResourceData.ReadDouble(51844), ResourceData.ReadDouble(51852), level.Elevation)
-                    : new XYZ(CursorPoint.X, CursorPoint.Y, level.Elevation);
+                    : new XYZ(MainSelection.X, MainSelection.Y, level.Elevation);
                 referenceType = (ElementReferenceType)ResourceData.ReadInt32(51860);
                 return level.GetPlaneReference();
             }
 
             if (candidate.element is Floor || candidate.element is Wall)
             {
-                XYZ offset = PickPoint - RevitExtensions2.GetCenter(candidate.element.GetBoundingBoxUV(ActiveView));
+                XYZ offset = MainSelection - RevitExtensions2.GetCenter(candidate.element.get_BoundingBox(View));
                 referenceType = (ElementReferenceType)ResourceData.ReadInt32(51864);
                 return FindFaceOrLineReference(geometry, NormalizeDirection(candidate.direction, offset), ref candidate);
             }
@@ -330,19 +330,19 @@ namespace alleBex
                 {
                     XYZ originalPickPoint = candidate.pickPoint;
                     DimensionPoints points = CreateDimension(candidate.element, hasConnectorProfile, candidate.pickPoint, candidate.startPoint, candidate.direction, ResourceData.ReadInt32(51880) != 0);
-                    dimensionPoint = points.Point;
-                    planarReference = points.PlanarReference;
-                    if (points.Reference != null)
+                    dimensionPoint = points.Point1;
+                    planarReference = points.Reference2;
+                    if (points.Reference1 != null)
                     {
-                        return points.Reference;
+                        return points.Reference1;
                     }
                     // If the dimension points give no reference, the pick point is restored so the
                     // geometry match below starts from the original pick.
                     candidate.pickPoint = originalPickPoint;
                 }
 
-                ParameterDefinition match = geometry.FindMatch(candidate.pickPoint);
-                Reference matchedReference = match == null ? null : match.Reference;
+                ConnectorMatch match = geometry.FindMatch(candidate.pickPoint);
+                Reference matchedReference = match == null ? null : match.LocalPointReference;
                 if (matchedReference != null)
                 {
                     return matchedReference;
@@ -358,13 +358,13 @@ namespace alleBex
                     Line gridLine = geometry.GeometryElement.OfType<Line>().FirstOrDefault();
                     if (gridLine != null)
                     {
-                        if (IsAutomatic)
+                        if (MainSelectionIsEmpty)
                         {
                             candidate.pickPoint = gridLine.Origin + gridLine.Direction.CrossProduct(XYZ.BasisZ);
                         }
                         else
                         {
-                            IntersectionResult projection = gridLine.Project(CursorPoint);
+                            IntersectionResult projection = gridLine.Project(MainSelection);
                             if (projection != null)
                             {
                                 candidate.pickPoint = projection.XYZPoint;
@@ -382,7 +382,7 @@ namespace alleBex
                     return null;
                 }
 
-                XYZ offset = PickPoint - RevitExtensions2.GetCenter(familyInstance.GetBoundingBoxUV(ActiveView));
+                XYZ offset = MainSelection - RevitExtensions2.GetCenter(familyInstance.get_BoundingBox(View));
                 referenceType = (ElementReferenceType)ResourceData.ReadInt32(51888);
                 return FindFaceOrLineReference(geometry, NormalizeDirection(candidate.direction, offset), ref candidate);
             }
@@ -399,8 +399,8 @@ namespace alleBex
             }
             else
             {
-                IntersectionResult projection = RevitExtensions2.ToUnboundLine(edgeLine).Project(CursorPoint);
-                if (projection != null && !IsAutomatic)
+                IntersectionResult projection = RevitExtensions2.ToUnboundLine(edgeLine).Project(MainSelection);
+                if (projection != null && !MainSelectionIsEmpty)
                 {
                     candidate.pickPoint = projection.XYZPoint;
                 }
@@ -412,7 +412,7 @@ namespace alleBex
         {
             // The target is moved into the geometry's own coordinates so faces are compared before
             // their transform, and results are transformed back afterwards.
-            XYZ closestPoint = geometry.InverseTransform(targetPoint);
+            XYZ closestPoint = geometry.ToLocalPoint(targetPoint);
             Line sightLine = Line.CreateUnbound(XYZ.Zero, closestPoint);
             Solid solid = geometry.GeometryElement.OfType<Solid>().FirstOrDefault();
             if (solid != null)
@@ -431,18 +431,18 @@ namespace alleBex
                     {
                         // For a linked element the cursor is mapped into the link's coordinates
                         // before projecting onto the face plane.
-                        projectedPoint = candidate.linkInstance.GetTotalTransform().Inverse.OfPoint(CursorPoint);
+                        projectedPoint = candidate.linkInstance.GetTotalTransform().Inverse.OfPoint(MainSelection);
                     }
                     else
                     {
-                        projectedPoint = CursorPoint;
+                        projectedPoint = MainSelection;
                     }
 
                     PlanarFace nearestFace = faces.First();
-                    XYZ faceNormal = geometry.Transform(nearestFace.FaceNormal);
-                    XYZ faceOrigin = geometry.Transform(nearestFace.Origin);
+                    XYZ faceNormal = geometry.TransformVector(nearestFace.FaceNormal);
+                    XYZ faceOrigin = geometry.TransformPoint(nearestFace.Origin);
                     Plane facePlane = Plane.CreateByNormalAndOrigin(faceNormal, faceOrigin);
-                    candidate.pickPoint = IsAutomatic ? null : RevitExtensions2.ProjectPoint(facePlane, projectedPoint, out double distance);
+                    candidate.pickPoint = MainSelectionIsEmpty ? null : RevitExtensions2.ProjectPoint(facePlane, projectedPoint, out double distance);
                     return nearestFace.Reference;
                 }
             }
@@ -450,7 +450,7 @@ namespace alleBex
             // The fallback keeps lines perpendicular to the target direction, nearest first.
             // Transformed direction and origin are kept alongside each line.
             var lines = geometry.GeometryElement.OfType<Line>()
-                .Select(line => (line, geometry.Transform(line.Direction), geometry.TransformPoint(line.Origin)))
+                .Select(line => (line, geometry.TransformVector(line.Direction), geometry.TransformPoint(line.Origin)))
                 .Where(lineCandidate => RevitExtensions2.IsPerpendicular(lineCandidate.Item2, targetPoint, ResourceData.ReadDouble(108848)))
                 .OrderBy(lineCandidate => RevitExtensions2.DistanceAlong(sightLine, lineCandidate.Item3));
             if (!lines.Any())
@@ -462,7 +462,7 @@ namespace alleBex
             candidate.startPoint = nearestLine.Item2;
             Line unboundLine = Line.CreateUnbound(nearestLine.Item3, nearestLine.Item2);
             // Project on an unbound line never misses, so XYZPoint is not null-checked.
-            candidate.pickPoint = IsAutomatic ? null : unboundLine.Project(CursorPoint).XYZPoint;
+            candidate.pickPoint = MainSelectionIsEmpty ? null : unboundLine.Project(MainSelection).XYZPoint;
             return nearestLine.Item1.Reference;
         }
 

@@ -151,5 +151,13 @@ namespace alleBex
         {
             return source == null || !source.Any();
         }
+
+        /// <summary>
+        /// The distinct items of the sequence as a set.
+        /// </summary>
+        public static HashSet<T> ToHashSet<T>(IEnumerable<T> source)
+        {
+            return new HashSet<T>(source);
+        }
     }
 }

@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace alleBex
 {
-	internal class FamilyLocation
+	internal partial class FamilyLocation
 	{
 		public const string ParameterPrefix = "eV_LBS";
 

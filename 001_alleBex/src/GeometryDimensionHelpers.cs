@@ -174,7 +174,7 @@ namespace alleBex
             }
         }
 
-        public static ParameterDefinition SelectExtremePoint(this ElementGeometry geometry, XYZ direction)
+        public static ConnectorMatch SelectExtremePoint(this ElementGeometry geometry, XYZ direction)
         {
             DirectionAlignmentContext context = new DirectionAlignmentContext
             {
@@ -183,15 +183,15 @@ namespace alleBex
             // Unlike the line and point searches, candidates here are built through CreateMatch
             // and are compared without a further transform.
             GeometryElement elementGeometry = SelfHolder0483.Invoke(geometry);
-            IEnumerable<ParameterDefinition> linePoint = elementGeometry
+            IEnumerable<ConnectorMatch> linePoint = elementGeometry
                 .Where(DelegateCache.PointFilter ?? (DelegateCache.PointFilter = DelegateCache.Instance.IsPoint))
                 .Cast<Point>()
-                .Select<Point, ParameterDefinition>(geometry.CreateMatch)
+                .Select<Point, ConnectorMatch>(geometry.CreateMatch)
                 .Where(context.IsDirectionAligned);
             // Ascending sort means the candidate with the smallest distance value is returned. The
             // result is null when no point is aligned.
-            return SequenceIterators.FirstOrNull<ParameterDefinition>(
-                SequenceIterators.SortByKey<ParameterDefinition, double>(linePoint,
+            return SequenceIterators.FirstOrNull<ConnectorMatch>(
+                SequenceIterators.SortByKey<ConnectorMatch, double>(linePoint,
                     DelegateCache.PointDistanceSelector ?? (DelegateCache.PointDistanceSelector = DelegateCache.Instance.GetPointDistance)));
         }
 
@@ -273,7 +273,7 @@ namespace alleBex
             public static Func<GeometryObject, bool> CurveFilter;
             public static Func<GeometryObject, bool> PointOnlyFilter;
             public static Func<GeometryObject, bool> PointFilter;
-            public static Func<ParameterDefinition, double> PointDistanceSelector;
+            public static Func<ConnectorMatch, double> PointDistanceSelector;
             public static Func<Dimension, bool> DimensionFilter;
             public static Func<Dimension, IEnumerable<Reference>> DimensionReferenceSelector;
             public static readonly DelegateCache Instance = new DelegateCache();
@@ -299,7 +299,7 @@ namespace alleBex
                 return NumericExtensions.IsAlmostEqual(InstanceHolder10414.Invoke(NetworkProbe.Invoke(face)), ResourceData.ReadDouble(110076), tolerance);
             }
 
-            internal double GetPointDistance(ParameterDefinition match)
+            internal double GetPointDistance(ConnectorMatch match)
             {
                 return Catalog2.Invoke(SingletonHolder0739.Invoke(match));
             }
@@ -359,7 +359,7 @@ namespace alleBex
         {
             public XYZ Direction;
 
-            internal bool IsDirectionAligned(ParameterDefinition match)
+            internal bool IsDirectionAligned(ConnectorMatch match)
             {
                 return GeometryDimensionHelpers.IsCloseInPlan(Direction, SingletonHolder0739.Invoke(match));
             }

@@ -111,13 +111,13 @@ namespace alleBex
         /// </summary>
         private void NumberSheet(ViewSheet sheet, FamilyLocation location, ViewNameConflictOptions conflictResolutionMethod)
         {
-            string sheetNumber = Settings.GetSheetNumber(location.Element);
+            string sheetNumber = Settings.GetSheetNumber(location.Instance);
             if (StringExtensions.IsNullOrEmpty(sheetNumber))
             {
                 Dialogs.ShowError(string.Format(Resources.MissingParameterValueFormat, Settings.SheetsNumberingParameters), null);
                 throw new OperationCanceledException();
             }
-            sheet.Name = RevitExtensions2.GetParameterText(location.Element, Settings.SheetNamingParameters, null, (ParameterScope)ResourceData.ReadInt32(9100), ResourceData.ReadInt32(9104) != 0);
+            sheet.Name = RevitExtensions2.GetParameterText(location.Instance, Settings.SheetNamingParameters, null, (ParameterScope)ResourceData.ReadInt32(9100), ResourceData.ReadInt32(9104) != 0);
             // ToDictionary throws on duplicate keys, so this relies on sheet numbers being unique
             // in the document.
             Dictionary<string, ViewSheet> sheetsByNumber = RevitExtensions2.GetViewSheets(Document).ToDictionary(s => s.SheetNumber, s => s);
@@ -199,7 +199,7 @@ namespace alleBex
         /// </summary>
         private T NameView<T>(T view, FamilyLocation location, string parameterName, ViewNameConflictOptions conflictResolutionMethod) where T : View
         {
-            string name = RevitExtensions2.GetParameterText(location.Element, parameterName, null, (ParameterScope)ResourceData.ReadInt32(9116), ResourceData.ReadInt32(9120) != 0);
+            string name = RevitExtensions2.GetParameterText(location.Instance, parameterName, null, (ParameterScope)ResourceData.ReadInt32(9116), ResourceData.ReadInt32(9120) != 0);
             T existingView = null;
             if (StringExtensions.IsNullOrEmpty(name))
             {
@@ -289,7 +289,7 @@ namespace alleBex
         {
             // get_BoundingBox can return null for an element with no geometry in that view, and
             // the next line would then throw.
-            BoundingBoxXYZ boundingBoxXYZ = Location.Element.get_BoundingBox(GetDefault3DView(Document));
+            BoundingBoxXYZ boundingBoxXYZ = Location.Instance.get_BoundingBox(GetDefault3DView(Document));
             BoundingBoxXYZ boundingBoxXYZ2 = new BoundingBoxXYZ();
             boundingBoxXYZ2.Max = boundingBoxXYZ.Transform.OfPoint(boundingBoxXYZ.Max);
             boundingBoxXYZ2.Min = boundingBoxXYZ.Transform.OfPoint(boundingBoxXYZ.Min);
@@ -316,7 +316,7 @@ namespace alleBex
 
             ElementId GetScopeBoxId()
             {
-                return Location.Element.LevelId;
+                return Location.Instance.LevelId;
             }
 
             ElementId GetNearestLevelId()
@@ -420,7 +420,7 @@ namespace alleBex
             creator.ViewTemplateName = Settings.View3DTemplateName;
             // The parameter name is the configured prefix plus the creator's suffix, so each view
             // kind reads its own name parameter.
-            return NameView<View3D>(creator.Create3DView(Document, CropBox, new OrientationDirection?(Settings.ViewOrientation)), Location, string.Concat(Settings.ViewNamingParameters, creator.NameSuffix), Settings.ViewNamingDuplicate);
+            return NameView<View3D>(creator.Create3DView(Document, CropBox, new OrientationDirection?(Settings.ViewOrientation)), Location, string.Concat(Settings.ViewNamingParameters, creator.ViewLabel), Settings.ViewNamingDuplicate);
         }
 
         protected override PlanSpec CreatePlanSpec(AnnotationRecord record)
@@ -437,11 +437,11 @@ namespace alleBex
             ViewPlan viewPlan = spec.CreatePlan(Document, CropBox, TitleBlockId, viewOrigin, ScopeBox, Settings.PlanViewRange);
             ViewPlan viewPlan2 = viewPlan;
             ElementId[] cropIDs = new ElementId[ResourceData.ReadInt32(9188)];
-            cropIDs[ResourceData.ReadInt32(9192)] = Location.Element.Id;
+            cropIDs[ResourceData.ReadInt32(9192)] = Location.Instance.Id;
             // Isolates the location element so that only it shows in the new plan. The same is
             // done for sections and elevations.
-            viewPlan2.IsolateElements(cropIDs);
-            return NameView<ViewPlan>(viewPlan, Location, string.Concat(Settings.ViewNamingParameters, StringResource.ReadString(1970), spec.NameSuffix), Settings.ViewNamingDuplicate);
+            viewPlan2.IsolateElementsTemporary(cropIDs);
+            return NameView<ViewPlan>(viewPlan, Location, string.Concat(Settings.ViewNamingParameters, StringResource.ReadString(1970), spec.ViewLabel), Settings.ViewNamingDuplicate);
         }
 
         protected override SectionCreator CreateSectionSpec(AnnotationRecord record)
@@ -454,8 +454,8 @@ namespace alleBex
             ViewSection viewSection = creator.CreateSection(Document, CropBox);
             ViewSection viewSection2 = viewSection;
             ElementId[] cropIDs = new ElementId[ResourceData.ReadInt32(9196)];
-            cropIDs[ResourceData.ReadInt32(9200)] = Location.Element.Id;
-            viewSection2.IsolateElements(cropIDs);
+            cropIDs[ResourceData.ReadInt32(9200)] = Location.Instance.Id;
+            viewSection2.IsolateElementsTemporary(cropIDs);
             string[] strings = new string[ResourceData.ReadInt32(9204)];
             strings[ResourceData.ReadInt32(9208)] = Resources.SectionNamePrefix;
             strings[ResourceData.ReadInt32(9212)] = StringResource.ReadString(1962);
@@ -476,8 +476,8 @@ namespace alleBex
             ViewSection viewSection = marker.CreateElevation(Document, plans.First().Id, creator.SectionOffset);
             ViewSection viewSection2 = viewSection;
             ElementId[] cropIDs = new ElementId[ResourceData.ReadInt32(9228)];
-            cropIDs[ResourceData.ReadInt32(9232)] = Location.Element.Id;
-            viewSection2.IsolateElements(cropIDs);
+            cropIDs[ResourceData.ReadInt32(9232)] = Location.Instance.Id;
+            viewSection2.IsolateElementsTemporary(cropIDs);
             string[] strings = new string[ResourceData.ReadInt32(9236)];
             strings[ResourceData.ReadInt32(9240)] = Resources.ElevationNamePrefix;
             strings[ResourceData.ReadInt32(9244)] = StringResource.ReadString(1962);
@@ -494,9 +494,9 @@ namespace alleBex
 
         protected override ViewSchedule CreateSchedule(ScheduleCreatorBase creator)
         {
-            ViewSchedule viewSchedule = creator.CreateSchedule(Document, Location.Element);
+            ViewSchedule viewSchedule = creator.CreateSchedule(Document, Location.Instance);
             // Schedules use their own conflict option, separate from the one used for views.
-            return NameView<ViewSchedule>(viewSchedule, Location, string.Concat(((FilteredScheduleCreator)creator).NamePrefix, StringResource.ReadString(1970), Settings.SchedulesNamingParameters), Settings.SchedulesDuplicate);
+            return NameView<ViewSchedule>(viewSchedule, Location, string.Concat(((FilteredScheduleCreator)creator).ViewLabel, StringResource.ReadString(1970), Settings.SchedulesNamingParameters), Settings.SchedulesDuplicate);
         }
 
         private bool IsLocationScopeBox(Element element)

@@ -57,7 +57,7 @@ namespace alleBex
                     (ExternalCommandBase)this, ResourceData.ReadInt32(9360) != 0);
                 // The colour-coding key is applied with its settings key before the annotation
                 // step runs.
-                var result = SingletonHolder0667.Invoke(form, ColorizerSettingsKey.Value);
+                var result = SingletonHolder0667.Invoke(form, ColorizerSettingsKey.Owner);
                 AnnotationBuilderBase.Execute();
 
                 return (Autodesk.Revit.UI.Result)ResourceData.ReadInt32(9364);

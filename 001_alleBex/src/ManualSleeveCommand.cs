@@ -127,7 +127,7 @@ namespace alleBex
                         state.ElementIds = state.Service.ConvertAndFilter(linkedElements);
                         // Sleeve candidates are gathered only after ElementIds is set, because
                         // GetSleeveElements reads that filter for each host family instance.
-                        state.Sleeves = instances.SelectMany<FamilyInstance, OpaqueNode>(state.GetSleeveElements).ToArray<OpaqueNode>();
+                        state.Sleeves = instances.SelectMany<FamilyInstance, LineSegment>(state.GetSleeveElements).ToArray<LineSegment>();
                         try
                         {
                             // All sleeves are placed inside one transaction. Cancelling the
@@ -176,7 +176,7 @@ namespace alleBex
             public ManualSleevesDialog Dialog;
             public Document Document;
             public ElementWrapper[] ElementIds;
-            public OpaqueNode[] Sleeves;
+            public LineSegment[] Sleeves;
             public ManualSleeveParameters Parameters;
             public Action<ProgressTrackerDialog> ProgressAction;
             public DialogState()
@@ -187,7 +187,7 @@ namespace alleBex
             /// This is called once per host family instance. It yields candidate sleeve nodes
             /// limited to the filtered element wrappers and the dialog parameters.
             /// </summary>
-            internal IEnumerable<OpaqueNode> GetSleeveElements(FamilyInstance instance)
+            internal IEnumerable<LineSegment> GetSleeveElements(FamilyInstance instance)
             {
                 return this.Service.EnumerateSleeves(null, instance, this.ElementIds, InstanceHolder1020.Invoke(this.Dialog.Parameters));
             }
@@ -216,10 +216,10 @@ namespace alleBex
                 progressState.ProcessedCount = ResourceData.ReadInt32(98584);
                 // The sleeves are passed as a copy. IncrementCount feeds the placed total in the
                 // notice, and CloseProgress advances the bar once per node.
-                this.Service.PlaceSleeves(this.Document, this.Sleeves.ToArray<OpaqueNode>(), this.Parameters, new Action(progressState.IncrementCount), new Action<OpaqueNode>(progressState.CloseProgress));
+                this.Service.PlaceSleeves(this.Document, this.Sleeves.ToArray<LineSegment>(), this.Parameters, new Action(progressState.IncrementCount), new Action<LineSegment>(progressState.CloseProgress));
                 // The notice reports two numbers: the count of nodes matching the IsNull predicate
                 // across all candidates, and the running count from IncrementCount.
-                Dialogs.ShowNotice(MessageFormatter.Get(GildedKiln.Get(), this.Sleeves.Count<OpaqueNode>(ManualSleeveCommand.PredicateCache.IsNullPredicate ?? (ManualSleeveCommand.PredicateCache.IsNullPredicate = new Func<OpaqueNode, bool>(ManualSleeveCommand.PredicateCache.Instance.IsNull))), progressState.ProcessedCount), StringHolder.Text);
+                Dialogs.ShowNotice(MessageFormatter.Get(GildedKiln.Get(), this.Sleeves.Count<LineSegment>(ManualSleeveCommand.PredicateCache.IsNullPredicate ?? (ManualSleeveCommand.PredicateCache.IsNullPredicate = new Func<LineSegment, bool>(ManualSleeveCommand.PredicateCache.Instance.IsNull))), progressState.ProcessedCount), StringHolder.Text);
             }
         }
 
@@ -236,7 +236,7 @@ namespace alleBex
                 this.ProcessedCount += ResourceData.ReadInt32(98588);
             }
 
-            internal void CloseProgress(OpaqueNode node)
+            internal void CloseProgress(LineSegment node)
             {
                 this.ProgressDialog.Increment();
             }
@@ -245,7 +245,7 @@ namespace alleBex
         [Serializable]
         internal sealed class PredicateCache
         {
-            public static Func<OpaqueNode, bool> IsNullPredicate;
+            public static Func<LineSegment, bool> IsNullPredicate;
             public static readonly ManualSleeveCommand.PredicateCache Instance = SingletonHolder002.Get();
             public PredicateCache()
             {
@@ -254,7 +254,7 @@ namespace alleBex
             /// <summary>
             /// The check uses reference equality against a single shared value, not Equals.
             /// </summary>
-            internal bool IsNull(OpaqueNode node)
+            internal bool IsNull(LineSegment node)
             {
                 return (object) SelfHolder1294.Invoke(node) == (object) FamilyInstanceHolder.Value;
             }

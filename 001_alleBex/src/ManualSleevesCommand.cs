@@ -185,7 +185,7 @@ namespace alleBex
                             // document when the intersections are searched.
                             SentinelHolder122.Invoke(document);
                             ElementWrapper[] excludedIds = sleeveService.ConvertAndFilter(targetElements);
-                            OpaqueNode[] sleeveNodes = insertedSleeves
+                            LineSegment[] sleeveNodes = insertedSleeves
                                 .SelectMany(insertedSleeve => sleeveService.EnumerateSleeves(null, insertedSleeve, excludedIds, ResourceData.ReadInt32(98576) != 0))
                                 .ToArray();
 
@@ -243,7 +243,7 @@ namespace alleBex
 
                 ElementWrapper[] excludedIds = sleeveService.ConvertAndFilter(targetElements);
                 // Null nodes from the enumeration are dropped before the sleeves are created.
-                OpaqueNode[] sleeveNodes = EnumerableExtensions.WhereNotNull<OpaqueNode>(
+                LineSegment[] sleeveNodes = EnumerableExtensions.WhereNotNull<LineSegment>(
                         selectedElements.SelectMany(selectedElement => sleeveService.EnumerateSleeves(null, selectedElement, excludedIds, ResourceData.ReadInt32(98580) != 0)))
                     .ToArray();
 

@@ -115,7 +115,7 @@ namespace alleBex
 
                 try
                 {
-                    List<ElementInfo> placementResults = SentinelHolder107.Get();
+                    List<LineSegment> placementResults = SentinelHolder107.Get();
                     Element[] elementsToPlace = selectedElements.ToArray();
 
                     InstanceHolder743.Get()
@@ -125,7 +125,7 @@ namespace alleBex
                         {
                             // Hosts are converted inside the dialog callback, so that work happens
                             // while the progress dialog is shown and counts toward its run.
-                            FaceTarget[] targets = placer.ConvertAndFilter(hostElements);
+                            ElementWrapper[] targets = placer.ConvertAndFilter(hostElements);
                             Element[] placeable = elementsToPlace;
 
                             // The loop bounds and step come from resource values; the progress

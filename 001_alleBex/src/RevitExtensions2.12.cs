@@ -43,24 +43,24 @@ namespace alleBex
             {
                 num = ResourceData.ReadDouble(66592);
             }
-            result.Value = num;
+            result.Distance = num;
             // The connector measurement runs only when the parameter lookup left the result at its
             // fallback value and the element has a connector pair; a missing view falls back to
             // the active view.
-            if (result.Value == ResourceData.ReadDouble(66600) && TryGetConnectorPair(element, out result.FirstConnector, out result.SecondConnector, view ?? ColorizerSettingsKey.ActiveView))
+            if (result.Distance == ResourceData.ReadDouble(66600) && TryGetConnectorPair(element, out result.FirstConnector, out result.SecondConnector, view ?? ColorizerSettingsKey.ActiveView))
             {
                 // Measuring is wrapped in a retry, so a transient failure while reading connectors
                 // is attempted again with the configured count and delay instead of aborting the
                 // lookup.
-                RetryHelper.TryExecute(new Action(result.Measure), null, null, ResourceData.ReadInt32(66608), ResourceData.ReadInt32(66612));
+                RetryHelper.TryExecute(new Action(result.ComputeDistance), null, null, ResourceData.ReadInt32(66608), ResourceData.ReadInt32(66612));
             }
             // For fabrication parts, the final fallback applies only when neither a parameter nor
             // the connector measurement produced a value.
-            if (result.Value == ResourceData.ReadDouble(66616) && part != null)
+            if (result.Distance == ResourceData.ReadDouble(66616) && part != null)
             {
-                result.Value = SingletonHolder1215.Call(part);
+                result.Distance = SingletonHolder1215.Call(part);
             }
-            return result.Value;
+            return result.Distance;
         }
 
         /// <summary>

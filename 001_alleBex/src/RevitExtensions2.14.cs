@@ -124,13 +124,13 @@ namespace alleBex
         FirstMatchHolder match = new FirstMatchHolder();
         // The first match is stored on its own object so that the predicate for the second
         // connector can compare against it.
-        match.First = state.Connectors.FirstOrDefault(state.IsFirstCandidate);
-        if (match.First != null)
+        match.OtherConnector = state.Connectors.FirstOrDefault(state.ContainsConnector);
+        if (match.OtherConnector != null)
         {
-          first = match.First;
+          first = match.OtherConnector;
           // Enumerable.First throws when nothing matches, unlike the FirstOrDefault used for the
           // first connector.
-          second = state.Connectors.First(match.IsSecondCandidate);
+          second = state.Connectors.First(match.IsDifferentConnector);
         }
         else
         {
@@ -223,12 +223,12 @@ namespace alleBex
     public static Connector FindConnectedConnector(this Element element, Connector connector, bool exactMatch = false)
     {
       ConnectorMatcher matcher = new ConnectorMatcher();
-      matcher.Connector = connector;
+      matcher.ReferenceConnector = connector;
       ConnectorType[] types = ConnectorTypeArrayFactory.NewArray(ResourceData.ReadInt32(67112));
       types[ResourceData.ReadInt32(67116)] = (ConnectorType)ResourceData.ReadInt32(67120);
       types[ResourceData.ReadInt32(67124)] = (ConnectorType)ResourceData.ReadInt32(67128);
       Connector[] candidates = GetConnectors(element, types)
-        .Where(matcher.IsMatch)
+        .Where(matcher.MatchesEndOfReference)
         .Where(DelegateCache.Instance.IsLinkedConnector)
         .ToArray();
 
@@ -243,8 +243,8 @@ namespace alleBex
         ConnectorIdHolder idHolder = new ConnectorIdHolder();
         // When there are several candidates, the one whose id matches the given connector is
         // preferred; exactMatch stops the fallback to the first candidate.
-        idHolder.Id = Holder033.GetValue(Slot0202.GetValue(matcher.Connector));
-        result = candidates.FirstOrDefault(idHolder.HasMatchingId);
+        idHolder.Point = Holder033.GetValue(Slot0202.GetValue(matcher.ReferenceConnector));
+        result = candidates.FirstOrDefault(idHolder.IsAtPoint);
         if (result == null && !exactMatch)
         {
           result = candidates.First();
@@ -259,13 +259,13 @@ namespace alleBex
     public static Connector FindConnectorTo(this Element element, Element other)
     {
       ElementMatcher matcher = new ElementMatcher();
-      matcher.Other = other;
-      if (element == null || matcher.Other == null)
+      matcher.Owner = other;
+      if (element == null || matcher.Owner == null)
       {
         return null;
       }
       // Returns the first connector that joins the other element, or null when none does.
-      return GetConnectors(element, Array.Empty<ConnectorType>()).FirstOrDefault(matcher.ConnectsTo);
+      return GetConnectors(element, Array.Empty<ConnectorType>()).FirstOrDefault(matcher.IsOwnedBy);
     }
 
     #endregion

@@ -13,25 +13,25 @@ namespace alleBex
             Func<Parameter, bool> filter = null, ParameterScope scope = ParameterScope.All, bool includeEmpty = true)
         {
             var context = new ParameterJoinContext();
-            context.elements = elements;
-            context.scope = scope;
-            context.filter = filter;
-            context.includeEmpty = includeEmpty;
+            context.elements2 = elements;
+            context.scope2 = scope;
+            context.parameterFilter = filter;
+            context.includeUnits = includeEmpty;
             // A null filter is replaced so later steps can call it without a null check.
-            if (context.filter == null)
-                context.filter = DelegateCache.Instance.AcceptAll;
-            context.pairs = new List<(string, string)>();
+            if (context.parameterFilter == null)
+                context.parameterFilter = DelegateCache.Instance.AcceptAll;
+            context.entries = new List<(string, string)>();
             // Empty tokens are dropped before lookup, so a name with doubled separators adds no
             // pairs for the gaps.
-            SequenceIterators.ForEach(SplitTokens(paramName).Where(DelegateCache.Instance.IsNotEmpty), context.AddValue);
-            context.result = new StringBuilder(paramName);
+            SequenceIterators.ForEach(SplitTokens(paramName).Where(DelegateCache.Instance.IsNotEmpty), context.CollectParameter);
+            context.builder = new StringBuilder(paramName);
             // Pairs are grouped by their first item, so each key appears once in the output
             // however many elements supplied it.
-            SequenceIterators.ForEach(context.pairs.GroupBy(DelegateCache.Instance.GetFirstItem).Select(DelegateCache.Instance.GetGroupValues), context.AddPair);
+            SequenceIterators.ForEach(context.entries.GroupBy(DelegateCache.Instance.GetFirstItem).Select(DelegateCache.Instance.GetGroupValues), context.AppendEntry);
             // The input name seeds the builder, so the result starts with the name itself and each
             // group's values follow it; every escaped occurrence of the resource delimiter is then
             // stripped from the whole text.
-            return context.result.ToString().Replace(EscapeDelimiters(StringResource.ReadString(298867)), "");
+            return context.builder.ToString().Replace(EscapeDelimiters(StringResource.ReadString(298867)), "");
         }
         public static string ExpandRanges(this string input)
         {
@@ -98,13 +98,13 @@ namespace alleBex
         public static string ToLocalizedNames(this string paramName, Boolean useDisplayNames, Document document, Dictionary<string, string> nameMap = null)
         {
             var context = new NameResolveContext();
-            context.useDisplayNames = useDisplayNames;
-            context.nameMap = nameMap;
-            context.document = document;
+            context.cacheEnabled = useDisplayNames;
+            context.aliasMap = nameMap;
+            context.document2 = document;
             // A missing map becomes an empty one, so a lookup never meets a null map.
-            if (context.nameMap == null)
-                context.nameMap = new Dictionary<string, string>();
-            return SequenceIterators.JoinShort(SplitTokens(paramName).Select(context.ResolveName), "");
+            if (context.aliasMap == null)
+                context.aliasMap = new Dictionary<string, string>();
+            return SequenceIterators.JoinShort(SplitTokens(paramName).Select(context.ResolveName2), "");
         }
         public static string ToTypeName(this StorageType storageType)
         {

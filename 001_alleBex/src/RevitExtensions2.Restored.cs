@@ -362,7 +362,7 @@ namespace alleBex
                     foreach (ParameterData data in parameters.Where(data => data.IsValid()))
                     {
                         DefinitionGroup group = file.Groups.get_Item(data.GroupName) ?? file.Groups.Create(data.GroupName);
-                        Definition definition = group.Definitions.get_Item(data.ParameterName)
+                        Definition definition = group.Definitions[data.ParameterName]
                             ?? group.Definitions.Create(new ExternalDefinitionCreationOptions(data.ParameterName, GetSpecTypeId(data.Type)));
                         if (!accept(definition))
                         {

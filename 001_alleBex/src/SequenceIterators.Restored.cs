@@ -1177,5 +1177,21 @@ namespace alleBex
                 action(item);
             }
         }
+
+        /// <summary>
+        /// The items whose key has not been seen before, in their order: the first item of each
+        /// key is kept.
+        /// </summary>
+        public static IEnumerable<T> DistinctBy<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector)
+        {
+            HashSet<TKey> seen = new HashSet<TKey>();
+            foreach (T item in source)
+            {
+                if (seen.Add(keySelector(item)))
+                {
+                    yield return item;
+                }
+            }
+        }
     }
 }

@@ -168,7 +168,7 @@ namespace alleBex
                 }
                 else
                 {
-                    FaceCollector host = InstanceHolder0125.Invoke(filter.sleeve);
+                    OpaqueCollection host = InstanceHolder0125.Invoke(filter.sleeve);
                     offset = host == null ? ResourceData.ReadDouble(98292) : DualHolder16.Get(host);
                 }
 

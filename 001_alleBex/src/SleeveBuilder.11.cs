@@ -32,7 +32,7 @@ namespace alleBex
                                     // as already running.
                                     state = ResourceData.ReadInt32(123156);
                                     PointScaler scaler = new PointScaler();
-                                    geometry = owner.GetSleeveGeometry(sleeve);
+                                    geometry = owner.BuildSleeveFrame(sleeve);
                                     // The scale grows with the sleeve size and also adds the
                                     // seventh geometry value, so a zero-size sleeve still gets
                                     // that margin.
@@ -45,7 +45,7 @@ namespace alleBex
                                     corners[ResourceData.ReadInt32(123176)] = geometry.Item2;
                                     corners[ResourceData.ReadInt32(123180)] = geometry.Item3;
                                     corners[ResourceData.ReadInt32(123184)] = geometry.Item4;
-                                    Func<XYZ, XYZ> normalize = DelegateCache.NormalizePoint ?? (DelegateCache.NormalizePoint = DelegateCache.Instance.ToNormalizedPoint);
+                                    Func<XYZ, XYZ> normalize = DelegateCache.NormalizePoint ?? (DelegateCache.NormalizePoint = DelegateCache.Instance.NormalizePoint2);
                                     Func<XYZ, XYZ> scale = scaler.scaleDelegate ?? (scaler.scaleDelegate = scaler.Scale);
                                     // The raw corners come first, then their normalized copies,
                                     // and every point is scaled. That gives eight points, and each
@@ -310,7 +310,7 @@ namespace alleBex
             private SleeveContext context;
             private ElementWrapper[] faceArray;
             public ElementWrapper[] Faces;
-            private FaceCollector collector;
+            private OpaqueCollection collector;
             private List<(PlanarFace, XYZ)> facePlanePairs;
             private ElementWrapper[] facesToScan;
             private int faceIndex;

@@ -26,7 +26,7 @@ namespace alleBex
                         // call never repeats setup.
                         state = ResourceData.ReadInt32(98324);
                         context = new SleeveContext();
-                        context.Element = currentElement;
+                        context.HostElement = currentElement;
                         context.Owner = owner;
                         context.Configuration = configData;
                         // In opening-check mode, only a family instance whose type passes
@@ -34,7 +34,7 @@ namespace alleBex
                         // ends the sequence without yielding.
                         if (checkOpenings)
                         {
-                            FamilyInstance instance = FamilyInstanceCaster2.AsFamilyInstance(context.Element);
+                            FamilyInstance instance = FamilyInstanceCaster2.AsFamilyInstance(context.HostElement);
                             if (instance == null || !IsSleeveFamilyType(ElementTypeIdLookup.Invoke(instance)))
                             {
                                 return ResourceData.ReadInt32(98328) != 0;
@@ -65,7 +65,7 @@ namespace alleBex
                 // face index are kept from the previous call.
                 if (!resumeScan)
                 {
-                    collector = new FaceCollector(context.Element);
+                    collector = new OpaqueCollection(context.HostElement);
                     facePlanePairs = PairListFactory.Create();
                     // Faces supplied by the caller take priority. Target faces are gathered from
                     // the context only when none were given.
@@ -80,12 +80,12 @@ namespace alleBex
                 for (; faceIndex < (int)ItemGroupArrayHelper.GetLength(facesToScan); faceIndex += ResourceData.ReadInt32(98392))
                 {
                     FaceSearchState search = new FaceSearchState();
-                    search.Context = context;
-                    search.Target = facesToScan[faceIndex];
+                    search.Provider = context;
+                    search.Candidate = facesToScan[faceIndex];
 
                     // With no configuration, the cached definition is used for every face. With a
                     // configuration, a face that matches no placement definition is skipped.
-                    SleevesConfigurationData searchConfiguration = search.Context.Configuration;
+                    SleevesConfigurationData searchConfiguration = search.Provider.Configuration;
                     SleevePlacementDefinition definition;
                     if (searchConfiguration == null)
                     {
@@ -96,7 +96,7 @@ namespace alleBex
                         definition = ((IEnumerable<SleevePlacementDefinition>)IvoryCairn.Create(searchConfiguration))
                             .FirstOrDefault(search.MatchesPlacement);
                     }
-                    if (search.Context.Configuration != null && definition == null)
+                    if (search.Provider.Configuration != null && definition == null)
                     {
                         continue;
                     }
@@ -104,7 +104,7 @@ namespace alleBex
                     // The pair list is reused for each face, so it is cleared first. Otherwise
                     // crossings from earlier faces would join this face's pairing.
                     ListClearer.Invoke(facePlanePairs);
-                    PlanarFace[] planarFaces = Holder455.Invoke(search.Target);
+                    PlanarFace[] planarFaces = Holder455.Invoke(search.Candidate);
                     for (int i = ResourceData.ReadInt32(98348); i < (int)PlanarFaceArrayLength.GetLength(planarFaces); i += ResourceData.ReadInt32(98356))
                     {
                         PlanarFace planarFace = planarFaces[i];
@@ -126,7 +126,7 @@ namespace alleBex
                     LineSegment segment = new LineSegment();
                     DefinitionSetter.Invoke(segment, definition);
                     CollectorSetter.Invoke(segment, collector);
-                    FaceSetter.Invoke(segment, search.Target);
+                    FaceSetter.Invoke(segment, search.Candidate);
 
                     ValueTuple<PlanarFace, XYZ>[] startPairs = PairArrayConverter.Invoke(facePlanePairs);
                     // Every start crossing is paired with every end crossing, including itself, to
@@ -159,7 +159,7 @@ namespace alleBex
                     // This value is derived from two properties of the finished segment, so it
                     // must be set after the pairing loop has fixed its ends.
                     SingletonHolder79.Invoke(segment, InstanceHolder0392.Invoke(SingletonHolder03710.Invoke(InstanceHolder1259.Invoke(segment), Maple2.Invoke(segment))));
-                    Holder0276.Invoke(segment, FamilyInstanceCaster2.AsFamilyInstance(search.Context.Element));
+                    Holder0276.Invoke(segment, FamilyInstanceCaster2.AsFamilyInstance(search.Provider.Element));
                     current = segment;
                     // The next state is stored before returning, so the following MoveNext resumes
                     // the face loop through the resume branch.

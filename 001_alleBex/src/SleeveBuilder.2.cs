@@ -72,7 +72,7 @@ namespace alleBex
                 if (!p_AllowAnyElement)
                 {
                     FilterChain t_FilterChain = new FilterChain();
-                    t_FilterChain.Filter = DelegateCache.Instance.IsNotHidden;
+                    t_FilterChain.ElementPredicate = DelegateCache.Instance.IsNotHidden;
                     SleevePlacementDefinition[] t_PlacementDefinitions = IvoryCairn.Invoke(n_SleevesConfigurationData);
 
                     // Each step wraps the filter built so far, so the final chain checks every
@@ -80,15 +80,15 @@ namespace alleBex
                     for (int i = ResourceData.ReadInt32(2220); i < (int)SleeveDefinitionArrayCounter.CountItems(t_PlacementDefinitions); i += ResourceData.ReadInt32(2224))
                     {
                         PlacementFilterStep t_FilterStep = new PlacementFilterStep();
-                        t_FilterStep.Definition2 = t_PlacementDefinitions[i];
-                        t_FilterStep.PreviousFilter = t_FilterChain.Filter;
-                        t_FilterChain.Filter = t_FilterStep.Matches;
+                        t_FilterStep.Definition = t_PlacementDefinitions[i];
+                        t_FilterStep.Filter = t_FilterChain.ElementPredicate;
+                        t_FilterChain.ElementPredicate = t_FilterStep.IsUnmatchedForSleeve;
                     }
 
                     // The chain is added only when placement definitions apply; with
                     // p_AllowAnyElement set, only the settings filter and the family-panel check
                     // limit the pick.
-                    t_ElementSelectionFilter.AddFilter(t_FilterChain.Evaluate);
+                    t_ElementSelectionFilter.AddFilter(t_FilterChain.MatchesFilter);
                 }
 
                 if (ElementPicker.SelectObjects(t_ElementSelectionFilter, uiDocument, ResourceData.ReadInt32(2228) != 0, Holder1003.Get(), out t_SelectedElements, null, ResourceData.ReadInt32(2232) != 0, ResourceData.ReadInt32(2236) != 0))
@@ -119,16 +119,16 @@ namespace alleBex
         public static Element[] PickLinkedElements(Document p_Document, bool p_AllowMultiple, IEnumerable<ElementId> p_PreselectedElementIds = null)
         {
             PickState t_PickState = new PickState();
-            t_PickState.Document2 = p_Document;
-            t_PickState.AllowMultiple = p_AllowMultiple;
-            t_PickState.Configuration = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(t_PickState.Document2);
-            UIDocument uiDocument = GildedDune.Get(t_PickState.Document2);
-            t_PickState.Results = ListFactory.Get();
+            t_PickState.Document = p_Document;
+            t_PickState.UseDefinitionFilter = p_AllowMultiple;
+            t_PickState.Configuration2 = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(t_PickState.Document);
+            UIDocument uiDocument = GildedDune.Get(t_PickState.Document);
+            t_PickState.Elements = ListFactory.Get();
 
             // Preselected elements go into the results before the first pick, so cancelling the
             // pick still returns them rather than null.
             if (p_PreselectedElementIds != null)
-                t_PickState.AddElements(RevitExtensions2.ToElements(p_PreselectedElementIds, t_PickState.Document2));
+                t_PickState.FilterElements(RevitExtensions2.ToElements(p_PreselectedElementIds, t_PickState.Document));
 
             while (true)
             {
@@ -139,13 +139,13 @@ namespace alleBex
 
                 // The prompt changes with the pick state, so the user sees a different message
                 // once the state counts as finished.
-                IList<Reference> t_References = SelectionHelpers.PickObjects(DefaultHolder46.Invoke(uiDocument), (ObjectType)ResourceData.ReadInt32(2248), t_PickState.IsFinished() ? DuskHarbor.Get() : ScrollPositionMemo.Get(), t_ElementSelectionFilter, null, ResourceData.ReadInt32(2252) != 0, ResourceData.ReadInt32(2256) != 0);
+                IList<Reference> t_References = SelectionHelpers.PickObjects(DefaultHolder46.Invoke(uiDocument), (ObjectType)ResourceData.ReadInt32(2248), t_PickState.HasElements() ? DuskHarbor.Get() : ScrollPositionMemo.Get(), t_ElementSelectionFilter, null, ResourceData.ReadInt32(2252) != 0, ResourceData.ReadInt32(2256) != 0);
 
                 // A cancelled pick returns what has been gathered so far; only when nothing has
                 // been gathered is the selection cleared and null returned.
                 if (t_References == null)
                 {
-                    if (t_PickState.Results.Any())
+                    if (t_PickState.Elements.Any())
                     {
                         break;
                     }
@@ -157,20 +157,20 @@ namespace alleBex
                 // Each reference is resolved through its link to the element in the linked
                 // document, then filtered by the pick state, which holds the loaded sleeve
                 // configuration.
-                Element[] t_SelectedElements = t_References.Select(t_PickState.SelectLink).Select(DelegateCache.Instance.GetLinkedElementById).Where(t_PickState.PassesFilter).ToArray();
+                Element[] t_SelectedElements = t_References.Select(t_PickState.GetLinkInstanceAndId).Select(DelegateCache.Instance.GetLinkedElementById).Where(t_PickState.HasMatchingDefinition).ToArray();
 
                 // The selection is cleared only after a successful pick, so the user's highlighted
                 // picks stay visible while a rejected pick is retried.
                 if (t_SelectedElements.Any())
                 {
-                    t_PickState.AddElements(t_SelectedElements);
+                    t_PickState.FilterElements(t_SelectedElements);
                     RevitExtensions2.ClearSelection(DefaultHolder46.Invoke(uiDocument));
                     break;
                 }
 
                 // A pick whose elements were all filtered out ends the loop once the state counts
                 // as finished; otherwise the user is warned and asked to pick again.
-                if (t_PickState.IsFinished())
+                if (t_PickState.HasElements())
                 {
                     break;
                 }
@@ -179,7 +179,7 @@ namespace alleBex
             }
 
             // The gathered results, including any preselected elements, form the returned array.
-            return Duration.Invoke(t_PickState.Results);
+            return Duration.Invoke(t_PickState.Elements);
         }
         #endregion
 

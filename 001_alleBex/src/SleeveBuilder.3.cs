@@ -14,25 +14,25 @@ namespace alleBex
 		/// Builds every sleeve inside a single transaction, so the whole run undoes as one step;
 		/// messages gathered during the run are grouped and shown once after it ends.
 		/// </summary>
-		public void CreateSleeves(Document document, OpaqueNode[] families, ManualSleeveParameters parameters, string transactionName, bool showWarnings, bool skipBlocked)
+		public void CreateSleeves(Document document, LineSegment[] families, ManualSleeveParameters parameters, string transactionName, bool showWarnings, bool skipBlocked)
 		{
 			SleeveCreationContext context = new SleeveCreationContext();
-			context.Document2 = document;
-			context.Families = families;
-			context.SkipBlocked = skipBlocked;
-			context.ShowWarnings = showWarnings;
-			context.Owner = this;
-			context.Parameters2 = parameters;
-			context.OutputPath = transactionName;
+			context.Document = document;
+			context.Sleeves = families;
+			context.IncludeStart = skipBlocked;
+			context.IncludeEnd = showWarnings;
+			context.Installer = this;
+			context.ManualParameters = parameters;
+			context.Title = transactionName;
 			// The configuration is read from the document before the transaction opens, so the run
 			// uses one fixed set of settings.
-			context.Configuration = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(context.Document2);
-			context.Messages = new List<string>();
-			context.ReplaceExisting = ResourceData.ReadInt32(2320) != 0;
+			context.Configuration2 = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(context.Document);
+			context.Errors = new List<string>();
+			context.IsAutomatic = ResourceData.ReadInt32(2320) != 0;
 			// The transaction status is not consulted; the summary dialog is shown whether or not
 			// the commit succeeded.
-			TransactionStatus num = RevitExtensions2.InTransactionWithFailureHandler(context.Document2, context.OutputPath, new Action(context.Execute));
-			List<string> profileErrorMessages = context.Messages;
+			TransactionStatus num = RevitExtensions2.InTransactionWithFailureHandler(context.Document, context.Title, new Action(context.ShowProgressDialog));
+			List<string> profileErrorMessages = context.Errors;
 			// Grouping collapses duplicate messages, so a problem repeated across many runs is
 			// reported once per group.
 			IGrouping<string, string>[] groups = profileErrorMessages.GroupBy(new Func<string, string>(DelegateCache.Instance.PassThroughName)).ToArray();
@@ -51,18 +51,18 @@ namespace alleBex
 			string messageBoxText = SequenceIterators.Join(errorMessages, StringResource.ReadString(21058));
 			// The ReplaceExisting flag decides between a warning and a notice; in both cases the
 			// transaction name is used as the caption.
-			if (context.ReplaceExisting)
+			if (context.IsAutomatic)
 			{
-				Dialogs.ShowWarning(messageBoxText, context.OutputPath);
+				Dialogs.ShowWarning(messageBoxText, context.Title);
 				return;
 			}
-			Dialogs.ShowNotice(messageBoxText, context.OutputPath);
+			Dialogs.ShowNotice(messageBoxText, context.Title);
 		}
 
 		/// <summary>
 		/// The iterator is lazy, so no sleeves are produced until the caller enumerates the result.
 		/// </summary>
-		public IEnumerable<OpaqueNode> EnumerateSleeves(SleevesConfigurationData configData, Element currentElement, ElementWrapper[] faceArray, bool checkOpenings = false)
+		public IEnumerable<LineSegment> EnumerateSleeves(SleevesConfigurationData configData, Element currentElement, ElementWrapper[] faceArray, bool checkOpenings = false)
 		{
 			return new SleeveIterator(ResourceData.ReadInt32(2324))
 			{

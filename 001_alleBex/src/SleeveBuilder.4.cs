@@ -11,116 +11,116 @@ namespace alleBex
 {
     internal sealed partial class SleeveBuilder
     {
-        private (FamilyInstance, string) PlaceSleeve(Document doc, SleevesConfigurationData conf, ElementInfo elementInfo, ManualSleeveParameters sleeveParameters, ViewSection viewSectionLeft, ViewSection viewSectionRight, ViewSection viewSectionTop)
+        private (FamilyInstance, string) PlaceSleeve(Document doc, SleevesConfigurationData conf, LineSegment elementInfo, ManualSleeveParameters sleeveParameters, ViewSection viewSectionLeft, ViewSection viewSectionRight, ViewSection viewSectionTop)
         {
             var context = new SleevePlacementContext2();
-            context.Document2 = doc;
-            FaceTarget faceTarget = InstanceHolder08913.Get(elementInfo);
-            context.HostElementId = InstanceHolder0125.Get(elementInfo);
-            context.Placement = StaticHolder023.Get(elementInfo);
-            context.LevelId = elementInfo.Point;
+            context.Document = doc;
+            ElementWrapper faceTarget = InstanceHolder08913.Get(elementInfo);
+            context.Context = InstanceHolder0125.Get(elementInfo);
+            context.Placement2 = StaticHolder023.Get(elementInfo);
+            context.Point = elementInfo.Point;
 
             StaticHolder91.Invoke().LogDebug(Canyon3.Invoke(
-                Lahar.Invoke(StringResource.ReadString(21063), SingletonHolder1314.Get(Holder0395.Get(context.HostElementId))),
+                Lahar.Invoke(StringResource.ReadString(21063), SingletonHolder1314.Get(Holder0395.Get(context.Context))),
                 NameQuoter.Invoke(StringResource.ReadString(21156), SingletonHolder1314.Get(TargetNameHolder.Get(faceTarget)), StaticHolder051.Get(elementInfo), Maple2.Get(elementInfo))));
 
             var logger = StaticHolder91.Invoke();
             logger.LogDebug(SharedHolder05.Invoke(
                 StringResource.ReadString(21193),
-                context.Placement == null ? null : StaticHolder192.Invoke(context.Placement),
+                context.Placement2 == null ? null : StaticHolder192.Invoke(context.Placement2),
                 StringResource.ReadString(21210),
-                context.Placement == null ? StringHolder.Text : SharedHolder792.Invoke(context.Placement)));
+                context.Placement2 == null ? StringHolder.Text : SharedHolder792.Invoke(context.Placement2)));
 
             FamilySymbol sleeveType = FamilySymbolHolder.Symbol;
             var sleeveTypeFound = ResourceData.ReadInt32(2392) != 0;
 
-            if (context.Placement != null)
+            if (context.Placement2 != null)
             {
-                sleeveType = ResolveFamilySymbol(context.Document2, StaticHolder192.Get(context.Placement), SharedHolder792.Get(context.Placement), InstanceHolder0537.Get(context.Placement), out sleeveTypeFound, ResourceData.ReadInt32(2396) != 0);
+                sleeveType = ResolveFamilySymbol(context.Document, StaticHolder192.Get(context.Placement2), SharedHolder792.Get(context.Placement2), InstanceHolder0537.Get(context.Placement2), out sleeveTypeFound, ResourceData.ReadInt32(2396) != 0);
             }
 
             // Manual parameters are only a fallback when the placement gives no usable symbol and
             // the user supplied values different from the default set.
             if (sleeveType is null && SingletonHolder09411.Invoke(sleeveParameters, SleeveParametersHolder.SleeveParameters))
             {
-                sleeveType = ResolveFamilySymbol(context.Document2, SingletonHolder1273.Get(sleeveParameters), SingletonHolder10713.Get(sleeveParameters), null, out _, ResourceData.ReadInt32(2400) != 0);
+                sleeveType = ResolveFamilySymbol(context.Document, SingletonHolder1273.Get(sleeveParameters), SingletonHolder10713.Get(sleeveParameters), null, out _, ResourceData.ReadInt32(2400) != 0);
             }
 
             if (sleeveType is null)
             {
                 // When a type was matched but no symbol came back, the status message names the
                 // placement; otherwise a general not-found message is returned.
-                return (null, sleeveTypeFound ? BuildSleeveStatusMessage(InstanceHolder0537.Get(context.Placement)) : SelfHolder1244.Invoke());
+                return (null, sleeveTypeFound ? BuildSleeveStatusMessage(InstanceHolder0537.Get(context.Placement2)) : SelfHolder1244.Invoke());
             }
 
             // Families with a host override go through the box-out path and take their geometry
             // from the element alone, not from host sizes or face extents.
             if (HasSleeveHostOverride(sleeveType))
             {
-                var boxOutPlacement = context.Placement == null
+                var boxOutPlacement = context.Placement2 == null
                     ? BoxOutPlacementDefinitionHolder.Instance
-                    : Slot0082.Invoke(context.Placement);
+                    : Slot0082.Invoke(context.Placement2);
 
                 var elements = SecondaryArrayFactory.CreateArray(ResourceData.ReadInt32(2404));
                 elements[ResourceData.ReadInt32(2408)] = elementInfo;
-                context.Sleeve = PlaceBoxOut(context.Document2, conf, elements, boxOutPlacement, sleeveParameters);
+                context.Instance = PlaceBoxOut(context.Document, conf, elements, boxOutPlacement, sleeveParameters);
 
-                ISleeveGeometry geometry = default;
+                SleeveGeometry geometry = default;
                 ResettableReset.Reset(ref geometry);
                 SharedHolder52.Invoke(ref geometry, elementInfo);
-                ApplySleeveParameters(context.Sleeve, conf, geometry, ResourceData.ReadInt32(2412) != 0, ResourceData.ReadInt32(2416) != 0);
+                ApplySleeveParameters(context.Instance, conf, geometry, ResourceData.ReadInt32(2412) != 0, ResourceData.ReadInt32(2416) != 0);
             }
             else
             {
                 // Without a placement, width, height and depth come from the manual parameters;
                 // with one, they are read from the placement and host.
-                var hostWidth = context.Placement == null ? SizeHolder.Get(sleeveParameters) : SlotHolder0342.Invoke(context.Placement);
-                var hostHeight = context.Placement == null ? HolderDeltaThree.Get(sleeveParameters) : context.GetHostSize(ResourceData.ReadInt32(2420) != 0);
-                var hostDepth = context.Placement == null ? ServiceHolder83.Get(sleeveParameters) : context.GetHostSize(ResourceData.ReadInt32(2424) != 0);
+                var hostWidth = context.Placement2 == null ? SizeHolder.Get(sleeveParameters) : SlotHolder0342.Invoke(context.Placement2);
+                var hostHeight = context.Placement2 == null ? HolderDeltaThree.Get(sleeveParameters) : context.CalculateOffset(ResourceData.ReadInt32(2420) != 0);
+                var hostDepth = context.Placement2 == null ? ServiceHolder83.Get(sleeveParameters) : context.CalculateOffset(ResourceData.ReadInt32(2424) != 0);
 
                 var elements = SecondaryArrayFactory.CreateArray(ResourceData.ReadInt32(2428));
                 elements[ResourceData.ReadInt32(2432)] = elementInfo;
-                var isOpposite = context.Placement == null ? SelfInstanceHolder048.Get(sleeveParameters) : InstanceHolder462.Invoke(context.Placement);
+                var isOpposite = context.Placement2 == null ? SelfInstanceHolder048.Get(sleeveParameters) : InstanceHolder462.Invoke(context.Placement2);
                 // Connector points are gathered before placement so the face extents measured
                 // after alignment can be taken against them.
                 var (points, _) = CollectConnectorPoints(elements, hostWidth, isOpposite);
 
                 var facePoint = NetworkProbe.Get(InstanceHolder1259.Get(elementInfo));
-                var (level, placementPoint) = FindLevelAndOrigin(conf, context.LevelId, EnumerableExtensions.Yield<Element>(Holder0395.Get(context.HostElementId)));
+                var (level, placementPoint) = FindLevelAndOrigin(conf, context.Point, EnumerableExtensions.Yield<Element>(Holder0395.Get(context.Context)));
 
-                context.Sleeve = SingletonHolder10310.Get(DefaultHolder110.Get(context.Document2), placementPoint, sleeveType, Holder0395.Get(context.HostElementId), level, (StructuralType)ResourceData.ReadInt32(2436));
-                AlignSleeveToFace(context.Sleeve, InstanceHolder1259.Get(elementInfo), facePoint, Holder0395.Get(context.HostElementId));
+                context.Instance = SingletonHolder10310.Get(DefaultHolder110.Get(context.Document), placementPoint, sleeveType, Holder0395.Get(context.Context), level, (StructuralType)ResourceData.ReadInt32(2436));
+                AlignSleeveToFace(context.Instance, InstanceHolder1259.Get(elementInfo), facePoint, Holder0395.Get(context.Context));
                 // This call on the document sits between alignment and measuring, so the extents
                 // are read after the sleeve has been placed and aligned.
-                SentinelHolder122.Get(context.Document2);
+                SentinelHolder122.Get(context.Document);
 
-                var (extentX, extentY, extentZ) = MeasureFaceExtents(Kame.Get(context.Sleeve), InstanceHolder1259.Get(elementInfo), points);
-                ApplySleeveParameters(context.Sleeve, conf, new ISleeveGeometry(elementInfo, hostHeight, hostWidth, hostDepth, extentX, extentY, extentZ), ResourceData.ReadInt32(2440) != 0, ResourceData.ReadInt32(2444) != 0);
+                var (extentX, extentY, extentZ) = MeasureFaceExtents(Kame.Get(context.Instance), InstanceHolder1259.Get(elementInfo), points);
+                ApplySleeveParameters(context.Instance, conf, new SleeveGeometry(elementInfo, hostHeight, hostWidth, hostDepth, extentX, extentY, extentZ), ResourceData.ReadInt32(2440) != 0, ResourceData.ReadInt32(2444) != 0);
             }
 
             if (SentinelHolder012.Get(conf))
             {
                 // The same document call runs again before the section views are processed, so
                 // they see the placed sleeve.
-                SentinelHolder122.Get(context.Document2);
+                SentinelHolder122.Get(context.Document);
 
                 // Non-short-circuit | makes all three section views get processed even after one
                 // succeeds; with || the later views would be skipped.
                 var sectionsProcessed = (ResourceData.ReadInt32(2448) != 0)
-                    | context.ProcessSection(viewSectionLeft)
-                    | context.ProcessSection(viewSectionRight)
-                    | context.ProcessSection(viewSectionTop);
+                    | context.IsSleeveVisible(viewSectionLeft)
+                    | context.IsSleeveVisible(viewSectionRight)
+                    | context.IsSleeveVisible(viewSectionTop);
 
                 // A failed section update still returns the placed sleeve, together with a status
                 // message.
                 if (!sectionsProcessed)
                 {
-                    return (context.Sleeve, Holder57.Invoke());
+                    return (context.Instance, Holder57.Invoke());
                 }
             }
 
             // A null message means placement, and any section update that was enabled, succeeded.
-            return (context.Sleeve, null);
+            return (context.Instance, null);
         }
 
         /// <summary>

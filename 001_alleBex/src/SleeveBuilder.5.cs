@@ -12,43 +12,43 @@ namespace alleBex
   {
     public void PlaceSleeves(
       Document doc,
-      OpaqueNode[] sleeves,
+      LineSegment[] sleeves,
       ManualSleeveParameters parameters,
       Action syncParametersCommand,
-      Action<OpaqueNode> signalRepresentation)
+      Action<LineSegment> signalRepresentation)
     {
       PlacementCallbackContext callback = new PlacementCallbackContext();
-      callback.OnPlaced = signalRepresentation;
+      callback.BeforeAction = signalRepresentation;
       SleevesConfigurationData configuration = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(doc);
-      Func<OpaqueNode, ElementId> keySelector = DelegateCache.GetLineId;
+      Func<LineSegment, ElementId> keySelector = DelegateCache.GetLineId;
       if (keySelector == null)
       {
-        keySelector = new Func<OpaqueNode, ElementId>(DelegateCache.Instance.SelectElementId);
+        keySelector = new Func<LineSegment, ElementId>(DelegateCache.Instance.GetElementLevelId);
         DelegateCache.GetLineId = keySelector;
       }
-      IEnumerator<KeyValuePair<string, OpaqueNode[]>> enumerator = ((IEnumerable<KeyValuePair<ElementId, OpaqueNode[]>>) EnumerableExtensions.GroupToArrays<OpaqueNode, ElementId>(sleeves, keySelector))
-        .Select(DelegateCache.ToNamedLookup ?? (DelegateCache.ToNamedLookup = new Func<KeyValuePair<ElementId, OpaqueNode[]>, Dictionary<string, OpaqueNode[]>>(DelegateCache.Instance.ToDictionary2)))
-        .Select(DelegateCache.SplitLookup ?? (DelegateCache.SplitLookup = new Func<Dictionary<string, OpaqueNode[]>, IEnumerable<Dictionary<string, OpaqueNode[]>>>(DelegateCache.Instance.ToDictionarySequence)))
-        .SelectMany(DelegateCache.FlattenLookups ?? (DelegateCache.FlattenLookups = new Func<IEnumerable<Dictionary<string, OpaqueNode[]>>, IEnumerable<Dictionary<string, OpaqueNode[]>>>(DelegateCache.Instance.FlattenSequence)))
-        .SelectMany(DelegateCache.GetLookupPairs ?? (DelegateCache.GetLookupPairs = new Func<Dictionary<string, OpaqueNode[]>, IEnumerable<KeyValuePair<string, OpaqueNode[]>>>(DelegateCache.Instance.ToPairs)))
+      IEnumerator<KeyValuePair<string, LineSegment[]>> enumerator = ((IEnumerable<KeyValuePair<ElementId, LineSegment[]>>) EnumerableExtensions.GroupToArrays<LineSegment, ElementId>(sleeves, keySelector))
+        .Select(DelegateCache.ToNamedLookup ?? (DelegateCache.ToNamedLookup = new Func<KeyValuePair<ElementId, LineSegment[]>, Dictionary<string, LineSegment[]>>(DelegateCache.Instance.ToSleeveGroupDictionary)))
+        .Select(DelegateCache.SplitLookup ?? (DelegateCache.SplitLookup = new Func<Dictionary<string, LineSegment[]>, IEnumerable<Dictionary<string, LineSegment[]>>>(DelegateCache.Instance.SelectGroupDictionaries)))
+        .SelectMany(DelegateCache.FlattenLookups ?? (DelegateCache.FlattenLookups = new Func<IEnumerable<Dictionary<string, LineSegment[]>>, IEnumerable<Dictionary<string, LineSegment[]>>>(DelegateCache.Instance.AsGroupSequence)))
+        .SelectMany(DelegateCache.GetLookupPairs ?? (DelegateCache.GetLookupPairs = new Func<Dictionary<string, LineSegment[]>, IEnumerable<KeyValuePair<string, LineSegment[]>>>(DelegateCache.Instance.AsKeyValueSequence)))
         .GetEnumerator();
       SleeveGroup group;
       string hostKey;
-      OpaqueNode[] members;
-      OpaqueNode[] hostMembers;
+      LineSegment[] members;
+      LineSegment[] hostMembers;
       BoxOutGroup boxOut = default;
       try
       {
         while (enumerator.MoveNext())
         {
           group = new SleeveGroup();
-          EnumerableExtensions.Deconstruct<string, OpaqueNode[]>(enumerator.Current, out hostKey, out members);
-          group.HostKey = hostKey;
+          EnumerableExtensions.Deconstruct<string, LineSegment[]>(enumerator.Current, out hostKey, out members);
+          group.TargetTypeName = hostKey;
           hostMembers = members;
           boxOut.BoxOut = PaletteSwatch.Call(parameters, SleeveParametersHolder.SleeveParameters)
-            ? ((IEnumerable<BoxOutPlacementDefinition>) InstanceHolder0593.Invoke(configuration)).FirstOrDefault(new Func<BoxOutPlacementDefinition, bool>(group.MatchesHost))
+            ? ((IEnumerable<BoxOutPlacementDefinition>) InstanceHolder0593.Invoke(configuration)).FirstOrDefault(new Func<BoxOutPlacementDefinition, bool>(group.MatchesPlacementDefinition))
             : BoxOutPlacementDefinitionHolder.Instance;
-          if (EnumerableExtensions.IsNullOrEmpty<OpaqueNode>(hostMembers))
+          if (EnumerableExtensions.IsNullOrEmpty<LineSegment>(hostMembers))
             continue;
           // With sleeve parameters on, a host with no matching box-out definition gets no
           // openings; with them off, every host is processed using the default definition.
@@ -60,7 +60,7 @@ namespace alleBex
             while (boxOut.OpeningSolids.Any())
             {
               SleeveCluster cluster = default;
-              cluster.SolidList = new List<OpaqueNode>();
+              cluster.SolidList = new List<LineSegment>();
               // Snapshot taken because UpdateSegment can change OpeningSolids while this pass
               // walks the elements.
               members = boxOut.OpeningSolids.ToArray();
@@ -73,11 +73,11 @@ namespace alleBex
                 // they are within range of some element already in it.
                 if (cluster.SolidList.Any())
                 {
-                  OpaqueNode[] clustered = cluster.SolidList.ToArray();
+                  LineSegment[] clustered = cluster.SolidList.ToArray();
                   int num = ResourceData.ReadInt32(2472);
                   while (num < clustered.Length)
                   {
-                    OpaqueNode other = clustered[num];
+                    LineSegment other = clustered[num];
                     if (SingletonHolder09411.Call(parameters, SleeveParametersHolder.SleeveParameters))
                     {
                       UpdateSegment(ref boxOut, ref cluster, ref candidate);
@@ -127,7 +127,7 @@ namespace alleBex
                   action();
                 // Every member of the cluster is reported once through the placement callback
                 // after its opening is created.
-                cluster.SolidList.ForEach(callback.PlacedHandler ?? (callback.PlacedHandler = new Action<OpaqueNode>(callback.NotifyPlaced)));
+                cluster.SolidList.ForEach(callback.AfterAction ?? (callback.AfterAction = new Action<LineSegment>(callback.RaiseAction)));
               }
             }
           }
@@ -148,7 +148,7 @@ namespace alleBex
       IEnumerable<XYZ> xyzPoints)
     {
       FaceMeasureContext context = new FaceMeasureContext();
-      context.TargetFace = face;
+      context.Face = face;
       double extentX = ResourceData.ReadDouble(2652);
       double extentY = ResourceData.ReadDouble(2660);
       double radius = ResourceData.ReadDouble(2668);
@@ -161,21 +161,21 @@ namespace alleBex
         Func<XYZ, double> measureX = DelegateCache.GetXCoordinate;
         if (measureX == null)
         {
-          measureX = new Func<XYZ, double>(DelegateCache.Instance.MeasureX);
+          measureX = new Func<XYZ, double>(DelegateCache.Instance.GetPointX);
           DelegateCache.GetXCoordinate = measureX;
         }
         (double, double) rangeX = EnumerableExtensions.MinMax<double>(transformed.Select<XYZ, double>(measureX));
-        (double, double) rangeY = EnumerableExtensions.MinMax<double>(transformed.Select<XYZ, double>(DelegateCache.GetYCoordinate ?? (DelegateCache.GetYCoordinate = new Func<XYZ, double>(DelegateCache.Instance.MeasureOffset))));
+        (double, double) rangeY = EnumerableExtensions.MinMax<double>(transformed.Select<XYZ, double>(DelegateCache.GetYCoordinate ?? (DelegateCache.GetYCoordinate = new Func<XYZ, double>(DelegateCache.Instance.GetPointY))));
         // Extents are max minus min of the transformed coordinates; for example X values 2, 5 and
         // 3.5 give an extent of 3. Without a transform the configured defaults are kept.
         extentX = rangeX.Item2 - rangeX.Item1;
         extentY = rangeY.Item2 - rangeY.Item1;
       }
-      if (LengthComparer.Call(context.TargetFace, GeometryObjectHolder.Instance))
+      if (LengthComparer.Call(context.Face, GeometryObjectHolder.Instance))
       {
         // Points whose projection onto the face yields null are dropped; with none left, the
         // default radius stays.
-        XYZ[] array2 = EnumerableExtensions.WhereNotNull<XYZ>(array1.Select<XYZ, XYZ>(new Func<XYZ, XYZ>(context.ProjectPoint))).ToArray<XYZ>();
+        XYZ[] array2 = EnumerableExtensions.WhereNotNull<XYZ>(array1.Select<XYZ, XYZ>(new Func<XYZ, XYZ>(context.GetFaceIntersection))).ToArray<XYZ>();
         if (array2.Any<XYZ>())
         {
           XYZ point = RevitExtensions2.GetCenter(RevitExtensions2.ToBoundingBox(array2));
@@ -188,27 +188,27 @@ namespace alleBex
     }
 
     private static (XYZ[] OriginPoints, XYZ Direction) CollectConnectorPoints(
-      OpaqueNode[] sleeveGroup,
+      LineSegment[] sleeveGroup,
       double offset,
       bool isOpposite)
     {
       PointCollectionContext context = new PointCollectionContext();
-      context.Offset = offset;
-      context.IsOpposite = isOpposite;
+      context.Clearance = offset;
+      context.UseHostParameter = isOpposite;
       List<XYZ> xyzList = new List<XYZ>();
-      OpaqueNode[] nodes = sleeveGroup;
+      LineSegment[] nodes = sleeveGroup;
       int index = ResourceData.ReadInt32(2676);
       while (index < nodes.Length)
       {
-        OpaqueNode sleeve = nodes[index];
+        LineSegment sleeve = nodes[index];
         // Only the first connector's shape decides between round and profile point sampling; an
         // element with no connectors makes First throw.
         ConnectorProfileType connectorProfileType = RevitExtensions2.GetConnectors(sleeve.Element, Array.Empty<ConnectorType>()).First<Connector>().Shape;
         IEnumerable<XYZ> items;
         if (connectorProfileType != ConnectorProfileType.Round)
-          items = context.GetProfilePoints(sleeve);
+          items = context.GetOpeningPoints(sleeve);
         else
-          items = context.GetRoundPoints(sleeve);
+          items = context.GetOpeningOutline(sleeve);
         xyzList.AddRange(EnumerableExtensions.WhereNotNull<XYZ>(items));
         index += ResourceData.ReadInt32(2680);
       }

@@ -84,7 +84,7 @@ namespace alleBex
 
             internal double GetSleeveDiameter(LineSegment segment)
             {
-                FaceCollector source = InstanceHolder0125.Invoke(segment);
+                OpaqueCollection source = InstanceHolder0125.Invoke(segment);
                 if (source == null)
                     return ResourceData.ReadDouble(98020);
                 return InstanceHolder832.Call(source);
@@ -267,7 +267,7 @@ namespace alleBex
 
                 // The placement itself runs inside the closure, behind a titled dialog, so
                 // Definition must be set before this call.
-                InstanceHolder743.Call().SetTitle(SingletonHolder1214.Call()).UseDialogMode().Run(closure.Execute);
+                InstanceHolder743.Call().SetTitle(SingletonHolder1214.Call()).UseDialogMode().Run(closure.PlaceSleeve);
             }
 
             internal bool IsDefinitionSelected(SleevePlacementDefinition definition)

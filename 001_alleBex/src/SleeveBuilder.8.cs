@@ -73,7 +73,7 @@ internal sealed partial class SleeveBuilder
             var parameterB = HolderDeltaThree.Invoke(Context.ManualParameters);
             var parameterC = ServiceHolder83.Invoke(Context.ManualParameters);
 
-            var node = new OpaqueNode();
+            var node = new LineSegment();
             Holder0276.Invoke(node, Context.Instance);
             DefinitionSetter.Invoke(node, Definition);
             PlacementStateSetter.Invoke(node, Context.PlacementState);
@@ -112,7 +112,7 @@ internal sealed partial class SleeveBuilder
     private sealed class SleeveCreationContext
     {
         public Document Document;
-        public OpaqueNode[] Sleeves;
+        public LineSegment[] Sleeves;
         public bool IncludeStart;
         public bool IncludeEnd;
         public SleeveBuilder Installer;
@@ -167,7 +167,7 @@ internal sealed partial class SleeveBuilder
 
     private sealed partial class SleeveCreationContext2
     {
-        public List<OpaqueNode> Elements;
+        public List<LineSegment> Elements;
         public ViewSection FirstSection;
         public ViewSection SecondSection;
         public ViewSection ThirdSection;

@@ -31,14 +31,14 @@ namespace alleBex
                         ElementIdConverter.Invoke(Elements),
                         Owner.ManualParameters,
                         Owner.OnComplete ?? (Owner.OnComplete = new Action(Owner.AddError)),
-                        new Action<OpaqueNode>(reporter.AddElement));
+                        new Action<LineSegment>(reporter.AddElement));
                 }
 
                 if (Owner.IncludeStart)
                 {
                     reporter.ProgressDialog.SetInfo(SingletonHolder0927.Invoke());
 
-                    foreach (OpaqueNode item in Elements)
+                    foreach (LineSegment item in Elements)
                     {
                         try
                         {
@@ -110,7 +110,7 @@ namespace alleBex
             public ProgressTrackerDialog ProgressDialog;
             public SleeveCreationContext2 Owner;
 
-            internal void AddElement(OpaqueNode element)
+            internal void AddElement(LineSegment element)
             {
                 ProgressDialog.Increment();
                 Slot053.Invoke(Owner.Elements, element);

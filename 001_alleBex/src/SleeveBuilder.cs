@@ -17,7 +17,7 @@ namespace alleBex
 
 		private static Func<Document, string[]> statusSelectionsProvider;
 
-		private static Action<FamilyInstance, ISleeveGeometry> parametersSetCallback;
+		private static Action<FamilyInstance, SleeveGeometry> parametersSetCallback;
 
 		private readonly Dictionary<string, (RevitLinkInstance Link, Document Doc)> linkedDocumentMap;
 
@@ -65,7 +65,7 @@ namespace alleBex
 			}
 		}
 
-		internal static Action<FamilyInstance, ISleeveGeometry> AfterParametersSet
+		internal static Action<FamilyInstance, SleeveGeometry> AfterParametersSet
 		{
 			get
 			{
@@ -137,25 +137,25 @@ namespace alleBex
 			return StringExtensions.EqualsIgnoreCase(RevitExtensions2.GetParameterValueOrDefault<string>((Element)symbol, StringResource.ReadString(20346), (string)null, (ParameterScope)(byte)ResourceData.ReadInt32(2156)), StringResource.ReadString(20462));
 		}
 
-		private static void ApplySleeveParameters(FamilyInstance host, SleevesConfigurationData configuration, ISleeveGeometry geometry, bool skipSizing = false, bool useFixedOffset = false)
+		private static void ApplySleeveParameters(FamilyInstance host, SleevesConfigurationData configuration, SleeveGeometry geometry, bool skipSizing = false, bool useFixedOffset = false)
 		{
 			BindingContext context = default(BindingContext);
 			context.Host = host;
-			ElementInfo element;
+			LineSegment element;
 			double first;
 			double second;
 			double third;
 			double fourth;
 			double fifth;
 			double sixth;
-			geometry.GetDimensions(out element, out first, out second, out third, out fourth, out fifth, out sixth);
+			geometry.Deconstruct(out element, out first, out second, out third, out fourth, out fifth, out sixth);
 			if (!skipSizing)
 			{
 				OffsetCandidate candidate = new OffsetCandidate();
 				FamilySizeTableManager manager = FamilySizeTableLookup.Call(SingletonHolder0246.Invoke(context.Host), SingletonHolder1314.Invoke(ElementTypeLookup.Invoke(ElementTypeIdLookup.Invoke(context.Host))));
 				// The candidate size is built from the sixth and first dimensions, scaled by a
 				// stored factor, before any table lookup.
-				candidate.Value = sixth * ResourceData.ReadDouble(2160) + first;
+				candidate.Threshold = sixth * ResourceData.ReadDouble(2160) + first;
 				// A size table named after the host's type is tried first; if it is absent, the
 				// type name joined with a suffix is tried next. With no size table manager at all,
 				// the shared fallback table is used.
@@ -180,11 +180,11 @@ namespace alleBex
 					// Picks the smallest table size that is at least the candidate value. When no
 					// size is large enough, FirstOrDefault returns 0 rather than the last entry,
 					// because the array is non-empty and DefaultIfEmpty never applies.
-					match = sizes.DefaultIfEmpty(sizes.Last()).FirstOrDefault(candidate.IsAtLeast);
+					match = sizes.DefaultIfEmpty(sizes.Last()).FirstOrDefault(candidate.IsBelowThreshold);
 				}
 				// A match equal to the sentinel value keeps the computed candidate, so a sleeve
 				// that no table size fits is still given its calculated size.
-				candidate.Value = ((match != ResourceData.ReadDouble(2180)) ? match : candidate.Value);
+				candidate.Threshold = ((match != ResourceData.ReadDouble(2180)) ? match : candidate.Threshold);
 				// useFixedOffset replaces the element-derived measure with a stored constant. The
 				// second dimension is added in both cases.
 				double offset = second + (useFixedOffset ? ResourceData.ReadDouble(2188) : ElementMeasure.Invoke(element));
@@ -192,7 +192,7 @@ namespace alleBex
 				// follows. Families that take the size get the element-derived values and the
 				// offset. Otherwise the offset is written, followed by the combined dimensions:
 				// fourth plus first and fifth plus third.
-				if (TrySetParameter(StringResource.ReadString(20520), candidate.Value, null, ref context))
+				if (TrySetParameter(StringResource.ReadString(20520), candidate.Threshold, null, ref context))
 				{
 					TrySetParameter(StringResource.ReadString(20567), Quill3.Invoke(InstanceHolder0125.Invoke(element)), null, ref context);
 					TrySetParameter(StringResource.ReadString(20608), DualHolder16.Invoke(InstanceHolder0125.Invoke(element)), null, ref context);
@@ -207,7 +207,7 @@ namespace alleBex
 				}
 			}
 			TrySetParameter(StringResource.ReadString(20773), ElementMeasure.Invoke(element), null, ref context);
-			PlaneSource source = InstanceHolder0125.Invoke(element);
+			OpaqueCollection source = InstanceHolder0125.Invoke(element);
 			// When the geometry has no plane source, the current element is used as the related
 			// element; with neither, the two name parameters are left unwritten.
 			Element relatedElement = ((source == null) ? ElementHolder.CurrentElement : Holder0395.Call(source));
@@ -233,7 +233,7 @@ namespace alleBex
 			TrySetParameter(StringResource.ReadString(20893), ElementMeasure.Invoke(element), null, ref context);
 			// The after-parameters-set hook is optional and runs only once every parameter has
 			// been written.
-			Action<FamilyInstance, ISleeveGeometry> callback = Light.Call();
+			Action<FamilyInstance, SleeveGeometry> callback = Light.Call();
 			if (callback == null)
 			{
 				return;
@@ -248,9 +248,9 @@ namespace alleBex
 		public static Dictionary<string, string[]> GroupSleeveSymbolsByFamily(bool includeAll)
 		{
 			FamilyFilterContext filterContext = new FamilyFilterContext();
-			filterContext.IncludeAll = includeAll;
+			filterContext.UseAlternateFilter = includeAll;
 			IEnumerable<Family> families = RevitExtensions2.GetFamilies(DocumentProvider.CurrentDocument);
-			return families.SelectMany((Family family) => DelegateCache.Instance.GetFamilyInstances(family)).Cast<FamilySymbol>().Where(filterContext.IsMatch).GroupBy((FamilySymbol symbol) => DelegateCache.Instance.GetSymbolFamilyName(symbol)).ToDictionary((IGrouping<string, FamilySymbol> group) => DelegateCache.Instance.GetGroupLabel(group), (IGrouping<string, FamilySymbol> group) => DelegateCache.Instance.GetSortedSymbolNames(group));
+			return families.SelectMany((Family family) => DelegateCache.Instance.GetFamilyInstances(family)).Cast<FamilySymbol>().Where(filterContext.IsValidSymbol).GroupBy((FamilySymbol symbol) => DelegateCache.Instance.GetSymbolFamilyName(symbol)).ToDictionary((IGrouping<string, FamilySymbol> group) => DelegateCache.Instance.GetGroupLabel(group), (IGrouping<string, FamilySymbol> group) => DelegateCache.Instance.GetSortedSymbolNames(group));
 		}
 
 		/// <summary>
@@ -263,17 +263,17 @@ namespace alleBex
 			placementContext.Document = document;
 			placementContext.TypeName = typeName;
 			placementContext.FamilyName = familyName;
-			placementContext.Message = message;
-			placementContext.Messages = new LoadMessages();
+			placementContext.InstanceName = message;
+			placementContext.PlacementOptions = new FamilyLoadOptions();
 			placementContext.Symbol = FamilySymbolHolder.Symbol;
-			RevitExtensions2.RunInTransaction(placementContext.Document, SharedHolder05.Call(StringResource.ReadString(20934), placementContext.FamilyName, StringResource.ReadString(20961), placementContext.TypeName), placementContext.LoadSymbol);
-			hasErrors = MessageCheck.Invoke(placementContext.Messages);
+			RevitExtensions2.RunInTransaction(placementContext.Document, SharedHolder05.Call(StringResource.ReadString(20934), placementContext.FamilyName, StringResource.ReadString(20961), placementContext.TypeName), placementContext.CreateSymbolInstance);
+			hasErrors = MessageCheck.Invoke(placementContext.PlacementOptions);
 			// The error is shown only when the symbol is still the placeholder, the load reported
 			// errors and showMessage is true. The non-short-circuit & evaluates both sides but
 			// gives the same result here.
 			if (placementContext.Symbol == FamilySymbolHolder.Symbol & hasErrors && showMessage)
 			{
-				ControlExtensions.ShowError(placementContext.Message);
+				ControlExtensions.ShowError(placementContext.InstanceName);
 			}
 			return placementContext.Symbol;
 		}

@@ -10,7 +10,7 @@ namespace alleBex
     /// </summary>
     internal readonly struct SleeveGeometry
     {
-        private readonly OpaqueNode placement;
+        private readonly LineSegment placement;
 
         private readonly double lengthBuffer;
 
@@ -24,7 +24,7 @@ namespace alleBex
 
         private readonly double calculatedRadius;
 
-        public OpaqueNode Placement
+        public LineSegment Placement
         {
             get
             {
@@ -89,9 +89,9 @@ namespace alleBex
         /// differs from the order the fields are declared in. Named arguments keep the two adjacent
         /// doubles from being swapped at call sites.
         /// </summary>
-        public SleeveGeometry(OpaqueNode placement, double widthBuffer, double lengthBuffer, double heightBuffer, double calculatedWidth, double calculatedDepth, double calculatedRadius)
+        public SleeveGeometry(LineSegment placement, double widthBuffer, double lengthBuffer, double heightBuffer, double calculatedWidth, double calculatedDepth, double calculatedRadius)
         {
-            OpaqueNode placementValue = placement;
+            LineSegment placementValue = placement;
             double widthValue = widthBuffer;
             double lengthValue = lengthBuffer;
             double heightValue = heightBuffer;
@@ -112,9 +112,9 @@ namespace alleBex
         /// Supports tuple-style deconstruction and positional patterns with seven out values,
         /// placement first, then the three buffers and three calculated sizes.
         /// </summary>
-        public void Deconstruct(out OpaqueNode placement, out double widthBuffer, out double lengthBuffer, out double heightBuffer, out double calculatedWidth, out double calculatedDepth, out double calculatedRadius)
+        public void Deconstruct(out LineSegment placement, out double widthBuffer, out double lengthBuffer, out double heightBuffer, out double calculatedWidth, out double calculatedDepth, out double calculatedRadius)
         {
-            OpaqueNode placementValue = this.placement;
+            LineSegment placementValue = this.placement;
             double lengthValue = this.lengthBuffer;
             double widthValue = this.widthBuffer;
             double heightValue = this.heightBuffer;

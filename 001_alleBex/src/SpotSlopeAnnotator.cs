@@ -161,7 +161,7 @@ namespace alleBex
 
 		protected override void ApplyViewRotation(View view, PlacementCommandBase options)
 		{
-			Logger.Instance.Info(StringResource.ReadString(256824));
+			Logger2.Instance.LogInfo(StringResource.ReadString(256824));
 			StartGeneration();
 			var tagPlacer = new AnnotationPlacer(Document, view, (SupportedTags)ResourceData.ReadInt32(53792), ResourceData.ReadInt32(53796) != 0);
 			int initialCount = options.ComputeScalePercent(view);
@@ -180,7 +180,7 @@ namespace alleBex
 							matchedCount = matchedCount + ResourceData.ReadInt32(109056);
 						}
 					}));
-			Logger.Instance.Info(string.Format(StringResource.ReadString(49004), StringResource.ReadString(256868), matchedCount));
+			Logger2.Instance.LogInfo(string.Format(StringResource.ReadString(49004), StringResource.ReadString(256868), matchedCount));
 		}
 
 		protected override void ApplyViewOptions(View view, ViewportPlacement options, bool isLocked)
@@ -193,7 +193,7 @@ namespace alleBex
 			if (view3D is not null)
 			{
 				StartGeneration();
-				Logger.Instance.Info(StringResource.ReadString(256889));
+				Logger2.Instance.LogInfo(StringResource.ReadString(256889));
 				RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(256934), () => AssemblyTagging.TagAssemblyParts(Assembly, view3D, options.ComputeScalePercent(view3D), isLocked, ExcludedElements));
 			}
 		}
@@ -206,7 +206,7 @@ namespace alleBex
 				if (view3D is not null)
 				{
 					StartGeneration();
-					Logger.Instance.Info(StringResource.ReadString(256971));
+					Logger2.Instance.LogInfo(StringResource.ReadString(256971));
 					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257018), () => SpotAnnotationTagging.TagAssemblyParts(Assembly, view3D, options.ComputeScalePercent(view), SpotCoordinateType, SpotSlopeTypes, SlopeTagCategory, Settings.SpotCoordinateTagOptions, Settings.SpotSlopeTagOptions));
 				}
 			}
@@ -225,7 +225,7 @@ namespace alleBex
 				}
 			}
 			StartGeneration();
-			Logger.Instance.Info(StringResource.ReadString(257061));
+			Logger2.Instance.LogInfo(StringResource.ReadString(257061));
 			RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257098), () => new FabricationRouter(Assembly, Settings.DimensionOptions, DimensionTypeId).DimensionView(view, options.ComputeScalePercent(view)));
 		}
 
@@ -236,7 +236,7 @@ namespace alleBex
 			{
 				if (Settings.TagSpotCoordinates)
 				{
-					Logger.Instance.Info(StringResource.ReadString(257121));
+					Logger2.Instance.LogInfo(StringResource.ReadString(257121));
 					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257154), () =>
 					{
 						try

@@ -132,5 +132,61 @@ namespace alleBex
             }
             return result.ToString();
         }
+
+        /// <summary>
+        /// Whether the text is null or empty.
+        /// </summary>
+        public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
+
+        /// <summary>
+        /// The text with its characters in reverse order; null stays null.
+        /// </summary>
+        public static string ReverseString(this string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            char[] characters = value.ToCharArray();
+            Array.Reverse(characters);
+            return new string(characters);
+        }
+
+        /// <summary>
+        /// The XML with every namespace taken out: element and attribute names lose their
+        /// namespace and the xmlns declarations are dropped, so a serializer of classes without
+        /// namespaces can read it.
+        /// </summary>
+        public static string RemoveNamespaces(this string xml)
+        {
+            System.Xml.Linq.XDocument document = System.Xml.Linq.XDocument.Parse(xml);
+            foreach (System.Xml.Linq.XElement element in document.Root.DescendantsAndSelf())
+            {
+                element.Name = element.Name.LocalName;
+                List<System.Xml.Linq.XAttribute> attributes = element.Attributes()
+                    .Where(attribute => !attribute.IsNamespaceDeclaration)
+                    .Select(attribute => new System.Xml.Linq.XAttribute(attribute.Name.LocalName, attribute.Value))
+                    .ToList();
+                element.ReplaceAttributes(attributes);
+            }
+            return document.Declaration != null
+                ? document.Declaration + Environment.NewLine + document.Root
+                : document.Root.ToString();
+        }
+
+        /// <summary>
+        /// The salted hash of the text (StringExtensions2.HashWithSalt), as Base64.
+        /// </summary>
+        public static string Transform(string value, string prefix, string suffix) => StringExtensions2.HashWithSalt(value, prefix, suffix);
+
+        /// <summary>
+        /// The encoded hash of the text (StringExtensions2.ToEncodedPath); empty for blank text.
+        /// </summary>
+        public static string ComputeHash(string value) => StringExtensions2.ToEncodedPath(value);
+
+        /// <summary>
+        /// The text encrypted with the key and vector (StringExtensions2.Encrypt).
+        /// </summary>
+        public static string EncryptAes(string value, string key, string vector) => StringExtensions2.Encrypt(value, key, vector);
     }
 }

@@ -48,7 +48,7 @@ namespace alleBex
             // box are committed together.
             RevitExtensions2.Transact(document, StringResource.ReadString(46982), () =>
             {
-                StaticHolder91.Invoke().Log(MessageFormatter.Invoke(StringResource.ReadString(2839), StringResource.ReadString(375632), levelId));
+                StaticHolder91.Invoke().LogInfo(MessageFormatter.Invoke(StringResource.ReadString(2839), StringResource.ReadString(375632), levelId));
                 viewPlan = SelfHolder0113.Invoke(document, SingletonHolder1314.Call(OwnerTracker.Invoke(this)), levelId);
                 // The crop box corners are the given box corners offset by the origin, so the box
                 // is expressed relative to the new view's location.

@@ -67,9 +67,9 @@ namespace alleBex
                     var preselected = EnumerableExtensions.FirstOrFallback<string>(
                         choices.Where(v => v.Value == filterKey).Select(v => v.Key),
                         DefaultBehaviorTag);
-                    var selected = ControlExtensions.ShowSelection<string>(
+                    var selected = ControlExtensions.ShowDictionaryInputBox<string>(
                         choices,
-                        ColorizerSettingsKey.Value,
+                        ColorizerSettingsKey.Owner,
                         command != null ? SelfInstanceHolder95.Invoke(command) : null,
                         command != null ? command.HelpUrl : null,
                         caption,

@@ -126,6 +126,12 @@ namespace alleBex
             }
         }
 
+        /// <summary>
+        /// The name of the view template the view is made with, when the view creator's owner
+        /// chooses one itself.
+        /// </summary>
+        internal string ViewTemplateName { get; set; }
+
         internal ElementId ViewTemplateId
         {
             get

@@ -28,6 +28,10 @@ namespace alleBex.Properties
 
         internal static string HangerConfigurationDisplayNameFormat => GetString(nameof(HangerConfigurationDisplayNameFormat));
 
+        internal static string HangerOptionsButtonText => GetString(nameof(HangerOptionsButtonText));
+
+        internal static string HangerOptionsDisplayName => GetString(nameof(HangerOptionsDisplayName));
+
         internal static string HangerPlacementButtonText => GetString(nameof(HangerPlacementButtonText));
 
         internal static string HangerPlacementDisplayName => GetString(nameof(HangerPlacementDisplayName));

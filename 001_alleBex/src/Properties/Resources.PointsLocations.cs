@@ -71,5 +71,7 @@ namespace alleBex.Properties
         internal static string NoTitleBlockTag => GetString(nameof(NoTitleBlockTag));
 
         internal static string WorkbookSheetsFileFilterFormat => GetString(nameof(WorkbookSheetsFileFilterFormat));
+
+        internal static string UnassignedScopeBox => GetString(nameof(UnassignedScopeBox));
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder1176
     {
-        internal static void Apply(UpdaterId updaterId) => UpdaterRegistry.EnableUpdater(updaterId);
+        internal static void Apply(UpdaterId updaterId) => Autodesk.Revit.DB.UpdaterRegistry.EnableUpdater(updaterId);
     }
 }

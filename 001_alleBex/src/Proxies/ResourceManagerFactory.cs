@@ -11,5 +11,7 @@ namespace alleBex
         internal static ComponentResourceManager InvokeDirect(Type type) => new ComponentResourceManager(type);
 
         internal static ComponentResourceManager Invoke(Type type) => new ComponentResourceManager(type);
+
+        internal static System.Resources.ResourceManager Invoke(string baseName, System.Reflection.Assembly assembly) => new System.Resources.ResourceManager(baseName, assembly);
     }
 }

@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class SelfHolder0483
     {
-        internal static IEnumerable<GeometryObject> Invoke(ElementGeometry geometry) => geometry.GeometryObjects;
+        internal static GeometryElement Invoke(ElementGeometry geometry) => geometry.GeometryElement;
     }
 }

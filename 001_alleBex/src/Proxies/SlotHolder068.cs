@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SlotHolder068
     {
-        internal static bool Apply(UpdaterId updaterId) => UpdaterRegistry.IsUpdaterRegistered(updaterId);
+        internal static bool Apply(UpdaterId updaterId) => Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterRegistered(updaterId);
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder0722
     {
-        internal static void Apply(UpdaterId updaterId) => UpdaterRegistry.DisableUpdater(updaterId);
+        internal static void Apply(UpdaterId updaterId) => Autodesk.Revit.DB.UpdaterRegistry.DisableUpdater(updaterId);
     }
 }

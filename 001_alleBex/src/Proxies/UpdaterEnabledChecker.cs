@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class UpdaterEnabledChecker
     {
-        internal static bool Apply(UpdaterId updaterId) => UpdaterRegistry.IsUpdaterEnabled(updaterId);
+        internal static bool Apply(UpdaterId updaterId) => Autodesk.Revit.DB.UpdaterRegistry.IsUpdaterEnabled(updaterId);
     }
 }

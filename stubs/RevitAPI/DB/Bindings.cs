@@ -75,6 +75,31 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
+        /// <summary>Binds the definition, shown under the given group.</summary>
+        public bool Insert(Definition key, Binding item, BuiltInParameterGroup parameterGroup)
+        {
+            bool inserted = Insert(key, item);
+            if (inserted)
+            {
+                key.ParameterGroup = parameterGroup;
+            }
+
+            return inserted;
+        }
+
+        /// <summary>Binds the definition again (or for the first time), shown under the given group.</summary>
+        public bool ReInsert(Definition key, Binding item, BuiltInParameterGroup parameterGroup)
+        {
+            bool inserted = ReInsert(key, item);
+            if (inserted)
+            {
+                int index = IndexOf(key);
+                items[index].Key.ParameterGroup = parameterGroup;
+            }
+
+            return inserted;
+        }
+
         public bool ReInsert(Definition key, Binding item)
         {
             int index = IndexOf(key);

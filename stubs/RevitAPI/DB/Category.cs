@@ -31,6 +31,9 @@ namespace Autodesk.Revit.DB
 
         public bool AllowsBoundParameters { get; set; } = true;
 
+        /// <summary>Whether the category is shown to users (in Visibility/Graphics and the filters); internal categories are not.</summary>
+        public bool IsVisibleInUI { get; set; } = true;
+
         /// <summary>Tag categories are the built-in ones whose names end in "Tags".</summary>
         public bool IsTagCategory => BuiltInCategory != BuiltInCategory.INVALID && BuiltInCategory.ToString().EndsWith("Tags", StringComparison.Ordinal);
 

@@ -110,6 +110,22 @@ namespace Autodesk.Revit.DB
         public void SetDefaultElementTypeId(ElementTypeGroup defaultTypeId, ElementId typeId) => defaultTypes[defaultTypeId] = typeId;
 
         /// <summary>Loads a family file as a family named after the file, with one type of the same name; false when it is missing or loaded already.</summary>
+        /// <summary>
+        /// Opens the family of a project for editing: a family document titled after the family.
+        /// </summary>
+        public Document EditFamily(Family loadedFamily)
+        {
+            if (loadedFamily == null)
+            {
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The family is null.", nameof(loadedFamily));
+            }
+            if (IsFamilyDocument && loadedFamily.Document != this)
+            {
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The family does not belong to this document.", nameof(loadedFamily));
+            }
+            return new Document { Title = loadedFamily.Name + ".rfa", IsFamilyDocument = true };
+        }
+
         public bool LoadFamily(string filename) => LoadFamily(filename, null, out _);
 
         public bool LoadFamily(string filename, out Family family) => LoadFamily(filename, null, out family);

@@ -40,6 +40,42 @@ namespace Autodesk.Revit.DB
         public static ICollection<ElementId> CopyElements(View sourceView, ICollection<ElementId> elementsToCopy, View destinationView, Transform additionalTransform, CopyPasteOptions options) =>
             Copy(sourceView.Document, elementsToCopy, destinationView.Document, additionalTransform ?? Transform.Identity, destinationView.Id);
 
+        /// <summary>Creates a mirrored copy of the element, reflected in the plane.</summary>
+        public static void MirrorElement(Document document, ElementId elementToMirror, Plane plane) =>
+            MirrorElements(document, new List<ElementId> { elementToMirror }, plane, true);
+
+        /// <summary>
+        /// Reflects the elements in the plane: mirrored copies when mirrorCopies is set (their ids
+        /// are returned), the elements themselves otherwise (nothing is returned).
+        /// </summary>
+        public static IList<ElementId> MirrorElements(Document document, ICollection<ElementId> elementsToMirror, Plane plane, bool mirrorCopies)
+        {
+            Transform reflection = Transform.CreateReflection(plane);
+            if (mirrorCopies)
+            {
+                return Copy(document, elementsToMirror, document, reflection, null).ToList();
+            }
+
+            foreach (ElementId id in elementsToMirror)
+            {
+                Place(Get(document, id), reflection);
+            }
+
+            return new List<ElementId>();
+        }
+
+        private static void Place(Element element, Transform transform)
+        {
+            if (element.Location is LocationPoint point)
+            {
+                point.Point = transform.OfPoint(point.Point);
+            }
+            else if (element.Location is LocationCurve curve)
+            {
+                curve.Curve = curve.Curve.CreateTransformed(transform);
+            }
+        }
+
         private static ICollection<ElementId> Copy(Document source, ICollection<ElementId> ids, Document destination, Transform transform, ElementId ownerViewId)
         {
             var copies = new List<ElementId>();

@@ -61,6 +61,8 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => WherePasses(new ExclusionFilter(idsToExclude));
 
+        public FilteredElementCollector OwnedByView(ElementId viewId) => WherePasses(new ElementOwnerViewFilter(viewId));
+
         public FilteredElementCollector IntersectWith(FilteredElementCollector other)
         {
             HashSet<ElementId> ids = new HashSet<ElementId>(other.ToElementIds());

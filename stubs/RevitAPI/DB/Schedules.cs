@@ -327,5 +327,28 @@ namespace Autodesk.Revit.DB
 
     public class FormatOptions
     {
+        private ForgeTypeId unitTypeId;
+
+        public FormatOptions()
+        {
+            UseDefault = true;
+        }
+
+        public FormatOptions(ForgeTypeId unitTypeId)
+        {
+            this.unitTypeId = unitTypeId;
+        }
+
+        /// <summary>Whether the values follow the document's default format for their spec.</summary>
+        public bool UseDefault { get; set; }
+
+        /// <summary>The unit the values are shown in; null while the default format is used.</summary>
+        public ForgeTypeId GetUnitTypeId() => unitTypeId;
+
+        public void SetUnitTypeId(ForgeTypeId unitTypeId)
+        {
+            this.unitTypeId = unitTypeId;
+            UseDefault = false;
+        }
     }
 }

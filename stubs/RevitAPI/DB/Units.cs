@@ -112,6 +112,28 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId Wattage { get; } = new ForgeTypeId("autodesk.spec.aec:wattage-1.0.0");
 
         public static ForgeTypeId WireSize { get; } = new ForgeTypeId("autodesk.spec.aec:wireSize-1.0.0");
+
+        /// <summary>The whole-number specs.</summary>
+        public static class Int
+        {
+            public static ForgeTypeId Integer { get; } = new ForgeTypeId("autodesk.spec:int64-2.0.0");
+        }
+
+        /// <summary>The yes/no specs.</summary>
+        public static class Boolean
+        {
+            public static ForgeTypeId YesNo { get; } = new ForgeTypeId("autodesk.spec:bool-1.0.0");
+        }
+
+        /// <summary>The text specs.</summary>
+        public static class String
+        {
+            public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:string-2.0.0");
+
+            public static ForgeTypeId MultilineText { get; } = new ForgeTypeId("autodesk.spec.string:multilineText-2.0.0");
+
+            public static ForgeTypeId Url { get; } = new ForgeTypeId("autodesk.spec.string:url-2.0.0");
+        }
     }
 
     public enum BuiltInParameterGroup

@@ -5,6 +5,23 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>The eye position and the up and forward directions of a 3D view.</summary>
+    public class ViewOrientation3D
+    {
+        public ViewOrientation3D(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection)
+        {
+            EyePosition = eyePosition;
+            UpDirection = upDirection;
+            ForwardDirection = forwardDirection;
+        }
+
+        public XYZ EyePosition { get; set; }
+
+        public XYZ UpDirection { get; set; }
+
+        public XYZ ForwardDirection { get; set; }
+    }
+
     public class View3D : View
     {
         public bool IsPerspective { get; set; }
@@ -18,6 +35,17 @@ namespace Autodesk.Revit.DB
         public BoundingBoxXYZ SectionBox { get; set; }
 
         public BoundingBoxXYZ GetSectionBox() => SectionBox;
+
+        /// <summary>Turns the view to look along the forward direction from the eye, with the up direction up.</summary>
+        public void SetOrientation(ViewOrientation3D newViewOrientation3D)
+        {
+            ViewDirection = newViewOrientation3D.ForwardDirection.Negate();
+            UpDirection = newViewOrientation3D.UpDirection;
+            RightDirection = UpDirection.CrossProduct(ViewDirection);
+            Origin = newViewOrientation3D.EyePosition;
+        }
+
+        public ViewOrientation3D GetOrientation() => new ViewOrientation3D(Origin, UpDirection, ViewDirection.Negate());
 
         public void SetSectionBox(BoundingBoxXYZ boundingBox)
         {

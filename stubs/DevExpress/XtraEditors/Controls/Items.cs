@@ -29,6 +29,23 @@ namespace DevExpress.XtraEditors.Controls
             }
         }
 
+        /// <summary>Adds the items in their order.</summary>
+        public void AddRange(IEnumerable<T> items)
+        {
+            BeginUpdate();
+            try
+            {
+                foreach (T item in items)
+                {
+                    Add(item);
+                }
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
         public void BeginUpdate() => updateCount++;
 
         public void EndUpdate()
@@ -75,6 +92,13 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>The items of a combo box editor.</summary>
     public class ComboBoxItemCollection : EditorItemCollection<object>
     {
+        /// <summary>Adds the item at the end and returns its index.</summary>
+        public new int Add(object item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+
     }
 
     /// <summary>One choice of a radio group: the value it stands for and the text shown.</summary>
@@ -214,6 +238,11 @@ namespace DevExpress.XtraEditors.Controls
     public class LookUpColumnInfo
     {
         public LookUpColumnInfo()
+        {
+        }
+
+        public LookUpColumnInfo(string fieldName)
+            : this(fieldName, fieldName)
         {
         }
 

@@ -65,5 +65,6 @@ namespace Autodesk.Revit.DB
         OST_Views = -2000059,
         OST_Assemblies = -2000060,
         OST_IOSModelGroups = -2000061,
+        OST_VolumeOfInterest = -2000100,
     }
 }

@@ -72,6 +72,16 @@ namespace Autodesk.Revit.DB
             return rotation;
         }
 
+        /// <summary>The reflection in the plane: points on the plane stay, the normal is reversed.</summary>
+        public static Transform CreateReflection(Plane plane)
+        {
+            XYZ n = plane.Normal.Normalize();
+            Func<XYZ, XYZ> reflect = v => v.Subtract(n.Multiply(2.0 * n.DotProduct(v)));
+            var reflection = new Transform(XYZ.Zero, reflect(XYZ.BasisX), reflect(XYZ.BasisY), reflect(XYZ.BasisZ));
+            reflection.Origin = plane.Origin.Subtract(reflection.OfVector(plane.Origin));
+            return reflection;
+        }
+
         public XYZ OfVector(XYZ vector) => BasisX.Multiply(vector.X).Add(BasisY.Multiply(vector.Y)).Add(BasisZ.Multiply(vector.Z));
 
         public XYZ OfPoint(XYZ point) => Origin.Add(OfVector(point));

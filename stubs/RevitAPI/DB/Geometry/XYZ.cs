@@ -80,6 +80,19 @@ namespace Autodesk.Revit.DB
             return Math.Acos(cos);
         }
 
+        /// <summary>
+        /// The angle in radians from this vector to right, both projected onto the plane with the
+        /// given normal, measured counterclockwise about the normal: from 0 up to 2 pi.
+        /// </summary>
+        public double AngleOnPlaneTo(XYZ right, XYZ normal)
+        {
+            XYZ axis = normal.Normalize();
+            XYZ first = Subtract(axis.Multiply(DotProduct(axis)));
+            XYZ second = right.Subtract(axis.Multiply(right.DotProduct(axis)));
+            double angle = Math.Atan2(axis.DotProduct(first.CrossProduct(second)), first.DotProduct(second));
+            return angle < 0.0 ? angle + 2.0 * Math.PI : angle;
+        }
+
         public static XYZ operator +(XYZ left, XYZ right) => left.Add(right);
 
         public static XYZ operator -(XYZ left, XYZ right) => left.Subtract(right);

@@ -116,7 +116,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
             ElementId parameterId = RevitExtensions2.FindParameterByName(DocumentProvider.CurrentDocument, Resources.SeismicCategoryParameterName).Id;
 
-            FilterRule rule = RevitExtensions2.CreateParameterFilterRule(parameterId, RevitExtensions2.FilterOperator.Contains,
+            FilterRule rule = RevitExtensions2.CreateParameterFilterRule(parameterId, RevitExtensions2.FilterOperator.Contains2,
                 SeismicSupportCategory);
 
             // Only element types whose seismic category parameter contains "Seismic Support" are

@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
     /// Editable grid row for one location area; values are copied from the FamilyLocation at
     /// construction and written back only by SaveChanges.
     /// </summary>
-    internal sealed class LocationAreaData : IStatusProvider, IElementCache<FamilyInstance>, IStatusReporter, ISheetInfo
+    internal sealed partial class LocationAreaData : IStatusProvider, IElementCache<FamilyInstance>, IStatusReporter, ISheetInfo
     {
         public LocationAreaData()
         {
@@ -50,7 +50,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                         ScopeBoxName = nearestName;
                         // The nearest name was chosen here rather than loaded from the element, so
                         // the row is marked Changed so that saving persists it.
-                        StatusInfo.State = ChangeTrackerState.Changed;
+                        StatusInfo.State = ChangeTrackerState.Modified;
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             ParameterCache = new LazyElementParameters(
                 LocationData.Instance,
                 () => LocationData.GetLocatedElements(RevitExtensions2.FindView3D(DocumentProvider.Document, null, ResourceData.ReadInt32(100004) != 0), ResourceData.ReadInt32(100008) != 0, null),
-                LocationData.Instance.GetTypeId().ToElement().Parameters);
+                LocationData.Instance.GetTypeId().ToElement(LocationData.Instance.Document).Parameters);
         }
 
         #region IElement
@@ -151,7 +151,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 StorageHelpers.TrySetElementValue(LocationData.Instance, FamilyLocation.GetSchema(), StringResource.ReadString(51630), SelectionFilterData);
 
                 ParameterCache.CommitChanges();
-                ChangeTrackerGrid.SetChangeState(this, ChangeTrackerState.NoChanges);
+                ChangeTrackerGrid.SetChangeState(this, ChangeTrackerState.NoChange);
             }
             catch (Exception e)
             {

@@ -75,7 +75,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // The sheet is renamed and saved only after the progress dialog has finished writing
             // every row.
             worksheet.Name = Text;
-            workbook.SaveAs(workbook.FullName, FileFormats.SaveFormat.Xlsx, "");
+            workbook.SaveAs(workbook.FullName, FileFormats.SaveFormat.Default, "");
             FileDialogHelper.CloseWorkbook(session, workbook, true);
         }
 

@@ -111,10 +111,10 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         {
             // Form-level rule with no single editor: it checks the status/colour list as a whole
             // rather than one field.
-            OverlayStack.FormFor(this).AddRule(ValidateStatusColors);
+            OverlayStack.FormFor(this).AddRule(GetLocationStatusText);
             // This rule is also tied to the look-up editor, so a failure is shown against the
             // picker as well as at form level.
-            OverlayStack.FormFor(this).AddRule(ValidateChangeLocationStatus)
+            OverlayStack.FormFor(this).AddRule(GetSelectedStatusValue)
                 .CreateEditValidator<LookUpEdit>(ChangeLocationStatusLookUpEdit, LabelRegistry.StatusLabel);
 
             OverlayStack.FormFor(this).CreateEditValidator<DynamicNameTextEdit>(ViewsNamingParametersDynamicNameTextEdit, LabelRegistry.StatusLabel)

@@ -4,8 +4,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
     using System.Resources;
 
     /// <summary>
-    /// The texts of the location breakdown manager, the assign-location prompt and the location
-    /// configuration: captions, sheet conflict questions, notices and the viewport orientations.
+    /// The texts of the location breakdown manager, the assign-location prompt, the location
+    /// configuration and the location views and sheets: captions, conflict questions, notices and
+    /// the viewport orientations.
     /// They are read from the add-in's resources, which are not part of this build, so each
     /// one is not found and reads as null.
     /// </summary>
@@ -78,5 +79,24 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         internal static string SHEET_CONFLICT_RENAME => GetString(nameof(SHEET_CONFLICT_RENAME));
 
         internal static string UPDATE_LOCATION_PARAMETERS => GetString(nameof(UPDATE_LOCATION_PARAMETERS));
+        internal static string ElevationNamePrefix => GetString(nameof(ElevationNamePrefix));
+
+        internal static string LocationAreaTitle => GetString(nameof(LocationAreaTitle));
+
+        internal static string MissingParameterValueFormat => GetString(nameof(MissingParameterValueFormat));
+
+        internal static string ReplaceSheetFormat => GetString(nameof(ReplaceSheetFormat));
+
+        internal static string ReplaceViewMessage => GetString(nameof(ReplaceViewMessage));
+
+        internal static string SectionNamePrefix => GetString(nameof(SectionNamePrefix));
+
+        internal static string SheetNumberConflictCaption => GetString(nameof(SheetNumberConflictCaption));
+
+        internal static string SheetNumberExistsFormat => GetString(nameof(SheetNumberExistsFormat));
+
+        internal static string ViewNameConflictCaption => GetString(nameof(ViewNameConflictCaption));
+
+        internal static string ViewNameExistsFormat => GetString(nameof(ViewNameExistsFormat));
     }
 }

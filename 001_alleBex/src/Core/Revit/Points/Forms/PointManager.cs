@@ -142,7 +142,7 @@ namespace alleBex.Core.Revit.Points.Forms
           .SetTitle(Resources.SavePointsTitle)
           .SetInfo(Resources.SavePointsInfo)
           .SetProgressValue(runner.ProcessingContext.pointsToProcess.Length)
-          .Run(runner.RunWithProgress) == ProgressTrackerResult.Success)
+          .Run(runner.RunWithProgress) == ProgressDialogState.Finished)
         {
           // Values are cleared only when the progress run reports success. A failed or
           // unsuccessful run leaves them in place.

@@ -13,7 +13,8 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
         {
             Default,
             HangerConfiguration,
-            EmbedConfiguration
+            EmbedConfiguration,
+            HangerOptions
         }
 
         internal sealed partial class FormBinding

@@ -152,6 +152,26 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             LoadHangerOptions(e.FocusedRowHandle);
         }
 
+        /// <summary>
+        /// Opens on the tab asked for by <see cref="TabStartupFocus"/>.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            switch (TabStartupFocus)
+            {
+                case ConfigurationTab.HangerConfiguration:
+                    TabControl.SelectedTabPage = HangerConfigurationTabPage;
+                    break;
+                case ConfigurationTab.EmbedConfiguration:
+                    TabControl.SelectedTabPage = EmbedConfigurationTabPage;
+                    break;
+                case ConfigurationTab.HangerOptions:
+                    TabControl.SelectedTabPage = HangerOptionsTabPage;
+                    break;
+            }
+        }
+
         private void UpdateRodEmbedRow(RodEmbedData rodEmbed, int index)
         {
             Binding.UpdateRodEmbedRow(rodEmbed, index);

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using alleBex.Core.Revit;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

@@ -1,0 +1,9 @@
+using System.Resources;
+
+namespace alleBex
+{
+    internal static class HolderDM
+    {
+        internal static ResourceManager Invoke() => Talnelia.Points.Properties.Resources.ResourceManager;
+    }
+}
