@@ -514,6 +514,8 @@ namespace alleBex
     internal sealed class SingletonHolder0259
     {
         protected internal static readonly SingletonHolder0259 Empty;
+
+        internal static void Invoke(alleBex.AnnotationRecord record, bool scaleToFit) => record.ScaleToFit = scaleToFit;
     }
 
     internal sealed class SingletonHolder0269

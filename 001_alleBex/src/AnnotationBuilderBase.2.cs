@@ -95,7 +95,7 @@ namespace alleBex
         /// Title block keys whose dialog answer has already been given. They are sorted into two
         /// sets, so the user is asked only once per key until the sets are reset.
         /// </summary>
-        private static (HashSet<string> Valid, HashSet<string> Invalid) InvalidTitleBlocks
+        internal static (HashSet<string> Valid, HashSet<string> Invalid) InvalidTitleBlocks
         {
             get => ignoredParameterSets;
             set => ignoredParameterSets = value;
@@ -171,7 +171,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
                             Calendar2.Call(Mesh2.Invoke().Item1, titleBlockKey);
                         else
                             Calendar2.Call(Mesh2.Invoke().Item2, titleBlockKey);
-                        Holder0744.Invoke().Register(StringResource.ReadString(47418), DelegateCache.OnReset ??= DelegateCache.Instance.InitializeCaches);
+                        Holder0744.Invoke().Subscribe(StringResource.ReadString(47418), DelegateCache.OnReset ??= DelegateCache.Instance.InitializeCaches);
                     }
                 }
 
@@ -200,7 +200,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
         protected internal Autodesk.Revit.DB.ViewSheet Sheet
         {
             get => viewSheet;
-            private set => viewSheet = value;
+            internal set => viewSheet = value;
         }
 
         protected virtual string DisplayTitle
@@ -273,12 +273,12 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
                     exporter.ExportScheduleParameters);
         }
 
-        protected ScheduleCreatorBase[] ScheduleViews => scheduleSpecs;
+        protected internal ScheduleCreatorBase[] ScheduleViews => scheduleSpecs;
 
-        protected View3DCreator[] Ortho3d => ortho3dViews;
+        protected internal View3DCreator[] Ortho3d => ortho3dViews;
 
-        protected PlanSpec[] PlanViews => planSpecs;
+        protected internal PlanSpec[] PlanViews => planSpecs;
 
-        protected SectionCreator[] SectionViews => sectionSpecs;
+        protected internal SectionCreator[] SectionViews => sectionSpecs;
     }
 }

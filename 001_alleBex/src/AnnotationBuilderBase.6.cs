@@ -10,19 +10,19 @@ namespace alleBex {
 	abstract partial class AnnotationBuilderBase {
 		private sealed partial class ViewParameterSetter {
 			internal void ApplyView3DSettings((View3D, View3DCreator) item) {
-				SetViewParameter(StringResource.ReadString(48874), item.Item1, item.Item2);
+				PlaceView(StringResource.ReadString(48874), item.Item1, item.Item2);
 			}
 
 			internal void ApplyViewPlanSettings((ViewPlan, PlanSpec) item) {
-				SetViewParameter(StringResource.ReadString(48402), item.Item1, item.Item2);
+				PlaceView(StringResource.ReadString(48402), item.Item1, item.Item2);
 			}
 
 			internal void ApplySectionSettings((ViewSection, SectionCreator) item) {
-				SetViewParameter(StringResource.ReadString(48950), item.Item1, item.Item2);
+				PlaceView(StringResource.ReadString(48950), item.Item1, item.Item2);
 			}
 
 			internal void ApplySectionDetailSettings((ViewSection, OffsetSectionCreator) item) {
-				SetViewParameter(StringResource.ReadString(48975), item.Item1, item.Item2);
+				PlaceView(StringResource.ReadString(48975), item.Item1, item.Item2);
 			}
 		}
 

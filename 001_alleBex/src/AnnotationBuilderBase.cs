@@ -121,15 +121,15 @@ namespace alleBex
 
         protected internal Document Document => document;
 
-        private Family TitleBlockFamily => titleBlockFamily;
+        internal Family TitleBlockFamily => titleBlockFamily;
 
-        private FamilySymbol TitleBlockType => titleBlockType;
+        internal FamilySymbol TitleBlockType => titleBlockType;
 
-        private string TitleBlockFamilyName => titleBlockFamilyName;
+        internal string TitleBlockFamilyName => titleBlockFamilyName;
 
-        private string TitleBlockTypeName => titleBlockTypeName;
+        internal string TitleBlockTypeName => titleBlockTypeName;
 
-        protected bool AssignTemplate => assignTemplate;
+        protected internal bool AssignTemplate => assignTemplate;
 
         internal static View3D GetDefault3DView(Document document)
         {
@@ -142,7 +142,7 @@ namespace alleBex
                 StaticHolder91.Invoke()?.LogInfo(Canyon3.Invoke(StringResource.ReadString(47285), SingletonHolder046.Get(defaultView3D)));
                 // Registers a reset callback so the cached view is dropped when the static cache
                 // is cleared; the delegate is created once and reused.
-                Holder0744.Invoke().Register(StringResource.ReadString(47290), DelegateCache.OnClear ?? (DelegateCache.OnClear = DelegateCache.Instance.ResetStaticCache));
+                Holder0744.Invoke().Subscribe(StringResource.ReadString(47290), DelegateCache.OnClear ?? (DelegateCache.OnClear = DelegateCache.Instance.ResetStaticCache));
             }
 
             return defaultView3D;
@@ -167,7 +167,7 @@ namespace alleBex
         {
         }
 
-        protected internal Dictionary<string, AnnotationRecord[]> ViewPlacementInfos { get => viewPlacementInfos; private set => viewPlacementInfos = value; }
+        protected internal Dictionary<string, AnnotationRecord[]> ViewPlacementInfos { get => viewPlacementInfos; internal set => viewPlacementInfos = value; }
 
         #endregion Main Document Setup
     }

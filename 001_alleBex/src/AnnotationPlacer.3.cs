@@ -15,7 +15,7 @@ namespace alleBex
             IntersectionResultArray intersections = null;
             var state = new PlacementState();
 
-            if (!RevitExtensions2.TryGetConnectorPair(element, out Connector first, out Connector second, ActiveView))
+            if (!RevitExtensions2.TryGetConnectorPair(element, out Connector first, out Connector second, View))
                 return null;
 
             state.Offset = second.Origin - first.Origin;
@@ -167,12 +167,12 @@ namespace alleBex
             }
 
             XYZ along = RevitExtensions2.DirectionTo(end.Origin, start.Origin) ?? XYZ.BasisX;
-            XYZ up = ActiveView.ViewDirection.CrossProduct(along).Normalize();
+            XYZ up = View.ViewDirection.CrossProduct(along).Normalize();
 
             // When the view direction is not aligned with the element's normal (within the
             // tolerance), the along-run extent is dropped and only the cross size is used for both
             // offsets.
-            if (!NumericExtensions.IsAlmostEqual(ActiveView.ViewDirection.DotProduct(normal), ResourceData.ReadDouble(62368), ResourceData.ReadDouble(62376)))
+            if (!NumericExtensions.IsAlmostEqual(View.ViewDirection.DotProduct(normal), ResourceData.ReadDouble(62368), ResourceData.ReadDouble(62376)))
                 state.SecondOffset = state.FirstOffset;
 
             // From here the normal means in-view "up", perpendicular to the run and the view
@@ -184,7 +184,7 @@ namespace alleBex
             // Scaled by the view scale so the leader gap stays the same size on the printed sheet.
             XYZ verticalShift = normal * ResourceData.ReadDouble(62384) * Scale;
 
-            switch (Settings.Placement)
+            switch (Settings.PlacementPosition)
             {
                 case PlacementPositions.BelowLeft:
                     XYZ belowLeft = center - state.MoveAlongSecond(along, ResourceData.ReadDouble(62392));
@@ -231,10 +231,10 @@ namespace alleBex
             }
 
             var result = new PlacementResult();
-            result.TagHeadPosition = headPosition;
+            result.Header = headPosition;
             // User offsets are applied after the placement switch, in the final in-view up and
             // along directions.
-            result.LeaderEnd = anchorPoint + normal * VerticalOffset + along * HorizontalOffset;
+            result.Position = anchorPoint + normal * VerticalOffset + along * HorizontalOffset;
             return result;
         }
     }

@@ -143,7 +143,7 @@ namespace alleBex
 
             // A position not listed here leaves head and elbow null, and the final LeaderEnd
             // computation then fails on the null elbow.
-            switch (Settings.Position)
+            switch (Settings.PlacementPosition)
             {
                 case PlacementPositions.BelowLeft:
                     headPosition = startProjection.Add(normal.Multiply(normalOffset));
@@ -206,8 +206,8 @@ namespace alleBex
             // to the head position.
             return new PlacementResult
             {
-                HeadPosition = headPosition,
-                LeaderEnd = elbowPosition.Add(normal.Multiply(VerticalOffset)).Add(direction.Multiply(HorizontalOffset))
+                Header = headPosition,
+                Position = elbowPosition.Add(normal.Multiply(VerticalOffset)).Add(direction.Multiply(HorizontalOffset))
             };
         }
     }

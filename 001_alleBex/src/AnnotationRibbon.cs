@@ -157,7 +157,7 @@ namespace alleBex
       get
       {
         // The file lives in the program's data folder, so settings persist across sessions.
-        return Path.Combine(Program.DataFolder, StringResource.ReadString(292022));
+        return Path.Combine(Core.Revit.Framework.ApplicationBase.UserDataFolder, StringResource.ReadString(292022));
       }
     }
 
@@ -255,8 +255,8 @@ namespace alleBex
         // so padded entries sort after the loaded ones.
         int length = this.UserTags.Length + ResourceData.ReadInt32(61784);
         UserAnnotationSpecification specification = new UserAnnotationSpecification();
-        specification.Index = length;
-        specification.Name = "Page " + length.ToString();
+        specification.Order = length;
+        specification.DisplayName = "Page " + length.ToString();
         this.UserTags = EnumerableExtensions.AppendItem(this.UserTags, specification).ToArray();
       }
       this.RefreshButtonItems();
@@ -267,8 +267,8 @@ namespace alleBex
       // Sorting by Index and then by Name makes the button order independent of file order;
       // settings with equal Index keep a stable, name-based order.
       UserAnnotationSpecification[] array = this.UserTags
-        .OrderBy(specification => specification.Index)
-        .ThenBy(specification => specification.Name)
+        .OrderBy(specification => specification.Order)
+        .ThenBy(specification => specification.DisplayName)
         .ToArray();
       int num = ResourceData.ReadInt32(61792);
       while (num < this.Buttons.Length)
@@ -281,7 +281,7 @@ namespace alleBex
         UserAnnotationSpecification userTag = array[num];
         // A setting without a family name has nothing to place, so its button is hidden rather
         // than removed; the slot stays for later refreshes.
-        if (string.IsNullOrEmpty(userTag.FamilyName))
+        if (string.IsNullOrEmpty(userTag.AnnotationFamilyName))
         {
           ribbonButton.Visible = ResourceData.ReadInt32(61796) != 0;
         }
@@ -290,21 +290,21 @@ namespace alleBex
           ribbonButton.Visible = ResourceData.ReadInt32(61800) != 0;
           // An empty setting name falls back to a numbered default label, so a visible button
           // never shows blank text.
-          ribbonButton.ItemText = StringExtensions.DefaultIfEmpty(userTag.Name, "Custom Tag" + num.ToString());
+          ribbonButton.ItemText = StringExtensions.DefaultIfEmpty(userTag.DisplayName, "Custom Tag" + num.ToString());
           BitmapFrame bitmapFrame;
           // A missing or unreadable image file falls back to the embedded icon, so every visible
           // button always gets an image; the load is retried before giving up.
-          if (!File.Exists(userTag.ImagePath) || !RetryHelper.TryExecute(() => BitmapFrame.Create(File.OpenRead(userTag.ImagePath)), out bitmapFrame, null, null, ResourceData.ReadInt32(61804), ResourceData.ReadInt32(61808)))
+          if (!File.Exists(userTag.ImagePathResolved) || !RetryHelper.TryExecute(() => BitmapFrame.Create(File.OpenRead(userTag.ImagePathResolved)), out bitmapFrame, null, null, ResourceData.ReadInt32(61804), ResourceData.ReadInt32(61808)))
             bitmapFrame = BitmapFrame.Create(ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), StringResource.ReadString(292094)));
           ribbonButton.Image = bitmapFrame;
           ribbonButton.LargeImage = bitmapFrame;
           // The action captures this pass's setting, so each button tags with the setting it was
           // labelled from until the next refresh replaces the action.
-          annotationButton.Action = () =>
+          annotationButton.ClickMethod = () =>
           {
             // The group makes one tag run a single named undo step, however many transactions
             // PlaceTags opens inside it.
-            using (TransactionGroup transactionGroup = new TransactionGroup(DocumentProvider.Document, AnnotationRibbon.Localize(userTag.Name)))
+            using (TransactionGroup transactionGroup = new TransactionGroup(DocumentProvider.Document, AnnotationRibbon.Localize(userTag.DisplayName)))
             {
               transactionGroup.Start();
               AnnotationRibbon.PlaceTags(DocumentProvider.UIDocument, (SupportedTags)ResourceData.ReadInt32(110516), userTag);

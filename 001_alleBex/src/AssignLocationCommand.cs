@@ -197,7 +197,7 @@ namespace alleBex
 
                     SequenceIterators.ForEach<Element>(
                         CollectorFactory.Call(
-                            CollectorFactory.Call(collector, RevitExtensions2.ToElementFilter(selectionFilter.CreateFilter())),
+                            CollectorFactory.Call(collector, selectionFilter.RootOperation.ToElementFilter(document)),
                             SentinelHolder95.Invoke(TypeResolver.Invoke(ModelTextTypeHandle.GetTypeHandle()), ResourceData.ReadInt32(9332) != 0)),
                         FamilyLocation.ClearLocationData);
                 }
@@ -332,7 +332,7 @@ namespace alleBex
                 geometryOptions.View = view;
                 ServiceHolder85.Call(geometryOptions, ResourceData.ReadInt32(99956) != 0);
 
-                Shape = SequenceIterators.PickFirst(SequenceIterators.OrderByKey(GeometryInstanceReader.Call(familyInstance.get_Geometry(geometryOptions).OfType<GeometryInstance>().First()).OfType<Solid>(), solid => solid.Volume));
+                Shape = SequenceIterators.FirstItem(SequenceIterators.OrderByKey(GeometryInstanceReader.Call(familyInstance.get_Geometry(geometryOptions).OfType<GeometryInstance>().First()).OfType<Solid>(), solid => solid.Volume));
                 AxisAlignedBoundingBox = RevitExtensions2.ToOutline(HolderSierraFour.Invoke(this).get_BoundingBox(view));
                 // The corner difference is turned into absolute extents so that the box volume and
                 // the stretch ratios stay positive.

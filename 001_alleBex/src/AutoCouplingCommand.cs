@@ -78,7 +78,7 @@ namespace alleBex
             SharedHolder83.Invoke(this, configuration);
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
             ElementSelectionFilter baseFilter = SharedHolder21.Call(HolderLichen.Invoke(), SelfHolder007.Invoke(this))
-                .CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(36416), out selectionFilter);
+                .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(36416), out selectionFilter);
             ElementSelectionFilter routableFilter = baseFilter.AddFilter(element => RevitExtensions2.IsFabricatedOrAccessory(element));
             Holder1283.Invoke(this, new BranchRouteBuilder(SelfHolder007.Invoke(this), ResourceData.ReadInt32(36420) != 0));
             SelfHolder802.Invoke(this).PickElements(Host020.Invoke(), baseFilter);
@@ -132,7 +132,7 @@ namespace alleBex
                     {
                         if (Dialogs.Confirm(Holder354.Invoke(), InstanceHolder0455.Invoke()))
                         {
-                            Holder0744.Invoke().Raise(StringResource.ReadString(380523),
+                            Holder0744.Invoke().Subscribe(StringResource.ReadString(380523),
                                 () => SingletonHolder11910.Call(DefaultHolder46.Call(ColorizerSettingsKey.ActiveUiDocument), autoCoupledIds));
                         }
                         return ResourceData.ReadInt32(105720) != 0;

@@ -4,7 +4,7 @@ namespace alleBex
     /// The kind of value a parameter column holds, which decides how its values are read, shown
     /// and edited.
     /// </summary>
-    internal enum ColumnAlignment
+    public enum ColumnAlignment
     {
         /// <summary>Text on one line.</summary>
         Text2,

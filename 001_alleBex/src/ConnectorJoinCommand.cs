@@ -52,7 +52,7 @@ namespace alleBex
                 filterState.Owner = documentContext;
                 PickSelectionFilter configuredFilter;
                 filterState.Filter = SharedHolder21.Call(HolderLichen.Invoke(), StaticHolder274.Call(filterState.Owner.UIDocument))
-                    .WithConfiguration((SelectionConfigurationFeatures)ResourceData.ReadInt32(31152), out configuredFilter);
+                    .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(31152), out configuredFilter);
                 // The reference callback resolves the element and sends it through the same
                 // filter, so face picks are tested like element picks.
                 StaticHolder082.Call(filterState.Filter, new Func<Reference, XYZ, bool>(filterState.FilterReference));

@@ -75,7 +75,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
 
     SelectionFilter selectionFilter;
     ElementSelectionFilter elementFilter = SharedHolder21.Invoke(HolderLichen.Get(), StaticHolder274.Invoke(uiDocument))
-      .WithFeatures((SelectionConfigurationFeatures)ResourceData.ReadInt32(32304), out selectionFilter);
+      .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(32304), out selectionFilter);
     // The first-pick filter drops null and pinned elements, and further gates candidates on
     // whether they match the fabrication pattern set.
     elementFilter.AddFilter(delegate (Element element) {

@@ -43,7 +43,7 @@ namespace alleBex
             }
 
             ElementSelectionFilter elementFilter = SharedHolder21.Invoke(HolderLichen.Get(), uidoc.Document)
-                                                                 .Configure((SelectionConfigurationFeatures) ResourceData.ReadInt32(32004),
+                                                                 .CreateSelectionFilter((SelectionConfigurationFeatures) ResourceData.ReadInt32(32004),
                                                                             out alleBex.Core.Revit.SelectionFilter.SelectionFilter _);
             elementFilter.AddFilter(element => element != null && SingletonHolder12313.Invoke(element)
                                                    ? (SelfHolder094.Invoke(element) ? 1 : 0) == ResourceData.ReadInt32(103900)

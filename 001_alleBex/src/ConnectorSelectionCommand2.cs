@@ -77,7 +77,7 @@ namespace alleBex
 			}
 			string text = "Select pipe curves, conduit, or ductwork.";
 			alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionfilter;
-			ElementSelectionFilter pickFilter = SharedHolder21.Invoke(HolderLichen.Get(), uidocument.Document).CreateFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(31976), out selectionfilter);
+			ElementSelectionFilter pickFilter = SharedHolder21.Invoke(HolderLichen.Get(), uidocument.Document).CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(31976), out selectionfilter);
 			pickFilter.AddFilter(element =>
 			{
 				// Only elements that pass both checks are judged by their connectors; all others

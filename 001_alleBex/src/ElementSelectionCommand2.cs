@@ -96,7 +96,7 @@ namespace alleBex
                 ? filter
                 : SelectionSettings.Current.GetConfiguration(doc)
                     .CreateSelectionFilter(
-                        SelectionConfigurationFeatures.Default, out _)
+                        SelectionConfigurationFeatures.Spooling, out _)
                     .AddFilter(r => r.IsExcluded() == false);
 
             if (!ElementPicker.TryPickElements(filter, uidoc, false,

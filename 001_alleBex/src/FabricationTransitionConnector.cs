@@ -408,7 +408,7 @@ namespace alleBex
          alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter;
          // The TryGetSelectionFilter result is ignored. If no filter is found, selectionFilter is
          // used as it stands on the next line.
-         SharedHolder21.Invoke( HolderLichen.Create(), StaticHolder274.Invoke( context.UiDocument ) ).TryGetSelectionFilter( (alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ResourceData.ReadInt32( 33068 ), out selectionFilter );
+         SharedHolder21.Invoke( HolderLichen.Create(), StaticHolder274.Invoke( context.UiDocument ) ).CreateSelectionFilter( (alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ResourceData.ReadInt32( 33068 ), out selectionFilter );
          context.CategoryFilter = EnumerableExtensions.ToHashSet<BuiltInCategory>( selectionFilter.GetCategories() );
          ElementSelectionFilter filter = new ElementSelectionFilter();
          StaticHolder082.Invoke( filter, new Func<Reference, XYZ, bool>( context.AllowReference ) );

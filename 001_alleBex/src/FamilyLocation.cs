@@ -182,7 +182,7 @@ namespace alleBex
 
 		public void ApplySelectionFilter()
 		{
-			SelectionConfigurationSettings.Current.GetConfiguration(Instance.Document).GetSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(8856), out SelectionFilter selectionFilter);
+			SharedHolder21.Call(HolderLichen.Invoke(), Instance.Document).CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(8856), out SelectionFilter selectionFilter);
 			// Categories start from the project configuration. A stored filter on this zone that
 			// is not empty narrows them to the shared ones and replaces the element test.
 			HashSet<BuiltInCategory> categories = EnumerableExtensions.ToHashSet(selectionFilter.GetCategories());
@@ -193,7 +193,7 @@ namespace alleBex
 				if (filter != null && !ExtensionSelectionFilter.IsEmptyFilter(filter))
 				{
 					categories = EnumerableExtensions.ToHashSet(categories.Intersect(filter.GetCategories()));
-					LocationFilter = filter.FilterCanAdd;
+					LocationFilter = filter.IsMet;
 				}
 			}
 			ElementCategoriesFilter = RevitExtensions2.CreateCategoryFilter(categories);
@@ -396,10 +396,10 @@ namespace alleBex
 								// every inside point is added; otherwise the inside length of the
 								// line is added.
 								CurveExtents extents = intersection.GetCurveSegmentExtents(ResourceData.ReadInt32(8920));
-								bool startsAtOrigin = extents.StartParameter < Tolerances.Epsilon;
+								bool startsAtOrigin = extents.StartParameter < Tolerance;
 								double parameter = startsAtOrigin ? extents.EndParameter : extents.StartParameter;
 								XYZ cutPoint = line.Origin + line.Direction * parameter;
-								if (startsAtOrigin || extents.EndParameter + Tolerances.Epsilon >= line.Length)
+								if (startsAtOrigin || extents.EndParameter + Tolerance >= line.Length)
 								{
 									distance += insidePoints.Sum(p => p.DistanceTo(cutPoint));
 								}
@@ -411,7 +411,7 @@ namespace alleBex
 						}
 						// No measured distance inside this zone falls back to the point-count
 						// rule, so a part with only corner points inside can still be placed.
-						if (distance < Tolerances.Epsilon)
+						if (distance < Tolerance)
 						{
 							ResetLocation();
 						}
@@ -462,7 +462,7 @@ namespace alleBex
 					Line line = partLines[i];
 					// Lines at or below the application's short curve tolerance are skipped, since
 					// a bound line cannot be made that short.
-					if (line.Length > AlleBexApplication.Application.ShortCurveTolerance)
+					if (line.Length > Instance.Document.Application.ShortCurveTolerance)
 					{
 						XYZ origin = geometry.TransformPoint(line.Origin);
 						XYZ direction = geometry.TransformVector(line.Direction);

@@ -126,7 +126,7 @@ namespace alleBex
             // Lines must be both parallel to the transformed vector and close in plan to the
             // direction point. The first such line in geometry order is used.
             return SelfHolder0483.Invoke(context.Geometry)
-                .Where(DelegateCache.CurveFilter ?? (DelegateCache.CurveFilter = DelegateCache.Instance.IsCurveLine))
+                .Where(DelegateCache.CurveFilter ?? (DelegateCache.CurveFilter = DelegateCache.Instance.IsLine))
                 .Cast<Line>()
                 .Where(context.IsLineAligned)
                 .Where(context.IsDirectionMatch)
@@ -141,7 +141,7 @@ namespace alleBex
                 Geometry = geometry
             };
             return SelfHolder0483.Invoke(context.Geometry)
-                .Where(DelegateCache.PointOnlyFilter ?? (DelegateCache.PointOnlyFilter = DelegateCache.Instance.IsPointObject))
+                .Where(DelegateCache.PointOnlyFilter ?? (DelegateCache.PointOnlyFilter = DelegateCache.Instance.IsPoint))
                 .Cast<Point>()
                 .Where(context.IsPointAligned)
                 .OrderByDescending<Point, double>(context.GetPointOffset)

@@ -8,7 +8,7 @@ namespace alleBex
 {
     internal abstract partial class AnnotationBuilderBase
     {
-        protected OffsetSectionCreator[] ElevationViews => elevationSpecs;
+        protected internal OffsetSectionCreator[] ElevationViews => elevationSpecs;
 
         private void HandleViewChanged(AnnotationRecord record)
         {
@@ -87,7 +87,7 @@ namespace alleBex
                 .ToArray();
         }
 
-        private List<string> PlacementErrorMessages => errorMessages;
+        internal List<string> PlacementErrorMessages => errorMessages;
 
         /// <summary>
         /// Returns null whenever the record fails a check; every failure except a null factory

@@ -183,7 +183,7 @@ namespace alleBex
             RevitExtensions2.ClearSelection(data.UiDocument.Selection);
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter1;
             ElementSelectionFilter local1 = SelectionFilterFactory.Create(SelectionFilterSettings.Current, data.ActiveDocument).
-              CreateMechanicalFilter(SelectionConfigurationFeatures.Pipes | SelectionConfigurationFeatures.Fabrications, out selectionFilter1);
+              CreateMechanicalFilter(SelectionConfigurationFeatures.InsertConnectOffset, out selectionFilter1);
             ElementSelectionFilter local2 = local1;
             // The extra filter narrows both picks, since local2 and local1 refer to the same
             // filter object.

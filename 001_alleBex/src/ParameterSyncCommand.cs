@@ -5,7 +5,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ee.Ui.Enumerations;
 using ee.Ui.Forms;
-using ee.Ui.Settings;
 using alleBex.Base;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.ParameterSync.Forms;

@@ -63,9 +63,9 @@ namespace alleBex
 
             // When circuit keys are reported, the user must confirm them; declining ends the
             // command without touching the model.
-            if (config.GetAvailableSleevesCircuit(StaticHolder274.Invoke(uiDoc), out string[] keys))
+            if (config.TryGetIssues(StaticHolder274.Invoke(uiDoc), out string[] keys))
             {
-                if (!Dialogs.Confirm(config.DescribeKeys(keys, SingletonHolder04011.Get()), StringHolder.Text))
+                if (!Dialogs.Confirm(config.FormatIssues(keys, SingletonHolder04011.Get()), StringHolder.Text))
                 {
                     return (Result)ResourceData.ReadInt32(3284);
                 }

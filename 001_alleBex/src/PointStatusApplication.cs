@@ -130,7 +130,7 @@ namespace alleBex {
             if ( errors.Any() ) {
                 MessageDialogs.ShowSuppressibleMessage( null, new PointManagerCommand().CommandName,
                     SingletonHolder055.Invoke( SelfHolder1025.Invoke(), StringResource.ReadString( 1349 ),
-                        SequenceIterators.Join( errors, StringResource.ReadString( 1973 ) ) ),
+                        SequenceIterators.JoinText( errors, StringResource.ReadString( 1973 ) ) ),
                     SelfHolder12.Invoke(), null, null, ResourceData.ReadInt32( 16784 ) != 0,
                     (MessageDialogs.DialogIcon)ResourceData.ReadInt32( 16788 ) );
             }

@@ -322,7 +322,7 @@ namespace alleBex
                // The cancel handler is registered only when a new session is created, once per
                // session.
                Holder0744.Get ( )
-                         .Register ( StringResource.ReadString ( 226355 )
+                         .Subscribe ( StringResource.ReadString ( 226355 )
                                    , ( ) =>
                                         {
                                            SingletonHolder0114.Get ( ObjectValueSlot.CachedObjectValue );

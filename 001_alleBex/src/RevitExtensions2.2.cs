@@ -317,7 +317,7 @@ namespace alleBex
             // This is the final block, with 15 entries, from 69780 to 69780 + 4 * 14 = 69836,
             // which is the end of the ResourceData run. A new table added after it would start at
             // 69840.
-            Dictionary<ScheduleFilterType, string> scheduleFilters = ScheduleFilterTypeNames.Get();
+            Dictionary<ScheduleFilterType, string> scheduleFilters = alleBex.ScheduleFilterTypeNames.Get();
             ScheduleFilterTypeDictionaryExtensions.Add(scheduleFilters, (ScheduleFilterType)ResourceData.ReadInt32(69780), ServiceHolder1222.Get());
             ScheduleFilterTypeDictionaryExtensions.Add(scheduleFilters, (ScheduleFilterType)ResourceData.ReadInt32(69784), SingletonHolder1162.Get());
             ScheduleFilterTypeDictionaryExtensions.Add(scheduleFilters, (ScheduleFilterType)ResourceData.ReadInt32(69788), SingletonHolder04710.Get());

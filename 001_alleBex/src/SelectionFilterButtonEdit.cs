@@ -81,7 +81,7 @@ namespace alleBex
       Form form = this.FindForm();
       if (form == null)
       {
-        Holder0744.GetDispatcher().Invoke(StringResource.ReadString(32126), () => OpenDesigner(form));
+        Holder0744.GetDispatcher().Subscribe(StringResource.ReadString(32126), () => OpenDesigner(form));
       }
       else
       {

@@ -129,7 +129,7 @@ namespace alleBex
                 // The affected numbers combine the packages the picked elements came from with the
                 // target package; Clean runs before the append, and Distinct leaves each package
                 // checked once.
-                string[] sheetNumbers = EnumerableExtensions.AppendItem<string>(EnumerableExtensions.Clean(assignedElements.Select(element => PackageController.GetPackageParameterValue(element))), sheetNumber)
+                string[] sheetNumbers = EnumerableExtensions.AppendItem<string>(EnumerableExtensions.WhereNotEmpty(assignedElements.Select(element => PackageController.GetPackageParameterValue(element))), sheetNumber)
                     .Distinct()
                     .ToArray();
 
@@ -151,7 +151,7 @@ namespace alleBex
                     string number = sheetNumbers[index];
                     // Each affected package is re-queried from the document inside the
                     // transaction, so the counts reflect the reassignment just made.
-                    Element[] numberElements = CollectorFactory.Call(Holder995.Invoke(BriskKettleHolder.Invoke(document)), RevitExtensions2.ToFilter(selectionFilter.GetFilter()))
+                    Element[] numberElements = CollectorFactory.Call(Holder995.Invoke(BriskKettleHolder.Invoke(document)), selectionFilter.RootOperation.ToElementFilter(document))
                         .Where(element => SingletonHolder0136.Invoke(PackageController.GetPackageParameterValue(element), number))
                         .ToArray();
                     // A package left with no elements is offered for view closing; one that still
@@ -170,7 +170,7 @@ namespace alleBex
                 {
                     // Both prompts run inside the open transaction, so choosing to close views or
                     // refresh sheets becomes part of the same undoable step.
-                    if (Dialogs.Confirm(Lahar.Invoke(Holder10911.Invoke(), SequenceIterators.Join(emptyPackages, StringResource.ReadString(1354))), StringHolder.Text))
+                    if (Dialogs.Confirm(Lahar.Invoke(Holder10911.Invoke(), SequenceIterators.JoinText(emptyPackages, StringResource.ReadString(1354))), StringHolder.Text))
                     {
                         Slot127.Call(emptyPackages, name => AssemblyViewPackage.CloseViewsByName(document, name));
                     }
@@ -178,7 +178,7 @@ namespace alleBex
 
                 if (sheetsToUpdate.Any())
                 {
-                    if (Dialogs.Confirm(Lahar.Invoke(InstanceHolder1067.Invoke(), SequenceIterators.Join(HolderRadish.Call(sheetsToUpdate), StringResource.ReadString(1354))), StringHolder.Text))
+                    if (Dialogs.Confirm(Lahar.Invoke(InstanceHolder1067.Invoke(), SequenceIterators.JoinText(HolderRadish.Call(sheetsToUpdate), StringResource.ReadString(1354))), StringHolder.Text))
                     {
                         Dictionary<string, IEnumerable<Element>>.Enumerator enumerator = InstanceHolder0909.Call(sheetsToUpdate);
                         try

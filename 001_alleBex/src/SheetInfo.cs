@@ -357,8 +357,8 @@ namespace alleBex {
                     ? spool.Id == targetAssembly.Id
                     : ResourceData.ReadInt32(107644) != 0).
                 ToArray();
-            if (EnumerableExtensions.ec9a83e053a5d9674b6005e210fd74b56f0<AssemblyInstance>(spools)) {
-                if (EnumerableExtensions.ec9a83e053a5d9674b6005e210fd74b56f0<Element>(GetElements(ResourceData.ReadInt32(45400) != 0))) {
+            if (EnumerableExtensions.IsNullOrEmpty<AssemblyInstance>(spools)) {
+                if (EnumerableExtensions.IsNullOrEmpty<Element>(GetElements(ResourceData.ReadInt32(45400) != 0))) {
                     return ResourceData.ReadInt32(45404) != 0;
                 }
             }

@@ -66,7 +66,7 @@ namespace alleBex
             {
                 // The filter is rebuilt on each pass so that every retry starts from the selection
                 // settings with no filters left over from the previous pass.
-                ElementSelectionFilter t_ElementSelectionFilter = SharedHolder21.Invoke(HolderLichen.Get(), p_Document).SelectionFilterFromSettings((SelectionConfigurationFeatures)ResourceData.ReadInt32(2216), out Core.Revit.SelectionFilter.SelectionFilter t_SelectionFilter);
+                ElementSelectionFilter t_ElementSelectionFilter = SharedHolder21.Invoke(HolderLichen.Get(), p_Document).CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(2216), out Core.Revit.SelectionFilter.SelectionFilter t_SelectionFilter);
                 t_ElementSelectionFilter.AddFilter(DelegateCache.Instance.IsInFamilyPanel);
 
                 if (!p_AllowAnyElement)

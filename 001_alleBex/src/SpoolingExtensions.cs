@@ -82,7 +82,7 @@ namespace alleBex
             SelectionFilter selectionFilter;
             SharedHolder21
                 .Invoke(HolderLichen.Invoke(), document)
-                .FilterForCategories(
+                .CreateSelectionFilter(
                     (SelectionConfigurationFeatures)ResourceData.ReadInt32(45832),
                     out selectionFilter);
 

@@ -173,7 +173,7 @@ namespace alleBex
 					SpoolingExtensions.GetFabricationParts(Assembly).Where(part => options.Services.Contains(part.ServiceName) == (ResourceData.ReadInt32(109052) != 0)),
 					part =>
 					{
-						if (tagPlacer.TrySetElement(part))
+						if (tagPlacer.CanTag(part))
 						{
 							// matchedCount only grows for parts the placer accepted.
 							tagPlacer.TagElement(initialCount);

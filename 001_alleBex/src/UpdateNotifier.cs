@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Autodesk.Revit.UI;
-using alleBex.Core.Common;
 using alleBex.Core.Revit.ProductInfo;
 using alleBex.Core.Revit.UI;
 using alleBex.Properties;

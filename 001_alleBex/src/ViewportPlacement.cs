@@ -435,7 +435,7 @@ namespace alleBex
         {
             var matches = GetElementBoxes(document)
                 .Where(bounds => bounds.box != null && bounds.box.Contains(target));
-            return SequenceIterators.OrderByValue(matches, bounds => bounds.area)
+            return SequenceIterators.OrderByKey(matches, bounds => bounds.area)
                 .Select(bounds => bounds.element)
                 .FirstOrDefault();
         }
@@ -453,7 +453,7 @@ namespace alleBex
 
             // The direction of the shortest line is the reference for splitting the lines into
             // parallel and non-parallel sets.
-            XYZ anchor = SequenceIterators.FirstElement(SequenceIterators.SortByKey(lines, line => line.Length))
+            XYZ anchor = SequenceIterators.FirstItem(SequenceIterators.OrderByKey(lines, line => line.Length))
                 .Direction;
             Line[] frameLines = lines
                 .Where(line => RevitExtensions2.IsParallelTo(line.Direction, anchor, ResourceData.ReadDouble(99392)))

@@ -43,7 +43,7 @@ namespace alleBex
             var uidoc = commandData.Application.ActiveUIDocument;
             var doc = uidoc.Document;
             var commandSelectionFilter = SharedHolder21.Invoke(HolderLichen.Get(), doc)
-                .WithFeatures((SelectionConfigurationFeatures)ResourceData.ReadInt32(31544), out SelectionFilter _)
+                .CreateSelectionFilter((SelectionConfigurationFeatures)ResourceData.ReadInt32(31544), out SelectionFilter _)
                 .AddFilter(HasFewerConnectors);
 
             var selection = new BranchRouteBuilder(doc, ResourceData.ReadInt32(31548) != 0)

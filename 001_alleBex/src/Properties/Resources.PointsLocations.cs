@@ -73,5 +73,11 @@ namespace alleBex.Properties
         internal static string WorkbookSheetsFileFilterFormat => GetString(nameof(WorkbookSheetsFileFilterFormat));
 
         internal static string UnassignedScopeBox => GetString(nameof(UnassignedScopeBox));
+
+        internal static string SheetAssignmentEmptyPackagesQuestion => GetString(nameof(SheetAssignmentEmptyPackagesQuestion));
+
+        internal static string SheetAssignmentRefreshSheetsQuestion => GetString(nameof(SheetAssignmentRefreshSheetsQuestion));
+
+        internal static string SheetMultipleLevelsText => GetString(nameof(SheetMultipleLevelsText));
     }
 }

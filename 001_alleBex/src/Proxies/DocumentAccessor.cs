@@ -9,5 +9,7 @@ namespace alleBex
     internal static class DocumentAccessor
     {
         internal static Element Invoke(ExternalCommandData commandData) => commandData.View;
+
+        internal static Family Invoke(AnnotationBuilderBase builder) => builder.TitleBlockFamily;
     }
 }

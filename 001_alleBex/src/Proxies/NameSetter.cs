@@ -13,5 +13,7 @@ namespace alleBex
         internal static void InvokeDirect(Control control, string name) => control.Name = name;
 
         internal static void Invoke(ParameterData data, string name) => data.ParameterName = name;
+
+        internal static void Invoke(AnnotationRecord record, string name) => record.Name = name;
     }
 }

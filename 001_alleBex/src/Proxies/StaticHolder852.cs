@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder852
     {
-        internal static Element Call(AnnotationRecord record) => record.Element;
+        internal static Element Call(AnnotationRecord record) => record.DrivingAnnotation;
     }
 }

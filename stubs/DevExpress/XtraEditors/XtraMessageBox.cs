@@ -74,6 +74,19 @@ namespace DevExpress.XtraEditors
             {
                 CancelButton = cancel;
             }
+
+            if (args.AutoCloseOptions.Delay > 0)
+            {
+                DialogResult defaultResult = results[index];
+                var timer = new Timer { Interval = args.AutoCloseOptions.Delay };
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    DialogResult = defaultResult;
+                };
+                Shown += (sender, e) => timer.Start();
+                FormClosed += (sender, e) => timer.Dispose();
+            }
         }
     }
 
@@ -152,6 +165,16 @@ namespace DevExpress.XtraEditors
             BeepSound = beepSound;
         }
 
+        public XtraMessageBoxArgs(IWin32Window owner, string text, string caption, DialogResult[] buttons, Icon icon, int defaultButtonIndex)
+        {
+            Owner = owner;
+            Text = text;
+            Caption = caption;
+            Buttons = buttons;
+            Icon = icon;
+            DefaultButtonIndex = defaultButtonIndex;
+        }
+
         public event EventHandler<XtraMessageShowingArgs> Showing;
 
         public event EventHandler<XtraMessageBoxClosedArgs> Closed;
@@ -176,9 +199,21 @@ namespace DevExpress.XtraEditors
 
         public bool DoNotShowAgainCheckBoxVisible { get; set; }
 
+        /// <summary>When the box closes by itself with its default button; a delay of 0 keeps it open.</summary>
+        public AutoCloseOptions AutoCloseOptions { get; } = new AutoCloseOptions();
+
         internal void RaiseShowing(XtraMessageBoxForm form) => Showing?.Invoke(this, new XtraMessageShowingArgs(form));
 
         internal void RaiseClosed(DialogResult result, bool visible) => Closed?.Invoke(this, new XtraMessageBoxClosedArgs(result, visible));
+    }
+
+    /// <summary>How a message box closes by itself: after Delay milliseconds (0: never), with its default button.</summary>
+    public class AutoCloseOptions
+    {
+        public int Delay { get; set; }
+
+        /// <summary>Whether the default button counts the time down.</summary>
+        public bool ShowTimerOnDefaultButton { get; set; }
     }
 
     /// <summary>Message boxes.</summary>

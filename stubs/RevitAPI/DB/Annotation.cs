@@ -19,6 +19,9 @@ namespace Autodesk.Revit.DB
 
         public TagOrientation TagOrientation { get; set; } = TagOrientation.Horizontal;
 
+        /// <summary>The text the tag shows (the label of its type filled from the tagged element).</summary>
+        public string TagText { get; internal set; } = string.Empty;
+
         public ICollection<ElementId> GetTaggedLocalElementIds() => taggedReferences.Select(r => r.ElementId).ToList();
 
         public IList<Reference> GetTaggedReferences() => taggedReferences.ToList();

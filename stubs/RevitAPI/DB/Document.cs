@@ -30,6 +30,11 @@ namespace Autodesk.Revit.DB
 
         public bool IsFamilyDocument { get; set; }
 
+        private FamilyManager familyManager;
+
+        /// <summary>The family of a family document; null for a project.</summary>
+        public FamilyManager FamilyManager => IsFamilyDocument ? familyManager ?? (familyManager = new FamilyManager()) : null;
+
         public bool IsWorkshared { get; set; }
 
         public bool IsReadOnly { get; set; }

@@ -18,6 +18,7 @@ namespace Autodesk.Revit.DB
         private readonly HashSet<int> loadedServiceIds = new HashSet<int>();
         private readonly Dictionary<int, string> materials = new Dictionary<int, string>();
         private readonly Dictionary<int, string> specifications = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> specificationGroups = new Dictionary<int, string>();
         private readonly Dictionary<int, string> partStatuses = new Dictionary<int, string>();
         private readonly Dictionary<int, string> ancillaries = new Dictionary<int, string>();
         private readonly Dictionary<int, string> connectors = new Dictionary<int, string>();
@@ -64,6 +65,11 @@ namespace Autodesk.Revit.DB
         public void SetMaterialName(int materialId, string name) => materials[materialId] = name;
 
         public void SetSpecificationName(int specificationId, string name) => specifications[specificationId] = name;
+
+        /// <summary>The group the specification is filed under.</summary>
+        public string GetSpecificationGroup(int specificationId) => Name(specificationGroups, specificationId);
+
+        public void SetSpecificationGroup(int specificationId, string group) => specificationGroups[specificationId] = group;
 
         public void SetPartStatusDescription(int statusId, string description) => partStatuses[statusId] = description;
 

@@ -104,6 +104,27 @@ namespace Autodesk.Revit.DB
         /// <summary>Whether the part's length can be changed from the connector's end: straights can, at their own connectors.</summary>
         public bool CanAdjustEndLength(Connector connector) => IsAStraight() && connector != null && ReferenceEquals(connector.Owner, this);
 
+        /// <summary>
+        /// Lengthens (or, with a negative delta, shortens) a straight at the connector's end: the connector
+        /// moves along its facing and the centreline length changes by the delta, which is given back.
+        /// </summary>
+        public double AdjustEndLength(Connector connector, double deltaLength, bool allowTransition)
+        {
+            if (!CanAdjustEndLength(connector))
+            {
+                throw new Exceptions.InvalidOperationException("The part's length cannot be changed at this connector.");
+            }
+
+            if (CenterlineLength + deltaLength <= 0)
+            {
+                throw new Exceptions.ArgumentException("The part would have no length left.", nameof(deltaLength));
+            }
+
+            connector.Origin = connector.Origin.Add(connector.Direction.Multiply(deltaLength));
+            CenterlineLength += deltaLength;
+            return deltaLength;
+        }
+
         public FabricationHostedInfo GetHostedInfo() => HostedInfo;
 
         public FabricationRodInfo GetRodInfo() => RodInfo;
@@ -344,6 +365,9 @@ namespace Autodesk.Revit.DB
     public class FabricationConnectorInfo
     {
         public int BodyConnectorId { get; private set; } = -1;
+
+        /// <summary>Whether the body connector is kept as it is when the part is changed.</summary>
+        public bool IsBodyConnectorLocked { get; set; }
 
         public void SetFabricationConnectorId(int connectorId) => BodyConnectorId = connectorId;
     }

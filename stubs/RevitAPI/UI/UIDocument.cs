@@ -79,7 +79,19 @@ namespace Autodesk.Revit.UI
                 ids = ids.Concat(new[] { Document.ActiveView.Id });
             }
 
-            return ids.Select(id => new UIView(id)).ToList();
+            return ids.Select(id => new UIView(id, this)).ToList();
+        }
+
+        internal bool IsViewOpen(ElementId viewId) => openViewIds.Contains(viewId) || Document.ActiveView != null && Document.ActiveView.Id == viewId;
+
+        /// <summary>Closes the window of the view; when it was the active view, the next open one (if any) becomes active.</summary>
+        internal void CloseView(ElementId viewId)
+        {
+            openViewIds.Remove(viewId);
+            if (Document.ActiveView != null && Document.ActiveView.Id == viewId)
+            {
+                Document.ActiveView = openViewIds.Select(id => Document.GetElement(id) as View).FirstOrDefault(view => view != null);
+            }
         }
 
         /// <summary>Brings the elements into sight; each must be an element of this document. There is no window to zoom here.</summary>

@@ -6,11 +6,25 @@ namespace Autodesk.Revit.UI
     /// <summary>A window showing a view of a document.</summary>
     public class UIView
     {
+        private readonly UIDocument document;
+
         internal UIView(ElementId viewId)
         {
             ViewId = viewId;
         }
 
+        internal UIView(ElementId viewId, UIDocument document)
+            : this(viewId)
+        {
+            this.document = document;
+        }
+
         public ElementId ViewId { get; }
+
+        /// <summary>Whether the window is still open.</summary>
+        public bool IsValidObject => document == null || document.IsViewOpen(ViewId);
+
+        /// <summary>Closes the window.</summary>
+        public void Close() => document?.CloseView(ViewId);
     }
 }

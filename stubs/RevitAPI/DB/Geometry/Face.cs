@@ -25,6 +25,10 @@ namespace Autodesk.Revit.DB
 
         public abstract Surface GetSurface();
 
+        /// <summary>The edge loops of the face, each as a loop of its edges' curves.</summary>
+        public System.Collections.Generic.IList<CurveLoop> GetEdgesAsCurveLoops() =>
+            EdgeLoops.Cast<EdgeArray>().Select(loop => CurveLoop.Create(loop.Cast<Edge>().Select(edge => edge.AsCurve()).ToList())).ToList();
+
         public SetComparisonResult Intersect(Curve curve) => Intersect(curve, out _);
 
         public abstract SetComparisonResult Intersect(Curve curve, out IntersectionResultArray results);

@@ -11,7 +11,6 @@ using alleBex.Core.Revit.Agnostic;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.Interfaces;
 using alleBex.Shared;
-using alleBex.Shared.Revit;
 
 namespace alleBex.Core.Revit.FamilyBrowser;
 

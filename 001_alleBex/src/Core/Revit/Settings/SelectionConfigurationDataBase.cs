@@ -50,12 +50,12 @@ public abstract class SelectionConfigurationDataBase : ConfigurationDataBase
     }
 
     /// <summary>
-    /// Only MechanicalCommodity has default categories; every other feature gets an empty sequence
+    /// Only Spooling (the feature of the mechanical commodities) has default categories; every other feature gets an empty sequence
     /// unless a subclass overrides this.
     /// </summary>
     protected internal virtual IEnumerable<BuiltInCategory> GetDefaultFeatureCategories(
       SelectionConfigurationFeatures selectionConfigurationFeature)
     {
-      return selectionConfigurationFeature == SelectionConfigurationFeatures.MechanicalCommodity ? CommodityUtils.GetEditableCommodityCategories(isStandardEditingAllowed: true, isUserScheduleEditingAllowed: true) : Array.Empty<BuiltInCategory>();
+      return selectionConfigurationFeature == SelectionConfigurationFeatures.Spooling ? CommodityUtils.GetEditableCommodityCategories(isStandardEditingAllowed: true, isUserScheduleEditingAllowed: true) : Array.Empty<BuiltInCategory>();
     }
 }

@@ -152,27 +152,6 @@ namespace alleBex.Core.Revit.UI
             set { SaveAsDefaultButton.Visible = value; }
         }
 
-        // Designer settings of the placement forms (hanger placement): selection by window refused,
-        // run outside a Revit context, the test-values button and the configuration provider.
-
-        [Browsable(true)]
-        public bool DenySelectionByWindowEnabled { get; set; }
-
-        [Browsable(true)]
-        public bool IsRevitContext { get; set; }
-
-        [Browsable(true)]
-        public bool IsTestValuesButtonNeeded { get; set; }
-
-        [Browsable(true)]
-        public bool IsTestValuesButtonVisible { get; set; }
-
-        [Browsable(true)]
-        public bool ProviderEnabled { get; set; }
-
-        [Browsable(true)]
-        public bool AllowCustomizationMenu { get; set; }
-
         public void SetupDialogButtons()
         {
             new ConfigurationFormHandler<RevitConfigurationData>((ValidatableForm)FindForm(), OKButton, Cancel_Button);

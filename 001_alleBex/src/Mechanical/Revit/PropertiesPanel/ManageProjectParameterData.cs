@@ -28,7 +28,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
         /// </summary>
         internal override string DefaultConfigurationData => new ManageProjectParameterData().ToString();
 
-        internal override ICommandInfo CreateDefaultConfiguration()
+        internal override ICommandInfo GetCommandInfo()
         {
             return new ManageProjectParameterData();
         }

@@ -134,7 +134,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
 
     public override void RegisterCommands()
     {
-        var builder = EventBuilder.Commands;
+        var builder = EventBuilder.Instance;
         // The command name is built from a resource prefix plus the command's own name, so it must
         // match the name other subscribers use.
         var commandName = StringResource.ReadString(102588) + new ManageProjectParametersCommand().CommandName;

@@ -131,10 +131,10 @@ namespace alleBex.Core.Revit.AssignLevel.Forms
             ((ISupportInitialize) SelectionOptionsRadioGroup.Properties).BeginInit();
             SuspendLayout();
             resources.ApplyResources(ConfigurationFormAction, nameof(ConfigurationFormAction));
-            ConfigurationFormAction.AllowApply = true;
-            ConfigurationFormAction.HasConfiguration = true;
+            ConfigurationFormAction.ExportImportVisible = true;
+            ConfigurationFormAction.LogoVisible = true;
             ConfigurationFormAction.Name = nameof(ConfigurationFormAction);
-            ConfigurationFormAction.ShowConfiguration = true;
+            ConfigurationFormAction.TakeOwnershipVisible = true;
             resources.ApplyResources(LevelLabelControl, nameof(LevelLabelControl));
             LevelLabelControl.Name = nameof(LevelLabelControl);
             resources.ApplyResources(OffsetLabelControl, nameof(OffsetLabelControl));

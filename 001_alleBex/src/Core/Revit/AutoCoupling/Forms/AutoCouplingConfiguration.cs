@@ -222,11 +222,11 @@ namespace alleBex.Core.Revit.AutoCoupling.Forms
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.CancelButtonVisible = true;
-            this.ConfigurationFormAction.HelpButtonVisible = false;
-            this.ConfigurationFormAction.ImportExportVisible = false;
+            this.ConfigurationFormAction.LogoVisible = false;
+            this.ConfigurationFormAction.ExportImportVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.OkButtonVisible = true;
-            this.ConfigurationFormAction.SaveButtonVisible = false;
+            this.ConfigurationFormAction.OKButtonVisible = true;
+            this.ConfigurationFormAction.ShowSaveButton = false;
             // 
             // SpacingTextEdit
             // 

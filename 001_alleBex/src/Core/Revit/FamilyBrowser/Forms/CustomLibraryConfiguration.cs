@@ -561,10 +561,10 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 		resources.ApplyResources(ConfigurationFormAction, StringResource.ReadString(19228));
 		ConfigurationFormAction.ApplyButtonVisible = ResourceData.ReadInt32(14760) != 0;
 		ConfigurationFormAction.CancelButtonVisible = ResourceData.ReadInt32(14764) != 0;
-		ConfigurationFormAction.HelpButtonVisible = ResourceData.ReadInt32(14768) != 0;
+		ConfigurationFormAction.LogoVisible = ResourceData.ReadInt32(14768) != 0;
 		ConfigurationFormAction.Name = StringResource.ReadString(19228);
-		ConfigurationFormAction.OkButtonVisible = ResourceData.ReadInt32(14772) != 0;
-		ConfigurationFormAction.ResetButtonVisible = ResourceData.ReadInt32(14776) != 0;
+		ConfigurationFormAction.OKButtonVisible = ResourceData.ReadInt32(14772) != 0;
+		ConfigurationFormAction.RestoreDefaultButton.Visible = ResourceData.ReadInt32(14776) != 0;
 		resources.ApplyResources(CustomColumnGroupControl, StringResource.ReadString(80732));
 		CustomColumnGroupControl.Controls.Add(CustomColumnNamingInfoLabel);
 		CustomColumnGroupControl.Controls.Add(Custom5LabelControl);

@@ -126,12 +126,12 @@ internal sealed class GenerateExcelFileDialog : ValidatableForm
 		// ConfigurationFormAction
 		// 
 		resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-		this.ConfigurationFormAction.CancelVisible = true;
-		this.ConfigurationFormAction.ExecuteVisible = true;
-		this.ConfigurationFormAction.HelpVisible = false;
+		this.ConfigurationFormAction.CancelButtonVisible = true;
+		this.ConfigurationFormAction.OKButtonVisible = true;
+		this.ConfigurationFormAction.LogoVisible = false;
 		this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-		this.ConfigurationFormAction.ResetVisible = false;
-		this.ConfigurationFormAction.SaveVisible = false;
+		this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
+		this.ConfigurationFormAction.ShowSaveButton = false;
 		// 
 		// GenerateExcelFileDialog
 		// 

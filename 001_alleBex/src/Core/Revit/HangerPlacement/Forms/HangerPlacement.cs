@@ -120,7 +120,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 		protected override SelectionConfigurationFeatures? SelectionFeatures
 			=> SelectionConfigurationFeatures.HangerPlacement;
 
-		public override bool AllowsMultipleRuns => true;
+		public override bool IsEnabled => true;
 
 		public override DialogResult ShowConfigurationDialog() => OpenHangerFamiliesConfiguration();
 
@@ -326,12 +326,12 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 			// ConfigurationFormAction
 			// 
 			resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-			this.ConfigurationFormAction.DenySelectionByWindowEnabled = false;
-			this.ConfigurationFormAction.IsRevitContext = false;
-			this.ConfigurationFormAction.IsTestValuesButtonNeeded = false;
-			this.ConfigurationFormAction.IsTestValuesButtonVisible = false;
+			this.ConfigurationFormAction.ApplyButtonVisible = false;
+			this.ConfigurationFormAction.ExportImportVisible = false;
+			this.ConfigurationFormAction.LogoVisible = false;
+			this.ConfigurationFormAction.ShowSaveButton = false;
 			this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-			this.ConfigurationFormAction.ProviderEnabled = false;
+			this.ConfigurationFormAction.TakeOwnershipVisible = false;
 			// 
 			// PlacementModeGroupControl
 			// 

@@ -12,7 +12,6 @@ using alleBex.Core.Library;
 using alleBex.Core.Library.Electrical;
 using alleBex.Core.Library.Forms;
 using alleBex.Core.Load_Estimation.Library;
-using alleBex.Core.Load_Estimation.Library.Mechanical.Duct;
 using alleBex.Core.Revit.DoctorApplication.Library;
 using alleBex.Core.Revit.Library.Electrical;
 using alleBex.Core.Revit.Library.LinkedPipe;
@@ -20,7 +19,6 @@ using alleBex.Core.Revit.Library.LinkedPipe.Electrical;
 using alleBex.Core.Revit.Library.LinkedPipe.HVAC;
 using alleBex.Core.Revit.Library.LinkedPipe.Plumbing;
 using alleBex.Core.Revit.Library.Mechanical;
-using alleBex.Core.Revit.Library.Mechanical.Duct;
 using alleBex.Core.Revit.Library.Mechanical.HVAC;
 using alleBex.Core.Revit.Library.Mechanical.Plumbing;
 using alleBex.Core.Revit.Library.Plumbing;
@@ -111,7 +109,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 		/// <summary>
 		/// Returning false turns off the base form's validation for this dialog.
 		/// </summary>
-		public override bool ShouldValidate => false;
+		public override bool IsEnabled => false;
 
 		private bool UpdateValues()
 		{

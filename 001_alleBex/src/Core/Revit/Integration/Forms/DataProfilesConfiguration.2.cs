@@ -19,15 +19,12 @@ using alleBex.Core.Revit.Integration.Configuration.TransferProcess.ExportSetting
 using alleBex.Core.Revit.Integration.Configuration.TransferProcess.MappingSettings;
 using alleBex.Core.Revit.Integration.DatabaseSettings;
 using alleBex.Core.Revit.Integration.DataProfilesManagement;
-using alleBex.Core.Revit.Integration.DataProfilesManagement.Profile;
-using alleBex.Core.Revit.Integration.DataProfilesManagement.Profile.Field;
 using alleBex.Core.Revit.Integration.DataProfilesManagement.Profile.Validator;
 using alleBex.Core.Revit.Integration.Forms.CommonForms;
 using alleBex.Core.Revit.Integration.Forms.RevitControls;
 using alleBex.Core.Revit.Integration.FunctionalParameterDefinition;
 using alleBex.Core.Revit.Integration.FunctionalParameterDefinition.Member;
 using alleBex.Core.Revit.Integration.FunctionalParameterDefinition.Type;
-using alleBex.Core.Revit.Integration.GraphicalUserInterface.Notification;
 using alleBex.Core.Revit.Integration.InMemoryDocument;
 using alleBex.Core.Revit.Integration.InMemoryDocument.GraphicalUserInterface;
 using alleBex.Core.Revit.Integration.InMemoryDocument.Workbook;

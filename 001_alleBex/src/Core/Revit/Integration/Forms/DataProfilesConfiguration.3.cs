@@ -7,7 +7,6 @@ using Talnelia.Autodesk.Revit.PublicDefinitions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using alleBex.Core.Revit.Data.DataProfileMapping;
-using alleBex.Core.Revit.Integration.Common;
 
 namespace alleBex.Core.Revit.Integration.Forms
 {

@@ -229,12 +229,12 @@ internal sealed class AssignLocationOptionsPrompt : ValidatableForm
         // ConfigurationFormAction
         // 
         resources.ApplyResources( ConfigurationFormAction, "ConfigurationFormAction" );
-        ConfigurationFormAction.CloseOnOK = true;
-        ConfigurationFormAction.EnableSave = false;
-        ConfigurationFormAction.EnableSaveAs = false;
+        ConfigurationFormAction.ApplyButtonVisible = true;
+        ConfigurationFormAction.ExportImportVisible = false;
+        ConfigurationFormAction.LogoVisible = false;
         ConfigurationFormAction.Name = "ConfigurationFormAction";
-        ConfigurationFormAction.ShowConfigurationTool = false;
-        ConfigurationFormAction.ShowPathTool = false;
+        ConfigurationFormAction.SpringLeftmostButton = false;
+        ConfigurationFormAction.TakeOwnershipVisible = false;
         // 
         // AssignLocationOptionsPrompt
         // 

@@ -120,8 +120,8 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         /// </summary>
         public SelectionFilter.SelectionFilter ActiveSelectionFilter
         {
-            get => string.IsNullOrEmpty(SelectionFilterData) ? default : SelectionFilter.SelectionFilter.Parse(SelectionFilterData);
-            set => SelectionFilterData = value != default ? value.Flag() : default;
+            get => string.IsNullOrEmpty(SelectionFilterData) ? default : SelectionFilter.SelectionFilter.FromString(SelectionFilterData);
+            set => SelectionFilterData = value != default ? value.ToXML() : default;
         }
 
         public string SelectionFilterData { get; set; }

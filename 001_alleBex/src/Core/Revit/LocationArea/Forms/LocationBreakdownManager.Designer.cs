@@ -345,11 +345,11 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.DisableOkButton = false;
-            this.ConfigurationFormAction.DisableResetButton = false;
+            this.ConfigurationFormAction.ExportImportVisible = false;
+            this.ConfigurationFormAction.LogoVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowCancelButton = true;
-            this.ConfigurationFormAction.ShowResetButton = false;
+            this.ConfigurationFormAction.SpringLeftmostButton = true;
+            this.ConfigurationFormAction.TakeOwnershipVisible = false;
             // 
             // StatusComponent
             // 

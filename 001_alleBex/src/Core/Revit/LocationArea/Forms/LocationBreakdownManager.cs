@@ -14,7 +14,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
         private BindingList<LocationAreaData> LocationAreas { get; }
         private LocationConfigurationData Settings { get; set; }
 
-        public override bool AllowsSave => true;
+        public override bool IsEnabled => true;
         public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => LocationConfigCommand.ShowConfigurationDialog(DocumentProvider.ActiveDocument);
 
         public override void LoadData()

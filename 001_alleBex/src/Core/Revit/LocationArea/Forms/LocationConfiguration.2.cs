@@ -30,20 +30,20 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             {
                 SchedulesApplyParameterComboBoxEdit,
                 SchedulesFilterByComboBoxEdit
-            }.DoEach(cb => cb.PopulateParametersComboBox(parameters));
+            }.ForEach(cb => cb.PopulateParametersComboBox(parameters));
             new[]
             {
                 ViewsNamingParametersDynamicNameTextEdit,
                 SchedulesNamingParametersDynamicNameTextEdit,
                 SheetsNumberingParametersDynamicNameTextEdit,
                 SheetsNamingParametersDynamicNameTextEdit
-            }.DoEach(textEdit => textEdit.PopulateParametersComboBox(parameters));
+            }.ForEach(textEdit => textEdit.PopulateParametersComboBox(parameters));
             new []
             {
                 ViewsNamingDuplicateLookUpEdit,
                 SchedulesNamingDuplicateLookUpEdit,
                 SheetsNumberingDuplicateLookUpEdit,
-            }.DoEach(ce => ce.PopulateDuplicateNameOptionsComboBox()); 
+            }.ForEach(ce => ce.PopulateConflictOptions()); 
             ControlExtensions.BindBooleanOptions(ViewsTemplateLookUpEdit.Properties);
             var filterConditionProperties = SchedulesFilterConditionLookUpEdit.Properties;
             HollowForgeHolder.Apply(filterConditionProperties, SelfHolder1254.Create());
@@ -57,7 +57,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             };
             // Handlers are attached before the single-check rule is applied, so both check boxes
             // already report changes when that rule acts on them.
-            checkEdits.DoEach(ce => ce.CheckedChanged +=CheckedChanged);
+            checkEdits.ForEach(ce => ce.CheckedChanged +=CheckedChanged);
             // The two numbering options are exclusive: checking one clears the other, so sheet
             // numbers come from either a start value or parameters, never both.
             ControlExtensions.EnforceSingleCheck(checkEdits, CheckEditHolder.Instance);
@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
                 .Select(viewFamilyType => viewFamilyType.Name)
                 .OrderBy(name =>name)
                 .ToArray();
-            new[]{PlanViewsComboBoxEdit,View3DComboBoxEdit,SectionViewsComboBox,ElevationViewsComboBox}.DoEach(comboBox => me.PopulateDefaultViews(comboBox, viewSelections));
+            new[]{PlanViewsComboBoxEdit,View3DComboBoxEdit,SectionViewsComboBox,ElevationViewsComboBox}.ForEach(comboBox => me.PopulateDefaultViews(comboBox, viewSelections));
             var viewportTypeOrientationRepository = ViewportTypeOrientationLookUpEdit.Properties;
             // Nine positions form a three-by-three grid; the lower middle is named Down and the
             // upper middle Up, with Center in the middle.
@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             ControlExtensions.BindLookUpItems(viewportTypeOrientationRepository, dataSource, null, StringHolder.Text);
             // The fill spin edit and its label pass through the same call so both follow one
             // checked state.
-            new BaseControl[]{PercentageFillSpinEdit,PercentageFillLabel}.DoEach(control => me.ComponentChecked(control));
+            new BaseControl[]{PercentageFillSpinEdit,PercentageFillLabel}.ForEach(control => me.ComponentChecked(control));
         }
 
         /// <summary>

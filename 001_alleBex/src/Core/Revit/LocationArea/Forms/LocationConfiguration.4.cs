@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using alleBex.Core.Configurations;
-using alleBex.Core.Configurations.Locations;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Utilities.Extensions;
 

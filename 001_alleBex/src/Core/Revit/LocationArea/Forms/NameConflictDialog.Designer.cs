@@ -42,10 +42,10 @@ internal sealed partial class NameConflictDialog
       
       // ConfigurationFormAction
       resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-      ConfigurationFormAction.AcceptActionVisible = true;
-      ConfigurationFormAction.CancelActionVisible = true;
+      ConfigurationFormAction.ExportImportVisible = true;
+      ConfigurationFormAction.LogoVisible = true;
       ConfigurationFormAction.Name = "ConfigurationFormAction";
-      ConfigurationFormAction.ShowApplyAction = false;
+      ConfigurationFormAction.TakeOwnershipVisible = false;
       
       // PromptLabelControl
       resources.ApplyResources(PromptLabelControl, "PromptLabelControl");

@@ -157,10 +157,10 @@ namespace alleBex.Core.Revit.Points.Forms
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
             ConfigurationFormAction.ApplyButtonVisible = false;
             ConfigurationFormAction.CancelButtonVisible = true;
-            ConfigurationFormAction.HelpButtonVisible = true;
+            ConfigurationFormAction.LogoVisible = true;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.OkButtonVisible = true;
-            ConfigurationFormAction.ResetButtonVisible = false;
+            ConfigurationFormAction.OKButtonVisible = true;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
             // 
             // FileLocationGroupControl
             // 

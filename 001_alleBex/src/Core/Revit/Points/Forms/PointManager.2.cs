@@ -162,7 +162,7 @@ internal sealed partial class PointManager
     {
         var selectedHosts = GridView.GetDataRows<PointManagerData>()
             .Select(x => x.Host)
-            .Where(x => x.IsNotDefaultId())
+            .Where(x => x.IsValid())
             .ToArrayOrNew();
         // These are unselected rows whose host matches a selected row's host. Exporting must
         // include every point of a host.

@@ -146,11 +146,11 @@ namespace alleBex.Core.Revit.Points.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.AllowConfiguration = true;
-            this.ConfigurationFormAction.AllowHelp = true;
+            this.ConfigurationFormAction.ExportImportVisible = true;
+            this.ConfigurationFormAction.LogoVisible = true;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowConfiguration = true;
-            this.ConfigurationFormAction.ShowHelp = true;
+            this.ConfigurationFormAction.SpringLeftmostButton = true;
+            this.ConfigurationFormAction.TakeOwnershipVisible = true;
             // 
             // BarManager
             // 

@@ -10,7 +10,6 @@ using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Forms;
 using alleBex.Native.Core.Extensions;
 using alleBex.Native.Core.Menus;
-using alleBex.Native.Core.Resources;
 using alleBex.Native.Revit.Articles;
 using alleBex.Native.Revit.Configuration;
 using alleBex.Native.Revit.Extensions;
@@ -72,7 +71,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
     private string[] PointNames => PointDataList.Select(DelegateCache.Instance.GetPointName).ToArray();
     private double AngleToTrueNorth { get; set; }
-    public override Boolean IsValid => true;
+    public override Boolean IsEnabled => true;
     public override System.Windows.Forms.DialogResult ShowConfigurationDialog() => DocumentProvider.ActiveDocument.ShowConfigurationForm<PointCoordinateSystemData>();
     public override void LoadData()
     {

@@ -81,12 +81,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                     {
                         // Modified mode keeps the button group shown; the normal mode relabels its
                         // buttons as accept and cancel.
-                        form.ConfigurationFormAction.ButtonGroupVisibility = true;
+                        form.ConfigurationFormAction.Visible = true;
                     }
                     else
                     {
-                        form.ConfigurationFormAction.PositiveButtonText = Strings.GenericTrailer_EULA_AcceptedYesButton;
-                        form.ConfigurationFormAction.NegativeButtonText = Strings.GenericTrailer_EULA_DisplayFormCancelButton;
+                        form.ConfigurationFormAction.OKButtonText = Strings.GenericTrailer_EULA_AcceptedYesButton;
+                        form.ConfigurationFormAction.CancelButtonText = Strings.GenericTrailer_EULA_DisplayFormCancelButton;
                     }
 
                     ControlExtensions.InitializeForm(form, new EulaCommand(), true);
@@ -215,11 +215,11 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.BrowseButtonVisibility = false;
-            ConfigurationFormAction.ButtonGroupVisibility = true;
-            ConfigurationFormAction.DynamicLabelVisibility = false;
+            ConfigurationFormAction.ApplyButtonVisible = false;
+            ConfigurationFormAction.Visible = true;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.NegativeVisibility = true;
+            ConfigurationFormAction.CancelButtonVisible = true;
             // 
             // FileLocationLabelControl
             // 

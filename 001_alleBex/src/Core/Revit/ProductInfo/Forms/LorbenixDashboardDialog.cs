@@ -464,11 +464,11 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.AllowLoad = DimensionTable.GetInt32(21028) != 0;
-            this.ConfigurationFormAction.AllowReset = DimensionTable.GetInt32(21032) != 0;
+            this.ConfigurationFormAction.ImportFromFileButton.Visible = DimensionTable.GetInt32(21028) != 0;
+            this.ConfigurationFormAction.RestoreDefaultButton.Visible = DimensionTable.GetInt32(21032) != 0;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowApply = DimensionTable.GetInt32(21036) != 0;
-            this.ConfigurationFormAction.ShowHelp = DimensionTable.GetInt32(21040) != 0;
+            this.ConfigurationFormAction.ApplyButtonVisible = DimensionTable.GetInt32(21036) != 0;
+            this.ConfigurationFormAction.LogoVisible = DimensionTable.GetInt32(21040) != 0;
             // 
             // ProjectInfoGroupControl
             // 

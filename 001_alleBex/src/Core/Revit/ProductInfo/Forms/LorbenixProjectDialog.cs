@@ -141,10 +141,10 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
         resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
         ConfigurationFormAction.ApplyButtonVisible = false;
         ConfigurationFormAction.CancelButtonVisible = true;
-        ConfigurationFormAction.HelpButtonVisible = false;
+        ConfigurationFormAction.LogoVisible = false;
         ConfigurationFormAction.Name = "ConfigurationFormAction";
-        ConfigurationFormAction.OkButtonVisible = true;
-        ConfigurationFormAction.SaveButtonVisible = false;
+        ConfigurationFormAction.OKButtonVisible = true;
+        ConfigurationFormAction.ShowSaveButton = false;
         resources.ApplyResources(ProjectGroupControl, "ProjectGroupControl");
         ProjectGroupControl.Controls.Add(ModelAssociatedToLabelControl);
         ProjectGroupControl.Controls.Add(RefreshProjectsButton);

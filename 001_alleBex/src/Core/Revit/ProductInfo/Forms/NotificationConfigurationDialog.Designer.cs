@@ -47,12 +47,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 			// ConfigurationFormAction
 			// 
 			resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-			this.ConfigurationFormAction.ExportButtonVisible = false;
-			this.ConfigurationFormAction.HelpButtonVisible = false;
-			this.ConfigurationFormAction.LoadButtonVisible = false;
+			this.ConfigurationFormAction.ExportToFileButton.Visible = false;
+			this.ConfigurationFormAction.LogoVisible = false;
+			this.ConfigurationFormAction.ImportFromFileButton.Visible = false;
 			this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-			this.ConfigurationFormAction.ResetButtonVisible = false;
-			this.ConfigurationFormAction.SaveButtonVisible = false;
+			this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
+			this.ConfigurationFormAction.ShowSaveButton = false;
 			// 
 			// IntervalCheckSpinEdit
 			// 

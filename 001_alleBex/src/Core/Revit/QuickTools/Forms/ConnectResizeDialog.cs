@@ -86,7 +86,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
             ConfigurationFormAction.CancelButtonVisible = false;
-            ConfigurationFormAction.DocumentationButtonVisible = true;
+            ConfigurationFormAction.LogoVisible = true;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
             ConfigurationFormAction.OKButtonVisible = true;
             // 

@@ -168,12 +168,12 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             AngleLabel.Name = "AngleLabel";
 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.ExportVisible = false;
-            ConfigurationFormAction.ImportVisible = false;
-            ConfigurationFormAction.LoadDefaultsVisible = false;
+            ConfigurationFormAction.ExportToFileButton.Visible = false;
+            ConfigurationFormAction.ImportFromFileButton.Visible = false;
+            ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.ShowCancelButton = true;
-            ConfigurationFormAction.ShowYesButton = true;
+            ConfigurationFormAction.CancelButtonVisible = true;
+            ConfigurationFormAction.OKButtonVisible = true;
 
             resources.ApplyResources(EditAnglesButton, "EditAnglesButton");
             EditAnglesButton.Name = "EditAnglesButton";

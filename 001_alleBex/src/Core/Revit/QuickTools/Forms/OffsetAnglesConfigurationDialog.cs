@@ -36,7 +36,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
                     false, false, false, false, null, null, UnitCategory.Angle)
                 .Done()
                 .ShowDuplicateButtons();
-            OverlayStack.FormFor(this).RegisterGridView<CustomAngle>(AnglesGridView, StringHolder.Text);
+            OverlayStack.FormFor(this).CreateGridColumnValidator<CustomAngle>(AnglesGridView, StringHolder.Text);
         }
         
         public static string DialogName => Properties.Resources.OffsetAnglesDialogName;
@@ -59,13 +59,13 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.ApplyVisible = false;
-            ConfigurationFormAction.CancelVisible = true;
-            ConfigurationFormAction.ExportVisible = false;
-            ConfigurationFormAction.ImportVisible = false;
+            ConfigurationFormAction.ApplyButtonVisible = false;
+            ConfigurationFormAction.CancelButtonVisible = true;
+            ConfigurationFormAction.ExportToFileButton.Visible = false;
+            ConfigurationFormAction.ImportFromFileButton.Visible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.OkVisible = true;
-            ConfigurationFormAction.ResetVisible = false;
+            ConfigurationFormAction.OKButtonVisible = true;
+            ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             // 
             // AnglesGridControl
             // 

@@ -8,7 +8,6 @@ using alleBex.Extensions;
 using alleBex.Core.Revit.Library.Revit_Classes;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Settings.Extensions;
-using alleBex.Core.Revit.Settings.SelectionHelpers;
 using alleBex.Core.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -196,10 +195,10 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.ApplyButtonVisible = ResourceData.ReadInt32(33808) != 0;
             this.ConfigurationFormAction.CancelButtonVisible = ResourceData.ReadInt32(33812) != 0;
-            this.ConfigurationFormAction.HelpButtonVisible = ResourceData.ReadInt32(33816) != 0;
+            this.ConfigurationFormAction.LogoVisible = ResourceData.ReadInt32(33816) != 0;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.OkButtonVisible = ResourceData.ReadInt32(33820) != 0;
-            this.ConfigurationFormAction.ResetButtonVisible = ResourceData.ReadInt32(33824) != 0;
+            this.ConfigurationFormAction.OKButtonVisible = ResourceData.ReadInt32(33820) != 0;
+            this.ConfigurationFormAction.RestoreDefaultButton.Visible = ResourceData.ReadInt32(33824) != 0;
             // 
             // OffsetValuesGroupControl
             // 

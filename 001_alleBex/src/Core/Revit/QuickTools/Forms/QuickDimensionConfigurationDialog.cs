@@ -83,8 +83,8 @@ internal sealed class QuickDimensionConfigurationDialog
 
         // The family and the type are both required, so a configuration is not accepted with
         // either box empty.
-        Validator.AddRequired(DimensionFamilyComboBoxEdit, FamilyLabel);
-        Validator.AddRequired(DimensionTypeComboBoxEdit, TypeLabel);
+        Validator.CreateEditValidator(DimensionFamilyComboBoxEdit, FamilyLabel);
+        Validator.CreateEditValidator(DimensionTypeComboBoxEdit, TypeLabel);
     }
 
     #region Windows Form Designer generated code
@@ -144,7 +144,7 @@ internal sealed class QuickDimensionConfigurationDialog
         // 
         resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
         this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-        this.ConfigurationFormAction.PostAction = true;
+        this.ConfigurationFormAction.TakeOwnershipVisible = true;
         // 
         // DimensionStyleGroupControl
         // 
@@ -339,7 +339,7 @@ internal sealed class QuickDimensionConfigurationDialog
     /// <summary>
     /// Gets the selection features offered by this dialog.
     /// </summary>
-    protected override SelectionConfigurationFeatures? SelectionFeatures => SelectionConfigurationFeatures.None;
+    protected override SelectionConfigurationFeatures? SelectionFeatures => SelectionConfigurationFeatures.QuickDimension;
 
     /// <summary>
     /// Gets or sets the configured dimension settings.

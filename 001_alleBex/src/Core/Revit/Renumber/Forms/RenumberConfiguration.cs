@@ -103,7 +103,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 SelectionFilterRegistry.EnsureRulesLoaded(new RenumberSelectionFilterUpdater(), DocumentProvider.ActiveDocument, true);
             };
 
-            this.Validator.AddGrid<RenumberConfigurationRulesData>(this.RulesBandedGridView, StringHolder.Text);
+            this.Validator.CreateGridColumnValidator<RenumberConfigurationRulesData>(this.RulesBandedGridView, StringHolder.Text);
         }
 
         /// <summary>
@@ -329,11 +329,11 @@ namespace alleBex.Core.Revit.Renumber.Forms
             // FormAction
             // 
             resources.ApplyResources(this.FormAction, "FormAction");
-            this.FormAction.AllowExport = true;
-            this.FormAction.AllowImport = true;
+            this.FormAction.ExportToFileButton.Visible = true;
+            this.FormAction.ImportFromFileButton.Visible = true;
             this.FormAction.Name = "FormAction";
-            this.FormAction.ShowApply = true;
-            this.FormAction.ShowGenerate = true;
+            this.FormAction.ApplyButtonVisible = true;
+            this.FormAction.OKButtonVisible = true;
             // 
             // RulesGridControl
             // 

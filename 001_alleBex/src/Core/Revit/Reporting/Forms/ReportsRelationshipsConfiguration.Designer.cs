@@ -55,16 +55,16 @@ namespace alleBex.Core.Revit.Reporting.Forms
             CreateOrphanChildTableCheckEdit.Text = string.Format(CreateOrphanChildTableCheckEdit.Text, RelationshipSource2GridColumn.Caption, RelationshipSource1GridColumn.Caption);
             ControlExtensions.EnforceSingleCheck(new[] { EnforceConstraintsCheckEdit, DoNotEnforceConstraintsCheckEdit }, null);
             ControlExtensions.InvokeCheckChanged(DoNotEnforceConstraintsCheckEdit);
-            Validator.AddGridView<DataSourceAlias>(ProfilesGridView, ProfilesGroupControl.Text)
-                .AddColumn<string>(ProfileAliasGridColumn, alias => alias.Alias)
+            Validator.CreateGridColumnValidator<DataSourceAlias>(ProfilesGridView, ProfilesGroupControl.Text)
+                .ForColumn<string>(ProfileAliasGridColumn, alias => alias.Alias)
                 .AddValidator(ProfileAliasGridColumn_Validating)
                 ;
-            Validator.AddGridView<DataSourceAlias>(DataTablesGridView, DataTablesGroupControl.Text)
-                .AddColumn<string>(DataTableAliasGridColumn, alias => alias.Alias)
+            Validator.CreateGridColumnValidator<DataSourceAlias>(DataTablesGridView, DataTablesGroupControl.Text)
+                .ForColumn<string>(DataTableAliasGridColumn, alias => alias.Alias)
                 .AddValidator(DataTableAliasGridColumn_Validating)
                 ;
-            Validator.AddGridView<RelationshipDefinition>(RelationshipsGridView, RelationshipsGroupControl.Text);
-            Validator.AddValidator(() =>
+            Validator.CreateGridColumnValidator<RelationshipDefinition>(RelationshipsGridView, RelationshipsGroupControl.Text);
+            Validator.AddRule(() =>
             {
                 return GetConfiguredRelationships().Validate(DocumentProvider.ActiveDocument);
             });
@@ -418,10 +418,10 @@ namespace alleBex.Core.Revit.Reporting.Forms
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
             ConfigurationFormAction.ApplyButtonVisible = false;
             ConfigurationFormAction.CancelButtonVisible = true;
-            ConfigurationFormAction.HelpButtonVisible = false;
+            ConfigurationFormAction.LogoVisible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.NoButtonVisible = false;
-            ConfigurationFormAction.YesButtonVisible = true;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
+            ConfigurationFormAction.OKButtonVisible = true;
             // 
             // ReportsRelationshipsConfiguration
             // 

@@ -34,12 +34,12 @@ namespace alleBex.Core.Revit.Reporting.Forms
 			// ConfigurationFormAction
 			//
 			resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-			ConfigurationFormAction.ApplyButtonEnabled = false;
-			ConfigurationFormAction.CancelButtonEnabled = true;
-			ConfigurationFormAction.HelpButtonEnabled = false;
+			ConfigurationFormAction.ApplyButton.Enabled = false;
+			ConfigurationFormAction.Cancel_Button.Enabled = true;
+			ConfigurationFormAction.LogoVisible = false;
 			ConfigurationFormAction.Name = "ConfigurationFormAction";
-			ConfigurationFormAction.OKButtonEnabled = true;
-			ConfigurationFormAction.RestoreDefaultsButtonEnabled = false;
+			ConfigurationFormAction.OKButton.Enabled = true;
+			ConfigurationFormAction.RestoreDefaultButton.Enabled = false;
 			//
 			// DataGridControl
 			//

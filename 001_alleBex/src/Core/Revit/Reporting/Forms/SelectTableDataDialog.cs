@@ -210,12 +210,12 @@ internal sealed class SelectTableDataDialog : ValidatableForm
         // configurationFormAction1
         // 
         resources.ApplyResources(ConfigurationFormAction, "configurationFormAction1");
-        ConfigurationFormAction.CopyConfigurationEnabled = false;
-        ConfigurationFormAction.CreateNewConfigurationEnabled = false;
-        ConfigurationFormAction.DeleteCurrentConfigurationEnabled = false;
+        ConfigurationFormAction.ApplyButtonVisible = false;
+        ConfigurationFormAction.ExportImportVisible = false;
+        ConfigurationFormAction.LogoVisible = false;
         ConfigurationFormAction.Name = "configurationFormAction1";
-        ConfigurationFormAction.RenameCurrentConfigurationEnabled = false;
-        ConfigurationFormAction.ShowOnStartChecked = false;
+        ConfigurationFormAction.SpringLeftmostButton = false;
+        ConfigurationFormAction.TakeOwnershipVisible = false;
         // 
         // instructionsLabelControl
         // 

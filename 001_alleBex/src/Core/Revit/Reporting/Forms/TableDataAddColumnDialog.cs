@@ -89,9 +89,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.AcceptButtonEnabled = true;
-            ConfigurationFormAction.CancelButtonEnabled = true;
-            ConfigurationFormAction.RevertButtonEnabled = false;
+            ConfigurationFormAction.OKButton.Enabled = true;
+            ConfigurationFormAction.Cancel_Button.Enabled = true;
+            ConfigurationFormAction.RestoreDefaultButton.Enabled = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
             // 
             // NameTextEdit

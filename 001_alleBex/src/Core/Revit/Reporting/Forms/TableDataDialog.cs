@@ -46,7 +46,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             if (isReadOnly)
             {
                 this.Text = this.Text + " (" + Resources.ReadOnly + ")";
-                this.ConfigurationFormAction.OkButtonEnabled = false;
+                this.ConfigurationFormAction.OKButton.Enabled = false;
             }
             // Results are copied back only on OK and only when editable; Cancel or read-only
             // leaves the passed TableInfo untouched even if the grid was edited.
@@ -416,10 +416,10 @@ namespace alleBex.Core.Revit.Reporting.Forms
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.ApplyButtonVisible = true;
             this.ConfigurationFormAction.CancelButtonVisible = true;
-            this.ConfigurationFormAction.HelpButtonVisible = false;
+            this.ConfigurationFormAction.LogoVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
             this.ConfigurationFormAction.OKButtonVisible = true;
-            this.ConfigurationFormAction.ResetButtonVisible = false;
+            this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             resources.ApplyResources(this.DataGridControl, "DataGridControl");
             this.DataGridControl.MainView = this.DataGridView;
             this.DataGridControl.Name = "DataGridControl";

@@ -117,11 +117,11 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.AllowAddingRows = true;
-            this.ConfigurationFormAction.AllowDeletingRows = true;
+            this.ConfigurationFormAction.ApplyButtonVisible = true;
+            this.ConfigurationFormAction.CancelButtonVisible = true;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.PasteButtonItemEnabled = false;
-            this.ConfigurationFormAction.SaveButtonItemEnabled = false;
+            this.ConfigurationFormAction.ImportFromFileButton.Enabled = false;
+            this.ConfigurationFormAction.SaveAsDefaultButton.Enabled = false;
             // 
             // TablesGridControl
             // 

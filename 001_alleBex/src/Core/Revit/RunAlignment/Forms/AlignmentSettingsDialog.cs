@@ -466,12 +466,12 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
             // ConfigurationFormAction
             // 
             globalComponentResourceManager.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.AllowColorizerConfiguration = false;
-            ConfigurationFormAction.AllowFilterConfiguration = false;
-            ConfigurationFormAction.AllowLabelConfiguration = false;
+            ConfigurationFormAction.ApplyButtonVisible = false;
+            ConfigurationFormAction.ExportImportVisible = false;
+            ConfigurationFormAction.LogoVisible = false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.ShowScheduleConfiguration = false;
-            ConfigurationFormAction.ShowViewConfiguration = false;
+            ConfigurationFormAction.SpringLeftmostButton = false;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
             // 
             // ContinuousAlignmentCheckEdit
             // 

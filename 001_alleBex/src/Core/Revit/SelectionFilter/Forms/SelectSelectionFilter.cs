@@ -114,9 +114,9 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.ApplyButtonVisible = false;
-            this.ConfigurationFormAction.DefaultButtonVisible = false;
+            this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowHelp = false;
+            this.ConfigurationFormAction.LogoVisible = false;
             // 
             // SelectionFiltersGridControl
             // 

@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // name.
             this.CopyButtonItem.Caption = string.Format(
                 this.CopyButtonItem.Caption,
-                new DefaultStreamFactory().Name,
+                new DefaultStreamFactory().CommandName,
                 ClipboardFormat.Name);
 
             foreach (var control in new BaseControl[] { this.GroupLabelControl, this.GroupTextEdit })
@@ -47,11 +47,11 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 this.InitializeSubGroupControl(control);
             }
 
-            this.HideUncheckedCategoriesCheckEdit.ShowToolTip(this.ToolTipController, this.HideUncheckedCategoriesCheckEdit, new string[] { this.CategoriesGroupControl.Text });
+            this.HideUncheckedCategoriesCheckEdit.ShowToolTip(this.DefaultToolTipController, this.HideUncheckedCategoriesCheckEdit, new string[] { this.CategoriesGroupControl.Text });
 
-            this.CheckAllCategoriesButton.ShowToolTip(this.ToolTipController, this.CheckAllCategoriesButton, new string[] { this.CategoriesGroupControl.Text });
+            this.CheckAllCategoriesButton.ShowToolTip(this.DefaultToolTipController, this.CheckAllCategoriesButton, new string[] { this.CategoriesGroupControl.Text });
 
-            this.UncheckAllCategoriesButton.ShowToolTip(this.ToolTipController, this.UncheckAllCategoriesButton, new string[] { this.CategoriesGroupControl.Text });
+            this.UncheckAllCategoriesButton.ShowToolTip(this.DefaultToolTipController, this.UncheckAllCategoriesButton, new string[] { this.CategoriesGroupControl.Text });
 
             // Both placeholders of the parameter tooltip receive the categories group title.
             this.RulesParameterColumn.ToolTip = string.Format(this.RulesParameterColumn.ToolTip, this.CategoriesGroupControl.Text, this.CategoriesGroupControl.Text);
@@ -63,59 +63,59 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 this.InitializePrecisionControl(control);
             }
 
-            this.AddConditionButton.ShowToolTip(this.ToolTipController, this.AddConditionButton, new string[] { this.AddAndButton.Text, this.AddOrButton.Text });
+            this.AddConditionButton.ShowToolTip(this.DefaultToolTipController, this.AddConditionButton, new string[] { this.AddAndButton.Text, this.AddOrButton.Text });
 
             // The dirty tracker is created last, after every caption and tooltip is set up.
             this.DirtyTracker = new FormDirtyTracker(this, ResourceData.ReadInt32(6312) != 0);
             // The validator asks IsValid each time it runs, so its verdict follows the current
             // form state.
-            this.ValidationProvider.Validator.Condition = new Func<bool>(this.IsValid);
+            this.Validator.AddRule(new Func<bool>(this.IsValid), string.Empty);
         }
 
         private void LoadFilter(SelectionFilter filter)
         {
-            var state = new CategoryState();
-            this.Filter = filter;
+            var state = new CategoryNodeFactory();
+            this.EditFilter = filter;
 
-            this.NameTextEdit.Text = this.Filter.Name;
-            this.GroupTextEdit.Text = this.Filter.Group;
-            this.SubGroupTextEdit.Text = this.Filter.SubGroup;
+            this.NameTextEdit.Text = this.EditFilter.Name;
+            this.GroupTextEdit.Text = this.EditFilter.Group;
+            this.SubGroupTextEdit.Text = this.EditFilter.SubGroup;
 
             // The rule tree is edited on a clone, so changes stay off the loaded filter's
             // Operation.
-            var rule = this.Filter.Operation.Clone();
+            var rule = this.EditFilter.RootOperation.Clone();
 
             // The root rule goes in first and its descendants follow, so Operations is rebuilt
             // from scratch on every load.
-            this.Operations.Clear();
-            this.Operations.Add(rule);
-            this.Operations.AddRange(GetOperations(rule, ResourceData.ReadInt32(6316) != 0));
+            this.OperationList.ClearItems();
+            this.OperationList.AddItem(rule);
+            this.OperationList.AddRange(GetOperations(rule, ResourceData.ReadInt32(6316) != 0));
 
             // Only category ids are kept, so tree entries are marked checked by id match.
-            state.categories = this.Filter.Categories.Select(category => category.Id).ToHashSet();
-            state.categoryTreeId = this.CategoryTree.TreeListId;
+            state.categories = this.EditFilter.Categories.Select(category => category.Id).ToHashSet();
+            state.categoryTreeId = this.CategoryList.MaxId;
 
-            this.CategoryTree.Clear();
-            this.CategoryTree.AddRange(AvailableCategories.Select(state.CreateEntry));
+            this.CategoryList.ClearItems();
+            this.CategoryList.AddRange(AvailableCategories.Select(state.CreateCategoryNode));
 
             // Only Exclude clears the check box; every other action leaves it checked.
-            this.DefaultActionCheckEdit.Checked = this.Filter.DefaultAction != FilterItemAction.Exclude;
-            this.DefaultActionComboEdit.EditValue = DefaultActionDescriptions[this.Filter.DefaultAction];
+            this.DefaultActionCheckEdit.Checked = this.EditFilter.DefaultAction != SelectionFilterAction.Unknown;
+            this.DefaultActionComboEdit.EditValue = DefaultActionNames[this.EditFilter.DefaultAction];
 
-            this.ExpandAssembliesGroupsCheckEdit.Checked = this.Filter.ExpandAssembliesGroups;
-            this.IncludeInsulationCheckEdit.Checked = this.Filter.IncludeInsulation;
-            this.IncludeNestedCheckEdit.Checked = this.Filter.IncludeNested;
+            this.ExpandAssembliesGroupsCheckEdit.Checked = this.EditFilter.ExpandAssembliesGroups;
+            this.IncludeInsulationCheckEdit.Checked = this.EditFilter.IncludeInsulation;
+            this.IncludeNestedCheckEdit.Checked = this.EditFilter.IncludeNested;
 
-            this.PrecisionSpinEdit.EditValue = this.Filter.Precision;
-            this.CaseSensitiveConditionsCheckEdit.Checked = this.Filter.CaseSensitiveConditions;
-            this.ForceDotNotEvaulationCheckEdit.Checked = this.Filter.ForceDotNotEvaluation;
-            this.EnablePowerShellCheckEdit.Checked = this.Filter.EnablePowerShell;
-            this.IgnoreLinksCheckEdit.Checked = this.Filter.IgnoreLinks;
+            this.PrecisionSpinEdit.EditValue = this.EditFilter.Precision;
+            this.CaseSensitiveConditionsCheckEdit.Checked = this.EditFilter.CaseSensitiveConditions;
+            this.ForceDotNotEvaulationCheckEdit.Checked = this.EditFilter.ForceDotNotEvaluation;
+            this.EnablePowerShellCheckEdit.Checked = this.EditFilter.EnablePowerShell;
+            this.IgnoreLinksCheckEdit.Checked = this.EditFilter.IgnoreLinks;
             this.LinkedModelsCheckedListBox.SetCheckedValues(filter.LinkedModels, ResourceData.ReadInt32(6324) != 0);
 
             // The filter's settings are copied onto the PowerShell test rule so a test run uses
             // the options just loaded.
-            this.Filter.CopyProperties(this.PowerShellTestRule);
+            this.EditFilter.CopyProperties(this.PowerShellFields);
 
             // The tree must exist before expanding, because ExpandOperations works on its nodes.
             this.RulesTreeList.ForceInitialize();
@@ -137,7 +137,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                     if (hitInfo.InRow)
                     {
                         var candidate = hitInfo.Node;
-                        var operation = this.Operations.GetOperation(candidate);
+                        var operation = this.OperationList.GetItem(candidate);
 
                         // Focusing the clicked node first lets the menu commands act on the node
                         // that was right-clicked.
@@ -150,8 +150,8 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
                         // Only the opposite conversion is offered: an Or node can become And and
                         // an And node can become Or.
-                        this.RulesTreeListPopupConvertAndButton.Visibility = this.ToVisibility(operation.Mode == SelectionFilterOperationMode.Or);
-                        this.RulesTreeListPopupConvertOrButton.Visibility = this.ToVisibility(operation.Mode == SelectionFilterOperationMode.And);
+                        this.RulesTreeListPopupConvertAndButton.Visibility = this.ToVisibility(operation.OperationType == SelectionFilterOperationType.Or);
+                        this.RulesTreeListPopupConvertOrButton.Visibility = this.ToVisibility(operation.OperationType == SelectionFilterOperationType.And);
 
                         // The root can be neither deleted nor duplicated.
                         this.RulesTreeListPopupDeleteButton.Visibility = this.ToVisibility(!operation.IsRoot);
@@ -171,7 +171,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void ExpandOperations()
         {
-            this.Operations.Where(operation => operation.IsGroup).ForEach(this.ExpandOperationNode);
+            this.OperationList.Where(operation => operation.IsGroup).ForEach(this.ExpandOperationNode);
         }
     }
 }

@@ -17,7 +17,6 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
     using alleBex.Core.Dev.XtraTreeList.Columns;
     using alleBex.Core.Revit.RevitCategory;
     using alleBex.Core.Revit.SelectionFilter;
-    using alleBex.Core.UserSettings;
     using alleBex.Core.Validations;
     using alleBex.Core.Validations.Logic;
 
@@ -27,25 +26,25 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             if (!skipCurrent)
             {
-                return currentOp.Operations.SelectMany(x => x.GetAllOperations());
+                return currentOp.Children.SelectMany(x => x.GetAllOperations());
             }
             // skipCurrent true collects the child items of currentOp through the tree collection;
             // false flattens each child's own operations recursively.
-            IEnumerable<SelectionFilterOperation> rootOp = RulesCollection.GetChildItems(currentOp, true);
+            IEnumerable<SelectionFilterOperation> rootOp = OperationList.GetChildItems(currentOp, true);
             return rootOp;
         }
 
         private void LoadParameters()
         {
-            if (parametersOutdated)
+            if (RefreshRulesParametersNeeded)
             {
                 // The flag is cleared first so later calls reuse the cached list until something
                 // marks the parameters outdated again.
-                parametersOutdated = false;
+                RefreshRulesParametersNeeded = false;
                 // Only checked categories feed the parameter lookup, so with none checked the
                 // combo box offers whatever the lookup returns for an empty category set.
-                BuiltInCategory[] checkedCategories = CategoryEntries
-                    .Where(x => x.IsChecked)
+                BuiltInCategory[] checkedCategories = CategoryList
+                    .Where(x => x.Checked)
                     .Select(x => x.Category)
                     .ToArray();
                 // The list is cleared before refilling so names from categories that were
@@ -71,7 +70,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void OnGetNodeDisplayValue(object sender, GetNodeDisplayValueEventArgs e)
         {
-            SelectionFilterOperation op = RulesCollection.GetItem(e.Node);
+            SelectionFilterOperation op = OperationList.GetItem(e.Node);
             if (op == null)
             {
                 return;
@@ -110,7 +109,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void OnRulesMenuOpening(object sender, CancelEventArgs e)
         {
-            SelectionFilterOperation op = RulesCollection.SelectedItem;
+            SelectionFilterOperation op = OperationList.SelectedItem;
             bool isValueColumn, valueRequired;
             GetRuleFlags(op, RulesTreeList.FocusedColumn, out isValueColumn, out valueRequired);
             bool cancel;
@@ -137,27 +136,27 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void OnGetCustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
         {
-            SelectionFilterOperation op = RulesCollection.GetItem(e.Node);
+            SelectionFilterOperation op = OperationList.GetItem(e.Node);
             if (op == null)
             {
                 return;
             }
             bool isValueColumn, valueRequired;
             GetRuleFlags(op, e.Column, out isValueColumn, out valueRequired);
-            if (op.IsRule)
+            if (op.IsCondition)
             {
                 // A rule whose operator needs no value gets the default editor in both value
                 // columns, and the final line makes it read-only.
                 if (!valueRequired & isValueColumn)
                 {
-                    e.RepositoryItem = DefaultCellEditor;
+                    e.RepositoryItem = RulesValueTextEdit;
                 }
                 else if (e.Column == RulesValueColumn)
                 {
                     RepositoryItem editor;
-                    if (op.InputType != RuleValueInputType.Parameter)
+                    if (op.InputType != SelectionFilterOperand.Parameter)
                     {
-                        editor = DefaultCellEditor;
+                        editor = RulesValueTextEdit;
                     }
                     else
                     {
@@ -170,7 +169,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             }
             else
             {
-                e.RepositoryItem = DefaultCellEditor;
+                e.RepositoryItem = RulesValueTextEdit;
             }
             // This sets ReadOnly on a shared repository item, so it is reset on every call;
             // otherwise one read-only cell would lock later cells using the same editor.
@@ -181,48 +180,48 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             // The predicate gates the action, so the first or last item is not moved past its
             // bounds.
-            RulesCollection.ApplyToItem(RulesCollection.FocusedItem, MoveOperationUp, true, false, x => x.CanMoveUp);
+            OperationList.ApplyToItem(OperationList.FocusedItem, MoveOperationUp, true, false, x => x.CanMoveUp);
         }
 
         private void OnRuleMoveDownClick(object sender, EventArgs e)
         {
-            RulesCollection.ApplyToItem(RulesCollection.FocusedItem, MoveOperationDown, true, false, x => x.CanMoveDown);
+            OperationList.ApplyToItem(OperationList.FocusedItem, MoveOperationDown, true, false, x => x.CanMoveDown);
         }
 
         private void OnRuleRemoveClick(object sender, EventArgs e)
         {
             // Items without a parent are never removed, so the root operation stays.
-            RulesCollection.ApplyToItem(RulesCollection.FocusedItem, RemoveOperation, true, false, x => x.Parent != null);
+            OperationList.ApplyToItem(OperationList.FocusedItem, RemoveOperation, true, false, x => x.ParentId != 0);
         }
 
         private void OnGroupAddClick(object sender, EventArgs e)
         {
-            SelectionFilterOperation op = RulesCollection.SelectedItem;
+            SelectionFilterOperation op = OperationList.SelectedItem;
             if (op.IsGroup)
             {
-                RulesCollection.ApplyToItem(op, x => x.AddGroup(), true, true, null);
+                OperationList.ApplyToItem(op, x => x.AddGroup(), true, true, null);
             }
         }
 
         private void OnGroupRemoveClick(object sender, EventArgs e)
         {
-            SelectionFilterOperation op = RulesCollection.SelectedItem;
+            SelectionFilterOperation op = OperationList.SelectedItem;
             if (op.IsGroup)
             {
-                RulesCollection.ApplyToItem(op, x => x.RemoveGroup(), true, true, null);
+                OperationList.ApplyToItem(op, x => x.RemoveGroup(), true, true, null);
             }
         }
 
         private void OnShowRulesClick(object sender, EventArgs e)
         {
-            SelectionFilterOperation selected = RulesCollection.SelectedItem;
+            SelectionFilterOperation selected = OperationList.SelectedItem;
             // Nothing to show when there is no selection or the selection has no operations.
-            if (selected == null || selected.Operations.Count == 0)
+            if (selected == null || selected.Children.Length == 0)
             {
                 return;
             }
             // Run as a batch so the tree is updated once instead of per change.
-            RulesCollection.ExecuteBatch(() => ShowRules(selected));
+            OperationList.ExecuteBatch(() => ShowRules(selected));
         }
 
         /// <summary>
@@ -231,7 +230,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         /// </summary>
         private void AddOperationTree(SelectionFilterOperation currentOp)
         {
-            SelectionFilterOperation[] children = RulesCollection.Where(x => x.Parent == currentOp).ToArray();
+            SelectionFilterOperation[] children = OperationList.Where(x => x.ParentId == currentOp.Id).ToArray();
             for (int i = 0; i < children.Length; i++)
             {
                 SelectionFilterOperation child = children[i];
@@ -240,7 +239,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // The type is reset to None before removal so the detached operation no longer counts
             // as And or Or.
             currentOp.OperationType = SelectionFilterOperationType.None;
-            RulesCollection.RemoveItem(currentOp);
+            OperationList.RemoveItem(currentOp);
         }
 
         private void OnCheckAllCategoriesClick(object sender, EventArgs e)

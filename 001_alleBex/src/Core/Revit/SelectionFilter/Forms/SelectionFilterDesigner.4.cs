@@ -29,7 +29,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             // Copying overwrites the current settings, so unsaved changes need confirmation first;
             // declining leaves the form untouched.
-            if (CurrentState.HasChanges)
+            if (DirtyTracker.IsDirty)
             {
                 if (!Dialogs.ConfirmLocalized(string.Format(HolderWisp.GetText(), CopyButtonItem.Caption), StringHolder.Text))
                 {

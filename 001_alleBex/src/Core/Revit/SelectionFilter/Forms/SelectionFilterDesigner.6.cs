@@ -28,7 +28,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             internal void OnFormClosed( object sender, FormClosedEventArgs e )
             {
-                Rowan.Instance.Values = designer.HideUncheckedCategoriesCheckEdit.Checked;
+                Rowan.Instance.Value = designer.HideUncheckedCategoriesCheckEdit.Checked;
             }
 
             /// <summary>
@@ -74,7 +74,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
             internal bool MatchesOperation( SelectionFilterOperation operation )
             {
-                return designer.selectedOperationIds.Contains( operation.Key );
+                return designer.selectedOperationIds.Contains( operation.Id );
             }
 
             internal bool IsEmptyAllowed()
@@ -88,9 +88,9 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             public int categoryTreeId;
             public HashSet<ElementId> categories;
 
-            internal CategoryTreeNode CreateCategoryNode( Category category )
+            internal CategoryEntry CreateCategoryNode( Category category )
             {
-                CategoryTreeNode node = new CategoryTreeNode( category );
+                CategoryEntry node = new CategoryEntry( category );
                 // This is a pre-increment, so ids start one above the starting categoryTreeId.
                 // Starting from 0, the first node gets 1 and each later call gets the next unique
                 // value.

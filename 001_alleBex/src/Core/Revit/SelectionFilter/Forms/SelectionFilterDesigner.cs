@@ -175,7 +175,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 filter.Id = EditFilter.Id;
                 // Root is the first operation with no parent; with an empty list this is null, and
                 // with several parentless operations only the first becomes the root.
-                filter.RootOperation = OperationList.FirstOrDefault(op => op.Parent == null);
+                filter.RootOperation = OperationList.FirstOrDefault(op => op.ParentId == 0);
 
                 // The snapshot is taken before Reorder so that the children are collected from the
                 // same set of operations the root was picked from.
@@ -186,7 +186,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                     // Child arrays are rebuilt from the Parent links on every read, so a node's
                     // Operations always match the tree as currently edited rather than as it was
                     // loaded.
-                    operation.Operations = operations.Where(o => o.Parent == operation).ToArray();
+                    operation.Children = operations.Where(o => o.ParentId == operation.Id).ToArray();
                 }
 
                 filter.IsReadOnly = false;
@@ -195,12 +195,12 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 filter.SubGroup = SubGroupTextEdit.Text;
                 // Only ticked categories are stored, so a filter with none ticked gets an empty
                 // array rather than null.
-                filter.CategoryIds = CategoryList.Where(c => c.Checked).Select(c => (long)c.Id).ToArray();
+                filter.CategoryIds = CategoryList.Where(c => c.Checked).Select(c => (long)c.Category).ToArray();
                 // When the default action is enabled, one entry in DefaultActionNames must match
                 // the combo selection, otherwise First throws.
                 filter.DefaultAction = DefaultActionCheckEdit.Checked
                     ? DefaultActionNames.First(IsSelectedDefaultAction).Key
-                    : SelectionFilterAction.None;
+                    : SelectionFilterAction.Unknown;
                 filter.ExpandAssembliesGroups = ExpandAssembliesGroupsCheckEdit.Checked;
                 filter.IncludeInsulation = IncludeInsulationCheckEdit.Checked;
                 filter.IncludeNested = IncludeNestedCheckEdit.Checked;
@@ -213,7 +213,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 filter.IgnoreLinks = IgnoreLinksCheckEdit.Checked;
                 // Only the ticked linked models are kept; IgnoreLinks is stored on its own, so
                 // both values reach the filter regardless of each other.
-                filter.LinkedModels = LinkedModelsCheckedListBox.GetCheckedValues().ToArray();
+                filter.LinkedModels = LinkedModelsCheckedListBox.GetCheckedValues().Cast<string>().ToArray();
                 // PowerShell fields are copied last, so any property they share with the filter
                 // replaces the value set from the controls above.
                 ReflectionExtensions.CopyProperties(PowerShellFields, filter);

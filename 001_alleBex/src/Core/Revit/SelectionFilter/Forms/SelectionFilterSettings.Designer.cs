@@ -60,12 +60,12 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             resources.ApplyResources(this.InfoLabelControl, "InfoLabelControl");
             this.InfoLabelControl.Name = "InfoLabelControl";
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.AcceptCancelButtonEnabled = true;
-            this.ConfigurationFormAction.ApplyButtonEnabled = false;
+            this.ConfigurationFormAction.OKButton.Enabled = true;
+            this.ConfigurationFormAction.ApplyButton.Enabled = false;
             this.ConfigurationFormAction.ApplyButtonVisible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.RestoreDefaultsButtonEnabled = false;
-            this.ConfigurationFormAction.RestoreDefaultsButtonVisible = false;
+            this.ConfigurationFormAction.RestoreDefaultButton.Enabled = false;
+            this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             resources.ApplyResources(this.OptionsGroupControl, "OptionsGroupControl");
             this.OptionsGroupControl.Controls.Add(this.ResetViewHotKeyTextEdit);
             this.OptionsGroupControl.Controls.Add(this.ResetViewHotKeyLabelControl);

@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 {
     internal sealed partial class SelectionFilterSettings : ValidatableForm
     {
-        protected override void ValidateSettings()
+        protected override void SaveSettings()
         {
             // Computed before the assignment below overwrites the stored value. A prefix test, so
             // narrowing the path to a leading part of the stored one counts as unchanged and shows

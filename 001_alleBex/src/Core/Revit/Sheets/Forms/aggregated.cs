@@ -29,10 +29,10 @@ namespace alleBex.Core.Revit.Sheets.Forms
                 this.TitleBlockTypeComboEdit.Text = types.FirstOrFallback("");
             };
 
-            this.Validator.Require(this.TitleBlockComboEdit, this.TitleBlockLabel);
+            this.Validator.CreateEditValidator(this.TitleBlockComboEdit, this.TitleBlockLabel);
             // The type box is only required while a real family is chosen. With the "none" entry
             // selected, the dialog can be accepted with an empty type.
-            this.Validator.Require(this.TitleBlockTypeComboEdit, this.TitleBlockTypeLabel)
+            this.Validator.CreateEditValidator(this.TitleBlockTypeComboEdit, this.TitleBlockTypeLabel)
                 .SetIsEnabled(() => this.TitleBlockComboEdit.Text != NoTitleBlockTag.Value);
         }
 
@@ -124,12 +124,12 @@ namespace alleBex.Core.Revit.Sheets.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.Allowed = true;
-            this.ConfigurationFormAction.CloseOnApply = true;
-            this.ConfigurationFormAction.MaskVisible = true;
+            this.ConfigurationFormAction.ApplyButtonVisible = true;
+            this.ConfigurationFormAction.ExportImportVisible = true;
+            this.ConfigurationFormAction.LogoVisible = true;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowLoad = true;
-            this.ConfigurationFormAction.ShowSave = true;
+            this.ConfigurationFormAction.SpringLeftmostButton = true;
+            this.ConfigurationFormAction.TakeOwnershipVisible = true;
             // 
             // TitleBlockTypeComboEdit
             // 

@@ -162,12 +162,12 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 				new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("PredefinedRulesComboBoxEdit.Properties.Buttons"))))});
 
 			resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-			this.ConfigurationFormAction.ConfigurationButtonVisible = true;
-			this.ConfigurationFormAction.HelpButtonVisible = true;
-			this.ConfigurationFormAction.LoadButtonVisible = false;
+			this.ConfigurationFormAction.ExportImportVisible = true;
+			this.ConfigurationFormAction.LogoVisible = true;
+			this.ConfigurationFormAction.ImportFromFileButton.Visible = false;
 			this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-			this.ConfigurationFormAction.ResetButtonVisible = false;
-			this.ConfigurationFormAction.SaveButtonVisible = false;
+			this.ConfigurationFormAction.RestoreDefaultButton.Visible = false;
+			this.ConfigurationFormAction.ShowSaveButton = false;
 
 			resources.ApplyResources(this.LoadFromGroupControl, "LoadFromGroupControl");
 			this.LoadFromGroupControl.Controls.Add(this.PredefinedRulesComboBoxEdit);

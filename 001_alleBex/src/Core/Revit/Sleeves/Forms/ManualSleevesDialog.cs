@@ -37,7 +37,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
 
         // Loaded before the combo handlers below are attached, so filling the preset items doesn't
         // trigger SelectExistingSleeveStyle.
-        this.LoadFormData();
+        this.LoadData();
 
         PredefinedRulesComboBoxEdit.Properties.TextEditStyle =
             TextEditStyles.DisableTextEditor;
@@ -66,21 +66,21 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
         this.Load += ManualSleevesDialog_Load;
         this.FormClosed += ManualSleevesDialog_FormClosed;
 
-        this.Validator.For(this.PredefinedRulesComboBoxEdit, null);
+        this.Validator.CreateEditValidator(this.PredefinedRulesComboBoxEdit, null);
 
-        this.Validator.For(this.FamilyComboBoxEdit, this.FamilyLabel);
-        this.Validator.For(this.TypeComboBoxEdit, this.TypeLabel);
+        this.Validator.CreateEditValidator(this.FamilyComboBoxEdit, this.FamilyLabel);
+        this.Validator.CreateEditValidator(this.TypeComboBoxEdit, this.TypeLabel);
 
-        this.Validator.For(this.WidthTextEdit, null)
+        this.Validator.CreateEditValidator(this.WidthTextEdit, null)
             .AddComparisonRule(true, this.WidthLabel.Text);
 
         // The height rule is enabled only while the height box is visible, so a hidden field never
         // blocks validation.
-        this.Validator.For(this.HeightTextEdit, null)
+        this.Validator.CreateEditValidator(this.HeightTextEdit, null)
             .AddComparisonRule(true, this.HeightLabel.Text)
             .SetIsEnabled(this.ShouldRectangularBeVisibleOnHeightTextbox);
 
-        this.Validator.For(this.LengthTextEdit, null)
+        this.Validator.CreateEditValidator(this.LengthTextEdit, null)
             .AddRule(this.ShouldLengthBeHighlighted, ErrorType.None);
     }
 
@@ -95,9 +95,9 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
     private static Dictionary<bool, ManualSleeveParameters> LastEnteredValues { get; }
 
     protected override SelectionConfigurationFeatures? SelectionFeatures
-        => SelectionConfigurationFeatures.None;
+        => SelectionConfigurationFeatures.Sleeves;
 
-    public override bool IsSelectionOptional => false;
+    public override bool IsEnabled => false;
 
     internal static Setting<bool> HasInsulationEvaluationOption { get; }
 
@@ -106,7 +106,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
 
     #region Prefill
 
-    public override void LoadFormData()
+    public override void LoadData()
     {
         Configuration = DocumentProvider.Document.LoadConfiguration<SleevesConfigurationData>();
 
@@ -177,7 +177,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
     /// The dictionary is static, so values outlive this dialog and prefill the next one opened in
     /// the same mode.
     /// </summary>
-    protected override void ApplyFormSettings() =>
+    protected override void SaveSettings() =>
         LastEnteredValues[this.BoxOutMode] = this.EnteredParameters;
 
     private void SelectExistingSleeveStyle(object senser, EventArgs e)

@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 {
 	using SelectionFilter = global::alleBex.Core.Revit.SelectionFilter.SelectionFilter;
 
-	internal sealed partial class SleevesConfigurationDialog : ValidatableForm, IDialogData<SleevesConfigurationData>, IDialogDescriptor
+	internal sealed partial class SleevesConfigurationDialog : ValidatableForm, IConfigurationProvider<SleevesConfigurationData>, ICommandInfo
 	{
 		private void InitializeControls()
 		{
@@ -19,9 +19,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 			// This filter is built only to read its category set, which is scoped to DuctTerminal.
 			// The run filter column is then limited to those categories, while the host column
 			// uses the shared predicate.
-			new SelectionFilterBuilder(SelectionScopeBuilder.ForCategories(typeof(DuctTerminal)), Selection.SelectionConfigurationModes.Row).BuildConfiguration(SelectionConfigurationFeatures.AnnotateAllowed, out SelectionFilter element);
+			new SelectionFilterBuilder(SelectionScopeBuilder.ForCategories(typeof(DuctTerminal)), Selection.SelectionConfigurationModes.Row).BuildConfiguration(SelectionConfigurationFeatures.Sleeves, out SelectionFilter element);
 			handler.supportedCategories = EnumerableExtensions.ToSet<BuiltInCategory>(element.Categories);
-			SleevesGridControl.DataSource = new BindingList<SleevePlacementDefinition>();
+			SleevesGridControl.DataSource = SleeveDefinitions;
 			BulkUpdateToolbar<SleevePlacementDefinition> binder = GridColumnHelpers.ToColumnBinder<SleevePlacementDefinition>(SleevesGridView, null, true, null, true, true);
 
 			// The category predicate is created once and stored in DelegateCache.CategoryFilter,
@@ -42,11 +42,11 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 				.MapColumnExpression<bool>(SleevesEvaluateInsulationGridColumn, it => it.EvaluateInsulation, null, true, false, false, false, null, null, null)
 				.MapColumnExpression<string>(SleevesConvertToBoxOutColumn, it => it.BoxOutRuleName, null, true, false, false, false, null, null, null);
 
-			// Keys are enum values and each label is the enum name, so IncrementByOption.Set is
+			// Keys are enum values and each label is the enum name, so IncrementByOption.Value is
 			// shown as "Set".
 			Dictionary<IncrementByOption, string> incrementByOptions = new Dictionary<IncrementByOption, string>();
-			incrementByOptions.Add(IncrementByOption.Increment, Convert.ToString(IncrementByOption.Increment));
-			incrementByOptions.Add(IncrementByOption.Set, Convert.ToString(IncrementByOption.Set));
+			incrementByOptions.Add(IncrementByOption.IndexPosition, Convert.ToString(IncrementByOption.IndexPosition));
+			incrementByOptions.Add(IncrementByOption.Value, Convert.ToString(IncrementByOption.Value));
 
 			binder
 				.AddLookupColumn(SleevesIncrementWidthByOptionGridColumn, it => it.IncrementWidthBy, (IReadOnlyDictionary<IncrementByOption, string>)incrementByOptions)

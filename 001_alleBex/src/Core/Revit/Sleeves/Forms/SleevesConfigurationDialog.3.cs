@@ -40,7 +40,7 @@ using TextBox = System.Windows.Controls.TextBox;
 using MessageBox = System.Windows.MessageBox;
 using Binding = System.Windows.Data.Binding;
 using Size = System.Drawing.Size;
-using ObjectType = Autodesk.Revit.DB.ObjectType;
+using ObjectType = Autodesk.Revit.UI.Selection.ObjectType;
 using Autodesk.Revit.DB.DirectContext3D;
 using System.Windows;
 using DevExpress.Utils;
@@ -96,8 +96,8 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // lookup column shows for them. Dictionary.Add throws on a repeated key, so each
             // method can be listed only once.
             var associationMethodLabels = new Dictionary<BoxOutAssociationMethod, string>();
-            associationMethodLabels.Add(BoxOutAssociationMethod.Set, "Ustaw na");
-            associationMethodLabels.Add(BoxOutAssociationMethod.Extend, "Rozszerz o");
+            associationMethodLabels.Add(BoxOutAssociationMethod.EdgeToEdge, "Ustaw na");
+            associationMethodLabels.Add(BoxOutAssociationMethod.CenterToCenter, "Rozszerz o");
 
             placementHintRepository.AddLookupColumn(BoxesAssociationMethodGridColumn, r => r.AssociationMethod, associationMethodLabels);
 

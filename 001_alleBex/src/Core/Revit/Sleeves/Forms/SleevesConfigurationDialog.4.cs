@@ -7,9 +7,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 
 		ValidatableForm,
 
-		IDialogData<SleevesConfigurationData>,
+		IConfigurationProvider<SleevesConfigurationData>,
 
-		IDialogDescriptor
+		ICommandInfo
 	{
 		#region Initialize Dialog
 

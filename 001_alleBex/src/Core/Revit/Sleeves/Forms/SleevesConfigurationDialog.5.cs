@@ -125,7 +125,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowHelp = true;
+            this.ConfigurationFormAction.LogoVisible = true;
             // 
             // TabControl
             // 
@@ -587,19 +587,19 @@ namespace alleBex.Core.Revit.Sleeves.Forms
             // 
             // BoxOutFamilyTypeNamesComponent
             // 
-            this.BoxOutFamilyTypeNamesComponent.Control = this.BoxesLoadedFilePathButtonEdit;
-            this.BoxOutFamilyTypeNamesComponent.LoadedFilePathGridColumn = this.BoxesLoadedFilePathGridColumn;
-            this.BoxOutFamilyTypeNamesComponent.FamilyNameGridColumn = this.BoxesBoxOutFamilyGridColumn;
-            this.BoxOutFamilyTypeNamesComponent.TypeNameGridColumn = this.BoxesBoxOutTypeGridColumn;
-            this.BoxOutFamilyTypeNamesComponent.TypeNamesRepositoryItemComboBox = this.BoxesBoxOutTypeComboBoxRepositoryItem;
+            this.BoxOutFamilyTypeNamesComponent.FamilyFilePathBrowseButton = this.BoxesLoadedFilePathButtonEdit;
+            this.BoxOutFamilyTypeNamesComponent.FamilyFilePathColumn = this.BoxesLoadedFilePathGridColumn;
+            this.BoxOutFamilyTypeNamesComponent.FamilyNameColumn = this.BoxesBoxOutFamilyGridColumn;
+            this.BoxOutFamilyTypeNamesComponent.FamilyTypeColumn = this.BoxesBoxOutTypeGridColumn;
+            this.BoxOutFamilyTypeNamesComponent.FamilyTypeComboBox = this.BoxesBoxOutTypeComboBoxRepositoryItem;
             // 
             // SleeveFamilyTypeNamesComponent
             // 
-            this.SleeveFamilyTypeNamesComponent.Control = this.SleevesFamilyFilePathRepositoryItemButtonEdit;
-            this.SleeveFamilyTypeNamesComponent.LoadedFilePathGridColumn = this.SleevesSleeveFamilyFilePathGridColumn;
-            this.SleeveFamilyTypeNamesComponent.FamilyNameGridColumn = this.SleevesSleeveFamilyGridColumn;
-            this.SleeveFamilyTypeNamesComponent.TypeNameGridColumn = this.SleevesSleeveTypeGridColumn;
-            this.SleeveFamilyTypeNamesComponent.TypeNamesRepositoryItemComboBox = this.SleevesTypeRepositoryItemComboBox;
+            this.SleeveFamilyTypeNamesComponent.FamilyFilePathBrowseButton = this.SleevesFamilyFilePathRepositoryItemButtonEdit;
+            this.SleeveFamilyTypeNamesComponent.FamilyFilePathColumn = this.SleevesSleeveFamilyFilePathGridColumn;
+            this.SleeveFamilyTypeNamesComponent.FamilyNameColumn = this.SleevesSleeveFamilyGridColumn;
+            this.SleeveFamilyTypeNamesComponent.FamilyTypeColumn = this.SleevesSleeveTypeGridColumn;
+            this.SleeveFamilyTypeNamesComponent.FamilyTypeComboBox = this.SleevesTypeRepositoryItemComboBox;
             // 
             // SleevesConfigurationDialog
             // 

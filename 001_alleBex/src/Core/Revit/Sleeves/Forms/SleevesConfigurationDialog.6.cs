@@ -17,8 +17,8 @@ using alleBex.Core.Windows;
 /// </summary>
 internal sealed partial class SleevesConfigurationDialog
     : ValidatableForm,
-        IDialogData<SleevesConfigurationData>,
-        IDialogDescriptor
+        IConfigurationProvider<SleevesConfigurationData>,
+        ICommandInfo
 {
 
     #region Pending Changes
@@ -27,13 +27,13 @@ internal sealed partial class SleevesConfigurationDialog
     /// Checks whether the sleeve placement definitions have pending changes.
     /// </summary>
     private bool HasSleevePlacements() =>
-        ChangeTrackerGrid.HasChangesPending<SleevePlacementDefinition>(SleevesControl.Value, StringHolder.Text);
+        ChangeTrackerGrid.HasChangesPending<SleevePlacementDefinition>(SleeveDefinitions, StringHolder.Text);
 
     /// <summary>
     /// Checks whether the box-out placement definitions have pending changes.
     /// </summary>
     private bool HasBoxOutPlacements() =>
-        ChangeTrackerGrid.HasChangesPending<BoxOutPlacementDefinition>(BoxOutControl.Value, StringHolder.Text);
+        ChangeTrackerGrid.HasChangesPending<BoxOutPlacementDefinition>(BoxOutDefinitions, StringHolder.Text);
 
     #endregion
 
@@ -59,7 +59,7 @@ internal sealed partial class SleevesConfigurationDialog
         var typeNames = new List<string> { "" };
         // Names come from the current box-out definitions, so the list is rebuilt on each tab
         // change to pick up types added or renamed on the box-out page.
-        typeNames.AddRange(EnumerableExtensions.Normalize<string>(BoxOutControl.Value.Select(boxOutDefinition => boxOutDefinition.TypeName)));
+        typeNames.AddRange(EnumerableExtensions.Normalize<string>(BoxOutDefinitions.Select(boxOutDefinition => boxOutDefinition.RuleName)));
 
         // The combo box edit style is read from resource data rather than fixed here, so the
         // editor behaviour follows that stored value.

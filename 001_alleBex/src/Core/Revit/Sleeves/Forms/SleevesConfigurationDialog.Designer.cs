@@ -13,16 +13,6 @@ namespace alleBex.Core.Revit.Sleeves.Forms
     {
         #region Initialize Component
 
-        private System.ComponentModel.IContainer components = null;
-
-        private ComboBoxEdit StatusOnPlacementComboBoxEdit;
-		private CheckedListBoxControl LinkedModelsCheckedListBoxControl;
-		private CheckEdit IncludePrimaryModelAsSourceCheckEdit;
-		private CheckEdit PlaceAlignmentLocksCheckEdit;
-		private BandedGridColumn SleevesIncrementWidthByOptionGridColumn;
-		private BandedGridColumn SleevesIncrementWidthValueGridColumn;
-		private CheckEdit UseSourceElementLevelCheckEdit;
-		private ComboBoxEdit PlacementViewComboBoxEdit;
 
 		private void ApplySleeveWidthToColumn
 		(
@@ -79,10 +69,10 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 			set
 			{
 				SleevesConfigurationData settings = value;
-				SleevePlacements.Clear();
-				SleevePlacements.AddRange(settings.SleevePlacementDefinitions);
-				BoxOutPlacements.Clear();
-				BoxOutPlacements.AddRange(settings.BoxOutPlacementDefinitions);
+				SleeveDefinitions.Clear();
+				SleeveDefinitions.AddRange(settings.SleevePlacementDefinitions);
+				BoxOutDefinitions.Clear();
+				BoxOutDefinitions.AddRange(settings.BoxOutPlacementDefinitions);
 				UseSourceElementLevelCheckEdit.Set(settings.UseSourceLevel);
 				PlaceAlignmentLocksCheckEdit.Set(settings.AddAlignmentLocks);
 				IncludePrimaryModelAsSourceCheckEdit.Set(settings.IncludePrimaryModelAsSource);

@@ -13,14 +13,13 @@ using DevExpress.XtraTab;
 using alleBex.Core.Library;
 using alleBex.Core.Revit.Settings;
 using alleBex.Core.Revit.Sleeves.Extensibility.Application;
-using alleBex.Core.Revit.Sleeves.Settings;
 using alleBex.Core.Revit.Sleeves.Views.ViewModels;
 using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.Sleeves.Forms
 {
     internal sealed partial class SleevesConfigurationDialog : ValidatableForm,
-        IDialogData<SleevesConfigurationData>, IDialogDescriptor
+        IConfigurationProvider<SleevesConfigurationData>, ICommandInfo
     {
         private IContainer components;
         private ConfigurationFormAction ConfigurationFormAction;
@@ -176,7 +175,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         /// </summary>
         protected override SelectionConfigurationFeatures? SelectionFeatures
         {
-            get { return SelectionConfigurationFeatures.All; }
+            get { return SelectionConfigurationFeatures.Sleeves; }
         }
 
         /// <summary>
@@ -191,8 +190,8 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         /// </summary>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            SetupSleeveFamilies();
-            SetupBoxOutFamilies();
+            InitializeControls();
+            InitializeBoxOutGrid();
             this.TabControl.SelectedPageChanged += OnTabPageChanged;
             RefreshConvertToBoxOutItems();
         }

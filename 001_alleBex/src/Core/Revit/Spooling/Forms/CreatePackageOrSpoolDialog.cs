@@ -183,7 +183,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             SelectionConfigurationFeatures.Spooling :
             SelectionConfigurationFeatures.Packages;
 
-        public override bool IsSpoolDialogMode => IsSpoolDialog;
+        public override bool IsEnabled => IsSpoolDialog;
 
         public override DialogResult ShowConfigurationDialog()
         {
@@ -392,16 +392,16 @@ namespace alleBex.Core.Revit.Spooling.Forms
             resources.ApplyResources(
                 ConfigurationFormAction,
                 "ConfigurationFormAction");
-            ConfigurationFormAction.AllowExport =
+            ConfigurationFormAction.ExportToFileButton.Visible =
                 false;
-            ConfigurationFormAction.AllowImport =
+            ConfigurationFormAction.ImportFromFileButton.Visible =
                 false;
-            ConfigurationFormAction.AllowReset =
+            ConfigurationFormAction.RestoreDefaultButton.Visible =
                 false;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.ShowHelp =
+            ConfigurationFormAction.LogoVisible =
                 false;
-            ConfigurationFormAction.ShowOverrides =
+            ConfigurationFormAction.TakeOwnershipVisible =
                 true;
             // 
             // StartingSpoolNameDynamicNameTextEdit

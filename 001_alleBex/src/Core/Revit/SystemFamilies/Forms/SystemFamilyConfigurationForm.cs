@@ -11,7 +11,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
     {
         private SystemTypeConfiguration LastSavedConfiguration { get; set; }
 
-        protected override void LoadBindings()
+        protected override void ValidateData()
         {
             // Validation runs against a freshly built snapshot, not against the individual
             // controls.
@@ -59,7 +59,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             }
         }
 
-        protected override void LoadConfigurationFile()
+        protected override void SaveSettings()
         {
             // The stored configuration path wins; if it is empty, the file name falls back to the
             // application name joined with a resource text.
@@ -157,11 +157,11 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.ShowButtonStateDetails = false;
-            ConfigurationFormAction.ShowDefaultConfigurationButton = true;
+            ConfigurationFormAction.TakeOwnershipVisible = false;
+            ConfigurationFormAction.RestoreDefaultButton.Visible = true;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.ShowExportConfigurationButton = true;
-            ConfigurationFormAction.ShowImportConfigurationButton = true;
+            ConfigurationFormAction.ExportToFileButton.Visible = true;
+            ConfigurationFormAction.ImportFromFileButton.Visible = true;
             // 
             // BrowseButton
             // 

@@ -78,11 +78,11 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // ConfigurationForm
             // 
             resources.ApplyResources(this.ConfigurationForm, "ConfigurationForm");
-            this.ConfigurationForm.MaximizeBox = false;
-            this.ConfigurationForm.MinimizeBox = false;
+            this.ConfigurationForm.ApplyButtonVisible = false;
+            this.ConfigurationForm.ExportImportVisible = false;
             this.ConfigurationForm.Name = "ConfigurationForm";
-            this.ConfigurationForm.ShowIcon = false;
-            this.ConfigurationForm.ShowInTaskbar = false;
+            this.ConfigurationForm.ShowSaveButton = false;
+            this.ConfigurationForm.TakeOwnershipVisible = false;
             // 
             // TabControl
             // 

@@ -280,7 +280,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             this.SelectedTabPlacementControl.TypeGridView.RefreshData();
         }
 
-        protected override void ExecuteTransaction()
+        protected override void SaveSettings()
         {
             TransactionStatus transactionStatus = RevitExtensions2.RunTransaction(
                 DocumentProvider.ActiveDocument,

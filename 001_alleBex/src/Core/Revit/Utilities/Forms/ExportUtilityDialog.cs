@@ -116,9 +116,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
             DestinationsGridView.CellValueChanged += DestinationsGridView_CellValueChanged;
             DestinationLocationRepositoryItemButtonEdit.ButtonPressed += OnDestinationButtonPressed;
 
-            OverlayStack.FormFor(this).ValidateFor<ExportSourceFilter>(SourceFiltersGridView, StringHolder.Text);
-            OverlayStack.FormFor(this).AssociateEventHandlers(DestinationSheetDynamicNameTextEdit, DestinationSheetLabelControl);
-            OverlayStack.FormFor(this).AssociateEventHandlers(DestinationViewDynamicNameTextEdit, DestinationViewLabelControl);
+            OverlayStack.FormFor(this).CreateGridColumnValidator<ExportSourceFilter>(SourceFiltersGridView, StringHolder.Text);
+            OverlayStack.FormFor(this).CreateEditValidator(DestinationSheetDynamicNameTextEdit, DestinationSheetLabelControl);
+            OverlayStack.FormFor(this).CreateEditValidator(DestinationViewDynamicNameTextEdit, DestinationViewLabelControl);
         }
     }
 }

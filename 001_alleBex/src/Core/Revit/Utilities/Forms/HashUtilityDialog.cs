@@ -352,10 +352,10 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             resources.ApplyResources(ConfigurationFormAction, StringResource.ReadString(19228));
             ConfigurationFormAction.ApplyButtonVisible = ResourceData.ReadInt32(24860) != 0;
-            ConfigurationFormAction.HelpButtonVisible = ResourceData.ReadInt32(24864) != 0;
+            ConfigurationFormAction.LogoVisible = ResourceData.ReadInt32(24864) != 0;
             ConfigurationFormAction.Name = StringResource.ReadString(19228);
-            ConfigurationFormAction.OkButtonVisible = ResourceData.ReadInt32(24868) != 0;
-            ConfigurationFormAction.SaveButtonVisible = ResourceData.ReadInt32(24872) != 0;
+            ConfigurationFormAction.OKButtonVisible = ResourceData.ReadInt32(24868) != 0;
+            ConfigurationFormAction.ShowSaveButton = ResourceData.ReadInt32(24872) != 0;
 
             resources.ApplyResources(HashRulesGridControl, StringResource.ReadString(120625));
             HashRulesGridControl.MainView = HashRulesGridView;

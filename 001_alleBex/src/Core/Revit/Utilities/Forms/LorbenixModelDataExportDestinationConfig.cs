@@ -232,12 +232,12 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(ConfigurationFormAction, "ConfigurationFormAction");
-            ConfigurationFormAction.AllowApply = false;
+            ConfigurationFormAction.ApplyButtonVisible = false;
             ConfigurationFormAction.CancelButtonVisible = true;
-            ConfigurationFormAction.CloseOnOk = true;
+            ConfigurationFormAction.LogoVisible = true;
             ConfigurationFormAction.Name = "ConfigurationFormAction";
-            ConfigurationFormAction.OkButtonVisible = true;
-            ConfigurationFormAction.ShowResetControl = false;
+            ConfigurationFormAction.OKButtonVisible = true;
+            ConfigurationFormAction.RestoreDefaultButton.Visible = false;
             // 
             // SheetGroupControl
             // 

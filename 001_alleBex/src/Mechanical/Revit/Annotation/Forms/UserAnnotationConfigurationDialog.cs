@@ -58,7 +58,7 @@ internal sealed class UserAnnotationConfigurationDialog : ValidatableForm
 
         FamilyTypeNamesProvider.SourceTypes = FamilyTypeSelector.AnnotationSourceTypes;
 
-        Validator.RegisterGrid<UserAnnotationSpecification>( TagGridView, string.Empty );
+        Validator.CreateGridColumnValidator<UserAnnotationSpecification>( TagGridView, string.Empty );
     }
 
     private BindingList<UserAnnotationSpecification> Tags { get; }
@@ -352,12 +352,12 @@ internal sealed class UserAnnotationConfigurationDialog : ValidatableForm
         // ConfigurationFormActions
         // 
         componentResourceManager.ApplyResources( ConfigurationFormActions, "ConfigurationFormActions" );
-        ConfigurationFormActions.AllowEscapeClose = true;
-        ConfigurationFormActions.AreStandardFont = true;
-        ConfigurationFormActions.HelpVisible = false;
+        ConfigurationFormActions.CancelButtonVisible = true;
+        ConfigurationFormActions.ApplyButtonVisible = true;
+        ConfigurationFormActions.LogoVisible = false;
         ConfigurationFormActions.Name = "ConfigurationFormActions";
-        ConfigurationFormActions.ResetVisible = false;
-        ConfigurationFormActions.SaveVisible = true;
+        ConfigurationFormActions.RestoreDefaultButton.Visible = false;
+        ConfigurationFormActions.ShowSaveButton = true;
         // 
         // FamilyTypeNamesProvider
         // 

@@ -517,7 +517,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             // FormAction
             // 
             resources.ApplyResources(this.FormAction, "FormAction");
-            this.FormAction.AllowCustomizationMenu = false;
+            this.FormAction.ApplyButtonVisible = false;
             this.FormAction.CausesValidation = false;
             this.FormAction.Name = "FormAction";
             this.FormAction.TabStop = false;

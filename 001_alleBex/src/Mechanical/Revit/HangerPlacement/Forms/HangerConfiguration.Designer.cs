@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using alleBex.Mechanical.Revit.HangerPlacement.Settings;
 
 namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 {

@@ -13,7 +13,6 @@ using alleBex.Mechanical.Revit.HangerPlacement.Forms.HighLevel;
 using alleBex.Mechanical.Revit.HangerPlacement.Utilities.Database;
 using alleBex.Mechanical.Revit.HangerPlacement.Utilities.Database.Entities;
 using alleBex.Mechanical.Revit.HangerPlacement.Utilities.Environment;
-using alleBex.Mechanical.Revit.HangerPlacement.Utilities.Selection;
 using alleBex.Mechanical.Revit.Properties;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -101,7 +101,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
         protected override SelectionConfigurationFeatures? SelectionFeatures
         {
-            get { return SelectionConfigurationFeatures.None; }
+            get { return SelectionConfigurationFeatures.Alignment; }
         }
 
         private void HandleSettingsDialogFormClosing(object sender, FormClosingEventArgs e)
@@ -262,10 +262,10 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
             // ConfigurationFormAction
             // 
             resources.ApplyResources(this.ConfigurationFormAction, "ConfigurationFormAction");
-            this.ConfigurationFormAction.AllowExport = false;
-            this.ConfigurationFormAction.AllowImport = false;
+            this.ConfigurationFormAction.ExportToFileButton.Visible = false;
+            this.ConfigurationFormAction.ImportFromFileButton.Visible = false;
             this.ConfigurationFormAction.Name = "ConfigurationFormAction";
-            this.ConfigurationFormAction.ShowHelp = false;
+            this.ConfigurationFormAction.LogoVisible = false;
             // 
             // AlignmentSettingsDialog
             // 

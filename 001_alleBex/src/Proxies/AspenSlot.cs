@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace alleBex
+{
+    internal static class AspenSlot
+    {
+        internal static Icon Invoke() => SystemIcons.Warning;
+    }
+}

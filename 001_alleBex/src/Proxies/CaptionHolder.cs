@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class CaptionHolder
+    {
+        internal static string Get() => Properties.Resources.ManualSleevesModeCaption;
+    }
+}

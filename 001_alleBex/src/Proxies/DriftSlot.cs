@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class DriftSlot
+    {
+        internal static string Get() => Properties.Resources.SleevesPlacementViewFilterName;
+    }
+}

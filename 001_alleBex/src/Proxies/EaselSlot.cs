@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class EaselSlot
+    {
+        internal static string Invoke(FamilyType familyType) => familyType.Name;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace alleBex
+{
+    internal static class EtaSlot
+    {
+        internal static int Call(List<string> items) => items.Count;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class GildedKiln
+    {
+        internal static string Get() => Properties.Resources.ManualSleevesPlacedFormat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0104
+    {
+        internal static string Get() => Properties.Resources.NoSleeveRunsSelectedMessage;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0172
+    {
+        internal static void Invoke(AnnotationRecord record, string detailNumber) => record.DetailNumber = detailNumber;
+    }
+}

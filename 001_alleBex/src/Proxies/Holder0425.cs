@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder0425
+    {
+        internal static string Invoke() => Properties.Resources.PlanarFaceSelectButtonText;
+    }
+}

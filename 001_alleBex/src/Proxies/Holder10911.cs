@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder10911
+    {
+        internal static string Invoke() => Properties.Resources.SheetAssignmentEmptyPackagesQuestion;
+    }
+}

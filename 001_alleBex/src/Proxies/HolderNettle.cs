@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderNettle
+    {
+        internal static string Get() => Properties.Resources.NoSleevesCreatedMessage;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class HolderX
+    {
+        internal static ScheduleField Invoke(ScheduleDefinition definition, ScheduleFieldId fieldId) => definition.GetField(fieldId);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class Hollow4
+    {
+        internal static List<XYZ> Invoke() => new List<XYZ>();
+    }
+}

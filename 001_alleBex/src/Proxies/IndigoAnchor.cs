@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class IndigoAnchor
+    {
+        internal static string Get() => Properties.Resources.SleevesPlacementViewCaption;
+    }
+}

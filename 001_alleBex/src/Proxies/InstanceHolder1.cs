@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class InstanceHolder1
+    {
+        internal static string Invoke(ref KeyValuePair<string, IEnumerable<Element>> entry) => entry.Key;
+    }
+}

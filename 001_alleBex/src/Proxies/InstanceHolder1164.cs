@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class InstanceHolder1164
+    {
+        internal static string Get() => Properties.Resources.SleevesConfigurationIssuesHeading;
+    }
+}

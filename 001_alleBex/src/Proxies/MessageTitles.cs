@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class MessageTitles
+    {
+        internal static string Get() => Properties.Resources.SleeveRulesInvalidFormat;
+    }
+}

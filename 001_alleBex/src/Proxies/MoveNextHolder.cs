@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class MoveNextHolder
+    {
+        internal static bool Invoke(ref Dictionary<string, IEnumerable<Element>>.Enumerator enumerator) => enumerator.MoveNext();
+    }
+}

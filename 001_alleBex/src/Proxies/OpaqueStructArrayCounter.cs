@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class OpaqueStructArrayCounter
+    {
+        internal static int GetStructArrayLength(ScheduleCreatorBase[] schedules) => schedules.Length;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PlanSpecSource
+    {
+        internal static PlanSpec[] Call(AnnotationBuilderBase builder) => builder.PlanViews;
+    }
+}

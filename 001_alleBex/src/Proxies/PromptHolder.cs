@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class PromptHolder
+    {
+        internal static string Get() => Properties.Resources.ManualSleevesModePrompt;
+    }
+}

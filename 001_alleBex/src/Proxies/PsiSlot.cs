@@ -1,0 +1,9 @@
+using DevExpress.XtraEditors;
+
+namespace alleBex
+{
+    internal static class PsiSlot
+    {
+        internal static AutoCloseOptions Call(XtraMessageBoxArgs args) => args.AutoCloseOptions;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ReferenceNameProvider
+    {
+        internal static string Get() => Properties.Resources.SleevesPlacementViewContextName;
+    }
+}

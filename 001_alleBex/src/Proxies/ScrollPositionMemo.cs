@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ScrollPositionMemo
+    {
+        internal static string Get() => Properties.Resources.PickSleeveHostsPrompt;
+    }
+}

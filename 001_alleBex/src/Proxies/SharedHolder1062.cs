@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SharedHolder1062
+    {
+        internal static ElementWrapper Create() => ElementWrapper.Empty;
+    }
+}

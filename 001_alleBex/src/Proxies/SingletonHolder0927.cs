@@ -1,0 +1,9 @@
+namespace alleBex
+{
+    internal static class SingletonHolder0927
+    {
+        internal static string Call() => Properties.Resources.PlacingSleevesInfo;
+
+        internal static string Invoke() => Properties.Resources.PlacingSleevesInfo;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SourceFormatter
+    {
+        internal static string Invoke(AnnotationRecord record) => record.Name;
+    }
+}

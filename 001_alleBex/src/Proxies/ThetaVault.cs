@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ThetaVault
+    {
+        internal static string Invoke() => Properties.Resources.SleeveCreatedMessage;
+    }
+}

@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class WidthHolder
+    {
+        internal static double Call(Connector connector) => connector.Width;
+    }
+}

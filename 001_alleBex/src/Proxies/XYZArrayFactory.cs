@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace alleBex
+{
+    internal static class XYZArrayFactory
+    {
+        internal static XYZ[] CreateArray(int length) => new XYZ[length];
+    }
+}

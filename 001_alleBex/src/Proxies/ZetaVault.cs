@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Fabrication;
+
+namespace alleBex
+{
+    internal static class ZetaVault
+    {
+        internal static string Invoke(FabricationPart part, int index) => part.GetProductListEntryName(index);
+    }
+}
