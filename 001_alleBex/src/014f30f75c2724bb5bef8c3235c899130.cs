@@ -192,6 +192,8 @@ namespace alleBex
     internal sealed class SingletonHolder0999
     {
         protected internal static readonly SingletonHolder0999 Empty;
+
+        internal static Autodesk.Revit.DB.PlanarFace Invoke(LineSegment segment) => segment.EndFace;
     }
 
     internal sealed class SingletonHolder10011

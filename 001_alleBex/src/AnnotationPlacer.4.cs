@@ -246,7 +246,7 @@ namespace alleBex
         /// </summary>
         private PlacementResult GetElementPlacement(Element element, ElementGeometry geometry)
         {
-            ConnectorMatch upperRightMatch = geometry.FindNearest(null, this.CombineVectors(StaticHolder392.Get(DocumentAccess.Invoke(this)), BoxMinFactory.Get(DocumentAccess.Invoke(this))), ResourceData.ReadInt32(62712) != 0);
+            ConnectorMatch upperRightMatch = geometry.FindNearest(null, CombineVectors(StaticHolder392.Get(DocumentAccess.Invoke(this)), BoxMinFactory.Get(DocumentAccess.Invoke(this))), ResourceData.ReadInt32(62712) != 0);
             XYZ upperRightCandidate;
             if (upperRightMatch == null)
             {
@@ -257,7 +257,7 @@ namespace alleBex
                 upperRightCandidate = SingletonHolder0739.Invoke(upperRightMatch);
             }
             XYZ upperRight = upperRightCandidate;
-            ConnectorMatch lowerRightMatch = geometry.FindNearest(null, this.CombineVectors(InstanceHolder01311.Invoke(StaticHolder392.Get(DocumentAccess.Invoke(this))), BoxMinFactory.Get(DocumentAccess.Invoke(this))), ResourceData.ReadInt32(62716) != 0);
+            ConnectorMatch lowerRightMatch = geometry.FindNearest(null, CombineVectors(InstanceHolder01311.Invoke(StaticHolder392.Get(DocumentAccess.Invoke(this))), BoxMinFactory.Get(DocumentAccess.Invoke(this))), ResourceData.ReadInt32(62716) != 0);
             XYZ lowerRightCandidate;
             if (lowerRightMatch == null)
             {
@@ -268,7 +268,7 @@ namespace alleBex
                 lowerRightCandidate = SingletonHolder0739.Invoke(lowerRightMatch);
             }
             XYZ lowerRight = lowerRightCandidate;
-            ConnectorMatch lowerLeftMatch = geometry.FindNearest(null, this.CombineVectors(InstanceHolder01311.Invoke(StaticHolder392.Get(DocumentAccess.Invoke(this))), InstanceHolder01311.Invoke(BoxMinFactory.Get(DocumentAccess.Invoke(this)))), ResourceData.ReadInt32(62720) != 0);
+            ConnectorMatch lowerLeftMatch = geometry.FindNearest(null, CombineVectors(InstanceHolder01311.Invoke(StaticHolder392.Get(DocumentAccess.Invoke(this))), InstanceHolder01311.Invoke(BoxMinFactory.Get(DocumentAccess.Invoke(this)))), ResourceData.ReadInt32(62720) != 0);
             XYZ lowerLeftCandidate;
             if (lowerLeftMatch == null)
             {
@@ -279,7 +279,7 @@ namespace alleBex
                 lowerLeftCandidate = SingletonHolder0739.Invoke(lowerLeftMatch);
             }
             XYZ lowerLeft = lowerLeftCandidate;
-            ConnectorMatch upperLeftMatch = geometry.FindNearest(null, this.CombineVectors(StaticHolder392.Get(DocumentAccess.Invoke(this)), InstanceHolder01311.Invoke(BoxMinFactory.Get(DocumentAccess.Invoke(this)))), ResourceData.ReadInt32(62724) != 0);
+            ConnectorMatch upperLeftMatch = geometry.FindNearest(null, CombineVectors(StaticHolder392.Get(DocumentAccess.Invoke(this)), InstanceHolder01311.Invoke(BoxMinFactory.Get(DocumentAccess.Invoke(this)))), ResourceData.ReadInt32(62724) != 0);
             XYZ upperLeftCandidate;
             if (upperLeftMatch == null)
             {

@@ -230,7 +230,7 @@ namespace alleBex
       int num = ResourceData.ReadInt32(61768);
       while (num < this.Buttons.Length)
       {
-        PushButtonData pushButtonData = new TagCommand().CreateButtonData(null);
+        PushButtonData pushButtonData = new TagCommand().CreateButton(null);
         pushButtonData.Name = StringResource.ReadString(292067) + num.ToString();
         pushButtonData.Text = StringResource.ReadString(291804) + num.ToString();
         // A split button is preferred; a pulldown is used only when the button is not a split

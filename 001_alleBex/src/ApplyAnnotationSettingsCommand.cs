@@ -55,7 +55,7 @@ namespace alleBex
 
         protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            AnnotationRibbon model = new AnnotationRibbon();
+            AnnotationRibbon model = AnnotationRibbon.Instance;
 
             // The dialog gets copies of the specifications, so edits that are cancelled never
             // touch the model.

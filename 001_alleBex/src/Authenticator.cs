@@ -123,7 +123,7 @@ namespace alleBex
 						Task task = Task.Run(() => Authenticate());
 						if (force)
 						{
-							Logger.Current?.Info(ProductSettings.ProductCode + ResourceStrings.Get(95613));
+							Logger2.Instance?.LogInfo(ProductSettings.ProductCode + ResourceStrings.Get(95613));
 							TimeSpan timeout = TimeSpan.FromSeconds(DimensionTable.GetDouble(20632));
 							if (!task.Wait((int)timeout.TotalMilliseconds))
 							{
@@ -137,7 +137,7 @@ namespace alleBex
 					}
 					catch (Exception ex)
 					{
-						Logger.Current?.Warning(ProductSettings.ProductCode + ResourceStrings.Get(95656));
+						Logger2.Instance?.LogWarn(ProductSettings.ProductCode + ResourceStrings.Get(95656));
 						string message = ApiClient.ToLogString(ex);
 						if (force)
 						{
@@ -202,7 +202,7 @@ namespace alleBex
 
 		private static void Authenticate()
 		{
-			Logger.Current?.Verbose(ResourceStrings.Get(95747) + ProductSettings.ProductCode);
+			Logger2.Instance?.LogDebug(ResourceStrings.Get(95747) + ProductSettings.ProductCode);
 			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ApiClient.ServiceUrl + ResourceStrings.Get(95770));
 			try
 			{
@@ -214,8 +214,8 @@ namespace alleBex
 				Authentication authentication = Json.Deserialize<Authentication>(response.Content.ReadAsStringAsync().Result);
 				ApiClient.AccessToken = authentication.Token;
 				AccountId = authentication.TokenUserName;
-				Logger.Current?.Verbose(ResourceStrings.Get(95817));
-				Logger.Current?.Verbose(ResourceStrings.Get(95834) + AccountId);
+				Logger2.Instance?.LogDebug(ResourceStrings.Get(95817));
+				Logger2.Instance?.LogDebug(ResourceStrings.Get(95834) + AccountId);
 				FetchUser();
 				bool? tracked = Telemetry.TrackEvent(ResourceStrings.Get(95867), DimensionTable.GetInt32(20656) != 0);
 				if (!tracked.GetValueOrDefault())
@@ -236,7 +236,7 @@ namespace alleBex
 
 		private static void FetchUser()
 		{
-			Logger.Current?.Verbose(ResourceStrings.Get(95878) + ProductSettings.ProductCode);
+			Logger2.Instance?.LogDebug(ResourceStrings.Get(95878) + ProductSettings.ProductCode);
 			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiClient.ServiceUrl + ResourceStrings.Get(95919) + AccountId);
 			try
 			{
@@ -246,8 +246,8 @@ namespace alleBex
 				User user = Json.Deserialize<User>(response.Content.ReadAsStringAsync().Result);
 				ApiClient.UserId = user == null ? string.Empty : user.userId;
 				ApiClient.CompanyId = user == null ? string.Empty : user.companyId;
-				Logger.Current?.Verbose(ResourceStrings.Get(95966) + ApiClient.UserId);
-				Logger.Current?.Verbose(ResourceStrings.Get(96001) + ApiClient.CompanyId);
+				Logger2.Instance?.LogDebug(ResourceStrings.Get(95966) + ApiClient.UserId);
+				Logger2.Instance?.LogDebug(ResourceStrings.Get(96001) + ApiClient.CompanyId);
 			}
 			finally
 			{
@@ -260,8 +260,8 @@ namespace alleBex
 
 		private static void FetchEntitlements()
 		{
-			Logger.Current?.Verbose(ResourceStrings.Get(96042) + ProductSettings.ProductCode);
-			Logger.Current?.Verbose(ResourceStrings.Get(96077) + MachineFingerprint);
+			Logger2.Instance?.LogDebug(ResourceStrings.Get(96042) + ProductSettings.ProductCode);
+			Logger2.Instance?.LogDebug(ResourceStrings.Get(96077) + MachineFingerprint);
 			HttpMethod method = HttpMethod.Get;
 			string[] urlParts = new string[DimensionTable.GetInt32(20668)];
 			urlParts[DimensionTable.GetInt32(20672)] = ApiClient.ServiceUrl;
@@ -307,7 +307,7 @@ namespace alleBex
 						throw new Exception(ResourceStrings.Get(96205), ex);
 					}
 				}
-				Logger.Current?.Verbose(string.Format(ResourceStrings.Get(96262), ResourceStrings.Get(96281), (object)EntitlementExpiration));
+				Logger2.Instance?.LogDebug(string.Format(ResourceStrings.Get(96262), ResourceStrings.Get(96281), (object)EntitlementExpiration));
 			}
 			finally
 			{
@@ -361,26 +361,26 @@ namespace alleBex
 				if (customData.LicenseLevel != ProductSettings.LicenseLevel)
 				{
 					ProductSettings.LicenseLevel = customData.LicenseLevel;
-					Logger.Current?.Info(string.Format(ResourceStrings.Get(55433), ResourceStrings.Get(96306), (object)ProductSettings.LicenseLevel));
+					Logger2.Instance?.LogInfo(string.Format(ResourceStrings.Get(55433), ResourceStrings.Get(96306), (object)ProductSettings.LicenseLevel));
 				}
 				if (!customData.UpdateChannel.IsBlank() && customData.UpdateChannel != ProductSettings.UpdateChannel)
 				{
 					ProductSettings.UpdateChannel = customData.UpdateChannel;
-					Logger.Current?.Info(ResourceStrings.Get(96341) + ProductSettings.UpdateChannel);
+					Logger2.Instance?.LogInfo(ResourceStrings.Get(96341) + ProductSettings.UpdateChannel);
 				}
 				if (customData.licensingIgnoreMachineName != IgnoreMachineName)
 				{
 					IgnoreMachineName = customData.licensingIgnoreMachineName;
-					Logger.Current?.Info(string.Format(ResourceStrings.Get(55433), ResourceStrings.Get(96362), (object)IgnoreMachineName));
+					Logger2.Instance?.LogInfo(string.Format(ResourceStrings.Get(55433), ResourceStrings.Get(96362), (object)IgnoreMachineName));
 					cachedMachineFingerprint = string.Empty;
 					Telemetry.VisitorIdCache = string.Empty;
 				}
 			}
 			catch (Exception ex)
 			{
-				Logger.Current?.Error(ResourceStrings.Get(96397));
-				Logger.Current?.Error(data.CustomData);
-				Logger.Current?.Error(ex);
+				Logger2.Instance?.LogError(ResourceStrings.Get(96397));
+				Logger2.Instance?.LogError(data.CustomData);
+				Logger2.Instance?.LogError(ex);
 			}
 		}
 
@@ -499,8 +499,8 @@ namespace alleBex
 			}
 			catch (Exception ex)
 			{
-				Logger.Current?.Error(ResourceStrings.Get(96564));
-				Logger.Current?.Error(ex);
+				Logger2.Instance?.LogError(ResourceStrings.Get(96564));
+				Logger2.Instance?.LogError(ex);
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace alleBex
 
 		internal static void Logout()
 		{
-			Logger.Current?.Verbose(string.Format(ResourceStrings.Get(96262), ResourceStrings.Get(96917), (object)LicenseState.IsOffline));
+			Logger2.Instance?.LogDebug(string.Format(ResourceStrings.Get(96262), ResourceStrings.Get(96917), (object)LicenseState.IsOffline));
 			NextPhoneHomeTime = DateTime.Now.AddMinutes(DimensionTable.GetDouble(20900));
 			RegisterPhoneHome();
 		}

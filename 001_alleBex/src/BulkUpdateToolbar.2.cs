@@ -175,7 +175,7 @@ namespace alleBex
             ValidatableForm form = ValidatableFormAs.AsValidatableForm(InstanceHolder07712.Invoke(Grid));
             if (form != null)
             {
-                InstanceHolder1299.Invoke(Grid, form.FormValue);
+                InstanceHolder1299.Invoke(Grid, form.DefaultToolTipController);
             }
 
             #endregion

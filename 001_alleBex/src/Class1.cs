@@ -105,7 +105,7 @@ namespace alleBex
 
     internal static class FabricationQueries
     {
-        public static ParameterDefinition GetConnectionAtLocation(this Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view, Autodesk.Revit.DB.XYZ location, Autodesk.Revit.DB.XYZ target, ElementGeometry.SearchMode mode)
+        public static ConnectorMatch GetConnectionAtLocation(this Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view, Autodesk.Revit.DB.XYZ location, Autodesk.Revit.DB.XYZ target, ElementGeometry.SearchMode mode)
         {
             // No visible geometry in the view means there is no face to search, so null is
             // returned instead of a connection.
@@ -120,7 +120,7 @@ namespace alleBex
             return geometry.GetConnectionOnFace(worldSpaceFace, target, mode);
         }
 
-        public static ParameterDefinition GetConnectionNear(this Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view, Autodesk.Revit.DB.XYZ point)
+        public static ConnectorMatch GetConnectionNear(this Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view, Autodesk.Revit.DB.XYZ point)
         {
             // The lookup uses only the geometry visible in the given view. Hidden geometry yields
             // null.
@@ -129,7 +129,7 @@ namespace alleBex
             {
                 return null;
             }
-            return geometry.GetNearestConnection(point);
+            return geometry.FindMatch(point);
         }
 
         public static bool IsRoutableTo(this Autodesk.Revit.DB.Element part, Autodesk.Revit.DB.Element previousPart, Autodesk.Revit.DB.View view, bool umbrellaRun)

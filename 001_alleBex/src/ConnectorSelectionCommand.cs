@@ -77,7 +77,7 @@ namespace alleBex
 				while (true)
 				{
 					Reference pickedReference;
-					if (!ElementPicker.PickObject(selectionFilter, registry.Scope.UiDocument,
+					if (!ElementPicker.TryPickReference(selectionFilter, registry.Scope.UiDocument,
 							(Autodesk.Revit.UI.Selection.ObjectType)ResourceData.ReadInt32(31856),
 							Holder0662.Get(), out pickedReference,
 							ResourceData.ReadInt32(31860) != 0))

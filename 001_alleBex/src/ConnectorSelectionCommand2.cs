@@ -141,7 +141,7 @@ namespace alleBex
 					bool flag3 = flag2;
 					if (flag3)
 					{
-						bool flag4 = base.RouteConnectors(firstConnector, secondConnector, document);
+						bool flag4 = ConnectConnectors(firstConnector, secondConnector, document);
 						bool flag5 = flag4;
 						if (flag5)
 						{

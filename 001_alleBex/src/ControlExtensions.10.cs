@@ -74,8 +74,8 @@ namespace alleBex
 					// configuration was selected.
 					if (flag2)
 					{
-						Form.SaveConfig();
-						Form.UpdateConfigLabel();
+						Form.Apply();
+						Form.LoadConfiguration();
 					}
 				}
 			}

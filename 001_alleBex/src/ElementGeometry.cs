@@ -308,6 +308,24 @@ namespace alleBex
         }
 
         /// <summary>
+        /// The point of the face closest to the model target (or farthest from it, by the mode).
+        /// </summary>
+        public ConnectorMatch GetConnectionOnFace(Face face, XYZ target, SearchMode mode)
+        {
+            if (target == null)
+            {
+                return null;
+            }
+
+            XYZ localTarget = ToLocalPoint(target);
+            IEnumerable<Point> points = GetPoints(face);
+            Point chosen = mode == SearchMode.Farthest
+                ? points.OrderByDescending(point => point.Coord.DistanceTo(localTarget)).FirstOrDefault()
+                : points.OrderBy(point => point.Coord.DistanceTo(localTarget)).FirstOrDefault();
+            return CreateMatch(chosen);
+        }
+
+        /// <summary>
         /// The point (of the face, or of the whole geometry for no face) that lies farthest along
         /// the model direction, or the one lying least far when reversed.
         /// </summary>

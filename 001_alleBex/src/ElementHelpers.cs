@@ -141,15 +141,15 @@ namespace alleBex
             {
                 // Names are compared ordinally and case-sensitively, and two null names count as
                 // equal. The lookup is linear, so the whole pass is quadratic in the item count.
-                int index = result.FindIndex(existing => string.Equals(existing.Name, item.Name));
+                int index = result.FindIndex(existing => string.Equals(existing.DistinctId, item.DistinctId));
                 if (index >= 0)
                 {
-                    if (result[index].Distance > item.Distance)
+                    if (result[index].DistanceToOrigin > item.DistanceToOrigin)
                     {
                         // Later duplicates only lower the distance; every other field of the first
                         // item is kept, and that item is the caller's own object, so it is changed
                         // in place.
-                        result[index].Distance = item.Distance;
+                        result[index].DistanceToOrigin = item.DistanceToOrigin;
                     }
                 }
                 else

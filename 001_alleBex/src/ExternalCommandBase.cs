@@ -27,6 +27,8 @@ namespace alleBex
         /// </summary>
         internal string ButtonLabel => this.ButtonText;
 
+        internal string DisplayLabel => this.DisplayName;
+
         public abstract string HelpUrl { get; }
 
         public abstract Stream IconResource { get; }

@@ -27,7 +27,7 @@ namespace alleBex
 
 		private static Reference GetCenterReference(this FabricationPart part, View view, XYZ point)
 		{
-			ParameterDefinition nearest = RevitExtensions2.GetVisibleGeometry(part, view, ResourceData.ReadInt32(54040) != 0).FindNearest(point);
+			ConnectorMatch nearest = RevitExtensions2.GetVisibleGeometry(part, view, ResourceData.ReadInt32(54040) != 0).FindMatch(point);
 			// No visible geometry near the point gives null, so callers must handle a null
 			// reference.
 			if (nearest == null)

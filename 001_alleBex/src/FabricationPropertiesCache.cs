@@ -54,26 +54,26 @@ namespace alleBex
                 .ToArray();
 
             _carryOverValuesParameterNames = EnumerableExtensions.ToHashSet(RevitConfigurationExtensions.LoadConfiguration<CarryOverValues>(document).ParameterNames);
-            _spoolCustomDataParameters = EnumerableExtensions.ToHashSet(RevitConfigurationExtensions.LoadConfiguration<SpoolingConfigurationData>(document).CustomDataParameters);
+            _spoolCustomDataParameters = EnumerableExtensions.ToHashSet(RevitConfigurationExtensions.LoadConfiguration<SpoolingConfigurationData>(document).CustomData);
 
             var manageProjectParameterData = RevitConfigurationExtensions.LoadConfiguration<ManageProjectParameterData>(document);
 
-            _autoAddNewFabParameters = manageProjectParameterData.Value;
+            _autoAddNewFabParameters = manageProjectParameterData.AutomaticallyCreateParameters;
 
             _processFabParameterLookup = manageProjectParameterData.GetManagedParameterMap();
 
             // Each token records whether it was delimited, plus its first segment once the
             // delimiters are trimmed.
-            _ancillaryValueComponents = RevitExtensions2.SplitTokens(manageProjectParameterData.DefaultValue)
+            _ancillaryValueComponents = RevitExtensions2.SplitTokens(manageProjectParameterData.AncillaryValueTemplate)
                 .Select(x => new ParameterToken(
                     x,
                     RevitExtensions2.IsDelimited(x),
                     RevitExtensions2.SplitFirst(RevitExtensions2.TrimDelimiters(x), out _)))
                 .ToArray();
 
-            _ancillaryProductCodeDescriptionNotFound = manageProjectParameterData.DefaultDescription;
+            _ancillaryProductCodeDescriptionNotFound = manageProjectParameterData.AncillaryDescriptionNotFoundText;
 
-            _ancillaryProductCodeDescriptionInvalidConfiguration = manageProjectParameterData.Export;
+            _ancillaryProductCodeDescriptionInvalidConfiguration = manageProjectParameterData.AncillaryDescriptionInvalidConfigurationText;
 
             try
             {
@@ -82,15 +82,15 @@ namespace alleBex
                 // shared fallback dictionary instead.
                 _ancillaryProductCodeDescriptionLookup = new Dictionary<string, string>();
 
-                var lookupTable = Slot1092.ReadTable(document, manageProjectParameterData.LookupFilePath, out _);
+                var lookupTable = Slot1092.ReadTable(document, manageProjectParameterData.AncillaryDescriptionTableName, out _);
                 // GetOrAdd keeps the first description when the key column repeats, so later rows
                 // with the same code are ignored.
                 SequenceIterators.ForEach(
                     lookupTable.Rows.Cast<DataRow>(),
                     row => EnumerableExtensions.GetOrAdd(
                         AncillaryProductCodeDescriptionLookup,
-                        row[manageProjectParameterData.LookupKeyColumn].ToString(),
-                        row[manageProjectParameterData.LookupDescriptionColumn].ToString()));
+                        row[manageProjectParameterData.AncillaryDescriptionProductCodeField].ToString(),
+                        row[manageProjectParameterData.AncillaryDescriptionDescriptionField].ToString()));
             }
             catch (System.Exception ex)
             {

@@ -79,7 +79,7 @@ namespace alleBex
             // ordinally, so a short prefix can match several categories and enumeration order
             // decides.
             var filteredCategory = doc.Settings.Categories.OfType<Category>()
-                .FirstOrDefault(cat => StringExtensions.StartsWithOrdinal(cat.Name, target.CategoryName));
+                .FirstOrDefault(cat => StringExtensions.StartsWithOrdinal(cat.Name, target.ScheduleType));
             // When no category matches, the id is set to the invalid id, which makes
             // CreateSchedule return null.
             ScheduleCategoryId = filteredCategory != null ? filteredCategory.Id : ElementId.InvalidElementId;

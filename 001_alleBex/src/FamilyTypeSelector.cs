@@ -96,6 +96,17 @@ namespace alleBex
         [DefaultValue(null)]
         public string DefaultEntryText { get; set; }
 
+        /// <summary>
+        /// The kinds of category the offered families come from; null offers families of every kind.
+        /// </summary>
+        [Browsable(false)]
+        public CategoryType[] SourceTypes { get; set; }
+
+        /// <summary>
+        /// The kind of category of annotation (tag) families.
+        /// </summary>
+        internal static CategoryType[] AnnotationSourceTypes => new[] { CategoryType.Annotation };
+
         #endregion
 
         public FamilyTypeSelector()

@@ -19,7 +19,7 @@ internal sealed class FilteredScheduleCreator(string scheduleFilterParameterName
     internal override void ApplySheetSettings(AnnotationRecord record, Document doc)
     {
         base.ApplySheetSettings(record, doc);
-        ScheduleToCopy = ((Element)record.Element).GetParameterValueOrDefault<string>(
+        ScheduleToCopy = ((Element)record.DrivingAnnotation).GetParameterValueOrDefault<string>(
             StringResource.ReadString(46707), null, (ParameterScope)ResourceData.ReadInt32(8284));
 
         // A view type is looked up only when base settings left none, so a type set earlier is

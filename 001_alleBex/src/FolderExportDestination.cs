@@ -20,6 +20,8 @@ internal sealed class FolderExportDestination : IModelDataExportDestination
     private static readonly string ProjectNumberToken = "#PROJECT_NUMBER#".Localize();
     private static readonly string ProjectNameToken = "#PROJECT_NAME#".Localize();
 
+    public string Id => nameof(FolderExportDestination);
+
     public string Name => PersonalizableExportOptionsInfo.ModelDataSwitcherExporterName.Localize();
 
     public string GetLocation(IWin32Window owner, Document document, string existingLocation)
@@ -44,8 +46,9 @@ internal sealed class FolderExportDestination : IModelDataExportDestination
     public void FinalizePublish(Document document, ref string message) { }
 
     public bool ModifiesViewForAllExporters => false;
-    public bool ModifyViewBeforeGeneration(Document document, View view, ExportFormat? exportFormat, ref string message) => false;
-    public bool ModifyViewAfterPublish(Document document, View view, ExportFormat? exportFormat, ref string message) => false;
+    public ModelDataType ModelDataType => ModelDataType.File;
+    public bool ModifyViewBeforeGeneration(Document document, View view, API.ModelDataExportFormat? exportFormat, ref string message) => false;
+    public bool ModifyViewAfterPublish(Document document, View view, API.ModelDataExportFormat? exportFormat, ref string message) => false;
 
     public bool PublishFile(Document document, string uniqueId, string location, string file, ref string message)
     {

@@ -58,7 +58,7 @@ namespace alleBex
                 // The colour-coding key is applied with its settings key before the annotation
                 // step runs.
                 var result = SingletonHolder0667.Invoke(form, ColorizerSettingsKey.Owner);
-                AnnotationBuilderBase.Execute();
+                AnnotationBuilderBase.ClearCache();
 
                 return (Autodesk.Revit.UI.Result)ResourceData.ReadInt32(9364);
             }

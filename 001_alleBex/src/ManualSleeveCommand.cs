@@ -108,7 +108,7 @@ namespace alleBex
                 {
                     // A view is loaded or created only when elements are not picked from linked
                     // models. Otherwise a shared placement object is used.
-                    ViewPlacementResult placement = !pickLinked ? ViewLoader.LoadView(state.Document, InstanceHolder11411.Invoke(InstanceHolder0225.Invoke(state.Dialog)), state.Dialog.CreateNewView, SingletonHolder1139.Get(), this, IndigoAnchor.Get(), ReferenceNameProvider.Get()) : LookupHolder.Lookup;
+                    ViewPlacementResult placement = !pickLinked ? ViewLoader.LoadView(state.Document, InstanceHolder11411.Invoke(InstanceHolder0225.Invoke(state.Dialog)), state.Dialog.ForceUnfilteredView, SingletonHolder1139.Get(), this, IndigoAnchor.Get(), ReferenceNameProvider.Get()) : LookupHolder.Lookup;
                     try
                     {
                         // A placement that fails validation ends the command before anything is
@@ -123,7 +123,7 @@ namespace alleBex
                         }
                         // With no placement, the service works against the cached 3D view.
                         StaticHolder1153.Invoke(state.Service, placement != null ? placement.ResolvePlacementView() : View3DCache.Cache);
-                        state.Parameters = state.Dialog.Parameters;
+                        state.Parameters = state.Dialog.SleeveParameters;
                         state.ElementIds = state.Service.ConvertAndFilter(linkedElements);
                         // Sleeve candidates are gathered only after ElementIds is set, because
                         // GetSleeveElements reads that filter for each host family instance.
@@ -189,7 +189,7 @@ namespace alleBex
             /// </summary>
             internal IEnumerable<LineSegment> GetSleeveElements(FamilyInstance instance)
             {
-                return this.Service.EnumerateSleeves(null, instance, this.ElementIds, InstanceHolder1020.Invoke(this.Dialog.Parameters));
+                return this.Service.EnumerateSleeves(null, instance, this.ElementIds, InstanceHolder1020.Invoke(this.Dialog.SleeveParameters));
             }
 
             internal void ShowProgress()

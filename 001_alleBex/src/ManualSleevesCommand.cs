@@ -74,8 +74,8 @@ namespace alleBex
                     return (Result)ResourceData.ReadInt32(3208);
 
                 sleeveParameters = manualDialog.SleeveParameters;
-                useCustomParams = manualDialog.UseCustomParameters;
-                settings = manualDialog.SleevesConfigurationData;
+                useCustomParams = manualDialog.ForceUnfilteredView;
+                settings = manualDialog.Configuration;
             }
 
             // Only non-linked picking loads a view from the dialog settings; linked picking uses
@@ -149,7 +149,7 @@ namespace alleBex
                 // step; the loop ends only when picking fails or returns no reference.
                 while (true)
                 {
-                    if (!ElementPicker.TryPickObject(selectionFilter, uiDocument, (ObjectType)ResourceData.ReadInt32(98512), InstanceHolder021.Get(), out Reference pickedReference, ResourceData.ReadInt32(98516) != 0) || pickedReference == null)
+                    if (!ElementPicker.TryPickReference(selectionFilter, uiDocument, (ObjectType)ResourceData.ReadInt32(98512), InstanceHolder021.Get(), out Reference pickedReference, ResourceData.ReadInt32(98516) != 0) || pickedReference == null)
                         break;
 
                     using (var transaction = new Transaction(document))

@@ -193,3 +193,6 @@ namespace ee.Ui.Enumerations { }
 namespace ee.Ui.Forms { }
 namespace beldaTra.Configuration { }
 namespace Talnelia.Monitoring { }
+namespace UI.Misc { }
+namespace WeGenerate.Data { }
+namespace WeGenerate.Properties { }

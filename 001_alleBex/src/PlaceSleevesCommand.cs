@@ -55,7 +55,7 @@ namespace alleBex
             if (sleeveDefinitions.Any(d => (ChangeTrackerGrid.IsTrackerValid(d) ? 1 : 0) == ResourceData.ReadInt32(98592)) ||
                 boxOutDefinitions.Any(d => (ChangeTrackerGrid.IsTrackerValid(d) ? 1 : 0) == ResourceData.ReadInt32(98596)))
             {
-                Dialogs.ShowError(MessageFormatter.Format(MessageTitles.Get(), DocumentProvider.ModuleName, new PlacementOptions().CommandName),
+                Dialogs.ShowError(MessageFormatter.Format(MessageTitles.Get(), DocumentProvider.ModuleName, new SleevesCommand().CommandName),
                     StringHolder.Text);
 
                 return (Result)ResourceData.ReadInt32(3280);
@@ -156,7 +156,7 @@ namespace alleBex
                 {
                     // The selection is cleared whether placement succeeded, failed or was
                     // cancelled.
-                    RevitExtensions2.ClearSelection(DefaultHolder46.Invoke(DocumentProvider.Current));
+                    RevitExtensions2.ClearSelection(DefaultHolder46.Invoke(DocumentProvider.ActiveUIDocument));
                 }
             }
             finally

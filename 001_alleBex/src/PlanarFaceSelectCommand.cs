@@ -72,7 +72,7 @@ namespace alleBex
             {
                 // Only the Revit InvalidOperationException is handled here; any other exception
                 // propagates out of the command.
-                StaticHolder91.Invoke().Error(ex);
+                StaticHolder91.Invoke().LogError(ex);
                 MessageDialogs.ShowSuppressibleMessage(null, CommandName,
                     SingletonHolder055.Invoke(InstanceHolder1229.Invoke(), 
                     StringResource.ReadString(1973), 
@@ -89,7 +89,7 @@ namespace alleBex
             return (Result)ResourceData.ReadInt32(24332);
         }
 
-        private sealed class PlanarFaceFilter : ISelectionFilter
+        internal sealed class PlanarFaceFilter : ISelectionFilter
         {
             private readonly Document _document;
             private readonly ElementId _currentPlaneId;
@@ -100,9 +100,9 @@ namespace alleBex
                 _currentPlaneId = currentPlaneId;
             }
 
-            private Document Document => _document;
+            internal Document Document => _document;
 
-            private ElementId CurrentPlaneId => _currentPlaneId;
+            internal ElementId CurrentPlaneId => _currentPlaneId;
             
             public bool AllowElement(Element element) =>
                 SingletonHolder12313.Call(element);

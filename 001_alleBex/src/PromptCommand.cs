@@ -85,7 +85,7 @@ namespace alleBex
 
                 // The timer is owned by the form's component container, so disposing the form in
                 // the finally block also disposes the timer.
-                timer          = new Timer( validationForm.Components );
+                timer          = new Timer( validationForm.DevExpressProvider );
                 timer.Interval = Settings1.Default.HotKeySettings.FirstKeyListenTime;
                 timer.Tick += delegate( object sender, EventArgs e ) { validationForm.Close(); };
 

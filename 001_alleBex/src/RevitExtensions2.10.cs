@@ -128,7 +128,7 @@ namespace alleBex
         public static Element[] GetConnectedElements(this Element el, Func<Connector, bool> use = null)
         {
             // By default only connectors that pass UserWrote() are kept.
-            use = use ?? (c => c.IsConnected());
+            use = use ?? (c => c.IsConnected);
             return el.GetConnectors().Where(use).Select(c => c.Owner).Where(o => o != null).ToArray();
         }
 

@@ -270,7 +270,7 @@ namespace alleBex
         }
         public static string GetParameterText(this Element element, string parameterName, Func<Parameter, bool> filter = null, ParameterScope scope = ParameterScope.All, bool includeEmpty = true)
         {
-            return JoinParameterValues(EnumerableExtensions.ToEnumerable<Element>(element), parameterName, filter, scope, includeEmpty);
+            return JoinParameterValues(EnumerableExtensions.ToSingleItemEnumerable<Element>(element), parameterName, filter, scope, includeEmpty);
         }
     }
 }

@@ -96,7 +96,7 @@ namespace alleBex
 			// later unhide call acts on the view's permanent hidden state.
 			if (view.IsInTemporaryViewMode(TemporaryViewMode.TemporaryHideIsolate))
 			{
-				TransactionStatus exists = document.Transaction("Temporary Hide/Isolate Reset", delegate
+				TransactionStatus exists = document.Transact("Temporary Hide/Isolate Reset", delegate
 				{
 					// The view is checked again inside the delegate, because it may have stopped
 					// being valid between the outer check and the transaction.
@@ -137,7 +137,7 @@ namespace alleBex
 			{
 				return;
 			}
-			TransactionStatus status = document.Transaction("Unhiding elements", delegate
+			TransactionStatus status = document.Transact("Unhiding elements", delegate
 			{
 				view.UnhideElements(elements);
 			});
@@ -163,7 +163,7 @@ namespace alleBex
 			}
 			else
 			{
-				TransactionStatus transactionStatus = view.Document.Transaction("Lock View", new Action(view3D.SaveOrientationAndLock));
+				TransactionStatus transactionStatus = view.Document.Transact("Lock View", new Action(view3D.SaveOrientationAndLock));
 			}
 			// The result is true only when the lock transaction was reached; a non-3D view returns
 			// false and leaves the message null.

@@ -10,7 +10,7 @@ namespace alleBex
     {
         private sealed class PointConverter
         {
-            public PointTransform Transform;
+            public Autodesk.Revit.DB.Transform Transform;
 
             internal XYZ ConvertPoint(Point point)
             {

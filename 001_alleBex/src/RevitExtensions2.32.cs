@@ -85,7 +85,7 @@ namespace alleBex
             {
                 // Matches by the built-in category of the Revit category, as decided by this
                 // ParameterData.
-                return category.AppliesTo(RevitExtensions2.GetBuiltInCategory(revitCategory));
+                return category.AppliesToCategory(RevitExtensions2.GetBuiltInCategory(revitCategory));
             }
         }
 

@@ -11,7 +11,7 @@ namespace alleBex
         {
             internal void ApplyParameterValue()
             {
-                Context.name = GetParameterName(ParameterId);
+                Context.name = GetBuiltInParameterName(ParameterId);
             }
         }
 

@@ -190,7 +190,7 @@ namespace alleBex
             // The 1/12 tolerance is one inch in Revit's internal feet, so a point up to an inch
             // below a level still counts as on it. The result is the highest level at or below
             // that height; with no levels, the default pair yields a null level.
-            var lvl = levels.Select((l, i) => (l, i)).DefaultIfEmpty((levels.FirstOrDefault(), levels.Any() ? ResourceData.ReadInt32(66064) : ResourceData.ReadInt32(66060))).LastOrDefault(l => l.l.Elevation <= insPt.Z + 1.0/12);
+            var lvl = levels.Select((l, i) => (l, i)).DefaultIfEmpty((l: levels.FirstOrDefault(), i: levels.Any() ? ResourceData.ReadInt32(66064) : ResourceData.ReadInt32(66060))).LastOrDefault(l => l.l.Elevation <= insPt.Z + 1.0/12);
 
             // The returned point is relative to the chosen level: for a level at 10.0 and a point
             // at Z 12.5, the result has Z 2.5 and unchanged X and Y.

@@ -292,7 +292,7 @@ namespace alleBex
     {
       // Duct and pipe categories skip the pattern lookup and take the stored flag instead.
       if (!IsDuctOrPipeCategory(element.GetBuiltInCategory()))
-        return FabricationPatterns.ContainsPatternId(new CIDPatternListing(), element);
+        return FabricationPatterns.ContainsPatternId(new Talnelia.Autodesk.Revit.CIDPatternListing(), element);
       // The result here comes from a stored value, not from the element.
       return ResourceData.ReadInt32(66160) != 0;
     }

@@ -87,8 +87,8 @@ namespace alleBex
             /// doubles, so two sizes that display the same count as compatible despite
             /// floating-point differences.
             /// </summary>
-            internal bool IsCompatible(ConduitSize size) { return RevitExtensions2.FormatLength(size.NominalDiameter, this.Document, DisplayUnitType.DUT_FRACTIONAL_INCHES, ResourceData.ReadInt32(112252) != 0)
-                            == RevitExtensions2.FormatLength(this.Diameter, this.Document, DisplayUnitType.DUT_FRACTIONAL_INCHES, ResourceData.ReadInt32(112256) != 0); }
+            internal bool IsCompatible(ConduitSize size) { return RevitExtensions2.FormatLength(size.NominalDiameter, this.Document, UnitCategory.ConduitSize, ResourceData.ReadInt32(112252) != 0)
+                            == RevitExtensions2.FormatLength(this.Diameter, this.Document, UnitCategory.ConduitSize, ResourceData.ReadInt32(112256) != 0); }
         }
         
         private sealed class MeasureResult

@@ -684,5 +684,159 @@ namespace alleBex
             Height = 1,
             Diameter = 2,
         }
+
+        // ---- Elements, parameters and connections used by the first-commit pieces ---------------
+
+        /// <summary>
+        /// The elements of the document that are not element types.
+        /// </summary>
+        public static FilteredElementCollector Collect(this Document document)
+        {
+            return new FilteredElementCollector(document).WhereElementIsNotElementType();
+        }
+
+        /// <summary>
+        /// A filter that passes the elements created in the same phase as this element.
+        /// </summary>
+        public static ElementFilter CreatePhaseFilter(this Element element)
+        {
+            return new ElementPhaseStatusFilter(element.CreatedPhaseId, ElementOnPhaseStatus.New);
+        }
+
+        /// <summary>
+        /// The ids of the elements joined to this element's connectors, itself left out, each
+        /// once.
+        /// </summary>
+        public static IEnumerable<ElementId> GetHostIdsOfConnectedElements(this Element element)
+        {
+            return GetConnectors(element)
+                .Where(connector => connector.IsConnected)
+                .SelectMany(connector => connector.AllRefs.Cast<Connector>())
+                .Select(other => other.Owner?.Id)
+                .Where(id => id != null && id != element.Id)
+                .Distinct();
+        }
+
+        /// <summary>
+        /// The middle of the element's box in the view (its model box when the view has none);
+        /// an element without a box gives its location point, or the origin.
+        /// </summary>
+        public static XYZ GetElementCenter(this View view, ElementId elementId)
+        {
+            Element element = view.Document.GetElement(elementId);
+            BoundingBoxXYZ box = element?.get_BoundingBox(view) ?? element?.get_BoundingBox(null);
+            if (box != null)
+            {
+                return box.Transform.OfPoint((box.Min + box.Max) * 0.5);
+            }
+            return (element?.Location as LocationPoint)?.Point ?? XYZ.Zero;
+        }
+
+        /// <summary>
+        /// The eight corners of the box, in model coordinates (through the box's transform).
+        /// </summary>
+        public static IEnumerable<XYZ> EnumerateCorners(this BoundingBoxXYZ box)
+        {
+            foreach (double x in new[] { box.Min.X, box.Max.X })
+            {
+                foreach (double y in new[] { box.Min.Y, box.Max.Y })
+                {
+                    foreach (double z in new[] { box.Min.Z, box.Max.Z })
+                    {
+                        yield return box.Transform.OfPoint(new XYZ(x, y, z));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// For every element of the category that holds parameters of the scope (the instances,
+        /// the types, or both), the ids of its parameters that pass the predicate; shared
+        /// parameters only when includeShared is set.
+        /// </summary>
+        internal static IEnumerable<IEnumerable<ElementId>> GetParameterBindings(this Document document, Category category, ParameterScope scope, bool includeShared, Func<Parameter, bool> predicate)
+        {
+            IEnumerable<Element> containers = Enumerable.Empty<Element>();
+            if ((scope & ParameterScope.Instance) != 0)
+            {
+                containers = containers.Concat(new FilteredElementCollector(document).OfCategoryId(category.Id).WhereElementIsNotElementType());
+            }
+            if ((scope & ParameterScope.Type) != 0)
+            {
+                containers = containers.Concat(new FilteredElementCollector(document).OfCategoryId(category.Id).WhereElementIsElementType());
+            }
+            foreach (Element container in containers)
+            {
+                yield return container.Parameters.Cast<Parameter>()
+                    .Where(parameter => includeShared || !parameter.IsShared)
+                    .Where(parameter => predicate == null || predicate(parameter))
+                    .Select(parameter => parameter.Id)
+                    .ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Whether the element is a parameter of the model (a project or shared parameter, not
+        /// a built-in one); null is not.
+        /// </summary>
+        internal static bool IsFamilyModel(this Element element)
+        {
+            return element is ParameterElement;
+        }
+
+        /// <summary>
+        /// The value of the element's parameter with the id (see ToObject); null when the element
+        /// has no such parameter.
+        /// </summary>
+        public static object GetValue(this Element element, ElementId parameterId)
+        {
+            Parameter parameter = FindParameterById(element, parameterId);
+            return parameter == null ? null : ToObject(parameter);
+        }
+
+        /// <summary>
+        /// Writes the value into the element's parameter with the id; false when the element
+        /// has no such parameter or the value is refused.
+        /// </summary>
+        public static bool SetValue(this Element element, ElementId parameterId, object value)
+        {
+            Parameter parameter = FindParameterById(element, parameterId);
+            return parameter != null && SetValue(parameter, value, false);
+        }
+
+        /// <summary>
+        /// Writes the value into the parameter (see TrySetValueString); a refused value is
+        /// reported unless suppressError is set.
+        /// </summary>
+        public static bool SetValue(this Parameter parameter, object value, bool suppressError = false)
+        {
+            return TrySetValueString(parameter, value, suppressError);
+        }
+
+        /// <summary>
+        /// Whether the view's document has a site location (family documents have none), which
+        /// locking a perspective view needs.
+        /// </summary>
+        public static bool InstalledLocation(this View view)
+        {
+            return !view.Document.IsFamilyDocument && view.Document.SiteLocation != null;
+        }
+
+        /// <summary>
+        /// A name for an element whose own name is empty: "family : type" for elements with a
+        /// type, otherwise the category name (or the element's class) with its id.
+        /// </summary>
+        public static string GetFullName(this Element element)
+        {
+            if (element is FamilyInstance instance && instance.Symbol != null)
+            {
+                return instance.Symbol.FamilyName + " : " + instance.Symbol.Name;
+            }
+            if (element.Document?.GetElement(element.GetTypeId()) is ElementType type)
+            {
+                return type.FamilyName + " : " + type.Name;
+            }
+            return (element.Category?.Name ?? element.GetType().Name) + " " + element.Id;
+        }
     }
 }

@@ -10,7 +10,7 @@ using System.Windows.Media.Imaging;
 
 namespace alleBex
 {
-    internal sealed class RibbonApplication : IAppLifecycle
+    internal sealed partial class RibbonApplication : IAppLifecycle
     {
         private const int ButtonCount = 20;
         private static RibbonApplication _instance;
@@ -78,7 +78,7 @@ namespace alleBex
             //Get shortcut settings
             for (int i = ResourceData.ReadInt32(1656); i < Buttons.Length; i += ResourceData.ReadInt32(1660))
             {
-                var sbtn = new ShortcutCommand().CreateButtonData(null);
+                var sbtn = new ShortcutCommand().CreateButton(null);
                 sbtn.Name = StringResource.ReadString(18488) + i.ToString();
                 sbtn.Text = string.Format(Properties.Resources.ShortcutNameFormat, i);
                 // When the ribbon button is neither a split nor a pulldown, the entry holds a null

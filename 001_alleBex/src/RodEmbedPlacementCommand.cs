@@ -355,14 +355,14 @@ namespace alleBex
                             Level level = document.GetElement(part.LevelId) as Level;
                             double elevation = 0.0;
                             XYZ insertionPoint = null;
-                            ParameterDefinition extremePoint = GeometryDimensionHelpers.SelectExtremePoint(topGeometry, rodEnd);
+                            ConnectorMatch extremePoint = GeometryDimensionHelpers.SelectExtremePoint(topGeometry, rodEnd);
                             if (extremePoint != null)
                             {
                                 XYZ nearestPosition = GeometryDimensionHelpers.FindNearestPosition(topGeometry, rodEnd);
                                 // The embed's elevation comes from the extreme point of the
                                 // top-view geometry. The insertion Z is made relative to the
                                 // part's level when one exists.
-                                elevation = extremePoint.Point.Z;
+                                elevation = extremePoint.ProjectCoordinate.Z;
                                 double offset = elevation;
                                 if (level != null)
                                 {
@@ -386,8 +386,8 @@ namespace alleBex
                                 // are copied and references are dimensioned.
                                 document.Regenerate();
                                 FabricationExtensions.CopyParameters(rodEmbedInstance, part);
-                                ParameterDefinition facePoint = GeometryDimensionHelpers.SelectExtremePoint(topGeometry, rodEnd);
-                                Reference faceReference = facePoint == null ? null : facePoint.Reference;
+                                ConnectorMatch facePoint = GeometryDimensionHelpers.SelectExtremePoint(topGeometry, rodEnd);
+                                Reference faceReference = facePoint == null ? null : facePoint.LocalPointReference;
                                 if (faceReference != null)
                                 {
                                     GeometryDimensionHelpers.DimensionFaceAtOffset(rodEmbedInstance, top, elevation, faceReference);

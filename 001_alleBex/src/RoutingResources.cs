@@ -32,7 +32,28 @@ namespace alleBex
             set { resourceCulture = value; }
         }
 
-        private static string Get(string name) => ResourceManager.GetString(name, resourceCulture);
+        private static string Get(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, resourceCulture);
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+                // The .resx is not part of this build: a name is simply not found.
+                return null;
+            }
+        }
+
+        internal static string OffsetPickCurvePrompt => Get("OffsetPickCurvePrompt");
+
+        internal static string OffsetPickSectionEndPrompt => Get("OffsetPickSectionEndPrompt");
+
+        internal static string QuickDimensionSettingsButtonText => Get("QuickDimensionSettingsButtonText");
+
+        internal static string QuickDimensionSettingsDisplayName => Get("QuickDimensionSettingsDisplayName");
+
+        internal static string QuickDimensionSettingsIconName => Get("QuickDimensionSettingsIconName");
 
         internal static string AutoCouplingButtonText => Get("AutoCouplingButtonText");
 

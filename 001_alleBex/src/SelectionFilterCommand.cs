@@ -16,7 +16,7 @@ namespace alleBex
     {
         private static string helpLinkUrl;
 
-        private readonly string buttonText = Lahar.Invoke(InstanceHolder0338.Invoke(), new DefaultStreamFactory().Value);
+        private readonly string buttonText = Lahar.Invoke(InstanceHolder0338.Invoke(), new DefaultStreamFactory().CommandName);
 
         private readonly Stream iconResource = ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.Invoke(), StringResource.ReadString(32183));
 

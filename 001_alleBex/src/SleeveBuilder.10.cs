@@ -53,7 +53,7 @@ namespace alleBex
 
             internal double GetProjectedLength(Line line)
             {
-                return InstanceHolder0392.Invoke(SingletonHolder0749.Invoke(line, Geometry.Resolve(Owner.Point)));
+                return InstanceHolder0392.Invoke(SingletonHolder0749.Invoke(line, Geometry.ToLocalPoint(Owner.Point)));
             }
         }
 

@@ -159,7 +159,7 @@ namespace alleBex
                     // This value is derived from two properties of the finished segment, so it
                     // must be set after the pairing loop has fixed its ends.
                     SingletonHolder79.Invoke(segment, InstanceHolder0392.Invoke(SingletonHolder03710.Invoke(InstanceHolder1259.Invoke(segment), Maple2.Invoke(segment))));
-                    Holder0276.Invoke(segment, FamilyInstanceCaster2.AsFamilyInstance(search.Provider.Element));
+                    Holder0276.Invoke(segment, FamilyInstanceCaster2.AsFamilyInstance(search.Provider.HostElement));
                     current = segment;
                     // The next state is stored before returning, so the following MoveNext resumes
                     // the face loop through the resume branch.

@@ -40,7 +40,7 @@ namespace alleBex
             Predicate<Element>[] t_ElementsFilters = ElementPredicateArrayFactory.CreateArray(ResourceData.ReadInt32(2196));
             t_ElementsFilters[ResourceData.ReadInt32(2200)] = DelegateCache.Instance.IsPlacedFamilyInstance;
 
-            if (!ElementPicker.SelectObjects(new ElementSelectionFilter(t_ElementsFilters), uiDocument, ResourceData.ReadInt32(2204) != 0, Canvas2.Get(), out IEnumerable<Element> t_SelectedElements, null, ResourceData.ReadInt32(2208) != 0, ResourceData.ReadInt32(2212) != 0))
+            if (!ElementPicker.TryPickElements(new ElementSelectionFilter(t_ElementsFilters), uiDocument, ResourceData.ReadInt32(2204) != 0, Canvas2.Get(), out IEnumerable<Element> t_SelectedElements, null, ResourceData.ReadInt32(2208) != 0, ResourceData.ReadInt32(2212) != 0))
             {
                 return null;
             }
@@ -91,7 +91,7 @@ namespace alleBex
                     t_ElementSelectionFilter.AddFilter(t_FilterChain.MatchesFilter);
                 }
 
-                if (ElementPicker.SelectObjects(t_ElementSelectionFilter, uiDocument, ResourceData.ReadInt32(2228) != 0, Holder1003.Get(), out t_SelectedElements, null, ResourceData.ReadInt32(2232) != 0, ResourceData.ReadInt32(2236) != 0))
+                if (ElementPicker.TryPickElements(t_ElementSelectionFilter, uiDocument, ResourceData.ReadInt32(2228) != 0, Holder1003.Get(), out t_SelectedElements, null, ResourceData.ReadInt32(2232) != 0, ResourceData.ReadInt32(2236) != 0))
                 {
                     break;
                 }

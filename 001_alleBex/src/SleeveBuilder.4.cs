@@ -63,7 +63,7 @@ namespace alleBex
 
                 var elements = SecondaryArrayFactory.CreateArray(ResourceData.ReadInt32(2404));
                 elements[ResourceData.ReadInt32(2408)] = elementInfo;
-                context.Instance = PlaceBoxOut(context.Document, conf, elements, boxOutPlacement, sleeveParameters);
+                context.Instance = CreateSleeve(context.Document, conf, elements, boxOutPlacement, sleeveParameters);
 
                 SleeveGeometry geometry = default;
                 ResettableReset.Reset(ref geometry);

@@ -174,7 +174,7 @@ namespace alleBex
                 // The definition's own filter is consulted only when Filter rejects the element;
                 // an accepted element gets the stored result.
                 if (!XiAnchor.Invoke(Filter, element))
-                    return SingletonHolder0904.Invoke(Definition).PassesFilter(element);
+                    return SingletonHolder0904.Invoke(Definition).IsMet(element);
                 return ResourceData.ReadInt32(98032) != 0;
             }
         }
@@ -209,7 +209,7 @@ namespace alleBex
             {
                 // Matches are added to the existing Elements list, so repeated calls accumulate
                 // and do not replace earlier results.
-                SelfHolder129.Invoke(Elements, elements.Where(new Func<Element, bool>(SentinelHolder123.Call().PassesFilter)));
+                SelfHolder129.Invoke(Elements, elements.Where(new Func<Element, bool>(SentinelHolder123.Call().IsGeometryEnabled)));
             }
 
             internal bool HasElements()
@@ -224,7 +224,7 @@ namespace alleBex
 
             internal bool MatchesElement(SleevePlacementDefinition definition)
             {
-                return SingletonHolder1272.Invoke(definition).PassesFilter(Element);
+                return SingletonHolder1272.Invoke(definition).IsMet(Element);
             }
         }
 
@@ -280,7 +280,7 @@ namespace alleBex
                 if (filter == null)
                     NullableBoolResetter.Reset(ref passes);
                 else
-                    passes = filter.PassesFilter(Element);
+                    passes = filter.IsMet(Element);
                 return InstanceHolder08813.Call(ref passes);
             }
 

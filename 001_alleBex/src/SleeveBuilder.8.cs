@@ -142,11 +142,11 @@ internal sealed partial class SleeveBuilder
                 ? (int)OpaqueNodeArrayCounter.GetNodeArrayLength(Sleeves)
                 : ResourceData.ReadInt32(98172);
 
-            // The sorted levels are handed to the installer first. If it then reports any items,
-            // an error is recorded and no dialog or placement runs.
+            // The sorted levels are handed to the installer first. If it then has none, an error
+            // is recorded and no dialog or placement runs.
             Holder11510.Call(Installer, RevitExtensions2.GetSortedLevels(Document));
 
-            if (EnumerableExtensions.HasAny(SingletonHolder1287.Call(Installer)))
+            if (EnumerableExtensions.IsNullOrEmpty(SingletonHolder1287.Call(Installer)))
             {
                 KeenAnchor.Invoke(Errors, Holder205.Call());
                 return;

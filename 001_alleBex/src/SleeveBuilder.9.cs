@@ -117,7 +117,7 @@ namespace alleBex
             }
         }
 
-        private sealed class SleeveContext
+        private sealed partial class SleeveContext
         {
             public Element HostElement;
             public SleeveBuilder Owner;
@@ -133,9 +133,9 @@ namespace alleBex
             {
                 // Both the candidate and the host must match. Otherwise the stored fallback
                 // decides.
-                if (SingletonHolder1272.Invoke(definition).Matches(ElementLookup.Invoke(Candidate)))
+                if (SingletonHolder1272.Invoke(definition).IsMet(ElementLookup.Invoke(Candidate)))
                 {
-                    return SingletonHolder0904.Invoke(definition).Matches(Provider.HostElement);
+                    return SingletonHolder0904.Invoke(definition).IsMet(Provider.HostElement);
                 }
                 return ResourceData.ReadInt32(98184) != 0;
             }

@@ -97,7 +97,7 @@ namespace alleBex
 			}
 		}
 
-		private Level[] CurrentLevels
+		internal Level[] CurrentLevels
 		{
 			get
 			{

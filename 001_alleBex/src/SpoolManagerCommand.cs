@@ -80,7 +80,7 @@ internal sealed class SpoolManagerCommand : ExternalCommandBase
 			SingletonHolder0667.Call(validatableForm, ColorizerSettingsKey.Owner);
 			// Annotations are refreshed only after the window closes, so they reflect any edits
 			// made in it.
-			AnnotationBuilderBase.Refresh();
+			AnnotationBuilderBase.ClearCache();
 			return (Result)ResourceData.ReadInt32(45784);
 		}
 		finally

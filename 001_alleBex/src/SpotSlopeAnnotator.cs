@@ -11,7 +11,7 @@ namespace alleBex
     /// Annotates assembly views for spooling: continuation tags, spot coordinates and slopes,
     /// section dimensions, and viewport placement on the sheet.
     /// </summary>
-    internal sealed class SpotSlopeAnnotator : AssemblyViewSpooler
+    internal sealed partial class SpotSlopeAnnotator : AssemblyViewSpooler
     {
 		#region Fields
 
@@ -60,39 +60,39 @@ namespace alleBex
 			: base(revitDocument, fabricationModelName, spoolsPath)
 		{
 			mConfiguration = RevitConfigurationExtensions.LoadConfiguration<SpoolingConfigurationData>(Document);
-			if (Settings.TagContinuations)
+			if (Configuration.ContinuationTags_Enabled)
 			{
-				if (!StringExtensions.IsNullOrEmpty(Settings.ContinuationTagFamilyName))
+				if (!StringExtensions.IsNullOrEmpty(Configuration.ContinuationTags_FamilyName))
 				{
-					mContinuationTagFamily = RevitExtensions2.LoadFamily(Document, Settings.ContinuationTagFamilyName, Settings.ContinuationTagFamilyPath, ResourceData.ReadInt32(53812) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+					mContinuationTagFamily = RevitExtensions2.LoadFamily(Document, Configuration.ContinuationTags_FamilyName, Configuration.ContinuationTags_FamilyPath, ResourceData.ReadInt32(53812) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
 				}
 			}
-			if (Settings.PlaceViewports)
+			if (Configuration.OverrideViewportType_Enabled)
 			{
 				// Takes the first type matching both the viewport family name and the configured
 				// type name. Otherwise the document default is used, which may itself be invalid
 				// and is reported in GetExtraErrors.
-				ViewportTypeId = EnumerableExtensions.FirstOr(
+				CustomViewportTypeId = EnumerableExtensions.FirstOr(
 					RevitExtensions2.ToElementIds(RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53816))
 						.Where(x => x.FamilyName == ViewportFamilyName)
-						.Where(x => x.Name == Settings.ViewportTypeName)),
+						.Where(x => x.Name == Configuration.ViewportType)),
 					Document.GetDefaultElementTypeId((ElementTypeGroup)ResourceData.ReadInt32(53820)));
 			}
-			if (Settings.TagSpotCoordinates)
+			if (Configuration.SpotCoordinates_Enabled)
 			{
 				mSpotCoordinateType = EnumerableExtensions.FirstOr(
 					RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53824))
-						.Where(x => x.Name == Settings.SpotCoordinateTypeName)
+						.Where(x => x.Name == Configuration.SpotCoordinates_Type)
 						.OfType<DimensionType>(),
 					Document.GetElement(Document.GetDefaultElementTypeId((ElementTypeGroup)ResourceData.ReadInt32(53828))) as DimensionType);
 			}
-			if (Settings.TagSpotSlopes)
+			if (Configuration.SpotSlope_Enabled)
 			{
 				// Start from an empty array so a non-null value means spot slopes were requested
 				// even when the family fails to load. GetExtraErrors then reports the missing
 				// family.
 				SpotSlopeTypes = Array.Empty<ElementId>();
-				Family? slopeTagFamily = RevitExtensions2.LoadFamily(Document, Settings.SpotSlopeFamilyName, Settings.SpotSlopeFamilyPath, ResourceData.ReadInt32(53832) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+				Family? slopeTagFamily = RevitExtensions2.LoadFamily(Document, Configuration.SpotSlope_FamilyName, Configuration.SpotSlope_FamilyPath, ResourceData.ReadInt32(53832) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
                 if (slopeTagFamily is not null)
 				{
 					mSlopeTagCategory = RevitExtensions2.GetBuiltInCategory(slopeTagFamily.FamilyCategory);
@@ -106,7 +106,7 @@ namespace alleBex
 			// used first, then the document default.
 			mDimensionTypeId = EnumerableExtensions.FirstOr(
 				RevitExtensions2.ToElementIds(RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53836))
-					.Where(x => x.Name == Settings.DimensionTypeName)),
+					.Where(x => x.Name == Configuration.Dimension_StyleName)),
 				Document.GetDefaultElementTypeId((ElementTypeGroup)ResourceData.ReadInt32(53840)));
 		}
 
@@ -125,23 +125,23 @@ namespace alleBex
 			bool? value = null;
 			if (!StringExtensions.IsNullOrEmpty(parameterName))
 			{
-				Assembly.SetParameterValue(parameterName, value, ElementEnumerableHolder.Elements);
+				Spool.SetParameterValue(parameterName, value, ElementEnumerableHolder.Elements);
 			}
 		}
 
 		protected override IEnumerable<string> GetExtraErrors()
 		{
 			var reasons = new List<string>();
-			if (Settings.TagContinuations)
+			if (Configuration.ContinuationTags_Enabled)
 			{
 				if (ContinuationTagFamily is null)
 				{
-					reasons.Add(string.Format(Resources.ContinuationTagFamilyNotFound, Settings.ContinuationTagFamilyName));
+					reasons.Add(string.Format(Properties.Resources.ContinuationTagFamilyNotFound, Configuration.ContinuationTags_FamilyName));
 				}
 			}
-			if (!RevitExtensions2.IsValid(ViewportTypeId))
+			if (!RevitExtensions2.IsValid(CustomViewportTypeId))
 			{
-				reasons.Add(string.Format(Resources.ViewportTypeNotFound, Settings.ViewportTypeName));
+				reasons.Add(string.Format(Properties.Resources.ViewportTypeNotFound, Configuration.ViewportType));
 			}
 			// Read into a local because SpotSlopeTypes may be replaced below while the check is
 			// still running.
@@ -153,7 +153,7 @@ namespace alleBex
 				if (slopeTypes.Length < ResourceData.ReadInt32(53788))
 				{
 					SpotSlopeTypes = ElementIdArrayHolder.Ids;
-					reasons.Add(string.Format(Resources.SpotSlopeFamilyNotFound, Settings.SpotSlopeFamilyName));
+					reasons.Add(string.Format(Properties.Resources.SpotSlopeFamilyNotFound, Configuration.SpotSlope_FamilyName));
 				}
 			}
 			return reasons.Concat(base.GetExtraErrors());
@@ -168,9 +168,9 @@ namespace alleBex
 			int matchedCount = ResourceData.ReadInt32(53800);
 			// The transaction name is the view name plus a suffix. A part is kept only when its
 			// service's membership in options.Services equals the stored flag.
-			RevitExtensions2.RunInTransaction(Assembly.Document, view.Name + StringResource.ReadString(256843), () =>
+			RevitExtensions2.RunInTransaction(Spool.Document, view.Name + StringResource.ReadString(256843), () =>
 				SequenceIterators.ForEach(
-					SpoolingExtensions.GetFabricationParts(Assembly).Where(part => options.Services.Contains(part.ServiceName) == (ResourceData.ReadInt32(109052) != 0)),
+					SpoolingExtensions.GetFabricationParts(Spool).Where(part => options.NumberTagIgnoreIds.Contains(part.ServiceId) == (ResourceData.ReadInt32(109052) != 0)),
 					part =>
 					{
 						if (tagPlacer.CanTag(part))
@@ -194,39 +194,39 @@ namespace alleBex
 			{
 				StartGeneration();
 				Logger2.Instance.LogInfo(StringResource.ReadString(256889));
-				RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(256934), () => AssemblyTagging.TagAssemblyParts(Assembly, view3D, options.ComputeScalePercent(view3D), isLocked, ExcludedElements));
+				RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(256934), () => AssemblyTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view3D), isLocked, ContinuationTagCandidateIds));
 			}
 		}
 
 		protected override void ApplyViewTemplate(View view, ViewportPlacement options)
 		{
-			if (Settings.TagSpotCoordinates || Settings.TagSpotSlopes)
+			if (Configuration.SpotCoordinates_Enabled || Configuration.SpotSlope_Enabled)
 			{
 				View3D? view3D = view as View3D;
 				if (view3D is not null)
 				{
 					StartGeneration();
 					Logger2.Instance.LogInfo(StringResource.ReadString(256971));
-					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257018), () => SpotAnnotationTagging.TagAssemblyParts(Assembly, view3D, options.ComputeScalePercent(view), SpotCoordinateType, SpotSlopeTypes, SlopeTagCategory, Settings.SpotCoordinateTagOptions, Settings.SpotSlopeTagOptions));
+					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257018), () => SpotAnnotationTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view), SpotCoordinateType, SpotSlopeTypes, SlopeTagCategory, Configuration.SpotCoordinates_OnPipeDuct, Configuration.SpotCoordinates_OnHangers));
 				}
 			}
 		}
 
 		protected override void ApplyDetailCrop(View view, SectionViewCreator options)
 		{
-			if (!Settings.DimensionSections) { return; }
-			if (Settings.LimitDimensionedParts)
+			if (!Configuration.Dimension_Enabled) { return; }
+			if (Configuration.Dimension_EnforcePartCount)
 			{
 				// Dimensioning is skipped only when the part count is strictly above the maximum.
 				// A count equal to it is still dimensioned.
-				if (SpoolingExtensions.GetFabricationParts(Assembly).Count() > Settings.MaximumDimensionedParts)
+				if (SpoolingExtensions.GetFabricationParts(Spool).Count() > Configuration.Dimension_PartCountLimit)
 				{
 					return;
 				}
 			}
 			StartGeneration();
 			Logger2.Instance.LogInfo(StringResource.ReadString(257061));
-			RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257098), () => new FabricationRouter(Assembly, Settings.DimensionOptions, DimensionTypeId).DimensionView(view, options.ComputeScalePercent(view)));
+			RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257098), () => new FabricationRouter(Spool, Configuration.Dimension_HandleLength, DimensionTypeId).DimensionView(view, options.ComputeScalePercent(view)));
 		}
 
 		protected override bool IsViewSkipped(View view, ViewportPlacement options, int viewScale)
@@ -234,7 +234,7 @@ namespace alleBex
 			bool isPlaced = ResourceData.ReadInt32(53804) != 0;
 			if (options.PlaceOnSheet)
 			{
-				if (Settings.TagSpotCoordinates)
+				if (Configuration.SpotCoordinates_Enabled)
 				{
 					Logger2.Instance.LogInfo(StringResource.ReadString(257121));
 					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257154), () =>
@@ -245,9 +245,9 @@ namespace alleBex
 							// example, 48 × 0.5 gives 24.
 							view.Scale = (int)Math.Round(viewScale * ResourceData.ReadDouble(109060));
 							Viewport viewport = Viewport.Create(Document, Sheet.Id, view.Id, options.ComputeViewCenter(view, ResourceData.ReadDouble(109068)));
-							if (RevitExtensions2.IsValid(ViewportTypeId))
+							if (RevitExtensions2.IsValid(CustomViewportTypeId))
 							{
-								viewport.ChangeTypeId(ViewportTypeId);
+								viewport.ChangeTypeId(CustomViewportTypeId);
 							}
 							// Reached only when Viewport.Create and the type change did not throw.
 							// Otherwise isPlaced keeps its initial value.

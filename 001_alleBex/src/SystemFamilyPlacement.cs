@@ -131,7 +131,7 @@ namespace alleBex
             {
                 // Only ArgumentException is handled. It is logged, shown to the user, and reported
                 // as Failed.
-                Logger.AddLogger().LogError( ex );
+                Logger2.Instance.LogError( ex );
                 Dialogs.ShowError( ex.Message, StringHolder.Text );
                 return Result.Failed;
             }

@@ -154,7 +154,7 @@ namespace alleBex
 		/// </summary>
 		void OnShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (!GetItem(TreeList.FocusedNode).IsEditable)
+			if (!GetItem(TreeList.FocusedNode).CanBeEdited)
 				e.Cancel = true;
 		}
 
@@ -186,6 +186,36 @@ namespace alleBex
 		}
 
 		/// <summary>
+		/// Add nodes to the TreeList one after the other, each given a new key if it has none
+		/// </summary>
+		public void AddRange(IEnumerable<ElementType2> items)
+		{
+			foreach (ElementType2 item in items)
+				AddItem(item);
+		}
+
+		/// <summary>
+		/// Move a node by the offset among the nodes of the same parent (-1 before the previous
+		/// one, 1 after the next one); at either end it stays where it is
+		/// </summary>
+		public void MoveItem(ElementType2 item, int offset)
+		{
+			var siblings = Source.Where(other => other.ParentId == item.ParentId).ToList();
+			int index = siblings.IndexOf(item);
+			int target = index + offset;
+			if (index < 0 || target < 0 || target >= siblings.Count)
+				return;
+
+			ExecuteBatch(() =>
+			{
+				int from = Source.IndexOf(item);
+				int to = Source.IndexOf(siblings[target]);
+				Source.RemoveAt(from);
+				Source.Insert(to, item);
+			});
+		}
+
+		/// <summary>
 		/// Remove a node from the TreeList
 		/// </summary>
 		public bool RemoveItem(ElementType2 item)
@@ -212,7 +242,7 @@ namespace alleBex
 		/// Get the node in param if it is a group, otherwise its parent
 		/// </summary>
 		public ElementType2 ResolveItem(ElementType2 item)
-			=> item != null && item.IsGroup
+			=> item != null && item.CanHaveChildren
 			? item
 			: FindExisting(item);
 

@@ -114,7 +114,7 @@ namespace alleBex
             }
         }
 
-        private string DetailNumber
+        internal string DetailNumber
         {
             get
             {

@@ -69,7 +69,7 @@ namespace alleBex
         /// Each call localizes the text afresh. Callers that repeat a message pay the lookup every
         /// time.
         /// </summary>
-        public static string Localize(string text)
+        public static string Localize(this string text)
         {
             return SingletonHolder055.Get(text, StringResource.ReadString(1349), SingletonHolder04011.Get());
         }

@@ -118,18 +118,18 @@ namespace alleBex
                     if (rule.ExecuteOnEvent.HasFlag(ExecuteOn.Modify)) editCategories.AddRange(rule.ExecuteOnCategories);
                 }
 
-                UpdaterTrigger.GetTriggers(updater.GetUpdaterId()).Clear();
+                updater.Configuration.Triggers.Clear();
                 if (createCategories.Any())
                 {
                     Logger2.Instance?.LogDebug("Element addition triggers for categories: " + createCategories.Select(category => category.ToLabel()).JoinStrings(", "));
-                    UpdaterTrigger.GetTriggers(updater.GetUpdaterId()).Add(new UpdaterTrigger(createCategories.ToCategoryFilter(), Element.GetChangeTypeElementAddition()));
+                    updater.Configuration.Triggers.Add(new UpdaterTrigger(createCategories.ToCategoryFilter(), Element.GetChangeTypeElementAddition()));
                 }
                 if (editCategories.Any())
                 {
                     Logger2.Instance?.LogDebug("Element change triggers for categories: " + editCategories.Select(category => category.ToLabel()).JoinStrings(", "));
                     // Edit rules use any change type, so they also respond to additions in those
                     // categories.
-                    UpdaterTrigger.GetTriggers(updater.GetUpdaterId()).Add(new UpdaterTrigger(editCategories.ToCategoryFilter(), Element.GetChangeTypeAny()));
+                    updater.Configuration.Triggers.Add(new UpdaterTrigger(editCategories.ToCategoryFilter(), Element.GetChangeTypeAny()));
                 }
                 updater.QueueExecution(document);
             }

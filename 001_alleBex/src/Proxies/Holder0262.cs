@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class Holder0262
     {
-        internal static void Invoke(Action<FamilyInstance, ISleeveGeometry> value) => SleeveBuilder.AfterParametersSet = value;
+        internal static void Invoke(Action<FamilyInstance, SleeveGeometry> value) => SleeveBuilder.AfterParametersSet = value;
     }
 }

@@ -8,5 +8,7 @@ namespace alleBex
     internal static class Holder1016
     {
         internal static double Invoke(ElementKey key) => key.Distance;
+
+        internal static double Invoke(Ec5689Type item) => item.Distance;
     }
 }

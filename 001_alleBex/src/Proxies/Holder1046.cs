@@ -10,5 +10,7 @@ namespace alleBex
         internal static bool Call(Parameter parameter) => parameter.IsReadOnly;
 
         internal static bool Invoke(Parameter parameter) => parameter.IsReadOnly;
+
+        internal static bool Call(Location location) => location.IsReadOnly;
     }
 }

@@ -8,5 +8,7 @@ namespace alleBex
     internal static class ReferenceHolder
     {
         internal static readonly Reference Reference;
+
+        internal static Reference Invoke(Ec5689Type item) => item.Reference;
     }
 }

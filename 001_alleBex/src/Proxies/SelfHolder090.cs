@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class SelfHolder090
     {
-        internal static GeometryInstance Invoke(ElementGeometry geometry) => geometry.GeometryElement?.OfType<GeometryInstance>().FirstOrDefault();
+        internal static GeometryInstance Invoke(ElementGeometry geometry) => geometry.GeometryInstance;
     }
 }

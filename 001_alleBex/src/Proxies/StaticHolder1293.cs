@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder1293
     {
-        internal static Location Invoke(Element element) => element.Location;
+        internal static Element Invoke(FamilyInstance instance) => instance;
     }
 }

@@ -6,5 +6,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A form.</summary>
     public class XtraForm : Form
     {
+        /// <summary>The look of the form: its font style and size change and back colour.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

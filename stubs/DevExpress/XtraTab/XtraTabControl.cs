@@ -42,6 +42,9 @@ namespace DevExpress.XtraTab
 
         public PageAppearance AppearancePage { get; } = new PageAppearance();
 
+        /// <summary>The look of the control itself (hides TabControl's tab style).</summary>
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;

@@ -47,6 +47,44 @@ namespace Autodesk.Revit.Creation
             return modelCurve;
         }
 
+        /// <summary>Locks the two references in the view into alignment: an alignment is a dimension between them with no line.</summary>
+        public Dimension NewAlignment(View view, Reference reference1, Reference reference2)
+        {
+            if (reference1 == null || reference2 == null)
+            {
+                throw new Exceptions.ArgumentException("Two references are needed.", reference1 == null ? nameof(reference1) : nameof(reference2));
+            }
+
+            var alignment = new Dimension { OwnerViewId = view.Id };
+            alignment.References.Append(reference1);
+            alignment.References.Append(reference2);
+            Owner.AddElement(alignment);
+            return alignment;
+        }
+
+        /// <summary>Makes a reference plane through the bubble and free ends, and adds it to the document.</summary>
+        public ReferencePlane NewReferencePlane(XYZ bubbleEnd, XYZ freeEnd, XYZ cutVector, View view)
+        {
+            if (bubbleEnd.IsAlmostEqualTo(freeEnd) || freeEnd.Subtract(bubbleEnd).CrossProduct(cutVector).IsZeroLength())
+            {
+                throw new Exceptions.ArgumentException("The ends and the cut vector do not make a plane.", nameof(cutVector));
+            }
+
+            var plane = new ReferencePlane { BubbleEnd = bubbleEnd, FreeEnd = freeEnd };
+            Owner.AddElement(plane);
+            return plane;
+        }
+
+        /// <summary>Places an instance of the symbol on the referenced face's element at the point, its hand along the direction.</summary>
+        public FamilyInstance NewFamilyInstance(Reference reference, XYZ location, XYZ referenceDirection, FamilySymbol symbol)
+        {
+            Element host = Owner.GetElement(reference) ?? throw new Exceptions.ArgumentException("The reference is not to an element of this document.", nameof(reference));
+            FamilyInstance instance = NewFamilyInstance(location, symbol, host, null, StructuralType.NonStructural);
+            instance.HandOrientation = referenceDirection.Normalize();
+            instance.LevelId = host.LevelId;
+            return instance;
+        }
+
         /// <summary>Makes a dimension in the view along the line between the references, and adds it to the document.</summary>
         public Dimension NewDimension(View view, Line line, ReferenceArray references)
         {

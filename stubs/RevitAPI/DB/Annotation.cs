@@ -77,6 +77,11 @@ namespace Autodesk.Revit.DB
         public DimensionStyleType StyleType { get; set; }
     }
 
+    /// <summary>A spot coordinate, elevation or slope: a dimension at one point of a reference.</summary>
+    public class SpotDimension : Dimension
+    {
+    }
+
     public class SpotDimensionType : DimensionType
     {
     }

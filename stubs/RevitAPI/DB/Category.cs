@@ -80,6 +80,7 @@ namespace Autodesk.Revit.DB
     public enum CategoryType
     {
         Model = 1,
+        Annotation = 2,
         Internal = 3,
     }
 

@@ -93,6 +93,11 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>The site of the project; made on first use, as every project has one.</summary>
+        public SiteLocation SiteLocation => siteLocation ?? (siteLocation = Add(new SiteLocation()));
+
+        private SiteLocation siteLocation;
+
         public ProjectLocation ActiveProjectLocation
         {
             get
@@ -164,6 +169,23 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The stand-in has no DWG writer, so no export is made.</summary>
         public bool Export(string folder, string name, ICollection<ElementId> views, DWGExportOptions options) => false;
+
+        /// <summary>The stand-in has no DXF writer, so no export is made.</summary>
+        public bool Export(string folder, string name, ICollection<ElementId> views, DXFExportOptions options) => false;
+
+        /// <summary>The stand-in has no DWF writer, so no export is made.</summary>
+        public bool Export(string folder, string name, ViewSet views, DWFExportOptions options) => false;
+
+        /// <summary>The stand-in has no IFC writer, so no export is made.</summary>
+        public bool Export(string folder, string name, IFCExportOptions options) => false;
+
+        /// <summary>The stand-in has no Navisworks writer, so no file is written.</summary>
+        public void Export(string folder, string name, NavisworksExportOptions options)
+        {
+        }
+
+        /// <summary>The stand-in has no PDF writer, so no export is made.</summary>
+        public bool Export(string folder, IList<ElementId> viewIds, PDFExportOptions options) => false;
 
         internal Transaction OpenTransaction { get; set; }
 

@@ -36,6 +36,12 @@ namespace Autodesk.Revit.DB
 
         public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
 
+        /// <summary>The phase the element was created in; invalid for elements without phases.</summary>
+        public ElementId CreatedPhaseId { get; set; } = ElementId.InvalidElementId;
+
+        /// <summary>The phase the element is demolished in; invalid while it is not demolished.</summary>
+        public ElementId DemolishedPhaseId { get; set; } = ElementId.InvalidElementId;
+
         public ElementId GroupId { get; set; } = ElementId.InvalidElementId;
 
         public ElementId AssemblyInstanceId { get; set; } = ElementId.InvalidElementId;
@@ -100,6 +106,29 @@ namespace Autodesk.Revit.DB
         public GeometryElement Geometry { get; set; }
 
         public virtual GeometryElement get_Geometry(Options options) => Geometry;
+
+        /// <summary>The curve, point or face of the element's geometry (solids' faces included) the reference was taken from; null when none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference)
+        {
+            foreach (GeometryObject item in Geometry ?? new GeometryElement(System.Linq.Enumerable.Empty<GeometryObject>()))
+            {
+                if ((item as Curve)?.Reference == reference || (item as Point)?.Reference == reference || (item as Face)?.Reference == reference)
+                {
+                    return item;
+                }
+                if (item is Solid solid)
+                {
+                    foreach (Face face in solid.Faces)
+                    {
+                        if (face.Reference == reference)
+                        {
+                            return face;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
 
         /// <summary>A copy outside any document, with its own parameters and location.</summary>
         internal virtual Element CopyElement()

@@ -68,11 +68,36 @@ namespace Autodesk.Revit.DB
     {
     }
 
-    public class DWGExportOptions
+    /// <summary>The options the AutoCAD formats (DWG, DXF) share.</summary>
+    public class ACADExportOptions
+    {
+        public bool SharedCoords { get; set; }
+    }
+
+    public class DWGExportOptions : ACADExportOptions
     {
         public bool MergedViews { get; set; }
+    }
 
-        public bool SharedCoords { get; set; }
+    public class DXFExportOptions : ACADExportOptions
+    {
+    }
+
+    public class PDFExportOptions
+    {
+        public string FileName { get; set; }
+
+        public bool Combine { get; set; }
+
+        public ExportPaperFormat PaperFormat { get; set; }
+
+        public PageOrientationType PaperOrientation { get; set; }
+
+        public ColorDepthType ColorDepth { get; set; }
+
+        public RasterQualityType RasterQuality { get; set; }
+
+        public int ZoomPercentage { get; set; } = 100;
     }
 
     public class DWFExportOptions

@@ -219,4 +219,64 @@ namespace Autodesk.Revit.DB
 
         protected override bool Passes(Element element) => element.OwnerViewId == ViewId;
     }
+
+    /// <summary>How an element stands in a phase: created before it, in it, demolished in it, or not there.</summary>
+    public enum ElementOnPhaseStatus
+    {
+        None = 0,
+        Past = 1,
+        Existing = 2,
+        Demolished = 3,
+        New = 4,
+        Future = 5,
+        Temporary = 6,
+    }
+
+    /// <summary>
+    /// Passes the elements whose status in the phase is the given one. Phases are told apart by
+    /// their ids only, so an element is New in the phase it was created in and Demolished in the
+    /// phase it is demolished in; elements without phases have no status.
+    /// </summary>
+    public class ElementPhaseStatusFilter : ElementQuickFilter
+    {
+        private readonly ICollection<ElementOnPhaseStatus> statuses;
+
+        public ElementPhaseStatusFilter(ElementId phaseId, ElementOnPhaseStatus phaseStatus)
+            : this(phaseId, new[] { phaseStatus }, false)
+        {
+        }
+
+        public ElementPhaseStatusFilter(ElementId phaseId, ElementOnPhaseStatus phaseStatus, bool inverted)
+            : this(phaseId, new[] { phaseStatus }, inverted)
+        {
+        }
+
+        public ElementPhaseStatusFilter(ElementId phaseId, ICollection<ElementOnPhaseStatus> phaseStatuses, bool inverted)
+            : base(inverted)
+        {
+            PhaseId = phaseId;
+            statuses = phaseStatuses.ToList();
+        }
+
+        public ElementId PhaseId { get; }
+
+        public ICollection<ElementOnPhaseStatus> GetPhaseStatuses() => statuses.ToList();
+
+        protected override bool Passes(Element element) => statuses.Contains(StatusOf(element));
+
+        private ElementOnPhaseStatus StatusOf(Element element)
+        {
+            if (element.CreatedPhaseId == ElementId.InvalidElementId)
+            {
+                return ElementOnPhaseStatus.None;
+            }
+
+            if (element.DemolishedPhaseId == PhaseId)
+            {
+                return ElementOnPhaseStatus.Demolished;
+            }
+
+            return element.CreatedPhaseId == PhaseId ? ElementOnPhaseStatus.New : ElementOnPhaseStatus.Existing;
+        }
+    }
 }

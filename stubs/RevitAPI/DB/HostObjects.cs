@@ -57,6 +57,20 @@ namespace Autodesk.Revit.DB
         public Plane GetPlane() => Plane;
 
         public static SketchPlane Create(Document document, Plane plane) => document.Add(new SketchPlane { Plane = plane });
+
+        /// <summary>A sketch plane on the planar face the reference points at.</summary>
+        public static SketchPlane Create(Document document, Reference reference)
+        {
+            PlanarFace face = document.GetElement(reference.ElementId)?.GetGeometryObjectFromReference(reference) as PlanarFace;
+            if (face == null)
+            {
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The reference is not a planar face.", nameof(reference));
+            }
+            return Create(document, Plane.CreateByNormalAndOrigin(face.FaceNormal, face.Origin));
+        }
+
+        /// <summary>A reference to the sketch plane itself.</summary>
+        public Reference GetPlaneReference() => new Reference(this);
     }
 
     public class ModelText : Element

@@ -3,6 +3,9 @@ namespace Autodesk.Revit.DB
 {
     public class Location
     {
+        /// <summary>True when the location cannot be changed (APIObject.IsReadOnly).</summary>
+        public bool IsReadOnly { get; set; }
+
         public virtual bool Move(XYZ translation) => false;
 
         public virtual bool Rotate(Line axis, double angle) => false;

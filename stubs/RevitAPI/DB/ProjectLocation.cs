@@ -23,6 +23,20 @@ namespace Autodesk.Revit.DB
                 .Multiply(Transform.CreateRotation(XYZ.BasisZ, ProjectPosition.Angle));
     }
 
+    /// <summary>Where the site lies on earth, in radians, and the place's name.</summary>
+    public class SiteLocation : Element
+    {
+        public double Latitude { get; set; }
+
+        public double Longitude { get; set; }
+
+        public double Elevation { get; set; }
+
+        public double TimeZone { get; set; }
+
+        public string PlaceName { get; set; } = string.Empty;
+    }
+
     public class ProjectLocationSet : APIList<ProjectLocation>
     {
         public bool Insert(ProjectLocation item)

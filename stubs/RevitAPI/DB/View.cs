@@ -25,6 +25,11 @@ namespace Autodesk.Revit.DB
 
         public SketchPlane SketchPlane { get; set; }
 
+        /// <summary>Whether the view shows its work plane (set by <see cref="ShowActiveWorkPlane"/>).</summary>
+        public bool IsActiveWorkPlaneShown { get; private set; }
+
+        public void ShowActiveWorkPlane() => IsActiveWorkPlaneShown = true;
+
         public BoundingBoxXYZ CropBox { get; set; } = new BoundingBoxXYZ();
 
         public bool CropBoxActive { get; set; }

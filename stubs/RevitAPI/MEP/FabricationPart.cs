@@ -23,6 +23,7 @@ namespace Autodesk.Revit.DB
         private readonly List<FabricationDimensionDefinition> dimensions = new List<FabricationDimensionDefinition>();
         private readonly Dictionary<FabricationDimensionDefinition, double> dimensionValues = new Dictionary<FabricationDimensionDefinition, double>();
         private readonly List<FabricationAncillaryUsage> ancillaries = new List<FabricationAncillaryUsage>();
+        private readonly List<string> productListEntries = new List<string>();
 
         public FabricationPart()
         {
@@ -55,9 +56,13 @@ namespace Autodesk.Revit.DB
         public int ProductListEntry { get; set; } = -1;
 
         /// <summary>How many rows the item's product list has (0 when it has none).</summary>
-        public int ProductListEntryCount { get; set; }
+        public int GetProductListEntryCount() => productListEntries.Count;
 
-        public int GetProductListEntryCount() => ProductListEntryCount;
+        public string GetProductListEntryName(int index) =>
+            index >= 0 && index < productListEntries.Count ? productListEntries[index] : throw new Exceptions.ArgumentException("The product list has no entry of this index.", nameof(index));
+
+        /// <summary>Adds a row, by name, to the item's product list.</summary>
+        public void AddProductListEntry(string name) => productListEntries.Add(name ?? string.Empty);
 
         public string ProductShortDescription { get; set; } = string.Empty;
 
@@ -214,7 +219,11 @@ namespace Autodesk.Revit.DB
         /// Turns and moves the moving connector's part so that the connector meets the fixed one, facing it.
         /// False when the moving connector's owner is not a fabrication part of the document.
         /// </summary>
-        public static bool AlignPartByConnectors(Document document, Connector movingConnector, Connector fixedConnector)
+        public static bool AlignPartByConnectors(Document document, Connector movingConnector, Connector fixedConnector) =>
+            AlignPartByConnectors(document, movingConnector, fixedConnector, 0.0);
+
+        /// <summary>As the three-argument form, then turns the part by the rotation (radians) about the joined connectors' axis.</summary>
+        public static bool AlignPartByConnectors(Document document, Connector movingConnector, Connector fixedConnector, double rotation)
         {
             if (!(movingConnector?.Owner is FabricationPart part) || part.Document != document || fixedConnector == null)
             {
@@ -227,22 +236,62 @@ namespace Autodesk.Revit.DB
             XYZ axis = from.CrossProduct(to);
             double angle = from.AngleTo(to);
             axis = axis.IsZeroLength() ? movingConnector.CoordinateSystem.BasisX : axis.Normalize();
-            Transform rotation = angle < 1e-9 ? Transform.Identity : Transform.CreateRotationAtPoint(axis, angle, pivot);
-            Transform move = Transform.CreateTranslation(fixedConnector.Origin.Subtract(rotation.OfPoint(pivot)));
-            Transform whole = move.Multiply(rotation);
-            foreach (Connector connector in part.ConnectorManager.Connectors)
+            part.Apply(angle < 1e-9 ? Transform.Identity : Transform.CreateRotationAtPoint(axis, angle, pivot));
+            part.Apply(Transform.CreateTranslation(fixedConnector.Origin.Subtract(movingConnector.Origin)));
+            if (Math.Abs(rotation) >= 1e-12)
             {
-                connector.CoordinateSystem = whole.Multiply(connector.CoordinateSystem);
+                part.Apply(Transform.CreateRotationAtPoint(fixedConnector.Direction, rotation, fixedConnector.Origin));
             }
 
-            part.Origin = whole.OfPoint(part.Origin);
-            if (angle >= 1e-9)
-            {
-                part.Location?.Rotate(Line.CreateUnbound(pivot, axis), angle);
-            }
-
-            part.Location?.Move(move.Origin);
             return true;
+        }
+
+        /// <summary>
+        /// Puts the tap part on the main connector's run: its tap connector meets the run's axis at the distance
+        /// back from the main connector, facing into the run at the primary rotation about the run's axis, turned
+        /// by the secondary rotation about its own axis, and is connected to a connector the main part gets there.
+        /// </summary>
+        public static void PlaceAsTap(Document document, Connector tapConnector, Connector mainConnector, double distance, double primaryAxisRotation, double secondaryAxisRotation)
+        {
+            if (!(mainConnector?.Owner is FabricationPart main) || main.Document != document)
+            {
+                throw new Exceptions.ArgumentException("The main connector is not a fabrication part's of the document.", nameof(mainConnector));
+            }
+
+            if (!(tapConnector?.Owner is FabricationPart tap) || tap.Document != document)
+            {
+                throw new Exceptions.ArgumentException("The tap connector is not a fabrication part's of the document.", nameof(tapConnector));
+            }
+
+            Transform frame = mainConnector.CoordinateSystem;
+            XYZ runAxis = frame.BasisZ;
+            XYZ outward = Transform.CreateRotation(runAxis, primaryAxisRotation).OfVector(frame.BasisX);
+            XYZ point = mainConnector.Origin.Subtract(runAxis.Multiply(distance));
+            Connector branch = main.ConnectorManager.AddConnector(point, outward);
+            branch.ConnectorType = ConnectorType.Curve;
+            branch.Domain = mainConnector.Domain;
+            AlignPartByConnectors(document, tapConnector, branch, secondaryAxisRotation);
+            tap.Kind = FabricationPartKind.Tap;
+            tapConnector.ConnectTo(branch);
+        }
+
+        /// <summary>Moves and turns the part, its connectors and location by the transform.</summary>
+        private void Apply(Transform transform)
+        {
+            foreach (Connector connector in ConnectorManager.Connectors)
+            {
+                connector.CoordinateSystem = transform.Multiply(connector.CoordinateSystem);
+            }
+
+            Origin = transform.OfPoint(Origin);
+            if (Location is LocationPoint point)
+            {
+                point.Point = transform.OfPoint(point.Point);
+            }
+            else if (Location is LocationCurve curve)
+            {
+                curve.Curve = curve.Curve.CreateTransformed(transform);
+            }
         }
 
         /// <summary>Makes a part from a service button and one of its conditions, on the level, and adds it to the document.</summary>

@@ -16,6 +16,27 @@ namespace alleBex.Core.Properties
         /// <summary>The grouping buttons' picture while no grouping is on.</summary>
         internal static System.Drawing.Bitmap GroupOff_16x16 => GetBitmap(nameof(GroupOff_16x16));
 
+        /// <summary>The ownership label while the current user owns the configuration.</summary>
+        internal static string OwnedByCurrentUser => GetString(nameof(OwnedByCurrentUser));
+
+        /// <summary>The ownership label's format while another user owns it ({0}: that user).</summary>
+        internal static string OwnedByUserFormat => GetString(nameof(OwnedByUserFormat));
+
+        /// <summary>The owner named in the label when the owner is not known.</summary>
+        internal static string UnknownUser => GetString(nameof(UnknownUser));
+
+        private static string GetString(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, Culture) ?? string.Empty;
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+                return string.Empty;
+            }
+        }
+
         private static System.Drawing.Bitmap GetBitmap(string name)
         {
             try

@@ -83,6 +83,12 @@ namespace alleBex.Core.Revit
         public SelectionFilterRememberedData SelectionFilter { get; set; } = new SelectionFilterRememberedData();
 
         /// <summary>
+        /// The project configuration last stored by the user (XML), the start of a project that has
+        /// none of its own.
+        /// </summary>
+        public string ProjectConfiguration { get; set; }
+
+        /// <summary>
         /// The folder the spool sheets were last exported to.
         /// </summary>
         public string SpoolsExportFolder { get; set; }

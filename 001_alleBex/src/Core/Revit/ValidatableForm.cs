@@ -61,6 +61,22 @@ namespace alleBex.Core.Revit
         }
 
         /// <summary>
+        /// The type of the configuration the form shows (the type argument of its
+        /// IConfigurationProvider), or null when it shows none.
+        /// </summary>
+        public Type GetConfigType()
+        {
+            Type provider = GetType().GetInterfaces().FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IConfigurationProvider<>));
+            return provider?.GetGenericArguments()[0];
+        }
+
+        /// <summary>
+        /// Whether the form starts from the default configuration because it has none of its own:
+        /// true while it shows no configuration.
+        /// </summary>
+        public bool UseDefaultConfigIfNoneFound() => CurrentData == null;
+
+        /// <summary>
         /// Stores what the form holds when it is accepted; set by whoever opened the form.
         /// </summary>
         public Action SaveAction { get; set; }
@@ -69,6 +85,18 @@ namespace alleBex.Core.Revit
         /// The help link of the command that opened the form (F1 and the help icon).
         /// </summary>
         public string HelpUrl { get; set; }
+
+        /// <summary>
+        /// How the user left the form: Execute when it was closed with OK, Cancel otherwise; None
+        /// while it is open.
+        /// </summary>
+        public UI.ActionType FormAction { get; private set; }
+
+        /// <summary>
+        /// Whether the form opens where it was last closed; the saved layout that
+        /// ControlExtensions.InitializeForm applies holds that location.
+        /// </summary>
+        public bool FormRestorePosition { get; set; }
 
         /// <summary>
         /// The icon that opens the selection configuration, placed when <see cref="ShowSubmitButton"/> holds.
@@ -199,6 +227,21 @@ namespace alleBex.Core.Revit
         }
 
         /// <summary>
+        /// Sets the form up (icon, layout, validation, dialog buttons) and shows it as a dialog over
+        /// Revit's window. The subject (the folder or item the form works on) follows the title.
+        /// </summary>
+        public DialogResult Start(string subject)
+        {
+            if (!string.IsNullOrEmpty(subject))
+            {
+                Text = string.IsNullOrEmpty(Text) ? subject : Text + " - " + subject;
+            }
+            FormAction = UI.ActionType.None;
+            ControlExtensions.InitializeForm(this, (System.IO.Stream)null, HelpUrl);
+            return ShowDialog(DocumentProvider.RevitWindow);
+        }
+
+        /// <summary>
         /// Shows and hides the companions (an editor's label, say) together with the control: they
         /// take its visibility now and whenever it changes.
         /// </summary>
@@ -242,6 +285,12 @@ namespace alleBex.Core.Revit
             }
             SaveSettings();
             SaveAction?.Invoke();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            FormAction = DialogResult == DialogResult.OK ? UI.ActionType.Execute : UI.ActionType.Cancel;
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -154,7 +154,7 @@ namespace alleBex.Mechanical.Revit
             SelfHolder0833.Invoke(StringResource.ReadString(245799));
             InstanceHolder11515.Invoke(new Func<Document, string[]>(ApplicationCallbacks.Instance.GetSystemFamilyNames));
             ConfigFlagB.Invoke(ResourceData.ReadInt32(53012) != 0);
-            Holder0262.Invoke(new Action<FamilyInstance, global::ISleeveGeometry>(ApplicationCallbacks.Instance.AssignElementToInstance));
+            Holder0262.Invoke(new Action<FamilyInstance, SleeveGeometry>(ApplicationCallbacks.Instance.AssignElementToInstance));
             SingletonHolder05811.Invoke().Value = ResourceData.ReadInt32(53016) != 0;
             Scree.Invoke(StringResource.ReadString(245912));
             StaticHolder080.Invoke(StringResource.ReadString(246025));
@@ -712,7 +712,7 @@ namespace alleBex.Mechanical.Revit
             /// <summary>
             /// Copies parameters from a host element onto the placed sleeve instance.
             /// </summary>
-            internal void AssignElementToInstance(FamilyInstance familyInstance, global::ISleeveGeometry sleeveGeometry)
+            internal void AssignElementToInstance(FamilyInstance familyInstance, SleeveGeometry sleeveGeometry)
             {
                 OpaqueCollection planeSource = InstanceHolder0125.Invoke(HollowEmberHolder.Invoke(ref sleeveGeometry));
                 Element hostElement;

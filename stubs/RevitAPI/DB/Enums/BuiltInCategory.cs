@@ -66,5 +66,8 @@ namespace Autodesk.Revit.DB
         OST_Assemblies = -2000060,
         OST_IOSModelGroups = -2000061,
         OST_VolumeOfInterest = -2000100,
+        OST_Walls = -2000101,
+        OST_Floors = -2000102,
+        OST_StructuralFoundation = -2000103,
     }
 }

@@ -3,9 +3,16 @@ using System;
 
 namespace Autodesk.Revit.UI.Selection
 {
-    /// <summary>The snaps a point pick may use. The files name no member: they cast stored numbers to it.</summary>
+    /// <summary>The snaps a point pick may use. Most files cast stored numbers to it.</summary>
     [Flags]
     public enum ObjectSnapTypes
     {
+        None = 0,
+
+        Endpoints = 1,
+
+        Midpoints = 2,
+
+        Nearest = 4,
     }
 }

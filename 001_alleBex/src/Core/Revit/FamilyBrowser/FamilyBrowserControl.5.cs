@@ -171,8 +171,8 @@ internal sealed partial class FamilyBrowserControl : DockablePanelBase
                                           + (!StringExtensions.IsNullOrEmpty(familyLoadRequest.DataItem.Type)
                                                  ? StringResource.ReadString(376148) + familyLoadRequest.DataItem.Type
                                                  : "");
-                        Logger.Instance?.Error(itemName);
-                        Logger.Instance?.Error(e);
+                        Logger2.Instance?.LogError(itemName);
+                        Logger2.Instance?.LogError(e);
                         // A HashSet keeps each label once, so a family that fails twice is listed
                         // once in the warning.
                         this.redirectedItems.Add(itemName);

@@ -82,13 +82,13 @@ namespace alleBex.Core.Revit.ProductInfo
 			get
 			{
 				// Fallback settings come from the current global configuration, not this instance.
-				return ConfigurationSettings.Current.ProjectConfiguration;
+				return GlobalUserSettingsDataBase.Get()?.ProjectConfiguration;
 			}
 		}
 
 		internal void SaveConfiguration()
 		{
-			ConfigurationStorage.Store<ProjectConfigurationData, ProjectConfigurationData>(ConfigurationSettings.Current, this);
+			ConfigurationStorage.Store<ProjectConfigurationData, ProjectConfigurationData>(GlobalUserSettingsDataBase.Get(), this);
 		}
 	}
 }

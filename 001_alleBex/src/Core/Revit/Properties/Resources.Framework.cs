@@ -5,6 +5,10 @@ namespace alleBex.Core.Revit.Properties
     /// </summary>
     internal sealed partial class Resources
     {
+        internal static string ConfigurationExchangeButtonText => GetString(nameof(ConfigurationExchangeButtonText));
+
+        internal static string ConfigurationExchangeHelpUrl => GetString(nameof(ConfigurationExchangeHelpUrl));
+
         internal static string DependencyErrorFormat => GetString(nameof(DependencyErrorFormat));
 
         internal static string ElapsedTimeMessage => GetString(nameof(ElapsedTimeMessage));

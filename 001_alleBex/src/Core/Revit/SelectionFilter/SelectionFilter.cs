@@ -16,7 +16,7 @@ namespace alleBex.Core.Revit.SelectionFilter
     [EditorBrowsable(EditorBrowsableState.Never)]
     public partial class SelectionFilter
     {
-        private SelectionFilterOperation rootOperation;
+        private SelectionFilterOperation rootOperation = new SelectionFilterOperation { OperationType = SelectionFilterOperationType.And };
 
         /// <summary>
         /// The name given to a filter the user composes by hand instead of picking a saved one.
@@ -115,6 +115,60 @@ namespace alleBex.Core.Revit.SelectionFilter
         internal BuiltInCategory[] GetCategories() => GetBuiltInCategories().ToArray();
 
         /// <summary>
+        /// The categories the filter covers.
+        /// </summary>
+        internal BuiltInCategory[] Categories => GetCategories();
+
+        /// <summary>
+        /// Two numbers count as equal when they differ by less than half a unit of the last
+        /// decimal place the filter keeps (Precision).
+        /// </summary>
+        internal double Tolerance => 0.5 * Math.Pow(10, -Math.Max(0, Precision));
+
+        /// <summary>
+        /// Readies the filter for another run: values asked from the user or picked last time are
+        /// asked again, native filters are built afresh, and every operation points back at this
+        /// filter.
+        /// </summary>
+        internal void UpdateStateByRefresh()
+        {
+            RootOperation = RootOperation;
+            foreach (var operation in EnumerateOperations(RootOperation))
+            {
+                operation.RunTimeOperandValue = null;
+                operation.CachedRevitFilters.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Before the filter is written: a filter without conditions gets an empty And root, and
+        /// the operations of the tree are numbered afresh (parents before children, each child
+        /// pointing at its parent's number) with no values left from a run.
+        /// </summary>
+        internal void IfDenormalizedNormalizeIt()
+        {
+            if (RootOperation == null)
+            {
+                RootOperation = new SelectionFilterOperation { OperationType = SelectionFilterOperationType.And };
+            }
+
+            int id = 0;
+            Number(RootOperation, 0);
+
+            void Number(SelectionFilterOperation operation, int parentId)
+            {
+                operation.Id = ++id;
+                operation.ParentId = parentId;
+                operation.RunTimeOperandValue = null;
+                operation.Children = operation.Children ?? Array.Empty<SelectionFilterOperation>();
+                foreach (var child in operation.Children)
+                {
+                    Number(child, operation.Id);
+                }
+            }
+        }
+
+        /// <summary>
         /// True when the element's category is covered and the condition tree accepts it. A filter
         /// without conditions accepts every element of its categories.
         /// </summary>
@@ -203,10 +257,10 @@ namespace alleBex.Core.Revit.SelectionFilter
                         view.IsolateElementsTemporary(ids);
                         break;
                     case SelectionFilterAction.Hide:
-                        RevitExtensions2.RunTransaction(document, GetDisplayName(), () => view.HideElements(ids));
+                        RevitExtensions2.SafeRun(document, GetDisplayName(), () => view.HideElements(ids));
                         break;
                     case SelectionFilterAction.Show:
-                        RevitExtensions2.RunTransaction(document, GetDisplayName(), () => view.UnhideElements(ids));
+                        RevitExtensions2.SafeRun(document, GetDisplayName(), () => view.UnhideElements(ids));
                         break;
                     default:
                         uiDocument.Selection.SetElementIds(ids);
@@ -242,7 +296,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         internal static bool Export(IEnumerable<SelectionFilter> filters, string title)
         {
-            return SelectionFilterApplication.SaveFilters(filters, null);
+            return SelectionFilterApplication.SaveFilters(filters, title);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
             // NONE gets no menu item because it only means "no fixed action"; such a filter
             // borrows the last action chosen from this menu.
-            actions.Where(pair => pair.Key != SelectionFilterAction.NONE)
+            actions.Where(pair => pair.Key != SelectionFilterAction.Unknown)
                    .ToArray()
                    .ForEach(pair =>
                    {
@@ -145,7 +145,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 // set action button based on selected filter
 
-                if (selectedFilter.Action == SelectionFilterAction.NONE)
+                if (selectedFilter.Action == SelectionFilterAction.Unknown)
                 {
                     // The caption is later matched back to its action by IsActionButtonText, so it
                     // must be exactly the dictionary text, without brackets.
@@ -196,18 +196,18 @@ namespace alleBex.Core.Revit.SelectionFilter
 
             SelectionFilterAction selectedAction = selectedFilter.Action;
 
-            if (selectedAction == SelectionFilterAction.NONE)
+            if (selectedAction == SelectionFilterAction.Unknown)
             {
                 selectedAction = SelectionFilterActionText.Where(IsActionButtonText)
                                                           .Select(x =>
                                                           {
                                                               return x.Key;
                                                           })
-                                                          .DefaultIfEmpty(SelectionFilterAction.NONE)
+                                                          .DefaultIfEmpty(SelectionFilterAction.Unknown)
                                                           .FirstOrDefault();
             }
 
-            if (selectedAction != SelectionFilterAction.NONE)
+            if (selectedAction != SelectionFilterAction.Unknown)
             {
                 SelectionFilterRunAction(selectedFilter, selectedAction);
             }
@@ -286,7 +286,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         private void SelectionFilterRunAction(SelectionFilter filter, SelectionFilterAction action)
         {
-            AssemblyData.AllebexShortcutHotKeyCancellationToken.Execute(action.ToString(), () =>
+            RevitEventDispatcher.GlobalEvent.Subscribe(action.ToString(), () =>
             {
                 Int32 count = filter.ApplyFilter(action, RefreshGrid);
 
@@ -394,7 +394,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             if (e.Button.ButtonType == NavigatorButtonType.Append)
             {
                 e.Handled = true;
-                AssemblyData.AllebexShortcutHotKeyCancellationToken.Execute(e.Button.ButtonType.ToString(), OnCreateNew);
+                RevitEventDispatcher.GlobalEvent.Subscribe(e.Button.ButtonType.ToString(), OnCreateNew);
             }
 
             if (e.Button.ButtonType == NavigatorButtonType.Remove)
@@ -423,7 +423,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // whether the colorizer is applied again.
             Boolean runColorizer = ControlExtensions.IsColorizerActive(DocumentProvider.UIDocument);
 
-            AssemblyData.AllebexShortcutHotKeyCancellationToken.Execute(ResetViewButtonItem.Caption, () =>
+            RevitEventDispatcher.GlobalEvent.Subscribe(ResetViewButtonItem.Caption, () =>
             {
                 RevitExtensions2.RevealHiddenElements(DocumentProvider.UIDocument.ActiveView, null, true, false);
 
@@ -445,14 +445,14 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         private static void InitializeDesigner(SelectionFilterDesigner form)
         {
-            Stream icon = new DefaultStreamFactory().GetIconStream();
-            String helpUrl = SelectionFilterDesigner.HelpUrl ?? new DefaultStreamFactory().HelpUrl;
+            Stream icon = new DefaultStreamFactory().DefaultIconStream;
+            String helpUrl = SelectionFilterDesigner.DefaultHelpLink ?? new DefaultStreamFactory().HelpUrl;
 
             ControlExtensions.InitializeForm(form, icon, helpUrl, false);
         }
         private void ImportButton_ItemClick(Object sender, ItemClickEventArgs e)
         {
-            var filterToImport = ExportCommandRunner.SelectionFilterImport(ImportButtonItem.Caption);
+            var filterToImport = SelectionFilterApplication.LoadFilters(ImportButtonItem.Caption);
             // Imported filters get new ids so they cannot clash with existing filters or their
             // user data.
             FilterList.AddRange(filterToImport.Apply(filter => filter.RegenerateId()));
@@ -485,7 +485,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         /// </summary>
         internal static SelectionFilter[] LoadFilterArray(String path, Boolean isDirectory)
         {
-            if (!isDirectory) return LibraryDataFactory.LoadToElement<SelectionFilter[]>(path, true, true);
+            if (!isDirectory) return LibraryDataFactory.Load<SelectionFilter[]>(path, true, true);
 
             // exit if the folder is missing
 
@@ -502,7 +502,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // import library
 
             return Directory.GetFiles(path, "*.xml")
-                            .Select(file => LibraryDataFactory.LoadToElement<SelectionFilter[]>(file, true, true))
+                            .Select(file => LibraryDataFactory.Load<SelectionFilter[]>(file, true, true))
                             .SelectMany(filters => filters)
                             .Apply(filter => filter.IsNetworkFilter = true)
                             .ToArray();
@@ -540,7 +540,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
             if (!TryGetSelectedFilter(out manageFilterFormMarshall.filter)) return;
 
-            AssemblyData.AllebexShortcutHotKeyCancellationToken.Execute(ModifyButtonItem.Caption, manageFilterFormMarshall.ModifyButtonItem_ItemClick);
+            RevitEventDispatcher.GlobalEvent.Subscribe(ModifyButtonItem.Caption, manageFilterFormMarshall.ModifyButtonItem_ItemClick);
         }
         private void ExportButton_ItemClick(Object sender, ItemClickEventArgs e)
         {
@@ -553,7 +553,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 return;
             }
 
-            ExportCommandRunner.SelectionFilterExport(selectedFilter, ExportButtonItem.Caption);
+            SelectionFilterApplication.SaveFilters(selectedFilter, ExportButtonItem.Caption);
 
         }
         protected override void Dispose(Boolean disposing)

@@ -284,7 +284,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             {
                 if (param.TryGetBuiltInParameter(out _))
                 {
-                    if (param.Definition.GetDataType() == ItemComparerType.Enumeration)
+                    if (param.GetDataType() == ItemComparerType.Enumeration)
                     {
                         // Built-in integer enumerations are treated as text when none of the
                         // options parses as an integer, so names are compared instead of numbers.

@@ -26,5 +26,14 @@ namespace alleBex.Core.Revit.SelectionFilter
                 ? SerializationExtensions.Deserialize<SelectionFilterRememberedData>(File.ReadAllText(RememberedDataFilePath), true, true)
                 : null) ?? new SelectionFilterRememberedData();
         }
+
+        /// <summary>
+        /// Writes the remembered data back to its file.
+        /// </summary>
+        internal static void SaveRememberedData()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(RememberedDataFilePath));
+            File.WriteAllText(RememberedDataFilePath, SerializationExtensions.Serialize(GetRememberedData()));
+        }
     }
 }

@@ -18,6 +18,20 @@ namespace alleBex.Core.Revit.UI
       }
 
       /// <summary>
+      /// A tracker that starts with the changes already known: an item that is not new and has
+      /// changes starts modified, with their descriptions as its status text.
+      /// </summary>
+      internal ChangeTracker(bool isNew, ChangeInfo[] changes)
+        : this(isNew)
+      {
+        if (changes != null && changes.Length > 0)
+        {
+          this.StatusTextValue = string.Join(Environment.NewLine, System.Linq.Enumerable.Select(changes, change => change.Description));
+          this.StateValue = ChangeTrackerState.Modified;
+        }
+      }
+
+      /// <summary>
       /// Which parameters the fabrication property refresh wrote again on an element it had
       /// already handled, keyed by element, until the refresh flushes the record at its end.
       /// </summary>

@@ -14,9 +14,13 @@ using DevExpress.Utils.Layout;
 
 using alleBex.Core.Properties;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Data;
 
 namespace alleBex.Core.Revit.UI
 {
+    // The namespace alleBex.Core.Revit.Resources would otherwise hide the Resources of the using above.
+    using Resources = alleBex.Core.Properties.Resources;
+
     internal sealed class ConfigurationFormAction : XtraUserControl
     {
         private const string ButtonVisibilityCategory = "Button Visibility";

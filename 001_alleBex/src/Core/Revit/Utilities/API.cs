@@ -89,8 +89,8 @@ namespace alleBex.Core.Revit.Utilities
             {
                 // The format is passed to the destination's hooks only when IsValid() is false;
                 // otherwise they receive null.
-                var exportFormatControl = !exportDestination.IsValid() ? exportFormat : default(ModelDataExportFormat?);
-                var destinationSupportsView = exportDestination.IsViewSupported(document, exportLocation, ref message);
+                var exportFormatControl = !exportDestination.ModifiesViewForAllExporters ? exportFormat : default(ModelDataExportFormat?);
+                var destinationSupportsView = exportDestination.InitializePublish(document, exportLocation, ref message);
                 if (!destinationSupportsView)
                 {
                     return ResourceData.ReadInt32(23568) != 0;
@@ -98,16 +98,16 @@ namespace alleBex.Core.Revit.Utilities
 
                 // OnSync after each step moves the current message into the list and clears it, so
                 // each step starts with a null message.
-                exportDestination.OnValidate(document, view, exportFormatControl, ref message);
+                exportDestination.ModifyViewBeforeGeneration(document, view, exportFormatControl, ref message);
                 OnSync();
                 exportFileName = RevitConfigurationExtensions.LoadConfiguration<ExportUtilityConfigurationData>(document).GetExportFileNameFromView(view, view.ViewType, exportFormat, null);
-                _ = exportDestination.Export(document, view.UniqueId, exportLocation, exportFileName, ref message);
+                _ = exportDestination.PublishFile(document, view.UniqueId, exportLocation, exportFileName, ref message);
                 OnSync();
 
-                _ = exportDestination.Publishing(document, view, exportFormatControl, ref message);
+                _ = exportDestination.ModifyViewAfterPublish(document, view, exportFormatControl, ref message);
                 OnSync();
 
-                exportDestination.OnPublished(document, ref message);
+                exportDestination.FinalizePublish(document, ref message);
                 OnSync();
             }
             finally

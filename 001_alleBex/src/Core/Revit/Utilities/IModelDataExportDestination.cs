@@ -3,6 +3,7 @@ namespace alleBex.Core.Revit.Utilities
   #region Namespaces
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using View = Autodesk.Revit.DB.View;
 #endregion
 
   /// <summary>
@@ -51,6 +52,12 @@ using Autodesk.Revit.DB;
     /// Tells callers whether the view hooks below apply for every export format.
     /// </summary>
     bool ModifiesViewForAllExporters { get; }
+
+    /// <summary>
+    /// The kind of output the destination keeps: an Excel destination is completed
+    /// (FinalizePublish) once all files are published.
+    /// </summary>
+    ModelDataType ModelDataType { get; }
 
     /// <summary>
     /// Runs on a view before data is generated; exportFormat may be null, and false with message

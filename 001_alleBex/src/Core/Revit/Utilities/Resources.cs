@@ -70,5 +70,21 @@ namespace alleBex.Core.Revit.Utilities
         internal static string HashUtilityHelpLink => GetString(nameof(HashUtilityHelpLink));
 
         internal static string ApplicableTypeDisplay => GetString(nameof(ApplicableTypeDisplay));
+
+        internal static string ExportUtilityTitle => GetString(nameof(ExportUtilityTitle));
+
+        internal static string ExportUtilityIconName => GetString(nameof(ExportUtilityIconName));
+
+        internal static string ExportUtilityHelpLink => GetString(nameof(ExportUtilityHelpLink));
+
+        internal static string ExportFailedFormat => GetString(nameof(ExportFailedFormat));
+
+        internal static string PDFExportFormatMissingDependency => GetString(nameof(PDFExportFormatMissingDependency));
+
+        internal static string ModelDataSwitcherExporterName => GetString(nameof(ModelDataSwitcherExporterName));
+
+        internal static string ProductTitleSuffixFormat => GetString(nameof(ProductTitleSuffixFormat));
+
+        internal static string PublishPathFormat => GetString(nameof(PublishPathFormat));
     }
 }

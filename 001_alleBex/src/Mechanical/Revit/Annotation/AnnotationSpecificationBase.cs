@@ -68,6 +68,14 @@ namespace alleBex.Mechanical.Revit.Annotation
 
 		public PlacementPositions PlacementPosition { get; set; }
 
+		/// <summary>
+		/// The positions a tag can be placed at, each with its label (the words of its name).
+		/// </summary>
+		internal static System.Collections.Generic.IReadOnlyDictionary<PlacementPositions, string> PlacementPositionNames { get; } =
+			Enum.GetValues(typeof(PlacementPositions)).Cast<PlacementPositions>()
+				.Where(position => position <= PlacementPositions.BelowRight)
+				.ToDictionary(position => position, position => System.Text.RegularExpressions.Regex.Replace(position.ToString(), "(\\B[A-Z])", " $1"));
+
 		public int XOffset { get; set; }
 
 		public int YOffset { get; set; }

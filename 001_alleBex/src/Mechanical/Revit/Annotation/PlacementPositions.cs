@@ -58,6 +58,46 @@ namespace alleBex.Mechanical.Revit.Annotation
     /// <summary>
     ///   Places tag on bottom right of object.
     /// </summary>
-    BelowRight = 8
+    BelowRight = 8,
+
+    /// <summary>
+    ///   Places tag on the centre of a duct, outside it.
+    /// </summary>
+    CenterDuct = 9,
+
+    /// <summary>
+    ///   Places tag on the centre of a duct, inside it.
+    /// </summary>
+    CenterDuctInside = 10,
+
+    /// <summary>
+    ///   Places tag at the left start of object.
+    /// </summary>
+    LeftCorner = 11,
+
+    /// <summary>
+    ///   Places tag on the left, facing down.
+    /// </summary>
+    LeftFacingDown = 12,
+
+    /// <summary>
+    ///   Places tag on the left, facing up.
+    /// </summary>
+    LeftFacingUp = 13,
+
+    /// <summary>
+    ///   Places tag on the right, facing up.
+    /// </summary>
+    RighFacingUp = 14,
+
+    /// <summary>
+    ///   Places tag on the right of object.
+    /// </summary>
+    Right = 15,
+
+    /// <summary>
+    ///   Places tag at the right start of object.
+    /// </summary>
+    RightCorner = 16
   }
 }

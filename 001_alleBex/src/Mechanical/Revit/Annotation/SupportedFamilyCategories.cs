@@ -41,6 +41,36 @@ namespace alleBex.Mechanical.Revit.Annotation
     /// <summary>
     ///   Mechanical fabrication hangers category.
     /// </summary>
-    MEPFabricationHangers = 4
+    MEPFabricationHangers = 4,
+
+    /// <summary>
+    ///   Duct category.
+    /// </summary>
+    Duct = 5,
+
+    /// <summary>
+    ///   Pipe category.
+    /// </summary>
+    PipeSegment = 6,
+
+    /// <summary>
+    ///   Cable tray category.
+    /// </summary>
+    CableTray = 7,
+
+    /// <summary>
+    ///   Conduit category.
+    /// </summary>
+    Conduit = 8,
+
+    /// <summary>
+    ///   Duct insulation category.
+    /// </summary>
+    DuctInsulation = 9,
+
+    /// <summary>
+    ///   No category chosen.
+    /// </summary>
+    None = -2
   }
 }

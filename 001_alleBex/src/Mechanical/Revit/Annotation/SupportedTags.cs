@@ -51,6 +51,86 @@ namespace alleBex.Mechanical.Revit.Annotation
     /// <summary>
     ///   Represents "user-defined" tag.
     /// </summary>
-    UserDefined = 7
+    UserDefined = 7,
+
+    /// <summary>
+    ///   Represents the ceiling tag.
+    /// </summary>
+    CeilingTag = 8,
+
+    /// <summary>
+    ///   Represents the duct tag.
+    /// </summary>
+    DuctTag = 9,
+
+    /// <summary>
+    ///   Represents the duct insulation tag.
+    /// </summary>
+    DuctInsulationTag = 10,
+
+    /// <summary>
+    ///   Represents the tag of ducts with inline devices.
+    /// </summary>
+    DuctWithInlineDeviceTag = 11,
+
+    /// <summary>
+    ///   Represents the duct lining tag.
+    /// </summary>
+    DuctLiningTag = 12,
+
+    /// <summary>
+    ///   Represents the elbow tag.
+    /// </summary>
+    ElbowTag = 13,
+
+    /// <summary>
+    ///   Represents the tags of the annotation panel.
+    /// </summary>
+    TagPanel = 14,
+
+    /// <summary>
+    ///   Represents every tag kind: the first settings that fit an element apply.
+    /// </summary>
+    All = 15,
+
+    /// <summary>
+    ///   Represents the ADA tag.
+    /// </summary>
+    Agf_ADA = 16,
+
+    /// <summary>
+    ///   Represents the call-out tag.
+    /// </summary>
+    agf_CallOut = 17,
+
+    /// <summary>
+    ///   Represents the coordination tag.
+    /// </summary>
+    agf_coordination = 18,
+
+    /// <summary>
+    ///   Represents the data fields tag.
+    /// </summary>
+    agf_Datafields = 19,
+
+    /// <summary>
+    ///   Represents the leaders tag.
+    /// </summary>
+    agf_Leaders = 20,
+
+    /// <summary>
+    ///   Represents the MCS tag.
+    /// </summary>
+    agf_Mcs = 21,
+
+    /// <summary>
+    ///   Represents the notes text tag.
+    /// </summary>
+    agf_NotesTxt = 22,
+
+    /// <summary>
+    ///   Represents the quantity tag.
+    /// </summary>
+    agf_Quantity = 23
   }
 }

@@ -398,6 +398,9 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>Whether an editor is open in the focused cell.</summary>
+        public bool IsEditing => editorShown;
+
         /// <summary>Opens an editor in the focused cell unless ShowingEditor cancels it.</summary>
         public void ShowEditor()
         {

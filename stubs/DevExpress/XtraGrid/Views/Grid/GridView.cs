@@ -179,6 +179,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>What the view is doing: editing a cell, or nothing.</summary>
+        public GridState State => IsEditing ? GridState.Editing : GridState.Normal;
+
         /// <summary>Fits each visible column to its caption and cells.</summary>
         public void BestFitColumns()
         {
@@ -280,6 +283,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEdit?.Invoke(this, e);
             return e.RepositoryItem;
         }
+    }
+
+    public enum GridState
+    {
+        Normal,
+        Editing
     }
 
     public enum GridFindPanelLocation

@@ -413,7 +413,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 		string operationName = Text;
 		// Every exit after this point reaches EndOperation, so the begin/end pair stays balanced.
 		ApplicationBase.BeginOperation(operationName, StringResource.ReadString(80263), ResourceData.ReadInt32(14724) != 0, StringHolder.Text);
-		Logger.Current.WriteInformation(string.Concat(StringResource.ReadString(80276), generator.Folder));
+		Logger2.Instance.LogInfo(string.Concat(StringResource.ReadString(80276), generator.Folder));
 		bool aborted = ResourceData.ReadInt32(14728) != 0;
 		ProgressTrackerDialog progressTrackerDialog = new ProgressTrackerDialog();
 		ProgressDialogState status = progressTrackerDialog.SetOwner(this).SetTitle(string.Format(Strings.CreatingFileTitleFormat, Strings.DefinitionFile)).SetInfo(Strings.CreatingDefinitionFileInfo).Run(delegate(ProgressTrackerDialog dialog)

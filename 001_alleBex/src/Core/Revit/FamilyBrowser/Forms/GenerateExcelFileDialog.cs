@@ -26,7 +26,7 @@ internal sealed class GenerateExcelFileDialog : ValidatableForm
 		{
 			form.Start(rootFolderPath);
 
-			if (form.FormAction != FormAction.Execute)
+			if (form.FormAction != ActionType.Execute)
 				return false;
 
 			if (!Directory.Exists(outputDirectoryPath))

@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             var field = SelectedField;
             // The field is passed by ref; the change state is set only when TryEdit reports an
             // edit, and a null selection opens nothing.
-            if (field != null && PowerShellScriptInput<DataProfileFieldDefinition>.TryEdit(this, ref field, FieldParameterGridColumn.Caption, null,
+            if (field != null && PowerShellScriptInput<DataProfileFieldDefinition>.ShowDialog(this, ref field, FieldParameterGridColumn.Caption, null,
                 string.Concat(System.Windows.Forms.Application.ProductName, StringResource.ReadString(74470)), null, string.Empty))
                 ChangeTrackerGrid.SetChangeState(field, ChangeTrackerState.Modified);
         }

@@ -96,7 +96,7 @@ namespace alleBex.Core.Revit.Integration.Forms
             // The notice is shown only when the stored value is nonzero.
             ModifyDataProfileNoticeLabelControl.Visible = NumericLiterals.ReadInt32(12664) != 0;
 
-            ProfileSelectionFilterGridColumn.ToolTip = new DefaultStreamFactory().Value;
+            ProfileSelectionFilterGridColumn.ToolTip = new DefaultStreamFactory().CommandName;
 
             // The column-selection tooltip is extended with the field column-name tooltip, so the
             // two columns show related help.

@@ -40,7 +40,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             MaterialsBatchSizeSpinEdit.Value = SettingsManager.MaterialsBatchSizeMru;
             new BaseControl[] { MaterialsBatchSizeLabelControl, MaterialsBatchSizeSpinEdit }.ForEach(LinkToMaterialsBatchSize);
             LocationsManagerButton.Text = new IHaveLocationsManager().Title;
-            new CheckEdit[] { MaterialsCheckEdit, LocationsCheckEdit }.ForEach(DialogShowHelper.ConfigureCheckEdit);
+            new CheckEdit[] { MaterialsCheckEdit, LocationsCheckEdit }.ForEach(ControlExtensions.InvokeCheckChanged);
 
             // Events
             MaterialsDataProfilesButton.Click += MaterialsDataProfilesButton_Click;
@@ -250,7 +250,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                         .Join(ResourceStrings.Get(69980))), string.Empty))
                 return;
 
-            Logger.Instance.Info(ResourceStrings.Get(96976));
+            Logger2.Instance.LogInfo(ResourceStrings.Get(96976));
             // Re-fetches the project so a name changed in the cloud is picked up. If that fails,
             // it is only logged and the sync continues with the cached id and name.
             try
@@ -260,8 +260,8 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             }
             catch (Exception ex)
             {
-                Logger.Instance.Error(ResourceStrings.Get(97001));
-                Logger.Instance.Error(ex);
+                Logger2.Instance.LogError(ResourceStrings.Get(97001));
+                Logger2.Instance.LogError(ex);
             }
 
             using (var progressDialog = new ProgressTrackerDialog())
@@ -292,7 +292,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
                 Telemetry.TrackEvent(string.Concat(LorbenixProjects.ServiceName, ResourceStrings.Get(97058)), DimensionTable.GetInt32(21012) != 0);
                 UpdateLocationCounts();
-                Logger.Instance.Info(ResourceStrings.Get(97087));
+                Logger2.Instance.LogInfo(ResourceStrings.Get(97087));
 
                 // True only when the materials sync touched at least one element. A sync that
                 // returns 0 still shifts the counts but reports false.
@@ -320,7 +320,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 // The timestamp is set before SaveToRevit, so the saved configuration carries the
                 // new sync time.
                 SetLastUpdated(DateTime.Now);
-                Logger.Instance.Info(ResourceStrings.Get(97159));
+                Logger2.Instance.LogInfo(ResourceStrings.Get(97159));
                 SaveToRevit();
                 UpdateSyncWarnings();
                 Dialogs.ShowNotice(Strings.SyncCompleted, LorbenixInfoGroupControl.Text);
@@ -375,7 +375,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         private void LinkToMaterialsBatchSize(BaseControl control)
         {
-            DialogShowHelper.AttachValidation(control, ValidationProvider, MaterialsBatchSizeSpinEdit, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MaterialsBatchSizeSpinEdit, Array.Empty<string>());
         }
 
         private void LorbenixDashboardDialog_Shown(object sender, EventArgs e)

@@ -40,7 +40,7 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
     {
         newLorbenixProject = null;
         using LorbenixProjectDialog lorbenixProjectDialog = new LorbenixProjectDialog();
-        lorbenixProjectDialog.ShowInformationButton(Icon, projectId, isLabelErrorOnly: true);
+        lorbenixProjectDialog.InitializeForm(Icon, projectId, setupButtons: true);
         lorbenixProjectDialog.CurrentLorbenixProject = currentLorbenixProject;
         if (lorbenixProjectDialog.ShowDialog(ownerForm) != DialogResult.OK)
         {

@@ -33,7 +33,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
                                                 DocumentProvider.ActiveDocument,
                                                 SpecTypeId.Angle);
             OffsetAngleTextEdit.EditValue = OffsetConfig.OffsetAngle;
-            ValidationProvider.Register<TextEdit>(OffsetAngleTextEdit, LabelRegistry.StatusLabel)
+            Validator.CreateEditValidator<TextEdit>(OffsetAngleTextEdit, LabelRegistry.StatusLabel)
                               .AddRule(OffsetAngleValidationFormat, ErrorType.Critical);
         }
 
@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
 
         private void OnEditAnglesButtonClick(object sender, EventArgs e)
         {
-            if (OffsetAnglesConfigurationDialog.ShowConfigurationDialog(this,
+            if (OffsetAnglesConfigurationDialog.TryEditAngles(this,
                                                                          OffsetConfig))
             {
                 // Edited preset angles are saved as soon as their dialog confirms, even if this

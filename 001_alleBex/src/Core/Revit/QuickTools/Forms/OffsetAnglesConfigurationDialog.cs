@@ -6,7 +6,7 @@ using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.QuickTools.Forms
 {
-    internal sealed class OffsetAnglesConfigurationDialog : ValidatableForm
+    internal sealed partial class OffsetAnglesConfigurationDialog : ValidatableForm
     {
         private System.ComponentModel.IContainer components;
         private alleBex.Core.Revit.UI.ConfigurationFormAction ConfigurationFormAction;

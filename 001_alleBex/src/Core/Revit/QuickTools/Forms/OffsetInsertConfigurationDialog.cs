@@ -82,11 +82,11 @@ namespace alleBex.Core.Revit.QuickTools.Forms
         /// Each access builds a new OffsetCommand just to read one property. Title, HelpLink and
         /// icon all come from that command type.
         /// </summary>
-        public string Title => new OffsetCommand().DisplayName;
+        public string Title => new OffsetCommand().CommandName;
 
         public string HelpLink => new OffsetCommand().ClassName;
 
-        public System.IO.Stream IconResource => new OffsetCommand().IconStream;
+        public System.IO.Stream IconResource => new OffsetCommand().IconResource;
         #endregion
 
         #region Destructor
@@ -372,7 +372,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             var dialog = Configuration;
             // The Tag changes only when EditAngles returns true. On cancel the previous angle
             // array stays.
-            if (OffsetAnglesConfigurationDialog.EditAngles(this, dialog))
+            if (OffsetAnglesConfigurationDialog.TryEditAngles(this, dialog))
             {
                 EditAnglesButton.Tag = dialog.OffsetAngles;
             }

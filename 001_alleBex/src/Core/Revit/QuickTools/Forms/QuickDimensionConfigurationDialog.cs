@@ -39,9 +39,8 @@ internal sealed class QuickDimensionConfigurationDialog
 
         foreach (BaseControl control in new BaseControl[] { MaxElementsLabelControl, MaxElementsSpinEdit })
         {
-            // The same rule is attached to both the label and the spin editor, so a validation
-            // failure marks both controls.
-            ControlExtensions.AddValidation(control, ValidationRule2, MaxElementsSpinEdit, Array.Empty<string>());
+            // The label and the spin editor both show the spin editor's tooltip.
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, MaxElementsSpinEdit, Array.Empty<string>());
         }
 
         // The designer gives all three method options RadioGroupIndex 0. This loop moves every

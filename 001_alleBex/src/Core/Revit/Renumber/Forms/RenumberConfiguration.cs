@@ -661,7 +661,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
             // The script dialog receives the rule by ref and may replace it. The rule is flagged
             // as modified only when Show returns true.
-            if (PowerShellScriptInput<RenumberConfigurationRulesData>.Show(this, ref selectedRule, this.ParametersCommonNumberGridColumn.Caption,
+            if (PowerShellScriptInput<RenumberConfigurationRulesData>.ShowDialog(this, ref selectedRule, this.ParametersCommonNumberGridColumn.Caption,
                 null, Names.Command_PowerShell_CommonNumbering,
                 null, this.CommonNumberingGridBand.ToolTip))
             {

@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using alleBex.Core.Revit.Integration;
 using alleBex.Core.Revit.UI;
-using ExternalApplication = alleBex.Core.Revit.ExternalApplication;
+using ExternalApplication = alleBex.Core.Revit.Framework.ApplicationBase;
 
 namespace alleBex.Core.Revit.Reporting.Forms
 {
@@ -286,9 +286,9 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 }
                 catch (Exception exception)
                 {
-                    ExternalApplication.Error?.Report(string.Concat(StringResource.ReadString(112233), report.ReportFilePath));
+                    ExternalApplication.Logger?.LogError(string.Concat(StringResource.ReadString(112233), report.ReportFilePath));
 
-                    ExternalApplication.Error?.Report(exception);
+                    ExternalApplication.Logger?.LogError(exception);
 
                     var operationDetail = string.Concat(new[]
                     {

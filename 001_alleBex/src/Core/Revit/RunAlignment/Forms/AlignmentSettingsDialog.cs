@@ -556,32 +556,32 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
 
         private void ShowOffsetToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, OffsetCheckEdit, new string[] { OffsetCheckEdit.Text });
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, OffsetCheckEdit, new string[] { OffsetCheckEdit.Text });
         }
 
         private void ShowEdgeToEdgeGapToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, EdgeToEdgeGapLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, EdgeToEdgeGapLabelControl, Array.Empty<string>());
         }
 
         private void ShowEdgeToEdgeToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, control, new string[] { EdgeToEdgeCheckEdit.Text });
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, control, new string[] { EdgeToEdgeCheckEdit.Text });
         }
 
         private void ShowSpacingToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, SpacingLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, SpacingLabelControl, Array.Empty<string>());
         }
 
         private void ShowCenterToCenterRoundingToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, CenterToCenterRoundingLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, CenterToCenterRoundingLabelControl, Array.Empty<string>());
         }
 
         private void ShowCenterToCenterPaddingToolTip(BaseControl control)
         {
-            ControlExtensions.ShowToolTip(control, ValidationRule2, CenterToCenterPaddingLabelControl, Array.Empty<string>());
+            ControlExtensions.ShowToolTip(control, DefaultToolTipController, CenterToCenterPaddingLabelControl, Array.Empty<string>());
         }
 
 		private void OffsetCheckEdit_CheckedChanged(object sender, EventArgs e)

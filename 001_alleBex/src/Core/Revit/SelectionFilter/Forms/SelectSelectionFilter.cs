@@ -38,14 +38,14 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // that pane being registered before it is constructed.
             this.SelectionFilterData = new BindingList<SelectionFilter>(DockablePaneRegistry.GetPaneControl<SelectionFilterDockPane>().AllFilters);
             this.SelectionFiltersGridView.RowClick += this.SelectionFiltersGridView_RowClick;
-            this.ValidationFunction = () => this.ValidationResult();
+            this.Validator.AddRule(() => this.ValidationResult());
         }
 
         public static SelectionFilter ShowSelectionFilterDialog(Form owner)
         {
             using SelectSelectionFilter form = new();
             DefaultStreamFactory streamFactory = new DefaultStreamFactory();
-            ControlExtensions.InitializeForm(form, streamFactory.CreateStream(), null, false);
+            ControlExtensions.InitializeForm(form, streamFactory.DefaultIconStream, null, false);
 
             // A null owner falls back to the Revit main window. Cancel or close returns null, so
             // callers must handle a null result.

@@ -92,7 +92,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             this.OperationList.AddRange(GetOperations(rule, ResourceData.ReadInt32(6316) != 0));
 
             // Only category ids are kept, so tree entries are marked checked by id match.
-            state.categories = this.EditFilter.Categories.Select(category => category.Id).ToHashSet();
+            state.categories = this.EditFilter.Categories.Select(category => new ElementId(category)).ToHashSet();
             state.categoryTreeId = this.CategoryList.MaxId;
 
             this.CategoryList.ClearItems();

@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
     {
         private void OnImportButtonClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var selectionFilters = ExportCommandRunner.ImportSelectionFilters(string.Format(StringResource.ReadString(38080), ImportButtonItem.Caption));
+            var selectionFilters = SelectionFilterApplication.LoadFilters(string.Format(StringResource.ReadString(38080), ImportButtonItem.Caption));
             if (selectionFilters.IsNullOrEmpty()) return;
 
             var selectionFilter = selectionFilters.First();
@@ -18,7 +18,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // filter is the preselected item, and cancelling the picker aborts the import.
             if (selectionFilters.Count() > 1)
             {
-                selectionFilter = ControlExtensions.SelectItem(selectionFilters.OrderBy(x => x.FormSelectionFilterName()).ToDictionary(x => x, x => x.FormSelectionFilterName()), this, null, null, JuniperDelta.GetText(), Holder0572.GetText(), selectionFilter, null);
+                selectionFilter = ControlExtensions.SelectItem(selectionFilters.OrderBy(x => x.GetDisplayName()).ToDictionary(x => x, x => x.GetDisplayName()), this, null, null, JuniperDelta.GetText(), Holder0572.GetText(), selectionFilter, null);
                 if (selectionFilter == null) return;
             }
 
@@ -37,7 +37,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 }
             }
 
-            var selectionFilter = SelectSelectionFilter.Get(this);
+            var selectionFilter = SelectSelectionFilter.ShowSelectionFilterDialog(this);
             if (selectionFilter == null)
             {
                 return;
@@ -75,7 +75,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 SetPowerShellTest(test);
                 // The script box is refreshed from the stored test rather than from the local
                 // copy, so it shows what was actually kept.
-                EditPowerShellScript.Text = GetPowerShellTest().TestCommand;
+                EditPowerShellScript.Text = GetPowerShellTest().PowerShellScriptDisplay;
             }
         }
 

@@ -2,8 +2,10 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Autodesk.Revit.DB;
     using alleBex.Core.Revit.UI;
+    using alleBex.Core.Revit.Utilities;
 
     internal sealed partial class SelectionFilterDesigner
     {
@@ -37,6 +39,25 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             OptionsTabControl.Visible = !hideOptions;
 
             EditFilter = filter == null ? new SelectionFilter() : ReflectionExtensions.CreateCopy(filter);
+            PowerShellFields = new PowerShellTestRule();
+            RefreshRulesParametersNeeded = true;
+
+            // An embedded filter (kept inside a configuration) may stay empty after a prompt.
+            Handlers = new DesignerHandlers { designer = this, allowEmpty = IsEmbeddedFilter };
+            Handlers.WireButtonClick(CheckAllCategoriesButton);
+            Handlers.WireButtonClick(UncheckAllCategoriesButton);
+            FormClosed += Handlers.OnFormClosed;
+            HideUncheckedCategoriesCheckEdit.Checked = HideUnselectedCategories.Value;
+            DefaultActionComboEdit.Properties.Items.AddRange(DefaultActionNames.Values.ToArray());
+
+            // The rule tree: its menu, drops, shown values and editors; the parameter names are
+            // loaded when an editor first opens.
+            RulesTreeList.MouseUp += OnRulesTreeListButtonPrepareClick;
+            RulesTreeList.AfterDropNode += OnRulesTreeListAfterDropNodeInvoked;
+            RulesTreeList.GetNodeDisplayValue += OnGetNodeDisplayValue;
+            RulesTreeList.CustomNodeCellEdit += OnGetCustomNodeCellEdit;
+            RulesTreeList.ShowingEditor += OnRulesMenuOpening;
+            RulesTreeList.ShowingEditor += Handlers.OnApplyClick;
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         private RepositoryItemTextEdit RulesValueTextEdit;
         private TreeList CategoryTreeList;
         private DevExpress.XtraTreeList.Columns.TreeListColumn CategoryListNameColumn;
-        private ConfigurationFormAction ConfigurationFormAction;
+        private SimpleButton ConfigurationFormAction;
         private GroupControl NameGroupControl;
         private TextEdit NameTextEdit;
         private CheckEdit HideUncheckedCategoriesCheckEdit;

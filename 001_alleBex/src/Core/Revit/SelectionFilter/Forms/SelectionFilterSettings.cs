@@ -53,7 +53,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
         {
             this.InitializeComponent();
 
-            this.Text = string.Format(Properties.Resources.SelectionFilterSettingsCaption, new DefaultStreamFactory().Product);
+            this.Text = string.Format(Properties.Resources.SelectionFilterSettingsCaption, new DefaultStreamFactory().CommandName);
             this.ResetViewHotKeyLabelControl.Text = string.Format(this.ResetViewHotKeyLabelControl.Text, defaultHotkeys);
             this.NetworkLocationTextEdit.Text = SelectionFilterManager.NetworkLocation;
             this.ResetViewHotKeyTextEdit.Text = SelectionFilterManager.ResetViewHotKey;
@@ -70,9 +70,9 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             this.Load += (sender, e) => this.DirtyTracker = new FormDirtyTracker(this, true);
             this.NetworkLocationBrowseButton.Click += new EventHandler(this.NetworkLocationBrowseButton_Click);
 
-            this.FormFor()
-                .Field<DevExpress.XtraEditors.TextEdit>(this.ResetViewHotKeyTextEdit, string.Empty)
-                .Rule
+            this.Validator
+                .CreateEditValidator<DevExpress.XtraEditors.TextEdit>(this.ResetViewHotKeyTextEdit, null)
+                .AddRule
                 (
                     textEdit =>
                     {

@@ -36,77 +36,147 @@ namespace alleBex.Core.Revit.SelectionFilter.Properties
 
         internal static string ConfirmDeleteSelectionFilter
         {
-            get { return ResourceManager.GetString("ConfirmDeleteSelectionFilter", resourceCulture); }
+            get { return GetString("ConfirmDeleteSelectionFilter", resourceCulture); }
         }
 
         internal static string ElementsSelectedFormat
         {
-            get { return ResourceManager.GetString("ElementsSelectedFormat", resourceCulture); }
+            get { return GetString("ElementsSelectedFormat", resourceCulture); }
         }
 
         internal static string HotKeyReservedFormat
         {
-            get { return ResourceManager.GetString("HotKeyReservedFormat", resourceCulture); }
+            get { return GetString("HotKeyReservedFormat", resourceCulture); }
         }
 
         internal static string HotkeyInUseMessage
         {
-            get { return ResourceManager.GetString("HotkeyInUseMessage", resourceCulture); }
+            get { return GetString("HotkeyInUseMessage", resourceCulture); }
         }
 
         internal static string LoadSelectionFiltersFailed
         {
-            get { return ResourceManager.GetString("LoadSelectionFiltersFailed", resourceCulture); }
+            get { return GetString("LoadSelectionFiltersFailed", resourceCulture); }
         }
 
         internal static string NetworkFilterCannotBeDeleted
         {
-            get { return ResourceManager.GetString("NetworkFilterCannotBeDeleted", resourceCulture); }
+            get { return GetString("NetworkFilterCannotBeDeleted", resourceCulture); }
         }
 
         internal static string NetworkLocationChangedCaption
         {
-            get { return ResourceManager.GetString("NetworkLocationChangedCaption", resourceCulture); }
+            get { return GetString("NetworkLocationChangedCaption", resourceCulture); }
         }
 
         internal static string NetworkLocationChangedMessage
         {
-            get { return ResourceManager.GetString("NetworkLocationChangedMessage", resourceCulture); }
+            get { return GetString("NetworkLocationChangedMessage", resourceCulture); }
         }
 
         internal static string NoSelectionFilterSelected
         {
-            get { return ResourceManager.GetString("NoSelectionFilterSelected", resourceCulture); }
+            get { return GetString("NoSelectionFilterSelected", resourceCulture); }
         }
 
         internal static string NoSelectionFiltersSelected
         {
-            get { return ResourceManager.GetString("NoSelectionFiltersSelected", resourceCulture); }
+            get { return GetString("NoSelectionFiltersSelected", resourceCulture); }
         }
 
         internal static string SaveSelectionFiltersFailed
         {
-            get { return ResourceManager.GetString("SaveSelectionFiltersFailed", resourceCulture); }
+            get { return GetString("SaveSelectionFiltersFailed", resourceCulture); }
         }
 
         internal static string SelectAFilter
         {
-            get { return ResourceManager.GetString("SelectAFilter", resourceCulture); }
+            get { return GetString("SelectAFilter", resourceCulture); }
         }
 
         internal static string SelectionFilterFolderNotFound
         {
-            get { return ResourceManager.GetString("SelectionFilterFolderNotFound", resourceCulture); }
+            get { return GetString("SelectionFilterFolderNotFound", resourceCulture); }
         }
 
         internal static string SelectionFilterSettingsCaption
         {
-            get { return ResourceManager.GetString("SelectionFilterSettingsCaption", resourceCulture); }
+            get { return GetString("SelectionFilterSettingsCaption", resourceCulture); }
         }
 
         internal static string CustomFilterName
         {
-            get { return ResourceManager.GetString("CustomFilterName", resourceCulture); }
+            get { return GetString("CustomFilterName", resourceCulture); }
+        }
+
+        /// <summary>The prefix of an embedded filter name.</summary>
+        internal static string EmbeddedFilterNamePrefix
+        {
+            get { return GetString("EmbeddedFilterNamePrefix", resourceCulture); }
+        }
+
+        /// <summary>Between the prefix and the name of an embedded filter.</summary>
+        internal static string EmbeddedFilterNameSeparator
+        {
+            get { return GetString("EmbeddedFilterNameSeparator", resourceCulture); }
+        }
+
+        /// <summary>What the Copy command of the designer copies from.</summary>
+        internal static string CopySourceFilterName
+        {
+            get { return GetString("CopySourceFilterName", resourceCulture); }
+        }
+
+        /// <summary>Title of the list to pick one of several imported filters.</summary>
+        internal static string SelectImportedFilterTitle
+        {
+            get { return GetString("SelectImportedFilterTitle", resourceCulture); }
+        }
+
+        /// <summary>Caption of the list to pick one of several imported filters.</summary>
+        internal static string SelectImportedFilterCaption
+        {
+            get { return GetString("SelectImportedFilterCaption", resourceCulture); }
+        }
+
+        /// <summary>Asks before the settings are overwritten by a copy ({0}: the command).</summary>
+        internal static string ConfirmCopyFilterFormat
+        {
+            get { return GetString("ConfirmCopyFilterFormat", resourceCulture); }
+        }
+
+        /// <summary>Added to the name of a copied filter.</summary>
+        internal static string CopiedFilterNameSuffix
+        {
+            get { return GetString("CopiedFilterNameSuffix", resourceCulture); }
+        }
+
+        /// <summary>Asks before scripts are allowed in the filter.</summary>
+        internal static string ConfirmEnablePowerShell
+        {
+            get { return GetString("ConfirmEnablePowerShell", resourceCulture); }
+        }
+
+        /// <summary>Title of the script editor of the filter.</summary>
+        internal static string EditPowerShellScriptTitle
+        {
+            get { return GetString("EditPowerShellScriptTitle", resourceCulture); }
+        }
+
+        /// <summary>
+        /// The .resx of these texts is not part of this build: a name that is not found reads as
+        /// null.
+        /// </summary>
+        private static string GetString(string name, global::System.Globalization.CultureInfo culture)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, culture);
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+                return null;
+            }
         }
     }
 }

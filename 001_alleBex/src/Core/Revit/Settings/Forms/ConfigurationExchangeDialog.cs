@@ -72,10 +72,10 @@ namespace alleBex.Core.Revit.Settings.Forms
 
             public ChangeTracker StatusInfo { get; }
 
-            public IEnumerable<(Type BatchableConfigurationType, string Name)> GetDependencies(IBatchableConfiguration[] candidates)
+            public IEnumerable<(Type type, string key)> GetDependencies(IBatchableConfiguration[] candidates)
             {
                 // An entry wrapper has no dependencies of its own.
-                return Array.Empty<(Type BatchableConfigurationType, string Name)>();
+                return Array.Empty<(Type type, string key)>();
             }
         }
 
@@ -133,7 +133,7 @@ namespace alleBex.Core.Revit.Settings.Forms
             // Rows are grouped by configuration type.
             TypeGridColumn.Group();
             EntriesGridView.SelectionChanged += EntriesGridViewOnSelectionChanged;
-            ChangeFileButton.SetupToolTip(ToolTipController, ChangeFileButton, new[] { ImportCheckButton.Text });
+            ChangeFileButton.ShowToolTip(DefaultToolTipController, ChangeFileButton, new[] { ImportCheckButton.Text });
             Shown += BestFitColumnsOnShown;
         }
 
@@ -177,7 +177,7 @@ namespace alleBex.Core.Revit.Settings.Forms
 
         private void ProcessSelectedButtonOnClick(object sender, EventArgs e)
         {
-            var selectedRows = this.EntriesGridView.GetSelectedRows<BatchEntry>();
+            var selectedRows = this.EntriesGridView.GetDataRows<BatchEntry>();
             var selectedConfigurations = selectedRows != null ? selectedRows.ToArray() : null;
 
             // A null or empty selection stops processing for both export and import.
@@ -193,7 +193,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                 {
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
-                        LibraryDataFactory.SaveToFile(CreateBatchData(selectedConfigurations), dialog.FileName);
+                        LibraryDataFactory.Save(CreateBatchData(selectedConfigurations), dialog.FileName);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace alleBex.Core.Revit.Settings.Forms
             {
                 // Duplicate dependencies are removed by the same "<type>:<name>" key shape used
                 // for entry equality.
-                return item.GetDependencies(candidates).DistinctBy(e => $"{e.BatchableConfigurationType.GetNonProxyDisplayName()}:{e.Name}");
+                return item.GetDependencies(candidates).DistinctBy(e => $"{e.type.GetNonProxyDisplayName()}:{e.key}");
             }
             catch (Exception ex)
             {
@@ -296,7 +296,7 @@ namespace alleBex.Core.Revit.Settings.Forms
         private void FillExportableConfigurationsIfRequired()
         {
             var configurations = BatchConfigurationReceivers
-                .SelectMany(receiver => receiver.Configurations)
+                .SelectMany(receiver => receiver.GetBatchableConfigurationItems())
                 .Select(CreateFromConfiguration)
                 .ToArray();
 
@@ -325,7 +325,7 @@ namespace alleBex.Core.Revit.Settings.Forms
 
         private BatchEntry[] GetFromFile(string fileName)
         {
-            var batchData = LibraryDataFactory.LoadFromFile<SettingsBatchData>(fileName, false, false) ?? new SettingsBatchData();
+            var batchData = LibraryDataFactory.Load<SettingsBatchData>(fileName, false, false) ?? new SettingsBatchData();
             var entries = new List<IBatchableConfiguration>();
             var receivers = BatchConfigurationReceivers;
             var tasks = new List<Task>();
@@ -340,7 +340,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                         // The first receiver that can parse the XML claims it and the rest are
                         // skipped. Each setting is parsed on its own task, so the resulting
                         // entries follow task completion order, not file order.
-                        var configuration = receiver.TryCreateFromXml(xmlData);
+                        var configuration = receiver.DeserializeBatchableConfigurationItem(xmlData);
                         if (configuration != null)
                         {
                             // List<T> is not thread-safe, and several tasks may add to it at once.
@@ -417,7 +417,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                             // Existing configurations whose name matches an imported one are
                             // dropped, and the imported ones are appended, so imports replace
                             // entries by name.
-                            receiver.Configurations = receiver.Configurations.Where(e => !importNames.Contains(e.Name)).Concat(imported);
+                            receiver.SetBatchableConfigurationItems(receiver.GetBatchableConfigurationItems().Where(e => !importNames.Contains(e.Name)).Concat(imported));
                             document.StoreInDocument((ConfigurationDataBase)receiver);
                             ImportedEntries.AddRange(imported);
                             modif_count += imported.Length;

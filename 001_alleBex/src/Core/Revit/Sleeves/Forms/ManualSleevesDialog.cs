@@ -21,7 +21,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
 
         this.BoxOutMode = boxOutMode;
 
-        var modeName = BoxOutMode ? Resources.BoxOuts : Resources.Sleeves;
+        var modeName = BoxOutMode ? Properties.Resources.BoxOuts : Properties.Resources.Sleeves;
 
         // The title and labels come from resources as format strings that take the mode name as
         // {0}.
@@ -31,8 +31,8 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
         this.TypeLabel.Text = string.Format(this.TypeLabel.Text, modeName);
         if (BoxOutMode)
         {
-            HostNotRequiredCheckEdit.Text = Resources.BoxOutHostNotRequired;
-            ManualGroupControl.Text = Resources.ManualBoxOut;
+            HostNotRequiredCheckEdit.Text = Properties.Resources.BoxOutHostNotRequired;
+            ManualGroupControl.Text = Properties.Resources.ManualBoxOut;
         }
 
         // Loaded before the combo handlers below are attached, so filling the preset items doesn't
@@ -178,7 +178,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
     /// the same mode.
     /// </summary>
     protected override void SaveSettings() =>
-        LastEnteredValues[this.BoxOutMode] = this.EnteredParameters;
+        LastEnteredValues[this.BoxOutMode] = this.SleeveParameters;
 
     private void SelectExistingSleeveStyle(object senser, EventArgs e)
     {
@@ -203,7 +203,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
 
         if (!this.TryResolveExistingInstanceTypeMatch(info))
         {
-            var message = string.Format(Resources.InvalidInstanceType, this.FamilyLabel.Text,
+            var message = string.Format(Properties.Resources.InvalidInstanceType, this.FamilyLabel.Text,
                 this.TypeLabel.Text);
             if (string.IsNullOrEmpty(info.Symbol))
             {
@@ -211,7 +211,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
             }
             else if (Dialogs.Confirm(
                          message + StringResource.ReadString(1349) +
-                         string.Format(Resources.DoUwantToUseGlobalConfig, info.Symbol),
+                         string.Format(Properties.Resources.DoUwantToUseGlobalConfig, info.Symbol),
                          this.Text))
             {
                 var familySymbol = SleeveBuilder.ResolveFamilySymbol(DocumentProvider.Document,
@@ -267,7 +267,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
         if ((this.BoxOutMode || this.HostNotRequiredCheckEdit.Checked)
             && (double)LengthTextEdit.EditValue <= 0.0)
         {
-            return string.Format(Resources.lenghtToSleve, this.LengthLabel.Text);
+            return string.Format(Properties.Resources.lenghtToSleve, this.LengthLabel.Text);
         }
 
         return null;

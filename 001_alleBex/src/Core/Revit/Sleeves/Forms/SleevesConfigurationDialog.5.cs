@@ -1,6 +1,6 @@
 namespace alleBex.Core.Revit.Sleeves.Forms
 {
-    internal sealed partial class SleevesConfigurationDialog : ValidatableForm, IDialogData<SleevesConfigurationData>, IDialogDescriptor
+    internal sealed partial class SleevesConfigurationDialog : ValidatableForm, IConfigurationProvider<SleevesConfigurationData>, ICommandInfo
     {
         /// <summary>
         /// Designer-generated layout; each BeginInit/SuspendLayout pairs with EndInit/ResumeLayout
@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
         {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SleevesConfigurationDialog));
-            this.ConfigurationFormAction = new alleBex.Core.UX.SharedForms.ConfigurationDialogActionPanelControl();
+            this.ConfigurationFormAction = new alleBex.Core.Revit.UI.ConfigurationFormAction();
             this.TabControl = new DevExpress.XtraTab.XtraTabControl();
             this.SleevesTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.SleevesGridControl = new DevExpress.XtraGrid.GridControl();

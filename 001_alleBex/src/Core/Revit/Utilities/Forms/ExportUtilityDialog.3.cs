@@ -44,14 +44,14 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 .MapColumnExpression(SourceItemsSubTypeGridColumn, x => x.SubType)
                 .MapColumnExpression(SourceItemsNameGridColumn, x => x.Name)
                 .MapColumnExpression(SourceItemsNumberGridColumn, x => x.Number)
-                .MakeReadOnly()
+                .DimReadOnlyColumns()
                 .ShowDuplicateButtons()
                 .ConfigureGridView();
             Holder0285.ClearColumnGrouping(SourceItemsTypeGridColumn);
             GridViewHelper.AllowGrouping(SourceItemsGridView, DefaultBoolean.True);
             GridViewHelper.AllowEdit(SourceItemsGridView, DefaultBoolean.False);
             GridViewHelper.ShowFooter(SourceItemsGridView, false);
-            InstanceHolder1179.SetDataSource(DestinationsGridControl, ExportDestinations);
+            InstanceHolder1179.SetDataSource(DestinationsGridControl, Destinations);
             GridColumnHelpers.ToColumnBinder<ExportDestination>(DestinationsGridView, null, true, null, true, true)
                 .MapColumnExpression(DestinationGridColumn, f => f.ExportDestinationId)
                 .MapColumnExpression(DestinationLocationGridColumn, f => f.LocationDisplay)
@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 .MapColumnExpression(DestinationEnabledGridColumn, f => f.Enabled);
             // Whether any destination exists is read only once, here at load, and passed together
             // with RunButton, so an empty destination list gives false.
-            DestinationTabPage.ControlsEnabled(ExportDestinations.Any(), RunButton);
+            DestinationTabPage.ControlsEnabled(Destinations.Any(), RunButton);
             InstanceHolder1179.SetDataSource(PreviewGridControl, PreviewItems);
             // The preview maps the same Type, SubType, Name and Number columns as the source items
             // grid, and adds the output name and destinations for each item.
@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 .MapColumnExpression(PreviewNumberGridColumn, x => x.Number)
                 .MapColumnExpression(PreviewOutputNameGridColumn, x => x.OutputName)
                 .MapColumnAccessors(PreviewDestinationsGridColumn, x => x.Destinations, (i, s) => i.Destinations = null)
-                .MakeReadOnly()
+                .DimReadOnlyColumns()
                 .ShowDuplicateButtons();
             // Grouping is cleared on the type column before grouping is allowed on the view, the
             // same order used for the source items grid.

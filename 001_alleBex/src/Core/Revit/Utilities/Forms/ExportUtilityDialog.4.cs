@@ -50,7 +50,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             }
 
             // Let the exporter edit the model data of the destination.
-            exportDestination.ModelData = exporter.EditModelData(this, DocumentProvider.Document, exportDestination.ModelData);
+            exportDestination.ModelData = exporter.GetLocation(this, DocumentProvider.Document, exportDestination.ModelData);
 
             // Finalize the model data.
             exportDestination.FinalizeAndUpdateModelData(exporter);

@@ -10,7 +10,7 @@ using alleBex.Core.Revit.UI.Forms;
 using alleBex.Core.UI;
 using alleBex.Core.UI.Forms;
 using alleBex.Core.Validation;
-using API;
+using static alleBex.Core.Revit.Utilities.API;
 using WeGenerate.Data;
 using WeGenerate.Properties;
 
@@ -24,7 +24,7 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
     {
         var context = new PublishContext();
         context.form = this;
-        Logger.Instance.Info(StringResource.ReadString(127477));
+        Logger2.Instance.LogInfo(StringResource.ReadString(127477));
 
         // Only items flagged for export are published; every later step, including the progress
         // count and the set of destinations to prepare, is driven by this filtered array, so an
@@ -39,14 +39,14 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
         // that need a completion step after export.
         context.exporters = (EnumerableExtensions.ToHashSet(context.publishItems
                                                                    .SelectMany(publishItem => publishItem.Destinations)
-                                                                   .Select(exportDestination => exportDestination.PublishDestination)),
+                                                                   .Select(exportDestination => exportDestination.ExportDestinationId)),
                              new HashSet<string>(),
                              new HashSet<string>());
 
         foreach(var (id, destination) in this.GetDestinationDictionary()
                                              .Where(context.IsSelected))
         {
-            Logger.Instance.Info(string.Concat(StringResource.ReadString(127508),
+            Logger2.Instance.LogInfo(string.Concat(StringResource.ReadString(127508),
                                                destination.Name,
                                                StringResource.ReadString(127537),
                                                id));
@@ -58,19 +58,19 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
                 // aborting the whole publish.
                 var publishDestination = context.publishItems
                                                 .SelectMany(publishItem => publishItem.Destinations)
-                                                .First(exportDestination => exportDestination.PublishDestination == id)
-                                                .Path;
+                                                .First(exportDestination => exportDestination.ExportDestinationId == id)
+                                                .ModelData;
                 var destinationRootPath = string.Empty;
 
                 // A false return is turned into an exception so path failures and thrown errors
                 // share one handling path: record, log, ask the user.
-                if(!destination.UpdatePathFromDestination(DocumentProvider.ActiveDocument, publishDestination, ref destinationRootPath))
+                if(!destination.InitializePublish(DocumentProvider.ActiveDocument, publishDestination, ref destinationRootPath))
                 {
                     throw new ApplicationException(FormatPathMessage(destination,
                                                                      destinationRootPath ?? ""));
                 }
 
-                if(!StringExtensions.IsNullOrEmpty(destinationRootPath)) { Logger.Instance.Info(FormatPathMessage(destination, destinationRootPath)); }
+                if(!StringExtensions.IsNullOrEmpty(destinationRootPath)) { Logger2.Instance.LogInfo(FormatPathMessage(destination, destinationRootPath)); }
 
                 if(destination.ModelDataType == ModelDataType.Excel) { context.exporters.Item3.Add(id); }
             }
@@ -79,7 +79,7 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
                 // The destination is marked failed before the user is asked, so even if publishing
                 // continues it is excluded from the later completion pass.
                 context.exporters.Item2.Add(id);
-                Logger.Instance.Error(exception);
+                Logger2.Instance.LogError(exception);
 
                 if(!Dialogs.Confirm(string.Format(string.Concat(Resources.Msg_ModelDataPublishDestination_ExportError,
                                                                 StringResource.ReadString(1349),
@@ -87,7 +87,7 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
                                                   destination.Name),
                                     StringHolder.Text))
                 {
-                    Logger.Instance.Info(StringResource.ReadString(127544));
+                    Logger2.Instance.LogInfo(StringResource.ReadString(127544));
                     // Declining stops the whole publish before any export runs or temporary files
                     // are created, so nothing needs cleaning up on this path.
                     return;
@@ -122,7 +122,7 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
                                        .Where(context.IsExcelExport)
                                        .Select(keyValuePair => keyValuePair.Value))
         {
-            Logger.Instance.Info(string.Concat(StringResource.ReadString(127599),
+            Logger2.Instance.LogInfo(string.Concat(StringResource.ReadString(127599),
                                                destination.Name,
                                                StringResource.ReadString(127537),
                                                destination.Id));
@@ -131,11 +131,11 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
             {
                 var destinationRootPath = string.Empty;
 
-                destination.CompleteExport(DocumentProvider.ActiveDocument, ref destinationRootPath);
+                destination.FinalizePublish(DocumentProvider.ActiveDocument, ref destinationRootPath);
 
-                if(!StringExtensions.IsNullOrEmpty(destinationRootPath)) { Logger.Instance.Info(FormatPathMessage(destination, destinationRootPath)); }
+                if(!StringExtensions.IsNullOrEmpty(destinationRootPath)) { Logger2.Instance.LogInfo(FormatPathMessage(destination, destinationRootPath)); }
             }
-            catch(Exception ex) { Logger.Instance.Error(ex); }
+            catch(Exception ex) { Logger2.Instance.LogError(ex); }
         }
 
         var ExportMessages = new List<string>();
@@ -167,12 +167,12 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
 
         var message = string.Join(StringResource.ReadString(1973), ExportMessages);
 
-        Logger.Instance.Info(message);
+        Logger2.Instance.LogInfo(message);
         Dialogs.ShowNotice(message, Text);
 
         if(context.failureMessages.Any())
         {
-            Logger.Instance.Error(string.Join(StringResource.ReadString(1973),
+            Logger2.Instance.LogError(string.Join(StringResource.ReadString(1973),
                                               EnumerableExtensions.PrependItem(context.failureMessages,
                                                                                string.Format(StringResource.ReadString(127624),
                                                                                              context.failureMessages.Count))));
@@ -190,7 +190,7 @@ internal sealed partial class ExportUtilityDialog : ValidatableForm, IConfigurat
             }
         }
 
-        Logger.Instance.Info(StringResource.ReadString(127671));
+        Logger2.Instance.LogInfo(StringResource.ReadString(127671));
     }
 
     #endregion

@@ -29,8 +29,8 @@ namespace alleBex.Core.Revit.Utilities.Forms
             var selection = new
             {
                 selectedSourceItems = this.SourceItemsGridView.GetDataSourceItems<SourceItem>().Select(i => i.Source).ToArray(),
-                sourceFilters = this.lfc_filterOptions.Options.Where(f => f is ExportSourceFilter).Select(f => (f as ExportSourceFilter).Filter).ToArray(),
-                destinations = this.lfc_documentOptions.Options.Where(o => o is ExportDestination && (o as ExportDestination).Document != null).ToArray(),
+                sourceFilters = this.SourceFilters.Where(f => f is ExportSourceFilter).Select(f => (f as ExportSourceFilter).SelectionFilter).ToArray(),
+                destinations = this.Destinations.Where(o => o is ExportDestination && (o as ExportDestination).ExportDestinationId != null).ToArray(),
                 appendTimestamp = (this.AppendDateCheckEdit.Checked ? DateTime.Now.ToShortDateString() : "") +
                                 (this.AppendTimeCheckEdit.Checked ? DateTime.Now.ToShortTimeString()   : ""),
             };
@@ -38,10 +38,10 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // Only views that are printable, not templates and able to be printed get an entry.
             // Each name is the prefix, the sheet number, "_" and the view name. With no prefix,
             // sheet "A101" and view "Plan" give "A101_Plan".
-            return this.svc_transactionViews.Where(live_view => live_view.IsPrintable && !live_view.IsTemplate && live_view.CanBePrinted)
+            return this.AllPrintableViews.Where(live_view => live_view.CanBePrinted && !live_view.IsTemplate && live_view.CanBePrinted)
                                             .Select(live_view => new PreviewItem
                                             {
-                                                ExportName = string.Concat(selection.appendTimestamp, live_view.GetParameter<string>("Sheet Number"), "_", live_view.GetParameter<string>("View Name")),
+                                                OutputName = string.Concat(selection.appendTimestamp, live_view.GetParameter<string>("Sheet Number"), "_", live_view.GetParameter<string>("View Name")),
                                                 ExportView = live_view,
                                             })
                                             .ToArray();
@@ -54,10 +54,10 @@ namespace alleBex.Core.Revit.Utilities.Forms
         private static SourceItem CreateSourceItem(View source_view) => new SourceItem
         {
             Source    = source_view.ToSource()               ,
-            ViewName  = source_view.Name                     ,
-            Category  = source_view.Category.Name           ,
-            ViewScale = $"1/{source_view.Scale}"             ,
-            SheetName = source_view switch
+            Name      = source_view.Name                     ,
+            Type      = source_view.Category.Name           ,
+            SubType   = $"1/{source_view.Scale}"             ,
+            Number    = source_view switch
             {
                 ViewSheet value => value.Name,
                 _               => StringHolder.Text

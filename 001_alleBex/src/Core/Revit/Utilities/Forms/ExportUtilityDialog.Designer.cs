@@ -423,6 +423,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             Controls.Add(TabControl);
             Name = "ExportUtilityDialog";
             Load += OnDialogLoad;
+            RunButton.Click += OnPublishClick;
             ResumeLayout(false);
         }
     }

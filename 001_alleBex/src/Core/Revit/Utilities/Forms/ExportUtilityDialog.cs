@@ -32,7 +32,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // placeholder beyond {1}.
             SourceInfoLabelControl.Text = string.Format(SourceInfoLabelControl.Text, SourceFiltersGroupControl.Text, SourceItemsGroupControl.Text);
 
-            SourceFilterGridColumn.ColumnEdit = new DefaultStreamFactory().DefaultRepositoryItemObjectType;
+            SourceFilterGridColumn.ToolTip = new DefaultStreamFactory().CommandName;
             DestinationLocationRepositoryItemButtonEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
             DestinationRepositoryItemSelectionFilterEditButton.AllowMultipleSelection = false;
             DestinationSheetLabelControl.Text = RevitExtensions2.FormatDynamicNameLabelText(BuiltInCategory.OST_TitleBlocks);
@@ -73,10 +73,10 @@ namespace alleBex.Core.Revit.Utilities.Forms
             OptionsDWGTabPage.Text = StringResource.ReadString(140424);
             // DataContext is a factory, so every call deserializes a fresh options object. When no
             // DWG options are saved, a default-constructed one is deserialized instead.
-            DWGExportUtilityAutoCadExporterOptionsControl.DataContext = new Func<API.ACADExportOptions>(() => ((API.ACADExportOptions) (ModelDataExportUtility.DefaultConfiguration.DWGOptions ?? new()).Deserialize()!));
+            DWGExportUtilityAutoCadExporterOptionsControl.DataContext = new Func<Autodesk.Revit.DB.ACADExportOptions>(() => ((Autodesk.Revit.DB.ACADExportOptions) (ModelDataExportUtility.DefaultConfiguration.DWGOptions ?? new()).Deserialize()!));
 
             OptionsDXFTabPage.Text = StringResource.ReadString(140431);
-            DXFExportUtilityAutoCadExporterOptionsControl.DataContext = new Func<API.ACADExportOptions>(() => ((API.ACADExportOptions) (ModelDataExportUtility.DefaultConfiguration.DXFOptions ?? new()).Deserialize()!));
+            DXFExportUtilityAutoCadExporterOptionsControl.DataContext = new Func<Autodesk.Revit.DB.ACADExportOptions>(() => ((Autodesk.Revit.DB.ACADExportOptions) (ModelDataExportUtility.DefaultConfiguration.DXFOptions ?? new()).Deserialize()!));
 
             OptionsIFCTabPage.Text = StringResource.ReadString(140438);
             OptionsIFCResetButton.Click += OnResetButtonClick;

@@ -72,7 +72,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             
             ViewNameDynamicNameTextEdit.Properties.AddWords(viewParameters);
 
-            DialogShowHelper.ApplyCheckEditStyle(QRCodeCheckEdit);
+            ControlExtensions.InvokeCheckChanged(QRCodeCheckEdit);
 
             QRCodeCheckEdit.Text += StringDecryptor.GetCategoryCaption(BuiltInCategory.OST_Sheets);
 
@@ -81,7 +81,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 QRCodeLocationLabelControl,
                 QRCodeLocationLookUpEdit
             }
-            .ForEach(ctrl => DialogShowHelper.AttachHelpToolTip(ctrl, HelpToolTipController, QRCodeLocationLookUpEdit, Array.Empty<string>()));
+            .ForEach(ctrl => ControlExtensions.ShowToolTip(ctrl, DefaultToolTipController, QRCodeLocationLookUpEdit, Array.Empty<string>()));
 
             var positions = new Dictionary<QRCodePositions, string>();
             positions.Add(QRCodePositions.TopLeft, Resources.QRCodePositionTopLeft);
@@ -90,7 +90,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             positions.Add(QRCodePositions.BottomRight, Resources.QRCodePositionBottomRight);
             // The dictionary maps each enum value to its display text, so EditValue holds a
             // QRCodePositions value, not the text.
-            DialogShowHelper.BindLookUpItems<QRCodePositions>(QRCodeLocationLookUpEdit.Properties, positions, null, DialogOwnerHelper.Default);
+            ControlExtensions.BindLookUpItems<QRCodePositions>(QRCodeLocationLookUpEdit.Properties, positions, null, DialogOwnerHelper.Default);
             
             new[]
             {
@@ -98,7 +98,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 QRCodeHorizontalOffsetTextEdit,
                 QRCodeImageSizeTextEdit,
             }
-            .ForEach(ctrl => DialogShowHelper.ApplyLengthFormat(ctrl.Properties, document, UnitSpecs.Length));
+            .ForEach(ctrl => ControlExtensions.ApplyLengthFormat(ctrl.Properties, document, UnitSpecs.Length));
             
             // Saved values are applied on Load, after the tree is bound and the editors are fully
             // set up.

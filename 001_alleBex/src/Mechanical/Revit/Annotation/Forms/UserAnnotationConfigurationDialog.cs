@@ -21,14 +21,14 @@ using DevExpress.XtraGrid.Views.Layout;
 
 namespace alleBex.Mechanical.Revit.Annotation.Forms;
 
-internal sealed class UserAnnotationConfigurationDialog : ValidatableForm
+internal sealed partial class UserAnnotationConfigurationDialog : ValidatableForm
 {
     public UserAnnotationConfigurationDialog( UserAnnotationSpecification[] uASpecifications )
     {
         ImageCache = new Dictionary<UserAnnotationSpecification, Image>();
         InitializeComponent();
         // The designer caption is a format string, and it receives the command's display name.
-        Text = string.Format( Text, new ApplyAnnotationSettingsCommand().DisplayName );
+        Text = string.Format( Text, new ApplyAnnotationSettingsCommand().DisplayLabel );
 
         // Each spec is normalized before defaults are applied. ToArray materializes the result
         // before it is bound.
@@ -70,7 +70,7 @@ internal sealed class UserAnnotationConfigurationDialog : ValidatableForm
             // Edits count only if they change the serialized form, so a change in row order
             // counts. A change made by the normalization in the constructor also counts, even if
             // the user edits nothing.
-            return SerializationExtensions.Serialize( AnnotationSettings.Current.UserAnnotations ) != SerializationExtensions.Serialize( Tags );
+            return SerializationExtensions.Serialize( AnnotationRibbon.Instance.UserTags ) != SerializationExtensions.Serialize( Tags );
         }
     }
 
@@ -361,11 +361,11 @@ internal sealed class UserAnnotationConfigurationDialog : ValidatableForm
         // 
         // FamilyTypeNamesProvider
         // 
-        FamilyTypeNamesProvider.BrowseEditor = TagFamilyPathEditor;
+        FamilyTypeNamesProvider.FamilyFilePathBrowseButton = TagFamilyPathEditor;
         FamilyTypeNamesProvider.FamilyFilePathColumn = TagFamilyPathColumn;
         FamilyTypeNamesProvider.FamilyNameColumn = TagFamilyColumn;
-        FamilyTypeNamesProvider.FamilyTypeNameColumn = TagFamilyTypeColumn;
-        FamilyTypeNamesProvider.FamilyTypesEditor = FamilyTypesRepositoryItemComboBox;
+        FamilyTypeNamesProvider.FamilyTypeColumn = TagFamilyTypeColumn;
+        FamilyTypeNamesProvider.FamilyTypeComboBox = FamilyTypesRepositoryItemComboBox;
         // 
         // UserAnnotationConfigurationDialog
         // 

@@ -38,11 +38,11 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
             {
                 AlignToReferencePlaneCheckEdit,
                 (BaseControl) AlignToReferencePlaneLookUpEdit
-            }.ForEach(_ => _.ValidateWhenChecked(ValidationProvider, AlignToReferencePlaneCheckEdit));
+            }.ForEach(_ => _.ValidateWhenChecked(Validator, AlignToReferencePlaneCheckEdit));
 
             AlignToTopCheckEdit.SetToolTip(null, AlignToTopCheckEdit.ToolTipController, R.AlignmentSettingsAlignToTopCheckEditToolTip);
             AlignToBottomCheckEdit.SetToolTip(null, AlignToBottomCheckEdit.ToolTipController, R.AlignmentSettingsAlignToBottomCheckEditToolTip);
-            AlignToReferencePlaneLookUpEdit.Properties.LoadReferencePlanes(true, RevitContext.Document, RevitContext.Document.ActiveView);
+            AlignToReferencePlaneLookUpEdit.Properties.BindReferencePlanes(true, RevitContext.Document, RevitContext.Document.ActiveView);
 
             new[]
             {
@@ -61,13 +61,13 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
             this.FormClosing += HandleSettingsDialogFormClosing;
         }
 
-        public static bool ShowAlignmentSettings(CommandContext commandContext)
+        public static bool ShowAlignmentSettings(ICommandInfo commandContext)
         {
             using (AlignmentSettingsDialog dialog = new AlignmentSettingsDialog())
             {
                 dialog.MinimizeBox = false;
                 dialog.MaximizeBox = false;
-                dialog.Text = string.Format(dialog.Text, commandContext.CommandName);
+                dialog.Text = string.Format(dialog.Text, commandContext.Title);
                 DialogShowHelper.Prepare(dialog, commandContext, false);
 
                 AlignmentAndSpacingPreferences preferences = MechanicalSettings.Instance.AlignmentAndSpacingPreferences;

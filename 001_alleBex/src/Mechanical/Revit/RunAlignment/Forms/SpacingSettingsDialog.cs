@@ -52,14 +52,14 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 		/// window and writes the edited values back only when the dialog returns the accepted
 		/// result. The dialog is disposed on every path, including exceptions.
 		/// </summary>
-		public static bool EditSpacingSettings(CommandInfo command)
+		public static bool EditSpacingSettings(ICommandInfo command)
 		{
 			SpacingSettingsDialog dialog = SpacingSettingsDialogFactory.InvokeDirect();
 			try
 			{
 				MaximizeBoxSetter.Invoke(dialog, DimensionTable.GetInt32(52452) != 0);
 				MinimizeBoxSetter.Invoke(dialog, DimensionTable.GetInt32(52456) != 0);
-				TextSetter.Invoke(dialog, StringFormatter.InvokeDirect(TextGetter.Invoke(dialog), command.DisplayName));
+				TextSetter.Invoke(dialog, StringFormatter.InvokeDirect(TextGetter.Invoke(dialog), command.Title));
 				DialogShowHelper.Prepare((XtraForm)dialog, command, DimensionTable.GetInt32(52460) != 0);
 				AlignmentAndSpacingPreferences preferences = PreferencesGetter.Invoke(SettingsInstanceGetter.InvokeDirect());
 				TextEdit gapTextEdit = dialog.EdgeToEdgeGapTextEdit;
@@ -68,7 +68,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 				// length, so the user types a fresh value.
 				if (EdgeToEdgeGapGetter.Invoke(preferences) != DimensionTable.GetDouble(52464))
 				{
-					gapText = StringDecryptor.FormatLength(EdgeToEdgeGapGetter.Invoke(preferences), RevitSession.DocumentUnits, UnitSpecs.Length, DimensionTable.GetInt32(52472) != 0);
+					gapText = RevitExtensions2.FormatLength(EdgeToEdgeGapGetter.Invoke(preferences), RevitContext.Document, UnitSpecs.Length, DimensionTable.GetInt32(52472) != 0);
 				}
 				else
 				{
@@ -76,15 +76,15 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 				}
 
 				TextSetter.Invoke(gapTextEdit, gapText);
-				TextSetter.Invoke(dialog.EdgeToEdgeRoundingComboBoxEdit, StringDecryptor.FormatLength(EdgeToEdgeRoundingGetter.Invoke(preferences), RevitSession.DocumentUnits, UnitSpecs.Length, DimensionTable.GetInt32(52476) != 0));
-				TextSetter.Invoke(dialog.CenterToCenterSpacingTextEdit, StringDecryptor.FormatLength(CenterToCenterSpacingGetter.Invoke(preferences), RevitSession.DocumentUnits, UnitSpecs.Length, DimensionTable.GetInt32(52480) != 0));
+				TextSetter.Invoke(dialog.EdgeToEdgeRoundingComboBoxEdit, RevitExtensions2.FormatLength(EdgeToEdgeRoundingGetter.Invoke(preferences), RevitContext.Document, UnitSpecs.Length, DimensionTable.GetInt32(52476) != 0));
+				TextSetter.Invoke(dialog.CenterToCenterSpacingTextEdit, RevitExtensions2.FormatLength(CenterToCenterSpacingGetter.Invoke(preferences), RevitContext.Document, UnitSpecs.Length, DimensionTable.GetInt32(52480) != 0));
 				// Each radio-style check box is ticked only when the stored spacing type matches
 				// its own value, so at most one starts checked.
 				CheckedSetter.Invoke(dialog.EdgeToEdgeSpacingCheckEdit, (int)SpacingTypeGetter.Invoke(preferences) == DimensionTable.GetInt32(52484));
 				CheckedSetter.Invoke(dialog.CenterToCenterSpacingCheckEdit, (int)SpacingTypeGetter.Invoke(preferences) == DimensionTable.GetInt32(52488));
 				CheckedSetter.Invoke(dialog.UseInsulationCheckEdit, UseInsulationGetter.Invoke(preferences));
 				// Any result other than the accepted one leaves the stored preferences untouched.
-				if ((int)ShowDialogInvoker.Invoke(dialog, RevitSession.MainWindowHandle) != DimensionTable.GetInt32(52492))
+				if ((int)ShowDialogInvoker.Invoke(dialog, RevitContext.MainWindow) != DimensionTable.GetInt32(52492))
 				{
 					return DimensionTable.GetInt32(52496) != 0;
 				}
@@ -153,7 +153,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
 			if (errors.Any())
 			{
-				MessageDialog.Show(StringJoiner.Join(errors, ResourceStrings.Get(3454)), DialogOwnerHelper.Owner);
+				MessageHelper.ShowWarning(StringJoiner.Join(errors, ResourceStrings.Get(3454)), DialogOwnerHelper.Owner);
 				CancelSetter.Invoke(e, DimensionTable.GetInt32(52552) != 0);
 			}
 		}
@@ -164,7 +164,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 		/// </summary>
 		private static double GetLengthValue(System.Windows.Forms.Control control)
 		{
-			return StringDecryptor.ParseLength(TextGetter.Invoke(control), RevitSession.DocumentUnits, UnitSpecs.Length);
+			return RevitExtensions2.ParseLength(TextGetter.Invoke(control), RevitContext.Document, UnitSpecs.Length);
 		}
 
 		/// <summary>
@@ -292,7 +292,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
 		private void SetEdgeToEdgeGapToolTip(DevExpress.XtraEditors.BaseControl control)
 		{
-			DialogShowHelper.SetToolTip(control, DefaultToolTipController, EdgeToEdgeGapLabelControl, System.Array.Empty<string>());
+			ControlExtensions.ShowToolTip(control, DefaultToolTipController, EdgeToEdgeGapLabelControl, System.Array.Empty<string>());
 		}
 
 		private void SetEdgeToEdgeRoundingToolTip(DevExpress.XtraEditors.BaseControl control)
@@ -304,7 +304,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 			// as its argument, so the text names the option it depends on.
 			string[] arguments = StringArrayFactory.Create(DimensionTable.GetInt32(52620));
 			arguments[DimensionTable.GetInt32(52624)] = TextGetter.Invoke(EdgeToEdgeSpacingCheckEdit);
-			DialogShowHelper.SetToolTip(target, toolTipController, label, arguments);
+			ControlExtensions.ShowToolTip(target, toolTipController, label, arguments);
 		}
 
 		private void SetCenterToCenterSpacingToolTip(DevExpress.XtraEditors.BaseControl control)
@@ -314,7 +314,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 			DevExpress.XtraEditors.LabelControl label = CommonSpacingLabelControl;
 			string[] arguments = StringArrayFactory.Create(DimensionTable.GetInt32(52628));
 			arguments[DimensionTable.GetInt32(52632)] = TextGetter.Invoke(CenterToCenterSpacingCheckEdit);
-			DialogShowHelper.SetToolTip(target, toolTipController, label, arguments);
+			ControlExtensions.ShowToolTip(target, toolTipController, label, arguments);
 		}
 
 		/// <summary>
@@ -323,7 +323,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 		/// </summary>
 		private void EdgeToEdgeGapTextEdit_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			TextSetter.Invoke(EdgeToEdgeGapTextEdit, StringDecryptor.FormatLength(TextGetter.Invoke(EdgeToEdgeGapTextEdit), RevitSession.DocumentUnits, UnitSpecs.Length, DimensionTable.GetInt32(52636) != 0));
+			TextSetter.Invoke(EdgeToEdgeGapTextEdit, RevitExtensions2.FormatLengthOrEmpty(TextGetter.Invoke(EdgeToEdgeGapTextEdit), RevitContext.Document, UnitSpecs.Length, DimensionTable.GetInt32(52636) != 0));
 		}
 
 		[System.Serializable]
@@ -343,12 +343,12 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 			{
 				// The value is divided by the table factor before formatting, so callers pass it
 				// in a different scale than the internal length.
-				return StringDecryptor.FormatLength(value / DimensionTable.GetDouble(102676), RevitSession.DocumentUnits, UnitSpecs.Length, DimensionTable.GetInt32(102684) != 0);
+				return RevitExtensions2.FormatLength(value / DimensionTable.GetDouble(102676), RevitContext.Document, UnitSpecs.Length, DimensionTable.GetInt32(102684) != 0);
 			}
 
 			internal void ConfigureCheckEdit(DevExpress.XtraEditors.CheckEdit checkEdit)
 			{
-				DialogShowHelper.ApplyCheckEditStyle(checkEdit);
+				ControlExtensions.InvokeCheckChanged(checkEdit);
 			}
 		}
 	}

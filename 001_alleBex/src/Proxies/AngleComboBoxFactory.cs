@@ -1,0 +1,9 @@
+using DevExpress.XtraEditors;
+
+namespace alleBex
+{
+    internal static class AngleComboBoxFactory
+    {
+        internal static ComboBoxEdit GetValue() => new ComboBoxEdit();
+    }
+}

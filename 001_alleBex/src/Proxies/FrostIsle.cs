@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class FrostIsle
+    {
+        internal static string Invoke() => Properties.Resources.UserTagsSettingsButtonText;
+    }
+}

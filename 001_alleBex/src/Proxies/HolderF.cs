@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderF
+    {
+        internal static string Invoke() => Properties.Resources.AnnotationSettingsButtonText;
+    }
+}

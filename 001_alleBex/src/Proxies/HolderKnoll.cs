@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class HolderKnoll
+    {
+        internal static string Invoke() => Properties.Resources.DuctLiningTagsButtonText;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class SentinelHolder102
+    {
+        internal static string Invoke() => Properties.Resources.DuctInsulationTagsButtonText;
+    }
+}
