@@ -105,6 +105,32 @@ namespace alleBex
 
     internal static class FabricationQueries
     {
+        /// <summary>
+        /// True when the point lies in the box the two corners span, on every axis, the faces
+        /// included (within the XYZ tolerance).
+        /// </summary>
+        public static bool IsBetween(XYZ firstCorner, XYZ secondCorner, XYZ point)
+        {
+            const double tolerance = 1e-9;
+            for (int index = 0; index < 3; index++)
+            {
+                double low = Math.Min(firstCorner[index], secondCorner[index]);
+                double high = Math.Max(firstCorner[index], secondCorner[index]);
+                if (point[index] < low - tolerance || point[index] > high + tolerance)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// True when the point lies between the axis and the anchor: in the box spanned by the
+        /// anchor and the axis point nearest it.
+        /// </summary>
+        public static bool IsBetween(Line axis, XYZ anchor, XYZ point) => IsBetween(axis.Project(anchor).XYZPoint, anchor, point);
+
         public static ConnectorMatch GetConnectionAtLocation(this Autodesk.Revit.DB.Element element, Autodesk.Revit.DB.View view, Autodesk.Revit.DB.XYZ location, Autodesk.Revit.DB.XYZ target, ElementGeometry.SearchMode mode)
         {
             // No visible geometry in the view means there is no face to search, so null is

@@ -257,7 +257,7 @@ namespace alleBex
 					SlotHolder114.Invoke(elementIds, SingletonHolder1314.Invoke(element));
 					// An element that the rule's selection filter does not match is skipped, not
 					// counted as a failure.
-					if (EnumerableExtensions.IsNullOrEmpty<LinkedElementWrapper>(selectionFilter.GetMatchingElements(document, ResourceData.ReadInt32(48484) != 0, elementIds, ResourceData.ReadInt32(48488) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories)))
+					if (EnumerableExtensions.IsNullOrEmpty<LinkedElementWrapper>(selectionFilter.Collect_Elements_WithVR(document, ResourceData.ReadInt32(48484) != 0, elementIds, ResourceData.ReadInt32(48488) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories)))
 					{
 						StaticHolder91.Call().LogDebug(StringResource.ReadString(221690));
 						continue;
@@ -322,7 +322,7 @@ namespace alleBex
 						case ParameterSyncDataRule.RuleTypes.Colorizer:
 							{
 								viewApply.elements = EnumerableExtensions.Yield<Element>(element);
-								IEnumerable<View> views = Enumerable.Cast<View>(LinkedElementExtensions.ToElements(SharedHolder116.Invoke(rule).GetMatchingElements(document, ResourceData.ReadInt32(48496) != 0, null, ResourceData.ReadInt32(48500) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories)));
+								IEnumerable<View> views = Enumerable.Cast<View>(LinkedElementExtensions.ToElements(SharedHolder116.Invoke(rule).Collect_Elements_WithVR(document, ResourceData.ReadInt32(48496) != 0, null, ResourceData.ReadInt32(48500) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories)));
 								Func<View, bool> isTargetView = viewFilter.viewPredicate;
 								if (isTargetView == null)
 								{

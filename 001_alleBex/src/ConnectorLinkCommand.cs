@@ -110,9 +110,9 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         0 != ResourceData.ReadInt32(32308),
         firstPrompt,
         out IEnumerable<Element> firstPicked,
-        prefilter: null,
-        allowAllOnSet: 0 != ResourceData.ReadInt32(32312),
-        noPreselection: 0 != ResourceData.ReadInt32(32316)))
+        preSelection: null,
+        useEnterToFinish: 0 != ResourceData.ReadInt32(32312),
+        allowElementsFromLink: 0 != ResourceData.ReadInt32(32316)))
     {
       return (Result)ResourceData.ReadInt32(32320);
     }
@@ -200,9 +200,9 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         0 != ResourceData.ReadInt32(32336),
         secondPrompt,
         out IEnumerable<Element> secondPicked,
-        prefilter: null,
-        allowAllOnSet: 0 != ResourceData.ReadInt32(32340),
-        noPreselection: 0 != ResourceData.ReadInt32(32344)))
+        preSelection: null,
+        useEnterToFinish: 0 != ResourceData.ReadInt32(32340),
+        allowElementsFromLink: 0 != ResourceData.ReadInt32(32344)))
     {
       return (Result)ResourceData.ReadInt32(32348);
     }
@@ -291,9 +291,9 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         uiDocument, 0 != ResourceData.ReadInt32(32380),
         Fjord2.Get(),
         out IEnumerable<Element> picked,
-        prefilter: null,
-        allowAllOnSet: 0 != ResourceData.ReadInt32(32384),
-        noPreselection: 0 != ResourceData.ReadInt32(32388)))
+        preSelection: null,
+        useEnterToFinish: 0 != ResourceData.ReadInt32(32384),
+        allowElementsFromLink: 0 != ResourceData.ReadInt32(32388)))
     {
       Element firstElement = picked.First();
 
@@ -530,9 +530,9 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
         0 != ResourceData.ReadInt32(32464),
         prompt,
         out IEnumerable<Element> secondPicked,
-        prefilter: null,
-        allowAllOnSet: 0 != ResourceData.ReadInt32(32468),
-        noPreselection: 0 != ResourceData.ReadInt32(32472)))
+        preSelection: null,
+        useEnterToFinish: 0 != ResourceData.ReadInt32(32468),
+        allowElementsFromLink: 0 != ResourceData.ReadInt32(32472)))
     {
       return 0 != ResourceData.ReadInt32(32476);
     }

@@ -193,7 +193,7 @@ namespace alleBex
                 }
 
                 StaticHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForSplitters, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<SplitContainerControl, SplitContainerControlData>(splitContainers, toData)));
-                LibraryDataFactory.ec5e7123878d1652385cb1ce12b33a89a60(Configurations,
+                LibraryDataFactory.Save(Configurations,
                     ControlExtensions.ConfigurationFilePath);
             }
         }

@@ -213,7 +213,7 @@ namespace alleBex
             // still gets an entry.
             state.Configurations = (LibraryDataFactory.Load<UserFormConfigurations>(ConfigurationFilePath, ResourceData.ReadInt32(1200) != 0, ResourceData.ReadInt32(1204) != 0)) ?? new UserFormConfigurations();
             state.ConfigKey = StringExtensions.DefaultIfEmpty(state.Form.Name, state.Form.Text);
-            state.Configuration = state.Configurations.Items.FirstOrDefault(new Func<UserFormConfigurationData, bool>(state.MatchesConfiguration));
+            state.Configuration = state.Configurations.Data.FirstOrDefault(new Func<UserFormConfigurationData, bool>(state.MatchesConfiguration));
             if (state.Configuration != null)
             {
                 RetryHelper.TryExecute(new Action(state.ApplyLayout), (Action<Exception>)null, (Action)null, ResourceData.ReadInt32(1208), ResourceData.ReadInt32(1212));
@@ -226,7 +226,7 @@ namespace alleBex
             else
             {
                 state.Configuration = new UserFormConfigurationData();
-                state.Configurations.Items = EnumerableExtensions.AppendItem(state.Configurations.Items, state.Configuration).ToArray<UserFormConfigurationData>();
+                state.Configurations.Data = EnumerableExtensions.AppendItem(state.Configurations.Data, state.Configuration).ToArray<UserFormConfigurationData>();
             }
             state.Form.FormClosed += (new FormClosedEventHandler(state.SaveLayoutOnClose));
         }

@@ -52,10 +52,10 @@ namespace alleBex
             // Name sets are rebuilt from the current configuration on each run, so edits to the
             // configured type entries apply to the next change without restarting; matching is by
             // exact, case-sensitive type name.
-            HashSet<string> pipeTypeNames = SystemTypeConfiguration.Current.PipeTypeEntries.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
-            HashSet<string> flexPipeTypeNames = SystemTypeConfiguration.Current.FlexPipeTypeEntries.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
-            HashSet<string> ductTypeNames = SystemTypeConfiguration.Current.DuctTypeEntries.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
-            HashSet<string> flexDuctTypeNames = SystemTypeConfiguration.Current.FlexDuctTypeEntries.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
+            HashSet<string> pipeTypeNames = SystemTypeConfiguration.Current.PipeTypes.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
+            HashSet<string> flexPipeTypeNames = SystemTypeConfiguration.Current.FlexPipeTypes.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
+            HashSet<string> ductTypeNames = SystemTypeConfiguration.Current.DuctTypes.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
+            HashSet<string> flexDuctTypeNames = SystemTypeConfiguration.Current.FlexDuctTypes.Select(systemTypeDataEntry => systemTypeDataEntry.TypeName).ToHashSet();
 
             foreach (Element element in modifiedElements)
             {
@@ -190,7 +190,7 @@ namespace alleBex
         internal override List<GridColumn> ColumnsToUseValueStringOn => columnsToUseValueStringOn;
         internal override SystemTypeDataEntry[] CreateTypeData(SystemTypeConfiguration systemTypeConfiguration)
         {
-            return systemTypeConfiguration.DuctTypeEntries;
+            return systemTypeConfiguration.DuctTypes;
         }
 
         /// <summary>

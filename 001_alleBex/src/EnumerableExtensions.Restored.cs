@@ -159,5 +159,22 @@ namespace alleBex
         {
             return new HashSet<T>(source);
         }
+
+        /// <summary>
+        /// Whether the two values are equal by the default equality of T (no boxing for enums).
+        /// </summary>
+        public static bool TypedEquals<T>(this T value, T other)
+        {
+            return EqualityComparer<T>.Default.Equals(value, other);
+        }
+
+        /// <summary>
+        /// The items whose key has not been seen before, in their order: the first item of each
+        /// key is kept.
+        /// </summary>
+        public static IEnumerable<TSource> DistinctBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector)
+        {
+            return DistinctBy(source, keySelector, new HashSet<TKey>());
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace alleBex
             Connector targetConnector = tuple.Item2;
             // A tap found on the source part's visible geometry takes the first branch; the route
             // then runs from the tap to the connection match, not between connectors.
-            ConnectorMatch targetTap = this.FindNearestConnector(RevitExtensions2.GetVisibleGeometry(sourcePart, ElementIdFactory.Call(this), ResourceData.ReadInt32(55380) != 0), SelfHolder422.Invoke(sourceConnector));
+            ConnectorMatch targetTap = FindNearestConnector(RevitExtensions2.GetVisibleGeometry(sourcePart, ElementIdFactory.Call(this), ResourceData.ReadInt32(55380) != 0), SelfHolder422.Invoke(sourceConnector));
             if (targetTap != null)
             {
                 ConnectorMatch match = FabricationQueries.GetConnectionAtLocation(part, ElementIdFactory.Call(this), SelfHolder422.Invoke(targetConnector), SingletonHolder0739.Invoke(targetTap), (ElementGeometry.SearchMode)ResourceData.ReadInt32(55384));

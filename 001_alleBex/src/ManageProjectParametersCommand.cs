@@ -24,9 +24,9 @@ namespace alleBex
         /// Both labels insert the PropertiesGridCommand name into the resource text, so they follow
         /// any rename of that command.
         /// </summary>
-        protected override string ButtonText => string.Format(Resources.ManageProjectParametersTool.ButtonText, new PropertiesGridCommand().CommandName);
+        protected override string ButtonText => string.Format(Mechanical.Revit.RibbonResources.ManageProjectParametersButtonText, new PropertiesGridCommand().CommandName);
 
-        protected override string DisplayName => string.Format(Resources.ManageProjectParametersTool.DisplayName, new PropertiesGridCommand().CommandName);
+        protected override string DisplayName => string.Format(Mechanical.Revit.RibbonResources.ManageProjectParametersToolTipText, new PropertiesGridCommand().CommandName);
 
         #endregion
 

@@ -191,7 +191,9 @@ namespace alleBex.Views { }
 namespace alleBex.Wpf.Extensions { }
 namespace ee.Ui.Enumerations { }
 namespace ee.Ui.Forms { }
+namespace beldaTra.Common { }
 namespace beldaTra.Configuration { }
+namespace beldaTra.Core.Models { }
 namespace Talnelia.Monitoring { }
 namespace UI.Misc { }
 namespace WeGenerate.Data { }

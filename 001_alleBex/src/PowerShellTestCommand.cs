@@ -81,7 +81,7 @@ namespace alleBex
 
                 // The dialog edits a local copy by ref; the stored rule is replaced only after the
                 // user confirms, so cancelling keeps the previous rule.
-                if (!PowerShellScriptInput<PowerShellTestRule>.ShowDialog(ColorizerSettingsKey.Value,
+                if (!PowerShellScriptInput<PowerShellTestRule>.ShowDialog(ColorizerSettingsKey.OwnerWindow,
                         ref powerShellRule, null, null, null, null, CommandName))
                 {
                     return Result.Cancelled;
@@ -96,7 +96,7 @@ namespace alleBex
                 RevitExtensions2.ClearSelection(uIDocument.Selection);
             }
 
-            if (ElementPicker.PickElements(new ElementSelectionFilter(), uIDocument, false, PowerShellView.ActiveViewText, out IEnumerable<Element> enumerable, null, false, false))
+            if (ElementPicker.TryPickElements(new ElementSelectionFilter(), uIDocument, false, PowerShellView.ActiveViewText, out IEnumerable<Element> enumerable, null, false, false))
             {
                      try
                         {

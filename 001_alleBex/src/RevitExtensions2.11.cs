@@ -14,7 +14,7 @@ namespace alleBex
 		public static FamilyInstance GetLastRelatedFamily(this FamilyInstance familyInstance)
 		{
 			// The flag passed here comes from resource data rather than from the caller.
-			IList<Element> related = ec38a0523116929a471aea6890fc56a5580(familyInstance, ResourceData.ReadInt32(66240) != 0);
+			IList<Element> related = GetSuperComponentChain(familyInstance, ResourceData.ReadInt32(66240) != 0);
 			// A null or empty related list yields null here instead of throwing.
 			Element last = related?.LastOrDefault();
 			return FamilyInstanceCaster2.AsFamilyInstance(last);

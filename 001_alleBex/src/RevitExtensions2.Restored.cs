@@ -599,8 +599,10 @@ namespace alleBex
 
             internal string GetFirstItem((string, string) pair) => pair.Item1;
 
-            internal (string, IEnumerable<string>) GetGroupValues(IGrouping<string, (string, string)> group) =>
-                (group.Key, group.Select(pair => pair.Item2));
+            // One entry per parameter name: the distinct values the elements gave for it, joined
+            // with commas, in the order first met.
+            internal (string, string) GetGroupValues(IGrouping<string, (string, string)> group) =>
+                (group.Key, string.Join(", ", group.Select(pair => pair.Item2 ?? "").Distinct()));
 
             internal bool IsBuiltInCategory(Category category) => category.Id.IntegerValue < 0;
 
@@ -837,6 +839,67 @@ namespace alleBex
                 return type.FamilyName + " : " + type.Name;
             }
             return (element.Category?.Name ?? element.GetType().Name) + " " + element.Id;
+        }
+
+        /// <summary>
+        /// The element (when includeSelf is set) followed by the family instances nested in it.
+        /// </summary>
+        public static IEnumerable<Element> GetElements(this Element element, bool includeSelf)
+        {
+            IEnumerable<Element> nested = GetNestedElements(element, true, false);
+            return includeSelf ? new[] { element }.Concat(nested) : nested;
+        }
+
+        /// <summary>
+        /// The item with the lowest key id (the earliest created), or the default when there is
+        /// none.
+        /// </summary>
+        public static T FirstOrDefaultById<T>(this IEnumerable<T> source, Func<T, ElementId> keySelector)
+        {
+            return source.OrderBy(item => keySelector(item)?.IntegerValue ?? int.MaxValue).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The names of the parameters that every one of the categories carries (see
+        /// CollectParameterIds), each once.
+        /// </summary>
+        public static IEnumerable<string> GetParameterNamesOfCategories(this Document document, IEnumerable<BuiltInCategory> categories, ParameterScope scope, bool includeShared, Func<Parameter, bool> predicate)
+        {
+            return CollectParameterIds(document, categories, scope, includeShared, predicate)
+                .Select(id => GetParameterName(document, id))
+                .Where(name => !string.IsNullOrEmpty(name))
+                .Distinct();
+        }
+
+        /// <summary>
+        /// The column kind the parameter's values are shown and edited as.
+        /// </summary>
+        public static ColumnAlignment GetExportParamType(this Parameter parameter)
+        {
+            return GetParameterKind(parameter).ToColumnAlignment();
+        }
+
+        /// <summary>
+        /// The instance (when includeSelf is set) and the instances it is nested in, innermost
+        /// first: its super component, that one's super component, and so on up to the top.
+        /// </summary>
+        private static IList<Element> GetSuperComponentChain(FamilyInstance familyInstance, bool includeSelf)
+        {
+            List<Element> chain = new List<Element>();
+            if (familyInstance == null)
+            {
+                return chain;
+            }
+            if (includeSelf)
+            {
+                chain.Add(familyInstance);
+            }
+            HashSet<ElementId> visited = new HashSet<ElementId> { familyInstance.Id };
+            for (Element parent = familyInstance.SuperComponent; parent != null && visited.Add(parent.Id); parent = (parent as FamilyInstance)?.SuperComponent)
+            {
+                chain.Add(parent);
+            }
+            return chain;
         }
     }
 }

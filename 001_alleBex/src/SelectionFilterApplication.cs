@@ -90,7 +90,7 @@ namespace alleBex
                 {
                     // A null result from deserialization falls back to the empty array, so callers
                     // never receive null, only an array that may be empty.
-                    filters = SerializationExtensions.Deserialize<alleBex.Core.Revit.SelectionFilter.SelectionFilter[]>(openDialog.FileName, ResourceData.ReadInt32(5920) != 0, ResourceData.ReadInt32(5924) != 0) ?? filters;
+                    filters = SerializationExtensions.Deserialize<alleBex.Core.Revit.SelectionFilter.SelectionFilter[]>(System.IO.File.ReadAllText(openDialog.FileName), ResourceData.ReadInt32(5920) != 0, ResourceData.ReadInt32(5924) != 0) ?? filters;
 
                     // The error appears only after the user chose a file and it produced no
                     // filters; cancelling the dialog returns the empty array with no message.

@@ -3,6 +3,7 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.Framework;
+using alleBex.Core.Revit.Shortcuts.Forms;
 
 namespace alleBex
 {

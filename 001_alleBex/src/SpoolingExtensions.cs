@@ -89,10 +89,10 @@ namespace alleBex
             // Parameter names are gathered per category allowed by the selection filter, so a name
             // shared by several categories appears once.
             return selectionFilter
-                .Categories()
+                .GetBuiltInCategories()
                 .SelectMany(_ => document
                     .GetParameterNamesOfCategories(
-                        _.ToEnumerable(),
+                        _.ToSingleItemEnumerable(),
                         (ParameterScope)(byte)ResourceData.ReadInt32(107852),
                         ResourceData.ReadInt32(107856) != 0,
                         ParameterFilterSlot.CachedParameterFilter))

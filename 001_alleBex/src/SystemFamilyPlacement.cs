@@ -111,7 +111,7 @@ namespace alleBex
                     // ElementType (the pattern also rejects null), and the element is still valid
                     // in the document.
                     if( configurationForm.ShowDialog() == DialogResult.OK
-                        && ( configurationForm.ElectricalSystemTypeSelector.ElementType is ElementType systemType )
+                        && ( configurationForm.SelectedType is ElementType systemType )
                         && systemType.IsValidObject )
                     {
                         // Placement is posted, not performed. Revit starts it after this command

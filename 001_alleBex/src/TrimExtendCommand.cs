@@ -369,7 +369,7 @@ namespace alleBex
 
             if (this.CanConnectConnectors(first, second, ColorizerSettingsKey.ActiveDocument))
             {
-                return ConnectorsMatch(first, second, ColorizerSettingsKey.ActiveDocument);
+                return ConnectConnectors(first, second, ColorizerSettingsKey.ActiveDocument);
             }
             return (ResourceData.ReadInt32(32548) != 0);
         }

@@ -10,6 +10,10 @@ namespace alleBex.Properties
     {
         internal static Stream mphPowerSHellIcon => GetStream(nameof(mphPowerSHellIcon));
 
+        internal static string PowerShellSourceParameterEmpty => GetString(nameof(PowerShellSourceParameterEmpty));
+
+        internal static string PowerShellNotSupportedParameterDataType => GetString(nameof(PowerShellNotSupportedParameterDataType));
+
         /// <summary>
         /// An image resource as a stream; null when the resource is not there.
         /// </summary>

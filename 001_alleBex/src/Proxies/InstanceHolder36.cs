@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder36
     {
-        internal static StringBuilder Invoke(StringBuilder builder, string format, string value) => builder.AppendFormat(format, value);
+        internal static StringBuilder Invoke(StringBuilder builder, string oldValue, string newValue) => builder.Replace(oldValue, newValue);
     }
 }

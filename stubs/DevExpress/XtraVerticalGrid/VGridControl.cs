@@ -88,6 +88,9 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
 
         public object Value { get; set; }
+
+        /// <summary>Whether the cell's value can be edited in the grid.</summary>
+        public bool ReadOnly { get; set; }
     }
 
     public class EditorRow : BaseRow

@@ -47,6 +47,28 @@ namespace Autodesk.Revit.Creation
             return modelCurve;
         }
 
+        /// <summary>
+        /// Makes a spot coordinate in the view on the referenced element at the origin, with a leader (kept as
+        /// one line from the origin to the end; the bend is not kept) when asked, and adds it to the document.
+        /// </summary>
+        public SpotDimension NewSpotCoordinate(View view, Reference reference, XYZ origin, XYZ bend, XYZ end, XYZ refPt, bool hasLeader)
+        {
+            if (Owner.GetElement(reference) == null)
+            {
+                throw new Exceptions.ArgumentException("The reference is not to an element of this document.", nameof(reference));
+            }
+
+            var spot = new SpotDimension
+            {
+                Origin = origin,
+                OwnerViewId = view.Id,
+                Curve = hasLeader && !origin.IsAlmostEqualTo(end) ? Line.CreateBound(origin, end) : null,
+            };
+            spot.References.Append(reference);
+            Owner.AddElement(spot);
+            return spot;
+        }
+
         /// <summary>Locks the two references in the view into alignment: an alignment is a dimension between them with no line.</summary>
         public Dimension NewAlignment(View view, Reference reference1, Reference reference2)
         {

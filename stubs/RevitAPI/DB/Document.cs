@@ -261,6 +261,19 @@ namespace Autodesk.Revit.DB
         {
         }
 
+        /// <summary>The document takes the new path and title; the stand-in keeps no file contents.</summary>
+        public void SaveAs(string filepath, SaveAsOptions options)
+        {
+            if (System.IO.File.Exists(filepath) && (options == null || !options.OverwriteExistingFile))
+            {
+                throw new InvalidOperationException("The file already exists.");
+            }
+
+            PathName = filepath;
+            Title = System.IO.Path.GetFileNameWithoutExtension(filepath);
+            IsModified = false;
+        }
+
         public bool Close() => Close(false);
 
         public bool Close(bool saveModified)

@@ -278,6 +278,13 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>The column showing the field of that name (or, failing that, the column of that name).</summary>
         public GridColumn this[string fieldName] => ColumnByFieldName(fieldName) ?? ColumnByName(fieldName);
 
+        /// <summary>Adds the column at the end; gives its index.</summary>
+        public new int Add(GridColumn column)
+        {
+            base.Add(column);
+            return Count - 1;
+        }
+
         /// <summary>Adds a new column of the view's kind.</summary>
         public GridColumn Add()
         {

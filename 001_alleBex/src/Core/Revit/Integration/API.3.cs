@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Fabrication;
 using alleBex.Core.Revit.Utilities.Data.GridLayouts;
 using alleBex.Core.Revit.Extension;
 using alleBex.Core.Revit.SelectionFilter;

@@ -176,10 +176,10 @@ namespace alleBex.Core.Revit.Integration
         {
             // Re-parsed from SelectionFilterData on every read, so each get returns a new object;
             // null or empty data yields null.
-            get => !StringExtensions.IsNullOrEmpty(SelectionFilterData) ? SelectionFilter.From(SelectionFilterData) : null;
+            get => !StringExtensions.IsNullOrEmpty(SelectionFilterData) ? alleBex.Core.Revit.SelectionFilter.SelectionFilter.From(SelectionFilterData) : null;
             // Setting null stores an empty string, which StatusDesc then reports as a missing
             // selection filter.
-            set => SelectionFilterData = value?.ExportString() ?? "";
+            set => SelectionFilterData = value?.ToXML() ?? "";
         }
 
         public string SelectionFilterData { get; set; }
@@ -258,7 +258,7 @@ namespace alleBex.Core.Revit.Integration
         /// <summary>
         /// Parsed selection filter
         /// </summary>
-        internal SelectionFilter.SelectionFilter? ExecuteSelectionFilter => _executeSelectionFilter ??= SelectionFilter.From(SelectionFilterData);
+        internal SelectionFilter.SelectionFilter? ExecuteSelectionFilter => _executeSelectionFilter ??= alleBex.Core.Revit.SelectionFilter.SelectionFilter.From(SelectionFilterData);
 
         #region IBatchableConfiguration
 

@@ -11,6 +11,12 @@ namespace alleBex.Core.Revit.ProductInfo
 
 		public string ProjectName { get; set; }
 
+		/// <summary>
+		/// The id of the project's drawing register folder under which the exported sheets'
+		/// folders lie.
+		/// </summary>
+		public string DrawingRegisterRootFolderId { get; set; }
+
 		public string LastUpdatedValue { get; set; }
 
 		[XmlIgnore]

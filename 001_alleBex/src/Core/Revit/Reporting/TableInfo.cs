@@ -12,10 +12,19 @@ namespace alleBex.Core.Revit.Reporting
     /// (kept as the table's XML and schema), its metadata text and the file it was imported from.
     /// </summary>
     [Serializable, EditorBrowsable(EditorBrowsableState.Never)]
-    public class TableInfo
+    public class TableInfo : IStatusProvider
     {
         [NonSerialized]
         private DataTable table;
+
+        /// <summary>
+        /// The change state of the table in the tables grid; not stored.
+        /// </summary>
+        [NonSerialized]
+        private readonly UI.ChangeTracker statusInfo = new UI.ChangeTracker(false);
+
+        [XmlIgnore, JsonIgnore]
+        public UI.ChangeTracker StatusInfo => statusInfo;
 
         public string Name { get; set; }
 

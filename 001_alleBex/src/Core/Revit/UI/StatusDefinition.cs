@@ -109,7 +109,7 @@ namespace alleBex.Core.Revit.UI
         public StatusDefinition() => _statusInfo = new ChangeTracker(false, GetValidationError);
         
         [NonSerialized] private readonly ChangeTracker _statusInfo;
-        public virtual string Name { get; set; }
+        public override string Name { get; set; }
         /// <summary>
         /// Serialised as an HTML colour string because Color itself is excluded from XML.
         /// </summary>

@@ -51,7 +51,7 @@ namespace alleBex.Core.Revit.Utilities
       // nothing.
       if (!RetryHelper.TryExecute(() =>
           {
-            return API.GetProfileDefinition(document, DataProfileName, ProfileDirection.Export);
+            return Integration.API.GetProfileDefinition(document, DataProfileName, ProfileDirection.Export);
           }, out DataProfileDefinition result))
       { return null; }
 
@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.Utilities
       // without throwing is treated as valid.
       try
       {
-        API.GetProfileDefinition(DocumentProvider.ActiveDocument, DataProfileName, ProfileDirection.Export);
+        Integration.API.GetProfileDefinition(DocumentProvider.ActiveDocument, DataProfileName, ProfileDirection.Export);
 
       }
       catch (Exception ex)
@@ -122,7 +122,7 @@ namespace alleBex.Core.Revit.Utilities
       Document document = ele.Document;
       string profileName = profile.Name;
       var elements = new LinkedElementWrapper[] { new LinkedElementWrapper(ele) };
-      DataTable data = API.CollectParameterValues(document, profileName, elements, null).ToDataTable("", false, document, profile.Name);
+      DataTable data = Integration.API.CollectParameterValues(document, profileName, elements, null).ToDataTable("", false, document, profile.Name);
 
       if (data.Rows.Count == 0)
       {

@@ -60,7 +60,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
         // Buy-out check box editor, built in code and registered with the grid so rows can use it.
         ApplyButton.Enabled = ResourceData.ReadInt32(57948) != 0;
         BuyOutCheckBox.GlyphAlignment = (HorzAlignment)ResourceData.ReadInt32(57952);
-        BuyOutCheckBox.Caption = Resources.ATTRIBUTE__YES + StringResource.ReadString(276534) + Resources.ATTRIBUTE__NO;
+        BuyOutCheckBox.Caption = PropertiesResources.AttributeYes + StringResource.ReadString(276534) + PropertiesResources.AttributeNo;
         BuyOutCheckBox.AllowGrayed = ResourceData.ReadInt32(57956) != 0;
         BuyOutCheckBox.ValueChecked = ResourceData.ReadInt32(57960);
         BuyOutCheckBox.ValueUnchecked = ResourceData.ReadInt32(57964);
@@ -86,21 +86,21 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
         ViewAncillariesRepositoryItemButtonEdit.NullText = new FabricationAncillaryCommand().CommandName;
 
         ViewAncillariesRepositoryItemButtonEdit.ButtonClick +=
-            (_, _) => FabricationAncillaryCommand.ShowAncillaries(SelectedElements);
+            (_, _) => FabricationAncillaryCommand.ListAncillaryUsages(SelectedElements);
 
         // The BarManager is owned by components, so it is disposed with the control.
         var barManager = new BarManager(components);
         barManager.Form = this;
 
-        var originalMenuItem = new BarButtonItem(barManager, Resources.TOOLTIP_RADIO_BASE_PARAMETERS);
+        var originalMenuItem = new BarButtonItem(barManager, PropertiesResources.RefreshScope_Project);
 
         originalMenuItem.ItemClick += MainContextMenuStrip_ItemClicked;
 
-        var smartLengthEditingMenuItem = new BarButtonItem(barManager, Resources.TOOLTIP_RADIO_SMART_LENGTH);
+        var smartLengthEditingMenuItem = new BarButtonItem(barManager, PropertiesResources.RefreshScope_Selected);
 
         smartLengthEditingMenuItem.ItemClick += MainContextMenuStrip_ItemClicked;
 
-        var specialMenuItems = new BarButtonItem(barManager, Resources.TOOLTIP_RADIO_SPECIAL_OPERATIONS);
+        var specialMenuItems = new BarButtonItem(barManager, PropertiesResources.RefreshScope_View);
 
         specialMenuItems.ItemClick += MainContextMenuStrip_ItemClicked;
 
@@ -198,7 +198,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
                 {
                     if (properties.Count > ResourceData.ReadInt32(57564))
                     {
-                        e.Info = new ToolTipControlInfo(row, Resources.ReadMore);
+                        e.Info = new ToolTipControlInfo(row, PropertiesResources.ReadMore);
                     }
                 }
             }
@@ -320,8 +320,8 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
                     stringValue, parameterName.Contains(DimensionPrefix), out var value))
             {
                 Dialogs.ShowError(
-                    string.Format(Resources.ERROR__INVALID_VALUE, e.Row.Properties.UnboundType, e.Row.Properties.Caption),
-                    Resources.ERROR__INVALID_VALUE_TITLE);
+                    string.Format(PropertiesResources.InvalidTypeError, e.Row.Properties.UnboundType, e.Row.Properties.Caption),
+                    PropertiesResources.InvalidTypeErrorTitle);
                 return;
             }
 
@@ -374,16 +374,16 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
             // Starts from the stored carry-over names, so the whole updated list is written back.
             // The HashSet drops duplicates, and removing a name that is absent does nothing.
             var carryOverNames =
-                new HashSet<string>(FabricationExtensions.GetPropertiesData(DocumentProvider.Document));
+                new HashSet<string>(FabricationExtensions.GetPropertiesData(DocumentProvider.Document).CarryOverValuesParameterNames);
             string description;
             if ((bool)e.Value)
             {
-                description = string.Format(Resources.INFORMATION__CARRY_OVER_ENABLED, e.Row.Name);
+                description = string.Format(PropertiesResources.CarryOverAddProperty, e.Row.Name);
                 carryOverNames.Add(e.Row.Name);
             }
             else
             {
-                description = string.Format(Resources.INFORMATION__CARRY_OVER_DISABLED, e.Row.Name);
+                description = string.Format(PropertiesResources.CarryOverRemoveProperty, e.Row.Name);
                 carryOverNames.Remove(e.Row.Name);
             }
 
@@ -607,7 +607,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
         /// Placeholder shown when selected elements hold different values; such cells are never
         /// written back.
         /// </summary>
-        public static string EmptyValue => Resources.ATTRIBUTE__MIXED;
+        public static string EmptyValue => PropertiesResources.MultipleValuesPlaceholder;
 
         public string Name { get; init; }
 

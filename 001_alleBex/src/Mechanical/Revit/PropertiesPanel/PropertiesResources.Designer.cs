@@ -580,5 +580,33 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel {
                 return ResourceManager.GetString("RunImportParametersPrompt", resourceCulture);
             }
         }
+    
+        
+        /// <summary>
+        ///   The text of the checked state of a yes/no cell.
+        /// </summary>
+        internal static string AttributeYes {
+            get {
+                return ResourceManager.GetString("AttributeYes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   The text of the unchecked state of a yes/no cell.
+        /// </summary>
+        internal static string AttributeNo {
+            get {
+                return ResourceManager.GetString("AttributeNo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   The tool tip of a row with more editors than the grid shows.
+        /// </summary>
+        internal static string ReadMore {
+            get {
+                return ResourceManager.GetString("ReadMore", resourceCulture);
+            }
+        }
     }
 }

@@ -54,6 +54,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int FixedLineWidth { get; set; } = 2;
 
+        private int groupCount;
+
+        /// <summary>How many columns the view is grouped by: the grouped columns once any column is grouped, else the count the designer set.</summary>
+        public int GroupCount
+        {
+            get
+            {
+                int grouped = Columns.Count(c => c.GroupIndex >= 0);
+                return grouped > 0 ? grouped : groupCount;
+            }
+            set => groupCount = value;
+        }
+
         public int LevelIndent { get; set; } = -1;
 
         public int PreviewIndent { get; set; } = -1;

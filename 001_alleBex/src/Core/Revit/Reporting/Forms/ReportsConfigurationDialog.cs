@@ -167,7 +167,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             {
                 // The row is marked changed only when ApplyRelationships returns true, so
                 // cancelling the relationships editor leaves the change state as it was.
-                if (ReportsRelationshipsConfiguration.ApplyRelationships(this, report)) ChangeTrackerGrid.SetChangeState(report, ChangeTrackerState.StateChanged);
+                if (ReportsRelationshipsConfiguration.ApplyRelationships(this, report)) ChangeTrackerGrid.SetChangeState(report, ChangeTrackerState.Modified);
             }
         }
 

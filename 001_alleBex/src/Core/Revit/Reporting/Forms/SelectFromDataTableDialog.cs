@@ -78,7 +78,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 			{
 				// The rule yields no message while at least one row is selected and the no-row
 				// message otherwise.
-				ValidationRules.Add(() => DataGridView.GetDataRowHandles().Any() ? null : Properties.Resources.NoRowSelectedMessage);
+				Validator.AddRule(() => DataGridView.GetDataRowHandles().Any() ? null : Properties.Resources.NoRowSelectedMessage);
 			}
 		}
 

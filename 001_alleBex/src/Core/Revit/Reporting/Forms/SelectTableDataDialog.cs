@@ -95,7 +95,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
             BulkUpdateToolbar<TableInfo> columnBinder = DataTablesGridView.ToColumnBinder<TableInfo>(null)
                 .MapColumnExpression(NameGridColumn, tableInfo => tableInfo.Name)
                 .MapColumnExpression(DescriptionGridColumn, tableInfo => tableInfo.Description)
-                .BindColumns()
+                .ConfigureColumns()
                 .ShowDuplicateButtons();
 
             if (allowMultipleSelection)

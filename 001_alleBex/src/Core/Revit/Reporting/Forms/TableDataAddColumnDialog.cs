@@ -23,7 +23,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // Item2 of each entry, so EditValue round-trips as a Type.
             ControlExtensions.BindLookUpItems<System.Type>(
                 (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)DataTypeLookUpEdit.Properties,
-                TableDataViewModel.SupportedTypes.ToDictionary(
+                TableDataDialog.TypeNamesLookup.ToDictionary(
                     kv => kv.Key,
                     kv => kv.Value.Item2),
                 null,
@@ -34,8 +34,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             // Each editor is paired with its label so validation can refer to the field by its
             // caption.
-            ValidatableControls.Push<DevExpress.XtraEditors.TextEdit>(NameTextEdit, NameLabelControl);
-            ValidatableControls.Push<DevExpress.XtraEditors.LookUpEdit>(DataTypeLookUpEdit, DataTypeLabelControl);
+            Validator.CreateEditValidator<DevExpress.XtraEditors.TextEdit>(NameTextEdit, NameLabelControl);
+            Validator.CreateEditValidator<DevExpress.XtraEditors.LookUpEdit>(DataTypeLookUpEdit, DataTypeLabelControl);
         }
 
         public static bool ShowAddColumnDialog(DevExpress.XtraEditors.XtraForm owner, string caption, string name, System.Type dataType, out string resultName, out System.Type resultDataType)

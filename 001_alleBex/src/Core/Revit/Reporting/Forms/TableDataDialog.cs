@@ -69,12 +69,12 @@ namespace alleBex.Core.Revit.Reporting.Forms
             this.DirtyTracker = new FormDirtyTracker(this, true);
             // Unsaved changes exist when the serialized table differs from the snapshot, or, with
             // the table unchanged, when the metadata text differs from the value passed in.
-            this.DirtyTracker.Options.HasChangesCheck = () =>
+            this.DirtyTracker.CustomEvaluations.Add(() =>
             {
                 if (!(StringExtensions.Transform(TableInfo.ToJson(this.Table), "", "") != currentTableData))
                     return this.MetadataBarButtonItem.Tag as string != data.Metadata;
                 return true;
-            };
+            });
         }
 
         /// <summary>

@@ -46,8 +46,8 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // whether or not changes were saved. The app-wide cache is left alone here.
             FormClosed += (sender, eventArgs) => TableDataCache.ClearDocumentDataCache(DocumentProvider.ActiveDocument);
 
-            var tablesGridCaptionHelper = FormValidationSummaryControl.CreateGridColumnValidator<TableInfo>(TablesGridView, StringHolder.Text);
-            var savedTablesData = FormValidationSummaryControl.AddValidation(new Func<string>(Configuration.Validate));
+            var tablesGridCaptionHelper = Validator.CreateGridColumnValidator<TableInfo>(TablesGridView, StringHolder.Text);
+            var savedTablesData = Validator.AddRule(new Func<string>(Configuration.Validate));
         }
 
         private bool TablesAreReadOnly { get; set; }
@@ -306,7 +306,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             // Imports only XML files, using this dialog's title in the file filter, straight into
             // the bound list and grid.
-            this.ImportTablesFromDirectory(ImportTablesButtonItem.Caption, string.Format(TitleProvider.FilterFormat, this.Title, "*.xml"), TablesData, TablesGridView, null, false);
+            this.ImportItems<TableInfo>(ImportTablesButtonItem.Caption, string.Format(ApplicationStrings.FileDialog_FilterFormat, this.Title, "*.xml"), TablesData, TablesGridView, null, false);
         }
 
         private void TableInfoBarItem_Click(object sender, ItemClickEventArgs e)

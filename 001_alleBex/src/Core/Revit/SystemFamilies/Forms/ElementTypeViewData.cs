@@ -10,7 +10,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
 	/// Row model for one system type in the grid. The base class never reads or writes parameters;
 	/// it shows the family, type and display name taken from SystemTypeData.
 	/// </summary>
-	internal class ElementTypeViewData : IStatusProvider
+	internal partial class ElementTypeViewData : IStatusProvider
 {
 	public ElementType ElementType
 	{

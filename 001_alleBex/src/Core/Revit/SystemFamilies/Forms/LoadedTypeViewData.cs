@@ -8,7 +8,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
 	/// A row backed by a loaded Revit type. Parameter reads and writes go through ParameterCache
 	/// rather than straight to the element.
 	/// </summary>
-	internal sealed class LoadedTypeViewData : ElementTypeViewData
+	internal sealed partial class LoadedTypeViewData : ElementTypeViewData
 {
 	public LoadedTypeViewData()
 		: base(SystemTypeEntryHolder.SystemTypeEntry)

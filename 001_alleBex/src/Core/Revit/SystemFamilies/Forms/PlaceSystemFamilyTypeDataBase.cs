@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
 	/// Per-category description of a system family, covering the categories shown, the columns
 	/// formatted as value strings, default parameters and how type entries are built.
 	/// </summary>
-	internal abstract class PlaceSystemFamilyTypeDataBase
+	internal abstract partial class PlaceSystemFamilyTypeDataBase
 	{
 		internal abstract BuiltInCategory[] Categories { get; }
 		internal abstract string SystemFamilyName { get; }

@@ -7,7 +7,7 @@ using alleBex.Core.Revit.UI;
 
 namespace alleBex.Core.Revit.SystemFamilies.Forms
 {
-    internal sealed class SystemFamilyConfigurationForm : ValidatableForm
+    internal sealed partial class SystemFamilyConfigurationForm : ValidatableForm
     {
         private SystemTypeConfiguration LastSavedConfiguration { get; set; }
 
@@ -28,16 +28,16 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             {
                 var currentConfiguration = new SystemTypeConfiguration();
                 currentConfiguration.ReferenceProject = ReferenceProjectTextEdit.Text;
-                currentConfiguration.ConduitTypes = ConduitTypeGridControl.GetData().ToArray();
-                currentConfiguration.CableTrayTypes = CableTrayTypeGridControl.GetData().ToArray();
-                currentConfiguration.BuswayTypes = BuswayTypeGridControl.GetData().ToArray();
-                currentConfiguration.MCCableTypes = MCCableTypeGridControl.GetData().ToArray();
-                currentConfiguration.FlexConduitTypes = FlexTypeGridControl.GetData().ToArray();
-                currentConfiguration.PathwayTypes = PathwayTypeGridControl.GetData().ToArray();
-                currentConfiguration.DuctTypes = DuctTypeGridControl.GetData().ToArray();
-                currentConfiguration.FlexDuctTypes = FlexDuctTypeGridControl.GetData().ToArray();
-                currentConfiguration.PipeTypes = PipesTypeGridControl.GetData().ToArray();
-                currentConfiguration.FlexPipeTypes = FlexPipesTypeGridControl.GetData().ToArray();
+                currentConfiguration.ConduitTypes = ConduitTypeGridControl.DataSource.ToArray();
+                currentConfiguration.CableTrayTypes = CableTrayTypeGridControl.DataSource.ToArray();
+                currentConfiguration.BuswayTypes = BuswayTypeGridControl.DataSource.ToArray();
+                currentConfiguration.MCCableTypes = MCCableTypeGridControl.DataSource.ToArray();
+                currentConfiguration.FlexConduitTypes = FlexTypeGridControl.DataSource.ToArray();
+                currentConfiguration.PathwayTypes = PathwayTypeGridControl.DataSource.ToArray();
+                currentConfiguration.DuctTypes = DuctTypeGridControl.DataSource.ToArray();
+                currentConfiguration.FlexDuctTypes = FlexDuctTypeGridControl.DataSource.ToArray();
+                currentConfiguration.PipeTypes = PipesTypeGridControl.DataSource.ToArray();
+                currentConfiguration.FlexPipeTypes = FlexPipesTypeGridControl.DataSource.ToArray();
                 // This copies from LastSavedConfiguration, so that property must be set before
                 // this getter runs, or the getter throws.
                 currentConfiguration.ConfigurationFormAction = LastSavedConfiguration.ConfigurationFormAction;
@@ -46,16 +46,16 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             set
             {
                 ReferenceProjectTextEdit.Text = value.ReferenceProject;
-                ConduitTypeGridControl.GetData().AddRange(value.ConduitTypes);
-                CableTrayTypeGridControl.GetData().AddRange(value.CableTrayTypes);
-                BuswayTypeGridControl.GetData().AddRange(value.BuswayTypes);
-                MCCableTypeGridControl.GetData().AddRange(value.MCCableTypes);
-                FlexTypeGridControl.GetData().AddRange(value.FlexConduitTypes);
-                PathwayTypeGridControl.GetData().AddRange(value.PathwayTypes);
-                DuctTypeGridControl.GetData().AddRange(value.DuctTypes);
-                FlexDuctTypeGridControl.GetData().AddRange(value.FlexDuctTypes);
-                PipesTypeGridControl.GetData().AddRange(value.PipeTypes);
-                FlexPipesTypeGridControl.GetData().AddRange(value.FlexPipeTypes);
+                ConduitTypeGridControl.DataSource.AddRange(value.ConduitTypes);
+                CableTrayTypeGridControl.DataSource.AddRange(value.CableTrayTypes);
+                BuswayTypeGridControl.DataSource.AddRange(value.BuswayTypes);
+                MCCableTypeGridControl.DataSource.AddRange(value.MCCableTypes);
+                FlexTypeGridControl.DataSource.AddRange(value.FlexConduitTypes);
+                PathwayTypeGridControl.DataSource.AddRange(value.PathwayTypes);
+                DuctTypeGridControl.DataSource.AddRange(value.DuctTypes);
+                FlexDuctTypeGridControl.DataSource.AddRange(value.FlexDuctTypes);
+                PipesTypeGridControl.DataSource.AddRange(value.PipeTypes);
+                FlexPipesTypeGridControl.DataSource.AddRange(value.FlexPipeTypes);
             }
         }
 
@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
         {
             // The stored configuration path wins; if it is empty, the file name falls back to the
             // application name joined with a resource text.
-            var fileName = StringExtensions.DefaultIfEmpty(new SystemFamilySettings().ConfigurationFilePath, string.Concat(VersionInformation.GetEnterpriseApplicationName(), Resources.Instance.GetText(44850)));
+            var fileName = StringExtensions.DefaultIfEmpty(new SystemFamilySettings().ConfigurationFilePath, string.Concat(DocumentProvider.ApplicationName, Resources.Instance.GetText(44850)));
             try
             {
                 // The current grid contents are written to disk before loading, so the loader
@@ -91,7 +91,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             dialog.FileName = ReferenceProjectTextEdit.Text;
             // The group caption becomes the dialog title, and the file filter comes from the
             // application name plus a resource text.
-            using (var configuredDialog = ControlExtensions.ApplyDialogDefaults(dialog, ReferenceProjectGroupControl.Text, string.Concat(VersionInformation.GetEnterpriseApplicationName(), Resources.Instance.GetText(44889))))
+            using (var configuredDialog = ControlExtensions.ApplyDialogDefaults(dialog, ReferenceProjectGroupControl.Text, string.Concat(DocumentProvider.ApplicationName, Resources.Instance.GetText(44889))))
             {
                 if (configuredDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     ReferenceProjectTextEdit.Text = configuredDialog.FileName;
@@ -332,7 +332,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             DirtyTracker = new FormDirtyTracker(this, false);
             // The tracker asks this delegate for the dirty state instead of watching individual
             // controls, because grid row edits would not show up as control value changes.
-            DirtyTracker.Options.IsDirty = HasConfigurationChanged;
+            DirtyTracker.CustomEvaluations.Add(HasConfigurationChanged);
         }
 
         private bool HasConfigurationChanged()

@@ -30,11 +30,11 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             placementControl.TypeGridView.CustomUnboundColumnData += TypeGridView_CustomUnboundColumnData;
             placementControl.TypeGridView.DoubleClick += TypeGridView_DoubleClick;
             placementControl.TypeGridView.ShowingEditor += TypeGridView_ShowingEditor;
-            tabPage.Text = placeFamilyTypeData.PlacementUIName;
+            tabPage.Text = placeFamilyTypeData.SystemFamilyName;
             this.DataLookup.Add(tabPage.Text, placeFamilyTypeData);
             this.ControlLookup.Add(tabPage.Text, placementControl);
-            if (placeFamilyTypeData.VisibleParameters == null)
-                placeFamilyTypeData.VisibleParameters = Array.Empty<string>();
+            if (placeFamilyTypeData.DefaultParameters == null)
+                placeFamilyTypeData.DefaultParameters = Array.Empty<string>();
             var typeGridControl = placementControl.TypeGridControl;
             var typeGridView = placementControl.TypeGridView;
             var parametersToIgnore = new HashSet<BuiltInParameter>();
@@ -45,7 +45,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                 ParameterScope.Type,
                 false,
                 null).Where(x => !RevitExtensions2.TryGetBuiltInParameter(x, out BuiltInParameter builtInParameter) || !parametersToIgnore.Contains(builtInParameter)).Distinct<ElementId>();
-            SystemTypeDataEntry[] systemTypeDataEntries = placeFamilyTypeData.GetPlaceableSystemTypes(systemTypeConfiguration);
+            SystemTypeDataEntry[] systemTypeDataEntries = placeFamilyTypeData.CreateTypeData(systemTypeConfiguration);
             var definedTypeNames = EnumerableExtensions.ToHashSet(systemTypeDataEntries.Select(x => x.GetName()));
             var availableSystemTypes = systemTypeDataEntries.ToList();
 
@@ -78,11 +78,11 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // rows, so the grid shows both model and library types.
             availableFamilies.AddRange(systemTypeDataEntries.Where(x => !loadedNames.Contains(x.GetName())).Select(x => new ElementTypeViewData(x)));
 
-            placeFamilyTypeData.Rows.Clear();
-            EnumerableExtensions.AddRange(placeFamilyTypeData.Rows, availableFamilies);
-            this.DataLookup[placeFamilyTypeData.PlacementUIName] = placeFamilyTypeData;
+            placeFamilyTypeData.Data.Clear();
+            EnumerableExtensions.AddRange(placeFamilyTypeData.Data, availableFamilies);
+            this.DataLookup[placeFamilyTypeData.SystemFamilyName] = placeFamilyTypeData;
             // The grid binds to the same BindingList that LoadTypes later edits in place.
-            typeGridControl.DataSource = this.DataLookup[placeFamilyTypeData.PlacementUIName].Rows;
+            typeGridControl.DataSource = this.DataLookup[placeFamilyTypeData.SystemFamilyName].Data;
 
             GridColumnHelpers.ToColumnBinder<LoadedTypeViewData>(typeGridView)
                 .MapColumnExpression(placementControl.FamilyNameColumn, x => x.FamilyName)
@@ -98,20 +98,20 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // with no types in the model cannot be shown.
             LoadedTypeViewData kind = loadedTypes.FirstOrDefault<LoadedTypeViewData>();
             if (kind == null)
-                throw new Exception(string.Format(Properties.Resources.NoLoadedTypesMessage, placeFamilyTypeData.PlacementUIName));
+                throw new Exception(string.Format(Properties.Resources.NoLoadedTypesMessage, placeFamilyTypeData.SystemFamilyName));
             LoadedTypeViewData loadedKind = kind;
             // Parameters not listed in VisibleParameters get index -1 and sort first. OrderBy is
             // stable, so they keep their collected order. With {"Diameter","Material"}: unlisted
             // -1, Diameter 0, Material 1.
-            if (placeFamilyTypeData.VisibleParameters.Any())
-                parameterIds = parameterIds.OrderBy(x => Array.IndexOf(placeFamilyTypeData.VisibleParameters, SystemFamilyPlacementForm.GetParameterName(x)));
+            if (placeFamilyTypeData.DefaultParameters.Any())
+                parameterIds = parameterIds.OrderBy(x => Array.IndexOf(placeFamilyTypeData.DefaultParameters, SystemFamilyPlacementForm.GetParameterName(x)));
 
             foreach (var parameterId in parameterIds)
             {
                 // Falls back to any loaded type that carries the parameter when the first type
                 // lacks it. Parameters that no type carries get no column.
-                Autodesk.Revit.DB.Parameter parameter = RevitExtensions2.FindParameterById(loadedKind.Type, parameterId)
-                    ?? EnumerableExtensions.WhereNotNull(loadedTypes.Select(x => RevitExtensions2.FindParameterById(x.Type, parameterId))).FirstOrDefault();
+                Autodesk.Revit.DB.Parameter parameter = RevitExtensions2.FindParameterById(loadedKind.ElementType, parameterId)
+                    ?? EnumerableExtensions.WhereNotNull(loadedTypes.Select(x => RevitExtensions2.FindParameterById(x.ElementType, parameterId))).FirstOrDefault();
                 if (!((object)parameter == null))
                 {
                     if (parameter.StorageType != StorageType.None)
@@ -134,7 +134,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                         // Each parameter column takes its editor from the Revit parameter found
                         // above.
                         ControlExtensions.ConfigureColumnEditor(typeGridView.Columns[index], parameter, default);
-                        typeGridView.Columns[index].Visible = placeFamilyTypeData.VisibleParameters.Contains(parameter.Definition.Name);
+                        typeGridView.Columns[index].Visible = placeFamilyTypeData.DefaultParameters.Contains(parameter.Definition.Name);
                         // This query is deferred, so it reports column visibility at the time it
                         // is read, not at this assignment.
                         placeFamilyTypeData.VisibleColumns = typeGridView.Columns.AsEnumerable().Where(x => x.Visible);
@@ -145,7 +145,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             {
                 // The group column is dropped when no row has a group, since grouping by an empty
                 // value adds nothing.
-                if (this.DataLookup[placeFamilyTypeData.PlacementUIName].Rows.All<ElementTypeViewData>(x => StringExtensions.IsNullOrEmpty(x.Group)))
+                if (this.DataLookup[placeFamilyTypeData.SystemFamilyName].Data.All<ElementTypeViewData>(x => StringExtensions.IsNullOrEmpty(x.Group)))
                 {
                     placementControl.GroupColumn.Visible = false;
                     typeGridView.Columns.Remove(placementControl.GroupColumn);
@@ -190,7 +190,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             if ((object)id != null)
             {
                 ElementTypeViewData elementTypeViewData = gridView.GetFocusedRow() as ElementTypeViewData;
-                if (elementTypeViewData != null && elementTypeViewData.IsParameterReadOnly(id))
+                if (elementTypeViewData != null && elementTypeViewData.IsPropertyReadOnly(id))
                     e.Cancel = true;
             }
         }
@@ -215,13 +215,13 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                     LoadedTypeViewData loadedTypeViewData = elementTypeViewData as LoadedTypeViewData;
                     if (loadedTypeViewData != null)
                     {
-                        Autodesk.Revit.DB.Parameter parameter = RevitExtensions2.FindParameterById(loadedTypeViewData.Type, parameterId);
+                        Autodesk.Revit.DB.Parameter parameter = RevitExtensions2.FindParameterById(loadedTypeViewData.ElementType, parameterId);
                         string str1 = "";
                         e.Value = (parameter != null ? parameter.AsValueString() : null) ?? str1;
                         return;
                     }
                 }
-                e.Value = elementTypeViewData.GetParameterValue(parameterId);
+                e.Value = elementTypeViewData.GetPropertyValue(parameterId);
                 // Yes/No parameters may come back as an int. A boolean column needs a bool, so 0
                 // becomes false and any other value true.
                 if (e.Column.UnboundType == UnboundColumnType.Boolean)
@@ -238,14 +238,14 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             {
                 // Edits go to the view data only. The model changes when ApplyChanges runs inside
                 // the transaction.
-                elementTypeViewData.SetParameterValue(parameterId, e.Value);
+                elementTypeViewData.SetPropertyValue(parameterId, e.Value);
             }
         }
 
         private void LoadTypes()
         {
             string tabName = this.TabControl.SelectedTabPage.Text;
-            BindingList<ElementTypeViewData> rows = this.DataLookup[tabName].Rows;
+            BindingList<ElementTypeViewData> rows = this.DataLookup[tabName].Data;
             HashSet<string> typeNames = EnumerableExtensions.ToHashSet(rows.Where(x => x.IsPlaceable).Select(x => x.FamilyType));
             // With no placeable rows there is nothing to copy from the library, so the grid is
             // only refreshed.
@@ -256,15 +256,15 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             }
             // The library file must exist before copying. When it is missing, an error is shown
             // and the rows stay as they were.
-            if (!File.Exists(SystemTypeConfiguration.Current.LibraryPath))
+            if (!File.Exists(SystemTypeConfiguration.Current.ReferenceProject))
             {
-                Dialogs.ShowError(string.Format(Properties.Resources.LibraryNotFoundMessage, this.LoadTypesButton.Text, SystemTypeConfiguration.Current.LibraryPath), null);
+                Dialogs.ShowError(string.Format(Properties.Resources.LibraryNotFoundMessage, this.LoadTypesButton.Text, SystemTypeConfiguration.Current.ReferenceProject), null);
                 return;
             }
             ElementType[] loadedTypes = RevitExtensions2.CopyElementsCore<ElementType>(
                 DocumentProvider.ActiveDocument,
                 typeNames,
-                SystemTypeConfiguration.Current.LibraryPath,
+                SystemTypeConfiguration.Current.ReferenceProject,
                 RevitExtensions2.ToCategoryFilter(this.DataLookup[tabName].Categories),
                 CopyPasteOptionsFactory.Create());
             for (var index = 0; index < loadedTypes.Length; ++index)
@@ -275,16 +275,16 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                 // row.
                 ElementTypeViewData row = rows.Where(x => x.IsPlaceable).FirstOrDefault(x => x.FamilyType == type.Name);
                 if (row != null)
-                    rows[rows.IndexOf(row)] = new LoadedTypeViewData(type, row.SystemTypeEntry);
+                    rows[rows.IndexOf(row)] = new LoadedTypeViewData(type, row.SystemTypeData);
             }
             this.SelectedTabPlacementControl.TypeGridView.RefreshData();
         }
 
         protected override void SaveSettings()
         {
-            TransactionStatus transactionStatus = RevitExtensions2.RunTransaction(
+            TransactionStatus transactionStatus = RevitExtensions2.SafeRun(
                 DocumentProvider.ActiveDocument,
-                string.Format(Properties.Resources.PlaceTypesTransactionName, this.DataLookup[this.TabControl.SelectedTabPage.Text].PlacementUIName),
+                string.Format(Properties.Resources.PlaceTypesTransactionName, this.DataLookup[this.TabControl.SelectedTabPage.Text].SystemFamilyName),
                 this.ApplyChanges);
         }
 
@@ -308,13 +308,13 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // The dirty tracker is created once the form is shown, after the tabs and grids are
             // filled.
             this.DirtyTracker = new FormDirtyTracker(this, true);
-            this.DirtyTracker.Conditions.Add(this.HasChangedTypes);
+            this.DirtyTracker.CustomEvaluations.Add(this.HasChangedTypes);
         }
 
         private bool HasChangedTypes()
         {
             // Only rows on the selected tab count as changes.
-            return this.DataLookup[this.TabControl.SelectedTabPage.Text].Rows.Any(x => ChangeTrackerGrid.HasChangeStatusFlag(x));
+            return this.DataLookup[this.TabControl.SelectedTabPage.Text].Data.Any(x => ChangeTrackerGrid.HasChangeStatusFlag(x));
         }
 
         private void SystemFamilyPlacementForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -323,7 +323,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             {
                 ElementTypeViewData focusedRow = ControlExtensions.GetFocusedRow<ElementTypeViewData>(this.SelectedTabPlacementControl.TypeGridView);
                 // SelectedType is null when no row has focus.
-                SelectedType = focusedRow?.Type;
+                SelectedType = focusedRow?.ElementType;
             }
         }
 
@@ -341,8 +341,8 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
         {
             // Only the selected tab's changed rows are written. Edits on other tabs are not
             // applied here.
-            var changedTypes = this.DataLookup[this.TabControl.SelectedTabPage.Text].Rows.Where(x => ChangeTrackerGrid.HasChangeStatusFlag(x));
-            SequenceIterators.ForEach(changedTypes, x => x.ApplyChanges());
+            var changedTypes = this.DataLookup[this.TabControl.SelectedTabPage.Text].Data.Where(x => ChangeTrackerGrid.HasChangeStatusFlag(x));
+            SequenceIterators.ForEach(changedTypes, x => x.MakeEditable());
         }
     }
 }

@@ -42,7 +42,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // Each exporter type needs a public parameterless constructor. ToDictionary throws if
             // two exporters report the same Format.
-            ExporterInstances = ExportUtilityDialog.discoverExporters().Select(exporterType => ((IModelDataExportDestination) Activator.CreateInstance(exporterType))).ToDictionary(exporter => exporter!.Format, exporter => exporter);
+            ExporterInstances = ExportUtilityDialog.discoverExporters().Select(exporterType => ((IModelDataExportDestination) Activator.CreateInstance(exporterType))).ToDictionary(exporter => exporter!.Id, exporter => exporter);
             // Lookup keys are the raw format keys, and only the displayed text is localized.
             DestinationOutputToRepositoryItemLookUpEdit.BindLookUpItems<string>(this.ExporterInstances.ToDictionary(export => export.Key, export => export.Key.Localize()), null, StringHolder.Text);
 

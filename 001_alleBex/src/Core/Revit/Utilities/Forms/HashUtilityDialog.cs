@@ -86,11 +86,11 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // When the dialog closes, the selection filter rules are loaded again for the active
             // document, so later filter use sees any edits made here.
-            FormClosed += (sender, args) => SelectionFilterRegistry.EnsureRulesLoaded(RevitExternalEventHandler.Instance, DocumentProvider.ActiveDocument, ResourceData.ReadInt32(102384) != 0);
+            FormClosed += (sender, args) => SelectionFilterRegistry.EnsureRulesLoaded(AddinApplication.HashGeneratorUpdater, DocumentProvider.ActiveDocument, ResourceData.ReadInt32(102384) != 0);
 
             BarManager.InitializeTooltips();
 
-            this.InitializeConfigurablePropertyUpdater().BindMultipleColumnValue<HashGeneratorRule>(HashRulesGridView, StringHolder.Text);
+            this.Validator.CreateGridColumnValidator<HashGeneratorRule>(HashRulesGridView, StringHolder.Text);
         }
 
         private void HashUtilityDialog_Load(object sender, EventArgs e)
@@ -185,7 +185,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                     // Element updates are routed through the external event handler, so model
                     // changes happen in the host's API context rather than directly on the
                     // progress dialog's callback.
-                    RevitExternalEventHandler.Instance.Execute(() =>
+                    AddinApplication.HashGeneratorUpdater.RunSuspended(() =>
                     {
                         // Each rule's execute scope is refreshed on every selected rule before any
                         // element is touched. The loop then runs the rules in the priority order
@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                         {
                             dialog.SetInfo(string.Format(Resources.ApplyingRule, rule.Name));
 
-                            var filter = rule.CreateSelectionFilter().GetSelectedElements(DocumentProvider.ActiveDocument, limitToView, null, ResourceData.ReadInt32(102404) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories);
+                            var filter = rule.SelectionFilter.Collect_Elements_WithVR(DocumentProvider.ActiveDocument, limitToView, null, ResourceData.ReadInt32(102404) != 0, null, BuiltInCategoryEnumeratorHolder.BuiltInCategories);
 
                             // Each rule owns an equal share of the total progress, split evenly
                             // across its elements. With a total of 100 and 4 rules, a rule's share

@@ -7,6 +7,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
     using System.Collections.Generic;
     using alleBex.Core.Revit.UI;
     using alleBex.Core.Revit.ProductInfo;
+    using static alleBex.Core.Revit.LorbenixApi.Responses;
     using Talnelia.Autodesk.Revit.PublicDefinitions;
 
     /// <summary>
@@ -61,7 +62,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 SheetIdDynamicNameTextEdit,
                 SheetNameDynamicNameTextEdit
             }
-            .ForEach(ctrl => ctrl.Properties.SetAllowedParameters(sheetParameters));
+            .ForEach(ctrl => ctrl.Properties.AddWords(sheetParameters));
 
             ViewGroupControl.Text += StringDecryptor.GetCategoryCaption(BuiltInCategory.OST_Views);
 
@@ -106,12 +107,12 @@ namespace alleBex.Core.Revit.Utilities.Forms
             {
                 // A null saved folder id becomes an empty key, so the search finds no node instead
                 // of being passed null.
-                FolderTreeList.FocusedNode = FolderTreeList.FindNodeByKeyID(settings.LorbenixDrawingRegisterFolder ?? "");
-                SheetIdDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetIdFormat, true, document, DynamicNameFormat.Default);
-                SheetNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetNameFormat, true, document, DynamicNameFormat.Default);
-                ViewNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.ViewNameFormat, true, document, DynamicNameFormat.Default);
+                FolderTreeList.FocusedNode = FolderTreeList.FindNodeByKeyID(settings.FolderId ?? "");
+                SheetIdDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetIdTemplate, true, document, DynamicNameFormat.Default);
+                SheetNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetNameTemplate, true, document, DynamicNameFormat.Default);
+                ViewNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.ViewNameTemplate, true, document, DynamicNameFormat.Default);
                 QRCodeCheckEdit.Checked = settings.QRCodeEnabled;
-                QRCodeLocationLookUpEdit.EditValue = settings.QRCodeLocation;
+                QRCodeLocationLookUpEdit.EditValue = settings.QRCodePosition;
                 QRCodeVerticalOffsetTextEdit.EditValue = settings.QRCodeVerticalOffset;
                 QRCodeHorizontalOffsetTextEdit.EditValue = settings.QRCodeHorizontalOffset;
                 QRCodeImageSizeTextEdit.EditValue = settings.QRCodeImageSize;
@@ -158,15 +159,15 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // Stores the key of the first top-level node. First() throws on an empty tree, and the
             // folder rule prevents that case.
-            output.LorbenixDrawingRegisterFolder = FolderTreeList.Nodes.First().GetValue(FolderTreeList.KeyFieldName).ToString();
+            output.FolderId = FolderTreeList.Nodes.First().GetValue(FolderTreeList.KeyFieldName).ToString();
             // The pattern text is stored exactly as it appears in the editor.
-            output.SheetIdFormat = SheetIdDynamicNameTextEdit.Text;
-            output.SheetNameFormat = SheetNameDynamicNameTextEdit.Text;
-            output.ViewNameFormat = ViewNameDynamicNameTextEdit.Text;
+            output.SheetIdTemplate = SheetIdDynamicNameTextEdit.Text;
+            output.SheetNameTemplate = SheetNameDynamicNameTextEdit.Text;
+            output.ViewNameTemplate = ViewNameDynamicNameTextEdit.Text;
             output.QRCodeEnabled = QRCodeCheckEdit.Checked;
             // These casts expect EditValue to hold a boxed QRCodePositions or double. An empty
             // editor or a value of another type throws here, even when the QR code is disabled.
-            output.QRCodeLocation = (QRCodePositions)QRCodeLocationLookUpEdit.EditValue;
+            output.QRCodePosition = (QRCodePositions)QRCodeLocationLookUpEdit.EditValue;
             output.QRCodeVerticalOffset = (double)QRCodeVerticalOffsetTextEdit.EditValue;
             output.QRCodeHorizontalOffset = (double)QRCodeHorizontalOffsetTextEdit.EditValue;
             output.QRCodeImageSize = (double)QRCodeImageSizeTextEdit.EditValue;

@@ -1,0 +1,25 @@
+namespace alleBex.Core.Revit.Properties
+{
+    /// <summary>
+    /// The texts of the system family placement dialog: its messages, the tool tip of a parameter
+    /// column and the name of the placing transaction.
+    /// </summary>
+    internal sealed partial class Resources
+    {
+        internal static string NoLoadedTypesMessage => GetString(nameof(NoLoadedTypesMessage));
+
+        internal static string ParameterColumnToolTip => GetString(nameof(ParameterColumnToolTip));
+
+        internal static string LibraryNotFoundMessage => GetString(nameof(LibraryNotFoundMessage));
+
+        internal static string PlaceTypesTransactionName => GetString(nameof(PlaceTypesTransactionName));
+
+        internal static string SystemTypeNameMissingMessage => GetString(nameof(SystemTypeNameMissingMessage));
+
+        internal static string SystemTypeNameRepeatedMessage => GetString(nameof(SystemTypeNameRepeatedMessage));
+
+        internal static string SystemTypeNotLoadedStatus => GetString(nameof(SystemTypeNotLoadedStatus));
+
+        internal static string SystemFamilyConfigurationNotLoadedMessage => GetString(nameof(SystemFamilyConfigurationNotLoadedMessage));
+    }
+}
