@@ -14,7 +14,7 @@ namespace alleBex
     /// Drop-down editor holding a word list and a trie built from it for auto-completion lookup.
     /// </summary>
     [DevExpress.XtraEditors.Registrator.UserRepositoryItem("RegisterDynamicNameEdit")]
-    internal sealed class                  AutoCompleteRepositoryItem
+    internal sealed partial class          AutoCompleteRepositoryItem
         : DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit
     {
         /// <summary>

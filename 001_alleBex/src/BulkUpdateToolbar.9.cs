@@ -25,15 +25,15 @@ namespace alleBex
                 // Snapshot of the layout the grid had when it was shown
                 CurrentState = new GridState
                 {
-                    ValueText = Guid.NewGuid().ToString(),
+                    Name = Guid.NewGuid().ToString(),
                     Id = Guid.Empty.ToString()
                 };
                 // The snapshot must be taken before any saved layout is applied, or a reset would
                 // restore the saved layout instead of the layout the grid was shown with.
-                CurrentState.SaveState(Grid2);
-                (GridStateManager.Instance.GetOrAddStateList(StateKey).GetActiveGridState()
+                CurrentState.ApplyToView(Grid2);
+                (GridStateManager.Instance.GetOrAddStateList(StateKey).GetDefaultState()
                     ?? GridStateManager.GetOrAddState(Grid2, StateKey))
-                    .ApplyState(Grid2);
+                    .CaptureFromView(Grid2);
             }
 
             internal void SaveGridState()
@@ -75,7 +75,7 @@ namespace alleBex
                         && hitInfo.Column == null
                         && Dialogs.Confirm(Resources.ResetGridLayout, StringHolder.Text))
                     {
-                        CurrentState.ApplyState(Grid2);
+                        CurrentState.CaptureFromView(Grid2);
                     }
                 }
             }
@@ -105,7 +105,7 @@ namespace alleBex
 
                     // On cancel, reapplies the layout captured into the default state before the
                     // dialog opened, discarding the dialog's edits.
-                    state.ApplyState(Grid2);
+                    state.CaptureFromView(Grid2);
                 }
                 finally
                 {

@@ -27,12 +27,12 @@ namespace alleBex
         /// </summary>
         private static readonly Dictionary<ChangeTrackerState, (string ActionPreview, Color ErrorColor)> ChangeStatusDisplayInfo = new Dictionary<ChangeTrackerState, (string, Color)>
             {
-                { ChangeTrackerState.Initializing, ("", Color.Empty) },
-                { ChangeTrackerState.ReadyForAction, ("Ready to Create", Color.Tomato) },
-                { ChangeTrackerState.ReadyForPostCommit, ("Awaiting API Data Post-Creation", Color.Blue) },
-                { ChangeTrackerState.ActionSuccessful, ("Successful", Color.LightGreen) },
-                { ChangeTrackerState.ActionFailed, ("FAILED", Color.Red) },
-                { ChangeTrackerState.MarkedForDelete, ("Marked for Deletion", Color.Empty) }
+                { ChangeTrackerState.NoChange, ("", Color.Empty) },
+                { ChangeTrackerState.New, ("Ready to Create", Color.Tomato) },
+                { ChangeTrackerState.Modified, ("Awaiting API Data Post-Creation", Color.Blue) },
+                { ChangeTrackerState.Computed, ("Successful", Color.LightGreen) },
+                { ChangeTrackerState.Error, ("FAILED", Color.Red) },
+                { ChangeTrackerState.Deleted, ("Marked for Deletion", Color.Empty) }
             };
 
         internal static string GetStatusText(this ChangeTrackerState state)
@@ -88,10 +88,10 @@ namespace alleBex
             // them.
             changeTrackerTextCol.ToolTip = string.Format(
                 "{0}\n{1}\n{2}\n{3}\n\n{4}: {5} {6}",
-                ChangeTrackerState.ReadyForAction.GetStatusText(),
-                ChangeTrackerState.ReadyForPostCommit.GetStatusText(),
-                ChangeTrackerState.ActionSuccessful.GetStatusText(),
-                ChangeTrackerState.ActionFailed.GetStatusText(),
+                ChangeTrackerState.New.GetStatusText(),
+                ChangeTrackerState.Modified.GetStatusText(),
+                ChangeTrackerState.Computed.GetStatusText(),
+                ChangeTrackerState.Error.GetStatusText(),
                 "Error Message",
                 "shows why an action failed",
                 "and what to correct.");
@@ -138,13 +138,13 @@ namespace alleBex
             // A row added through the grid starts as ready to be created.
             void GridView_InitNewRow(object sender, InitNewRowEventArgs e)
             {
-                (gridView.GetRow(e.RowHandle) as IStatusProvider).SetChangeState(ChangeTrackerState.ReadyForAction);
+                (gridView.GetRow(e.RowHandle) as IStatusProvider).SetChangeState(ChangeTrackerState.New);
             }
 
             // Any edited cell moves its row to the update state, whatever state it was in before.
             void GridView_CellValueChanged(object sender, CellValueChangedEventArgs e)
             {
-                (gridView.GetRow(e.RowHandle) as IStatusProvider).SetChangeState(ChangeTrackerState.MarkedForUpdate);
+                (gridView.GetRow(e.RowHandle) as IStatusProvider).SetChangeState(ChangeTrackerState.Modified);
             }
         }
 
@@ -159,7 +159,7 @@ namespace alleBex
             // even when items is a lazy query.
             var changeTrackers = items.Select(x => x.StatusInfo).ToArray();
             changeTrackers.ForEach(x => x.Validate());
-            if (changeTrackers.Any(x => x.State == ChangeTrackerState.ActionFailed))
+            if (changeTrackers.Any(x => x.State == ChangeTrackerState.Error))
             {
                 if (StringExtensions.IsNullOrEmpty(message) == false)
                 {
@@ -194,7 +194,7 @@ namespace alleBex
         internal static void MarkUnchanged(this IStatusProvider statusProvider)
         {
             statusProvider.StatusInfo.BeginAction();
-            statusProvider.SetChangeState(ChangeTrackerState.Initializing);
+            statusProvider.SetChangeState(ChangeTrackerState.NoChange);
         }
 
         internal static void SetChangeState(this IStatusProvider statusProvider, ChangeTrackerState state)
@@ -247,7 +247,7 @@ namespace alleBex
 
         internal static bool HasChangeStatusFlag(this IStatusProvider statusProvider)
         {
-            return statusProvider.IsAnyOf(ChangeTrackerState.MarkedForDelete);
+            return statusProvider.IsAnyOf(ChangeTrackerState.Deleted);
         }
 
         #region Events
@@ -257,12 +257,12 @@ namespace alleBex
         /// </summary>
         private static void GridView_RowDeleted(object sender, RowDeletedEventArgs e)
         {
-            (e.Row as IStatusProvider).SetChangeState(ChangeTrackerState.MarkedForDelete);
+            (e.Row as IStatusProvider).SetChangeState(ChangeTrackerState.Deleted);
         }
 
         private static void GridView_RowObjectEdited(object sender, RowObjectEventArgs e)
         {
-            (e.Row as IStatusProvider).SetChangeState(ChangeTrackerState.MarkedForUpdate);
+            (e.Row as IStatusProvider).SetChangeState(ChangeTrackerState.Modified);
         }
 
         #endregion

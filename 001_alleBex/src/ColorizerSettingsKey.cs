@@ -91,7 +91,7 @@ namespace alleBex
         /// <summary>
         /// The buttons of an input box: OK and Cancel.
         /// </summary>
-        public static MessageBoxButtons DefaultButtons => MessageBoxButtons.OKCancel;
+        public static DialogResult[] DefaultButtons => new[] { DialogResult.OK, DialogResult.Cancel };
 
         /// <summary>
         /// Lets Revit's window process its pending messages while a pick loop waits.

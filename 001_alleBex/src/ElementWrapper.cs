@@ -68,7 +68,7 @@ namespace alleBex
         /// instead of null.
         /// </summary>
         internal static ElementWrapper Empty { get; } = new();
-        SleeveBuilder Worker { get; }
+        internal SleeveBuilder Worker { get; }
         internal Element Element { get; }
         internal string Type { get; }
         internal string Family { get; }

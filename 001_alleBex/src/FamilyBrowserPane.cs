@@ -29,7 +29,7 @@ namespace alleBex
         /// <summary>
         /// Creates a new command object on each read just to get its name.
         /// </summary>
-        public override string Title2 => new FamilyBrowserPaneCommand().CommandName;
+        public override string Title2 => new FamilyBrowserCommand().CommandName;
 
         public override DockPosition Position => DockPosition.Tabbed;
 

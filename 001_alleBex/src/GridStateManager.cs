@@ -81,21 +81,21 @@ namespace alleBex
         internal static GridState GetOrAddState(GridView view, string templateCode)
         {
             GridStateList stateList = Instance.GetOrAddStateList(templateCode);
-            GridState[] arrStates = [.. stateList.GridStates];
-            GridState? state = arrStates.FirstOrDefault(st => st.IsDefault);
+            GridState[] arrStates = [.. stateList.States];
+            GridState? state = arrStates.FirstOrDefault(st => st.IsCurrent);
             if (state == null)
             {
                 state = new GridState
                 {
-                    ValueText = Guid.NewGuid().ToString(),
-                    IsDefault = ResourceData.ReadInt32(28524) != 0
+                    Name = Guid.NewGuid().ToString(),
+                    IsCurrent = ResourceData.ReadInt32(28524) != 0
                 };
                 // Rebuilds the array rather than appending, so the list's GridStates property is
                 // assigned a new array.
-                stateList.GridStates = [.. arrStates.Union([state])];
-                stateList.ActiveGridState = state.Id;
+                stateList.States = [.. arrStates.Union([state])];
+                stateList.DefaultStateId = state.Id;
             }
-            state.SaveState(view);
+            state.ApplyToView(view);
             return state;
         }
 
@@ -103,14 +103,14 @@ namespace alleBex
         {
             // Compares template codes by exact, case-sensitive ordinal match, so codes that differ
             // only in case get separate lists.
-            var existingStateList = StateLists.FirstOrDefault(list => string.Equals(list.TemplateCode, templateCode));
+            var existingStateList = StateLists.FirstOrDefault(list => string.Equals(list.GridPath, templateCode));
             if (existingStateList != null)
             {
                 return existingStateList;
             }
 
             var newStateList = new GridStateList();
-            newStateList.TemplateCode = templateCode;
+            newStateList.GridPath = templateCode;
             StateLists.Add(
                     newStateList
                 );
@@ -136,8 +136,8 @@ namespace alleBex
             // Uses the user's saved file, falling back to the shipped defaults only when the user
             // file yields null.
             StateLists.AddRange(
-                LibraryDataFactory.DeSerializeObject<GridStateList[]>(UserStateFilePath, true, true)
-                ?? LibraryDataFactory.DeSerializeObject<GridStateList[]>(_defaultGridStateKeyText, true, true)
+                LibraryDataFactory.Load<GridStateList[]>(UserStateFilePath, true, true)
+                ?? LibraryDataFactory.Load<GridStateList[]>(_defaultGridStateKeyText, true, true)
                 );
         }
 
@@ -145,7 +145,7 @@ namespace alleBex
         {
             // Always writes to the per-user file, so the shipped defaults file is never
             // overwritten.
-            LibraryDataFactory.SerializeObject(StateLists, UserStateFilePath);
+            LibraryDataFactory.Save(StateLists, UserStateFilePath);
         }
     }
 }

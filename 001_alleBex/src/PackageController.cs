@@ -144,9 +144,9 @@ namespace alleBex
                 if (StringContainsChecker.Invoke(name, StringResource.ReadString(207087)))
                     name = SingletonHolder1298.Invoke(name, Slot023.Invoke(StringResource.ReadString(207087)));
 
-                using (var dialog = SelfHolder85.Invoke(new CreatePackageCommand().CommandName, name))
+                using (var dialog = SelfHolder85.Invoke(new SheetSpoolCommand().CommandName, name))
                 {
-                    ControlExtensions.InitializeForm(dialog, new CreatePackageCommand(), ResourceData.ReadInt32(45284) != 0);
+                    ControlExtensions.InitializeForm(dialog, new SheetSpoolCommand(), ResourceData.ReadInt32(45284) != 0);
 
                     // Any dialog result other than the expected one is treated as cancel and
                     // returns null.
@@ -209,7 +209,7 @@ namespace alleBex
 
             // Validation changes the model, so it runs inside a named transaction. The SheetInfo
             // is built and filled before that transaction starts.
-            RevitExtensions2.RunInTransaction(Document, SingletonHolder055.Invoke(new CreatePackageCommand().CommandName, StringResource.ReadString(1962), name), () =>
+            RevitExtensions2.RunInTransaction(Document, SingletonHolder055.Invoke(new SheetSpoolCommand().CommandName, StringResource.ReadString(1962), name), () =>
             {
                 sheet.ValidateSpool(null, ResourceData.ReadInt32(107576) != 0);
             });

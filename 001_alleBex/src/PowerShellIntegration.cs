@@ -102,7 +102,7 @@ namespace alleBex
                Holder1045.Get ( ).Value
                   = value
                     ?? Dialogs.Confirm ( Lahar.Get ( SharedHolder16.Get ( )
-                                                   , new ProductInfo ( ).Name
+                                                   , Core.Revit.ProductInfo.API.ProductName
                                                    )
                                        , GildedGrove.Get ( )
                                        );

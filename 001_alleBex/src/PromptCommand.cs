@@ -12,7 +12,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace alleBex
 {
     [Transaction( TransactionMode.Manual ), Regeneration( RegenerationOption.Manual )]
-    internal abstract class PromptCommand : ExternalCommandBase
+    internal abstract partial class PromptCommand : ExternalCommandBase
     {
         protected override bool UsesTransactionGroup => false;
 

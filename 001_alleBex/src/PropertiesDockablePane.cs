@@ -20,6 +20,6 @@ namespace alleBex
 
       public override DockPosition Position => DockPosition.Tabbed;
 
-      public override DockablePaneId PaneId => DockablePaneIds.PropertiesGrid;
+      public override DockablePaneId PaneId => DockablePanes.BuiltInDockablePanes.PropertiesPalette;
    }
 }

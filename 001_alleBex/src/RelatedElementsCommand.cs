@@ -67,7 +67,7 @@ namespace alleBex
                     ToArray();
 
                 var pathFinder = PathFinder.Create(sourceElement, ResourceData.ReadInt32(53592) != 0,
-                    StaticHolder81.Invoke(this).ShouldTraverse);
+                    StaticHolder81.Invoke(this).IsMet);
                 // Each candidate is tried in order and the first path found wins. If no candidate
                 // yields a path, the command fails with a message that names the selection
                 // configuration command.

@@ -174,7 +174,7 @@ namespace alleBex
             {
                 ProgressDialogState state = dialog.SetTitle(PixelBuffer.Invoke()).SetInfo(RenumberingInfoText.Invoke()).SetProgressValue(totalCount).SetThrowOnCancelation((StaticHolder743.Invoke(this) ? 1 : 0) == ResourceData.ReadInt32(15460)).Run(progress =>
                 {
-                    RevitExtensions2.RunInTransaction(document, this.CommandName, () =>
+                    RevitExtensions2.SafeRun(document, this.CommandName, () =>
                     {
                         foreach (IList<Element> collection in collections)
                         {
@@ -331,7 +331,7 @@ namespace alleBex
             {
                 return rule.ApplyNumbering();
             }
-            object rawValue = ParameterValueReader.ReadRuleValue(rule, element, (StorageType)ResourceData.ReadInt32(15476), out bool isMissing, ResourceData.ReadInt32(15480) != 0, null, null, ResourceData.ReadInt32(15484) != 0);
+            object rawValue = PowerShellIntegration.EvaluateValue(rule, element, (StorageType)ResourceData.ReadInt32(15476), out bool isMissing, ResourceData.ReadInt32(15480) != 0, null, null, ResourceData.ReadInt32(15484) != 0);
             string currentValue = rawValue == null ? StringHolder.Text : LookUpValueReader.Call(rawValue);
             if (isMissing)
             {

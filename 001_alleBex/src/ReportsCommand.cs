@@ -23,7 +23,7 @@ namespace alleBex
         private static string helpLinkUrl;
 
         protected override string ButtonText => $"Tools for \u2022 Developers";
-        protected override string DisplayName => string.Format("Defines the Reporting Tables used in the alleBex Reports that then can be displayed and edited with alleBex Connector.\n({0})", new ProductInfo().CommandName);
+        protected override string DisplayName => string.Format("Defines the Reporting Tables used in the alleBex Reports that then can be displayed and edited with alleBex Connector.\n({0})", Core.Revit.ProductInfo.API.ProductName);
         internal static string HelpLinkUrl { get => helpLinkUrl; set => helpLinkUrl = value; }
         public override string HelpUrl => alleBexWeb.ReportingElements;
         public override System.IO.Stream IconResource => typeof(alleBex.Properties.Resources).Assembly.OpenEmbeddedResource("alleBex_icon_16x16_classic.png");

@@ -43,7 +43,7 @@ namespace alleBex
         /// </summary>
         static SelectionFilterApplication()
         {
-            var ctgs = Extension.BICs();
+            var ctgs = SelFilterSupportCat.SetSupportedCategories();
             ctgs.Add(BuiltInCategory.OST_DuctSystem);
             // The return value of Add is stored but never read; the set ignores a category that is
             // already present.

@@ -105,16 +105,16 @@ namespace alleBex
           // The icon falls back from the repository item to the owning form, when that form
           // provides command info, and then to a default stream. The icon is therefore never null.
           ICommandInfo commandInfo = parentForm as ICommandInfo;
-          icon = commandInfo?.Icon;
+          icon = commandInfo?.IconResource;
           if (icon == null)
-            icon = new DefaultStreamFactory().CreateStream();
+            icon = new DefaultStreamFactory().DefaultIconStream;
         }
         string text = RepositoryItem.DesignerText;
         if (text == null)
         {
           ICommandInfo commandInfo = parentForm as ICommandInfo;
           // The text may stay null if neither source provides it.
-          text = commandInfo?.Text;
+          text = commandInfo?.Title;
         }
         ControlExtensions.InitializeForm(designer, icon, text, ResourceData.ReadInt32(98688) != 0);
         // The filter is replaced only when the dialog returns the expected result. Any other

@@ -32,7 +32,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
 
     protected override Result FailureResult => (Result)ResourceData.ReadInt32(45576);
 
-    protected alleBex.Core.Revit.SelectionFilter.SelectionFilter ElementSelectionFilter { get; private set; }
+    internal alleBex.Core.Revit.SelectionFilter.SelectionFilter ElementSelectionFilter { get; private set; }
 
     protected abstract Element[] FilterElements(Element[] elements);
 

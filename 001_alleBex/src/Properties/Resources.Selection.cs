@@ -61,5 +61,24 @@ namespace alleBex.Properties
         internal static string SelectionFilterCommandName => GetString(nameof(SelectionFilterCommandName));
 
         internal static string FamilyBrowserButtonText => GetString(nameof(FamilyBrowserButtonText));
+    
+
+        internal static string ConfigureSelectionButtonText => GetString(nameof(ConfigureSelectionButtonText));
+
+        internal static string ElementCollectionButtonText => GetString(nameof(ElementCollectionButtonText));
+
+        internal static string ElementCollectionDisplayName => GetString(nameof(ElementCollectionDisplayName));
+
+        internal static string ElementCollectionPickPrompt => GetString(nameof(ElementCollectionPickPrompt));
+
+        internal static string ElementCollectionConfirmFormat => GetString(nameof(ElementCollectionConfirmFormat));
+
+        internal static string PropertiesGridButtonText => GetString(nameof(PropertiesGridButtonText));
+
+        internal static string PropertiesGridDisplayNameFormat => GetString(nameof(PropertiesGridDisplayNameFormat));
+
+        internal static string RecordButtonText => GetString(nameof(RecordButtonText));
+
+        internal static string RecordDisplayNameFormat => GetString(nameof(RecordDisplayNameFormat));
     }
 }

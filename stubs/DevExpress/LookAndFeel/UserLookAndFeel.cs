@@ -5,5 +5,10 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
+        /// <summary>The name of the skin set last; empty while none is set.</summary>
+        public string SkinName { get; private set; } = string.Empty;
+
+        public void SetSkinStyle(string skinName) => SkinName = skinName ?? string.Empty;
     }
 }

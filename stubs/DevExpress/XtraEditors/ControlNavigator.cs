@@ -29,6 +29,9 @@ namespace DevExpress.XtraEditors
         public int ImageIndex { get; set; } = -1;
 
         public object Tag { get; set; }
+
+        /// <summary>The navigator the button is on; set when the button is added to it.</summary>
+        public ControlNavigator Navigator { get; internal set; }
     }
 
     /// <summary>One of the navigator's own buttons (append, remove, ...).</summary>
@@ -50,6 +53,24 @@ namespace DevExpress.XtraEditors
 
     public class NavigatorCustomButtons : Collection<NavigatorCustomButton>
     {
+        public NavigatorCustomButtons()
+        {
+        }
+
+        public NavigatorCustomButtons(ControlNavigator navigator)
+        {
+            Navigator = navigator;
+        }
+
+        /// <summary>The navigator whose buttons these are.</summary>
+        public ControlNavigator Navigator { get; }
+
+        protected override void InsertItem(int index, NavigatorCustomButton item)
+        {
+            item.Navigator = Navigator;
+            base.InsertItem(index, item);
+        }
+
         /// <summary>Adds a new custom button and gives it.</summary>
         public new NavigatorCustomButton Add()
         {
@@ -62,6 +83,16 @@ namespace DevExpress.XtraEditors
     /// <summary>The buttons of a navigator.</summary>
     public class NavigatorButtons
     {
+        public NavigatorButtons()
+        {
+            CustomButtons = new NavigatorCustomButtons();
+        }
+
+        public NavigatorButtons(ControlNavigator navigator)
+        {
+            CustomButtons = new NavigatorCustomButtons(navigator);
+        }
+
         public NavigatorButton Append { get; } = new NavigatorButton(NavigatorButtonType.Append);
 
         public NavigatorButton Remove { get; } = new NavigatorButton(NavigatorButtonType.Remove);
@@ -75,7 +106,7 @@ namespace DevExpress.XtraEditors
         /// <summary>The images the buttons' ImageIndex values refer to.</summary>
         public ImageList ImageList { get; set; }
 
-        public NavigatorCustomButtons CustomButtons { get; } = new NavigatorCustomButtons();
+        public NavigatorCustomButtons CustomButtons { get; }
     }
 
     public class NavigatorButtonClickEventArgs : EventArgs
@@ -98,7 +129,12 @@ namespace DevExpress.XtraEditors
     {
         public event NavigatorButtonClickEventHandler ButtonClick;
 
-        public NavigatorButtons Buttons { get; } = new NavigatorButtons();
+        public ControlNavigator()
+        {
+            Buttons = new NavigatorButtons(this);
+        }
+
+        public NavigatorButtons Buttons { get; }
 
         public Padding Margin { get; set; }
 

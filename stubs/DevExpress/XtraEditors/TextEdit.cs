@@ -111,6 +111,7 @@ namespace DevExpress.XtraEditors
             if (settings is RepositoryItemTextEdit textSettings)
             {
                 HideSelection = textSettings.HideSelection;
+                UseSystemPasswordChar = textSettings.UseSystemPasswordChar;
             }
 
             if (settings is RepositoryItemButtonEdit buttonSettings)

@@ -34,10 +34,18 @@ namespace DevExpress.XtraEditors
         public TileItemImageScaleMode ImageScaleMode { get; set; }
     }
 
+    /// <summary>The appearances of a tile element by state.</summary>
+    public class TileItemAppearances
+    {
+        public Utils.AppearanceObject Normal { get; } = new Utils.AppearanceObject();
+    }
+
     /// <summary>A text or image shown in a tile.</summary>
     public class TileItemElement
     {
         public string Text { get; set; } = string.Empty;
+
+        public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
 
         public TileItemElementImageOptions ImageOptions { get; } = new TileItemElementImageOptions();
 

@@ -74,7 +74,7 @@ namespace DevExpress.XtraGrid
         public bool UseEmbeddedNavigator { get; set; }
 
         /// <summary>The navigator shown under the rows when UseEmbeddedNavigator is set.</summary>
-        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
 
         /// <summary>The editors the grid's columns use.</summary>
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -161,5 +161,10 @@ namespace DevExpress.XtraGrid
             base.InsertItem(index, item);
             item.GridControl = owner;
         }
+    }
+
+    /// <summary>The data navigator embedded in a grid.</summary>
+    public class GridControlNavigator : ControlNavigator
+    {
     }
 }

@@ -7,14 +7,6 @@ namespace DevExpress.XtraReports
     }
 }
 
-namespace DevExpress.XtraReports.UI
-{
-    /// <summary>The project's files import this namespace but name none of its types.</summary>
-    internal static class ImportedNamespace
-    {
-    }
-}
-
 namespace DevExpress.XtraReports.Parameters
 {
     /// <summary>The project's files import this namespace but name none of its types.</summary>

@@ -47,6 +47,18 @@ namespace Autodesk.Revit.Creation
             return modelCurve;
         }
 
+        /// <summary>Makes one model curve on the sketch plane for each curve of the array, in order.</summary>
+        public ModelCurveArray NewModelCurveArray(CurveArray geometryCurveArray, SketchPlane sketchPlane)
+        {
+            var modelCurves = new ModelCurveArray();
+            foreach (Curve curve in geometryCurveArray)
+            {
+                modelCurves.Append(NewModelCurve(curve, sketchPlane));
+            }
+
+            return modelCurves;
+        }
+
         /// <summary>
         /// Makes a spot coordinate in the view on the referenced element at the origin, with a leader (kept as
         /// one line from the origin to the end; the bend is not kept) when asked, and adds it to the document.
@@ -84,7 +96,7 @@ namespace Autodesk.Revit.Creation
             return alignment;
         }
 
-        /// <summary>Makes a reference plane through the bubble and free ends, and adds it to the document.</summary>
+        /// <summary>Makes a reference plane through the bubble and free ends that holds the cut vector, and adds it to the document.</summary>
         public ReferencePlane NewReferencePlane(XYZ bubbleEnd, XYZ freeEnd, XYZ cutVector, View view)
         {
             if (bubbleEnd.IsAlmostEqualTo(freeEnd) || freeEnd.Subtract(bubbleEnd).CrossProduct(cutVector).IsZeroLength())
@@ -92,7 +104,7 @@ namespace Autodesk.Revit.Creation
                 throw new Exceptions.ArgumentException("The ends and the cut vector do not make a plane.", nameof(cutVector));
             }
 
-            var plane = new ReferencePlane { BubbleEnd = bubbleEnd, FreeEnd = freeEnd };
+            var plane = new ReferencePlane { BubbleEnd = bubbleEnd, FreeEnd = freeEnd, CutVector = cutVector };
             Owner.AddElement(plane);
             return plane;
         }
@@ -230,6 +242,10 @@ namespace Autodesk.Revit.Creation
             Owner.AddElement(instance);
             return instance;
         }
+
+        /// <summary>Places an instance of the symbol at the point, with no host or level, and adds it to the document.</summary>
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType) =>
+            NewFamilyInstance(location, symbol, null, null, structuralType);
 
         /// <summary>Places one instance for each creation data, turned as each says, and gives the new ids.</summary>
         public ICollection<ElementId> NewFamilyInstances2(List<FamilyInstanceCreationData> dataList)

@@ -121,7 +121,10 @@ namespace Autodesk.Revit.DB
 
         public XYZ FreeEnd { get; set; } = XYZ.BasisX;
 
-        public XYZ Normal => FreeEnd.Subtract(BubbleEnd).CrossProduct(XYZ.BasisZ).Normalize();
+        /// <summary>The cut vector given when the plane was made: the plane holds it and the line from the bubble end to the free end.</summary>
+        internal XYZ CutVector { get; set; } = XYZ.BasisZ;
+
+        public XYZ Normal => FreeEnd.Subtract(BubbleEnd).CrossProduct(CutVector).Normalize();
 
         public XYZ Direction => FreeEnd.Subtract(BubbleEnd).Normalize();
 

@@ -48,6 +48,11 @@ namespace Autodesk.Revit.DB
 
         public Settings Settings { get; }
 
+        private readonly Units units = new Units();
+
+        /// <summary>The document's units: the format options set on them hold for the document.</summary>
+        public Units GetUnits() => units;
+
         public PrintManager PrintManager => printManager ?? (printManager = new PrintManager(this));
 
         private readonly List<FailureMessage> postedFailures = new List<FailureMessage>();

@@ -10,6 +10,7 @@ namespace Autodesk.Revit.DB
     {
         private string name = string.Empty;
         private string uniqueId;
+        private Location location;
 
         public Document Document { get; internal set; }
 
@@ -30,7 +31,21 @@ namespace Autodesk.Revit.DB
 
         public Category Category { get; set; }
 
-        public Location Location { get; set; }
+        public Location Location
+        {
+            get => location;
+            set
+            {
+                Location old = location;
+                location = value;
+                OnLocationChanged(old, value);
+            }
+        }
+
+        /// <summary>Called when the element is given another location (kinds whose parts follow the location watch it here).</summary>
+        internal virtual void OnLocationChanged(Location oldLocation, Location newLocation)
+        {
+        }
 
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
 

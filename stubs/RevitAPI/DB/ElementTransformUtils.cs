@@ -8,7 +8,12 @@ namespace Autodesk.Revit.DB
     /// <summary>Moves, rotates and copies elements by their locations.</summary>
     public static class ElementTransformUtils
     {
-        public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) => Get(document, elementToMove).Location?.Move(translation);
+        public static void MoveElement(Document document, ElementId elementToMove, XYZ translation)
+        {
+            Element element = Get(document, elementToMove);
+            element.Location?.Move(translation);
+            Carry(element, Transform.CreateTranslation(translation));
+        }
 
         public static void MoveElements(Document document, ICollection<ElementId> elementsToMove, XYZ translation)
         {
@@ -18,7 +23,12 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public static void RotateElement(Document document, ElementId elementToRotate, Line axis, double angle) => Get(document, elementToRotate).Location?.Rotate(axis, angle);
+        public static void RotateElement(Document document, ElementId elementToRotate, Line axis, double angle)
+        {
+            Element element = Get(document, elementToRotate);
+            element.Location?.Rotate(axis, angle);
+            Carry(element, Transform.CreateRotationAtPoint(axis.Direction, angle, axis.Origin));
+        }
 
         public static void RotateElements(Document document, ICollection<ElementId> elementsToRotate, Line axis, double angle)
         {
@@ -74,6 +84,27 @@ namespace Autodesk.Revit.DB
             {
                 curve.Curve = curve.Curve.CreateTransformed(transform);
             }
+
+            Carry(element, transform);
+        }
+
+        /// <summary>
+        /// Moves with the element what its location does not carry: the connectors of a family instance or a
+        /// fabrication part (an MEP curve's follow its curve), an instance's hand and facing, a part's origin.
+        /// </summary>
+        private static void Carry(Element element, Transform transform)
+        {
+            if (element is FamilyInstance instance)
+            {
+                instance.MEPModel?.ConnectorManager.Apply(transform);
+                instance.HandOrientation = transform.OfVector(instance.HandOrientation);
+                instance.FacingOrientation = transform.OfVector(instance.FacingOrientation);
+            }
+            else if (element is FabricationPart part)
+            {
+                part.ConnectorManager.Apply(transform);
+                part.Origin = transform.OfPoint(part.Origin);
+            }
         }
 
         private static ICollection<ElementId> Copy(Document source, ICollection<ElementId> ids, Document destination, Transform transform, ElementId ownerViewId)
@@ -82,14 +113,7 @@ namespace Autodesk.Revit.DB
             foreach (ElementId id in ids)
             {
                 Element copy = Get(source, id).CopyElement();
-                if (copy.Location is LocationPoint point)
-                {
-                    point.Point = transform.OfPoint(point.Point);
-                }
-                else if (copy.Location is LocationCurve curve)
-                {
-                    curve.Curve = curve.Curve.CreateTransformed(transform);
-                }
+                Place(copy, transform);
 
                 if (ownerViewId != null && copy.OwnerViewId != ElementId.InvalidElementId)
                 {

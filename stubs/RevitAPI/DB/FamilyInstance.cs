@@ -32,6 +32,14 @@ namespace Autodesk.Revit.DB
 
         public XYZ FacingOrientation { get; set; } = XYZ.BasisY;
 
+        /// <summary>A copy whose MEP side has its own connectors, joined to nothing.</summary>
+        internal override Element CopyElement()
+        {
+            var copy = (FamilyInstance)base.CopyElement();
+            copy.MEPModel = MEPModel?.CopyFor(copy);
+            return copy;
+        }
+
         public override void ChangeTypeId(ElementId typeId)
         {
             base.ChangeTypeId(typeId);

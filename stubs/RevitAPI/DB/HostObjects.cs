@@ -26,6 +26,17 @@ namespace Autodesk.Revit.DB
     {
     }
 
+    /// <summary>A roof (footprint or extrusion).</summary>
+    public class RoofBase : HostObject
+    {
+    }
+
+    /// <summary>The type of a wall: its thickness among the rest.</summary>
+    public class WallType : ElementType
+    {
+        public double Width { get; set; }
+    }
+
     /// <summary>An element drawn as one curve, in the model or in one view.</summary>
     public class CurveElement : Element
     {

@@ -39,12 +39,26 @@ namespace Autodesk.Revit.DB
 
     public class LocationCurve : Location
     {
+        private Curve curve;
+
         public LocationCurve(Curve curve)
         {
-            Curve = curve;
+            this.curve = curve;
         }
 
-        public Curve Curve { get; set; }
+        /// <summary>Raised when the curve is set, moved or turned, with the curve before and the curve now.</summary>
+        internal event System.Action<Curve, Curve> CurveChanged;
+
+        public Curve Curve
+        {
+            get => curve;
+            set
+            {
+                Curve old = curve;
+                curve = value;
+                CurveChanged?.Invoke(old, value);
+            }
+        }
 
         public override bool Move(XYZ translation)
         {

@@ -24,9 +24,49 @@ namespace Autodesk.Revit.DB
         private static readonly Dictionary<string, double> Factors = new Dictionary<string, double>
         {
             ["autodesk.unit.unit:millimeters-1.0.1"] = 304.8,
+            ["autodesk.unit.unit:feet-1.0.1"] = 1.0,
+            ["autodesk.unit.unit:squareFeet-1.0.1"] = 1.0,
+            ["autodesk.unit.unit:cubicFeet-1.0.1"] = 1.0,
+            ["autodesk.unit.unit:radians-1.0.1"] = 1.0,
+            ["autodesk.unit.unit:general-1.0.1"] = 1.0,
         };
 
         public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
+
+        public static ForgeTypeId Feet { get; } = new ForgeTypeId("autodesk.unit.unit:feet-1.0.1");
+
+        public static ForgeTypeId SquareFeet { get; } = new ForgeTypeId("autodesk.unit.unit:squareFeet-1.0.1");
+
+        public static ForgeTypeId CubicFeet { get; } = new ForgeTypeId("autodesk.unit.unit:cubicFeet-1.0.1");
+
+        public static ForgeTypeId Radians { get; } = new ForgeTypeId("autodesk.unit.unit:radians-1.0.1");
+
+        /// <summary>Values with no unit.</summary>
+        public static ForgeTypeId General { get; } = new ForgeTypeId("autodesk.unit.unit:general-1.0.1");
+
+        /// <summary>The internal unit of a spec: feet for lengths and sizes, square and cubic feet, radians for angles; no unit otherwise.</summary>
+        internal static ForgeTypeId InternalUnitOf(ForgeTypeId specTypeId)
+        {
+            if (specTypeId == SpecTypeId.Length || specTypeId == SpecTypeId.PipeSize || specTypeId == SpecTypeId.DuctSize
+                || specTypeId == SpecTypeId.CableTraySize || specTypeId == SpecTypeId.ConduitSize || specTypeId == SpecTypeId.PipeDimension
+                || specTypeId == SpecTypeId.DuctInsulationThickness || specTypeId == SpecTypeId.DuctLiningThickness
+                || specTypeId == SpecTypeId.PipeInsulationThickness || specTypeId == SpecTypeId.WireSize)
+            {
+                return Feet;
+            }
+
+            if (specTypeId == SpecTypeId.Area)
+            {
+                return SquareFeet;
+            }
+
+            if (specTypeId == SpecTypeId.Volume)
+            {
+                return CubicFeet;
+            }
+
+            return specTypeId == SpecTypeId.Angle || specTypeId == SpecTypeId.Rotation ? Radians : General;
+        }
 
         /// <summary>How many of the unit make one internal unit.</summary>
         internal static double FactorOf(ForgeTypeId unitTypeId)
@@ -48,6 +88,51 @@ namespace Autodesk.Revit.DB
                 default:
                     throw new Autodesk.Revit.Exceptions.ArgumentException("The stand-in knows no conversion for this unit.", nameof(displayUnit));
             }
+        }
+    }
+
+    /// <summary>
+    /// The formats a document shows values in, by spec (Document.GetUnits). A spec whose format is not set,
+    /// or is set to follow the default, is shown in its internal unit.
+    /// </summary>
+    public class Units
+    {
+        private readonly Dictionary<ForgeTypeId, ForgeTypeId> unitsBySpec = new Dictionary<ForgeTypeId, ForgeTypeId>();
+
+        public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) =>
+            new FormatOptions(unitsBySpec.TryGetValue(specTypeId, out ForgeTypeId unit) ? unit : UnitTypeId.InternalUnitOf(specTypeId));
+
+        public void SetFormatOptions(ForgeTypeId specTypeId, FormatOptions options)
+        {
+            if (options == null || options.UseDefault || options.GetUnitTypeId() == null)
+            {
+                unitsBySpec.Remove(specTypeId);
+            }
+            else
+            {
+                unitsBySpec[specTypeId] = options.GetUnitTypeId();
+            }
+        }
+    }
+
+    /// <summary>Writes and reads values as text in the units a document shows them in.</summary>
+    public static class UnitFormatUtils
+    {
+        /// <summary>The value (in internal units) in the spec's display unit, as a plain number of the current culture (no grouping, up to eight decimals).</summary>
+        public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing) =>
+            UnitUtils.ConvertFromInternalUnits(value, units.GetFormatOptions(specTypeId).GetUnitTypeId()).ToString("0.########", CultureInfo.CurrentCulture);
+
+        /// <summary>Reads a number of the current culture in the spec's display unit and gives it in internal units; false when the text is no number.</summary>
+        public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, out double value)
+        {
+            value = 0.0;
+            if (stringToParse == null || !double.TryParse(stringToParse.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out double shown))
+            {
+                return false;
+            }
+
+            value = UnitUtils.ConvertToInternalUnits(shown, units.GetFormatOptions(specTypeId).GetUnitTypeId());
+            return true;
         }
     }
 

@@ -123,8 +123,13 @@ namespace Autodesk.Revit.DB
         public static IList<RegisteredUpdaterInfo> GetRegisteredUpdaterInfos() =>
             Registrations.Select(r => new RegisteredUpdaterInfo(r.Updater.GetUpdaterName(), r.Updater.GetAdditionalInformation(), r.IsOptional, r.Document, r.Enabled)).ToList();
 
-        internal static IEnumerable<(IUpdater updater, Document document, ElementFilter filter, ChangeType changeType)> Triggers =>
-            Registrations.SelectMany(r => r.Triggers.Select(t => (r.Updater, t.document, t.filter, t.changeType)));
+        /// <summary>The updaters registered now, in order, each with the document it is for (null for all), whether it is optional and enabled.</summary>
+        public static IReadOnlyList<(IUpdater Updater, Document Document, bool IsOptional, bool IsEnabled)> Updaters =>
+            Registrations.Select(r => (r.Updater, r.Document, r.IsOptional, r.Enabled)).ToList();
+
+        /// <summary>The triggers added now, in order: the updater, the document (null for all), the filter and the change watched for.</summary>
+        public static IReadOnlyList<(IUpdater Updater, Document Document, ElementFilter Filter, ChangeType ChangeType)> Triggers =>
+            Registrations.SelectMany(r => r.Triggers.Select(t => (r.Updater, t.document, t.filter, t.changeType))).ToList();
 
         public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, null, false);
 

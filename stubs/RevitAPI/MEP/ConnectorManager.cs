@@ -34,6 +34,41 @@ namespace Autodesk.Revit.DB
             return connector;
         }
 
+        /// <summary>A manager for the owner with a copy of each connector (same id, place, facing, shape and size), joined to nothing.</summary>
+        internal ConnectorManager CopyFor(Element owner)
+        {
+            var copy = new ConnectorManager(owner);
+            foreach (Connector connector in connectors)
+            {
+                copy.connectors.Insert(new Connector(copy, connector.Id)
+                {
+                    CoordinateSystem = connector.CoordinateSystem,
+                    Domain = connector.Domain,
+                    ConnectorType = connector.ConnectorType,
+                    DuctSystemType = connector.DuctSystemType,
+                    PipeSystemType = connector.PipeSystemType,
+                    Shape = connector.Shape,
+                    Radius = connector.Radius,
+                    Width = connector.Width,
+                    Height = connector.Height,
+                    Description = connector.Description,
+                    MEPConnectorInfo = connector.MEPConnectorInfo,
+                    FabricationConnectorInfo = connector.FabricationConnectorInfo,
+                });
+            }
+
+            return copy;
+        }
+
+        /// <summary>Moves and turns every connector by the transform.</summary>
+        internal void Apply(Transform transform)
+        {
+            foreach (Connector connector in connectors)
+            {
+                connector.CoordinateSystem = transform.Multiply(connector.CoordinateSystem);
+            }
+        }
+
         private static ConnectorSet Copy(System.Collections.Generic.IEnumerable<Connector> source)
         {
             var set = new ConnectorSet();

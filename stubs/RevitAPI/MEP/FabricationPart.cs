@@ -30,7 +30,15 @@ namespace Autodesk.Revit.DB
             ConnectorManager = new ConnectorManager(this);
         }
 
-        public ConnectorManager ConnectorManager { get; }
+        public ConnectorManager ConnectorManager { get; private set; }
+
+        /// <summary>A copy with its own connectors, joined to nothing.</summary>
+        internal override Element CopyElement()
+        {
+            var copy = (FabricationPart)base.CopyElement();
+            copy.ConnectorManager = ConnectorManager.CopyFor(copy);
+            return copy;
+        }
 
         public FabricationPartKind Kind { get; set; }
 

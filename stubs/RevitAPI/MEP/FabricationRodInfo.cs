@@ -24,7 +24,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Gives the hanger a rod with its end at the position.</summary>
         public void AddRod(XYZ endPosition, double length)
         {
-            rods.Add(new Rod { EndPosition = endPosition, Length = length, HostId = ElementId.InvalidElementId });
+            rods.Add(new Rod { EndPosition = endPosition, Length = length });
         }
 
         public XYZ GetRodEndPosition(int rodIndex) => Get(rodIndex).EndPosition;
@@ -47,7 +47,8 @@ namespace Autodesk.Revit.DB
 
         public void SetRodStructureExtension(int rodIndex, double extension) => Get(rodIndex).StructureExtension = extension;
 
-        public ElementId GetRodHostElementId(int rodIndex) => Get(rodIndex).HostId;
+        /// <summary>The element the rod is hosted on, in this document or in a link; null while the rod has no host.</summary>
+        public LinkElementId GetRodHostElementId(int rodIndex) => Get(rodIndex).Host;
 
         /// <summary>Hosts the rods on the structure; the stand-in has no structure to find, so the hosts stay as they were set.</summary>
         public void AttachToStructure() => IsAttachedToStructure = CanRodsBeHosted;
@@ -57,12 +58,16 @@ namespace Autodesk.Revit.DB
             IsAttachedToStructure = false;
             foreach (Rod rod in rods)
             {
-                rod.HostId = ElementId.InvalidElementId;
+                rod.Host = null;
             }
         }
 
-        /// <summary>Sets the element a rod is hosted on.</summary>
-        public void SetRodHostElementId(int rodIndex, ElementId hostId) => Get(rodIndex).HostId = hostId;
+        /// <summary>Sets the element of this document a rod is hosted on (an invalid id for none).</summary>
+        public void SetRodHostElementId(int rodIndex, ElementId hostId) =>
+            Get(rodIndex).Host = hostId == null || hostId == ElementId.InvalidElementId ? null : new LinkElementId(hostId);
+
+        /// <summary>Sets the element a rod is hosted on, in this document or in a link (null for none).</summary>
+        public void SetRodHostElementId(int rodIndex, LinkElementId host) => Get(rodIndex).Host = host;
 
         private Rod Get(int rodIndex)
         {
@@ -79,7 +84,7 @@ namespace Autodesk.Revit.DB
             public XYZ EndPosition;
             public double Length;
             public double StructureExtension;
-            public ElementId HostId;
+            public LinkElementId Host;
         }
     }
 }

@@ -13,6 +13,9 @@ namespace Autodesk.Revit.UI
         public static class BuiltInDockablePanes
         {
             public static DockablePaneId ProjectBrowser { get; } = new DockablePaneId(new Guid("d7603b0c-cf3c-4381-b422-ae56796bd1b3"));
+
+            /// <summary>The properties palette (the id is this stand-in's own).</summary>
+            public static DockablePaneId PropertiesPalette { get; } = new DockablePaneId(new Guid("88be6b2a-3ecc-42ed-bd17-9115f407c2b8"));
         }
     }
 }

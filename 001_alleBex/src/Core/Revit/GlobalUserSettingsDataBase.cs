@@ -129,6 +129,11 @@ namespace alleBex.Core.Revit
         public int PowerShellExecutionLimit { get; set; }
 
         /// <summary>
+        /// The batch size last chosen for the materials sync of the project dashboard.
+        /// </summary>
+        public int MaterialsBatchSizeMru { get; set; }
+
+        /// <summary>
         /// The settings loaded for this session, or null before they are loaded.
         /// </summary>
         public static GlobalUserSettingsDataBase Get() => current;

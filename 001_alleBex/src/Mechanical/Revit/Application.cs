@@ -233,16 +233,16 @@ namespace alleBex.Mechanical.Revit
                 new SpoolingApplication(),
                 new ProjectParameterApplication(),
                 new ColorizerApplier(),
-                new AddinModuleA(),
+                new FamilyLoadApplication(),
                 new AutoRenumberApplication(),
                 new ParameterUpdaterApp(),
-                new global::ExportCommandRunner(),
+                new SelectionFilterApplication(),
                 new RibbonApplication(),
                 new HangerApplication(),
                 new ElementUpdaterApplication(),
                 new SystemFamilyParameterUpdater(),
                 new AddinApplication(),
-                new AddinModuleB(),
+                new PointStatusApplication(),
                 new AddinModuleC()
             };
         }
@@ -254,12 +254,12 @@ namespace alleBex.Mechanical.Revit
         protected override void BuildRibbon(UIControlledApplication application, string productTabName)
         {
             RibbonPanel generalPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, HolderEddy.Invoke());
-            RibbonExtensions.AddPushButtons<GeneralPanelCommandA, GeneralPanelCommandB>(generalPanel, ResourceData.ReadInt32(51964) != 0, ResourceData.ReadInt32(51968) != 0);
+            RibbonExtensions.AddPushButtons<AssignLocationCommand, LocationBreakdownCommand>(generalPanel, ResourceData.ReadInt32(51964) != 0, ResourceData.ReadInt32(51968) != 0);
             RibbonExtensions.AddPushButton<GeneralPanelCommandC>(generalPanel, ResourceData.ReadInt32(51972) != 0, ResourceData.ReadInt32(51976) != 0, StreamResources.Stream);
             // In the Revit API, items added after AddSlideOut go into the panel's slide-out area.
             // Only the configuration button sits below it here.
             generalPanel.AddSlideOut();
-            RibbonExtensions.AddPushButton<global::FormInfo>(generalPanel, ResourceData.ReadInt32(51980) != 0, ResourceData.ReadInt32(51984) != 0, SingletonHolder802.Invoke());
+            RibbonExtensions.AddPushButton<LocationConfigCommand>(generalPanel, ResourceData.ReadInt32(51980) != 0, ResourceData.ReadInt32(51984) != 0, SingletonHolder802.Invoke());
 
             RibbonPanel spoolingPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, InstanceHolder0875.Invoke());
             // Each AddItemGroups call passes two command groups, a null and a flag. The second
@@ -269,7 +269,7 @@ namespace alleBex.Mechanical.Revit
                 new ExternalCommandBase[] { new PredictiveSpoolFilter(), new AssemblyInstanceCommand() },
                 null, ResourceData.ReadInt32(52016) != 0);
             RibbonExtensions.AddItemGroups(spoolingPanel,
-                new ExternalCommandBase[] { new SpoolGroupCommand() },
+                new ExternalCommandBase[] { new SheetSpoolCommand() },
                 new ExternalCommandBase[] { new SheetAssignmentCommand(), new ElementCollectionCommand() },
                 null, ResourceData.ReadInt32(52040) != 0);
             RibbonExtensions.AddPushButton<SpoolManagerCommand>(spoolingPanel, ResourceData.ReadInt32(52044) != 0, ResourceData.ReadInt32(52048) != 0, StreamResources.Stream);
@@ -280,7 +280,7 @@ namespace alleBex.Mechanical.Revit
             RibbonExtensions.AddPushButton<PlaceSleevesCommand>(sleevesPanel, ResourceData.ReadInt32(52060) != 0, ResourceData.ReadInt32(52064) != 0, StreamResources.Stream);
             RibbonExtensions.AddPushButtons<ManualSleevesCommand, ManualSleeveCommand>(sleevesPanel, ResourceData.ReadInt32(52068) != 0, ResourceData.ReadInt32(52072) != 0);
             sleevesPanel.AddSlideOut();
-            RibbonExtensions.AddPushButton<global::PlacementOptions>(sleevesPanel, ResourceData.ReadInt32(52076) != 0, ResourceData.ReadInt32(52080) != 0, SingletonHolder802.Invoke());
+            RibbonExtensions.AddPushButton<SleevesCommand>(sleevesPanel, ResourceData.ReadInt32(52076) != 0, ResourceData.ReadInt32(52080) != 0, SingletonHolder802.Invoke());
 
             RibbonPanel hangersPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, SelfInstanceHolder007.Invoke());
             RibbonExtensions.AddPushButton<HangerPlacementCommand2>(hangersPanel, ResourceData.ReadInt32(52084) != 0, ResourceData.ReadInt32(52088) != 0, StreamResources.Stream);
@@ -303,9 +303,9 @@ namespace alleBex.Mechanical.Revit
                 new HangerOptionsCommand().CreateButton(SingletonHolder802.Invoke()));
 
             RibbonPanel pointsPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, RowDragGhost.Invoke());
-            RibbonExtensions.AddPushButtons<PlacePointsCommand, global::ExportOptions>(pointsPanel, ResourceData.ReadInt32(52156) != 0, ResourceData.ReadInt32(52160) != 0);
+            RibbonExtensions.AddPushButtons<PlacePointsCommand, PointManagerCommand>(pointsPanel, ResourceData.ReadInt32(52156) != 0, ResourceData.ReadInt32(52160) != 0);
             pointsPanel.AddSlideOut();
-            RibbonExtensions.AddPushButton<PointSettingsCommand>(pointsPanel, ResourceData.ReadInt32(52164) != 0, ResourceData.ReadInt32(52168) != 0, SingletonHolder802.Invoke());
+            RibbonExtensions.AddPushButton<PointCoordinateSystemCommand>(pointsPanel, ResourceData.ReadInt32(52164) != 0, ResourceData.ReadInt32(52168) != 0, SingletonHolder802.Invoke());
 
             RibbonPanel annotationPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, PanelNameHolderA.Invoke());
             RibbonExtensions.AddPushButtons<TagAnnotationButtonThree, AnnotationTagCommand>(annotationPanel, ResourceData.ReadInt32(52172) != 0, ResourceData.ReadInt32(52176) != 0);
@@ -348,7 +348,7 @@ namespace alleBex.Mechanical.Revit
             RibbonExtensions.AddPushButtons<ConnectorRouteCommandA, ConnectorRouteCommandB, ConnectorRouteCommandC>(toolsPanel, ResourceData.ReadInt32(52356) != 0, ResourceData.ReadInt32(52360) != 0);
             RibbonExtensions.AddItemGroups(toolsPanel,
                 new ExternalCommandBase[] { new AssignLevelButton() },
-                new ExternalCommandBase[] { new ElementSelectionCommand(), new ToolsCommandI() },
+                new ExternalCommandBase[] { new ElementSelectionCommand(), new AngleSelectionCommand() },
                 null, ResourceData.ReadInt32(52384) != 0);
 
             RibbonPanel utilitiesPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, SingletonHolder0988.Invoke());
@@ -394,7 +394,7 @@ namespace alleBex.Mechanical.Revit
             // Only Item1, the split button, is kept here. PopulateRibbon adds the remaining help
             // entries to it.
             SplitButton helpSplitButton = RibbonExtensions.AddSplitButton(settingsPanel, StringResource.ReadString(237171), ResourceData.ReadInt32(52556) != 0,
-                new ExternalCommandBase[] { new HelpCommandA() }).Item1;
+                new ExternalCommandBase[] { new ShortcutSettingsCommand() }).Item1;
             RibbonApplicationHolder.Invoke().PopulateRibbon(helpSplitButton);
             RibbonExtensions.AddPushButtons<AboutCommand, HelpCommandB>(settingsPanel, ResourceData.ReadInt32(52568) != 0, ResourceData.ReadInt32(52572) != 0);
             RibbonExtensions.AddPushButtons<HelpCommandC, SupportCommand>(settingsPanel, ResourceData.ReadInt32(52576) != 0, ResourceData.ReadInt32(52580) != 0);
@@ -408,11 +408,11 @@ namespace alleBex.Mechanical.Revit
                     new HangerConfigurationCommand(),
                     new OpenHangerFamiliesConfigurationCommand(),
                     new HangerOptionsCommand(),
-                    new global::PlacementOptions(),
+                    new SleevesCommand(),
                     new SpoolConfigurationCommand(),
-                    new global::FormInfo(),
+                    new LocationConfigCommand(),
                     new AutoRenumberCommand(),
-                    new PointSettingsCommand(),
+                    new PointCoordinateSystemCommand(),
                     new ConfigureAnnotationCommand(),
                     new global::DialogResources(),
                     new SettingsCommandB(),
@@ -441,7 +441,7 @@ namespace alleBex.Mechanical.Revit
                 new ExternalCommandBase[] { new PredictiveSpoolFilter(), new AssemblyInstanceCommand() },
                 null, ResourceData.ReadInt32(52696) != 0);
             RibbonExtensions.AddItemGroups(modifyPanel,
-                new ExternalCommandBase[] { new SpoolGroupCommand() },
+                new ExternalCommandBase[] { new SheetSpoolCommand() },
                 new ExternalCommandBase[] { new SheetAssignmentCommand(), new ElementCollectionCommand() },
                 null, ResourceData.ReadInt32(52720) != 0);
             RibbonExtensions.AddItemGroups(modifyPanel,
@@ -451,7 +451,7 @@ namespace alleBex.Mechanical.Revit
             RibbonExtensions.AddPushButtons<ConnectorRouteCommandA, ConnectorRouteCommandB, ConnectorRouteCommandC>(modifyPanel, ResourceData.ReadInt32(52748) != 0, ResourceData.ReadInt32(52752) != 0);
             RibbonExtensions.AddItemGroups(modifyPanel,
                 new ExternalCommandBase[] { new AssignLevelButton() },
-                new ExternalCommandBase[] { new ElementSelectionCommand(), new ToolsCommandI() },
+                new ExternalCommandBase[] { new ElementSelectionCommand(), new AngleSelectionCommand() },
                 null, ResourceData.ReadInt32(52776) != 0);
             RibbonExtensions.AddPushButtons<MajExportCommand, RodEmbedPlacementCommand>(modifyPanel, ResourceData.ReadInt32(52780) != 0, ResourceData.ReadInt32(52784) != 0);
             RibbonExtensions.AddPushButton<EstimatePointLoadsCommand>(modifyPanel, ResourceData.ReadInt32(52788) != 0, ResourceData.ReadInt32(52792) != 0, StreamResources.Stream);

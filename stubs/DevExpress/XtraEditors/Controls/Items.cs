@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
@@ -184,6 +185,10 @@ namespace DevExpress.XtraEditors.Controls
             return values;
         }
 
+        /// <summary>Whether the collection holds the item, or an item of the value.</summary>
+        public bool Contains(object value) =>
+            value is CheckedListBoxItem item ? base.Contains(item) : this.Any(i => Equals(i.Value, value));
+
         /// <summary>Adds an item of the value shown by the description.</summary>
         public CheckedListBoxItem Add(object value, string description)
         {
@@ -259,5 +264,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfoCollection : EditorItemCollection<LookUpColumnInfo>
     {
+        /// <summary>Adds the column at the end and gives its index.</summary>
+        public new int Add(LookUpColumnInfo column)
+        {
+            base.Add(column);
+            return Count - 1;
+        }
     }
 }

@@ -38,11 +38,21 @@ namespace DevExpress.XtraEditors.Repository
 
         public DefaultBoolean AllowNullInput { get; set; }
 
+        /// <summary>Whether the editor hides the text behind the system's password character.</summary>
+        public bool UseSystemPasswordChar
+        {
+            get => useSystemPasswordChar;
+            set { useSystemPasswordChar = value; OnPropertiesChanged(); }
+        }
+
+        private bool useSystemPasswordChar;
+
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
             if (item is RepositoryItemTextEdit source)
             {
+                UseSystemPasswordChar = source.UseSystemPasswordChar;
                 Mask.EditMask = source.Mask.EditMask;
                 Mask.MaskType = source.Mask.MaskType;
                 Mask.UseMaskAsDisplayFormat = source.Mask.UseMaskAsDisplayFormat;

@@ -53,9 +53,9 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>The editor of the column's cells.</summary>
         public RepositoryItem ColumnEdit { get; set; }
 
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObjectEx AppearanceCell { get; } = new AppearanceObjectEx();
 
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public AppearanceObjectEx AppearanceHeader { get; } = new AppearanceObjectEx();
 
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 

@@ -47,4 +47,8 @@ namespace Autodesk.Revit.DB
     public class ReferenceArray : APIList<Reference>
     {
     }
+
+    public class ModelCurveArray : APIList<ModelCurve>
+    {
+    }
 }

@@ -205,5 +205,21 @@ namespace Autodesk.Revit.DB
         public XYZ Evaluate(double parameter) => curve.Evaluate(parameter, true);
 
         public IList<XYZ> Tessellate() => curve.Tessellate();
+
+        /// <summary>The length of the edge's tessellation.</summary>
+        public double ApproximateLength
+        {
+            get
+            {
+                IList<XYZ> points = curve.Tessellate();
+                double length = 0.0;
+                for (int index = 1; index < points.Count; index++)
+                {
+                    length += points[index].DistanceTo(points[index - 1]);
+                }
+
+                return length;
+            }
+        }
     }
 }

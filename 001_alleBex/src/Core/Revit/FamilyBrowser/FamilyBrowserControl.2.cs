@@ -51,7 +51,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
                 Dialogs.ShowError
                 (
                     TextTools.DataDirectory + StringResource.ReadString(1349) + string.Format(Properties.Resources.RemovedItemsFormat, (object)removedCount),
-                    string.Format(Properties.Resources.ErrorCaptionFormat, new ProductInformation().ProductName)
+                    string.Format(Properties.Resources.ErrorCaptionFormat, ProductInfo.API.ProductName)
                 );
             }
 

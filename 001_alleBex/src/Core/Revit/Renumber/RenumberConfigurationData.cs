@@ -26,7 +26,7 @@ public sealed class RenumberConfigurationData : ConfigurationDataBase
     /// <summary>
     /// Returns the configuration rules ordered for processing
     /// </summary>
-    public IEnumerable<RenumberConfigurationRulesData> ProcessingRules => RenumberRules.OrderBy(r => r.RuleOrder).ThenBy(r => r.Name ?? "");
+    public IEnumerable<RenumberConfigurationRulesData> ProcessingRules => RenumberRules.OrderBy(r => r.Rank).ThenBy(r => r.Name ?? "");
 
     #region Internal methods
 
@@ -42,7 +42,7 @@ public sealed class RenumberConfigurationData : ConfigurationDataBase
     internal override string RevitFieldName => "evArg_RenumberConfig";
     internal override bool IsUserSpecific => CommonConfigurationConstants.Renumber.IsUserSpecific;
 
-    internal override ICommandInfo GetSchemaInfo() => InstanceHolder00413.GetInstance();
+    internal override ICommandInfo GetCommandInfo() => InstanceHolder00413.GetInstance();
 
     /// <summary>
     /// Default settings are read from an embedded resource in this assembly, so the resource name

@@ -74,10 +74,10 @@ namespace alleBex.Core.Revit.Renumber
         [XmlIgnore]
         public string WriteToParametersDisplay
         {
-            get => RenumberConfiguration.GetMultiStringForSetting(WriteToParameters.Select(p =>
+            get => RenumberConfiguration.JoinWithSeparator(WriteToParameters.Select(p =>
                 RevitExtensions2.ToLocalizedNames(p, true, DocumentProvider.CurrentDocument, StringDictionaryHolder.StringDictionary)));
 
-            set => WriteToParameters = RenumberConfiguration.GetArrayForMultiString(value);
+            set => WriteToParameters = RenumberConfiguration.SplitList(value);
         }
 
         public bool IgnoreNumbered { get; set; } = false;

@@ -25,9 +25,9 @@ namespace alleBex.Core.Revit.Renumber
         /// </summary>
         internal override bool IsUserSpecific => false;
 
-        internal override ICommandInfo CreateDefaultData()
+        internal override ICommandInfo GetCommandInfo()
         {
-            return new RenumberOptionsConfigurationData();
+            return new Forms.RenumberDialog();
         }
 
         #region public properties
@@ -39,7 +39,7 @@ namespace alleBex.Core.Revit.Renumber
         internal override string DefaultConfigurationData =>
               new RenumberOptionsConfigurationData().Serialize();
 
-        public RenumberCollectionMode CollectionMode { get; set; } = RenumberCollectionMode.FlexDuctData;
+        public RenumberCollectionMode CollectionMode { get; set; } = RenumberCollectionMode.Normal;
 
 
         public RenumberOrderMode OrderMode { get; set; }

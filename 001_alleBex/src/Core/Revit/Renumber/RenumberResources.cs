@@ -178,5 +178,35 @@ namespace alleBex.Core.Revit.Renumber
         {
             get { return ResourceManager.GetString("PartsWithoutRulesCancelText", resourceCulture); }
         }
+
+        internal static string AutoRenumberButtonText
+        {
+            get { return ResourceManager.GetString("AutoRenumberButtonText", resourceCulture); }
+        }
+
+        internal static string AutoRenumberDisplayName
+        {
+            get { return ResourceManager.GetString("AutoRenumberDisplayName", resourceCulture); }
+        }
+
+        internal static string AutoRenumberUpdaterDescriptionFormat
+        {
+            get { return ResourceManager.GetString("AutoRenumberUpdaterDescriptionFormat", resourceCulture); }
+        }
+
+        internal static string CommonNumberingCommandName
+        {
+            get { return ResourceManager.GetString("CommonNumberingCommandName", resourceCulture); }
+        }
+
+        internal static string CommonNumberingIgnoreFieldsCaption
+        {
+            get { return ResourceManager.GetString("CommonNumberingIgnoreFieldsCaption", resourceCulture); }
+        }
+
+        internal static string IgnoreDynamicHolesCaption
+        {
+            get { return ResourceManager.GetString("IgnoreDynamicHolesCaption", resourceCulture); }
+        }
     }
 }

@@ -318,7 +318,7 @@ namespace alleBex.Core.Revit.Reporting
                     CopyElementIdsToClipboard(missingIds);
 
                     MessageDialogs.ShowSuppressibleMessage(null,
-                        new ProductInfo().Title,
+                        ProductInfo.API.ProductName,
                         string.Format(AppStrings.ElementIdsCopiedToClipboard,
                             missingIds.Length),
                         AppStrings.FindElementsTitle, null, null, true,
@@ -354,7 +354,7 @@ namespace alleBex.Core.Revit.Reporting
             }
             catch (Exception ex)
             {
-                Dialogs.ShowError(ex.Message, new ProductInfo().Title);
+                Dialogs.ShowError(ex.Message, ProductInfo.API.ProductName);
                 return;
             }
 
@@ -462,7 +462,7 @@ namespace alleBex.Core.Revit.Reporting
             }
             catch (Exception e)
             {
-                Dialogs.ShowError(e.Message, new ProductInfo().Title);
+                Dialogs.ShowError(e.Message, ProductInfo.API.ProductName);
                 DataGridView.Columns.Clear();
                 DataGridView.Columns.AddVisible("Message",
                     AppStrings.ErrorHasOccurred);

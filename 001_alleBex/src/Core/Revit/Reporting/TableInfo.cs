@@ -81,6 +81,12 @@ namespace alleBex.Core.Revit.Reporting
         }
 
         /// <summary>
+        /// The table holds at least one row.
+        /// </summary>
+        [XmlIgnore, JsonIgnore]
+        public bool HasData => Table?.Rows.Count > 0;
+
+        /// <summary>
         /// The data differs from what is stored.
         /// </summary>
         [XmlIgnore]

@@ -182,6 +182,37 @@ namespace alleBex.Core.Revit.UI
       public bool IsComputed { get; set; }
       #endregion
 
+      /// <summary>
+      /// Starts a new action on the item: its state, flags and texts are cleared, so the state set
+      /// next is taken as it is.
+      /// </summary>
+      internal void BeginAction()
+      {
+         this.IsNew = false;
+         this.IsComputed = false;
+         this.ExternalErrorMessage = null;
+         this.ErrorMessageValue = null;
+         this.StatusText = null;
+         if (this.StateValue != ChangeTrackerState.NoChange)
+         {
+            this.StateValue = ChangeTrackerState.NoChange;
+            this.RaiseChanged();
+         }
+      }
+
+      /// <summary>
+      /// Adds the message to the status text, on a line of its own after what is there.
+      /// </summary>
+      internal void ConcatMessage(string message)
+      {
+         this.StatusText = string.IsNullOrEmpty(this.StatusText) ? message : string.Concat(this.StatusText, Environment.NewLine, message);
+      }
+
+      /// <summary>
+      /// Whether the item has a status or error text to show.
+      /// </summary>
+      internal bool HasStatusInfo() => !string.IsNullOrEmpty(this.StatusText) || !string.IsNullOrEmpty(this.ErrorText);
+
       internal bool Validate()
       {
          // Without a Validation delegate, ErrorText is left as it was and only the current text

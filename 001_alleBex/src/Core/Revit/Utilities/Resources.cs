@@ -86,5 +86,19 @@ namespace alleBex.Core.Revit.Utilities
         internal static string ProductTitleSuffixFormat => GetString(nameof(ProductTitleSuffixFormat));
 
         internal static string PublishPathFormat => GetString(nameof(PublishPathFormat));
+
+        internal static string CompareDataParameterCaption => GetString(nameof(CompareDataParameterCaption));
+
+        internal static string CompareDataGroupCaption => GetString(nameof(CompareDataGroupCaption));
+
+        internal static string CompareDataDistinctValuesCaption => GetString(nameof(CompareDataDistinctValuesCaption));
+
+        internal static string CompareDataGroupParametersText => GetString(nameof(CompareDataGroupParametersText));
+
+        internal static string CompareDataShowDistinctValuesText => GetString(nameof(CompareDataShowDistinctValuesText));
+
+        internal static string CompareDataShowDifferencesOnlyText => GetString(nameof(CompareDataShowDifferencesOnlyText));
+
+        internal static string CompareDataFitColumnsToGridText => GetString(nameof(CompareDataFitColumnsToGridText));
     }
 }

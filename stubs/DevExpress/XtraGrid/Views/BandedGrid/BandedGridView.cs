@@ -12,7 +12,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public BandedGridView()
         {
             Bands = new GridBandCollection(this, null);
+            base.OptionsView = new BandedGridOptionsView();
         }
+
+        public new BandedGridOptionsView OptionsView => (BandedGridOptionsView)base.OptionsView;
 
         public GridBandCollection Bands { get; }
 
@@ -20,6 +23,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public int MinBandPanelRowCount { get; set; } = 1;
 
         public override GridColumn CreateColumn() => new BandedGridColumn();
+    }
+
+    /// <summary>How a banded grid view is shown: a grid view's settings and whether the band headers show.</summary>
+    public class BandedGridOptionsView : GridOptionsView
+    {
+        public bool ShowBands { get; set; } = true;
     }
 
     public class BandedGridColumn : GridColumn

@@ -25,7 +25,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             OptionsCustomization = new GridOptionsCustomization();
         }
 
-        public GridOptionsView OptionsView { get; }
+        public GridOptionsView OptionsView { get; protected set; }
 
         public new GridOptionsBehavior OptionsBehavior => (GridOptionsBehavior)base.OptionsBehavior;
 
@@ -192,9 +192,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>What the view is doing: editing a cell, or nothing.</summary>
-        public GridState State => IsEditing ? GridState.Editing : GridState.Normal;
-
         /// <summary>Fits each visible column to its caption and cells.</summary>
         public void BestFitColumns()
         {
@@ -296,12 +293,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEdit?.Invoke(this, e);
             return e.RepositoryItem;
         }
-    }
-
-    public enum GridState
-    {
-        Normal,
-        Editing
     }
 
     public enum GridFindPanelLocation

@@ -70,11 +70,11 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 		InitializeComponent();
 		// The check box caption is a format string whose placeholders take the host application
 		// name and the product name.
-		DisableDefaultLibraryCheckEdit.Text = string.Format(DisableDefaultLibraryCheckEdit.Text, DocumentProvider.ApplicationName, new ProductInfo().Name);
+		DisableDefaultLibraryCheckEdit.Text = string.Format(DisableDefaultLibraryCheckEdit.Text, DocumentProvider.ApplicationName, ProductInfo.API.ProductName);
 		Shown += OnShown;
 	}
 
-	internal static string HelpLinkUrl { get; set; } = new ProductInfo().FamilyBrowserConfigurationHelpUrl;
+	internal static string HelpLinkUrl { get; set; } = FamilyBrowserCommand.HelpLinkUrl;
 
 	/// <summary>
 	/// Settings are copied back only when the dialog closes with the accepting result. Any other
@@ -94,7 +94,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			customLibraryConfiguration.Custom5TextEdit.Text = FamilyBrowserSettings.Current.CustomColumnNames.Custom5;
 			// Fields are filled before the dialog is shown, so the dirty tracker created in
 			// OnShown starts from the stored values.
-			ControlExtensions.InitializeForm(customLibraryConfiguration, new ProductInfo().FamilyBrowserConfigurationHelpTopic, ApplicationForms.Main, ResourceData.ReadInt32(14624) != 0);
+			ControlExtensions.InitializeForm(customLibraryConfiguration, Strings.CustomLibraryConfigurationTitle, ApplicationForms.Main, ResourceData.ReadInt32(14624) != 0);
 			if ((int)customLibraryConfiguration.ShowDialog(DocumentProvider.MainWindow) != ResourceData.ReadInt32(14628))
 			{
 				return ResourceData.ReadInt32(14632) != 0;

@@ -34,12 +34,12 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 .ForEach(textEdit => textEdit.Properties.DisplayFormat.FormatType = FormatType.Numeric);
             MaterialsProfilesCheckedComboBoxEdit.Properties.SeparatorChar = (char)DimensionTable.GetInt32(21320);
             MaterialsElementCountPreviousLabelControl.Text = string.Concat(MaterialsElementCountPreviousLabelControl.Text, MaterialsElementCountLabelControl.Text);
-            var dataProfiles = new IHaveDataProfiles();
+            var dataProfiles = new Integration.Forms.DataProfilesConfigurationResources();
             MaterialsProfilesGroupControl.Text = dataProfiles.Title;
             MaterialsDataProfilesButton.Text = dataProfiles.Title;
-            MaterialsBatchSizeSpinEdit.Value = SettingsManager.MaterialsBatchSizeMru;
+            MaterialsBatchSizeSpinEdit.Value = GlobalUserSettingsDataBase.Get().MaterialsBatchSizeMru;
             new BaseControl[] { MaterialsBatchSizeLabelControl, MaterialsBatchSizeSpinEdit }.ForEach(LinkToMaterialsBatchSize);
-            LocationsManagerButton.Text = new IHaveLocationsManager().Title;
+            LocationsManagerButton.Text = new LocationBreakdownCommand().CommandName;
             new CheckEdit[] { MaterialsCheckEdit, LocationsCheckEdit }.ForEach(ControlExtensions.InvokeCheckChanged);
 
             // Events
@@ -61,7 +61,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                 {
                     // Checks the stored link for this document. When the check succeeds, a warning
                     // is added that the materials data is outdated.
-                    if (SafeExecution.Try(() => LorbenixProjectLink.Open(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName()), null, null, DimensionTable.GetInt32(20916), DimensionTable.GetInt32(20920)))
+                    if (RetryHelper.TryExecute(() => Reporting.API.GetLastUpdated(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName()), null, null, DimensionTable.GetInt32(20916), DimensionTable.GetInt32(20920)))
                         warnings.Add(string.Format(Strings.MaterialsDataOutdatedFormat, new IHaveLorbenixMaterials().Title, new MaterialsTableBuilder().GetDisplayName()));
                     // Reads the value UpdateLocationCounts stored, so that method must have run
                     // first. The Shown handler calls it before this method for that reason. A
@@ -97,7 +97,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
         private void MaterialsDataProfilesButton_Click(object sender, EventArgs e)
         {
-            ConfigurationDialogs.Show<DataProfilesConfigurationData>(DocumentProvider.Document);
+            RevitConfigurationExtensions.ShowConfigurationForm<DataProfilesConfigurationData>(DocumentProvider.Document);
             // Reloads the profile list after the configuration dialog, since profiles may have
             // been added or removed. The current check marks are kept by name.
             LoadMaterialsProfiles(ControlExtensions.GetCheckedItemTexts(MaterialsProfilesCheckedComboBoxEdit.Properties).ToArray());
@@ -108,27 +108,27 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             string message = string.Empty;
             // The locations manager may change the mapped parameter values, so the counts are
             // refreshed after it closes.
-            new IHaveLocationsManager().Execute(null, ref message, ElementSets.Empty);
+            new LocationBreakdownCommand().Execute(null, ref message, ElementSetHolder.Set);
             UpdateLocationCounts();
         }
 
         private void UpdateLocationCounts()
         {
-            ParameterElement parameter = StringDecryptor.FindParameter(DocumentProvider.Document, ResourceStrings.Get(96934));
+            ParameterElement parameter = RevitExtensions2.FindParameterByName(DocumentProvider.Document, ResourceStrings.Get(96934));
             ElementId parameterId = parameter == null ? ElementId.InvalidElementId : parameter.Id;
 
             // A failure reading the stored table is caught and shown as 0 rather than stopping the
             // dialog.
-            LocationsLorbenixTotalTextEdit.EditValue = SafeExecution.Try(() => LorbenixDataStorage.Read(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName(), out _).Rows.Count, out int lorbenixTotal, null, null, DimensionTable.GetInt32(20936), DimensionTable.GetInt32(20940)) ? lorbenixTotal : 0;
-            LocationsRevitTotalTextEdit.EditValue = LocationCollector.GetLocationInstances(DocumentProvider.Document, ElementFilters.All).Count();
+            LocationsLorbenixTotalTextEdit.EditValue = RetryHelper.TryExecute(() => Reporting.API.GetTable(DocumentProvider.Document, new MaterialsTableBuilder().GetDisplayName(), out _).Rows.Count, out int lorbenixTotal, null, null, DimensionTable.GetInt32(20936), DimensionTable.GetInt32(20940)) ? lorbenixTotal : 0;
+            LocationsRevitTotalTextEdit.EditValue = FamilyLocation.GetFamilyInstances(DocumentProvider.Document, ElementFilterHolder2.Filter).Count();
             // Counts only instances whose mapping parameter has a value that is not the empty
             // string. If the parameter is not found, the count is 0.
-            LocationsMappedTextEdit.EditValue = !StringDecryptor.IsValidId(parameterId)
+            LocationsMappedTextEdit.EditValue = !RevitExtensions2.IsValid(parameterId)
                 ? 0
-                : LocationCollector.GetLocationInstances(DocumentProvider.Document,
+                : FamilyLocation.GetFamilyInstances(DocumentProvider.Document,
                     new LogicalAndFilter(
                         new ElementParameterFilter(ParameterFilterRuleFactory.CreateHasValueParameterRule(parameterId)),
-                        new ElementParameterFilter(StringDecryptor.CreateRule(parameterId, StringDecryptor.RuleComparison.NotEquals, ""))))
+                        new ElementParameterFilter(RevitExtensions2.CreateParameterFilterRule(parameterId, RevitExtensions2.FilterOperator.NotEquals, ""))))
                     .Count();
         }
 
@@ -150,7 +150,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // The items are cleared first so that repeated loads do not duplicate profile names.
             MaterialsProfilesCheckedComboBoxEdit.Properties.Items.Clear();
             var checkedItems = MaterialsProfilesCheckedComboBoxEdit.Properties.Items;
-            object[] profileNames = DataProfileCatalog.GetProfileNames(DocumentProvider.Document, ProfileDirection.Export, DataProfiles.AllProfiles);
+            object[] profileNames = DataProfilesConfigurationData.GetProfileNames(DocumentProvider.Document, ProfileDirection.Export, DataProfiles.AllProfiles);
             checkedItems.AddRange(profileNames);
             // The drop-down grows with the item count plus a margin, capped at a maximum, so a
             // long list scrolls instead of filling the screen.
@@ -370,7 +370,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
         public void SaveMruBatchSizeSetting()
         {
             // The spin editor limits the value to 1..1000, so the cast to int cannot overflow.
-            SettingsManager.MaterialsBatchSizeMru = (int)MaterialsBatchSizeSpinEdit.Value;
+            GlobalUserSettingsDataBase.Get().MaterialsBatchSizeMru = (int)MaterialsBatchSizeSpinEdit.Value;
         }
 
         private void LinkToMaterialsBatchSize(BaseControl control)

@@ -74,7 +74,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
             // The caption comes from the selection filter factory instead of resources, so it
             // matches the selection filter feature's own title.
-            this.SelectionFilterGridColumn.Caption = new DefaultStreamFactory().Title;
+            this.SelectionFilterGridColumn.Caption = new DefaultStreamFactory().CommandName;
             // This replaces the designer placeholder caption with the form's localized title.
             this.SelectionFilterEditButton.DesignerTitle = this.Text;
 
@@ -100,7 +100,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             // confirmed or cancelled.
             this.FormClosed += (sender, e) =>
             {
-                SelectionFilterRegistry.EnsureRulesLoaded(new RenumberSelectionFilterUpdater(), DocumentProvider.ActiveDocument, true);
+                SelectionFilterRegistry.EnsureRulesLoaded(AutoRenumberApplication.AutoRenumberUpdater, DocumentProvider.ActiveDocument, true);
             };
 
             this.Validator.CreateGridColumnValidator<RenumberConfigurationRulesData>(this.RulesBandedGridView, StringHolder.Text);
@@ -136,8 +136,8 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 .MapColumnExpression(this.TagElementGridColumn, x => x.TagItems)
                 .MapColumnExpression(this.EnabledGridColumn, x => x.IsEnabled)
                 .MapColumnAccessors<bool>(this.AutoNumberGridColumn,
-                    x => x.ExecuteOn == ExecuteOn.Automatic,
-                    (x, value) => x.ExecuteOn = value ? ExecuteOn.Automatic : ExecuteOn.Manual)
+                    x => x.ExecuteOnEvent == ExecuteOn.Add,
+                    (x, value) => x.ExecuteOnEvent = value ? ExecuteOn.Add : ExecuteOn.None)
                 .MapColumnExpression(this.CommonNumberingEnabledGridColumn, x => x.SameForIdenticalParts)
                 .MapColumnExpression(this.ParametersCommonNumberGridColumn, x => x.SourceParameterTemplate)
                 .MapColumnExpression(this.PowerShellCommonNumberingGridColumn, x => x.PowerShellScriptDisplay)
@@ -181,14 +181,14 @@ namespace alleBex.Core.Revit.Renumber.Forms
                     }.Contains(item) || (activeRule = this.RulesBandedGridView.GetFocusedRow() as RenumberConfigurationRulesData) == null) return;
 
             // Repopulate the available context parameters
-            string ruleKey = activeRule.IdWithCategories ?? "";
+            string ruleKey = activeRule.SelectionFilterData ?? "";
             string[] availableParameters;
             // Parameter names are looked up in the document once per category key and then cached
             // for the life of the form. A rule with no categories uses the "" key.
             if (!this.AvailableParameters.TryGetValue(ruleKey, out availableParameters)) 
             {
-                IEnumerable<BuiltInCategory> context = FilterLookup.Parse(activeRule.IdWithCategories).GetBuiltInCategories();
-                availableParameters = RevitExtensions2.GetAvailableParameterNames(
+                IEnumerable<BuiltInCategory> context = FilterLookup.Parse(activeRule.SelectionFilterData).GetBuiltInCategories();
+                availableParameters = RevitExtensions2.GetParameterNames(
                     DocumentProvider.ActiveDocument, context, ParameterScope.AnyOne, true, ParameterFilterSlot.CachedParameterFilter)
                     .ToArray();
                 this.AvailableParameters.Add(ruleKey, availableParameters);
@@ -217,7 +217,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             try
             {
                 form.Text = this.CommonNumberingGridBand.Caption + " - " + this.SettingsGridColumn.Caption;
-                ControlExtensions.InitializeForm(form, this.HelpLink, this.OwnerForm, true);
+                ControlExtensions.InitializeForm(form, this.HelpLink, this, true);
 
                 // The rule is flagged as modified only when the dialog is confirmed. On cancel the
                 // change state is left as it was.
@@ -233,9 +233,9 @@ namespace alleBex.Core.Revit.Renumber.Forms
             }
         }
 
-        public string Title => new AutoRenumberCommand().Title;
+        public string Title => new AutoRenumberCommand().CommandName;
 
-        public Stream IconResource => new AutoRenumberCommand().Icon;
+        public Stream IconResource => new AutoRenumberCommand().DefaultIconStream;
 
         public string HelpLink => new AutoRenumberCommand().HelpUrl;
 
@@ -249,7 +249,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 // Configuration settings
                 model.Separator = this.SeparatorBarEditItem.EditValue?.ToString();
                 // Rules
-                model.Rules = this.RulesData.ToArray();
+                model.RenumberRules = this.RulesData.ToArray();
 
                 return model;
             }
@@ -262,7 +262,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 this.RulesData.Clear();
                 // Each incoming rule is initialized before it is bound, so grid columns and
                 // editors never see a half-filled rule.
-                this.RulesData.AddRange(value.Rules.Do(x => x.EnsureInitialized()));
+                this.RulesData.AddRange(value.RenumberRules.Do(x => x.EnsureInitialized()));
 
                 // Change tracking for the grid is started on the freshly loaded rules.
                 ChangeTrackerGrid.HasChangesPending(this.RulesData, StringHolder.Text);

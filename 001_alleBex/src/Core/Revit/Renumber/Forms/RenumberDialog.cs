@@ -31,9 +31,9 @@ namespace alleBex.Core.Revit.Renumber.Forms
 
             // The default mode and AutoAssign are never offered as choices, though the
             // Configuration setter can still place either value in EditValue.
-            var renumberByOptions = RenumberOptionsConfigurationData.GetDefault()
+            var renumberByOptions = RenumberCommandButton.CollectionModeNames
                 .Where(eachOption => eachOption.Key != default(RenumberCollectionMode))
-                .Where(eachOption => eachOption.Key != RenumberCollectionMode.AutoAssign);
+                .Where(eachOption => eachOption.Key != RenumberCollectionMode.ByEndpoints);
 
             renumberByOptions
                 .Apply(eachOption => RenumberByRadioGroup.Properties.Items.Add(new RadioGroupItem(eachOption.Key, eachOption.Value)));
@@ -49,9 +49,9 @@ namespace alleBex.Core.Revit.Renumber.Forms
         /// The first listed collection mode is rejected here, so the dialog cannot be accepted with
         /// that item selected.
         /// </summary>
-        public override bool IsValid => RenumberByRadioGroup.SelectedIndex != 0;
+        public override bool IsEnabled => RenumberByRadioGroup.SelectedIndex != 0;
 
-        public override System.Windows.Forms.DialogResult RunConfiguration()
+        public override System.Windows.Forms.DialogResult ShowConfigurationDialog()
         {
             return DocumentProvider.ActiveDocument.ShowConfigurationForm<RenumberConfigurationData>();
         }
@@ -80,28 +80,28 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 var renumberByOption = new RenumberOptionsConfigurationData();
 
                 // The cast throws if no radio item is selected and EditValue is null.
-                renumberByOption.RenumberMode =
+                renumberByOption.CollectionMode =
                     (RenumberCollectionMode)RenumberByRadioGroup.EditValue;
 
                 // If both boxes were checked, PlaceBetween would win. If neither is checked, the
                 // order falls back to SelectionOrder.
                 renumberByOption.OrderMode =
-                    (SelectElementCheckEdit.Checked ? RenumberOrderMode.PlaceBetween :
-                    (SelectRunCheckEdit.Checked ? RenumberOrderMode.ContinueOnNext :
-                    RenumberOrderMode.SelectionOrder));
+                    (SelectElementCheckEdit.Checked ? RenumberOrderMode.BySelection :
+                    (SelectRunCheckEdit.Checked ? RenumberOrderMode.ByRun :
+                    RenumberOrderMode.None));
 
                 return renumberByOption;
             }
             set
             {
-                RenumberByRadioGroup.EditValue = value.RenumberMode;
-                SelectElementCheckEdit.Checked = value.OrderMode == RenumberOrderMode.PlaceBetween;
+                RenumberByRadioGroup.EditValue = value.CollectionMode;
+                SelectElementCheckEdit.Checked = value.OrderMode == RenumberOrderMode.BySelection;
                 // SelectionOrder leaves both boxes unchecked, matching the fallback in the getter.
-                SelectRunCheckEdit.Checked = value.OrderMode == RenumberOrderMode.ContinueOnNext;
+                SelectRunCheckEdit.Checked = value.OrderMode == RenumberOrderMode.ByRun;
             }
         }
 
-        public string Title => ButtonLabels.Renumber;
+        public string Title => RenumberResources.RenumberButtonText;
 
         /// <summary>
         /// Each access builds a new command button to read its icon.
@@ -116,7 +116,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
         /// </summary>
         private void RenumberMethodRadioGroup_EditValueChanged(object sender, EventArgs e)
             => OptionsGroupControl.Visible = RenumberByRadioGroup.SelectedIndex != -1
-                && (RenumberCollectionMode)RenumberByRadioGroup.EditValue != RenumberCollectionMode.AutoAssign;
+                && (RenumberCollectionMode)RenumberByRadioGroup.EditValue != RenumberCollectionMode.ByEndpoints;
 
         private void RenumberDialog_Load(object sender, EventArgs e)
             => ControlExtensions.ToggleRadioGroup(RenumberByRadioGroup);

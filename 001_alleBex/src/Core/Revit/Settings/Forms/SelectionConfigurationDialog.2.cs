@@ -225,7 +225,7 @@ namespace alleBex.Core.Revit.Settings.Forms
             // The group caption is the designer text followed by the command name.
             SelectionFiltersGroupControl.Text = String.Concat(SelectionFiltersGroupControl.Text, new DefaultStreamFactory().CommandName);
 
-            LocationAreasLabelControl.Text = String.Concat(new LocationAreasCommand().CommandName, " *");
+            LocationAreasLabelControl.Text = String.Concat(new AssignLocationCommand().CommandName, " *");
             PackagesLabelControl.Text = String.Concat(new SheetSpoolCommand().CommandName, RequiresRestartIndicator);
             // The label text comes from each command's own name, so labels follow command renames
             // without changing the designer resources.

@@ -33,7 +33,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
         private void OnDestinationButtonPressed(object sender, ButtonPressedEventArgs e)
         {
             // If the grid is being edited, commit the editor value first.
-            if (DestinationsGridView.State == GridState.Editing)
+            if (DestinationsGridView.IsEditing)
             {
                 // Posting first makes the focused row hold the value typed in the cell, so the
                 // exporter edits current data rather than the last committed value.

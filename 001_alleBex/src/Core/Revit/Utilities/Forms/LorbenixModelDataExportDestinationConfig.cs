@@ -91,7 +91,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             positions.Add(QRCodePositions.BottomRight, Resources.QRCodePositionBottomRight);
             // The dictionary maps each enum value to its display text, so EditValue holds a
             // QRCodePositions value, not the text.
-            ControlExtensions.BindLookUpItems<QRCodePositions>(QRCodeLocationLookUpEdit.Properties, positions, null, DialogOwnerHelper.Default);
+            ControlExtensions.BindLookUpItems<QRCodePositions>(QRCodeLocationLookUpEdit.Properties, positions, null, StringHolder.Text);
             
             new[]
             {

@@ -27,8 +27,8 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             var renumberConfig = this.RenumberModeLookUpEdit.Properties;
             // AllowDuplicates is filtered out, so this dialog never offers it as a renumber mode
             // even though the shared lookup contains it.
-            var renumberItems = RenumberCollection.RenumberCollectionMemberLookUp()
-                .Where(x => x.Key != RenumberCollectionMode.AllowDuplicates)
+            var renumberItems = RenumberCommandButton.CollectionModeNames
+                .Where(x => x.Key != RenumberCollectionMode.UserConfigured)
                 .ToDictionary(
                     x => x.Key,
                     x => x.Value);

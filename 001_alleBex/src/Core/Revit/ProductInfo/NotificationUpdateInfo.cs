@@ -1,8 +1,7 @@
 using System.IO;
 using System.Reflection;
-using alleBex.Core.Revit.ProductInfo;
 
-namespace alleBex.ProductInfo
+namespace alleBex.Core.Revit.ProductInfo
 {
     /// <summary>
     /// Describes the check for new notifications, run from the notification settings.

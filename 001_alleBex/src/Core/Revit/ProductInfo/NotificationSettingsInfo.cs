@@ -1,8 +1,7 @@
 using System.IO;
 using System.Reflection;
-using alleBex.Core.Revit.ProductInfo;
 
-namespace alleBex.ProductInfo
+namespace alleBex.Core.Revit.ProductInfo
 {
     /// <summary>
     /// Describes the notification settings: the title, icon and help of the notifications command.

@@ -1,0 +1,23 @@
+namespace alleBex
+{
+    internal sealed partial class AutoCompleteRepositoryItem
+    {
+        /// <summary>
+        /// Designer option: whether typed text is completed from the word list.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool AutoComplete { get; set; }
+
+        /// <summary>
+        /// Designer option: whether the word list is searched with case taken into account.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool CaseSensitiveSearch { get; set; }
+
+        /// <summary>
+        /// Designer option: whether the drop-down opens as soon as typing starts.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool ImmediatePopup { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Artist
+    {
+        internal static string Get() => Properties.Resources.ElementCollectionButtonText;
+    }
+}

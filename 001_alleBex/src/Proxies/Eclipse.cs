@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Eclipse
+    {
+        internal static string Invoke() => Properties.Resources.RecordButtonText;
+    }
+}

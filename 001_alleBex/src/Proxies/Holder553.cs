@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class Holder553
+    {
+        internal static string Invoke() => ConfigureSelectionCommand.HelpLinkUrl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace alleBex
+{
+    internal static class ValueHolder
+    {
+        internal static readonly PathFinder Value;
+    }
+}
