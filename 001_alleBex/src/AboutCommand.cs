@@ -151,7 +151,7 @@ namespace alleBex
             // Detail lines get a heading before them and an empty entry after them. They are then
             // joined into a single entry with the line separator plus a resource string.
             KeenAnchor.Call(lines,
-                SequenceIterators.Join(
+                StringExtensions2.JoinWith(
                     EnumerableExtensions.AppendItem(
                         EnumerableExtensions.PrependItem(AboutDialog.GetDetailLines(), StringResource.ReadString(166937)),
                         ""),
@@ -162,7 +162,7 @@ namespace alleBex
             // Assembly names are sorted so the report lists them in a stable order from one run to
             // the next.
             KeenAnchor.Call(lines,
-                SequenceIterators.Join(
+                StringExtensions2.JoinWith(
                     EnumerableExtensions.AppendItem(
                         EnumerableExtensions.PrependItem(
                             DefaultHolder67.Call(SingletonHolder1003.Invoke())
@@ -176,7 +176,7 @@ namespace alleBex
 
             // All collected lines are joined with the line separator into one block of text before
             // being handed on.
-            StaticHolder862.Invoke(SequenceIterators.Join(lines, LineSeparatorProvider.Invoke()));
+            StaticHolder862.Invoke(StringExtensions2.JoinWith(lines, LineSeparatorProvider.Invoke()));
 
             if (showReport)
             {

@@ -134,7 +134,7 @@ namespace alleBex
                             // Storing the updated configuration runs in its own transaction while
                             // the outer transaction is still open, so the outer one must stay
                             // started until after the loop.
-                            RevitExtensions2.RunInTransaction(
+                            RevitExtensions2.Transact(
                                 applier.target.updateContext
                                     .document,
                                 MessageFormatter.Call(

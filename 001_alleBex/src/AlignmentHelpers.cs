@@ -66,8 +66,8 @@ namespace alleBex
                 // These are distances from the centreline origin to the outer top or bottom edge
                 // and to the outer side, derived from the element's outer size. They drive both
                 // the vertical alignment and the clear spacing.
-                element.DistanceFromOriginToTopOrBottom = RevitExtensions2.GetOuterHeight(e, ResourceData.ReadInt32(19036) != 0, isExhaustive, ResourceData.ReadDouble(19040), ResourceData.ReadInt32(19048) != 0) / ResourceData.ReadDouble(19052);
-                element.DistanceFromOriginToSide = RevitExtensions2.GetOuterWidth(e, ResourceData.ReadInt32(19060) != 0, isExhaustive, ResourceData.ReadDouble(19064), ResourceData.ReadInt32(19072) != 0) / ResourceData.ReadDouble(19076);
+                element.DistanceFromOriginToTopOrBottom = RevitExtensions2.GetSizeValueWithFallback(e, ResourceData.ReadInt32(19036) != 0, isExhaustive, ResourceData.ReadDouble(19040), ResourceData.ReadInt32(19048) != 0) / ResourceData.ReadDouble(19052);
+                element.DistanceFromOriginToSide = RevitExtensions2.GetSizeValue(e, ResourceData.ReadInt32(19060) != 0, isExhaustive, ResourceData.ReadDouble(19064), ResourceData.ReadInt32(19072) != 0) / ResourceData.ReadDouble(19076);
               
                 // TradeSize is filled only for this one category. Other elements keep the default,
                 // which is what GetSpacing then passes to the configuration lookup.

@@ -43,7 +43,7 @@ namespace alleBex
                         // The type change runs in its own transaction, so the symbols collected
                         // below come from the updated document.
                         TransactionStatus status = RevitExtensions2
-                            .RunInTransaction(
+                            .Transact(
                                 context.Document3,
                                 StringResource.ReadString(47354),
                                 context.ApplyFamilyType);
@@ -240,7 +240,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
             }
             // The transaction runs after the views are closed, so it never runs while a matching
             // sheet is still open.
-            var status = RevitExtensions2.RunInTransaction(context.Document2,
+            var status = RevitExtensions2.Transact(context.Document2,
                 Canyon3.Invoke(StringResource.ReadString(48179), context.SheetNumber),
                 context.ApplyToFirstMatchingSheet);
         }
@@ -267,7 +267,7 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
             // The transaction uses the document from SentinelHolder1112, not a document taken from
             // the views.
             TransactionStatus status = RevitExtensions2
-                .RunInTransaction(SentinelHolder1112
+                .Transact(SentinelHolder1112
                         .Invoke(this),
                     StringResource.ReadString(48208),
                     exporter.ExportScheduleParameters);

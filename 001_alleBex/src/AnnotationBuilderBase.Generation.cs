@@ -46,7 +46,7 @@ namespace alleBex
                 // given its settings.
                 ViewBatch batch = new ViewBatch();
                 batch.Context = context;
-                RevitExtensions2.RunInTransaction(Document, DisplayTitle, () =>
+                RevitExtensions2.Transact(Document, DisplayTitle, () =>
                 {
                     context.PlaceFamilySymbol();
                     context.ProcessSchedules();
@@ -72,7 +72,7 @@ namespace alleBex
                 errorMessage = exception.Message;
                 if (Sheet != null && Sheet.IsValidObject)
                 {
-                    RevitExtensions2.RunInTransaction(Document, DisplayTitle, context.RunScheduleCollection);
+                    RevitExtensions2.Transact(Document, DisplayTitle, context.RunScheduleCollection);
                 }
 
                 return false;

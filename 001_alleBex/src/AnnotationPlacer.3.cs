@@ -162,11 +162,11 @@ namespace alleBex
 
                 // Falls back to the X axis when the centre and middle points coincide and no
                 // direction exists.
-                normal = RevitExtensions2.DirectionTo(center, middle) ?? XYZ.BasisX;
+                normal = RevitExtensions2.GetUnitVectorTo(center, middle) ?? XYZ.BasisX;
                 state.SecondOffset = Math.Max(state.FirstOffset, faceStart.DistanceTo(faceEnd));
             }
 
-            XYZ along = RevitExtensions2.DirectionTo(end.Origin, start.Origin) ?? XYZ.BasisX;
+            XYZ along = RevitExtensions2.GetUnitVectorTo(end.Origin, start.Origin) ?? XYZ.BasisX;
             XYZ up = View.ViewDirection.CrossProduct(along).Normalize();
 
             // When the view direction is not aligned with the element's normal (within the

@@ -24,7 +24,7 @@ namespace alleBex
                 // The codirection test runs with a tolerance read from resources, so connectors
                 // whose offset is nearly but not exactly along the side direction still count as
                 // codirectional.
-                if (RevitExtensions2.IsCodirectional(InstanceHolder1104.Invoke(SelfHolder422.Get(secondConnector), SelfHolder422.Get(firstConnector)), sideDirection, ResourceData.ReadDouble(62536)))
+                if (RevitExtensions2.AngleWithin(InstanceHolder1104.Invoke(SelfHolder422.Get(secondConnector), SelfHolder422.Get(firstConnector)), sideDirection, ResourceData.ReadDouble(62536)))
                 {
                     orderedFirst = firstConnector;
                     orderedSecond = secondConnector;
@@ -199,7 +199,7 @@ namespace alleBex
                         // The connector distance of the host is divided by a resource divisor to
                         // get the half-length, so the derived ends sit symmetrically about the
                         // anchor.
-                        double halfLength = RevitExtensions2.GetConnectorDistance(hostPart, ResourceData.ReadInt32(62628) != 0, ResourceData.ReadInt32(62632) != 0, ResourceData.ReadDouble(62636), ResourceData.ReadInt32(62644) != 0) / ResourceData.ReadDouble(62648);
+                        double halfLength = RevitExtensions2.GetSizeValue(hostPart, ResourceData.ReadInt32(62628) != 0, ResourceData.ReadInt32(62632) != 0, ResourceData.ReadDouble(62636), ResourceData.ReadInt32(62644) != 0) / ResourceData.ReadDouble(62648);
                         XYZ offset = PointRegistry.OriginPoint;
                         try
                         {

@@ -96,18 +96,18 @@ namespace alleBex {
             // When DirectionBetween yields null, as for coincident corners from the location
             // fallback, a direction derived from the document is used instead. That keeps the
             // later scaling from working on a null vector.
-            XYZ xyz = RevitExtensions2.DirectionBetween(t1, b1) ?? SelfHolder003.Invoke(BoxMinFactory.Invoke(DocumentAccess.Call(this)));
-            XYZ xyz2 = RevitExtensions2.DirectionBetween(t2, b2) ?? SelfHolder003.Invoke(BoxMinFactory.Invoke(DocumentAccess.Call(this)));
+            XYZ xyz = RevitExtensions2.GetUnitVectorTo(t1, b1) ?? SelfHolder003.Invoke(BoxMinFactory.Invoke(DocumentAccess.Call(this)));
+            XYZ xyz2 = RevitExtensions2.GetUnitVectorTo(t2, b2) ?? SelfHolder003.Invoke(BoxMinFactory.Invoke(DocumentAccess.Call(this)));
             // The horizontal pair (b1 to b2, t1 to t2) falls back to a different document value
             // than the vertical pair above, so the two axes stay distinct.
-            XYZ xyz3 = RevitExtensions2.DirectionBetween(b1, b2) ?? SelfHolder003.Invoke(StaticHolder392.Invoke(DocumentAccess.Call(this)));
-            XYZ xyz4 = RevitExtensions2.DirectionBetween(t1, t2) ?? SelfHolder003.Invoke(StaticHolder392.Invoke(DocumentAccess.Call(this)));
+            XYZ xyz3 = RevitExtensions2.GetUnitVectorTo(b1, b2) ?? SelfHolder003.Invoke(StaticHolder392.Invoke(DocumentAccess.Call(this)));
+            XYZ xyz4 = RevitExtensions2.GetUnitVectorTo(t1, t2) ?? SelfHolder003.Invoke(StaticHolder392.Invoke(DocumentAccess.Call(this)));
             // The distances d and d2 scale the horizontal offsets, and num and num4 scale the
             // vertical offsets. For a single-point element all four are zero.
-            double d = RevitExtensions2.DistanceBetween(b1, b2);
-            double d2 = RevitExtensions2.DistanceBetween(t1, t2);
-            double num = RevitExtensions2.DistanceBetween(t1, b1);
-            double num4 = RevitExtensions2.DistanceBetween(t2, b2);
+            double d = RevitExtensions2.SafeDistanceTo(b1, b2);
+            double d2 = RevitExtensions2.SafeDistanceTo(t1, t2);
+            double num = RevitExtensions2.SafeDistanceTo(t1, b1);
+            double num4 = RevitExtensions2.SafeDistanceTo(t2, b2);
             double value = HarborKeel.Call(d * ResourceData.ReadDouble(62776), ResourceData.ReadDouble(62784));
             double value2 = HarborKeel.Call(d2 * ResourceData.ReadDouble(62792), ResourceData.ReadDouble(62800));
             double rotation = ResourceData.ReadDouble(62808) * SelfHolder74.Call(this);

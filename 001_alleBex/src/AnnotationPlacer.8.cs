@@ -88,7 +88,7 @@ namespace alleBex
             {
                 if (CheckNormal)
                 {
-                    return RevitExtensions2.IsAlmostEqualTo(FacePoints.Geometry.TransformVector(NetworkProbe.Call(face)), Holder033.Call(Slot0202.Call(Connectors[ResourceData.ReadInt32(110616)])), ResourceData.ReadDouble(110620));
+                    return RevitExtensions2.AreClose(FacePoints.Geometry.TransformVector(NetworkProbe.Call(face)), Holder033.Call(Slot0202.Call(Connectors[ResourceData.ReadInt32(110616)])), ResourceData.ReadDouble(110620));
                 }
                 return ResourceData.ReadInt32(110628) != 0;
             }
@@ -108,7 +108,7 @@ namespace alleBex
             /// <summary>
             /// Used to order faces by their distance from a stored reference face.
             /// </summary>
-            internal double DistanceToFirstFace(ValueTuple<PlanarFace, double> pair) => RevitExtensions2.DistanceTo(pair.Item1, SingletonHolder07311.Call(Faces[ResourceData.ReadInt32(110660)]));
+            internal double DistanceToFirstFace(ValueTuple<PlanarFace, double> pair) => RevitExtensions2.GetVParameter(pair.Item1, SingletonHolder07311.Call(Faces[ResourceData.ReadInt32(110660)]));
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace alleBex
       Element[] elements = selectedIds.Count > 0
         ? selectedIds.Select(document.GetElement).Where(element => element != null).ToArray()
         : new FilteredElementCollector(document, view.Id).WhereElementIsNotElementType().ToElements().ToArray();
-      RevitExtensions2.RunInTransaction(document, AnnotationRibbon.Localize(view.Name), () =>
+      RevitExtensions2.Transact(document, AnnotationRibbon.Localize(view.Name), () =>
       {
         foreach (Element element in elements)
           AnnotationRibbon.TryTagElement(element, placer, null, view);

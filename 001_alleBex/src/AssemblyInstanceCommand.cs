@@ -45,7 +45,7 @@ namespace alleBex
                 return Result.Cancelled;
             }
 
-            var transaction = RevitExtensions2.RunInTransaction(doc, CommandName, () => {
+            var transaction = RevitExtensions2.Transact(doc, CommandName, () => {
                 // Cast throws InvalidCastException if any picked element is not an
                 // AssemblyInstance, so the picker filter must only admit assemblies.
                 var list = selectedElements.Cast<AssemblyInstance>();

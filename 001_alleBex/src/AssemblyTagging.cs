@@ -220,12 +220,12 @@ namespace alleBex
             // The head goes along the view-derived direction when the connector lies on that side
             // of the anchor, otherwise along its negation, so the tag sits outside the part rather
             // than across it.
-            var sameSide = RevitExtensions2.IsSameDirection(StaticHolder392.Call(view), connector.Origin - anchor, ResourceData.ReadDouble(53496));
+            var sameSide = RevitExtensions2.AngleWithin(StaticHolder392.Call(view), connector.Origin - anchor, ResourceData.ReadDouble(53496));
             var direction = sameSide ? StaticHolder392.Call(view) : StaticHolder392.Call(view).Negate();
             // The offset grows with the part size and with the name length times the spacing
             // factor, so longer names and larger scales push the head further from the joint; each
             // side uses its own multiplier.
-            var distance = ResourceData.ReadDouble(53504) * RevitExtensions2.GetPartSize(fabPart, ResourceData.ReadInt32(53512) != 0, ResourceData.ReadInt32(53516) != 0,
+            var distance = ResourceData.ReadDouble(53504) * RevitExtensions2.GetSizeValue(fabPart, ResourceData.ReadInt32(53512) != 0, ResourceData.ReadInt32(53516) != 0,
                                ResourceData.ReadDouble(53520), ResourceData.ReadInt32(53528) != 0)
                            + ResourceData.ReadDouble(53532) * scale * nameLength * (sameSide ? ResourceData.ReadDouble(53548) : ResourceData.ReadDouble(53540));
             return connector.Origin + distance * direction;

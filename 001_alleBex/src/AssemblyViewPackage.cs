@@ -94,7 +94,7 @@ namespace alleBex
       ViewportMetrics.Call(context.store, SelfInstanceHolder69.Invoke(this));
       // Without this guard the transaction would open with no value to apply.
       if ((object)SelfInstanceHolder69.Invoke(this) != null) {
-      RevitExtensions2.RunInTransaction(SentinelHolder1112.Invoke(this), StringResource.ReadString(52014), new System.Action(context.ApplyName));
+      RevitExtensions2.Transact(SentinelHolder1112.Invoke(this), StringResource.ReadString(52014), new System.Action(context.ApplyName));
       }
     }
     protected override System.ValueTuple<string, string> GetTitleBlockNames()
@@ -114,7 +114,7 @@ namespace alleBex
       AssemblyViewPackage.SheetPlacementContext context = new AssemblyViewPackage.SheetPlacementContext();
       context.document = document;
       context.sheetNumber = sheetNumber;
-      RevitExtensions2.RunInTransaction(context.document, Canyon3.Invoke(StringResource.ReadString(207228), context.sheetNumber), new System.Action(context.ReplaceSheetSchedules));
+      RevitExtensions2.Transact(context.document, Canyon3.Invoke(StringResource.ReadString(207228), context.sheetNumber), new System.Action(context.ReplaceSheetSchedules));
     }
     /// <summary>
     /// Tags each created view with the package's sheet number through the shared parameter.
@@ -329,7 +329,7 @@ namespace alleBex
               HolderDelta2.Call(applier.planRange, (Autodesk.Revit.DB.PlanViewPlane) ResourceData.ReadInt32(45508), HarborKeel.Invoke(ResourceData.ReadDouble(45512), Catalog2.Call(Pylon2.Call(CropBox)) - Holder16.Call(fourthLevel)));
               // The range is written inside a transaction because changing a view needs one. The
               // collected offsets only take effect here.
-              Autodesk.Revit.DB.TransactionStatus status = RevitExtensions2.RunInTransaction(SentinelHolder1112.Invoke(this), StringResource.ReadString(207261), new System.Action(applier.ApplyPlanRange));
+              Autodesk.Revit.DB.TransactionStatus status = RevitExtensions2.Transact(SentinelHolder1112.Invoke(this), StringResource.ReadString(207261), new System.Action(applier.ApplyPlanRange));
             }
           }
         }

@@ -93,7 +93,7 @@ namespace alleBex
         public static void StoreSpoolData(Document document, ElementId spoolId, String spoolNumber, String sourceKey) {
             // Closing and deleting happen in one named transaction, so the cleanup is undone as a
             // whole if it fails.
-            RevitExtensions2.RunTransaction(document, String.Format(StringResource.ReadString(210319), spoolNumber), () => {
+            RevitExtensions2.Transact(document, String.Format(StringResource.ReadString(210319), spoolNumber), () => {
                 // Open views with this number are closed before the matching views are deleted, so
                 // none of the deleted views is still shown in a window.
                 CloseViewsByName(document, spoolNumber);
@@ -252,7 +252,7 @@ namespace alleBex
 
                 // Filters are reapplied to every section collected so far, not only the new one.
                 // Views from earlier passes are therefore filtered again on each pass.
-                RevitExtensions2.RunTransaction(Document, StringResource.ReadString(210502), () => sectionViews.ForEach(ApplyViewFilters));
+                RevitExtensions2.Transact(Document, StringResource.ReadString(210502), () => sectionViews.ForEach(ApplyViewFilters));
 
                 Viewport viewport = creator.AddViewport(Sheet, section, CustomViewportTypeId);
 
@@ -269,7 +269,7 @@ namespace alleBex
                 double offset = RevitExtensions2.GetParameterValueOrDefault<double>(Spool, StringResource.ReadString(210551), ResourceData.ReadDouble(46292), (ParameterScope)(byte)ResourceData.ReadInt32(46300));
 
                 if (!NumericExtensions.IsAlmostEqual(offset, ResourceData.ReadDouble(46304), null)) {
-                    RevitExtensions2.RunTransaction(Document, StringResource.ReadString(210608), () => ViewportPlacement.PlaceTitleLine(section, offset, sectionLine));
+                    RevitExtensions2.Transact(Document, StringResource.ReadString(210608), () => ViewportPlacement.PlaceTitleLine(section, offset, sectionLine));
                 }
 
                 Boolean placed = creator.TryPlaceView(Sheet, section, CustomViewportTypeId, viewport);
@@ -293,7 +293,7 @@ namespace alleBex
                 .ToArray();
 
             if (worksetIds.Any()) {
-                RevitExtensions2.RunTransaction(Document, StringResource.ReadString(210631), () => {
+                RevitExtensions2.Transact(Document, StringResource.ReadString(210631), () => {
                     foreach (WorksetId worksetId in worksetIds) {
                         view.SetWorksetVisibility(worksetId, (WorksetVisibility)ResourceData.ReadInt32(107896));
                     }

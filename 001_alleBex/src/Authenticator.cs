@@ -330,7 +330,7 @@ namespace alleBex
 					entry = default((DateTime, string, string));
 					return DimensionTable.GetInt32(20724) != 0;
 				}
-				EntitlementData data = Json.Deserialize<EntitlementData>(info.secureData.DecodeText(DimensionTable.GetInt32(20716) != 0));
+				EntitlementData data = Json.Deserialize<EntitlementData>(info.secureData.DecodeBase64(DimensionTable.GetInt32(20716) != 0));
 				if (data != null && data.ClientId == MachineFingerprint && DateTime.TryParse(data.ExpirationDate, out expiration))
 				{
 					entry = (expiration, info.secureData, info.secureSignature);
@@ -481,7 +481,7 @@ namespace alleBex
 					RememberLogin = remember;
 					if (!records.IsBlank())
 					{
-						IEnumerable<string[]> entries = records.DecodeText(DimensionTable.GetInt32(20848) != 0)
+						IEnumerable<string[]> entries = records.DecodeBase64(DimensionTable.GetInt32(20848) != 0)
 							.SplitLines((StringSplitOptions)DimensionTable.GetInt32(20852))
 							.Select(line => line.Split(FieldSeparator.ToCharArray()));
 						foreach (string[] entry in entries)

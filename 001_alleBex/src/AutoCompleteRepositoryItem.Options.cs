@@ -19,5 +19,24 @@ namespace alleBex
         /// </summary>
         [System.ComponentModel.DefaultValue(false)]
         public bool ImmediatePopup { get; set; }
+    
+
+        /// <summary>
+        /// Designer option: whether choosing a word leaves the edited text as it is.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool DontSetTextFromDynamicNameText { get; set; }
+
+        /// <summary>
+        /// Designer option: whether the control shows the value without the typed text.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool DontShowTextInDynamicNameTextControl { get; set; }
+
+        /// <summary>
+        /// Designer option: whether text typed outside the words is turned to upper case.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool NormalTextWillBeUppercase { get; set; }
     }
 }

@@ -87,7 +87,7 @@ namespace alleBex
                 return (Result)ResourceData.ReadInt32(36424);
             }
             HashSet<ElementId> flaggedIds = InstanceHolder139.Invoke();
-            RevitExtensions2.RunInTransaction(SelfHolder007.Invoke(this), CommandName, ProcessSelection);
+            RevitExtensions2.Transact(SelfHolder007.Invoke(this), CommandName, ProcessSelection);
             return (Result)ResourceData.ReadInt32(36428);
 
             // Runs inside the command transaction. It loops while the selection status is zero,
@@ -226,7 +226,7 @@ namespace alleBex
             bool IsNearConnector(Element element)
             {
                 (Connector first, Connector second) = RevitExtensions2.GetConnectorPair(element);
-                XYZ direction = RevitExtensions2.DirectionTo(SelfHolder422.Call(first), SelfHolder422.Call(second));
+                XYZ direction = RevitExtensions2.GetUnitVectorTo(SelfHolder422.Call(first), SelfHolder422.Call(second));
                 (XYZ, XYZ, XYZ, XYZ) frame = RevitExtensions2.GetCoordinateFrame(VioletSlot.Call(SelfHolder802.Invoke(this)));
                 return RevitExtensions2.IsParallel(direction, frame.Item4, ResourceData.ReadDouble(105764));
             }
@@ -254,7 +254,7 @@ namespace alleBex
                 (Element startElement, Element endElement) = SelfHolder802.Invoke(this).GetConnectedElementPair(route);
                 RevitExtensions2.ConnectToPartner(InstanceHolder0124.Call(gapSegment));
                 RevitExtensions2.ConnectToPartner(SegmentEndConnectorReader.Call(gapSegment));
-                if (!RevitExtensions2.IsSameDirection(
+                if (!RevitExtensions2.AngleWithin(
                         InstanceHolder05510.Call(Holder0165.Call(route)),
                         InstanceHolder05510.Call(SingletonHolder0406.Call(context)),
                         ResourceData.ReadDouble(36432)))
@@ -288,7 +288,7 @@ namespace alleBex
                 SentinelHolder122.Call(SelfHolder007.Invoke(this));
                 // The new line keeps the direction of the existing location curve, so the
                 // element's connectors are not swapped.
-                if (!RevitExtensions2.IsSameDirection(
+                if (!RevitExtensions2.AngleWithin(
                         InstanceHolder05510.Call(gapLine),
                         InstanceHolder05510.Call(LineCaster2.CastToLine(InstanceHolder0396.Call(locationCurve))),
                         ResourceData.ReadDouble(36440)))
@@ -337,7 +337,7 @@ namespace alleBex
                 .Where(HasMatchingSegment)
                 .ToArray();
             Element[] insulatedElements = runElements.Where(RevitExtensions2.IsInsulationRequired).ToArray();
-            if (!RevitExtensions2.IsSameDirection(
+            if (!RevitExtensions2.AngleWithin(
                     InstanceHolder05510.Call(Holder0165.Call(route)),
                     InstanceHolder05510.Call(Estuary3.Call(trace)),
                     ResourceData.ReadDouble(36456)))
@@ -612,7 +612,7 @@ namespace alleBex
                 // The anchor is the span end that matches where the segment's first connector
                 // sits, so when the segment points against the route the end point is used as the
                 // anchor instead.
-                XYZ anchor = RevitExtensions2.IsSameDirection(segmentDirection, routeDirection, ResourceData.ReadDouble(36536)) ? startPoint : endPoint;
+                XYZ anchor = RevitExtensions2.AngleWithin(segmentDirection, routeDirection, ResourceData.ReadDouble(36536)) ? startPoint : endPoint;
                 XYZ translation = InstanceHolder1104.Invoke(anchor, SelfHolder422.Call(InstanceHolder0124.Call(segment)));
 
                 Logger2 logger = StaticHolder91.Invoke();
@@ -682,8 +682,8 @@ namespace alleBex
         private static (Connector, Connector) OrderConnectors(Element element, XYZ direction)
         {
             (Connector first, Connector second) = RevitExtensions2.GetConnectorPair(element);
-            if (!RevitExtensions2.IsSameDirection(
-                    RevitExtensions2.DirectionTo(SelfHolder422.Call(first), SelfHolder422.Call(second)),
+            if (!RevitExtensions2.AngleWithin(
+                    RevitExtensions2.GetUnitVectorTo(SelfHolder422.Call(first), SelfHolder422.Call(second)),
                     direction,
                     ResourceData.ReadDouble(36608)))
             {

@@ -41,8 +41,8 @@ namespace alleBex
                             {
                                 // Raw dimensions are divided by a stored factor before use; the
                                 // same arguments are used again on the per-connector path.
-                                double width = RevitExtensions2.GetPrimaryDimension(element, ResourceData.ReadInt32(104960) != 0, ResourceData.ReadInt32(104964) != 0, ResourceData.ReadDouble(104968), ResourceData.ReadInt32(104976) != 0) / ResourceData.ReadDouble(104980);
-                                double height = RevitExtensions2.GetSecondaryDimension(element, ResourceData.ReadInt32(104988) != 0, ResourceData.ReadInt32(104992) != 0, ResourceData.ReadDouble(104996), ResourceData.ReadInt32(105004) != 0) / ResourceData.ReadDouble(105008);
+                                double width = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(104960) != 0, ResourceData.ReadInt32(104964) != 0, ResourceData.ReadDouble(104968), ResourceData.ReadInt32(104976) != 0) / ResourceData.ReadDouble(104980);
+                                double height = RevitExtensions2.GetSizeValueWithFallback(element, ResourceData.ReadInt32(104988) != 0, ResourceData.ReadInt32(104992) != 0, ResourceData.ReadDouble(104996), ResourceData.ReadInt32(105004) != 0) / ResourceData.ReadDouble(105008);
                                 XYZ start = SelfHolder422.GetOrigin(connectors[ResourceData.ReadInt32(105016)]);
                                 XYZ end = SelfHolder422.GetOrigin(connectors[ResourceData.ReadInt32(105020)]);
                                 Line line = SingletonHolder1296.CreateLine(start, end);
@@ -69,8 +69,8 @@ namespace alleBex
                             {
                                 // Width and height are computed once here and reused for every
                                 // connector line yielded later.
-                                endValue = RevitExtensions2.GetPrimaryDimension(element, ResourceData.ReadInt32(105036) != 0, ResourceData.ReadInt32(105040) != 0, ResourceData.ReadDouble(105044), ResourceData.ReadInt32(105052) != 0) / ResourceData.ReadDouble(105056);
-                                midValue = RevitExtensions2.GetSecondaryDimension(element, ResourceData.ReadInt32(105064) != 0, ResourceData.ReadInt32(105068) != 0, ResourceData.ReadDouble(105072), ResourceData.ReadInt32(105080) != 0) / ResourceData.ReadDouble(105084);
+                                endValue = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(105036) != 0, ResourceData.ReadInt32(105040) != 0, ResourceData.ReadDouble(105044), ResourceData.ReadInt32(105052) != 0) / ResourceData.ReadDouble(105056);
+                                midValue = RevitExtensions2.GetSizeValueWithFallback(element, ResourceData.ReadInt32(105064) != 0, ResourceData.ReadInt32(105068) != 0, ResourceData.ReadDouble(105072), ResourceData.ReadInt32(105080) != 0) / ResourceData.ReadDouble(105084);
                                 connectorEnumerator = KestrelCompass.GetEnumerator(distances);
                                 state = ResourceData.ReadInt32(105092);
                                 iterate = true;

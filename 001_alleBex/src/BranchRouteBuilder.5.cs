@@ -128,7 +128,7 @@ namespace alleBex
 			picker.UiDocument = GildedDune.Apply(Host029.Apply(this));
 			picker.View = ColorizerElementLookup.Invoke(picker.UiDocument);
 			// The pick runs inside a named transaction on the builder's document.
-			RevitExtensions2.RunInTransaction(Host029.Apply(this), StringResource.ReadString(171077), new Action(picker.PickPointInView));
+			RevitExtensions2.Transact(Host029.Apply(this), StringResource.ReadString(171077), new Action(picker.PickPointInView));
 			return picker.PickedPoint;
 		}
 

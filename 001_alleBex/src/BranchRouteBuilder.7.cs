@@ -29,7 +29,7 @@ namespace alleBex
                     {
                         reference = point;
                     }
-                    else if (!RevitExtensions2.IsAlmostEqual(reference, point, ResourceData.ReadDouble(35292)))
+                    else if (!RevitExtensions2.AreClose(reference, point, ResourceData.ReadDouble(35292)))
                     {
                         return ResourceData.ReadInt32(35300) != 0;
                     }
@@ -61,7 +61,7 @@ namespace alleBex
                 // Their directions are not compared.
                 XYZ firstOrigin = RevitExtensions2.GetCoordinateFrame(connectors[ResourceData.ReadInt32(35316)]).Item4;
                 XYZ secondOrigin = RevitExtensions2.GetCoordinateFrame(connectors[ResourceData.ReadInt32(35320)]).Item4;
-                return RevitExtensions2.IsAlmostEqual(firstOrigin, secondOrigin, ResourceData.ReadDouble(35324));
+                return RevitExtensions2.AreClose(firstOrigin, secondOrigin, ResourceData.ReadDouble(35324));
             }
 
             // Elements that lack paired connectors get a fixed configured answer instead of being
@@ -134,7 +134,7 @@ namespace alleBex
                 {
                     // The two values read from the cached state must agree within the configured
                     // tolerance for the element to be traversable.
-                    return RevitExtensions2.IsAlmostEqual(ServiceHolder822.Invoke(cached), InstanceHolder0557.Invoke(cached), ResourceData.ReadDouble(35348));
+                    return RevitExtensions2.AreClose(ServiceHolder822.Invoke(cached), InstanceHolder0557.Invoke(cached), ResourceData.ReadDouble(35348));
                 }
             }
 

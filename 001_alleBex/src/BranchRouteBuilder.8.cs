@@ -96,7 +96,7 @@ namespace alleBex
                 ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry> entry)
             {
                 return EnumerableExtensions.ToSequence<XYZ>(
-                    RevitExtensions2.GetEndPoints(
+                    RevitExtensions2.GetEndpoints(
                         SegmentLineReader.Invoke(entry.Item2)));
             }
 
@@ -144,7 +144,7 @@ namespace alleBex
             internal IEnumerable<XYZ> GetPointsOfSegment(InsulationGeometry geometry)
             {
                 return EnumerableExtensions.ToSequence<XYZ>(
-                    RevitExtensions2.GetEndPoints(
+                    RevitExtensions2.GetEndpoints(
                         SegmentLineReader.Invoke(geometry)));
             }
 
@@ -214,7 +214,7 @@ namespace alleBex
 
             internal Connector3 BuildConnectorSegment(BranchRoute connector)
             {
-                var endPoints = RevitExtensions2.GetEndPoints(Holder0165.Invoke(connector));
+                var endPoints = RevitExtensions2.GetEndpoints(Holder0165.Invoke(connector));
                 XYZ start = endPoints.Item1;
                 XYZ end = endPoints.Item2;
 

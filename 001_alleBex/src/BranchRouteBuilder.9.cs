@@ -24,7 +24,7 @@ namespace alleBex
 			{
 				// The point counts as the same when it lies within a tolerance of the stored
 				// point, so small coordinate drift between connectors still matches.
-				return RevitExtensions2.IsAlmostEqualPoint(InstanceHolder05510.Invoke(PositionHolder.Invoke(geometry)), Point, ResourceData.ReadDouble(104880));
+				return RevitExtensions2.AreClose(InstanceHolder05510.Invoke(PositionHolder.Invoke(geometry)), Point, ResourceData.ReadDouble(104880));
 			}
 		}
 

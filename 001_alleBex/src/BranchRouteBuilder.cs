@@ -372,7 +372,7 @@ internal sealed partial class BranchRouteBuilder
 					// The limit is reset before each bounds test so that one route's bound never
 					// carries over into the next.
 					NullableDoubleResetter.ResetNullableDouble(ref limit);
-					if (RevitExtensions2.IsWithinBounds(routeLine, distance, limit))
+					if (RevitExtensions2.IsWithinParameterRange(routeLine, distance, limit))
 					{
 						// Because the comparison is ">=", a later route at an equal distance
 						// replaces an earlier one. On ties, the last branch in the array wins.

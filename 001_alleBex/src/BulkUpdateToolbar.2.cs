@@ -19,7 +19,7 @@ namespace alleBex
         /// </summary>
         private static Dictionary<SummaryItemType, string> SummaryTypeText
         {
-            get { return ec8a210759904709a147463158bbabf25c0; }
+            get { return summaryItemCaptions; }
         }
 
         #endregion
@@ -64,7 +64,7 @@ namespace alleBex
             #region Navigator Buttons
 
             // The flag becomes 0 or 1 before being compared with the stored integer.
-            BriskEddy.Invoke(Grid, (ecb32f2091feae050a6b31b33ece1590dc0 ? 1 : 0) == ResourceData.ReadInt32(28080));
+            BriskEddy.Invoke(Grid, (UseParentControl ? 1 : 0) == ResourceData.ReadInt32(28080));
 
             Holder0466.Invoke(Holder405.Invoke(Grid), AlphaSlot.Get());
 
@@ -133,9 +133,9 @@ namespace alleBex
             if (commands.View2 != null)
             {
                 Holder1415.Invoke(IronIslandHolder.Invoke(commands.View2), (DefaultBoolean)ResourceData.ReadInt32(28144));
-                Holder0265.Invoke(Holder085.Invoke(commands.View2), Holder0693.Get().Values);
+                Holder0265.Invoke(Holder085.Invoke(commands.View2), Holder0693.Get().Value);
                 // Runs only when the same Values flag that was just applied is set.
-                if (Holder0693.Get().Values) KestrelBeacon.Invoke(commands.View2);
+                if (Holder0693.Get().Value) KestrelBeacon.Invoke(commands.View2);
 
                 // Assigned only on a grid view. For other views BulkUpdateApplyAction keeps
                 // whatever value it already had.

@@ -51,14 +51,14 @@ namespace alleBex
 
 		void RegisterDataTableButton()
 		{
-			Holder0744.eca1be15dda8420c2373091f2099d2567d0().ec871dc79e5308eeb882b88154e19291120(ec3826c6d1e557c01343b744cb0caa98420.ec2d74bf3d0b90b77cdf0b75d79b761a960(ToDataTableButton), ExportGridToTable);
+			Holder0744.eca1be15dda8420c2373091f2099d2567d0().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.ec2d74bf3d0b90b77cdf0b75d79b761a960(ToDataTableButton), ExportGridToTable);
 		}
 
 		bool IsStatusColumn(GridColumn column)
 		{
 			// True or false here depends on the stored value compared against, not only on whether
 			// the column is one of the two status columns.
-			return (EnumerableExtensions.ec8824372f2097b9b1cfd6b86df6e9fa7d0<GridColumn>(column, new GridColumn[] { PendingStatusColumn, ErrorStatusColumn }) ? 1 : 0) == ResourceData.ReadInt32(28484);
+			return (EnumerableExtensions.IsOneOf<GridColumn>(column, new GridColumn[] { PendingStatusColumn, ErrorStatusColumn }) ? 1 : 0) == ResourceData.ReadInt32(28484);
 		}
 		
 		internal static string GetStatusText(GridColumn column)
@@ -298,7 +298,7 @@ namespace alleBex
 					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DoubleTypeProvider.GetDoubleTypeHandle()),
 					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DateTimeTypeHandleProvider.GetTypeHandle())
 				};
-				return EnumerableExtensions.ec8824372f2097b9b1cfd6b86df6e9fa7d0<Type>(columnType, types);
+				return EnumerableExtensions.IsOneOf<Type>(columnType, types);
 			}
 
 			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.eca1be15dda8420c2373091f2099d2567d0(Fern.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), StringResource.ReadString(379833));

@@ -268,11 +268,11 @@ namespace alleBex
 				DXMenuItemCollection items = Holder0576.Invoke(menu);
 				// The predicate is built once and stored in a shared static field, so later popups
 				// reuse the same delegate.
-				Func<DXMenuItem, bool> predicate = DelegateCache.MenuItemPredicate;
+				Func<DXMenuItem, bool> predicate = DelegateCache.IsLocalizedMenuItem;
 				if (predicate == null)
 				{
-					predicate = new Func<DXMenuItem, bool>(DelegateCache.ColumnSelectors.MatchesMenuItem);
-					DelegateCache.MenuItemPredicate = predicate;
+					predicate = new Func<DXMenuItem, bool>(DelegateCache.Instance.MatchesGridString);
+					DelegateCache.IsLocalizedMenuItem = predicate;
 				}
 				DXMenuItem anchor = Enumerable.FirstOrDefault<DXMenuItem>(items, predicate);
 				// When no anchor item is found, nothing is inserted.

@@ -141,7 +141,7 @@ namespace alleBex
             // The navigator is built only on request, so the duplicate buttons and the data table
             // button stay null unless it was.
             if (setupNavigator)
-                this.SetupNavigator();
+                this.SetCommonSettings();
 
             // List-change tracking and the data-changed hook come last, after the columns
             // dictionary exists, so the first change notification can already look up column

@@ -105,7 +105,7 @@ namespace alleBex
             // The normal is transformed by the geometry before the comparison with Z, so faces are
             // judged in that transformed frame. This is only reached through CurrentFaces, which
             // exist only when CurrentGeometry is non-null.
-            return RevitExtensions2.IsAlmostParallel(
+            return RevitExtensions2.IsParallelWithin(
                 CurrentGeometry.TransformDirection(face.FaceNormal),
                 XYZ.BasisZ,
                 ResourceData.ReadDouble(37396));

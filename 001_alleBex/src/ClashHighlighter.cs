@@ -74,7 +74,7 @@ namespace alleBex
 
             // The flag is written inside the same transaction as the colour, so both are kept or
             // rolled back together.
-            RevitExtensions2.UsingTransaction(view.Document, "Colour Clash Markers", () =>
+            RevitExtensions2.Transact(view.Document, "Colour Clash Markers", () =>
                 RevitExtensions2.ApplyColorOverride(
                     view,
                     elementsToColor,
@@ -105,7 +105,7 @@ namespace alleBex
 
             // Deleting the entity clears the flag as each colour is removed, so a second reset
             // finds nothing to clear.
-            RevitExtensions2.UsingTransaction(view.Document, "Remove Clash Markers Colour", () =>
+            RevitExtensions2.Transact(view.Document, "Remove Clash Markers Colour", () =>
                 RevitExtensions2.ClearColorOverride(
                     view,
                     flaggedElements,

@@ -246,12 +246,12 @@ namespace alleBex
             // The direction being tested is end minus start, so swapping the two points reverses
             // it. Whether that still counts as aligned depends on AreDirectionsAligned and its
             // tolerance.
-            return RevitExtensions2.AreDirectionsAligned(InstanceHolder05510.Invoke(line), InstanceHolder1104.Get(end, start), ResourceData.ReadDouble(55836));
+            return RevitExtensions2.IsParallelWithin(InstanceHolder05510.Invoke(line), InstanceHolder1104.Get(end, start), ResourceData.ReadDouble(55836));
         }
 
         public static bool IsAlignedWith(this Autodesk.Revit.DB.XYZ direction, Autodesk.Revit.DB.XYZ start, Autodesk.Revit.DB.XYZ end)
         {
-            return RevitExtensions2.AreDirectionsAligned(direction, InstanceHolder1104.Get(end, start), ResourceData.ReadDouble(55844));
+            return RevitExtensions2.IsParallelWithin(direction, InstanceHolder1104.Get(end, start), ResourceData.ReadDouble(55844));
         }
 
         public static bool IsFittingOrSegment(this Autodesk.Revit.DB.Element part)

@@ -72,7 +72,7 @@ namespace alleBex
 				var plane = Plane.CreateByNormalAndOrigin(normal, line.GetEndPoint(ResourceData.ReadInt32(105528)));
 				var sketchPlane = SketchPlane.Create(doc, plane);
 				var modelCurve = doc.Create.NewModelCurve(line, sketchPlane);
-				RevitExtensions2.ApplyColorOverride(view, EnumerableExtensions.ToEnumerable<ModelCurve>(modelCurve), color, null, ResourceData.ReadInt32(105532), ResourceData.ReadInt32(105536) != 0, ResourceData.ReadInt32(105540) != 0, ResourceData.ReadInt32(105544) != 0);
+				RevitExtensions2.ApplyColorOverride(view, EnumerableExtensions.Yield<ModelCurve>(modelCurve), color, null, ResourceData.ReadInt32(105532), ResourceData.ReadInt32(105536) != 0, ResourceData.ReadInt32(105540) != 0, ResourceData.ReadInt32(105544) != 0);
 			}
 
 			// This draws two fan shapes from the line start, one along each axis. Each shape is
@@ -119,7 +119,7 @@ namespace alleBex
 				var grid = SentinelHolder048.Invoke(layout);
 				CreateModelCurves(firstPlane, GridPatchesHolder.Invoke(grid), SelfHolder084.Call());
 				CreateModelCurves(secondPlane, RivetSet.Invoke(grid), Holder516.Call());
-				CreateModelCurves(facePlane, EnumerableExtensions.ToEnumerable<PlanarPatch>(StaticHolder071.Invoke(grid)), SingletonHolder1257.Call());
+				CreateModelCurves(facePlane, EnumerableExtensions.Yield<PlanarPatch>(StaticHolder071.Invoke(grid)), SingletonHolder1257.Call());
 			}
 
 			var resultNominalDiameter = LookupValue(StringResource.НАИМ_ДИАМЕТР_БИЗ_НАИМЕНОВАНИЕ, ResourceData.ReadDouble(36176));
@@ -166,7 +166,7 @@ namespace alleBex
 			};
 			// The second processing mode is passed as the preselected choice. Closing the dialog
 			// returns null, and the command is then cancelled before anything is changed.
-			var str = ControlExtensions.ShowValuesWithSelection<string>(items.ToDictionary(item => item, item => item), ColorizerSettingsKey.Colorizer, null, null, StringResource.ВЫБОР_РЕЖИМА_ОТОБРАЖЕНИЯ, CommandName, StringResource.ОБРАБОТКА_ПЕРЕСЕЧЕНИЙ_ТРУБОПРОВОДОВ_2, null);
+			var str = ControlExtensions.ShowChoiceDialog<string>(items.ToDictionary(item => item, item => item), ColorizerSettingsKey.Colorizer, null, null, StringResource.ВЫБОР_РЕЖИМА_ОТОБРАЖЕНИЯ, CommandName, StringResource.ОБРАБОТКА_ПЕРЕСЕЧЕНИЙ_ТРУБОПРОВОДОВ_2, null);
 			if (str == null)
 			{
 				return Result.Cancelled;
@@ -180,8 +180,8 @@ namespace alleBex
 				var builder = new BranchRouteBuilder(commandData.Application.ActiveUIDocument.Document, ResourceData.ReadInt32(36248) != 0)
 					.PickElements(StringResource.ВЫБЕРИТЕ_ЭЛЕМЕНТЫ, SelectionFilterHolder.Filter)
 					.AssignFromParameter(StringResource.СИМВОЛ_ПЕРЕХОД_ПЕРЕСЕЧЕНИЕ)
-					.SetPreferences(new RoutingPreferences((AnchorMode)ResourceData.ReadInt32(36252), (double)resultNominalDiameter, (double)resultDiameterTransition, (double)resultDiameterProcessing, ResourceData.ReadInt32(36256) != 0));
-				builder.Place((double)resultParameter4, (double)resultParameter5, (double)resultParameter6, DrawFaceOutline);
+					.WithSpacing(new RoutingPreferences((AnchorMode)ResourceData.ReadInt32(36252), (double)resultNominalDiameter, (double)resultDiameterTransition, (double)resultDiameterProcessing, ResourceData.ReadInt32(36256) != 0));
+				builder.WithDimensions((double)resultParameter4, (double)resultParameter5, (double)resultParameter6, DrawFaceOutline);
 				builder.ApplyFilter(null, ResourceData.ReadInt32(36260) != 0);
 				// Any other choice skips the per-route and per-branch colouring, but the outline
 				// drawing below always runs.

@@ -184,7 +184,7 @@ namespace alleBex
 			// before the categories are read, because the element collector is built from them.
 			IEnumerable<ParameterSyncDataRule> scopedRules = SequenceIterators.Tap<ParameterSyncDataRule>(context.rules, DelegateCache.CachedRunRule ?? (DelegateCache.CachedRunRule = new Action<ParameterSyncDataRule>(DelegateCache.Instance.RunRule)));
 			IEnumerable<BuiltInCategory> categories = Enumerable.Distinct<BuiltInCategory>(Enumerable.SelectMany<ParameterSyncDataRule, BuiltInCategory>(scopedRules, DelegateCache.CachedGetCategories ?? (DelegateCache.CachedGetCategories = new Func<ParameterSyncDataRule, IEnumerable<BuiltInCategory>>(DelegateCache.Instance.GetCategories))));
-			context.matchedElements = SingletonHolder1134.Invoke(CollectorFactory.Invoke(Holder995.Invoke(collector), RevitExtensions2.ToCategoryFilter(categories)));
+			context.matchedElements = SingletonHolder1134.Invoke(CollectorFactory.Invoke(Holder995.Invoke(collector), RevitExtensions2.GetElementFilter(categories)));
 			ProgressTrackerDialog dialog = InstanceHolder743.Call();
 			System.Windows.Forms.IWin32Window owner = ownerForm;
 			// Throwing on cancel depends on whether a progress title was given. A null title falls
@@ -915,7 +915,7 @@ namespace alleBex
 						DelegateCache.CachedEnableUpdater = enableUpdater;
 					}
 					SingletonHolder0467.Invoke(updaters, enableUpdater);
-					RevitExtensions2.RunInTransaction(ColorizerSettingsKey.ActiveDocument, progressTitle, new Action(progress.ProcessElements));
+					RevitExtensions2.Transact(ColorizerSettingsKey.ActiveDocument, progressTitle, new Action(progress.ProcessElements));
 				}
 				finally
 				{

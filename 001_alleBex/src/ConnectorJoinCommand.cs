@@ -264,7 +264,7 @@ namespace alleBex
                     // If the line between the connectors does not match the requested line within
                     // the tolerance, the line is rebuilt from its own two endpoints before the
                     // move. The move vector then always comes from a bounded line.
-                    if (!RevitExtensions2.AreAlmostEqual(
+                    if (!RevitExtensions2.AreClose(
                             InstanceHolder05510.Call(SingletonHolder1296.CreateLine(SelfHolder422.Call(primary), SelfHolder422.Call(secondary))),
                             InstanceHolder05510.Call(line),
                             ResourceData.ReadDouble(31248)))
@@ -445,8 +445,8 @@ namespace alleBex
                         (Connector, Connector) connectors = RevitExtensions2.GetConnectorPair(element);
                         Line connectorLine = SingletonHolder1296.CreateLine(SelfHolder422.Call(connectors.Item1), SelfHolder422.Call(connectors.Item2));
                         IntersectionResult projected = SingletonHolder0749.Call(connectorLine, point);
-                        IntersectionResult unboundProjected = SingletonHolder0749.Call(RevitExtensions2.ToUnbound(connectorLine), point);
-                        if (RevitExtensions2.AreSamePoint(StaticHolder182.Call(projected), StaticHolder182.Call(unboundProjected)))
+                        IntersectionResult unboundProjected = SingletonHolder0749.Call(RevitExtensions2.GetNormalizedLine(connectorLine), point);
+                        if (RevitExtensions2.CheckEndPoints(StaticHolder182.Call(projected), StaticHolder182.Call(unboundProjected)))
                         {
                             LineMapWriter.Call(
                                 map,
@@ -820,7 +820,7 @@ namespace alleBex
             {
                 (XYZ, XYZ, XYZ, XYZ) firstFrame = RevitExtensions2.GetCoordinateFrame(first);
                 (Connector, Connector, double) empty = default;
-                if (!RevitExtensions2.AreAlmostEqual(
+                if (!RevitExtensions2.AreClose(
                         firstFrame.Item4,
                         InstanceHolder01311.Invoke(RevitExtensions2.GetCoordinateFrame(second).Item4),
                         ResourceData.ReadDouble(103256)))
@@ -1075,7 +1075,7 @@ namespace alleBex
                 update.PathIds = EnumerableExtensions.ToSet(RevitExtensions2.ToElementIds(path));
                 update.FirstLine = First.GetConnectorLine(update.PathIds);
                 update.SecondLine = Second.GetConnectorLine(update.PathIds);
-                RevitExtensions2.RunInTransaction(Document, Command.CommandName, new Action(update.ApplyLineUpdate));
+                RevitExtensions2.Transact(Document, Command.CommandName, new Action(update.ApplyLineUpdate));
                 return ResourceData.ReadInt32(103336) != 0;
             }
 

@@ -53,7 +53,7 @@ namespace alleBex
                 .Where(pair => (RevitExtensions2.IsRoutable(pair.Key) ? 1 : 0) == ResourceData.ReadInt32(103796))
                 .OrderBy(pair => RevitExtensions2.IsFabricatedOrAccessory(pair.Key.Owner) ? ResourceData.ReadInt32(103800) : ResourceData.ReadInt32(103804))
                 .ThenBy(pair => !RevitExtensions2.HasAnyConnector(pair.Key.Owner) ? ResourceData.ReadInt32(103808) : ResourceData.ReadInt32(103812))
-                .ThenByDescending(pair => RevitExtensions2.GetSizeInView(pair.Key.Owner, ViewHolder.CurrentView))
+                .ThenByDescending(pair => RevitExtensions2.GetDiameter(pair.Key.Owner, ViewHolder.CurrentView))
                 .ThenBy(pair => RevitExtensions2.ToInt(pair.Key.Owner.Id)))
             {
                 if (InstanceHolder11217.Invoke(start) && InstanceHolder11217.Invoke(end))
@@ -104,7 +104,7 @@ namespace alleBex
                         // along it within the tolerance are skipped.
                         XYZ viewDirection = PartGeometry.Invoke(ColorizerElementLookup.Invoke(uiDoc));
                         Connector targetConnector = targetConnectors[ResourceData.ReadInt32(31904)];
-                        if (RevitExtensions2.IsWithinTolerance(Holder033.Invoke(Slot0202.Invoke(targetConnector)), viewDirection, ResourceData.ReadDouble(31908)))
+                        if (RevitExtensions2.AreClose(Holder033.Invoke(Slot0202.Invoke(targetConnector)), viewDirection, ResourceData.ReadDouble(31908)))
                         {
                             // Leaving the using block without a commit disposes the started
                             // transaction, and Revit rolls it back. The only effect is that no
@@ -166,7 +166,7 @@ namespace alleBex
                 return connectors
                     .Where(c => StaticHolder032.Get(c.Owner.Id, origin.Owner.Id))
                     .Where(c => (RevitExtensions2.IsFittingPartType(c.Owner) ? 1 : 0) == ResourceData.ReadInt32(103788))
-                    .Where(c => RevitExtensions2.IsWithinTolerance(c.Origin, origin.Origin, ResourceData.ReadDouble(103856)))
+                    .Where(c => RevitExtensions2.AreClose(c.Origin, origin.Origin, ResourceData.ReadDouble(103856)))
                     .Select(c => (c, c.Origin.DistanceTo(origin.Origin)))
                     .Where(candidate => (!(candidate.Item2 <= SingletonHolder029.Invoke(DuskyCanopyHolder.Get())) ? 1 : 0) == ResourceData.ReadInt32(103792))
                     .OrderBy(candidate => candidate.Item2)
@@ -217,7 +217,7 @@ namespace alleBex
                 if (ElementKeyEqualityChecker.AreKeysEqual(closest, EntryRecordHolder.Value))
                 {
                     found = SingletonHolder07211.Invoke(closest);
-                    return Holder1016.Invoke(closest) < RevitExtensions2.GetSizeInView(source.Owner, ViewHolder.CurrentView) + InstanceHolder713.Get();
+                    return Holder1016.Invoke(closest) < RevitExtensions2.GetDiameter(source.Owner, ViewHolder.CurrentView) + InstanceHolder713.Get();
                 }
                 // Found is set to null on every path that finds no match, to satisfy the out
                 // parameter.

@@ -85,7 +85,7 @@ namespace alleBex
 
                     // When the two connectors line up or lie within tolerance, the connector's
                     // point is used directly.
-                    if (RevitExtensions2.IsAligned(Holder033.Invoke(Slot0202.Invoke(connector)), Anchor2.Invoke(Slot0202.Invoke(other)), ResourceData.ReadDouble(2016)) || RevitExtensions2.IsAligned(Holder033.Invoke(Slot0202.Invoke(connector)), SingletonHolder0612.Invoke(Slot0202.Invoke(other)), ResourceData.ReadDouble(2024)) || HolderWhiskeyFour.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)), Holder033.Invoke(Slot0202.Invoke(other))) <= ResourceData.ReadDouble(2032))
+                    if (RevitExtensions2.IsParallelWithin(Holder033.Invoke(Slot0202.Invoke(connector)), Anchor2.Invoke(Slot0202.Invoke(other)), ResourceData.ReadDouble(2016)) || RevitExtensions2.IsParallelWithin(Holder033.Invoke(Slot0202.Invoke(connector)), SingletonHolder0612.Invoke(Slot0202.Invoke(other)), ResourceData.ReadDouble(2024)) || HolderWhiskeyFour.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)), Holder033.Invoke(Slot0202.Invoke(other))) <= ResourceData.ReadDouble(2032))
                     {
                         SingletonHolder00710.Call(this, Holder033.Invoke(Slot0202.Invoke(connector)));
                     }

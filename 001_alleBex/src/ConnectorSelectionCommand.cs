@@ -64,7 +64,7 @@ namespace alleBex
 					return (Autodesk.Revit.UI.Result)ResourceData.ReadInt32(31852);
 				}
 				// Picked elements are processed together in a single transaction.
-				RevitExtensions2.RunInTransaction(collector.Context.ActiveDocument, CommandName, new Action(collector.CollectConnectors));
+				RevitExtensions2.Transact(collector.Context.ActiveDocument, CommandName, new Action(collector.CollectConnectors));
 			}
 			else
 			{
@@ -97,7 +97,7 @@ namespace alleBex
 					registry.RemoveConnectors(RevitExtensions2.GetConnectedElement(task.Target));
 					// Each pick runs in its own transaction, so one failed pick leaves the earlier
 					// ones committed.
-					RevitExtensions2.RunInTransaction(registry.Scope.ActiveDocument, CommandName, new Action(task.RunTask));
+					RevitExtensions2.Transact(registry.Scope.ActiveDocument, CommandName, new Action(task.RunTask));
 				}
 			}
 			return (Autodesk.Revit.UI.Result)ResourceData.ReadInt32(31864);

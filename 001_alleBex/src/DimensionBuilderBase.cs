@@ -95,7 +95,7 @@ namespace alleBex
 		{
 			// A span that is not perpendicular to the view direction cannot be dimensioned in this
 			// view's plane, so it is rejected before any element is created.
-			if (!RevitExtensions2.IsPerpendicular(end - start, ViewDirection, ResourceData.ReadDouble(51364)))
+			if (!RevitExtensions2.IsNearlyPerpendicular(end - start, ViewDirection, ResourceData.ReadDouble(51364)))
 			{
 				return ResourceData.ReadInt32(51372) != 0;
 			}
@@ -221,7 +221,7 @@ namespace alleBex
 			{
 				// The second point wins only when it does not lie in the search direction from the
 				// pick point.
-				if (!RevitExtensions2.IsSameDirection(pickedReference.OppositePoint - pickedReference.Point, searchDirection, ResourceData.ReadDouble(51564)))
+				if (!RevitExtensions2.AngleWithin(pickedReference.OppositePoint - pickedReference.Point, searchDirection, ResourceData.ReadDouble(51564)))
 				{
 					return new ValueTuple<XYZ, Reference, bool>(pickedReference.OppositePoint, pickedReference.OppositePointReference, flag);
 				}
@@ -367,7 +367,7 @@ namespace alleBex
 			{
 				if (!useFirstSelection)
 				{
-					return (RevitExtensions2.IsAlmostEqual(baseDirection, pair.Item2) ? 1 : 0) == ResourceData.ReadInt32(108688);
+					return (RevitExtensions2.CheckEndPoints(baseDirection, pair.Item2) ? 1 : 0) == ResourceData.ReadInt32(108688);
 				}
 
 				return ResourceData.ReadInt32(108692) != 0;

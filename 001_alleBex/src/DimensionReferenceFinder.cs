@@ -63,7 +63,7 @@ namespace alleBex
             {
                 // With a linked pick and an explicit offset direction, the offset comes from the
                 // largest extent of any picked element instead of the stored default.
-                maxExtent = picks.Max(pick => RevitExtensions2.GetExtentDistance(Document.GetElement(pick.PointReference),
+                maxExtent = picks.Max(pick => RevitExtensions2.GetSizeValue(Document.GetElement(pick.PointReference),
                                                                                   ResourceData.ReadInt32(108816) != 0,
                                                                                   ResourceData.ReadInt32(108820) != 0,
                                                                                   ResourceData.ReadDouble(108824),
@@ -235,7 +235,7 @@ namespace alleBex
             XYZ span = first.Origin - second.Origin;
             if (RevitExtensions2.IsParallel(view.ViewDirection, span, ResourceData.ReadDouble(51804)))
             {
-                if (!RevitExtensions2.IsSameDirection(view.ViewDirection, span, ResourceData.ReadDouble(51812)))
+                if (!RevitExtensions2.AngleWithin(view.ViewDirection, span, ResourceData.ReadDouble(51812)))
                 {
                     return second;
                 }
@@ -255,7 +255,7 @@ namespace alleBex
         /// </summary>
         protected static XYZ NormalizeDirection(XYZ direction, XYZ reference)
         {
-            if (!RevitExtensions2.IsSameDirection(reference, direction, ResourceData.ReadDouble(51820)))
+            if (!RevitExtensions2.AngleWithin(reference, direction, ResourceData.ReadDouble(51820)))
             {
                 return direction.Negate();
             }
@@ -399,7 +399,7 @@ namespace alleBex
             }
             else
             {
-                IntersectionResult projection = RevitExtensions2.ToUnboundLine(edgeLine).Project(MainSelection);
+                IntersectionResult projection = RevitExtensions2.GetNormalizedLine(edgeLine).Project(MainSelection);
                 if (projection != null && !MainSelectionIsEmpty)
                 {
                     candidate.pickPoint = projection.XYZPoint;
@@ -423,7 +423,7 @@ namespace alleBex
                     .Where(face => closestPoint != null
                         ? RevitExtensions2.IsParallel(face.FaceNormal, closestPoint, ResourceData.ReadDouble(108836))
                         : ResourceData.ReadInt32(108844) != 0)
-                    .OrderBy(face => RevitExtensions2.DistanceAlong(sightLine, face.Origin));
+                    .OrderBy(face => RevitExtensions2.GetProjectionLength(sightLine, face.Origin));
                 if (faces.Any())
                 {
                     XYZ projectedPoint;
@@ -451,8 +451,8 @@ namespace alleBex
             // Transformed direction and origin are kept alongside each line.
             var lines = geometry.GeometryElement.OfType<Line>()
                 .Select(line => (line, geometry.TransformVector(line.Direction), geometry.TransformPoint(line.Origin)))
-                .Where(lineCandidate => RevitExtensions2.IsPerpendicular(lineCandidate.Item2, targetPoint, ResourceData.ReadDouble(108848)))
-                .OrderBy(lineCandidate => RevitExtensions2.DistanceAlong(sightLine, lineCandidate.Item3));
+                .Where(lineCandidate => RevitExtensions2.IsNearlyPerpendicular(lineCandidate.Item2, targetPoint, ResourceData.ReadDouble(108848)))
+                .OrderBy(lineCandidate => RevitExtensions2.GetProjectionLength(sightLine, lineCandidate.Item3));
             if (!lines.Any())
             {
                 return null;

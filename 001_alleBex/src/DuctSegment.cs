@@ -130,7 +130,7 @@ namespace alleBex
     {
       get
       {
-        return RevitExtensions2.Normalize(this.ConnectionLine);
+        return RevitExtensions2.GetNormalizedLine(this.ConnectionLine);
       }
     }
 
@@ -173,7 +173,7 @@ namespace alleBex
     {
       // Only the IntersectionResult is returned. The SetComparisonResult is discarded, so callers
       // cannot tell disjoint lines from overlapping ones.
-      ValueTuple<SetComparisonResult, IntersectionResult> result = RevitExtensions2.IntersectCurves(NormalizedConnectionLine, other.NormalizedConnectionLine);
+      ValueTuple<SetComparisonResult, IntersectionResult> result = RevitExtensions2.IntersectFirst(NormalizedConnectionLine, other.NormalizedConnectionLine);
       return result.Item2;
     }
 
@@ -184,12 +184,12 @@ namespace alleBex
     public void ResolveCorner(XYZ point)
     {
       Line line = SingletonHolder1296.CreateLine(SelfHolder422.Apply(StaticHolder662.Invoke(this)), SelfHolder422.Apply(ConnectorPicker.Invoke(this)));
-      if (RevitExtensions2.IsNear(InstanceHolder05510.Apply(line), point, ResourceData.ReadDouble(32288)))
+      if (RevitExtensions2.AreClose(InstanceHolder05510.Apply(line), point, ResourceData.ReadDouble(32288)))
       {
         SelfHolder52.Invoke(this, ConnectorPicker.Invoke(this));
         return;
       }
-      if (RevitExtensions2.IsNear(InstanceHolder01311.Invoke(InstanceHolder05510.Apply(line)), point, ResourceData.ReadDouble(32296)))
+      if (RevitExtensions2.AreClose(InstanceHolder01311.Invoke(InstanceHolder05510.Apply(line)), point, ResourceData.ReadDouble(32296)))
       {
         SelfHolder52.Invoke(this, StaticHolder662.Invoke(this));
         return;

@@ -6,7 +6,7 @@ namespace alleBex
     /// A connected duct or pipe reduced to its start point and half height, used to compare bottom
     /// elevations against another band.
     /// </summary>
-    internal sealed class ElementBand : ConnectedPart
+    internal sealed partial class ElementBand : ConnectedPart
     {
         private readonly XYZ _startOrigin;
         private readonly double _halfHeight;
@@ -18,7 +18,7 @@ namespace alleBex
             _host = host;
 
             var duct = this.GetDuct();
-            double height = (duct is null ? ResourceData.ReadDouble(23732) : RevitExtensions2.GetRectangularHeight(duct, ResourceData.ReadInt32(23740) != 0, ResourceData.ReadInt32(23744) != 0, ResourceData.ReadDouble(23748), ResourceData.ReadInt32(23756) != 0));
+            double height = (duct is null ? ResourceData.ReadDouble(23732) : RevitExtensions2.GetSizeValueWithFallback(duct, ResourceData.ReadInt32(23740) != 0, ResourceData.ReadInt32(23744) != 0, ResourceData.ReadDouble(23748), ResourceData.ReadInt32(23756) != 0));
             _halfHeight = height / ResourceData.ReadDouble(23760);
             var connector = this.GetConnector();
             // Without a connector the band sits at the registry origin, so its bottom is measured

@@ -54,7 +54,7 @@ namespace alleBex
 
             // Every package is handled inside this single model transaction, not one transaction
             // per package.
-            var status = RevitExtensions2.RunInTransaction(context.Document, CommandName, new Action(context.ProcessEntries));
+            var status = RevitExtensions2.Transact(context.Document, CommandName, new Action(context.ProcessEntries));
             return (Result)ResourceData.ReadInt32(45564);
         }
 

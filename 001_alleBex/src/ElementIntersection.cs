@@ -25,7 +25,7 @@ namespace alleBex
         {
             Line line = Holder0795.Call(local);
             Line line2 = Holder0795.Call(other);
-            (SetComparisonResult, IntersectionResult) tuple = RevitExtensions2.Intersect(line, line2);
+            (SetComparisonResult, IntersectionResult) tuple = RevitExtensions2.IntersectFirst(line, line2);
             IntersectionResult intersectionResult = tuple.Item2;
             if (intersectionResult != null)
             {
@@ -38,7 +38,7 @@ namespace alleBex
             }
             // Head-on requires one direction to nearly equal the reverse of the other; any other
             // non-crossing pair has no result.
-            if (!RevitExtensions2.IsAlmostEqualTo(InstanceHolder05510.Call(line), InstanceHolder01311.Invoke(InstanceHolder05510.Call(line2)), ResourceData.ReadDouble(32200)))
+            if (!RevitExtensions2.AreClose(InstanceHolder05510.Call(line), InstanceHolder01311.Invoke(InstanceHolder05510.Call(line2)), ResourceData.ReadDouble(32200)))
             {
                 return null;
             }

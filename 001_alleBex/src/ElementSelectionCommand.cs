@@ -19,7 +19,7 @@ namespace alleBex
 
 		protected override string ButtonText => SingletonHolder0495.Get();
 
-		protected override string DisplayName => Lahar.Get(InstanceHolder05613.Get(), new GeneratedSpoolCommand().CommandName);
+		protected override string DisplayName => Lahar.Get(InstanceHolder05613.Get(), new SpoolHangerCommand().CommandName);
 
 		protected override string ExtendedHelpUrl => StringResource.ReadString(19442);
 
@@ -86,7 +86,7 @@ namespace alleBex
 			var direction = LastExecutedOn.DirectionPoints.Item2;
 			var line = Vectors.ToLine(origin, direction);
 
-			RevitExtensions2.ExecuteTransactionAction(document, CommandName, () =>
+			RevitExtensions2.Transact(document, CommandName, () =>
 			{
 				var elementIds = RevitExtensions2.ToElementIds(spoolElements).ToArray();
 				// The copy distance is the copy count times the spacing setting, scaled by the
@@ -151,7 +151,7 @@ namespace alleBex
 				.Distinct()
 				.ToDictionary(id => id, uiDocument.ActiveView.GetElementOverrides);
 
-			RevitExtensions2.ExecuteTransactionAction(document, StringResource.ReadString(19513), () => RevitExtensions2.ApplyColorOverride(uiDocument.ActiveView, elements, SentinelHolder78.Get(), null, ResourceData.ReadInt32(97896), ResourceData.ReadInt32(97900) != 0, ResourceData.ReadInt32(97904) != 0, ResourceData.ReadInt32(97908) != 0));
+			RevitExtensions2.Transact(document, StringResource.ReadString(19513), () => RevitExtensions2.ApplyColorOverride(uiDocument.ActiveView, elements, SentinelHolder78.Get(), null, ResourceData.ReadInt32(97896), ResourceData.ReadInt32(97900) != 0, ResourceData.ReadInt32(97904) != 0, ResourceData.ReadInt32(97908) != 0));
 
 			try
 			{
@@ -172,18 +172,18 @@ namespace alleBex
 				// whose direction is parallel or not as the flag sets, and whose origin offset
 				// from the chosen pair runs parallel to that pair's direction, each within its
 				// tolerance.
-				RevitExtensions2.ExecuteTransactionAction(document, StringResource.ReadString(19566), () =>
+				RevitExtensions2.Transact(document, StringResource.ReadString(19566), () =>
 					SequenceIterators.ForEach(connectors
 							.Where(pair => (ReferenceEquals(pair, nearestPair) ? 1 : 0) == ResourceData.ReadInt32(97912))
-							.Where(pair => (RevitExtensions2.AreParallel(pair.ComputeDirection(), nearestPair.ComputeDirection(), ResourceData.ReadDouble(97916)) ? 1 : 0) == ResourceData.ReadInt32(97924))
-							.Where(pair => RevitExtensions2.AreParallel(InstanceHolder1104.Get(pair.InsideOrigin, nearestPair.InsideOrigin), nearestPair.ComputeDirection(), ResourceData.ReadDouble(97928))),
+							.Where(pair => (RevitExtensions2.IsParallelWithin(pair.ComputeDirection(), nearestPair.ComputeDirection(), ResourceData.ReadDouble(97916)) ? 1 : 0) == ResourceData.ReadInt32(97924))
+							.Where(pair => RevitExtensions2.IsParallelWithin(InstanceHolder1104.Get(pair.InsideOrigin, nearestPair.InsideOrigin), nearestPair.ComputeDirection(), ResourceData.ReadDouble(97928))),
 						pair => pair.Connect()));
 
 				return nearestPair;
 			}
 			finally
 			{
-				RevitExtensions2.ExecuteTransactionAction(document, StringResource.ReadString(19603), () =>
+				RevitExtensions2.Transact(document, StringResource.ReadString(19603), () =>
 					SequenceIterators.ForEach(overrideSettings, entry => uiDocument.ActiveView.SetElementOverrides(entry.Key, entry.Value ?? SelfHolder19.Get())));
 			}
 		}
@@ -215,7 +215,7 @@ namespace alleBex
 					.Cast<AssemblyInstance>()
 					.ToArray();
 
-				RevitExtensions2.ExecuteTransactionAction(document, StringResource.ReadString(19636), () =>
+				RevitExtensions2.Transact(document, StringResource.ReadString(19636), () =>
 					SequenceIterators.ForEach(assemblies, assembly => InstanceHolder884.Invoke(assembly)));
 				return;
 			}

@@ -72,7 +72,7 @@ namespace alleBex
             bool transactionCommited = true;
             // The lambda returns early on the first failing hanger, so hangers handled before it
             // have already been written. The flag, not the returned status, decides the result.
-            TransactionStatus status = RevitExtensions2.RunInTransaction(ColorizerSettingsKey.ActiveDocument, CommandName, () =>
+            TransactionStatus status = RevitExtensions2.Transact(ColorizerSettingsKey.ActiveDocument, CommandName, () =>
             {
                 foreach (Element hangerHandle in hangersHandles)
                 {

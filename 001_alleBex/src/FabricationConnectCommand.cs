@@ -89,7 +89,7 @@ namespace alleBex
 
                 if (!EnumerableExtensions.IsEmpty(entries))
                 {
-                    RevitExtensions2.RunInTransaction(document, StringResource.ReadString(270669),
+                    RevitExtensions2.Transact(document, StringResource.ReadString(270669),
                         () => SequenceIterators.ForEach(entries, entry => Monitor.Invoke(document, SingletonHolder1314.Invoke(entry.Part))));
 
                     (Connector Connector, Connector Target, double Offset)[] pairs = entries
@@ -100,7 +100,7 @@ namespace alleBex
 
                     // The second transaction uses the offsets computed after the neighbours were
                     // handled, and they are applied to the picked part.
-                    RevitExtensions2.RunInTransaction(document, StringResource.ReadString(270702),
+                    RevitExtensions2.Transact(document, StringResource.ReadString(270702),
                         () => SequenceIterators.ForEach(pairs, pair => SingletonHolder0719.Invoke(part, pair.Connector, pair.Offset, ResourceData.ReadInt32(109532) != 0)));
 
                     // This is read fresh for each part and passed by value, so one part's
@@ -108,7 +108,7 @@ namespace alleBex
                     bool modified = ResourceData.ReadInt32(57024) != 0;
                     // Connection runs last, in its own transaction, after the earlier changes are
                     // committed.
-                    RevitExtensions2.RunInTransaction(document, StringResource.ReadString(270717),
+                    RevitExtensions2.Transact(document, StringResource.ReadString(270717),
                         () => ConnectCheckedPairs(part, pairs, modified));
                 }
             }
@@ -136,13 +136,13 @@ namespace alleBex
             // part; that case takes the fallback result.
             FabricationPart connectedPart = FabricationPartCaster2.TryCast(RevitExtensions2.GetConnectedElement(connector));
             if (connectedPart != null && InstanceHolder05911.Invoke(connectedPart))
-                return (!(RevitExtensions2.GetDistance(connectedPart, ViewHolder.CurrentView) <= tolerance) ? 1 : 0) == ResourceData.ReadInt32(109492);
+                return (!(RevitExtensions2.GetDiameter(connectedPart, ViewHolder.CurrentView) <= tolerance) ? 1 : 0) == ResourceData.ReadInt32(109492);
             return ResourceData.ReadInt32(109496) != 0;
         }
 
         private static bool IsBeyondTolerance(FabricationPart part, double tolerance)
         {
-            return (!(RevitExtensions2.GetDistance(part, ViewHolder.CurrentView) <= tolerance) ? 1 : 0) == ResourceData.ReadInt32(109500);
+            return (!(RevitExtensions2.GetDiameter(part, ViewHolder.CurrentView) <= tolerance) ? 1 : 0) == ResourceData.ReadInt32(109500);
         }
 
         private static bool IsConnectorToPart(Connector connector, FabricationPart part)

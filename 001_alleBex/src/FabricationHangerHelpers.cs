@@ -143,7 +143,7 @@ namespace alleBex
 				}
 				// If the point lies outside the tolerance, a value derived from the view's result
 				// is returned instead of that result itself.
-				if (!RevitExtensions2.IsNear(StaticHolder392.Invoke(view), point, ResourceData.ReadDouble(109104)))
+				if (!RevitExtensions2.AreClose(StaticHolder392.Invoke(view), point, ResourceData.ReadDouble(109104)))
 				{
 					return InstanceHolder01311.Call(StaticHolder392.Invoke(view));
 				}

@@ -228,7 +228,7 @@ namespace alleBex
 							ElementIntersection[] matches = SingletonHolder0607.Invoke(segment).Where(new Func<ElementIntersection, bool>(holder.Matches)).ToArray<ElementIntersection>();
 							if (matches.Length > ResourceData.ReadInt32(104048))
 							{
-								if (EnumerableExtensions.AllEqual<XYZ>(matches.Select((ElementIntersection match) => HolderOrchid.Invoke(match).Direction), (XYZ left, XYZ right) => RevitExtensions2.IsAlmostEqual(left, right, ResourceData.ReadDouble(104008))))
+								if (EnumerableExtensions.AllEqual<XYZ>(matches.Select((ElementIntersection match) => HolderOrchid.Invoke(match).Direction), (XYZ left, XYZ right) => RevitExtensions2.AreClose(left, right, ResourceData.ReadDouble(104008))))
 								{
 									return InstanceHolder133.Invoke(HolderOrchid.Invoke(matches[ResourceData.ReadInt32(104052)]));
 								}
@@ -252,7 +252,7 @@ namespace alleBex
 
 			bool IsOverlapping(DuctSegment candidate)
 			{
-				return this.GetItemsByKind(SharedHolder1092.Invoke(candidate)).Any((DuctSegment other) => RevitExtensions2.LinesOverlap(candidate.NormalizedConnectionLine, other.NormalizedConnectionLine, ResourceData.ReadDouble(104068)));
+				return this.GetItemsByKind(SharedHolder1092.Invoke(candidate)).Any((DuctSegment other) => RevitExtensions2.IsSameLine(candidate.NormalizedConnectionLine, other.NormalizedConnectionLine, ResourceData.ReadDouble(104068)));
 			}
 		}
 
@@ -285,7 +285,7 @@ namespace alleBex
 			try
 			{
 				TransactionStatus transactionStatus = transactionGroup.Start();
-				RevitExtensions2.RunInTransaction(this.Document, StringResource.ReadString(154647), new Action(ApplyParameters));
+				RevitExtensions2.Transact(this.Document, StringResource.ReadString(154647), new Action(ApplyParameters));
 				// The user is asked only once. After one confirmation, later mismatched pairs are
 				// accepted without asking again.
 				bool confirmed = (byte)ResourceData.ReadInt32(32568) != 0;
@@ -309,7 +309,7 @@ namespace alleBex
 							return;
 						}
 					}
-					TransactionStatus transactionStatus2 = RevitExtensions2.RunInTransaction(this.Document, StringResource.ReadString(154696), new Action(() => succeeded &= this.ConnectPair(pair)));
+					TransactionStatus transactionStatus2 = RevitExtensions2.Transact(this.Document, StringResource.ReadString(154696), new Action(() => succeeded &= this.ConnectPair(pair)));
 					// The first failed pair stops the loop, so later pairs are not attempted on a
 					// partly changed model.
 					if (!succeeded)
@@ -390,11 +390,11 @@ namespace alleBex
 			// swapped.
 			bool IsCandidate(ElementIntersection intersection)
 			{
-				if (!RevitExtensions2.IsAlmostEqual(HolderOrchid.Invoke(intersection).Direction, this.BankADirectionVector, ResourceData.ReadDouble(104080)) || !RevitExtensions2.IsAlmostEqual(FormBuilder.Invoke(intersection).Direction, this.BankBDirectionVector, ResourceData.ReadDouble(104088)))
+				if (!RevitExtensions2.AreClose(HolderOrchid.Invoke(intersection).Direction, this.BankADirectionVector, ResourceData.ReadDouble(104080)) || !RevitExtensions2.AreClose(FormBuilder.Invoke(intersection).Direction, this.BankBDirectionVector, ResourceData.ReadDouble(104088)))
 				{
-					if (RevitExtensions2.IsAlmostEqual(FormBuilder.Invoke(intersection).Direction, this.BankADirectionVector, ResourceData.ReadDouble(104096)))
+					if (RevitExtensions2.AreClose(FormBuilder.Invoke(intersection).Direction, this.BankADirectionVector, ResourceData.ReadDouble(104096)))
 					{
-						return RevitExtensions2.IsAlmostEqual(HolderOrchid.Invoke(intersection).Direction, this.BankBDirectionVector, ResourceData.ReadDouble(104104));
+						return RevitExtensions2.AreClose(HolderOrchid.Invoke(intersection).Direction, this.BankBDirectionVector, ResourceData.ReadDouble(104104));
 					}
 					return ResourceData.ReadInt32(104112) != 0;
 				}
@@ -623,7 +623,7 @@ namespace alleBex
 			Line secondLine = secondItem.NormalizedConnectionLine;
 			Line firstRay = Vectors.Invoke(firstOrigin, InstanceHolder05510.Invoke(firstLine));
 			Line secondRay = Vectors.Invoke(secondOrigin, InstanceHolder05510.Invoke(secondLine));
-			ValueTuple<SetComparisonResult, IntersectionResult> valueTuple = RevitExtensions2.GetIntersection((Curve)firstRay, (Curve)secondRay);
+			ValueTuple<SetComparisonResult, IntersectionResult> valueTuple = RevitExtensions2.IntersectFirst((Curve)firstRay, (Curve)secondRay);
 			XYZ intersectionPoint = StaticHolder182.Invoke(valueTuple.Item2);
 			firstDistance = InstanceHolder10214.Invoke(intersectionPoint, firstOrigin);
 			secondDistance = InstanceHolder10214.Invoke(intersectionPoint, secondOrigin);

@@ -11,16 +11,16 @@ internal sealed partial class FabricationRouter
         private XYZ GetOrientedDirection(XYZ origin, XYZ direction, XYZ target)
         {
             XYZ perpendicular;
-            if (RevitExtensions2.TryGetPerpendicular(NormalProvider.Call(ElementIdFactory.Invoke(this)), origin, direction, out perpendicular))
+            if (RevitExtensions2.TryGetProjection(NormalProvider.Call(ElementIdFactory.Invoke(this)), origin, direction, out perpendicular))
             {
                 XYZ toTarget = InstanceHolder1104.Invoke(target, origin);
                 // A zero offset to the target gives no side to orient by, so the perpendicular is
                 // kept as computed.
-                if (!RevitExtensions2.IsAlmostEqual(toTarget, HolderWhiskeyTwo.Invoke()))
+                if (!RevitExtensions2.CheckEndPoints(toTarget, HolderWhiskeyTwo.Invoke()))
                 {
                     // The tolerance read here decides how far apart the two vectors may be and
                     // still count as the same direction; outside it the perpendicular is negated.
-                    if (!RevitExtensions2.IsSameDirection(perpendicular, toTarget, ResourceData.ReadDouble(55072)))
+                    if (!RevitExtensions2.AngleWithin(perpendicular, toTarget, ResourceData.ReadDouble(55072)))
                     {
                         perpendicular = InstanceHolder01311.Invoke(perpendicular);
                     }
@@ -281,7 +281,7 @@ internal sealed partial class FabricationRouter
         /// </summary>
         private bool IsAtStartPoint(XYZ point)
         {
-            return (RevitExtensions2.IsWithinDistance(point, NormalProvider.Call(ElementIdFactory.Invoke(this)), ResourceData.ReadDouble(55172)) ? 1 : 0) == ResourceData.ReadInt32(55180);
+            return (RevitExtensions2.AreClose(point, NormalProvider.Call(ElementIdFactory.Invoke(this)), ResourceData.ReadDouble(55172)) ? 1 : 0) == ResourceData.ReadInt32(55180);
         }
     }
 }

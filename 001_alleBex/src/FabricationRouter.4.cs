@@ -43,7 +43,7 @@ namespace alleBex
                 }
                 // A match sitting on the tap itself would give a zero-length line, so no route is
                 // produced.
-                if (RevitExtensions2.AreAlmostEqual(SingletonHolder0739.Invoke(match), SingletonHolder0739.Invoke(targetTap)))
+                if (RevitExtensions2.CheckEndPoints(SingletonHolder0739.Invoke(match), SingletonHolder0739.Invoke(targetTap)))
                 {
                     return null;
                 }
@@ -69,7 +69,7 @@ namespace alleBex
             // The view normal is compared with the source-to-target vector; when they are parallel
             // the connectors differ only along the view direction, which changes both the start
             // point and the line built below.
-            bool flag2 = RevitExtensions2.IsParallel(NormalProvider.Invoke(ElementIdFactory.Call(this)), InstanceHolder1104.Call(SelfHolder422.Invoke(targetConnector), SelfHolder422.Invoke(sourceConnector)));
+            bool flag2 = RevitExtensions2.IsParallelWithin(NormalProvider.Invoke(ElementIdFactory.Call(this)), InstanceHolder1104.Call(SelfHolder422.Invoke(targetConnector), SelfHolder422.Invoke(sourceConnector)));
             // Fittings and segments start from a connector on the current part, falling back to
             // the origin when none exists; other parts start from the target connector when
             // parallel, else from the source connector.
@@ -108,7 +108,7 @@ namespace alleBex
                 XYZ xyz;
                 // The line is cut where the view plane through the source connector meets the
                 // first connector of the current part; no intersection means no route.
-                if (!RevitExtensions2.TryIntersect(NormalProvider.Invoke(ElementIdFactory.Call(this)), SelfHolder422.Invoke(sourceConnector), SelfHolder422.Invoke(RevitExtensions2.GetConnectors(currentPart, Array.Empty<ConnectorType>()).First<Connector>()), out xyz))
+                if (!RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Call(this)), SelfHolder422.Invoke(sourceConnector), SelfHolder422.Invoke(RevitExtensions2.GetConnectors(currentPart, Array.Empty<ConnectorType>()).First<Connector>()), out xyz))
                 {
                     return null;
                 }
@@ -155,7 +155,7 @@ namespace alleBex
             XYZ facePoint = SingletonHolder65.Invoke(face, uv);
             XYZ e = geometry.ToWorld(facePoint);
             // A projection that lands on the connector gives no direction, so null is returned.
-            if (RevitExtensions2.AreAlmostEqual(SelfHolder422.Invoke(connector), e))
+            if (RevitExtensions2.CheckEndPoints(SelfHolder422.Invoke(connector), e))
             {
                 return null;
             }
@@ -175,10 +175,10 @@ namespace alleBex
             }
             // When the match coincides with the connector, the direction is taken from the
             // view-plane intersection with the point instead.
-            if (RevitExtensions2.AreAlmostEqual(SingletonHolder0739.Invoke(match), SelfHolder422.Invoke(connector)))
+            if (RevitExtensions2.CheckEndPoints(SingletonHolder0739.Invoke(match), SelfHolder422.Invoke(connector)))
             {
                 XYZ xyz;
-                return !RevitExtensions2.TryIntersect(NormalProvider.Invoke(ElementIdFactory.Call(this)), SelfHolder422.Invoke(connector), point, out xyz) ? null : Vectors.Call(SelfHolder422.Invoke(connector), xyz);
+                return !RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Call(this)), SelfHolder422.Invoke(connector), point, out xyz) ? null : Vectors.Call(SelfHolder422.Invoke(connector), xyz);
             }
             // Otherwise the line runs from the connector along the vector toward the match.
             return Vectors.Call(SelfHolder422.Invoke(connector), InstanceHolder1104.Call(SingletonHolder0739.Invoke(match), SelfHolder422.Invoke(connector)));

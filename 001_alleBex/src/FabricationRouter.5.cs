@@ -38,7 +38,7 @@ namespace alleBex
                 {
                     var distance = InstanceHolder1104.Get(SingletonHolder0739.Invoke(nearest), origin);
                     var match = FabricationQueries.GetConnectionAtLocation(neighbour, ElementIdFactory.Get(this), SelfHolder422.Invoke(second), origin, (ElementGeometry.SearchMode)ResourceData.ReadInt32(55440));
-                    if (match == null || !RevitExtensions2.IsAlmostEqualTo(distance, InstanceHolder1104.Get(SingletonHolder0739.Invoke(match), origin), ResourceData.ReadDouble(55444)))
+                    if (match == null || !RevitExtensions2.AreClose(distance, InstanceHolder1104.Get(SingletonHolder0739.Invoke(match), origin), ResourceData.ReadDouble(55444)))
                     {
                         startConnector = first;
                     }
@@ -116,7 +116,7 @@ namespace alleBex
             // Third route: the plane point between the part's two connectors becomes the minimum
             // corner of the bounds. The normal at the origin becomes the maximum corner.
             if (RevitExtensions2.TryGetConnectorPair(part, out var startSide, out var endSide, ViewHolder.CurrentView)
-                && RevitExtensions2.TryGetPlanePoint(NormalProvider.Invoke(ElementIdFactory.Get(this)), SelfHolder422.Invoke(startSide), SelfHolder422.Invoke(endSide), out bounds.MinCorner))
+                && RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Get(this)), SelfHolder422.Invoke(startSide), SelfHolder422.Invoke(endSide), out bounds.MinCorner))
             {
                 bounds.MaxCorner = geometry.GetNormalAt(origin);
                 var faces = geometry.GetPlanarFaces();

@@ -93,7 +93,7 @@ namespace alleBex
 
             // Without both points or a perpendicular direction, the segment is returned with only
             // the first adjustment set.
-            if( testXYZ == null || approachPnt == null || !RevitExtensions2.TryGetPerpendicularDirection( normal, testXYZ, approachPnt, out XYZ direction ) )
+            if( testXYZ == null || approachPnt == null || !RevitExtensions2.TryGetProjection( normal, testXYZ, approachPnt, out XYZ direction ) )
             {
                 return pathSegment;
             }
@@ -152,7 +152,7 @@ namespace alleBex
                 // The distance is signed by the line direction. Example: if the projected end lies
                 // 4 behind the projected start along the direction, signedDistance is -4 and the
                 // else branch below runs.
-                double signedDistance = RevitExtensions2.IsSameDirection( centerLine.Direction, endResult.XYZPoint - startResult.XYZPoint, ResourceData.ReadDouble( 55544 ) ) ? distance : -distance;
+                double signedDistance = RevitExtensions2.AngleWithin( centerLine.Direction, endResult.XYZPoint - startResult.XYZPoint, ResourceData.ReadDouble( 55544 ) ) ? distance : -distance;
 
                 XYZ centerLinePnt = startPnt;
                 XYZ point1 = endPnt;
@@ -193,7 +193,7 @@ namespace alleBex
 
                 // Coinciding shifted points leave no connecting line to build, so the segment
                 // returns with the line and length only.
-                if( RevitExtensions2.IsAlmostEqual( centerLinePnt, point1 ) )
+                if( RevitExtensions2.CheckEndPoints( centerLinePnt, point1 ) )
                 {
                     return pathSegment;
                 }
@@ -204,7 +204,7 @@ namespace alleBex
 
                 if( iResult != null )
                 {
-                    if( !RevitExtensions2.IsAlmostEqual( iResult.XYZPoint, centerLinePnt ) )
+                    if( !RevitExtensions2.CheckEndPoints( iResult.XYZPoint, centerLinePnt ) )
                     {
                         pathSegment.ConnectingLine = Line.CreateBound( centerLinePnt, iResult.XYZPoint );
                     }

@@ -123,7 +123,7 @@ namespace alleBex
 		{
 			internal bool IsAtOrigin(XYZ point)
 			{
-				return (RevitExtensions2.IsAlmostEqualTo(point, this.Origin) ? 1 : 0) == ResourceData.ReadInt32(109388);
+				return (RevitExtensions2.CheckEndPoints(point, this.Origin) ? 1 : 0) == ResourceData.ReadInt32(109388);
 			}
 
 			internal bool IsWithinRange(XYZ point)
@@ -214,7 +214,7 @@ namespace alleBex
 		{
 			internal bool IsAtMaxCorner(Point point)
 			{
-				return (RevitExtensions2.IsAlmostEqualTo(StaticHolder583.ToXyz(point), this.MaxCorner) ? 1 : 0) == ResourceData.ReadInt32(109428);
+				return (RevitExtensions2.CheckEndPoints(StaticHolder583.ToXyz(point), this.MaxCorner) ? 1 : 0) == ResourceData.ReadInt32(109428);
 			}
 
 			internal bool IsWithinBounds(Point point)
@@ -233,7 +233,7 @@ namespace alleBex
 		{
 			internal bool IsAtTarget(Point point)
 			{
-				return (RevitExtensions2.IsAlmostEqualTo(this.Target, StaticHolder583.ToXyz(point)) ? 1 : 0) == ResourceData.ReadInt32(109432);
+				return (RevitExtensions2.CheckEndPoints(this.Target, StaticHolder583.ToXyz(point)) ? 1 : 0) == ResourceData.ReadInt32(109432);
 			}
 
 			public XYZ Target;
@@ -245,7 +245,7 @@ namespace alleBex
 		{
 			internal bool IsIntersectionPoint(Point point)
 			{
-				return RevitExtensions2.IsAlmostEqualTo(StaticHolder182.GetXyzPoint(this.Intersection), StaticHolder583.ToXyz(point));
+				return RevitExtensions2.CheckEndPoints(StaticHolder182.GetXyzPoint(this.Intersection), StaticHolder583.ToXyz(point));
 			}
 
 			public IntersectionResult Intersection;
@@ -262,7 +262,7 @@ namespace alleBex
 
 			internal bool IsAnchorAt(PointPair<Point, XYZ> pair)
 			{
-				return (RevitExtensions2.IsAlmostEqualTo(this.Anchor, Slot129.GetSecond(pair)) ? 1 : 0) == ResourceData.ReadInt32(109436);
+				return (RevitExtensions2.CheckEndPoints(this.Anchor, Slot129.GetSecond(pair)) ? 1 : 0) == ResourceData.ReadInt32(109436);
 			}
 
 			internal bool IsOnAxis(PointPair<Point, XYZ> pair)

@@ -302,7 +302,7 @@ internal sealed partial class FabricationRouter
 		{
 			return ResourceData.ReadDouble(55032);
 		}
-		return RevitExtensions2.GetLength(primaryPart, ResourceData.ReadInt32(55040) != 0, ResourceData.ReadInt32(55044) != 0, ResourceData.ReadDouble(55048), ResourceData.ReadInt32(55056) != 0);
+		return RevitExtensions2.GetSizeValue(primaryPart, ResourceData.ReadInt32(55040) != 0, ResourceData.ReadInt32(55044) != 0, ResourceData.ReadDouble(55048), ResourceData.ReadInt32(55056) != 0);
 	}
 
 	/// <summary>

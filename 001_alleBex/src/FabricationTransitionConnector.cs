@@ -140,8 +140,8 @@ namespace alleBex
          // owner, because the source element may not be usable after that call.
          Connector sourcePaired = RevitExtensions2.GetPairedConnector( InstanceHolder07012.Invoke( source ), source, ViewHolder.CurrentView );
          Connector targetPaired = RevitExtensions2.GetPairedConnector( InstanceHolder07012.Invoke( target ), target, ViewHolder.CurrentView );
-         double sourceOffset = RevitExtensions2.GetEndOffset( InstanceHolder07012.Invoke( source ), ViewHolder.CurrentView );
-         double targetOffset = RevitExtensions2.GetEndOffset( InstanceHolder07012.Invoke( target ), ViewHolder.CurrentView );
+         double sourceOffset = RevitExtensions2.GetDiameter( InstanceHolder07012.Invoke( source ), ViewHolder.CurrentView );
+         double targetOffset = RevitExtensions2.GetDiameter( InstanceHolder07012.Invoke( target ), ViewHolder.CurrentView );
          // Example: end offsets of 0.1 and 0.25 give a new line length of 0.35 along the target's
          // direction.
          double totalOffset = sourceOffset + targetOffset;
@@ -158,7 +158,7 @@ namespace alleBex
                // The line is treated as reversed when the vector from the paired end to the target
                // end already points along the line. Which end becomes the new start depends on
                // this.
-               bool isReversed = RevitExtensions2.IsAlmostEqualTo( InstanceHolder1104.Create( SelfHolder422.Invoke( targetPaired ), SelfHolder422.Invoke( target ) ), InstanceHolder05510.Invoke( line ), ResourceData.ReadDouble( 32972 ) );
+               bool isReversed = RevitExtensions2.AreClose( InstanceHolder1104.Create( SelfHolder422.Invoke( targetPaired ), SelfHolder422.Invoke( target ) ), InstanceHolder05510.Invoke( line ), ResourceData.ReadDouble( 32972 ) );
                XYZ start;
                if ( !isReversed )
                {
@@ -502,7 +502,7 @@ namespace alleBex
       /// </summary>
       protected static bool IsDirectionAligned ( Connector first, Connector second )
       {
-         return RevitExtensions2.IsAlmostEqualTo( Holder033.Invoke( Slot0202.Invoke( first ) ), InstanceHolder01311.Create( Holder033.Invoke( Slot0202.Invoke( second ) ) ), ResourceData.ReadDouble( 33108 ) );
+         return RevitExtensions2.AreClose( Holder033.Invoke( Slot0202.Invoke( first ) ), InstanceHolder01311.Create( Holder033.Invoke( Slot0202.Invoke( second ) ) ), ResourceData.ReadDouble( 33108 ) );
       }
 
       protected bool CanConnectConnectors ( Connector source, Connector anchor, Document document )
@@ -566,7 +566,7 @@ namespace alleBex
             Line directionLine = Vectors.Create( SelfHolder422.Invoke( source ), sourceDirection );
             Transform rotation = SelfHolder172.Create( axis, angle );
             directionLine = LineCaster2.CastToLine( CurveTransformer.Invoke( directionLine, rotation ) );
-            if ( RevitExtensions2.IsAlmostEqualTo( anchorDirection, InstanceHolder05510.Invoke( directionLine ), ResourceData.ReadDouble( 33156 ) ) )
+            if ( RevitExtensions2.AreClose( anchorDirection, InstanceHolder05510.Invoke( directionLine ), ResourceData.ReadDouble( 33156 ) ) )
             {
                angle += ResourceData.ReadDouble( 33164 );
             }

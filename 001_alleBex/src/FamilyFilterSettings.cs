@@ -31,7 +31,7 @@ namespace alleBex
             ViewSchedule schedule = ViewScheduleCache.Cache;
             // Creation and configuration run in one named transaction, so the model changes as a
             // single undoable step.
-            RevitExtensions2.ExecuteInTransaction(doc, StringResource.ReadString(207651), () =>
+            RevitExtensions2.Transact(doc, StringResource.ReadString(207651), () =>
             {
                 schedule = ScheduleCreator.CreateFamilyScheduleByCategory(doc, element.Category, this.GetCategoryFilters(), this.GetGroupByParameterDefinitionFilters());
                 this.ConfigureSchedule(schedule);
@@ -93,7 +93,7 @@ namespace alleBex
                 return null;
 
             ViewSchedule schedule = ViewScheduleCache.Cache;
-            RevitExtensions2.ExecuteInTransaction(doc, StringResource.ReadString(207702), () =>
+            RevitExtensions2.Transact(doc, StringResource.ReadString(207702), () =>
             {
                 schedule = ScheduleCreator.CreateFamilySymbolScheduleByCategory(doc, element.Category,
                     ScheduleCategoryId,

@@ -107,7 +107,7 @@ namespace alleBex
             }
 
             var loadOptions = new FamilyLoadOptions();
-            Family family = RevitExtensions2.LoadFamily(context.document, InstanceHolder0109.Invoke(context.familyInfo),
+            Family family = RevitExtensions2.LoadFamilyIfNeeded(context.document, InstanceHolder0109.Invoke(context.familyInfo),
                 allow ? Hazel.Invoke(context.familyInfo) : "", allow, loadOptions);
             if (family == null)
             {

@@ -136,14 +136,14 @@ namespace alleBex
                 throw new System.InvalidOperationException(StringResource.ReadString(196688));
             }
 
-            RevitExtensions2.RunInTransaction(Document, StringResource.ReadString(196803) + FamilyToPlace.Name, () =>
+            RevitExtensions2.Transact(Document, StringResource.ReadString(196803) + FamilyToPlace.Name, () =>
             {
                 // Picked elements that are not family instances are skipped without notice.
                 var filtered = selected.OfType<FamilyInstance>().ToArray();
                 for (int i = 0; i < filtered.Length; i++)
                 {
                     var hangerItem = filtered[i];
-                    LogMan.Log.Debug(string.Format(StringResource.ReadString(380884), hangerItem.Id));
+                    Logger2.Instance.LogDebug(string.Format(StringResource.ReadString(380884), hangerItem.Id));
 
                     FamilyInstanceCreationData[] creationData = GetCreationData(hangerItem);
 

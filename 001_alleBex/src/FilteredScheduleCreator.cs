@@ -41,7 +41,7 @@ internal sealed class FilteredScheduleCreator(string scheduleFilterParameterName
     {
         var newSchedule = ViewScheduleCache.Cache;
 
-        doc.RunInTransaction(StringResource.ReadString(46740), () =>
+        doc.Transact(StringResource.ReadString(46740), () =>
         {
             // The copy happens inside the transaction so that the duplicate, its field and its
             // filter are committed or rolled back together.

@@ -330,7 +330,7 @@ namespace alleBex
 
             internal bool IsLineAligned(Line line)
             {
-                return RevitExtensions2.AreParallel(InstanceHolder05510.Invoke(line), Geometry.TransformVector(SingletonHolder0423.Call()), ResourceData.ReadDouble(110084));
+                return RevitExtensions2.IsParallelWithin(InstanceHolder05510.Invoke(line), Geometry.TransformVector(SingletonHolder0423.Call()), ResourceData.ReadDouble(110084));
             }
 
             internal bool IsDirectionMatch(Line line)

@@ -22,6 +22,11 @@ namespace alleBex
         }
         private static readonly GridStateManager _gridView = new GridStateManager();
 
+        /// <summary>
+        /// Whether the grids fit their columns to their width (and best fit them when they show).
+        /// </summary>
+        internal static Setting<bool> AutoFitColumns { get; } = new Setting<bool>("GridAutoFitColumns");
+
         public static GridStateManager Instance
         {
             get { return _gridView; }

@@ -130,7 +130,7 @@ namespace alleBex
                     dialog.UpdateElapsedTime();
                     // All hangers are created in one transaction, so a single undo removes the
                     // whole run.
-                    RevitExtensions2.RunInTransaction(document, this.CommandName, () =>
+                    RevitExtensions2.Transact(document, this.CommandName, () =>
                     {
                         this.AddHangers(parts);
                         dialog.ReportProgress(

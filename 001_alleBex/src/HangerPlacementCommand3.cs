@@ -175,7 +175,7 @@ namespace alleBex
                         }
                     }
 
-                    RevitExtensions2.RunInTransaction(context.Document, CommandName, context.RunPlacement);
+                    RevitExtensions2.Transact(context.Document, CommandName, context.RunPlacement);
 
                     actionMode = Host101.Invoke(context.ConfigurationData);
                 }
@@ -260,7 +260,7 @@ namespace alleBex
             {
                 // Placements matching this value within tolerance are only flagged; no worker is
                 // created for them.
-                if (RevitExtensions2.IsAlmostEqual(InstanceHolder05510.Invoke(Estuary3.Invoke(SelfHolder0602.Invoke(placement))), SingletonHolder0423.Get(), ResourceData.ReadDouble(106016)))
+                if (RevitExtensions2.AreClose(InstanceHolder05510.Invoke(Estuary3.Invoke(SelfHolder0602.Invoke(placement))), SingletonHolder0423.Get(), ResourceData.ReadDouble(106016)))
                 {
                     SingletonHolder0583.Invoke(placement, ResourceData.ReadInt32(106024) != 0);
                     return;
@@ -323,14 +323,14 @@ namespace alleBex
                 {
                     XYZ firstOrigin = RevitExtensions2.GetCoordinateFrame(connectors[ResourceData.ReadInt32(106076)]).Item4;
                     var secondFrame = RevitExtensions2.GetCoordinateFrame(connectors[ResourceData.ReadInt32(106080)]);
-                    if (RevitExtensions2.IsAlmostEqual(firstOrigin, secondFrame.Item4, ResourceData.ReadDouble(106084)))
+                    if (RevitExtensions2.AreClose(firstOrigin, secondFrame.Item4, ResourceData.ReadDouble(106084)))
                     {
                         location = RevitExtensions2.GetCoordinateFrame(connectors[ResourceData.ReadInt32(106092)]).Item4;
                     }
                 }
 
                 if (ReferencePoint != null)
-                    return RevitExtensions2.IsAlmostEqual(ReferencePoint, location, ResourceData.ReadDouble(106096));
+                    return RevitExtensions2.AreClose(ReferencePoint, location, ResourceData.ReadDouble(106096));
 
                 // Reached only when ReferencePoint is null. The first location found is then
                 // stored, so every later call compares against it.

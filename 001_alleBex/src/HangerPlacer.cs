@@ -157,7 +157,7 @@ namespace alleBex
             Line clashLine = Clashes.CurrentLine;
             bool atRodLocation = clashLine is null
                 ? ResourceData.ReadInt32(37756) != 0
-                : (RevitExtensions2.IsAlmostEqual(clashLine.Origin, Placement.CenterPoint, ResourceData.ReadDouble(37760)) ? 1 : 0) == ResourceData.ReadInt32(37768);
+                : (RevitExtensions2.AreClose(clashLine.Origin, Placement.CenterPoint, ResourceData.ReadDouble(37760)) ? 1 : 0) == ResourceData.ReadInt32(37768);
 
             if (atRodLocation)
             {
@@ -314,7 +314,7 @@ namespace alleBex
                 return ResolveHangerClash();
             }
 
-            double width = RevitExtensions2.GetWidth(Clashes.Current, ResourceData.ReadInt32(38020) != 0, ResourceData.ReadInt32(38024) != 0, ResourceData.ReadDouble(38028), ResourceData.ReadInt32(38036) != 0);
+            double width = RevitExtensions2.GetSizeValue(Clashes.Current, ResourceData.ReadInt32(38020) != 0, ResourceData.ReadInt32(38024) != 0, ResourceData.ReadDouble(38028), ResourceData.ReadInt32(38036) != 0);
             if (width > ResourceData.ReadDouble(38040))
             {
                 Line runLine = Placement.Branch.Line;

@@ -215,7 +215,7 @@ namespace alleBex
                 }
             }
 
-            RevitExtensions2.RunInTransaction(SingletonHolder0246.Call(SelfInstanceHolder69.Invoke(this)), StringResource.ReadString(48499), new Action(RegisterSymbol));
+            RevitExtensions2.Transact(SingletonHolder0246.Call(SelfInstanceHolder69.Invoke(this)), StringResource.ReadString(48499), new Action(RegisterSymbol));
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace alleBex
             categories[ResourceData.ReadInt32(8572)] = (BuiltInCategory)ResourceData.ReadInt32(8576);
             categories[ResourceData.ReadInt32(8580)] = (BuiltInCategory)ResourceData.ReadInt32(8584);
 
-            IEnumerable<ElementId> matches = StaticHolder712.Call(CollectorFactory.Call(collector, RevitExtensions2.ToCategoryFilter(categories)));
+            IEnumerable<ElementId> matches = StaticHolder712.Call(CollectorFactory.Call(collector, RevitExtensions2.GetElementFilter(categories)));
             ElementId[] elementsToHide = matches.ToArray();
 
             if (elementsToHide.Any())
@@ -284,7 +284,7 @@ namespace alleBex
 
             // The crop is applied inside its own transaction, because changing a view's crop box
             // modifies the document.
-            RevitExtensions2.RunInTransaction(
+            RevitExtensions2.Transact(
                 SingletonHolder0246.Call(closure.View),
                 Canyon3.Invoke(StringResource.ReadString(48573), SingletonHolder046.Call(closure.View)),
                 new Action(closure.ApplyCrop)

@@ -133,7 +133,7 @@ namespace alleBex
                             // All sleeves are placed inside one transaction. Cancelling the
                             // progress dialog raises OperationCanceledException, which is returned
                             // as a distinct result code.
-                            RevitExtensions2.RunTransaction(state.Document, StringResource.ReadString(21916), new Action(state.ShowProgress));
+                            RevitExtensions2.Transact(state.Document, StringResource.ReadString(21916), new Action(state.ShowProgress));
                         }
                         catch (OperationCanceledException)
                         {

@@ -129,7 +129,6 @@ namespace alleBex.Core.Revit.UI.Validation { }
 namespace alleBex.Core.Revit.UI.WinForms { }
 namespace alleBex.Core.Revit.Utilities.Data { }
 namespace alleBex.Core.Revit.Utilities.Data.GridLayouts { }
-namespace alleBex.Core.Revit.Utilities.Extensions { }
 namespace alleBex.Core.Revit.Utilities.GlobalSettings.Factory { }
 namespace alleBex.Core.Revit.Utilities.Properties { }
 namespace alleBex.Core.Revit.Utility { }

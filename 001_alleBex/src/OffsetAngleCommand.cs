@@ -130,7 +130,7 @@ namespace alleBex
                                             if (service)
                                                 alignOutcome = resolver.AlignFabrication(0.0, null);
                                             else
-                                                RevitExtensions2.RunInTransaction(data.ActiveDocument, StringResource.ReadString(152125), () => alignOutcome = resolver.Align(0.0, null));
+                                                RevitExtensions2.Transact(data.ActiveDocument, StringResource.ReadString(152125), () => alignOutcome = resolver.Align(0.0, null));
                                             if (outcome == null)
                                                 outcome = alignOutcome;
                                         }
@@ -251,7 +251,7 @@ namespace alleBex
             }
             // Assumes at least one band with one element on each side; Execute guarantees
             // non-empty outer arrays before calling.
-            return RevitExtensions2.AreParallel(first[0][0].TraverseDirection, second[0][0].TraverseDirection, 1e-6);
+            return RevitExtensions2.IsParallelWithin(first[0][0].TraverseDirection, second[0][0].TraverseDirection, 1e-6);
         }
 
         /// <summary>

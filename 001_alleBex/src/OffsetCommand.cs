@@ -66,7 +66,7 @@ namespace alleBex
             // Runs after every pick, and also when picking stops, to clear a temporary hide or
             // isolate left in the view.
             void ExecuteInTransaction() =>
-                RevitExtensions2.RunInTransaction(doc, StringResource.ReadString(380141),
+                RevitExtensions2.Transact(doc, StringResource.ReadString(380141),
                                    () => View.DisableTemporaryViewMode(TemporaryViewMode.TemporaryHideIsolate));
 
             bool keepUi;

@@ -109,16 +109,16 @@ namespace alleBex
             {
                 // Ducts get their sizes from the element's nominal and outer dimensions instead of
                 // named parameters, and a fixed insulation width.
-                NominalWidth = RevitExtensions2.GetNominalDimension(element, ResourceData.ReadInt32(3004) != 0, ResourceData.ReadInt32(3008) != 0, ResourceData.ReadDouble(3012), ResourceData.ReadInt32(3020) != 0);
-                NominalHeight = RevitExtensions2.GetNominalDimension(element, ResourceData.ReadInt32(3024) != 0, ResourceData.ReadInt32(3028) != 0, ResourceData.ReadDouble(3032), ResourceData.ReadInt32(3040) != 0);
-                FullWidth = RevitExtensions2.GetOuterDimension(element, ResourceData.ReadInt32(3044) != 0, ResourceData.ReadInt32(3048) != 0, ResourceData.ReadDouble(3052), ResourceData.ReadInt32(3060) != 0);
+                NominalWidth = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(3004) != 0, ResourceData.ReadInt32(3008) != 0, ResourceData.ReadDouble(3012), ResourceData.ReadInt32(3020) != 0);
+                NominalHeight = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(3024) != 0, ResourceData.ReadInt32(3028) != 0, ResourceData.ReadDouble(3032), ResourceData.ReadInt32(3040) != 0);
+                FullWidth = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(3044) != 0, ResourceData.ReadInt32(3048) != 0, ResourceData.ReadDouble(3052), ResourceData.ReadInt32(3060) != 0);
 
                 // Larghezza coibentazione
                 InsulationWidth = ResourceData.ReadDouble(3064);
             }
 
             // Altezza
-            Height = RevitExtensions2.GetOuterDimension(element, ResourceData.ReadInt32(3072) != 0, ResourceData.ReadInt32(3076) != 0, ResourceData.ReadDouble(3080), ResourceData.ReadInt32(3088) != 0);
+            Height = RevitExtensions2.GetSizeValue(element, ResourceData.ReadInt32(3072) != 0, ResourceData.ReadInt32(3076) != 0, ResourceData.ReadDouble(3080), ResourceData.ReadInt32(3088) != 0);
 
             // Lunghezza
             Length = RevitExtensions2.GetSizeValue(element);

@@ -209,7 +209,7 @@ namespace alleBex
 
             // Validation changes the model, so it runs inside a named transaction. The SheetInfo
             // is built and filled before that transaction starts.
-            RevitExtensions2.RunInTransaction(Document, SingletonHolder055.Invoke(new SheetSpoolCommand().CommandName, StringResource.ReadString(1962), name), () =>
+            RevitExtensions2.Transact(Document, SingletonHolder055.Invoke(new SheetSpoolCommand().CommandName, StringResource.ReadString(1962), name), () =>
             {
                 sheet.ValidateSpool(null, ResourceData.ReadInt32(107576) != 0);
             });

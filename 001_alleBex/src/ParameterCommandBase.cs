@@ -93,7 +93,7 @@ namespace alleBex
             context.lineOffset = num * SelfHolder1105.Invoke(DuskyCanopyHolder.Call()) * ResourceData.ReadDouble(1968);
             // All element updates happen inside one named transaction, so they commit or fail
             // together.
-            RevitExtensions2.RunInTransaction(context.document, CommandName, new Action(context.UpdateElements));
+            RevitExtensions2.Transact(context.document, CommandName, new Action(context.UpdateElements));
             return (Result)ResourceData.ReadInt32(1976);
         }
 

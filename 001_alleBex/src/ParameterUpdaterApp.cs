@@ -137,7 +137,7 @@ namespace alleBex
         #region Updater Event Handlers
         private static void CarryOverParameters(ParameterCopyTask task)
         {
-            _ = RevitExtensions2.RunInTransaction(Holder031.Invoke(task), SharedHolder1212.Invoke(task), SingletonHolder0096.Invoke(task).CopyParameters);
+            _ = RevitExtensions2.Transact(Holder031.Invoke(task), SharedHolder1212.Invoke(task), SingletonHolder0096.Invoke(task).CopyParameters);
         }
 
         private static void OnElementsChanged(object sender, UpdaterData data)

@@ -213,8 +213,8 @@ namespace alleBex
 
 				gridPoints.AddRange(
 					intersection
-					.Where(grid => pickedPoint != grid.Curve.GetEndPoints().Item1)
-					.Where(grid => pickedPoint != grid.Curve.GetEndPoints().Item2)
+					.Where(grid => pickedPoint != grid.Curve.GetEndpoints().Item1)
+					.Where(grid => pickedPoint != grid.Curve.GetEndpoints().Item2)
 					.Select(grid => (grid.Curve as Line).Direction.Negate()));
 
 				var snapPoints = new List<XYZ>();

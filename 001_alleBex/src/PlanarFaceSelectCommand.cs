@@ -65,7 +65,7 @@ namespace alleBex
 
                 // RefreshView changes the view, so it runs inside a transaction named after the
                 // command.
-                RevitExtensions2.RunInTransaction(context.TargetDocument, CommandName, 
+                RevitExtensions2.Transact(context.TargetDocument, CommandName, 
                     context.RefreshView);
             }
             catch (Autodesk.Revit.Exceptions.InvalidOperationException ex)

@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using alleBex.Core.Revit.Utilities;
 using alleBex.Revit.Fabrication.Addin.Properties;
+using Resources = alleBex.Revit.Fabrication.Addin.Properties.Resources;
 using System.IO;
 using System.Reflection;
 

@@ -140,7 +140,7 @@ namespace alleBex
 
 			// The write runs inside a transaction named after the configuration type; the returned
 			// status is not inspected.
-			TransactionStatus status = RevitExtensions2.RunTransaction(document, Lahar.Call(UnitConversionTable.Call(), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))), () =>
+			TransactionStatus status = RevitExtensions2.Transact(document, Lahar.Call(UnitConversionTable.Call(), SharedHolder332.Invoke(InstanceHolder9.Invoke(configuration))), () =>
 			{
 				StorageHelpers.WriteValue<string>(document, StorageHelpers.GetOrCreateSchema<string>(ApplicationBase.VendorId, storageId, storageKey), storageKey, configuration.SerializedData);
 			});

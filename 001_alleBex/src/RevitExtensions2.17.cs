@@ -108,7 +108,7 @@ namespace alleBex
             else
             {
                 var planeCoordinate = Plane.CreateByThreePoints(planeXAxis, planeYAxis, planePoint + planeXAxis);
-                intersectionPoint = planeCoordinate.Origin;
+                intersectionPoint = planeCoordinate.Normal;
                 return ResourceData.ReadInt32(67460) != 0;
             }
         }

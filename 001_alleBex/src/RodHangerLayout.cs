@@ -139,7 +139,7 @@ internal sealed partial class RodHangerLayout : HangerPlacementBase
         }
 
         var run = RunsHolder.Invoke(PlacementFamily).First();
-        double size = RevitExtensions2.GetWidth(StaticHolder128.Invoke(SingletonHolder1178.Invoke(run.Item3)),
+        double size = RevitExtensions2.GetSizeValue(StaticHolder128.Invoke(SingletonHolder1178.Invoke(run.Item3)),
             ResourceData.ReadInt32(58896) != 0, ResourceData.ReadInt32(58900) != 0,
             ResourceData.ReadDouble(58904), ResourceData.ReadInt32(58912) != 0);
         ApplyRodExtension(size, ResourceData.ReadInt32(58916) != 0);

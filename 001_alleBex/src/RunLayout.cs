@@ -136,7 +136,7 @@ namespace alleBex
 		/// </summary>
 		private void BuildLayout()
 		{
-			(XYZ, XYZ) endPoints = RevitExtensions2.GetEndPoints(CurveRelay.Call(ServiceHolder162.Call(SelfHolder1178.Call(InstanceHolder0367.Invoke(this).First()))));
+			(XYZ, XYZ) endPoints = RevitExtensions2.GetEndpoints(CurveRelay.Call(ServiceHolder162.Call(SelfHolder1178.Call(InstanceHolder0367.Invoke(this).First()))));
 			double startX = CoordinateX.Call(endPoints.Item1);
 			double endX = CoordinateX.Call(endPoints.Item2);
 			// The tolerance is reset before each comparison because IsAlmostEqual takes it by
@@ -190,8 +190,8 @@ namespace alleBex
 			{
 				(double, double, ElementRun) entry = orderedEntries[i];
 				Element revitElement = StaticHolder128.Call(SelfHolder1178.Call(entry.Item3));
-				double width = RevitExtensions2.GetWidth(revitElement, ResourceData.ReadInt32(35380) != 0, ResourceData.ReadInt32(35384) != 0, ResourceData.ReadDouble(35388), ResourceData.ReadInt32(35396) != 0) / ResourceData.ReadDouble(35400);
-				double height = RevitExtensions2.GetHeight(revitElement, ResourceData.ReadInt32(35408) != 0, ResourceData.ReadInt32(35412) != 0, ResourceData.ReadDouble(35416), ResourceData.ReadInt32(35424) != 0) / ResourceData.ReadDouble(35428);
+				double width = RevitExtensions2.GetSizeValue(revitElement, ResourceData.ReadInt32(35380) != 0, ResourceData.ReadInt32(35384) != 0, ResourceData.ReadDouble(35388), ResourceData.ReadInt32(35396) != 0) / ResourceData.ReadDouble(35400);
+				double height = RevitExtensions2.GetSizeValueWithFallback(revitElement, ResourceData.ReadInt32(35408) != 0, ResourceData.ReadInt32(35412) != 0, ResourceData.ReadDouble(35416), ResourceData.ReadInt32(35424) != 0) / ResourceData.ReadDouble(35428);
 				SelfInstanceHolder0210.Call(elementBounds, entry.Item3, (entry.Item1, entry.Item2, width, height));
 			}
 			orderedEntries = OrderedAccessor.Invoke(this);

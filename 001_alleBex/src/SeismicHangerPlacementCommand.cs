@@ -64,7 +64,7 @@ namespace alleBex
 
 			internal bool IsFaceHorizontal(PlanarFace face)
 			{
-				return RevitExtensions2.IsAlignedWith(NetworkProbe.Call(face), InstanceHolder01311.Invoke(SingletonHolder0423.Invoke()), ResourceData.ReadDouble(105868));
+				return RevitExtensions2.AngleWithin(NetworkProbe.Call(face), InstanceHolder01311.Invoke(SingletonHolder0423.Invoke()), ResourceData.ReadDouble(105868));
 			}
 
 			internal bool IsFaceOfKind(PlanarFace face)

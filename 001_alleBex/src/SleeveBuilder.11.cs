@@ -80,7 +80,7 @@ namespace alleBex
                             // The line runs from the sleeve centre through the scaled point and is
                             // extended. It must reach both planes, or the intersections further on
                             // may find nothing.
-                            currentLine = RevitExtensions2.ExtendLine(RevitExtensions2.CreateLine(sleeve.Center, point));
+                            currentLine = RevitExtensions2.GetNormalizedLine(RevitExtensions2.CreateLine(sleeve.Center, point));
                             // This is the first of the pair, taken against the fifth geometry
                             // value. The state is set so that the next call produces the matching
                             // point on the other plane.
@@ -267,7 +267,7 @@ namespace alleBex
                 // A connector counts as matching only when its derived location lies within the
                 // fixed stored tolerance of the sleeve location. The tolerance field is not used
                 // here.
-                return RevitExtensions2.IsNear(Holder033.Invoke(Slot0202.Invoke(connector)), sleeve.Location, ResourceData.ReadDouble(98308));
+                return RevitExtensions2.AreClose(Holder033.Invoke(Slot0202.Invoke(connector)), sleeve.Location, ResourceData.ReadDouble(98308));
             }
 
             internal (PlanarFace, Plane) PairFaceWithPlane(PlanarFace targetFace, XYZ point)

@@ -110,7 +110,7 @@ namespace alleBex
                         PlanarFace planarFace = planarFaces[i];
                         // Only planar faces whose comparison result and intersection point both
                         // qualify are kept as crossings.
-                        var (comparison, intersection) = RevitExtensions2.Intersect(planarFace, Holder0718.Invoke(collector));
+                        var (comparison, intersection) = RevitExtensions2.IntersectFirst(planarFace, Holder0718.Invoke(collector));
                         if ((int)comparison == ResourceData.ReadInt32(98352) && intersection != null)
                         {
                             InstanceHolder384.Invoke(facePlanePairs, new ValueTuple<PlanarFace, XYZ>(planarFace, StaticHolder182.Invoke(intersection)));

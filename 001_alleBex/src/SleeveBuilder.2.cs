@@ -207,7 +207,7 @@ namespace alleBex
                         double largestParameter = RevitExtensions2.GetParameterValueOrDefault<double>(p_Element, StringResource.ReadString(20696), ResourceData.ReadDouble(2264), (ParameterScope)ResourceData.ReadInt32(2272));
                         if (largestParameter > ResourceData.ReadDouble(2276))
                         {
-                            line = SingletonHolder1296.CreateLine(InstanceHolder10013.Invoke(RevitExtensions2.AdjustLine(SingletonHolder1296.CreateLine(SelfHolder422.Invoke(t_ConnectorEnd), SelfHolder422.Invoke(t_ConnectorStart))), largestParameter, ResourceData.ReadInt32(2284) != 0), SelfHolder422.Invoke(t_ConnectorEnd));
+                            line = SingletonHolder1296.CreateLine(InstanceHolder10013.Invoke(RevitExtensions2.GetNormalizedLine(SingletonHolder1296.CreateLine(SelfHolder422.Invoke(t_ConnectorEnd), SelfHolder422.Invoke(t_ConnectorStart))), largestParameter, ResourceData.ReadInt32(2284) != 0), SelfHolder422.Invoke(t_ConnectorEnd));
                         }
                     }
                 }

@@ -31,7 +31,7 @@ namespace alleBex
 			context.IsAutomatic = ResourceData.ReadInt32(2320) != 0;
 			// The transaction status is not consulted; the summary dialog is shown whether or not
 			// the commit succeeded.
-			TransactionStatus num = RevitExtensions2.InTransactionWithFailureHandler(context.Document, context.Title, new Action(context.ShowProgressDialog));
+			TransactionStatus num = RevitExtensions2.Transact(context.Document, context.Title, new Action(context.ShowProgressDialog));
 			List<string> profileErrorMessages = context.Errors;
 			// Grouping collapses duplicate messages, so a problem repeated across many runs is
 			// reported once per group.

@@ -212,7 +212,7 @@ namespace alleBex
                     int position;
                     // The start side keeps the text before the found position. The end side keeps
                     // the text after it and also switches to the second offset source.
-                    if (RevitExtensions2.TryFindIndex(size, out position))
+                    if (RevitExtensions2.TryGetSizeSeparatorIndex(size, out position))
                     {
                         if (useStart)
                         {

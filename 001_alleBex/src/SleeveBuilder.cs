@@ -266,7 +266,7 @@ namespace alleBex
 			placementContext.InstanceName = message;
 			placementContext.PlacementOptions = new FamilyLoadOptions();
 			placementContext.Symbol = FamilySymbolHolder.Symbol;
-			RevitExtensions2.RunInTransaction(placementContext.Document, SharedHolder05.Call(StringResource.ReadString(20934), placementContext.FamilyName, StringResource.ReadString(20961), placementContext.TypeName), placementContext.CreateSymbolInstance);
+			RevitExtensions2.Transact(placementContext.Document, SharedHolder05.Call(StringResource.ReadString(20934), placementContext.FamilyName, StringResource.ReadString(20961), placementContext.TypeName), placementContext.CreateSymbolInstance);
 			hasErrors = MessageCheck.Invoke(placementContext.PlacementOptions);
 			// The error is shown only when the symbol is still the placeholder, the load reported
 			// errors and showMessage is true. The non-short-circuit & evaluates both sides but

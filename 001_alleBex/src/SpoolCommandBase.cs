@@ -22,7 +22,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
     /// <summary>
     ///     Document object.
     /// </summary>
-    protected Document Document { get; set; }
+    internal Document Document { get; set; }
 
     protected SpoolGenerationData SpoolGenerationConfig { get; set; }
 
@@ -141,7 +141,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                 // Creating the assembly and naming it are separate transactions inside one group,
                 // so a failed creation can be abandoned without leaving a half-named assembly
                 // behind.
-                RevitExtensions2.RunTransaction(Document, StringResource.ReadString(207351),
+                RevitExtensions2.Transact(Document, StringResource.ReadString(207351),
                     () => assembly = AssemblyInstance.Create(Document, spoolElementIds,
                         spoolElements.First().Category.Id));
 
@@ -158,7 +158,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                     continue;
                 }
 
-                RevitExtensions2.RunTransaction(Document, StringResource.ReadString(207376), () =>
+                RevitExtensions2.Transact(Document, StringResource.ReadString(207376), () =>
                 {
                     DefaultHolder103.Call(assembly, plan.FormatName(spoolElements, assembly.Document));
                     SpoolManagerBase.RaiseSpoolChanged(assembly.Document,

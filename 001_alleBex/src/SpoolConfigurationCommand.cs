@@ -84,7 +84,7 @@ namespace alleBex
                                 var processedCount = ResourceData.ReadInt32(109004);
                                 // All the bindings go into one transaction, which means the model
                                 // takes either every change or none of them.
-                                RevitExtensions2.RunInTransaction(activeDocument, StringResource.ReadString(381913), new Action(
+                                RevitExtensions2.Transact(activeDocument, StringResource.ReadString(381913), new Action(
                                         () =>
                                         {
                                             for(int index = ResourceData.ReadInt32(109008); index < retainedNames.Length; index += ResourceData.ReadInt32(109016))

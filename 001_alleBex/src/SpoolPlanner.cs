@@ -758,8 +758,8 @@ namespace alleBex
                     // faces with parallel normals at nearly the same origin are looked for.
                     var connectorFace = geometry.FindFace(connector.Origin, null) as PlanarFace;
                     return (geometry.GetPlanarFaces()
-                        .Where(face => (RevitExtensions2.IsParallel(face.FaceNormal, connectorFace.FaceNormal) ? 1 : 0) == ResourceData.ReadInt32(109172))
-                        .Where(face => RevitExtensions2.IsAlmostEqual(face.Origin, connectorFace.Origin, ResourceData.ReadDouble(109176)))
+                        .Where(face => (RevitExtensions2.IsParallelWithin(face.FaceNormal, connectorFace.FaceNormal) ? 1 : 0) == ResourceData.ReadInt32(109172))
+                        .Where(face => RevitExtensions2.AreClose(face.Origin, connectorFace.Origin, ResourceData.ReadDouble(109176)))
                         .Any() ? 1 : 0) == ResourceData.ReadInt32(54464);
                 }
             }

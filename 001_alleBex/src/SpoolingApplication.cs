@@ -162,7 +162,7 @@ namespace alleBex {
             state.Assembly = AssemblyInstanceCaster.ToAssemblyInstance(Holder0532.Invoke(Holder031.Invoke(task), TaskAssemblyIdGetter.Invoke(task)));
             // The returned status is not checked. A failed or rolled-back transaction leaves the
             // parts unmerged, with no further handling here.
-            TransactionStatus status = RevitExtensions2.RunInTransaction(Holder031.Invoke(task), StaticHolder1022.Invoke(Holder116.Get()), new System.Action(state.ApplyAssemblyIds));
+            TransactionStatus status = RevitExtensions2.Transact(Holder031.Invoke(task), StaticHolder1022.Invoke(Holder116.Get()), new System.Action(state.ApplyAssemblyIds));
         }
         
         /// <summary>

@@ -64,7 +64,7 @@ namespace alleBex
 			{
 				if (!StringExtensions.IsNullOrEmpty(Configuration.ContinuationTags_FamilyName))
 				{
-					mContinuationTagFamily = RevitExtensions2.LoadFamily(Document, Configuration.ContinuationTags_FamilyName, Configuration.ContinuationTags_FamilyPath, ResourceData.ReadInt32(53812) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+					mContinuationTagFamily = RevitExtensions2.LoadFamilyIfNeeded(Document, Configuration.ContinuationTags_FamilyName, Configuration.ContinuationTags_FamilyPath, ResourceData.ReadInt32(53812) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
 				}
 			}
 			if (Configuration.OverrideViewportType_Enabled)
@@ -92,7 +92,7 @@ namespace alleBex
 				// even when the family fails to load. GetExtraErrors then reports the missing
 				// family.
 				SpotSlopeTypes = Array.Empty<ElementId>();
-				Family? slopeTagFamily = RevitExtensions2.LoadFamily(Document, Configuration.SpotSlope_FamilyName, Configuration.SpotSlope_FamilyPath, ResourceData.ReadInt32(53832) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+				Family? slopeTagFamily = RevitExtensions2.LoadFamilyIfNeeded(Document, Configuration.SpotSlope_FamilyName, Configuration.SpotSlope_FamilyPath, ResourceData.ReadInt32(53832) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
                 if (slopeTagFamily is not null)
 				{
 					mSlopeTagCategory = RevitExtensions2.GetBuiltInCategory(slopeTagFamily.FamilyCategory);
@@ -168,7 +168,7 @@ namespace alleBex
 			int matchedCount = ResourceData.ReadInt32(53800);
 			// The transaction name is the view name plus a suffix. A part is kept only when its
 			// service's membership in options.Services equals the stored flag.
-			RevitExtensions2.RunInTransaction(Spool.Document, view.Name + StringResource.ReadString(256843), () =>
+			RevitExtensions2.Transact(Spool.Document, view.Name + StringResource.ReadString(256843), () =>
 				SequenceIterators.ForEach(
 					SpoolingExtensions.GetFabricationParts(Spool).Where(part => options.NumberTagIgnoreIds.Contains(part.ServiceId) == (ResourceData.ReadInt32(109052) != 0)),
 					part =>
@@ -194,7 +194,7 @@ namespace alleBex
 			{
 				StartGeneration();
 				Logger2.Instance.LogInfo(StringResource.ReadString(256889));
-				RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(256934), () => AssemblyTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view3D), isLocked, ContinuationTagCandidateIds));
+				RevitExtensions2.Transact(Document, view.Name + StringResource.ReadString(256934), () => AssemblyTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view3D), isLocked, ContinuationTagCandidateIds));
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace alleBex
 				{
 					StartGeneration();
 					Logger2.Instance.LogInfo(StringResource.ReadString(256971));
-					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257018), () => SpotAnnotationTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view), SpotCoordinateType, SpotSlopeTypes, SlopeTagCategory, Configuration.SpotCoordinates_OnPipeDuct, Configuration.SpotCoordinates_OnHangers));
+					RevitExtensions2.Transact(Document, view.Name + StringResource.ReadString(257018), () => SpotAnnotationTagging.TagAssemblyParts(Spool, view3D, options.ComputeScalePercent(view), SpotCoordinateType, SpotSlopeTypes, SlopeTagCategory, Configuration.SpotCoordinates_OnPipeDuct, Configuration.SpotCoordinates_OnHangers));
 				}
 			}
 		}
@@ -226,7 +226,7 @@ namespace alleBex
 			}
 			StartGeneration();
 			Logger2.Instance.LogInfo(StringResource.ReadString(257061));
-			RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257098), () => new FabricationRouter(Spool, Configuration.Dimension_HandleLength, DimensionTypeId).DimensionView(view, options.ComputeScalePercent(view)));
+			RevitExtensions2.Transact(Document, view.Name + StringResource.ReadString(257098), () => new FabricationRouter(Spool, Configuration.Dimension_HandleLength, DimensionTypeId).DimensionView(view, options.ComputeScalePercent(view)));
 		}
 
 		protected override bool IsViewSkipped(View view, ViewportPlacement options, int viewScale)
@@ -237,7 +237,7 @@ namespace alleBex
 				if (Configuration.SpotCoordinates_Enabled)
 				{
 					Logger2.Instance.LogInfo(StringResource.ReadString(257121));
-					RevitExtensions2.RunInTransaction(Document, view.Name + StringResource.ReadString(257154), () =>
+					RevitExtensions2.Transact(Document, view.Name + StringResource.ReadString(257154), () =>
 					{
 						try
 						{

@@ -228,7 +228,7 @@ namespace alleBex {
                     if (RodPositions.Length >= ResourceData.ReadInt32(38452) && measuredPoint != null) {
                         // The parameter receives one of two stored lengths, chosen by whether the
                         // measured point matches the rod offset within the tolerance.
-                        double length = RevitExtensions2.IsAlmostEqual(measuredPoint, GetAttachmentPoint(), ResourceData.ReadDouble(38456))
+                        double length = RevitExtensions2.AreClose(measuredPoint, GetAttachmentPoint(), ResourceData.ReadDouble(38456))
                             ? ResourceData.ReadDouble(38472)
                             : ResourceData.ReadDouble(38464);
 

@@ -105,7 +105,7 @@ namespace alleBex
       /// </summary>
       public override void Execute()
       {
-         TransactionStatus status = RevitExtensions2.TryExecuteInAppTransaction(TaskDocument,
+         TransactionStatus status = RevitExtensions2.Transact(TaskDocument,
             string.Format(MechanicalStrings.TransactionName_UpdateParameter, RowDisplayText),
             delegate
             {
@@ -133,7 +133,7 @@ namespace alleBex
       /// </summary>
       public override void Execute()
       {
-         RevitExtensions2.TryExecuteInAppTransaction(TaskDocument,
+         RevitExtensions2.Transact(TaskDocument,
             string.Format(MechanicalStrings.TransactionName_UpdateParameter, RowDisplayText),
             delegate
             {
@@ -198,7 +198,7 @@ namespace alleBex
 
       public override void Execute()
       {
-         TransactionStatus status = RevitExtensions2.TryExecuteInAppTransaction(TaskDocument,
+         TransactionStatus status = RevitExtensions2.Transact(TaskDocument,
             string.Format(MechanicalStrings.TransactionName_UpdateParameter, RowDisplayText),
             delegate
             {
@@ -241,7 +241,7 @@ namespace alleBex
       public override void Execute()
       {
          TransactionStatus status =
-            RevitExtensions2.TryExecuteInAppTransaction(TaskDocument,
+            RevitExtensions2.Transact(TaskDocument,
                string.Format(GridRowObjectText, MechanicalStrings.TaskName_UpdateParameters, ChangeDescription),
                CarryOverParameterValues);
       }

@@ -88,13 +88,13 @@ namespace alleBex
             XYZ normal = GetFaceNormal(pickedRef, out bool found);
             if (found)
             {
-                if (normal != null && RevitExtensions2.IsAlmostEqual(normal, View.ViewDirection, ResourceData.ReadDouble(51628)))
+                if (normal != null && RevitExtensions2.AreClose(normal, View.ViewDirection, ResourceData.ReadDouble(51628)))
                 {
                     if (expectedPoint == null)
                         return true;
                     // With an expected point, the point is compared to the normal itself, so it
                     // acts as an expected direction.
-                    return RevitExtensions2.IsAlmostEqual(expectedPoint, normal, ResourceData.ReadDouble(51640));
+                    return RevitExtensions2.AreClose(expectedPoint, normal, ResourceData.ReadDouble(51640));
                 }
                 return false;
             }

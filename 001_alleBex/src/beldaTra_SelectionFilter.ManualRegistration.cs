@@ -23,14 +23,14 @@ namespace alleBex
         /// One cache entry per document and updater pair, so the same updater keeps separate rules
         /// and seen ids for each open model.
         /// </summary>
-        static string GetDocumentCacheKey(this ExecutionFailureUpdater updater, Document document) => string.Format(@"{0}<>{1}", document.GetDocumentIdentifier(), (object)updater.GetUpdaterId().GetGUID());
+        static string GetDocumentCacheKey(this ExecutionFailureUpdater updater, Document document) => string.Format(@"{0}<>{1}", document.GetDocumentKey(), (object)updater.GetUpdaterId().GetGUID());
 
         static Dictionary<string, (HashSet<ElementId> addedIds, HashSet<ElementId> modifiedIds)> ImpactedIdsThisExecution { get; } = new();
 
         static (HashSet<ElementId> addedIds, HashSet<ElementId> modifiedIds) GetImpactedIds(this ExecutionFailureUpdater updater, UpdaterData data)
         {
             string documentKey = updater.GetDocumentCacheKey(data.GetDocument());
-            return ImpactedIdsThisExecution.GetOrAddValue(documentKey, x =>
+            return ImpactedIdsThisExecution.GetOrAdd(documentKey, x =>
             {
                 // The per-execution id sets live until the reset event named after this key fires,
                 // which removes them so the next execution starts with empty sets.
@@ -121,15 +121,15 @@ namespace alleBex
                 updater.Configuration.Triggers.Clear();
                 if (createCategories.Any())
                 {
-                    Logger2.Instance?.LogDebug("Element addition triggers for categories: " + createCategories.Select(category => category.ToLabel()).JoinStrings(", "));
-                    updater.Configuration.Triggers.Add(new UpdaterTrigger(createCategories.ToCategoryFilter(), Element.GetChangeTypeElementAddition()));
+                    Logger2.Instance?.LogDebug("Element addition triggers for categories: " + createCategories.Select(category => category.Name()).JoinWith(", "));
+                    updater.Configuration.Triggers.Add(new UpdaterTrigger(createCategories.GetElementFilter(), Element.GetChangeTypeElementAddition()));
                 }
                 if (editCategories.Any())
                 {
-                    Logger2.Instance?.LogDebug("Element change triggers for categories: " + editCategories.Select(category => category.ToLabel()).JoinStrings(", "));
+                    Logger2.Instance?.LogDebug("Element change triggers for categories: " + editCategories.Select(category => category.Name()).JoinWith(", "));
                     // Edit rules use any change type, so they also respond to additions in those
                     // categories.
-                    updater.Configuration.Triggers.Add(new UpdaterTrigger(editCategories.ToCategoryFilter(), Element.GetChangeTypeAny()));
+                    updater.Configuration.Triggers.Add(new UpdaterTrigger(editCategories.GetElementFilter(), Element.GetChangeTypeAny()));
                 }
                 updater.QueueExecution(document);
             }

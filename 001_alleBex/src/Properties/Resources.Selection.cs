@@ -80,5 +80,14 @@ namespace alleBex.Properties
         internal static string RecordButtonText => GetString(nameof(RecordButtonText));
 
         internal static string RecordDisplayNameFormat => GetString(nameof(RecordDisplayNameFormat));
+    
+
+        internal static string BulkUpdateHint => GetString(nameof(BulkUpdateHint));
+
+        internal static string CompareChangesHint => GetString(nameof(CompareChangesHint));
+
+        internal static string DataTableHint => GetString(nameof(DataTableHint));
+
+        internal static string ResetGridLayoutPrompt => GetString(nameof(ResetGridLayoutPrompt));
     }
 }

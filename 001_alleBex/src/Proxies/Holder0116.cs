@@ -1,3 +1,4 @@
+using alleBex.Core.Revit.SelectionFilter;
 namespace alleBex
 {
     internal static class Holder0116

@@ -1,3 +1,4 @@
+using alleBex.Core.Revit.SelectionFilter;
 using System;
 using Autodesk.Revit.DB;
 

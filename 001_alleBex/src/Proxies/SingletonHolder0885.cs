@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0885
     {
-        internal static Exception Call(ProgressTrackerDialog dialog) => dialog.Exception;
+        internal static Exception Call(ProgressTrackerDialog dialog) => dialog.Error;
     }
 }

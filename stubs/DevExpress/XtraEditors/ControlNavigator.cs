@@ -138,6 +138,9 @@ namespace DevExpress.XtraEditors
 
         public Padding Margin { get; set; }
 
+        /// <summary>Whether the navigator is shown.</summary>
+        public bool Visible { get; set; } = true;
+
         /// <summary>The format of the record text ("{0} of {1}": the position and the count).</summary>
         public string TextStringFormat { get; set; } = "Record {0} of {1}";
 

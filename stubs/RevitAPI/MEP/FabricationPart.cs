@@ -19,11 +19,11 @@ namespace Autodesk.Revit.DB
     /// <summary>A part made from the fabrication configuration: its configuration data are plain properties, and it has connectors.</summary>
     public class FabricationPart : Element
     {
-        private readonly Dictionary<int, object> customData = new Dictionary<int, object>();
-        private readonly List<FabricationDimensionDefinition> dimensions = new List<FabricationDimensionDefinition>();
-        private readonly Dictionary<FabricationDimensionDefinition, double> dimensionValues = new Dictionary<FabricationDimensionDefinition, double>();
-        private readonly List<FabricationAncillaryUsage> ancillaries = new List<FabricationAncillaryUsage>();
-        private readonly List<string> productListEntries = new List<string>();
+        private Dictionary<int, object> customData = new Dictionary<int, object>();
+        private List<FabricationDimensionDefinition> dimensions = new List<FabricationDimensionDefinition>();
+        private Dictionary<FabricationDimensionDefinition, double> dimensionValues = new Dictionary<FabricationDimensionDefinition, double>();
+        private List<FabricationAncillaryUsage> ancillaries = new List<FabricationAncillaryUsage>();
+        private List<string> productListEntries = new List<string>();
 
         public FabricationPart()
         {
@@ -32,11 +32,16 @@ namespace Autodesk.Revit.DB
 
         public ConnectorManager ConnectorManager { get; private set; }
 
-        /// <summary>A copy with its own connectors, joined to nothing.</summary>
+        /// <summary>A copy with its own connectors, joined to nothing, and its own custom data, dimensions, ancillaries and product list.</summary>
         internal override Element CopyElement()
         {
             var copy = (FabricationPart)base.CopyElement();
             copy.ConnectorManager = ConnectorManager.CopyFor(copy);
+            copy.customData = new Dictionary<int, object>(customData);
+            copy.dimensions = new List<FabricationDimensionDefinition>(dimensions);
+            copy.dimensionValues = new Dictionary<FabricationDimensionDefinition, double>(dimensionValues);
+            copy.ancillaries = new List<FabricationAncillaryUsage>(ancillaries);
+            copy.productListEntries = new List<string>(productListEntries);
             return copy;
         }
 

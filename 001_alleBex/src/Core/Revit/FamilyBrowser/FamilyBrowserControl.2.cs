@@ -122,7 +122,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             loader.userInteractionRequiredQueue = new Queue<PlacementTask>();
 
-            ProgressRunner.Current.Run(LoadFavoritesButton.Text, loader.ProcessFavorites);
+            RevitEventDispatcher.GlobalEvent.Subscribe(LoadFavoritesButton.Text, loader.ProcessFavorites);
         }
 
         public override bool IsEnabled => ResourceData.ReadInt32(12720) != 0;

@@ -192,7 +192,7 @@ namespace alleBex.Core.Revit.Integration
 
             // All writes run inside one transaction named after the profile, so the parameter
             // changes from this call are grouped together.
-            RevitExtensions2.RunInTransaction(document, importProfileName, processor.ProcessElements);
+            RevitExtensions2.Transact(document, importProfileName, processor.ProcessElements);
 
             // The missing fields are copied out only after the transaction has run, because the
             // processor fills them while it processes elements.

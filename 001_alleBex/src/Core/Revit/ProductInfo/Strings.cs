@@ -87,5 +87,11 @@ namespace alleBex.Core.Revit.ProductInfo
         internal static string NotificationsUpdateFailed => GetString(nameof(NotificationsUpdateFailed));
 
         internal static string LorbenixProjectsUnavailable => GetString(nameof(LorbenixProjectsUnavailable));
+
+        internal static string DashboardTitle => GetString(nameof(DashboardTitle));
+
+        internal static string DashboardHelpUrl => GetString(nameof(DashboardHelpUrl));
+
+        internal static string MaterialsSyncTitle => GetString(nameof(MaterialsSyncTitle));
     }
 }

@@ -168,7 +168,7 @@ namespace alleBex.Core.Revit.Utilities
             // even if the save then fails.
             if (SupportsMajStatusUpdates && updateStatus != null)
             {
-                _ = RevitExtensions2.RunInTransaction(dbDoc, string.Concat(Properties.Resources.UpdateStatusTransactionName, FabricationPartStatusParameter), () =>
+                _ = RevitExtensions2.Transact(dbDoc, string.Concat(Properties.Resources.UpdateStatusTransactionName, FabricationPartStatusParameter), () =>
                 {
                     SequenceIterators.ForEach(fabricationParts, ef =>
                     {

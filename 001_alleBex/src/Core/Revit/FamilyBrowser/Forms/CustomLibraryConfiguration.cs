@@ -19,7 +19,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms;
 /// Dialog for the custom family library folder, the default-library switch and the five custom
 /// column names. Settings are read and written only through ApplyConfiguration.
 /// </summary>
-internal sealed class CustomLibraryConfiguration : ValidatableForm
+internal sealed partial class CustomLibraryConfiguration : ValidatableForm
 {
 	private IContainer components;
 
@@ -163,7 +163,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			return;
 		}
 		string filePath = Path.Combine(Path.GetDirectoryName(selectedPath), string.Concat(Path.GetFileNameWithoutExtension(selectedPath), StringResource.ReadString(80221)));
-		LibraryDataFactory.SaveLibrary(contentLibraryData, filePath);
+		LibraryDataFactory.Save(contentLibraryData, filePath);
 		Dialogs.ShowNotice(string.Format(Strings.LibraryCreatedFormat, Strings.ContentLibrary), StringHolder.Text);
 		// Passes the folder, not the file, so the location prompt compares folder paths.
 		SetCustomLibraryPath(Path.GetDirectoryName(filePath));
@@ -211,7 +211,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			return ResourceData.ReadInt32(14652) != 0;
 		}
 		LateBoundSession application;
-		ExcelWorkbook workbook;
+		LateBoundItem workbook;
 		if (!FileDialogHelper.OpenWorkbook(selectedFile, out application, out workbook, out worksheet))
 		{
 			return ResourceData.ReadInt32(14656) != 0;
@@ -239,7 +239,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 				contentItemData.Family = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(5518)]);
 				contentItemData.Type = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(322268)]);
 				contentItemData.TypeDisplay = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376309)]);
-				contentItemData.FilePath = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376344)]);
+				contentItemData.Path = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376344)]);
 				contentItemData.CategoryId = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376361)]);
 				contentItemData.SubCategoryId = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376394)]);
 				contentItemData.Manufacturer = worksheet.GetValue<string>(row, requiredHeaders[StringResource.ReadString(376433)]);
@@ -252,7 +252,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 				contentItemData.Custom3 = GetOptionalValue(row, StringResource.ReadString(75592));
 				contentItemData.Custom4 = GetOptionalValue(row, StringResource.ReadString(75607));
 				contentItemData.Custom5 = GetOptionalValue(row, StringResource.ReadString(75622));
-				contentItemData.CustomImageFilePath = GetOptionalValue(row, StringResource.ReadString(376585));
+				contentItemData.CustomImageFile = GetOptionalValue(row, StringResource.ReadString(376585));
 				ContentItemData value = contentItemData;
 				// Only the two id columns get length normalisation. Other fields are stored as
 				// read.
@@ -298,7 +298,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 		else
 		{
 			// A failed run shows the dialog's own message followed by the exception text.
-			text19 = string.Concat(progressTrackerDialog.Message, StringResource.ReadString(1973), progressTrackerDialog.Exception.Message);
+			text19 = string.Concat(progressTrackerDialog.Message, StringResource.ReadString(1973), progressTrackerDialog.Error.Message);
 		}
 		message = text19;
 		return StringExtensions.IsNullOrEmpty(message);
@@ -329,7 +329,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 				{
 					string candidate = value.Substring(start, index + ResourceData.ReadInt32(14688) - start);
 					double parsedLength;
-					if (RevitExtensions2.TryParseLength(candidate, DocumentProvider.Document, LengthFormat.Default, out parsedLength))
+					if (RevitExtensions2.TryParseLength(candidate, DocumentProvider.Document, UnitCategory.Length, out parsedLength))
 					{
 						text = candidate;
 						length = parsedLength;
@@ -405,7 +405,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			return;
 		}
 		LateBoundSession application;
-		ExcelWorkbook workbook;
+		LateBoundItem workbook;
 		if (!TextTools.TryDeleteFile(text2, ResourceData.ReadInt32(14716) != 0, ResourceData.ReadInt32(14720) != 0) || !FileDialogHelper.SaveWorkbook(text2, out application, out workbook, out worksheet))
 		{
 			return;
@@ -458,7 +458,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			foreach (ContentItemData contentItemData in contentItems)
 			{
 				worksheet.SetValue(num, StringResource.ReadString(376608), contentItemData.Family);
-				worksheet.SetValue(num, StringResource.ReadString(321435), contentItemData.FilePath);
+				worksheet.SetValue(num, StringResource.ReadString(321435), contentItemData.Path);
 				worksheet.SetValue(num, StringResource.ReadString(376617), contentItemData.CategoryId);
 				worksheet.SetValue(num, StringResource.ReadString(376620), contentItemData.SubCategoryId);
 				dialog.Increment();
@@ -477,7 +477,7 @@ internal sealed class CustomLibraryConfiguration : ValidatableForm
 			aborted = ResourceData.ReadInt32(14740) != 0;
 			break;
 		case 1:
-			ApplicationBase.ReportError(progressTrackerDialog.Exception, operationName);
+			ApplicationBase.ReportError(progressTrackerDialog.Error, operationName);
 			aborted = ResourceData.ReadInt32(14744) != 0;
 			break;
 		}

@@ -113,7 +113,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                         // The settings array is replaced rather than appended to, so the entry has
                         // to be looked up again afterwards. EulaAcceptance does not override
                         // Equals, so Union cannot drop the new instance as a duplicate.
-                        gus.EulaAcceptances = userAcceptances.Union(currentAcceptance.Enumerate()).ToArray();
+                        gus.EulaAcceptances = userAcceptances.Union(currentAcceptance.Yield()).ToArray();
                     }
                     FindStoredAcceptance().AcceptanceKey = EulaHash;
                 }

@@ -74,7 +74,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             // The label stays hidden when there are no warnings. Its tooltip lists every warning,
             // joined by the resource separator.
             LorbenixProjectSyncRequiredLabelControl.Visible = warnings.Any();
-            LorbenixProjectSyncRequiredLabelControl.ToolTip = warnings.Join(ResourceStrings.Get(3454));
+            LorbenixProjectSyncRequiredLabelControl.ToolTip = warnings.JoinWith(ResourceStrings.Get(3454));
         }
 
         private void LorbenixProjectInfoButton_Click(object sender, EventArgs e)
@@ -210,7 +210,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
 
                 if (invalidProfiles.Any())
                 {
-                    Dialogs.ShowError(string.Concat(caption, ResourceStrings.Get(2859), invalidProfiles.Join(ResourceStrings.Get(3454))), MaterialsCheckEdit.Text);
+                    Dialogs.ShowError(string.Concat(caption, ResourceStrings.Get(2859), invalidProfiles.JoinWith(ResourceStrings.Get(3454))), MaterialsCheckEdit.Text);
                     return false;
                 }
             }
@@ -247,7 +247,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                     implementations.Select(implementation => string.Concat(implementation.Description, ResourceStrings.Get(168276), implementation.Name))
                         .Concat(MaterialsCheckEdit.Checked ? MaterialsCheckEdit.Text.Yield() : Enumerable.Empty<string>())
                         .PrependItem("")
-                        .Join(ResourceStrings.Get(69980))), string.Empty))
+                        .JoinWith(ResourceStrings.Get(69980))), string.Empty))
                 return;
 
             Logger2.Instance.LogInfo(ResourceStrings.Get(96976));

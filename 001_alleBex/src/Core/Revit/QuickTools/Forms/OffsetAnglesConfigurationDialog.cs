@@ -34,7 +34,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             var columnBinder = GridColumnHelpers.ToColumnBinder<CustomAngle>(AnglesGridView, null, false, null, false, false);
             columnBinder.MapColumnExpression<double>(AngleGridColumn, item => item.Angle, null,
                     false, false, false, false, null, null, UnitCategory.Angle)
-                .Done()
+                .ConfigureGridView()
                 .ShowDuplicateButtons();
             OverlayStack.FormFor(this).CreateGridColumnValidator<CustomAngle>(AnglesGridView, StringHolder.Text);
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.UI.Extensions;
-using alleBex.Core.Revit.Utilities.Extensions;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

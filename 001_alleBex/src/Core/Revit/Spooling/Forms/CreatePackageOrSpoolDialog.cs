@@ -86,10 +86,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     SelectionConfigurationFeatures.Packages,
                     out SelectionFilter.SelectionFilter selectionFilter);
 
-            NameDynamicNameTextEdit.Properties.SetParameterNames(
+            NameDynamicNameTextEdit.Properties.AddWords(
                 RevitExtensions2.GetParameterNames(
                     DocumentProvider.ActiveDocument,
-                    selectionFilter.GetElementIds(),
+                    selectionFilter.GetCategories(),
                     ParameterScope.Instance,
                     true,
                     ParameterFilterSlot.CachedParameterFilter)
@@ -124,7 +124,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             NameDynamicNameTextEdit
                 .Properties
-                .SetParameterNames(
+                .AddWords(
                     SpoolingExtensions.EnumerateSelectableParameterNames(
                         DocumentProvider.ActiveDocument));
 

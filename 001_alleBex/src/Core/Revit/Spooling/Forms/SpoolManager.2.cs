@@ -242,7 +242,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 return;
             }
 
-            RevitExtensions2.RunTransaction(DocumentProvider.ActiveDocument, UnpackageButton.Caption, context.DeletePackages);
+            RevitExtensions2.Transact(DocumentProvider.ActiveDocument, UnpackageButton.Caption, context.DeletePackages);
 
             RefreshGridControls();
         }
@@ -260,7 +260,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             // Elements are deleted inside one named transaction. Afterward, only spools that pass
             // HasValidSpoolElement are reset.
-            RevitExtensions2.RunTransaction(DocumentProvider.ActiveDocument, DeleteButton.Caption, context.DeleteSpools);
+            RevitExtensions2.Transact(DocumentProvider.ActiveDocument, DeleteButton.Caption, context.DeleteSpools);
 
             SequenceIterators.ForEach(context.spoolsToDelete.Where(DelegateCache.Instance.HasValidSpoolElement),
                 context.RemoveSpool);

@@ -38,7 +38,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
       internal bool IsSpoolElement(Element element) => RevitExtensions2.IsFabricatedOrAccessory(element);
 
-      internal double GetElementValue(Element element) => RevitExtensions2.GetParameterDouble(element, ViewHolder.CurrentView);
+      internal double GetElementValue(Element element) => RevitExtensions2.GetDiameter(element, ViewHolder.CurrentView);
     }
 
     private sealed class SpoolCreationContext
@@ -93,7 +93,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
           processingState.Parent.dialog.SetInfo(Lahar.Call(InstanceHolder1323.Call(), InstanceHolder0357.Invoke((object) processingState.spoolManagerData)));
           // Each spool is processed in its own transaction, so a failure in one spool's parameter
           // handling does not roll back changes already committed for earlier spools.
-          RevitExtensions2.RunTransaction(ColorizerSettingsKey.ActiveDocument, SingletonHolder055.Call(StringResource.ReadString(380962), InstanceHolder0357.Invoke((object) processingState.spoolManagerData), StringResource.ReadString(380973)), new System.Action(processingState.ProcessSpool));
+          RevitExtensions2.Transact(ColorizerSettingsKey.ActiveDocument, SingletonHolder055.Call(StringResource.ReadString(380962), InstanceHolder0357.Invoke((object) processingState.spoolManagerData), StringResource.ReadString(380973)), new System.Action(processingState.ProcessSpool));
           if (processingState.spoolManagerData.CanGenerateSheet)
           {
             SpoolManager<TSpoolData>.SheetGenerationState generationState = new SpoolManager<TSpoolData>.SheetGenerationState();
@@ -124,7 +124,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         }
         // Packages are validated only after every spool has been processed and its sheets
         // generated, in a single transaction, so validation sees the final state of all spools.
-        RevitExtensions2.RunTransaction(ColorizerSettingsKey.ActiveDocument, Canyon3.Call(StringResource.ReadString(380996), ComboBoxValueReader.Invoke(this.Manager.PreFabPackagesTabPage)), new System.Action(validationContext.ValidatePackages));
+        RevitExtensions2.Transact(ColorizerSettingsKey.ActiveDocument, Canyon3.Call(StringResource.ReadString(380996), ComboBoxValueReader.Invoke(this.Manager.PreFabPackagesTabPage)), new System.Action(validationContext.ValidatePackages));
         ChangeTrackerGrid.RefreshTrackedItems<SheetInfo>(this.Manager.PreFabPackagesGridView, this.Manager.PreFabPackagesData);
       }
     }

@@ -147,7 +147,7 @@ internal sealed partial class SpoolRenameManager
             .Run(dialog =>
             {
                 var count = 1;
-                RevitExtensions2.RunInTransaction(Document,
+                RevitExtensions2.Transact(Document,
                     "Rename " + (SelectSource ? "Spools" : "PreFab Packages"), () =>
                     {
                         // Two passes inside one transaction: the first sets every item to its

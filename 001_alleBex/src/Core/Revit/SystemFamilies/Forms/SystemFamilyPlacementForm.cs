@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // library entry of the same name, if one exists.
             LoadedTypeViewData[] loadedTypes = new FilteredElementCollector(DocumentProvider.ActiveDocument)
                 .WhereElementIsElementType()
-                .WherePasses(RevitExtensions2.ToCategoryFilter(placeFamilyTypeData.Categories))
+                .WherePasses(RevitExtensions2.GetElementFilter(placeFamilyTypeData.Categories))
                 .Cast<ElementType>()
                 .Select(type => new LoadedTypeViewData(type, FindSystemTypeByName(type.Name)))
                 .ToArray();
@@ -265,7 +265,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                 DocumentProvider.ActiveDocument,
                 typeNames,
                 SystemTypeConfiguration.Current.ReferenceProject,
-                RevitExtensions2.ToCategoryFilter(this.DataLookup[tabName].Categories),
+                RevitExtensions2.GetElementFilter(this.DataLookup[tabName].Categories),
                 CopyPasteOptionsFactory.Create());
             for (var index = 0; index < loadedTypes.Length; ++index)
             {

@@ -17,7 +17,6 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.Extensions;
 using alleBex.Core.Revit.Services.ModelDataExporting;
 using alleBex.Core.Revit.Utilities.Data;
-using alleBex.Core.Revit.Utilities.Extensions;
 using alleBex.Core.Revit.Utilities.Forms;
 using alleBex.Core.ViewModels;
 using alleBex.Extensions.Framework.UI.Controls.NumericUpDown;

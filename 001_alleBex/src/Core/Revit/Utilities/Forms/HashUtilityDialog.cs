@@ -174,7 +174,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // All rules run inside one transaction on the active document. The lambda's boolean
             // result, the progress dialog's outcome compared with a resource value, decides how
             // that transaction ends.
-            RevitExtensions2.ExecuteTransaction(DocumentProvider.ActiveDocument, Text, () =>
+            RevitExtensions2.Transact(DocumentProvider.ActiveDocument, Text, () =>
             {
                 var totalSteps = ResourceData.ReadInt32(102392);
                 var ruleStepLength = (double)totalSteps / selectedRules.Length;
