@@ -52,7 +52,7 @@ namespace alleBex
         /// </summary>
         protected override Autodesk.Revit.UI.Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            if (ControlExtensions.IsKeyDown(StaticHolder1164.Call(SingletonHolder114.Call(commandData))))
+            if (ControlExtensions.IsCommandKeyHeld(StaticHolder1164.Call(SingletonHolder114.Call(commandData))))
             {
                 CollectSystemInfo(ResourceData.ReadInt32(34188) != 0);
             }

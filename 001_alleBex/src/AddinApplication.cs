@@ -270,7 +270,7 @@ namespace alleBex
             GetDocumentParameterViews(Document document)
         {
             var context = new AddinApplication.ProfileSetContext();
-            if (!RevitExtensions2.IsValidDocument(document,
+            if (!RevitExtensions2.IsValidFamily(document,
                     ResourceData.ReadInt32(24516) != 0))
                 return (null, null);
             StaticHolder91.Call()?.LogInfo(
@@ -846,7 +846,7 @@ namespace alleBex
                         Instance
                             .GetRuleKey));
                 HashSet<string> labels = EnumerableExtensions
-                    .CollectToSet<string>(
+                    .ToHashSet<string>(
                         EnumerableExtensions
                             .DistinctItems(rules.Select(labelSelector)).OrderBy(
                                 KeyNormalizer ??
@@ -862,7 +862,7 @@ namespace alleBex
                                 new FormatPartB().Text,
                                 new FormatPartA().Text),
                             StringResource.ReadString(1973),
-                            SequenceIterators.JoinWith(
+                            StringExtensions2.JoinWith(
                                 EnumerableExtensions.PrependItem<string>(labels, ""), StringResource.ReadString(47413))),
                         InstanceHolder006.Invoke(SentinelHolder44.Call()));
             }

@@ -39,13 +39,13 @@ namespace alleBex
             var document = uiDocument.Document;
 
             // The default text is the stored value formatted in the document's length units.
-            var inputArgs = SentinelHolder35.GetValue(ColorizerSettingsKey.Instance, RevitExtensions2.GetParameterLabel((BuiltInParameter)ResourceData.ReadInt32(2124)), CommandName, RevitExtensions2.FormatLength(SelfHolder1105.Invoke(DuskyCanopyHolder.GetValue()), document, Holder1065.GetValue(), ResourceData.ReadInt32(2128) != 0));
+            var inputArgs = SentinelHolder35.GetValue(ColorizerSettingsKey.Instance, RevitExtensions2.GetBuiltInParameterName((BuiltInParameter)ResourceData.ReadInt32(2124)), CommandName, RevitExtensions2.FormatLength(SelfHolder1105.Invoke(DuskyCanopyHolder.GetValue()), document, Holder1065.GetValue(), ResourceData.ReadInt32(2128) != 0));
 
             var comboBox = AngleComboBoxFactory.GetValue();
 
             comboBox.Properties.Items.AddRange(SelfHolder692.GetValue());
 
-            ControlExtensions.ConfigureLengthFormat(comboBox.Properties, document, Holder1065.GetValue());
+            ControlExtensions.ApplyLengthFormat(comboBox.Properties, document, Holder1065.GetValue());
 
             inputArgs.Editor = comboBox;
             // The handler prepares the dialog form against this command before it appears, so it

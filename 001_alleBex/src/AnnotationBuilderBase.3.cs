@@ -33,7 +33,7 @@ namespace alleBex
 
             // The first dependent element whose marker matches a prefix supplies that end; later
             // matches for the same end are ignored.
-            foreach (Element element in RevitExtensions2.GetDependentElements(symbol, ResourceData.ReadInt32(8592) != 0, ResourceData.ReadInt32(8596) != 0))
+            foreach (Element element in RevitExtensions2.GetNestedElements(symbol, ResourceData.ReadInt32(8592) != 0, ResourceData.ReadInt32(8596) != 0))
             {
                 string marker = RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(48260), null, (ParameterScope)(byte)ResourceData.ReadInt32(8600));
                 // Elements without the marker parameter cannot be either end and are skipped.

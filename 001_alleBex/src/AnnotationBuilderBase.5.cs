@@ -64,7 +64,7 @@ namespace alleBex
                 // Each creator's view is activated as an offset section and an elevation is built
                 // from it against the plan views and the chosen marker; creators that yield no
                 // section pair are dropped before the marker ids are attached.
-                SectionPairEntries = SequenceIterators.Do(
+                SectionPairEntries = SequenceIterators.WithEach(
                         ServiceHolder942.Invoke(Context.Owner)
                             .Select(creator => Context.ActivateViewOfType<ViewSection, OffsetSectionCreator>(
                                 creator,

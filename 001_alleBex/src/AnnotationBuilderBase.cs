@@ -71,7 +71,7 @@ namespace alleBex
             StaticHolder91.Invoke().LogDebug(SharedHolder05.Invoke(StringResource.ReadString(48807), TitleBlockFamilyName, StringResource.ReadString(48852), titleBlockTypeName));
             // Loads the title block family into the document if it is not already there; may
             // return null, which the next step handles.
-            titleBlockFamily = RevitExtensions2.GetOrLoadFamily(Document, TitleBlockFamilyName, "", ResourceData.ReadInt32(8660) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+            titleBlockFamily = RevitExtensions2.LoadFamilyIfNeeded(Document, TitleBlockFamilyName, "", ResourceData.ReadInt32(8660) != 0, FamilyLoadOptionsRegistry.FamilyLoadOptions);
 
             Family family = TitleBlockFamily;
             // With no family, falls back to a shared symbol; otherwise takes the first type of the

@@ -41,8 +41,8 @@ namespace alleBex
                     // This branch builds points from the face's edge loops instead: each curve is
                     // intersected with the axis, null results are dropped, and the point nearest
                     // along the axis is kept.
-                    closestPoint = SequenceIterators.Head(SequenceIterators.SortBy(
-                        (from results in EnumerableExtensions.NonNull(
+                    closestPoint = SequenceIterators.FirstItem(SequenceIterators.SortBy(
+                        (from results in EnumerableExtensions.WhereNotNull(
                              from loop in SingletonHolder1233.GetCurveLoops(face)
                              from curve in loop
                              select projector.IntersectWithAxis(curve))
@@ -54,7 +54,7 @@ namespace alleBex
                 {
                     // The intersection nearest along the axis is used.
                     closestPoint = StaticHolder182.ResultPoint(
-                        SequenceIterators.Head(SequenceIterators.SortBy(lineFWallVertices.Cast<IntersectionResult>(), projector.ResultDistanceAlongAxis)));
+                        SequenceIterators.FirstItem(SequenceIterators.SortBy(lineFWallVertices.Cast<IntersectionResult>(), projector.ResultDistanceAlongAxis)));
                 }
             }
             // The point is transformed back out of local space. The direction comes from the

@@ -207,7 +207,7 @@ namespace alleBex
                 int[] pairIds = IntArrayFactory.CreateArray(ResourceData.ReadInt32(110556));
                 pairIds[ResourceData.ReadInt32(110560)] = StaticHolder1144.Invoke(FirstConnector);
                 pairIds[ResourceData.ReadInt32(110564)] = StaticHolder1144.Invoke(SecondConnector);
-                return (EnumerableExtensions.IsIn(connectorId, pairIds) ? 1 : 0) == ResourceData.ReadInt32(110568);
+                return (EnumerableExtensions.IsOneOf(connectorId, pairIds) ? 1 : 0) == ResourceData.ReadInt32(110568);
             }
         }
 

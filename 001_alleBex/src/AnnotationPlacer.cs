@@ -54,13 +54,13 @@ namespace alleBex
                 // connector itself is taken.
                 if (startFace == null || !RevitExtensions2.IsParallel(startFace.FaceNormal,
                     geometry.TransformDirection(startConnector.CoordinateSystem.BasisZ), ResourceData.ReadDouble(62096)))
-                    startFace = RevitExtensions2.GetConnectorFace(startConnector);
+                    startFace = RevitExtensions2.GetOriginPlanarFace(startConnector);
 
                 PlanarFace endFace = geometry.FindFace(endConnector.Origin, null) as PlanarFace;
 
                 if (endFace == null || !RevitExtensions2.IsParallel(endFace.FaceNormal,
                     geometry.TransformDirection(endConnector.CoordinateSystem.BasisZ), ResourceData.ReadDouble(62112)))
-                    endFace = RevitExtensions2.GetConnectorFace(endConnector);
+                    endFace = RevitExtensions2.GetOriginPlanarFace(endConnector);
 
                 try
                 {

@@ -29,7 +29,7 @@ namespace alleBex
             IEnumerable<AssemblyInstance> assemblyInstances = new FilteredElementCollector(doc).OfClass(typeof(AssemblyInstance)).Cast<AssemblyInstance>();
             // Assemblies with no package value are dropped and duplicates merged, so each package
             // name appears once however many assemblies carry it.
-            return EnumerableExtensions.ExcludeEmpty(assemblyInstances.Select(PackageController.GetPackageParameterValue)).Distinct();
+            return EnumerableExtensions.WhereNotEmpty(assemblyInstances.Select(PackageController.GetPackageParameterValue)).Distinct();
         }
     }
 }

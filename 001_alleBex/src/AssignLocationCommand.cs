@@ -216,7 +216,7 @@ namespace alleBex
                                 .Select(element => (element, RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(51492), (string)null, (ParameterScope)ResourceData.ReadInt32(99968))))
                                 .Where(pair => (StringExtensions.IsNullOrEmpty(pair.Item2) ? 1 : 0) == ResourceData.ReadInt32(99972))
                                 .Where(pair => (InstanceHolder0398.Call(inceptionIds, pair.Item2) ? 1 : 0) == ResourceData.ReadInt32(99996))
-                                .SelectMany(pair => RevitExtensions2.GetRelatedElements(pair.Item1, ResourceData.ReadInt32(99976) != 0, ResourceData.ReadInt32(99980) != 0))));
+                                .SelectMany(pair => RevitExtensions2.GetNestedElements(pair.Item1, ResourceData.ReadInt32(99976) != 0, ResourceData.ReadInt32(99980) != 0))));
 
                     if (staleIds.Any())
                     {

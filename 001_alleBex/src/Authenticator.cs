@@ -407,7 +407,7 @@ namespace alleBex
 				{
 					string hostNames = string.Join(ResourceStrings.Get(3454), GetHostNames().Select(FormatHostName).Take(DimensionTable.GetInt32(20760)));
 					string noise = string.Join(ResourceStrings.Get(3454), Enumerable.Reverse((IEnumerable<char>)ResourceStrings.Get(96482)));
-					cachedMachineFingerprint = hostNames.EncodeText().ReplaceText(noise, "")
+					cachedMachineFingerprint = hostNames.EncodeText().ReplaceAll(noise, "")
 						.Replace(ResourceStrings.Get(96555), ResourceStrings.Get(96558))
 						.Replace(ResourceStrings.Get(76369), ResourceStrings.Get(96561))
 						.Substring(DimensionTable.GetInt32(20764), DimensionTable.GetInt32(20768));
@@ -418,10 +418,10 @@ namespace alleBex
 
 		private static string FormatHostName(string hashedName)
 		{
-			return Hashing.ComputeHash(hashedName).ReplaceText("", "")
+			return Hashing.ComputeHash(hashedName).ReplaceAll("", "")
 				.Substring(DimensionTable.GetInt32(97068), DimensionTable.GetInt32(97072))
 				.EncodeText()
-				.ReplaceText("", "");
+				.ReplaceAll("", "");
 		}
 
 		private static string FieldSeparator
@@ -482,7 +482,7 @@ namespace alleBex
 					if (!records.IsBlank())
 					{
 						IEnumerable<string[]> entries = records.DecodeBase64(DimensionTable.GetInt32(20848) != 0)
-							.SplitLines((StringSplitOptions)DimensionTable.GetInt32(20852))
+							.SplitTokens((StringSplitOptions)DimensionTable.GetInt32(20852))
 							.Select(line => line.Split(FieldSeparator.ToCharArray()));
 						foreach (string[] entry in entries)
 						{
@@ -511,8 +511,8 @@ namespace alleBex
 				IEnumerable<char> shifted = ResourceStrings.Get(96625).Select(c => (char)(c + DimensionTable.GetInt32(97092))).Take(DimensionTable.GetInt32(20868));
 				string separator = Hashing.ComputeHash(ResourceStrings.Get(96698).Substring(DimensionTable.GetInt32(20872), DimensionTable.GetInt32(20876)));
 				return string.Join(separator, shifted)
-					.ReplaceText(ResourceStrings.Get(96771), "")
-					.ReplaceText(ResourceStrings.Get(96844), "");
+					.ReplaceAll(ResourceStrings.Get(96771), "")
+					.ReplaceAll(ResourceStrings.Get(96844), "");
 			}
 		}
 

@@ -154,7 +154,7 @@ namespace alleBex
             Items               .RaiseListChangedEvents = false;
             // Replaces all existing words; an empty sequence leaves an empty list and empty trie.
             Items               .Clear      ();
-            items               .ForEachArgs(Items.Add);
+            items               .ForEach(Items.Add);
             Items               .RaiseListChangedEvents = true;
             ProcessBindingChange();
         }
@@ -167,7 +167,7 @@ namespace alleBex
             // Rebuilds the whole trie from the current list on each change, so its cost grows with
             // the word count.
             Trie                                                   .Clear();
-            this.items                                             .ForEachArgs(
+            this.items                                             .ForEach(
                                                                     Trie.AddWord);
         }
 

@@ -87,7 +87,7 @@ namespace alleBex
                 return (Result)ResourceData.ReadInt32(36424);
             }
             HashSet<ElementId> flaggedIds = InstanceHolder139.Invoke();
-            RevitExtensions2.Transact(SelfHolder007.Invoke(this), CommandName, ProcessSelection);
+            RevitExtensions2.TransactMod(SelfHolder007.Invoke(this), CommandName, ProcessSelection);
             return (Result)ResourceData.ReadInt32(36428);
 
             // Runs inside the command transaction. It loops while the selection status is zero,
@@ -143,7 +143,7 @@ namespace alleBex
                             SingletonHolder055.Invoke(
                                 SingletonHolder021.Invoke(),
                                 StringResource.ReadString(1349),
-                                SequenceIterators.JoinWith<ElementId>(flaggedIds, StringResource.ReadString(19510))),
+                                StringExtensions2.JoinWith<ElementId>(flaggedIds, StringResource.ReadString(19510))),
                             CommandName))
                     {
                         // A context is built and stored for every route before any mode runs,
@@ -357,7 +357,7 @@ namespace alleBex
                 Element current = StaticHolder128.Call(segment);
                 Connector endConnector = SelfHolder802.Invoke(this).FindFirstConnector(StaticHolder128.Call(segment));
                 Element next = endConnector is null ? null : RevitExtensions2.GetConnectedElement(endConnector);
-                return EnumerableExtensions.ToSequence<Element>((previous, current, next));
+                return EnumerableExtensions.ToEnumerable<Element>((previous, current, next));
             }
 
             bool HasMatchingSegment(Element element)
@@ -506,11 +506,11 @@ namespace alleBex
             // before any lengths or positions are read back.
             SentinelHolder122.Call(SelfHolder007.Invoke(this));
 
-            foreach (KeyValuePair<int, RouteTrace> indexedTrace in SequenceIterators.WithIndex<RouteTrace>(SelfHolder802.Invoke(this).BranchArray))
+            foreach (KeyValuePair<int, RouteTrace> indexedTrace in SequenceIterators.IndexItems<RouteTrace>(SelfHolder802.Invoke(this).BranchArray))
             {
                 EnumerableExtensions.Deconstruct(indexedTrace, out int traceIndex, out RouteTrace trace);
                 StaticHolder91.Invoke().LogDebug(Lahar.Invoke(StringResource.ReadString(174004), traceIndex));
-                foreach (KeyValuePair<int, BranchRoute> indexedRoute in SequenceIterators.WithIndex<BranchRoute>(Holder0155.Call(trace)))
+                foreach (KeyValuePair<int, BranchRoute> indexedRoute in SequenceIterators.IndexItems<BranchRoute>(Holder0155.Call(trace)))
                 {
                     EnumerableExtensions.Deconstruct(indexedRoute, out int routeIndex, out BranchRoute route);
                     // Each run is handled in its own sub-transaction, so a failed fit is undone
@@ -604,7 +604,7 @@ namespace alleBex
             Element previousElement = sourceElement;
             XYZ segmentDirection = InstanceHolder05510.Call(SegmentCurveReader.Call(ServiceHolder162.Call(segment)));
             OpaqueTypeA context = InstanceHolder045.Call(InstanceHolder0208.Invoke(this), route);
-            foreach (KeyValuePair<int, ParameterSpan> indexedSpan in SequenceIterators.WithIndex<ParameterSpan>(spans))
+            foreach (KeyValuePair<int, ParameterSpan> indexedSpan in SequenceIterators.IndexItems<ParameterSpan>(spans))
             {
                 EnumerableExtensions.Deconstruct(indexedSpan, out int spanIndex, out ParameterSpan span);
                 XYZ startPoint = InstanceHolder10013.Call(SingletonHolder0406.Call(context), span.StartParameter, ResourceData.ReadInt32(36528) != 0);
@@ -629,7 +629,7 @@ namespace alleBex
                 details[ResourceData.ReadInt32(36572)] = MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(174363), startPoint);
                 details[ResourceData.ReadInt32(36576)] = MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(174390), endPoint);
                 details[ResourceData.ReadInt32(36580)] = MessageFormatter.Invoke(StringResource.ReadString(49004), StringResource.ReadString(174413), translation);
-                logger.LogFatal(Canyon3.Invoke(header, SequenceIterators.JoinWith<string>(details, StringResource.ReadString(21696))));
+                logger.LogFatal(Canyon3.Invoke(header, StringExtensions2.JoinWith<string>(details, StringResource.ReadString(21696))));
 
                 // Copies are always made from the original source element, not the previous piece,
                 // so every copy starts at the same offset before it is translated.

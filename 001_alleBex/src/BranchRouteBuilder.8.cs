@@ -95,7 +95,7 @@ namespace alleBex
             internal IEnumerable<XYZ> GetPointsOfPair(
                 ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry> entry)
             {
-                return EnumerableExtensions.ToSequence<XYZ>(
+                return EnumerableExtensions.ToEnumerable<XYZ>(
                     RevitExtensions2.GetEndpoints(
                         SegmentLineReader.Invoke(entry.Item2)));
             }
@@ -143,7 +143,7 @@ namespace alleBex
 
             internal IEnumerable<XYZ> GetPointsOfSegment(InsulationGeometry geometry)
             {
-                return EnumerableExtensions.ToSequence<XYZ>(
+                return EnumerableExtensions.ToEnumerable<XYZ>(
                     RevitExtensions2.GetEndpoints(
                         SegmentLineReader.Invoke(geometry)));
             }

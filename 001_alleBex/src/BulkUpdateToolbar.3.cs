@@ -61,16 +61,16 @@ namespace alleBex
                 // A custom duplicate action replaces the built-in copy entirely and receives each
                 // selected row handle; the handles are captured into an array first so that rows
                 // added by the action do not disturb the iteration.
-                SequenceIterators.ForEach(ControlExtensions.GetSelectedRowHandles(View).ToArray(), CustomDuplicate);
+                SequenceIterators.ForEach(ControlExtensions.GetDataRowHandles(View).ToArray(), CustomDuplicate);
             }
             else
             {
                 // Null selections are dropped, so a group row or an empty selection adds nothing.
-                var allOrig = ControlExtensions.GetSelectedItems<object>(View).Cast<ElementType2>().Where(rw => rw != null);
+                var allOrig = ControlExtensions.GetDataRows<object>(View).Cast<ElementType2>().Where(rw => rw != null);
 
                 // The property copy runs for every pair as the array is built, before any item is
                 // added to the data source.
-                var newItems = SequenceIterators.Do(
+                var newItems = SequenceIterators.WithEach(
                     allOrig.Select(orig => (orig, dupe: new ElementType2())),
                     pair => ObjectCopier.CopyProperties(pair.orig, pair.dupe)).ToArray();
 

@@ -157,7 +157,7 @@ namespace alleBex
         {
             // When no compare source is set, the fallback element list is used instead. Duplicate
             // element ids from the source are collapsed, so each model element appears once.
-            var elements = GetCompareDataElements?.Invoke(View.GetSelection<ElementType2>()).DistinctBy(element => element.Id)
+            var elements = GetCompareDataElements?.Invoke(View.GetDataRows<ElementType2>()).DistinctBy(element => element.Id)
                            ?? ElementEnumerableHolder.Elements;
 
 

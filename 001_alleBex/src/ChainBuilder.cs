@@ -31,7 +31,7 @@ namespace alleBex
       ConnectedPart first,
       ConnectedPart second)
     {
-      return Holder0518.Invoke((object) first) == null || Holder0518.Invoke((object) second) == null ? ResourceData.ReadInt32(23652) != 0 : RevitExtensions2.IsConnectedTo(Holder0518.Invoke((object) first), Holder0518.Invoke((object) second), ResourceData.ReadDouble(23644));
+      return Holder0518.Invoke((object) first) == null || Holder0518.Invoke((object) second) == null ? ResourceData.ReadInt32(23652) != 0 : RevitExtensions2.AreClose(Holder0518.Invoke((object) first), Holder0518.Invoke((object) second), ResourceData.ReadDouble(23644));
     }
 
     /// <summary>

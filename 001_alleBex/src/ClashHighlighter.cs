@@ -101,7 +101,7 @@ namespace alleBex
                 .WhereElementIsNotElementType()
                 .Where(element => (RevitExtensions2.IsPlainElement(element) ? 1 : 0) == ResourceData.ReadInt32(106216))
                 .Where(element => RevitExtensions2.HasGeometry(element))
-                .Where(element => StorageHelpers.TryGetValue<bool>(element, schema, ClashFlagSchemaName, out bool flag) & flag);
+                .Where(element => StorageHelpers.TryGetElementValue<bool>(element, schema, ClashFlagSchemaName, out bool flag) & flag);
 
             // Deleting the entity clears the flag as each colour is removed, so a second reset
             // finds nothing to clear.

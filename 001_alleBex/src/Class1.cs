@@ -267,7 +267,7 @@ namespace alleBex
         {
             // The connector set depends on the view, so the same part can report a different
             // primary connector in different views.
-            IEnumerable<Connector> connectors = RevitExtensions2.EnumerateConnectors(part, view);
+            IEnumerable<Connector> connectors = RevitExtensions2.GetBranchConnectors(part, view);
             // Each connector is swapped for whatever FindConnectedConnector returns for it, so the
             // result is a connector on the neighbouring element rather than one owned by this
             // part.

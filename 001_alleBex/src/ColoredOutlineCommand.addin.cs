@@ -30,7 +30,7 @@ namespace alleBex
 			var uiDoc = commandData.Application.ActiveUIDocument;
 			var doc = uiDoc.Document;
 			var view = uiDoc.ActiveView;
-			var useSettingsLookup = ControlExtensions.ShouldPromptForValues(uiDoc);
+			var useSettingsLookup = ControlExtensions.IsCommandKeyHeld(uiDoc);
 
 			// This formats the default as a length in the document's units, offers it for editing,
 			// and parses the text back.

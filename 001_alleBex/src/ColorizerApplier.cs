@@ -56,7 +56,7 @@ namespace alleBex
 					IEnumerable<ParameterSyncDataRule> orderedRules = Enumerable.OrderBy<ParameterSyncDataRule, int>(distinctRules, DelegateCache.CachedGetSortOrder ?? (DelegateCache.CachedGetSortOrder = new Func<ParameterSyncDataRule, int>(DelegateCache.Instance.GetSortOrder)));
 					// Tap is lazy, so AssignSortIndex runs only when ToArray below enumerates the
 					// sequence. The index is the position after ordering and de-duplication.
-					IEnumerable<KeyValuePair<int, ParameterSyncDataRule>> indexedRules = SequenceIterators.Tap<KeyValuePair<int, ParameterSyncDataRule>>(SequenceIterators.WithIndex<ParameterSyncDataRule>(orderedRules), DelegateCache.CachedAssignSortIndex ?? (DelegateCache.CachedAssignSortIndex = new Action<KeyValuePair<int, ParameterSyncDataRule>>(DelegateCache.Instance.AssignSortIndex)));
+					IEnumerable<KeyValuePair<int, ParameterSyncDataRule>> indexedRules = SequenceIterators.WithEach<KeyValuePair<int, ParameterSyncDataRule>>(SequenceIterators.IndexItems<ParameterSyncDataRule>(orderedRules), DelegateCache.CachedAssignSortIndex ?? (DelegateCache.CachedAssignSortIndex = new Action<KeyValuePair<int, ParameterSyncDataRule>>(DelegateCache.Instance.AssignSortIndex)));
 					result = Enumerable.ToArray<ParameterSyncDataRule>(Enumerable.Select<KeyValuePair<int, ParameterSyncDataRule>, ParameterSyncDataRule>(indexedRules, DelegateCache.CachedSelectRule ?? (DelegateCache.CachedSelectRule = new Func<KeyValuePair<int, ParameterSyncDataRule>, ParameterSyncDataRule>(DelegateCache.Instance.SelectRule))));
 					// Later reads return this same array. Code that changes RuleKeys must reset
 					// Rules to null, or the old rules stay in use.
@@ -144,11 +144,11 @@ namespace alleBex
 				// GUID not in this set has its GUID text replaced with Guid.Empty.
 				worksets.worksetGuids = EnumerableExtensions.ToHashSet<Guid>(Enumerable.Select<Workset, Guid>(WorksetManagerCommand.GetWorksets(document), DelegateCache.CachedGetWorksetGuid ?? (DelegateCache.CachedGetWorksetGuid = new Func<Workset, Guid>(DelegateCache.Instance.GetWorksetGuid))));
 				IEnumerable<ParameterSyncDataRule> worksetRules = Enumerable.Where<ParameterSyncDataRule>(InstanceHolder0586.Invoke(RevitConfigurationExtensions.LoadConfiguration<WorksetManagerData>(document)), new Func<ParameterSyncDataRule, bool>(filter.MatchesFilter));
-				rules = Enumerable.Concat<ParameterSyncDataRule>(rules, SequenceIterators.Tap<ParameterSyncDataRule>(worksetRules, new Action<ParameterSyncDataRule>(worksets.ProcessWorksetRule)));
+				rules = Enumerable.Concat<ParameterSyncDataRule>(rules, SequenceIterators.WithEach<ParameterSyncDataRule>(worksetRules, new Action<ParameterSyncDataRule>(worksets.ProcessWorksetRule)));
 			}
 			// Prepare runs lazily on each rule as the caller enumerates. Enumerating the result
 			// twice prepares every rule again.
-			return SequenceIterators.Tap<ParameterSyncDataRule>(rules, DelegateCache.CachedApplyRule ?? (DelegateCache.CachedApplyRule = new Action<ParameterSyncDataRule>(DelegateCache.Instance.ApplyRule)));
+			return SequenceIterators.WithEach<ParameterSyncDataRule>(rules, DelegateCache.CachedApplyRule ?? (DelegateCache.CachedApplyRule = new Action<ParameterSyncDataRule>(DelegateCache.Instance.ApplyRule)));
 		}
 
 		private static Dictionary<string, Dictionary<string, HashSet<ElementId>>> ExecutionFailures
@@ -182,7 +182,7 @@ namespace alleBex
 			}
 			// UpdateExecuteScope runs lazily while the categories are gathered. It has to run
 			// before the categories are read, because the element collector is built from them.
-			IEnumerable<ParameterSyncDataRule> scopedRules = SequenceIterators.Tap<ParameterSyncDataRule>(context.rules, DelegateCache.CachedRunRule ?? (DelegateCache.CachedRunRule = new Action<ParameterSyncDataRule>(DelegateCache.Instance.RunRule)));
+			IEnumerable<ParameterSyncDataRule> scopedRules = SequenceIterators.WithEach<ParameterSyncDataRule>(context.rules, DelegateCache.CachedRunRule ?? (DelegateCache.CachedRunRule = new Action<ParameterSyncDataRule>(DelegateCache.Instance.RunRule)));
 			IEnumerable<BuiltInCategory> categories = Enumerable.Distinct<BuiltInCategory>(Enumerable.SelectMany<ParameterSyncDataRule, BuiltInCategory>(scopedRules, DelegateCache.CachedGetCategories ?? (DelegateCache.CachedGetCategories = new Func<ParameterSyncDataRule, IEnumerable<BuiltInCategory>>(DelegateCache.Instance.GetCategories))));
 			context.matchedElements = SingletonHolder1134.Invoke(CollectorFactory.Invoke(Holder995.Invoke(collector), RevitExtensions2.GetElementFilter(categories)));
 			ProgressTrackerDialog dialog = InstanceHolder743.Call();
@@ -199,7 +199,7 @@ namespace alleBex
 		/// </summary>
 		internal static void Apply(IEnumerable<ParameterSyncDataRule> rules, ICollection<ElementId> elementIds, ValidatableForm ownerForm, string progressTitle, View view = null)
 		{
-			ApplyRulesToElements(rules, RevitExtensions2.CollectElements(ColorizerSettingsKey.ActiveDocument, null, elementIds), ownerForm, progressTitle, view);
+			ApplyRulesToElements(rules, RevitExtensions2.GetElements(ColorizerSettingsKey.ActiveDocument, null, elementIds), ownerForm, progressTitle, view);
 		}
 
 		private static void OnUpdaterExecuted(object sender, UpdaterData data)
@@ -247,7 +247,7 @@ namespace alleBex
 					string ruleName = SingletonHolder0343.Invoke(rule);
 					Document document = SingletonHolder0246.Invoke(element);
 					// Excluded elements are skipped, unless the rule itself allows them.
-					if (!Davit.Invoke(rule) && RevitExtensions2.IsExcluded(element))
+					if (!Davit.Invoke(rule) && RevitExtensions2.IsInsulationExcluded(element))
 					{
 						StaticHolder91.Call().LogDebug(StringResource.ReadString(221573));
 						continue;
@@ -402,7 +402,7 @@ namespace alleBex
 										{
 											throw StaticHolder08.Call(errorText);
 										}
-										ItemComparerType idKind = RevitExtensions2.GetElementIdKind(Holder10310.Invoke(parameter));
+										ItemComparerType idKind = RevitExtensions2.GetParameterKind(Holder10310.Invoke(parameter));
 										string text = value != null ? LookUpValueReader.Invoke(value) : StringHolder.Text;
 										// Empty text clears the reference by writing the fallback
 										// ID.
@@ -839,7 +839,7 @@ namespace alleBex
 
 			internal string JoinElementIds(HashSet<ElementId> elementIds)
 			{
-				return SequenceIterators.JoinText<ElementId>(elementIds, StringResource.ReadString(296740));
+				return SequenceIterators.JoinToString<ElementId>(elementIds, StringResource.ReadString(296740));
 			}
 		}
 

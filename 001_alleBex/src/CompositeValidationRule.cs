@@ -51,7 +51,7 @@ namespace alleBex
             }
             // All remaining messages are joined, including empty ones, in the builder's rule
             // order.
-            ColorSchemeCache.Invoke(this, SequenceIterators.JoinWith(source.Select(delegate ((string, ErrorType) x)
+            ColorSchemeCache.Invoke(this, StringExtensions2.JoinWith(source.Select(delegate ((string, ErrorType) x)
             {
                 return x.Item1;
             }), StringResource.ReadString(1973)));

@@ -41,7 +41,7 @@ namespace alleBex
             documentContext.UIDocument = StaticHolder1164.Call(SingletonHolder114.Call(commandData));
             // The modifier key picks multi-run mode. In that mode the filter also requires a
             // connector pair far enough apart.
-            bool multiple = (ControlExtensions.IsModifierPressed(documentContext.UIDocument) ? 1 : 0) == ResourceData.ReadInt32(31148);
+            bool multiple = (ControlExtensions.IsCommandKeyHeld(documentContext.UIDocument) ? 1 : 0) == ResourceData.ReadInt32(31148);
             bool repeat;
 
             // The pick-and-join loop repeats for as long as the chosen join method returns true.
@@ -376,7 +376,7 @@ namespace alleBex
                         BranchRoute branch = BranchEnumeratorReader.Call(branches);
                         if (EnumerableExtensions.None<InsulatedSegment>(SingletonHolder051.Call(branch), new Func<InsulatedSegment, bool>(context.IsInSet)))
                         {
-                            (InsulatedSegment, XYZ) closestEnd = SequenceIterators.FirstOrDefault<(InsulatedSegment, XYZ)>(
+                            (InsulatedSegment, XYZ) closestEnd = SequenceIterators.FirstItem<(InsulatedSegment, XYZ)>(
                                 SequenceIterators.SortBy<(InsulatedSegment, XYZ), double>(
                                     Enumerable.SelectMany<InsulatedSegment, XYZ, (InsulatedSegment, XYZ)>(
                                         SingletonHolder051.Call(branch),
@@ -786,7 +786,7 @@ namespace alleBex
 
             internal IEnumerable<XYZ> GetEndpoints(InsulatedSegment segment)
             {
-                return EnumerableExtensions.ToSequence<XYZ>((
+                return EnumerableExtensions.ToEnumerable<XYZ>((
                     CurveStartReader.Call(ServiceHolder162.Call(segment)),
                     ColumnStateHolder.Call(ServiceHolder162.Call(segment))));
             }

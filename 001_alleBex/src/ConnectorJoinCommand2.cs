@@ -50,7 +50,7 @@ namespace alleBex
             // element id makes the join order repeatable for the same selection.
             foreach ((Connector start, Connector end) in pairings
                 .Where(pair => IsPairSet(pair))
-                .Where(pair => (RevitExtensions2.IsRoutable(pair.Key) ? 1 : 0) == ResourceData.ReadInt32(103796))
+                .Where(pair => (RevitExtensions2.IsConnectorValid(pair.Key) ? 1 : 0) == ResourceData.ReadInt32(103796))
                 .OrderBy(pair => RevitExtensions2.IsFabricatedOrAccessory(pair.Key.Owner) ? ResourceData.ReadInt32(103800) : ResourceData.ReadInt32(103804))
                 .ThenBy(pair => !RevitExtensions2.HasAnyConnector(pair.Key.Owner) ? ResourceData.ReadInt32(103808) : ResourceData.ReadInt32(103812))
                 .ThenByDescending(pair => RevitExtensions2.GetDiameter(pair.Key.Owner, ViewHolder.CurrentView))
@@ -81,7 +81,7 @@ namespace alleBex
 
             foreach (var (openConnector, _) in pairings
                 .Where(pair => ReferenceEquals(pair.Value, ConnectorHolder.Value))
-                .Where(pair => InstanceHolder11217.Invoke(pair.Key) ? RevitExtensions2.IsRoutable(pair.Key) : ResourceData.ReadInt32(103816) != 0))
+                .Where(pair => InstanceHolder11217.Invoke(pair.Key) ? RevitExtensions2.IsConnectorValid(pair.Key) : ResourceData.ReadInt32(103816) != 0))
             {
                 // Candidates counts every open end that is examined, whether or not a transition
                 // results.
@@ -94,7 +94,7 @@ namespace alleBex
                         transaction.Start();
                         // The owner's current connections are captured before the transition is
                         // inserted, so they can be restored after the commit changes the geometry.
-                        Dictionary<Connector, (Connector, Connector)> connectedPairs = SequenceIterators.Do(
+                        Dictionary<Connector, (Connector, Connector)> connectedPairs = SequenceIterators.WithEach(
                                 RevitExtensions2.GetConnectors(openConnector.Owner)
                                     .Where(c => ConnectorChecker.Invoke(c))
                                     .Select(c => (c, FindConnectorPair(c))),

@@ -68,7 +68,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
     UIDocument uiDocument = StaticHolder1164
       .Invoke(SingletonHolder114.Invoke(commandData));
     bool multipleMode = ControlExtensions
-      .IsModifierKeyDown(uiDocument);
+      .IsCommandKeyHeld(uiDocument);
 
     RevitExtensions2
       .ClearSelection(DefaultHolder46.Invoke(uiDocument));
@@ -223,7 +223,7 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
 
     (Connector, Connector, ElementId[])[] matches
       = EnumerableExtensions
-        .SelectMatching(
+        .SelectMatches(
           pairs,
           secondElements,
           delegate ((Element, PathFinder) pair, Element element) {

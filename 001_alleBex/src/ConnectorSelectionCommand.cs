@@ -46,7 +46,7 @@ namespace alleBex
 			scope.UiDocument = StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData));
 			scope.ActiveDocument = StaticHolder274.Invoke(scope.UiDocument);
 
-			bool criteriaSet = ControlExtensions.IsCriteriaSet(scope.UiDocument);
+			bool criteriaSet = ControlExtensions.IsCommandKeyHeld(scope.UiDocument);
 			alleBex.Core.Revit.SelectionFilter.SelectionFilter filterSettings;
 			ElementSelectionFilter selectionFilter = SharedHolder21.Invoke(HolderLichen.Get(), StaticHolder274.Invoke(scope.UiDocument))
 				.CreateSelectionFilter((alleBex.Core.Revit.Settings.SelectionConfigurationFeatures)ResourceData.ReadInt32(31836), out filterSettings);

@@ -155,7 +155,7 @@ namespace alleBex
         tests[ResourceData.ReadInt32(32280)] = ElementIntersection.FindIntersection(new ElementInfo(this, StaticHolder662.Invoke(this), ConnectorPicker.Invoke(this)), new ElementInfo(other, StaticHolder662.Apply(other), ConnectorPicker.Apply(other)));
         // Pairings that produced no intersection are null and are dropped, so an empty array means
         // the candidate does not meet this segment.
-        ElementIntersection[] found = System.Linq.Enumerable.ToArray<ElementIntersection>(EnumerableExtensions.ExcludeNull<ElementIntersection>(tests));
+        ElementIntersection[] found = System.Linq.Enumerable.ToArray<ElementIntersection>(EnumerableExtensions.WhereNotNull<ElementIntersection>(tests));
         if (System.Linq.Enumerable.Any<ElementIntersection>((System.Collections.Generic.IEnumerable<ElementIntersection>)found))
         {
           CollectionWriter.Apply(intersections, found);

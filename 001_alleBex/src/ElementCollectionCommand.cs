@@ -49,7 +49,7 @@ namespace alleBex
             context.Names = elements.Select(new Func<Element, string>(PackageController.GetPackageParameterValue)).Distinct().ToArray();
             // An empty name list ends the command before any dialog; otherwise the user confirms a
             // message listing every package name.
-            if (EnumerableExtensions.IsNullOrEmpty(context.Names) || !Dialogs.ConfirmLocalized(Lahar.Format(SelfHolder16.Get(), SequenceIterators.Join(context.Names, StringResource.ReadString(1354))), CommandName))
+            if (EnumerableExtensions.IsNullOrEmpty(context.Names) || !Dialogs.ConfirmLocalized(Lahar.Format(SelfHolder16.Get(), StringExtensions2.JoinWith(context.Names, StringResource.ReadString(1354))), CommandName))
                 return (Result)ResourceData.ReadInt32(45560);
 
             // Every package is handled inside this single model transaction, not one transaction

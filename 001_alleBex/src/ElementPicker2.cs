@@ -89,9 +89,9 @@ namespace alleBex
 
       // Tap defers work, so the related-to-parent map fills only as the sequence is enumerated by
       // the ToArray call below, and elementMap must not be read before that.
-      System.Collections.Generic.IEnumerable<Autodesk.Revit.DB.Element> collected = SequenceIterators.Tap<Autodesk.Revit.DB.Element>(elements, delegate (Autodesk.Revit.DB.Element element)
+      System.Collections.Generic.IEnumerable<Autodesk.Revit.DB.Element> collected = SequenceIterators.WithEach<Autodesk.Revit.DB.Element>(elements, delegate (Autodesk.Revit.DB.Element element)
       {
-        SequenceIterators.ForEach<Autodesk.Revit.DB.Element>((System.Collections.Generic.IEnumerable<Autodesk.Revit.DB.Element>)RevitExtensions2.GetRelatedElements(element, ResourceData.ReadInt32(108468) != 0, ResourceData.ReadInt32(108472) != 0), delegate (Autodesk.Revit.DB.Element related)
+        SequenceIterators.ForEach<Autodesk.Revit.DB.Element>((System.Collections.Generic.IEnumerable<Autodesk.Revit.DB.Element>)RevitExtensions2.GetNestedElements(element, ResourceData.ReadInt32(108468) != 0, ResourceData.ReadInt32(108472) != 0), delegate (Autodesk.Revit.DB.Element related)
         {
           // Each related sub-element id maps to the id of the element it came from, so a pick on a
           // sub-element resolves to its parent.
@@ -103,7 +103,7 @@ namespace alleBex
       // The loop ends once this many distinct ids have been reported as processed.
       int selectableCount = System.Linq.Enumerable.Count<Autodesk.Revit.DB.Element>(group, delegate (Autodesk.Revit.DB.Element element)
       {
-        return (RevitExtensions2.Check(element) ? 1 : 0) == ResourceData.ReadInt32(108464);
+        return (RevitExtensions2.IsInsulation(element) ? 1 : 0) == ResourceData.ReadInt32(108464);
       });
       System.Collections.Generic.List<Autodesk.Revit.DB.ElementId> elementIds = System.Linq.Enumerable.ToList(RevitExtensions2.ToElementIds(group));
       // Sub-element ids are added so they stay visible in the isolated view and can be picked.

@@ -83,20 +83,20 @@ namespace alleBex
                         Connector freeConnector = dictionary[false].First();
                         bool startsAtOrigin = false;
                         Line workLine = null;
-                        Line baseLine = RevitExtensions2.ecfff0ebe971b70d4a1fb22214267442ad0(line);
-                        double connectedParameter = RevitExtensions2.ec1b4c3e34fe6f368b9c6f2d6f40d234760(baseLine).Project(connectedConnector.Origin).Parameter;
+                        Line baseLine = RevitExtensions2.GetLineWithEndpoints(line);
+                        double connectedParameter = RevitExtensions2.GetNormalizedLine(baseLine).Project(connectedConnector.Origin).Parameter;
                         // True when the free connector projects before the connected one along the
                         // base line. The work line is then taken from the original line; otherwise
                         // it is rebuilt with its endpoints swapped.
-                        startsAtOrigin = RevitExtensions2.ec1b4c3e34fe6f368b9c6f2d6f40d234760(baseLine).Project(freeConnector.Origin).Parameter < connectedParameter;
+                        startsAtOrigin = RevitExtensions2.GetNormalizedLine(baseLine).Project(freeConnector.Origin).Parameter < connectedParameter;
                         if (startsAtOrigin)
                         {
-                            workLine = RevitExtensions2.ec1b4c3e34fe6f368b9c6f2d6f40d234760(line);
+                            workLine = RevitExtensions2.GetNormalizedLine(line);
                         }
                         else
                         {
-                            (XYZ, XYZ) endPoints = RevitExtensions2.ec396c9197d057608cf3abadee2f435b050(baseLine);
-                            workLine = RevitExtensions2.ec1b4c3e34fe6f368b9c6f2d6f40d234760(Line.CreateBound(endPoints.Item2, endPoints.Item1));
+                            (XYZ, XYZ) endPoints = RevitExtensions2.GetEndpoints(baseLine);
+                            workLine = RevitExtensions2.GetNormalizedLine(Line.CreateBound(endPoints.Item2, endPoints.Item1));
                         }
                         double parameter = workLine.Project(this.Point).Parameter;
                         // Point is projected onto the work line before evaluation, so the distance

@@ -34,7 +34,7 @@ namespace alleBex
 			// Gather current values
 			var uiDocument = commandData.Application.ActiveUIDocument;
 			var document = commandData.View.Document;
-			var copyCount = ControlExtensions.IsActive(uiDocument)
+			var copyCount = ControlExtensions.IsCommandKeyHeld(uiDocument)
 				? ResourceData.ReadInt32(2044)
 				: ResourceData.ReadInt32(2040);
 
@@ -49,7 +49,7 @@ namespace alleBex
 			    || EnumerableExtensions.IsNullOrEmpty(spoolElements))
 				return (Result)ResourceData.ReadInt32(2064);
 
-			var selectedItemsTitle = SequenceIterators.Join(selectedElements.Select(e => RevitExtensions2.ToInt(e.Id))
+			var selectedItemsTitle = StringExtensions2.JoinWith(selectedElements.Select(e => RevitExtensions2.ToInt(e.Id))
 				.OrderBy(x => x), StringResource.ReadString(19510));
 
 			var lastExecuted = LastExecutedOn;

@@ -97,7 +97,7 @@ namespace alleBex
                 : SelectionSettings.Current.GetConfiguration(doc)
                     .CreateSelectionFilter(
                         SelectionConfigurationFeatures.Spooling, out _)
-                    .AddFilter(r => r.IsExcluded() == false);
+                    .AddFilter(r => r.IsInsulationExcluded() == false);
 
             if (!ElementPicker.TryPickElements(filter, uidoc, false,
                     "Select elements",
@@ -169,7 +169,7 @@ namespace alleBex
                 // by id.
                 selElsMap = selElsMap
                     .Where(r => selAssemIds.Contains(r.Id) == false)
-                    .SelectMany(r => r.GetNestedElements(true))
+                    .SelectMany(r => r.GetElements(true))
                     .DistinctBy(r => r.Id)
                     .ToList();
                 foreach (AssemblyInstance asm in assemblies)

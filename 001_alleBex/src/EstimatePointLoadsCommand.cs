@@ -87,7 +87,7 @@ namespace alleBex
                             transactionCommited = false;
                             return;
                         }
-                        else if (ComparisonHelperB.AreEqual(RevitExtensions2.GetComparerType(parameter), ItemComparerType.NonEmpty))
+                        else if (ComparisonHelperB.AreEqual(RevitExtensions2.GetParameterKind(parameter), ItemComparerType.NonEmpty))
                         {
                             Dialogs.ShowError(string.Format("The parameter {0} is not empty. We think that this element is not a type. If this is wrong or you need a another configuration change settings and reenter.", parameterName), StringHolder.Text);
                             transactionCommited = false;

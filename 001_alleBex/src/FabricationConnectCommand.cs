@@ -79,7 +79,7 @@ namespace alleBex
             {
                 FabricationPart part = parts[index];
 
-                (FabricationPart Part, Connector Connector, Connector Opposite, XYZ Origin, string ConnectedKey)[] entries = SequenceIterators.Tap(
+                (FabricationPart Part, Connector Connector, Connector Opposite, XYZ Origin, string ConnectedKey)[] entries = SequenceIterators.WithEach(
                         candidates
                             .Where(candidate => (HostSetContains.Invoke(processedIds, candidate.Id) ? 1 : 0) == ResourceData.ReadInt32(109504))
                             .Where(candidate => candidate.Connectors.Any(connector => IsConnectorToPart(connector, part))),

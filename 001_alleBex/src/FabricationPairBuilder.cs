@@ -228,7 +228,7 @@ namespace alleBex
 							ElementIntersection[] matches = SingletonHolder0607.Invoke(segment).Where(new Func<ElementIntersection, bool>(holder.Matches)).ToArray<ElementIntersection>();
 							if (matches.Length > ResourceData.ReadInt32(104048))
 							{
-								if (EnumerableExtensions.AllEqual<XYZ>(matches.Select((ElementIntersection match) => HolderOrchid.Invoke(match).Direction), (XYZ left, XYZ right) => RevitExtensions2.AreClose(left, right, ResourceData.ReadDouble(104008))))
+								if (EnumerableExtensions.AllAdjacent<XYZ>(matches.Select((ElementIntersection match) => HolderOrchid.Invoke(match).Direction), (XYZ left, XYZ right) => RevitExtensions2.AreClose(left, right, ResourceData.ReadDouble(104008))))
 								{
 									return InstanceHolder133.Invoke(HolderOrchid.Invoke(matches[ResourceData.ReadInt32(104052)]));
 								}

@@ -17,7 +17,7 @@ namespace alleBex
             filter.Reference = reference;
             // Each connector is swapped for the one it is connected to before filtering, so
             // ordering uses the neighbour's connector; OrderByDescending puts the farthest first.
-            return RevitExtensions2.EnumerateConnectors(element, ViewHolder.CurrentView)
+            return RevitExtensions2.GetBranchConnectors(element, ViewHolder.CurrentView)
                 .Select(new Func<Connector, Connector>(ConnectorCache2.Instance.GetConnectedConnector))
                 .Where(new Func<Connector, bool>(filter.HasAllowedFabricationPart))
                 .OrderByDescending(new Func<Connector, double>(filter.DistanceToReference))
@@ -132,7 +132,7 @@ namespace alleBex
         {
             // Projection is refused when there is no point or when the spool check over the
             // element ids holds.
-            if (point == null || EnumerableExtensions.Check<ElementId>(SpoolIdSource.Call(this), new Func<ElementId, bool>(this.IsFabricationPart)))
+            if (point == null || EnumerableExtensions.HasAny<ElementId>(SpoolIdSource.Call(this), new Func<ElementId, bool>(this.IsFabricationPart)))
             {
                 return null;
             }

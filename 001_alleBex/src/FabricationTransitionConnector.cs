@@ -377,7 +377,7 @@ namespace alleBex
          // skipped.
          if ( EnumerableExtensions.IsNullOrEmpty( filter.ConnectorMap ) )
          {
-            StaticHolder91.Create().LogWarn( Canyon3.Create( StringResource.ReadString( 154729 ), SequenceIterators.JoinAsString( elements.Select( DelegateCache.ElementIdOf ?? ( DelegateCache.ElementIdOf = DelegateCache.Instance.GetElementIdOf ) ), StringResource.ReadString( 19510 ) ) ) );
+            StaticHolder91.Create().LogWarn( Canyon3.Create( StringResource.ReadString( 154729 ), StringExtensions2.JoinWith( elements.Select( DelegateCache.ElementIdOf ?? ( DelegateCache.ElementIdOf = DelegateCache.Instance.GetElementIdOf ) ), StringResource.ReadString( 19510 ) ) ) );
             connector = null;
             return ResourceData.ReadInt32( 33052 ) != 0;
          }

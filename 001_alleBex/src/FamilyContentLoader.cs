@@ -58,7 +58,7 @@ namespace alleBex
             // the first MoveNext rather than when this method is called.
             if (filter.AllowedNames.Any())
             {
-                string message = MessageFormatter.Invoke(InstanceHolder0965.Invoke(), DocumentProvider.FolderWarning, SequenceIterators.JoinWith(filter.AllowedNames, StringResource.ReadString(1973)));
+                string message = MessageFormatter.Invoke(InstanceHolder0965.Invoke(), DocumentProvider.FolderWarning, StringExtensions2.JoinWith(filter.AllowedNames, StringResource.ReadString(1973)));
                 Dialogs.ShowError(message, StringHolder.Text);
             }
 
@@ -100,8 +100,8 @@ namespace alleBex
             // The remembered favourites and hotkeys are read once into hash sets before the loop,
             // so per-item lookups do not reread the settings.
             FamilyBrowserRememberedData remembered = SharedHolder912.Call(DuskyCanopyHolder.Invoke());
-            System.Collections.Generic.HashSet<string> favorites = EnumerableExtensions.CreateHashSet<string>(Holder1272.Call(remembered));
-            System.Collections.Generic.HashSet<HotKeyBinding> hotKeys = EnumerableExtensions.CreateHashSet<HotKeyBinding>(ConduitLabeler.Call(remembered));
+            System.Collections.Generic.HashSet<string> favorites = EnumerableExtensions.ToHashSet<string>(Holder1272.Call(remembered));
+            System.Collections.Generic.HashSet<HotKeyBinding> hotKeys = EnumerableExtensions.ToHashSet<HotKeyBinding>(ConduitLabeler.Call(remembered));
 
             System.Collections.Generic.IEnumerator<NamedItemSet<string, string, ContentItemData[]>> libraryEnumerator = StaticHolder116.Call(libraries);
             try

@@ -173,7 +173,7 @@ namespace alleBex
 		{
 			// The largest visible solid becomes the zone volume. If the instance has no visible
 			// solid, the next line throws.
-			LocationSolid = SequenceIterators.FirstOrDefault(SequenceIterators.SortDescending(RevitExtensions2.GetVisibleGeometry(Instance, view, ResourceData.ReadInt32(8852) != 0).Objects.OfType<Solid>(), solid => solid.Volume));
+			LocationSolid = SequenceIterators.FirstOrDefault(SequenceIterators.SortByDescending(RevitExtensions2.GetVisibleGeometry(Instance, view, ResourceData.ReadInt32(8852) != 0).Objects.OfType<Solid>(), solid => solid.Volume));
 			BoundingBoxXYZ boundingBox = LocationSolid.GetBoundingBox();
 			// The top height is the box maximum moved into model space; the point test uses it to
 			// find points on the top face.
@@ -187,7 +187,7 @@ namespace alleBex
 			// is not empty narrows them to the shared ones and replaces the element test.
 			HashSet<BuiltInCategory> categories = EnumerableExtensions.ToHashSet(selectionFilter.GetCategories());
 			LocationFilter = element => ResourceData.ReadInt32(99812) != 0;
-			if (StorageHelpers.TryGetValue<string>(Instance, GetSchema(), SelectionFilterDataKey, out string data))
+			if (StorageHelpers.TryGetElementValue<string>(Instance, GetSchema(), SelectionFilterDataKey, out string data))
 			{
 				SelectionFilter filter = SelectionFilter.Load(data);
 				if (filter != null && !ExtensionSelectionFilter.IsEmptyFilter(filter))
@@ -227,9 +227,9 @@ namespace alleBex
 			// id, so a nested family is measured once as a whole with its related elements.
 			IEnumerable<Element> elements = SequenceIterators.DistinctBy(collector.WherePasses(new ElementIntersectsElementFilter(Instance))
 				.Where(e => (IsLocationFamily(e) ? 1 : 0) == ResourceData.ReadInt32(99816))
-				.Select(e => !RevitExtensions2.IsSubComponent(e) ? e : RevitExtensions2.GetTopLevelInstance(e as FamilyInstance)), e => e.Id)
+				.Select(e => !RevitExtensions2.IsSubComponent(e) ? e : RevitExtensions2.GetLastRelatedFamily(e as FamilyInstance)), e => e.Id)
 				.Where(LocationFilter)
-				.SelectMany(e => RevitExtensions2.GetRelatedElements(e, ResourceData.ReadInt32(99820) != 0, ResourceData.ReadInt32(99824) != 0));
+				.SelectMany(e => RevitExtensions2.GetNestedElements(e, ResourceData.ReadInt32(99820) != 0, ResourceData.ReadInt32(99824) != 0));
 			foreach (Element element in elements)
 			{
 				double volumeRatio = ComputeVolumeRatio(element);
@@ -510,11 +510,11 @@ namespace alleBex
 			}
 			Dictionary<ElementId, ElementLocation> assignments = ElementLocationAssignments.Where(pair => (elementIds.Contains(pair.Key) ? 1 : 0) == ResourceData.ReadInt32(99916)).ToDictionary(pair => pair.Key, pair => pair.Value);
 			SequenceIterators.ForEach(SequenceIterators.DistinctBy(assignments.Values, assignment => assignment.Location.Instance.Id), assignment => RevitExtensions2.SetParameterValue(assignment.Location.Instance, StringResource.ReadString(51492), assignment.Location.Comments, ResourceData.ReadInt32(99836) != 0, (ParameterScope)ResourceData.ReadInt32(99840)));
-			FamilyInstance[] familyInstances = SequenceIterators.DistinctBy(EnumerableExtensions.WhereNotNull(assignments.Values.Select(assignment => assignment.Element).OfType<FamilyInstance>().Select(fi => RevitExtensions2.GetTopLevelInstance(fi))), fi => fi.Id).ToArray();
+			FamilyInstance[] familyInstances = SequenceIterators.DistinctBy(EnumerableExtensions.WhereNotNull(assignments.Values.Select(assignment => assignment.Element).OfType<FamilyInstance>().Select(fi => RevitExtensions2.GetLastRelatedFamily(fi))), fi => fi.Id).ToArray();
 			for (int i = 0; i < familyInstances.Length; i++)
 			{
 				FamilyInstance familyInstance = familyInstances[i];
-				ElementId[] relatedIds = RevitExtensions2.ToElementIds(RevitExtensions2.GetRelatedElements(familyInstance, ResourceData.ReadInt32(8944) != 0, ResourceData.ReadInt32(8948) != 0)).ToArray();
+				ElementId[] relatedIds = RevitExtensions2.ToElementIds(RevitExtensions2.GetNestedElements(familyInstance, ResourceData.ReadInt32(8944) != 0, ResourceData.ReadInt32(8948) != 0)).ToArray();
 				// If none of the related ids has an assignment, the chosen zone may be missing and
 				// the lines that use it would fail.
 				FamilyLocation location = EnumerableExtensions.MostFrequent(relatedIds.Where(assignments.ContainsKey).Select(id => assignments[id].Location), l => l.Instance.Id);

@@ -25,7 +25,7 @@ namespace alleBex
                 {
                     // The code is one table value plus 1 when the yes/no parameter read as 1 or 0
                     // is greater than another table value, otherwise plus 0.
-                    returnCode = DimensionTable.GetValue(54144) + ((uint)(StringDecryptor.GetParameter<bool>(familyInstance, ResourceStrings.Get(182204), DimensionTable.GetValue(54148) != 0, (Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope)(byte)DimensionTable.GetValue(54152)) ? 1 : 0) > (uint)DimensionTable.GetValue(54156) ? 1 : 0);
+                    returnCode = DimensionTable.GetValue(54144) + ((uint)(RevitExtensions2.GetParameterValueOrDefault<bool>(familyInstance, ResourceStrings.Get(182204), DimensionTable.GetValue(54148) != 0, (Talnelia.Autodesk.Revit.PublicDefinitions.ParameterScope)(byte)DimensionTable.GetValue(54152)) ? 1 : 0) > (uint)DimensionTable.GetValue(54156) ? 1 : 0);
                     return DimensionTable.GetValue(54160) != 0;
                 }
             }

@@ -182,7 +182,7 @@ internal static class FileDialogHelper
 				select name;
 			if (missingFields.Any())
 			{
-				throw Holder0993.Invoke(Canyon3.Invoke(HolderGum.Invoke(), SequenceIterators.Join(missingFields.OrderBy(name => name)), StringResource.ReadString(1354)));
+				throw Holder0993.Invoke(Canyon3.Invoke(HolderGum.Invoke(), StringExtensions2.JoinWith(missingFields.OrderBy(name => name), StringResource.ReadString(1354))));
 			}
 		}
 		return columnIndexes;

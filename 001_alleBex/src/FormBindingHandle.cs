@@ -128,7 +128,7 @@ namespace alleBex
                 .Distinct()
                 .ToArray();
 
-            if(errors.HasItems() == false)
+            if(errors.HasAny() == false)
             {
                 return null;
             }

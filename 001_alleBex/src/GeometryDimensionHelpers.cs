@@ -28,7 +28,7 @@ namespace alleBex
             // Faces are ordered by their distance key from the requested offset, and the one with
             // the smallest key is taken. The result is null when no face passes every filter
             // above.
-            PlanarFace planarFace = SequenceIterators.FirstOrNull<PlanarFace>(
+            PlanarFace planarFace = SequenceIterators.FirstItem<PlanarFace>(
                 SequenceIterators.OrderByKey<PlanarFace, double>(planarFacesFilter, context.GetOffsetDistance));
             // Guards the case where no face survived the filters, so no dimension is attempted.
             if (LengthComparer.Call(planarFace, GeometryObjectHolder.Instance))
@@ -190,8 +190,8 @@ namespace alleBex
                 .Where(context.IsDirectionAligned);
             // Ascending sort means the candidate with the smallest distance value is returned. The
             // result is null when no point is aligned.
-            return SequenceIterators.FirstOrNull<ConnectorMatch>(
-                SequenceIterators.SortByKey<ConnectorMatch, double>(linePoint,
+            return SequenceIterators.FirstItem<ConnectorMatch>(
+                SequenceIterators.SortBy<ConnectorMatch, double>(linePoint,
                     DelegateCache.PointDistanceSelector ?? (DelegateCache.PointDistanceSelector = DelegateCache.Instance.GetPointDistance)));
         }
 

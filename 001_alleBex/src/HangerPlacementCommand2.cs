@@ -367,7 +367,7 @@ namespace alleBex
             }
 
             this.ProcessRun(next, parts);
-            foreach (var connector in RevitExtensions2.EnumerateConnectors(placement.Part, null))
+            foreach (var connector in RevitExtensions2.GetBranchConnectors(placement.Part, null))
             {
                 Logger2.Instance.LogDebug(StringResource.ReadString(283338));
                 this.ProcessRun(
@@ -392,7 +392,7 @@ namespace alleBex
             var document = placement.Part.Document;
             var partLength = RevitExtensions2.GetCenterlineLength(placement.Part, null);
             var endIsConnected = ResourceData.ReadInt32(59356) != 0;
-            var existingSpans = RevitExtensions2.EnumerateConnectors(placement.Part, null)
+            var existingSpans = RevitExtensions2.GetBranchConnectors(placement.Part, null)
                 .Select(GetConnectedPart)
                 .Where(part => RevitExtensions2.IsValid((Element)part))
                 .Where(part => part.IsAHanger())

@@ -29,7 +29,7 @@ namespace alleBex
             // The mask ties the editor to the active document's units, so the entered text follows
             // the project's unit settings.
             TextEdit editor = new TextEdit ();
-            ControlExtensions.SetupUnitMask (editor.Properties, commandData.Application.ActiveUIDocument.Document, EpsilonAnchor.Get ());
+            ControlExtensions.ApplyUnitFormat (editor.Properties, commandData.Application.ActiveUIDocument.Document, EpsilonAnchor.Get ());
 
             IWin32Window owner = ColorizerSettingsKey.RevitWindow;
             string prompt = "Customer List";

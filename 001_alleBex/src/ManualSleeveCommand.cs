@@ -82,7 +82,7 @@ namespace alleBex
             state.Service = new SleeveBuilder();
             UIDocument uiDocument = StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData));
             state.Document = StaticHolder274.Invoke(uiDocument);
-            bool pickLinked = ControlExtensions.ShouldPickLinkedElements(uiDocument);
+            bool pickLinked = ControlExtensions.IsCommandKeyHeld(uiDocument);
             FamilyInstance[] instances = SleeveBuilder.GetFamilyInstances(state.Document);
             // A null from GetFamilyInstances ends the command early with its own result code.
             if (instances == null)

@@ -41,7 +41,7 @@ namespace alleBex
             var sleeveService = new SleeveBuilder();
             var uiDocument = commandData.Application.ActiveUIDocument;
             var document = uiDocument.Document;
-            bool pickLinkedElements = ControlExtensions.IsLinkedSelectionRequested(uiDocument);
+            bool pickLinkedElements = ControlExtensions.IsCommandKeyHeld(uiDocument);
 
             Element[] selectedElements = sleeveService.SelectSleeveElements(document, ResourceData.ReadInt32(3180) != 0);
             // A null result means element selection was cancelled; nothing has been changed yet at

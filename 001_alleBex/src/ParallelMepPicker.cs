@@ -162,7 +162,7 @@ namespace alleBex
                 var point = GetReferencePoint(element);
                 if (point != null)
                 {
-                    return RevitExtensions2.ec7307e19befcb8c002f41578c237d6c180(
+                    return RevitExtensions2.AreClose(
                         point,
                         resultPoint,
                         ResourceData.ReadDouble(103664)
@@ -193,7 +193,7 @@ namespace alleBex
             {
                 XYZ point;
                 // With no parallel runs, the point comes straight from the picked elements.
-                if (EnumerableExtensions.ec9a83e053a5d9674b6005e210fd74b56f0(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
+                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
                 {
                     point = GetReferencePoint(linkedPairs.Select(pair => pair.Item1));
                 }
@@ -206,7 +206,7 @@ namespace alleBex
                     // When the first run's point passes the tolerance test against the view
                     // geometry, it is used as is and the chain analysis below is skipped.
                     if (
-                        RevitExtensions2.ec7240d6e9b66ff5072b110bdb62ee63b20(
+                        RevitExtensions2.IsParallelWithin(
                             point,
                             PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this)),
                             ResourceData.ReadDouble(103680)
@@ -299,7 +299,7 @@ namespace alleBex
                 // Last resort: the first reference that yields a position, then a second resolver
                 // if none does.
                 var referencePoint = EnumerableExtensions
-                    .ece844e1fa1f164d6861893e78004f66600(
+                    .WhereNotNull(
                         HingeSlot.eca1be15dda8420c2373091f2099d2567d0(this).Select(GetReferencePosition)
                     )
                     .FirstOrDefault();
@@ -314,7 +314,7 @@ namespace alleBex
                 else
                 {
                     referencePoint = EnumerableExtensions
-                        .ece844e1fa1f164d6861893e78004f66600(
+                        .WhereNotNull(
                             HingeSlot.eca1be15dda8420c2373091f2099d2567d0(this).Select(
                                 StaticHolder593.eca1be15dda8420c2373091f2099d2567d0(this).GetClosestEdgePoint
                             )
@@ -354,7 +354,7 @@ namespace alleBex
                     if (
                         grids.Length > ResourceData.ReadInt32(103732)
                         && grids.Any(grid =>
-                            (RevitExtensions2.ec7307e19befcb8c002f41578c237d6c180(
+                            (RevitExtensions2.AreClose(
                                 GetReferencePoint(grid),
                                 anchor,
                                 ResourceData.ReadDouble(103744)
@@ -395,7 +395,7 @@ namespace alleBex
                     ResourceData.ReadInt32(103736) != 0
                 );
 
-                if (EnumerableExtensions.ec9a83e053a5d9674b6005e210fd74b56f0(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
+                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
                 {
                     return point;
                 }

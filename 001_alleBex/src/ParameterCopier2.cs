@@ -38,7 +38,7 @@ namespace alleBex
                     StaticHolder91.Call().LogInfo(NameQuoter.Call(StringResource.ReadString(19341), SingletonHolder046.Invoke(context.element), SharedHolder332.Invoke(InstanceHolder9.Invoke(context.element)), SingletonHolder1314.Invoke(context.element)));
                     // Every parameter name is logged just before its value is set on the current
                     // element.
-                    SequenceIterators.ForEach<string>(SequenceIterators.Do<string>(InstanceHolder0936.Call(this), CopyCache.logAction ?? (CopyCache.logAction = CopyCache.Instance.LogMessage)), new Action<string>(context.SetParameterValue));
+                    SequenceIterators.ForEach<string>(SequenceIterators.WithEach<string>(InstanceHolder0936.Call(this), CopyCache.logAction ?? (CopyCache.logAction = CopyCache.Instance.LogMessage)), new Action<string>(context.SetParameterValue));
                 }
             }
             finally

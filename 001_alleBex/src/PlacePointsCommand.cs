@@ -132,7 +132,7 @@ namespace alleBex
 				.Cast<Grid>();
 
 			// Grids from linked models are added so crossings with linked grids can be picked too.
-			var linkedDocuments = document.GetLinkedGridInstances()?.Values;
+			var linkedDocuments = document.GetLinksByTitle()?.Values;
 
 			if (linkedDocuments != null)
 			{

@@ -43,7 +43,7 @@ namespace alleBex
             Document doc = StaticHolder274.Invoke(StaticHolder1164.Invoke(SingletonHolder114.Invoke(commandData)));
             UIDocument uiDoc = GildedDune.Get(doc);
 
-            bool isVariant1 = ControlExtensions.IsVariant1(uiDoc);
+            bool isVariant1 = ControlExtensions.IsCommandKeyHeld(uiDoc);
 
             SleevesConfigurationData config = RevitConfigurationExtensions.LoadConfiguration<SleevesConfigurationData>(doc);
 

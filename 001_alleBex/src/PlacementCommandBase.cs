@@ -73,7 +73,7 @@ internal abstract class PlacementCommandBase : ViewportPlacement
 		// Any text that fails to parse leaves its id at 0. The unsigned comparison drops those
 		// entries, and it also drops negatives, which wrap to large values only if the threshold
 		// allows it. Duplicates collapse in the set.
-		NumberTagIgnoreIds = EnumerableExtensions.ToSet(EnumerableExtensions.Enumerate(SingletonHolder1058.Call(ignoreIdsText, separators)).Select(delegate(string text)
+		NumberTagIgnoreIds = EnumerableExtensions.ToSet(EnumerableExtensions.AsSequence(SingletonHolder1058.Call(ignoreIdsText, separators)).Select(delegate(string text)
 		{
 			int id = 0;
 			StaticHolder1210.Invoke(text, ref id);

@@ -158,7 +158,7 @@ namespace alleBex
       {
          EventBus.Invoke ( PowerShellParameters
                          , RevitExtensions2.GetDocumentKey ( document )
-                         , StringExtensions.Encode ( CipherSuite.Invoke ( configuration )
+                         , StringExtensions.ToDisplayScript ( CipherSuite.Invoke ( configuration )
                                                    , ResourceData.ReadInt32 ( 49700 ) != 0
                                                    )
                          );
@@ -307,7 +307,7 @@ namespace alleBex
                // run in the single Invoke below, so the helper script sees the parameter values of
                // the active model.
                SentinelHolder031.Invoke ( powerShell )
-                                .AddScript ( EnumerableExtensions.ToScript <String , String> ( PowerShellParameters
+                                .AddScript ( EnumerableExtensions.GetValueOrDefault <String , String> ( PowerShellParameters
                                                                                             , RevitExtensions2.GetDocumentKey ( ColorizerSettingsKey.ActiveDocument )
                                                                                             , ""
                                                                                             ) );
@@ -488,7 +488,7 @@ namespace alleBex
                                       // ids and the remainder text reports 3 more, as long as the
                                       // two limits read from resources match.
                                       String elementIds
-                                         = SequenceIterators.Join <ElementId> ( Kiln3.Get ( ref pair ).Take ( ResourceData.ReadInt32 ( 108396 ) )
+                                         = StringExtensions2.JoinWith <ElementId> ( Kiln3.Get ( ref pair ).Take ( ResourceData.ReadInt32 ( 108396 ) )
                                                                               , StringResource.ReadString ( 1354 )
                                                                               );
 
@@ -512,7 +512,7 @@ namespace alleBex
                                          , StringResource.ReadString ( 1973 )
                                          , Lahar.Get ( CaptionFormat.Get ( ) , caption )
                                          , StringResource.ReadString ( 1349 )
-                                         , InstanceHolder236.Invoke ( SequenceIterators.Join ( lines , StringResource.ReadString ( 1349 ) ) )
+                                         , InstanceHolder236.Invoke ( StringExtensions2.JoinWith ( lines , StringResource.ReadString ( 1349 ) ) )
                                         } );
 
          // The dialog can be suppressed by the user, so this report may not show on every call.
@@ -611,7 +611,7 @@ namespace alleBex
          /// </summary>
          public static String SanitizeName ( String name )
             => Canyon3.Get ( StringResource.ReadString ( 381253 )
-                           , SequenceIterators.Join ( name.Select ( value => Grove.Get ( value )
+                           , StringExtensions2.JoinWith ( name.Select ( value => Grove.Get ( value )
                                                                                 ? value
                                                                                 : ( char ) ResourceData.ReadInt32 ( 123504 )
                                                                   )

@@ -6,7 +6,7 @@ namespace alleBex {
     using System.Linq;
     using System.Linq.Expressions;
     using System.Reflection;
-    internal static class ReflectionExtensions {
+    internal static partial class ReflectionExtensions {
         public static ElementType2 CreateCopy<ElementType2>(this ElementType2 source) where ElementType2 : new() {
             ElementType2 copy = new ElementType2();
             CopyProperties(source, copy);

@@ -38,7 +38,7 @@ namespace alleBex
             // when the selection count matches the stored value and earlier runs have filled the
             // set.
             if (ElementArrayLengthReader2.GetLength(elements) == ResourceData.ReadInt32(53584)
-                && EnumerableExtensions.HasItems(ElementIdsInThisSession))
+                && EnumerableExtensions.HasAny(ElementIdsInThisSession))
             {
                 return elements.Concat(GetHangerElements(elements)).ToArray();
             }

@@ -207,7 +207,7 @@ namespace alleBex
                                 {
                                     if (!SingletonHolder076.Call(rule))
                                     {
-                                        if (RevitExtensions2.IsLockedElement(element))
+                                        if (RevitExtensions2.IsSubComponent(element))
                                         {
                                             StaticHolder91.Invoke().LogDebug(Canyon3.Invoke(SingletonHolder046.Call(element), StringResource.ReadString(377069)));
                                             continue;
@@ -412,7 +412,7 @@ namespace alleBex
             string categoryName = CellPaintContext.Invoke();
             if ((int)IronMantleHolder.Call(this.RenumberOptions) == ResourceData.ReadInt32(15532))
             {
-                categoryName = RevitExtensions2.GetCategoryName((BuiltInCategory)ResourceData.ReadInt32(15536));
+                categoryName = RevitExtensions2.Name((BuiltInCategory)ResourceData.ReadInt32(15536));
                 Predicate<Element>[] predicates = ElementPredicateArrayFactory.CreateArray(ResourceData.ReadInt32(15540));
                 predicates[ResourceData.ReadInt32(15544)] = IsAssemblyCategory;
                 filter = new ElementSelectionFilter(predicates);
@@ -485,7 +485,7 @@ namespace alleBex
                     SingletonHolder1219.Call(selector, Lahar.Invoke(Holder732.Invoke(), SecondPromptText.Invoke()));
                     Element[] candidates = RevitExtensions2.EnumerateElements(sourceElements
                         .Where(element => (grouper.Contains(element) ? 1 : 0) == ResourceData.ReadInt32(101004))
-                        .SelectMany(element => RevitExtensions2.GetSubElements(element, ResourceData.ReadInt32(100892) != 0, ResourceData.ReadInt32(100896) != 0))).ToArray();
+                        .SelectMany(element => RevitExtensions2.GetNestedElements(element, ResourceData.ReadInt32(100892) != 0, ResourceData.ReadInt32(100896) != 0))).ToArray();
                     if (candidates.Any())
                     {
                         RevitExtensions2.HideElements(ColorizerElementLookup.Call(uiDocument), candidates.Where(IsUngroupable), ResourceData.ReadInt32(100992) != 0);
@@ -503,7 +503,7 @@ namespace alleBex
                 // paths never number an element twice.
                 Element[] included = pathElements.Where(element => HashSetAdder.Call(excludedIds, SingletonHolder1314.Call(element))).ToArray();
                 InstanceHolder0023.Call(e, included);
-                RevitExtensions2.HideElements(ColorizerElementLookup.Call(uiDocument), RevitExtensions2.EnumerateElements(included.SelectMany(element => RevitExtensions2.GetSubElements(element, ResourceData.ReadInt32(100904) != 0, ResourceData.ReadInt32(100908) != 0))), ResourceData.ReadInt32(100996) != 0);
+                RevitExtensions2.HideElements(ColorizerElementLookup.Call(uiDocument), RevitExtensions2.EnumerateElements(included.SelectMany(element => RevitExtensions2.GetNestedElements(element, ResourceData.ReadInt32(100904) != 0, ResourceData.ReadInt32(100908) != 0))), ResourceData.ReadInt32(100996) != 0);
                 // Picking ends once the number of claimed ids reaches the number of source
                 // elements.
                 if (SharedHolder1112.Call(excludedIds) >= sourceElements.Length)
@@ -542,7 +542,7 @@ namespace alleBex
             if (!HolderDT.Invoke(ref promptResult))
             {
                 string remainder = labels.Length > ResourceData.ReadInt32(15572) ? Lahar.Invoke(StringResource.ReadString(83549), labels.Length - ResourceData.ReadInt32(15576)) : "";
-                string message = Dialogs.Localize(MessageFormatter.Invoke(InstanceHolder03710.Invoke(), SequenceIterators.JoinWith(labels.Take(ResourceData.ReadInt32(15568)), StringResource.ReadString(1973)), remainder));
+                string message = Dialogs.Localize(MessageFormatter.Invoke(InstanceHolder03710.Invoke(), StringExtensions2.JoinWith(labels.Take(ResourceData.ReadInt32(15568)), StringResource.ReadString(1973)), remainder));
                 confirmed = MessageDialogs.ShowSuppressibleMessage(null, this.CommandName, message, InstanceHolder0876.Invoke(), SingletonHolder0742.Invoke(), SingletonHolder0658.Invoke(), ResourceData.ReadInt32(15580) != 0, (MessageDialogs.DialogIcon)ResourceData.ReadInt32(15584));
                 InstanceHolder0426.Invoke(ref newResult, confirmed);
                 LayoutEngine.Invoke(this, newResult);

@@ -31,7 +31,7 @@ namespace alleBex
 				// The new storage id is derived from the base id plus the adjusted key, so each
 				// distinct key maps to its own id while the same key always yields the same id.
 				Guid baseId = storageId;
-				string hexText = SequenceIterators.Join(StringExtensions.Transform(Canyon3.Call(baseId.ToString(), storageKey), "", "")
+				string hexText = StringExtensions2.JoinWith(StringExtensions.Transform(Canyon3.Call(baseId.ToString(), storageKey), "", "")
 					.Select(character => Lahar.Call(StringResource.ReadString(374688), InstanceHolder0049.Call(character))), "");
 
 				// Only a fixed slice of the hex text is used, so the text passed to the Guid

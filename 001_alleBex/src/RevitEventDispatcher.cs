@@ -150,7 +150,7 @@ namespace alleBex
             DocumentTask task = binding.Task;
             string taskName = task.TaskName;
             Document document = task.TaskDocument;
-            string documentTitle = RevitExtensions2.GetDocumentTitle(document);
+            string documentTitle = RevitExtensions2.DescribeDocument(document);
             if (taskName != StringResource.ReadString(1709))
             {
                 // Items raised through the global builder report that builder's name; all others

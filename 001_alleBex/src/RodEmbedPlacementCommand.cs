@@ -139,7 +139,7 @@ namespace alleBex
                     // after exact matches.
                     return candidates
                         .Where(candidate => string.Equals(familyName, candidate.Item1.DeckType)
-                            || EnumerableExtensions.IsIn(RodEmbedData.AnyStructureType, new[] { familyName, candidate.Item1.DeckType }))
+                            || EnumerableExtensions.IsOneOf(RodEmbedData.AnyStructureType, new[] { familyName, candidate.Item1.DeckType }))
                         .OrderBy(candidate => string.Equals(candidate.Item1.DeckType, RodEmbedData.AnyStructureType) ? 1 : 0)
                         .FirstOrDefault();
                 }

@@ -60,7 +60,7 @@ namespace alleBex
                 }
                 // Sub-components with a parseable rod id use that id; a component matched by name
                 // gets a fixed id instead; anything else is dropped.
-                foreach (Element rod in RevitExtensions2.GetSubComponents(fi, ResourceData.ReadInt32(123440) != 0, ResourceData.ReadInt32(123444) != 0))
+                foreach (Element rod in RevitExtensions2.GetNestedElements(fi, ResourceData.ReadInt32(123440) != 0, ResourceData.ReadInt32(123444) != 0))
                 {
                     string rodIdText = RevitExtensions2.GetParameterValueOrDefault<string>(rod, StringResource.ReadString(380742), null, (ParameterScope)ResourceData.ReadInt32(123452));
                     if (rodIdText != null && int.TryParse(rodIdText, out int parsedRodId) && rod.Location is LocationPoint location)

@@ -94,7 +94,7 @@ namespace alleBex
 
                     // The error appears only after the user chose a file and it produced no
                     // filters; cancelling the dialog returns the empty array with no message.
-                    if (filters.NoItem())
+                    if (filters.IsNullOrEmpty())
                         Dialogs.ShowError($"No filters loaded! Please check the files.", StringHolder.Text);
                 }
             }
@@ -105,7 +105,7 @@ namespace alleBex
         internal static Boolean SaveFilters(IEnumerable<alleBex.Core.Revit.SelectionFilter.SelectionFilter> filters, String initialDirectoryPath)
         {
             // With nothing to save, no dialog is shown and the method returns at once.
-            if (filters.NoItem())
+            if (filters.IsNullOrEmpty())
                 return ResourceData.ReadInt32(5928) != 0;
 
             using (var saveDialog = ControlExtensions.ApplyDialogDefaults<DevExpress.XtraEditors.XtraSaveFileDialog>(new DevExpress.XtraEditors.XtraSaveFileDialog(), initialDirectoryPath, StringResource.ReadString(33690)))

@@ -886,7 +886,7 @@ namespace alleBex
         /// <summary>
         /// Pairs each item with its position.
         /// </summary>
-        private static IEnumerable<KeyValuePair<int, T>> IndexItems<T>(IEnumerable<T> items) =>
+        internal static IEnumerable<KeyValuePair<int, T>> IndexItems<T>(IEnumerable<T> items) =>
             items.Select((item, index) => new KeyValuePair<int, T>(index, item));
 
         /// <summary>

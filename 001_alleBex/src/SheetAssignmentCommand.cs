@@ -96,7 +96,7 @@ namespace alleBex
             {
                 if (RevitExtensions2.IsValid(element) && !RevitExtensions2.IsUsableElement(element))
                 {
-                    return (RevitExtensions2.IsExcludedElement(element) ? 1 : 0) == ResourceData.ReadInt32(107536);
+                    return (RevitExtensions2.IsInsulationExcluded(element) ? 1 : 0) == ResourceData.ReadInt32(107536);
                 }
                 return ResourceData.ReadInt32(107540) != 0;
             });

@@ -373,7 +373,7 @@ namespace alleBex {
             bool succeeded = spools.
                 Concat<Element>(spools.SelectMany(spool => RevitExtensions2.GetAssemblyMembers(spool))).
                 Concat(GetElements(ResourceData.ReadInt32(45408) != 0).Where(ec6631576bea594a591a34ae4aa4fed7760)).
-                SelectMany(element => RevitExtensions2.ec5029dcc4e6f4ced65d444b1d7cb2506c0(element, ResourceData.ReadInt32(107600) != 0, ResourceData.ReadInt32(107604) != 0)).
+                SelectMany(element => RevitExtensions2.GetNestedElements(element, ResourceData.ReadInt32(107600) != 0, ResourceData.ReadInt32(107604) != 0)).
                 Select(element => ApplySpoolParameters(element, includeNested)).
                 ToArray().
                 All(result => result);

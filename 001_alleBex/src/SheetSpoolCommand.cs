@@ -141,7 +141,7 @@ namespace alleBex
             {
                 if (RevitExtensions2.IsValid(element)
                     && !RevitExtensions2.IsUsableElement(element)
-                    && !RevitExtensions2.IsHostedElement(element))
+                    && !RevitExtensions2.IsInsulation(element))
                 {
                     return StringExtensions.IsNullOrEmpty(PackageController.GetPackageParameterValue(element));
                 }

@@ -150,8 +150,8 @@ namespace alleBex
                     // index, so the sleeve's connectors must be at least as many as the highest
                     // index read.
                     Connector[] connectors = RevitExtensions2.GetConnectors(SelfHolder1294.Invoke(filter.sleeve), Array.Empty<ConnectorType>()).ToArray();
-                    (face, plane) = filter.PairFaceWithPlane(RevitExtensions2.GetConnectorFace(connectors[ResourceData.ReadInt32(98268)]), SelfHolder422.Invoke(connectors[ResourceData.ReadInt32(98272)]));
-                    oppositePlane = filter.PairFaceWithPlane(RevitExtensions2.GetConnectorFace(connectors[ResourceData.ReadInt32(98276)]), SelfHolder422.Invoke(connectors[ResourceData.ReadInt32(98280)])).Item2;
+                    (face, plane) = filter.PairFaceWithPlane(RevitExtensions2.GetOriginPlanarFace(connectors[ResourceData.ReadInt32(98268)]), SelfHolder422.Invoke(connectors[ResourceData.ReadInt32(98272)]));
+                    oppositePlane = filter.PairFaceWithPlane(RevitExtensions2.GetOriginPlanarFace(connectors[ResourceData.ReadInt32(98276)]), SelfHolder422.Invoke(connectors[ResourceData.ReadInt32(98280)])).Item2;
                 }
 
                 // First throws InvalidOperationException when no connector on the sleeve element

@@ -48,7 +48,7 @@ namespace alleBex
 			{
 				KeenAnchor.Apply(errorMessages, HolderNettle.Get());
 			}
-			string messageBoxText = SequenceIterators.Join(errorMessages, StringResource.ReadString(21058));
+			string messageBoxText = StringExtensions2.JoinWith(errorMessages, StringResource.ReadString(21058));
 			// The ReplaceExisting flag decides between a warning and a notice; in both cases the
 			// transaction name is used as the caption.
 			if (context.IsAutomatic)

@@ -26,7 +26,7 @@ namespace alleBex
         keySelector = new Func<LineSegment, ElementId>(DelegateCache.Instance.GetElementLevelId);
         DelegateCache.GetLineId = keySelector;
       }
-      IEnumerator<KeyValuePair<string, LineSegment[]>> enumerator = ((IEnumerable<KeyValuePair<ElementId, LineSegment[]>>) EnumerableExtensions.GroupToArrays<LineSegment, ElementId>(sleeves, keySelector))
+      IEnumerator<KeyValuePair<string, LineSegment[]>> enumerator = ((IEnumerable<KeyValuePair<ElementId, LineSegment[]>>) EnumerableExtensions.GroupToDictionary<LineSegment, ElementId>(sleeves, keySelector))
         .Select(DelegateCache.ToNamedLookup ?? (DelegateCache.ToNamedLookup = new Func<KeyValuePair<ElementId, LineSegment[]>, Dictionary<string, LineSegment[]>>(DelegateCache.Instance.ToSleeveGroupDictionary)))
         .Select(DelegateCache.SplitLookup ?? (DelegateCache.SplitLookup = new Func<Dictionary<string, LineSegment[]>, IEnumerable<Dictionary<string, LineSegment[]>>>(DelegateCache.Instance.SelectGroupDictionaries)))
         .SelectMany(DelegateCache.FlattenLookups ?? (DelegateCache.FlattenLookups = new Func<IEnumerable<Dictionary<string, LineSegment[]>>, IEnumerable<Dictionary<string, LineSegment[]>>>(DelegateCache.Instance.AsGroupSequence)))

@@ -36,7 +36,7 @@ namespace alleBex
                 LineSegment[] segments = InstanceHolder0443.Call(ref pair);
                 // This is the first grouping level, keyed by the formatted point. The key delegate
                 // is created once and then reused from its field.
-                return EnumerableExtensions.ToGroupedDictionary(segments, GetLineName ?? (GetLineName = Instance.GetSleeveName));
+                return EnumerableExtensions.GroupToDictionary(segments, GetLineName ?? (GetLineName = Instance.GetSleeveName));
             }
 
             internal string GetSleeveName(LineSegment segment)
@@ -54,7 +54,7 @@ namespace alleBex
                 LineSegment[] segments = SharedHolder121.Call(ref pair);
                 // This is the second grouping level, inside each point group, keyed by placement
                 // definition name.
-                return EnumerableExtensions.ToGroupedDictionary(segments, GetLineKey ?? (GetLineKey = Instance.GetPlacementDefinitionName));
+                return EnumerableExtensions.GroupToDictionary(segments, GetLineKey ?? (GetLineKey = Instance.GetPlacementDefinitionName));
             }
 
             internal string GetPlacementDefinitionName(LineSegment segment)

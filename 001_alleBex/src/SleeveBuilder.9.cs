@@ -265,7 +265,7 @@ namespace alleBex
 
                 // Only lines that pass the bounds check are considered. The first one after
                 // ordering by projected length is returned.
-                return SequenceIterators.TakeFirst<Line>(
+                return SequenceIterators.FirstItem<Line>(
                     SequenceIterators.OrderByKey<Line, double>(
                         geometry.OfType<Line>().Where(new Func<Line, bool>(lookup.IsLineWithinBounds)),
                         new Func<Line, double>(lookup.GetProjectedLength)));

@@ -111,7 +111,7 @@ namespace alleBex
 
 		public SleeveBuilder()
 		{
-			linkedDocumentMap = RevitExtensions2.GetLinkedDocuments(DocumentProvider.CurrentDocument);
+			linkedDocumentMap = RevitExtensions2.GetLinksByTitle(DocumentProvider.CurrentDocument);
 		}
 
 		private static bool IsSleeveFamilyType(FamilySymbol symbol)
@@ -273,7 +273,7 @@ namespace alleBex
 			// gives the same result here.
 			if (placementContext.Symbol == FamilySymbolHolder.Symbol & hasErrors && showMessage)
 			{
-				ControlExtensions.ShowError(placementContext.InstanceName);
+				Dialogs.ShowError(placementContext.InstanceName);
 			}
 			return placementContext.Symbol;
 		}

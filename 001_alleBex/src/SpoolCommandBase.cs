@@ -118,7 +118,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                 if (candidates != null && candidates.Length > ResourceData.ReadInt32(45600))
                     throw StaticHolder08.Invoke(string.Concat(InstanceHolder11215.Invoke(),
                         StringResource.ReadString(1349),
-                        SequenceIterators.Join(RevitExtensions2.ToElementIds(candidates),
+                        StringExtensions2.JoinWith(RevitExtensions2.ToElementIds(candidates),
                             StringResource.ReadString(19510))));
             }
             catch (SpoolingExtensions.SpoolingException e)
@@ -266,7 +266,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
                 .Where(x => RevitExtensions2.IsValid(x))
                 .ToArray();
 
-            ControlExtensions.ShowSheets(uiDoc, sheets);
+            ControlExtensions.TryActivateSheets(uiDoc, sheets);
         }
 
         return (Result)ResourceData.ReadInt32(45628);
@@ -311,7 +311,7 @@ internal abstract class SpoolCommandBase : ExternalCommandBase
     private static bool IsSelectable(Element element)
     {
         if (!(element is AssemblyInstance) && !RevitExtensions2.IsUsableElement(element))
-            return (RevitExtensions2.IsPartOfAssembly(element) ? 1 : 0) == ResourceData.ReadInt32(107724);
+            return (RevitExtensions2.IsInsulation(element) ? 1 : 0) == ResourceData.ReadInt32(107724);
 
         return ResourceData.ReadInt32(107728) != 0;
     }

@@ -220,7 +220,7 @@ namespace alleBex
                 // Picks the non-empty parameter value shared by the most members. Ties go to the
                 // value that sorts first, so for groups of 3 "A", 3 "B" and 1 "C", group "A" wins.
                 IGrouping<string, Element> mostCommon = members
-                    .Where(element => (RevitExtensions2.IsAssemblyMemberElement(element) ? 1 : 0) == ResourceData.ReadInt32(107868))
+                    .Where(element => (RevitExtensions2.IsInsulation(element) ? 1 : 0) == ResourceData.ReadInt32(107868))
                     .GroupBy(element => RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(51492), "", (ParameterScope)ResourceData.ReadInt32(107872)))
                     .Where(group => (StringExtensions.IsNullOrEmpty(InstanceHolder35.Invoke(group)) ? 1 : 0) == ResourceData.ReadInt32(107876))
                     .OrderByDescending(group => group.Count())
@@ -301,7 +301,7 @@ namespace alleBex
                 // set differences below give the added and removed ids.
                 HashSet<ElementId> previousIds = cached.Item4;
                 HashSet<ElementId> currentIds = EnumerableExtensions.ToHashSet<ElementId>(Holder1192.Invoke(assembly));
-                IEnumerable<Element> addedElements = RevitExtensions2.ToElements(EnumerableExtensions.ExceptSet<ElementId>(currentIds, previousIds), document);
+                IEnumerable<Element> addedElements = RevitExtensions2.ToElements(EnumerableExtensions.Except<ElementId>(currentIds, previousIds), document);
 
                 SheetInfo packageData = new SheetInfo((Element)assembly);
                 if (!StringExtensions.IsNullOrEmpty(Alert.Invoke(packageData)))
@@ -312,7 +312,7 @@ namespace alleBex
                 // Both lists are expanded to distinct child elements, so nested parts are queued
                 // along with their parents.
                 ElementId[] addedIds = RevitExtensions2.ToElementIds(SpoolingExtensions.GetDistinctChildElements(addedElements)).ToArray();
-                ElementId[] removedIds = RevitExtensions2.ToElementIds(SpoolingExtensions.GetDistinctChildElements(RevitExtensions2.ToElements(EnumerableExtensions.ExceptSet<ElementId>(previousIds, currentIds), document))).ToArray();
+                ElementId[] removedIds = RevitExtensions2.ToElementIds(SpoolingExtensions.GetDistinctChildElements(RevitExtensions2.ToElements(EnumerableExtensions.Except<ElementId>(previousIds, currentIds), document))).ToArray();
                 if (addedIds.Any() || removedIds.Any())
                 {
                     TypedEventBuilder<SpoolingTask> addRemoveEvent = ImportLinkResolver.Get();
@@ -430,7 +430,7 @@ namespace alleBex
                 NullableBoolResetter.Reset(ref blockOverride);
                 ColorizerApplier.ApplyRulesToElements(
                     ColorizerApplier.GetSelectionFilterRules(document, blockOverride).Cast<ParameterSyncDataRule>(),
-                    RevitExtensions2.CollectElements(document, null, updatedIds),
+                    RevitExtensions2.GetElements(document, null, updatedIds),
                     null,
                     null,
                     ViewHolder.CurrentView);
@@ -604,7 +604,7 @@ namespace alleBex
             Dictionary<ElementId, (string, string, string, HashSet<ElementId>)> spoolCache = SingletonHolder0032.Get();
             // An invalid document gets a fresh dictionary that is never registered in the lookup,
             // so later calls still find no cache for it.
-            if (!RevitExtensions2.IsValidDocument(document, ResourceData.ReadInt32(46120) != 0))
+            if (!RevitExtensions2.IsValidFamily(document, ResourceData.ReadInt32(46120) != 0))
             {
                 return spoolCache;
             }

@@ -110,7 +110,7 @@ namespace alleBex {
             AssemblyInstance[] assemblies = System.Linq.Enumerable.ToArray<AssemblyInstance>(System.Linq.Enumerable.Cast<AssemblyInstance>((System.Collections.IEnumerable)RevitExtensions2.ToElements(Holder0032.Invoke(partsBySpool), document)));
             // One confirmation covers all affected spools, with their names joined into the
             // message. Declining drops the whole batch, and the parts stay changed but unmerged.
-            if (!Dialogs.Confirm(Lahar.Get(InstanceHolder0794.Get(), SequenceIterators.JoinStrings(System.Linq.Enumerable.Select<AssemblyInstance, string>(assemblies, SpoolingApplication.DelegateCache.AssemblyNameSelector ?? (SpoolingApplication.DelegateCache.AssemblyNameSelector = new System.Func<AssemblyInstance, string>(SpoolingApplication.DelegateCache.Instance.GetAssemblyName))), StringResource.ReadString(1354))), StaticHolder1175.Get())){
+            if (!Dialogs.Confirm(Lahar.Get(InstanceHolder0794.Get(), StringExtensions2.JoinWith(System.Linq.Enumerable.Select<AssemblyInstance, string>(assemblies, SpoolingApplication.DelegateCache.AssemblyNameSelector ?? (SpoolingApplication.DelegateCache.AssemblyNameSelector = new System.Func<AssemblyInstance, string>(SpoolingApplication.DelegateCache.Instance.GetAssemblyName))), StringResource.ReadString(1354))), StaticHolder1175.Get())){
                 return;
             }
             AssemblyInstance[] assemblyArray = assemblies;

@@ -72,7 +72,7 @@ namespace alleBex
 				// Takes the first type matching both the viewport family name and the configured
 				// type name. Otherwise the document default is used, which may itself be invalid
 				// and is reported in GetExtraErrors.
-				CustomViewportTypeId = EnumerableExtensions.FirstOr(
+				CustomViewportTypeId = EnumerableExtensions.FirstOrFallback(
 					RevitExtensions2.ToElementIds(RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53816))
 						.Where(x => x.FamilyName == ViewportFamilyName)
 						.Where(x => x.Name == Configuration.ViewportType)),
@@ -80,7 +80,7 @@ namespace alleBex
 			}
 			if (Configuration.SpotCoordinates_Enabled)
 			{
-				mSpotCoordinateType = EnumerableExtensions.FirstOr(
+				mSpotCoordinateType = EnumerableExtensions.FirstOrFallback(
 					RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53824))
 						.Where(x => x.Name == Configuration.SpotCoordinates_Type)
 						.OfType<DimensionType>(),
@@ -104,7 +104,7 @@ namespace alleBex
 
 			// Always resolved, whatever the settings. A dimension type with the configured name is
 			// used first, then the document default.
-			mDimensionTypeId = EnumerableExtensions.FirstOr(
+			mDimensionTypeId = EnumerableExtensions.FirstOrFallback(
 				RevitExtensions2.ToElementIds(RevitExtensions2.GetElementTypesByGroup(Document, (ElementTypeGroup)ResourceData.ReadInt32(53836))
 					.Where(x => x.Name == Configuration.Dimension_StyleName)),
 				Document.GetDefaultElementTypeId((ElementTypeGroup)ResourceData.ReadInt32(53840)));

@@ -9,7 +9,7 @@ namespace alleBex
     /// The string helpers the add-in calls everywhere: null-safe tests, defaults for empty text,
     /// case-insensitive comparisons and a few small text transforms.
     /// </summary>
-    internal static class StringExtensions
+    internal static partial class StringExtensions
     {
         private static readonly Random random = new Random();
 

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace alleBex;
 
-internal static class StringExtensions2
+internal static partial class StringExtensions2
 {
 
 	public static bool IsBlank(this string value)

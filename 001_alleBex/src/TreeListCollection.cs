@@ -256,7 +256,7 @@ namespace alleBex
 				return GetChildren(item)
 					.ToArray();
 			else
-				return SequenceIterators.Traverse(item, GetChildren)
+				return SequenceIterators.TraverseDepthFirst(item, GetChildren)
 					.Skip(1)
 					.ToArray();
 		}

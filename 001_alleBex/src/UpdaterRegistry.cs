@@ -44,7 +44,7 @@ namespace alleBex
 		{
 			ExecutionFailureUpdater[] registered = RegisteredUpdaters;
 			// The result is never enumerated; if ForEach is lazy, CanExecute may never run.
-			IEnumerable<ExecutionFailureUpdater> results = SequenceIterators.ForEach(registered, updater => updater.CanExecute());
+			IEnumerable<ExecutionFailureUpdater> results = SequenceIterators.WithEach(registered, updater => updater.CanExecute());
 		}
 	}
 }

@@ -81,7 +81,7 @@ namespace alleBex
 
         internal static void EnsureRulesLoaded(this ExecutionFailureUpdater updater, Document document, bool deferRegistration = false)
         {
-            if (!document.IsValidDocument(false)) return;
+            if (!document.IsValidFamily(false)) return;
 
             // Rules come only from a provider registered earlier through RegisterRuleProvider; a
             // missing registration is a programming error, not an empty rule set.
@@ -97,7 +97,7 @@ namespace alleBex
             DocumentSelectionFilterRuleCache[cacheKey] = registration.Item2(document)
                 .OrderRulesByPriority()
                 .Where(rule => rule.ExecuteOnEvent != ExecuteOn.None)
-                .Peek(rule => rule.UpdateExecuteScope())
+                .Apply(rule => rule.UpdateExecuteScope())
                 .ToArray();
 
             void RegisterForDocument()

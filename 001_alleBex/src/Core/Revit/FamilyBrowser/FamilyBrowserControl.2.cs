@@ -187,7 +187,7 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             // Sets the text of each of the comboboxes.
 
-            CardViewGroupComboBoxes.Do(CachedDelegates.Instance.AppendDelimiter);
+            CardViewGroupComboBoxes.Apply(CachedDelegates.Instance.AppendDelimiter);
             
             LibraryCheckedComboBoxEdit.Text = handlers.config.LibraryFilter;
 
@@ -211,9 +211,9 @@ namespace alleBex.Core.Revit.FamilyBrowser
 
             ViewTabPane.SelectedPageChanged += handlers.OnViewTabPageChanged;
 
-            CardViewGroupComboBoxes.Do(handlers.SubscribeSelectionChanged);
+            CardViewGroupComboBoxes.Apply(handlers.SubscribeSelectionChanged);
 
-            FilterCheckButtons.Do(handlers.SubscribeButtonChanged);
+            FilterCheckButtons.Apply(handlers.SubscribeButtonChanged);
         }
 
         /// <summary>

@@ -164,11 +164,11 @@ namespace alleBex.Core.Revit.Integration
         [XmlIgnore]
         public string? PowerShellScriptDisplay
         {
-            get => StringExtensions.TrimAll(PowerShellScript, true);
+            get => StringExtensions.ToDisplayScript(PowerShellScript, true);
 
             // The script is stored in compact form and shown trimmed, so editing through the
             // display property rewrites the stored text.
-            set => PowerShellScript = StringExtensions.Compact(value);
+            set => PowerShellScript = StringExtensions.FromDisplayScript(value);
         }
 
         public bool PowerShellActiveView { get; set; }

@@ -147,8 +147,8 @@ namespace alleBex.Core.Revit.Renumber
         [XmlIgnore]
         public string PowerShellScriptDisplay
         {
-            get => PowerShellScript.ToMultiStringForPowershell();
-            set => PowerShellScript = value.NormalizeLineBreaks();
+            get => PowerShellScript.ToDisplayScript();
+            set => PowerShellScript = value.FromDisplayScript();
         }
 
         #endregion
@@ -194,7 +194,7 @@ namespace alleBex.Core.Revit.Renumber
                     // letters at 'A'.
                     if (pNotIsEmpty)
                     {
-                        StartingNum = StringExtensions.Pad(StartingNum, ConnectionState.None,
+                        StartingNum = StringExtensions.Pad(StartingNum, ConnectionState.Inactive,
                             StringExtensions.GetTrimPredicate(StateKind.Letter), IncrementAlphanumericSuffix, 'A');
                     }
 

@@ -116,14 +116,14 @@ namespace alleBex.Core.Revit.Reporting
             {
                 OverrideSelectionFilterCheckEdit,
                 OverrideSelectionFilterEdit
-            }.Apply(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
+            }.Apply(c => ControlExtensions.ShowToolTip(c, ToolTipController,
                 OverrideSelectionFilterEdit, new[] { ProfileGroupControl.Text }));
 
             new BaseControl[]
             {
                 OverrideScopeCheckEdit,
                 OverrideScopeLookUpEdit
-            }.Apply(c => ControlExtensions.ApplyToolTip(c, ToolTipController,
+            }.Apply(c => ControlExtensions.ShowToolTip(c, ToolTipController,
                 OverrideScopeLookUpEdit, new[] { ProfileGroupControl.Text }));
 
             RefreshDataBarButtonItem.ImageOptions.Image = ResourceImages.ResourceImage143749;
@@ -259,7 +259,7 @@ namespace alleBex.Core.Revit.Reporting
                 .Select(i => DataGridView.GetRowCellValue(i, AppStrings.ID)?.ToString())
                 .ExceptNull()
                 .Select(value => ElementInfoMap.GetValueOrDefault(value, (null, false)))
-                .Do(r => hasLinkedElementsSelected |= r.IsLinked)
+                .Apply(r => hasLinkedElementsSelected |= r.IsLinked)
                 .Where(r => !r.IsLinked && r.ElementId.IsValid())
                 .Select(r => r.ElementId)
                 .ToHashSet();
@@ -438,7 +438,7 @@ namespace alleBex.Core.Revit.Reporting
                     linkNames = linkInstances
                         .Select(link => link.GetLinkDocument().Title)
                         .PrependItem("")
-                        .StringJoin("\r\n");
+                        .JoinWith("\r\n");
                 }
 
                 DataGridView.Columns.Clear();

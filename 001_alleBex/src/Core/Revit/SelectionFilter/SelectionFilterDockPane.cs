@@ -96,7 +96,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             SelectionFilterGridView.DoubleClick += SelectionFilterActionsButton_Click;
             SelectionFilterActionsButton.Click += SelectionFilterActionsButton_Click;
             SelectionFilterGridView.RowCellStyle += SelectionFilterGridView_RowCellStyle;
-            ControlExtensions.ApplyDefaultStyle(ToolBarManager);
+            ControlExtensions.ApplyBarSettings(ToolBarManager);
 
             // Filters have to be in the list before the action button is drawn, because its
             // caption depends on the focused row.
@@ -291,7 +291,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                 Int32 count = filter.ApplyFilter(action, RefreshGrid);
 
                 InfoBarStaticItem.Caption = String.Format(Properties.Resources.ElementsSelectedFormat, (Object)count);
-                InfoBarStaticItem.Hint = String.Concat(ControlExtensions.ToElapsedText(Stopwatch), " - ", filter.GetDisplayName());
+                InfoBarStaticItem.Hint = String.Concat(ControlExtensions.FormatElapsed(Stopwatch), " - ", filter.GetDisplayName());
 
                 Logger2 logger = Logger2.Instance;
 
@@ -304,7 +304,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // Refreshes the filter's state before the caller uses it. Callers that redraw quietly
             // pass false so no error dialog appears.
-            filter = SelectionFilterGridView.GetFocusedRow<SelectionFilter>();
+            filter = SelectionFilterGridView.GetFocusedRowAs<SelectionFilter>();
 
             filter?.UpdateStateByRefresh();
 
@@ -421,7 +421,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // Checked before the wrapped work runs, so revealing hidden elements cannot change
             // whether the colorizer is applied again.
-            Boolean runColorizer = ControlExtensions.IsColorizerActive(DocumentProvider.UIDocument);
+            Boolean runColorizer = ControlExtensions.IsCommandKeyHeld(DocumentProvider.UIDocument);
 
             RevitEventDispatcher.GlobalEvent.Subscribe(ResetViewButtonItem.Caption, () =>
             {
@@ -467,7 +467,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             if (e.Column == NameGridColumn)
             {
                 if (selectionFilter.IsNetworkFilter)
-                    e.Appearance.ForeColor = ControlExtensions.NetworkFilterForeColor;
+                    e.Appearance.ForeColor = ControlExtensions.SecondaryColor;
             }
         }
         #region Private Helper Methods
@@ -545,7 +545,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         private void ExportButton_ItemClick(Object sender, ItemClickEventArgs e)
         {
 
-            var selectedFilter = ControlExtensions.GetSelectedRows<SelectionFilter>(SelectionFilterGridView);
+            var selectedFilter = ControlExtensions.GetDataRows<SelectionFilter>(SelectionFilterGridView);
 
             if (EnumerableExtensions.IsNullOrEmpty(selectedFilter))
             {

@@ -60,7 +60,7 @@ namespace alleBex.Core.Revit.UI
             return RetryHelper.TryExecute(() =>
             {
                 gridView.SaveLayoutToStream(xmlStream);
-                Xml = Encoding.Unicode.GetString(xmlStream.ToArray()).EncodeLayout();
+                Xml = Encoding.Unicode.GetString(xmlStream.ToArray()).EncodeText();
                 ShowGroupedColumns = gridView.OptionsView.ShowGroupedColumns;
                 AutoFitColumns = gridView.OptionsView.ColumnAutoWidth;
                 EnableGridSum = gridView.OptionsView.ShowFooter;
@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.UI
         internal bool CaptureFromView(GridView gridView)
         {
             // 1. Load grid settings from XML
-            string xml = Xml.DecodeLayout(ResourceData.ReadInt32(28568) != 0);
+            string xml = Xml.DecodeBase64(ResourceData.ReadInt32(28568) != 0);
             // Must use Unicode, matching the encoding used when the layout was saved.
             using var xmlStream = new MemoryStream(Encoding.Unicode.GetBytes(xml));
 

@@ -68,7 +68,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
                 item.Model = "";
                 // Path is relative to the root with separators trimmed, and empty for files in the
                 // root itself.
-                item.Path = directoryPath.IsSame(parentPath) ? "" : directoryPath.Substring(parentPath.Length).Trim(Path.DirectorySeparatorChar);
+                item.Path = directoryPath.EqualsIgnoreCase(parentPath) ? "" : directoryPath.Substring(parentPath.Length).Trim(Path.DirectorySeparatorChar);
                 item.CustomImageFile = "";
                 yield return item;
             }
@@ -109,7 +109,7 @@ namespace alleBex.Core.Revit.FamilyBrowser.Forms
             }
             // Joins every folder between the category and the file. Example:
             // Lib\Doors\Wood\Interior\A.rfa gives "Wood", Separator, "Interior".
-            return (category, subcategoryIsEmpty ? "" : bits.Take(bits.Length - 1).Skip(index + 2).Connect(Separator));
+            return (category, subcategoryIsEmpty ? "" : bits.Take(bits.Length - 1).Skip(index + 2).JoinWith(Separator));
         }
         internal static string[] SplitPath(string path)
         {

@@ -57,7 +57,7 @@ namespace alleBex.Core.Revit.Framework.Forms
 
             // Dark-mode scrolling is applied after InitializeComponent, since the memo controls do
             // not exist before it runs.
-            memoEdits.ToList().ForEach((memoEedit) => ControlExtensions.DarkModeForScroll(memoEedit));
+            memoEdits.ToList().ForEach((memoEedit) => ControlExtensions.ApplyTextStyle(memoEedit));
 
             // The system memo stays enabled so its text can still be scrolled and selected, while
             // ReadOnly from the designer blocks edits.

@@ -169,7 +169,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             LocationBreakdownGridControl.Refresh();
 
             if (UserSettings.Current.OpenGeneratedSheets.Value)
-                ControlExtensions.OpenSheets(DocumentProvider.ActiveUIDocument, generatedSheets.ToArray());
+                ControlExtensions.TryActivateSheets(DocumentProvider.ActiveUIDocument, generatedSheets.ToArray());
         }
 
         private void OpenSheetsButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -178,7 +178,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // Locations without a valid sheet are dropped before opening.
             var viewSheets = locations.Select(l => l.ViewSheet).Where(s => RevitExtensions2.IsValid((Element)s)).ToArray();
 
-            if (ControlExtensions.OpenSheets(DocumentProvider.ActiveUIDocument, viewSheets))
+            if (ControlExtensions.TryActivateSheets(DocumentProvider.ActiveUIDocument, viewSheets))
             {
                 // The notice about locations without sheets appears only when opening succeeded
                 // and at least one selected location was dropped.

@@ -208,7 +208,7 @@ internal sealed partial class PointManager
 
         // Records with a null filtered value are dropped. If nothing remains, no file is written.
         pointsToExport = pointsToExport.
-            Where(x => x.DataValueWithoutCharsRegexFilter.NotNull()).
+            Where(x => x.DataValueWithoutCharsRegexFilter.IsNotEmpty()).
             ToList();
         if (pointsToExport.Any())
         {

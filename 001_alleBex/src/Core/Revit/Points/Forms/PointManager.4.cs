@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.Points.Forms
       // sets IsLinked. Nothing runs until the result is enumerated.
       return Enumerable.Select<FamilyInstance, PointManagerData>(
         Enumerable.SelectMany<(RevitLinkInstance, Document), FamilyInstance>(
-                   RevitExtensions2.GetLinkedDocuments(DocumentProvider.Document).ToArray(), 
+                   RevitExtensions2.GetLinksByTitle(DocumentProvider.Document).Values.ToArray(), 
                    new Func<(RevitLinkInstance, Document), IEnumerable<FamilyInstance>>(DelegateCache.Instance.GetInstancesFromLink)), 
                    new Func<FamilyInstance, PointManagerData>(this.CreatePointData));
     }

@@ -147,7 +147,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			{
 				// Linked points get a category label prefix; a point without an element shows only
 				// that prefix or an empty name.
-				var str = this.IsLinkedPoint ? string.Concat(RevitExtensions2.GetCategoryLabel((BuiltInCategory)ResourceData.ReadInt32(18788)), StringResource.ReadString(31793)) : "";
+				var str = this.IsLinkedPoint ? string.Concat(RevitExtensions2.Name((BuiltInCategory)ResourceData.ReadInt32(18788)), StringResource.ReadString(31793)) : "";
 				var point = this.Point;
 				var text2 = point == null ? string.Empty : point.Symbol.Name;
 				return str + text2;
@@ -170,7 +170,7 @@ namespace alleBex.Core.Revit.Points.Forms
 			}
 		}
 
-		public FamilyInstance PointElement => RevitExtensions2.GetParentInstance(this.Point);
+		public FamilyInstance PointElement => RevitExtensions2.GetSuperComponent(this.Point);
 
 		public string FamilyName
 		{

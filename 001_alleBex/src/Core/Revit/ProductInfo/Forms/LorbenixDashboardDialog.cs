@@ -166,7 +166,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
         /// </summary>
         private bool ValidateSync()
         {
-            if (!StringDecryptor.HasLorbenixParameters(DocumentProvider.Document, DimensionTable.GetInt32(20972) != 0))
+            if (!RevitExtensions2.HasLorbenixParameters(DocumentProvider.Document, DimensionTable.GetInt32(20972) != 0))
             {
                 Dialogs.ShowError(Strings.ParametersNotLoaded, LorbenixRefreshButton.Text);
                 return false;

@@ -29,7 +29,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
             ContinuousCheckEdit.CheckedChanged += OnContinuousCheckEditCheckedChanged;
             // The unit mask must be configured before EditValue is set so the stored angle is
             // shown in the document's angle units.
-            ControlExtensions.ConfigureUnitMask(OffsetAngleTextEdit.Properties,
+            ControlExtensions.SetUnitMask(OffsetAngleTextEdit.Properties,
                                                 DocumentProvider.ActiveDocument,
                                                 SpecTypeId.Angle);
             OffsetAngleTextEdit.EditValue = OffsetConfig.OffsetAngle;

@@ -262,7 +262,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
                 this.RulesData.Clear();
                 // Each incoming rule is initialized before it is bound, so grid columns and
                 // editors never see a half-filled rule.
-                this.RulesData.AddRange(value.RenumberRules.Do(x => x.EnsureInitialized()));
+                this.RulesData.AddRange(value.RenumberRules.Apply(x => x.EnsureInitialized()));
 
                 // Change tracking for the grid is started on the freshly loaded rules.
                 ChangeTrackerGrid.HasChangesPending(this.RulesData, StringHolder.Text);

@@ -112,7 +112,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             ImportBarButtonItem.ItemClick += ImportBarButtonItem_ItemClick;
 
-            BarManager.ApplyToolbarStyle();
+            BarManager.ApplyBarSettings();
 
             // This runs after binding so the profile and table lists exist before the first
             // GetIssues call. If they were empty, every row would report its profile as not found.
@@ -236,7 +236,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // just typed.
             ReportsGridView.CloseEditor();
 
-            var reports = ReportsGridView.GetSelectedItems<ReportItem>().ToArray();
+            var reports = ReportsGridView.GetDataRows<ReportItem>().ToArray();
 
             if (reports.None())
             {
@@ -329,7 +329,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             }
 
             // ToDictionary throws on a duplicate key, so the profile names must be unique here.
-            var profile = Profiles().ToDictionary(p => p, p => p).PickItem(this, Title, IconResource, string.Format(Res.AddReport_Profile, ProfileGridColumn.Caption), NewReportBarButtonItem.Caption, "", "");
+            var profile = Profiles().ToDictionary(p => p, p => p).ShowDictionaryInputBox(this, IconResource, Title, string.Format(Res.AddReport_Profile, ProfileGridColumn.Caption), NewReportBarButtonItem.Caption, "", "");
 
             // Cancelling the picker or choosing nothing ends the command without opening the save
             // dialog.
@@ -391,24 +391,24 @@ namespace alleBex.Core.Revit.Reporting.Forms
         private string GetAdditionalProfiles(ReportItem report)
         {
             var separator = AdditionalProfilesRepositoryItemCheckedComboBoxEdit.SeparatorChar;
-            return SequenceIterators.JoinWith(report.AdditionalProfiles, separator.ToString());
+            return StringExtensions2.JoinWith(report.AdditionalProfiles, separator.ToString());
         }
 
         private void SetAdditionalProfiles(ReportItem report, string value)
         {
             // SplitValues uses the combo's separator, which the getter above also uses to join.
-            report.AdditionalProfiles = AdditionalProfilesRepositoryItemCheckedComboBoxEdit.SplitValues(value).ToArray();
+            report.AdditionalProfiles = AdditionalProfilesRepositoryItemCheckedComboBoxEdit.ParseCheckedItems(value).ToArray();
         }
 
         private string GetDataTables(ReportItem report)
         {
             var separator = DataTablesRepositoryItemCheckedComboBoxEdit.SeparatorChar;
-            return SequenceIterators.JoinWith(report.DataTables, separator.ToString());
+            return StringExtensions2.JoinWith(report.DataTables, separator.ToString());
         }
 
         private void SetDataTables(ReportItem report, string value)
         {
-            report.DataTables = DataTablesRepositoryItemCheckedComboBoxEdit.SplitValues(value).ToArray();
+            report.DataTables = DataTablesRepositoryItemCheckedComboBoxEdit.ParseCheckedItems(value).ToArray();
         }
 
         private string GetIssues(ReportItem report)

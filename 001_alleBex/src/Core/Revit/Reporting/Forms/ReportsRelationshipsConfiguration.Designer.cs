@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         public static bool ApplyRelationships(ValidatableForm owner, ReportItem reportItem)
         {
             using var form = new ReportsRelationshipsConfiguration();
-            EnumerableExtensions.AddRange(form.ProfileAliases, EnumerableExtensions.NullToEmpty(reportItem.ProfileNames).Union(reportItem.LinkedProfileNames).Select(n => FindOrCreateAlias(n, reportItem.Relationships.profiles)));
+            EnumerableExtensions.AddRange(form.ProfileAliases, EnumerableExtensions.OrEmpty(reportItem.ProfileNames).Union(reportItem.LinkedProfileNames).Select(n => FindOrCreateAlias(n, reportItem.Relationships.profiles)));
             EnumerableExtensions.AddRange(form.DataTableAliases, reportItem.DataTableNames.Select(n => FindOrCreateAlias(n, reportItem.Relationships.dataTableAliases)));
             EnumerableExtensions.AddRange(form.RelationshipDefinitions, reportItem.Relationships.relationships.Select(r => ReflectionExtensions.CreateCopy(r)));
             form.EnforceConstraintsCheckEdit.Checked = reportItem.Relationships.enforceConstraints;

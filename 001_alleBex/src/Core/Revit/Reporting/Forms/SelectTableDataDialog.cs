@@ -35,7 +35,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
         // than null, so callers can test for no selection by length alone.
         return form.ShowDialog(ownerWindow) != DialogResult.OK
             ? []
-            : [.. form.DataTablesGridView.GetSelectedDataRows<TableInfo>()
+            : [.. form.DataTablesGridView.GetDataRows<TableInfo>()
         ];
     }
 
@@ -121,7 +121,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
                 // selects "Walls" and "Wall Finishes"; each matching item index in TableData is
                 // turned into a grid row handle before selecting.
                 DataTablesGridView.SelectRows(TableData
-                    .WithIndex()
+                    .Indexed()
                     .Where(pair => StringExtensions.StartsWithAny(pair.Value.Name, tablesToSelect))
                     .Select(pair => DataTablesGridView.GetRowHandle(pair.Key)));
             }
@@ -131,7 +131,7 @@ internal sealed class SelectTableDataDialog : ValidatableForm
         // tables are not created; in every other case an empty selection passes.
         if (allowMultipleSelection && !createAutomaticTables)
         {
-            Validator.AddRule(() => DataTablesGridView.GetSelectedRowHandles().IsNullOrEmpty()
+            Validator.AddRule(() => DataTablesGridView.GetDataRowHandles().IsNullOrEmpty()
                 ? alleBex.Core.Revit.Reporting.Resources.Locale.Message.SelectAtLeastOneTable
                 : null);
         }

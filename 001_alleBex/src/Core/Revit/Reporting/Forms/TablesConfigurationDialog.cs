@@ -73,7 +73,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             // only once the form loads.
             ImportTablesButtonItem.ItemClick += ImportTablesButtonItem_ItemClick;
 
-            BarManager.ApplyStandardAppearance();
+            BarManager.ApplyBarSettings();
         }
 
         public override void LoadData()
@@ -313,7 +313,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
         {
             var staticVariables = new
             {
-                selectedRows = TablesGridView.Get<TableInfo>().ToArray()
+                selectedRows = TablesGridView.GetDataRows<TableInfo>().ToArray()
             };
 
             // Nothing selected shows an error and returns before the wait cursor is shown or any
@@ -380,7 +380,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 // Clears first so that assigning a configuration replaces the grid contents rather
                 // than appending to them.
                 TablesData.Clear();
-                TablesData.AddItems(value.Tables);
+                TablesData.AddRange(value.Tables);
 
                 // The tables are treated as read-only when the configuration's data storage
                 // element in the active document has a checkout owner. The owner name itself is

@@ -111,7 +111,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             this.ForceDotNotEvaulationCheckEdit.Checked = this.EditFilter.ForceDotNotEvaluation;
             this.EnablePowerShellCheckEdit.Checked = this.EditFilter.EnablePowerShell;
             this.IgnoreLinksCheckEdit.Checked = this.EditFilter.IgnoreLinks;
-            this.LinkedModelsCheckedListBox.SetCheckedValues(filter.LinkedModels, ResourceData.ReadInt32(6324) != 0);
+            this.LinkedModelsCheckedListBox.RefreshItemsSelected(filter.LinkedModels, ResourceData.ReadInt32(6324) != 0);
 
             // The filter's settings are copied onto the PowerShell test rule so a test run uses
             // the options just loaded.

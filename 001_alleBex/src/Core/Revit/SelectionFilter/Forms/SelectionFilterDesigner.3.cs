@@ -65,7 +65,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             TreeListColumn[] valueColumns = new TreeListColumn[2];
             valueColumns[0] = RulesInputTypeColumn;
             valueColumns[1] = RulesValueColumn;
-            isValueColumn = targetColumn.In(valueColumns);
+            isValueColumn = targetColumn.IsAnyOf(valueColumns);
         }
 
         private void OnGetNodeDisplayValue(object sender, GetNodeDisplayValueEventArgs e)
@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             columns[0] = RulesInputTypeColumn;
             columns[1] = RulesOperatorColumn;
             // Groups have no input type or operator, so those cells are blanked for group rows.
-            if (column.In(columns))
+            if (column.IsAnyOf(columns))
             {
                 if (op.IsGroup)
                 {
@@ -247,7 +247,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // One handler serves both buttons: the check-all button checks every node, any other
             // sender unchecks them.
             bool check = Equals(sender, CheckAllCategoriesButton);
-            CategoryTreeList.GetAllNodes().Each(node => node.Checked = check);
+            CategoryTreeList.GetAllNodes().Apply(node => node.Checked = check);
         }
 
         private void OnExportClick(object sender, ItemClickEventArgs e)

@@ -18,7 +18,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             // filter is the preselected item, and cancelling the picker aborts the import.
             if (selectionFilters.Count() > 1)
             {
-                selectionFilter = ControlExtensions.SelectItem(selectionFilters.OrderBy(x => x.GetDisplayName()).ToDictionary(x => x, x => x.GetDisplayName()), this, null, null, JuniperDelta.GetText(), Holder0572.GetText(), selectionFilter, null);
+                selectionFilter = ControlExtensions.ShowChoiceDialog(selectionFilters.OrderBy(x => x.GetDisplayName()).ToDictionary(x => x, x => x.GetDisplayName()), this, null, null, JuniperDelta.GetText(), Holder0572.GetText(), selectionFilter, null);
                 if (selectionFilter == null) return;
             }
 

@@ -67,7 +67,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                 // The key is "<type display>:<name>", for example "Duct:Main". Both the
                 // existing-entry flag in GetFromFile and the Distinct call after dependency
                 // expansion rely on it.
-                return $"{GetBatchConfigurationTypeDisplay()}:{Name}".Transform("", "").GetHashCode();
+                return $"{GetBatchConfigurationTypeDisplay()}:{Name}".HashWithSalt("", "").GetHashCode();
             }
 
             public ChangeTracker StatusInfo { get; }
@@ -366,7 +366,7 @@ namespace alleBex.Core.Revit.Settings.Forms
 
             return entries
                 .Select(CreateFromConfiguration)
-                .Do(entry =>
+                .Apply(entry =>
                 {
                     // Marks entries that already exist in the model. The import step uses this
                     // message to decide whether to ask about overwriting.

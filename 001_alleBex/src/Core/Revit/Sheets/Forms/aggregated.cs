@@ -204,7 +204,7 @@ namespace alleBex
             UIDocument uiDocument = commandData.Application.ActiveUIDocument;
             Document document = uiDocument.Document;
             string familyPath = System.IO.Path.Combine(ColorizerSettingsKey.ContentFolder, "Families", "Annotations", "Title Block.rfa");
-            Family family = document.GetOrLoadFamily("Title Block", familyPath, true, FamilyLoadOptionsRegistry.FamilyLoadOptions);
+            Family family = document.LoadFamilyIfNeeded("Title Block", familyPath, true, FamilyLoadOptionsRegistry.FamilyLoadOptions);
             // First() throws if the loaded family has no types.
             FamilySymbol symbol = (FamilySymbol)document.GetElement(family.GetFamilySymbolIds().First());
             // Pressing Escape during placement raises OperationCanceledException. It is caught so

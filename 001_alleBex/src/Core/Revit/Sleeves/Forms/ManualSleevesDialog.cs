@@ -56,7 +56,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
 
         foreach (var textEdit in new[] { this.WidthTextEdit, this.HeightTextEdit, this.LengthTextEdit })
         {
-            textEdit.Properties.SetUnitFormat(DocumentProvider.Document, Autodesk.Revit.DB.SpecTypeId.Length);
+            textEdit.Properties.SetUnitMask(DocumentProvider.Document, Autodesk.Revit.DB.SpecTypeId.Length);
             // Starts as a double 0.0 because ShouldLengthBeHighlighted casts EditValue to double.
             textEdit.EditValue = 0.0;
         }

@@ -73,9 +73,9 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 				SleeveDefinitions.AddRange(settings.SleevePlacementDefinitions);
 				BoxOutDefinitions.Clear();
 				BoxOutDefinitions.AddRange(settings.BoxOutPlacementDefinitions);
-				UseSourceElementLevelCheckEdit.Set(settings.UseSourceLevel);
-				PlaceAlignmentLocksCheckEdit.Set(settings.AddAlignmentLocks);
-				IncludePrimaryModelAsSourceCheckEdit.Set(settings.IncludePrimaryModelAsSource);
+				UseSourceElementLevelCheckEdit.BindTo(settings.UseSourceLevel);
+				PlaceAlignmentLocksCheckEdit.BindTo(settings.AddAlignmentLocks);
+				IncludePrimaryModelAsSourceCheckEdit.BindTo(settings.IncludePrimaryModelAsSource);
 
 				var checkedListBoxItemsValuesTuple = this.LinkedModelsCheckedListBoxControl.Items
 					.Select
@@ -84,7 +84,7 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 							LinkedModelPathName: (String) checkedItem.Value,
 							index
 						)
-					).Where(tuple => tuple.LinkedModelPathName.IsContainedIn(settings.LinkedModelPathNames));
+					).Where(tuple => tuple.LinkedModelPathName.IsAnyOf(settings.LinkedModelPathNames));
 
 				checkedListBoxItemsValuesTuple
 					.ForEach
@@ -95,14 +95,14 @@ namespace alleBex.Core.Revit.Sleeves.Forms
 								checkedListBoxItemValueTuple.index, value: true
 							)
 					);
-				StatusOnPlacementComboBoxEdit.Set(settings.PlacementStatus);
+				StatusOnPlacementComboBoxEdit.BindTo(settings.PlacementStatus);
 				var placementViewName =
 					settings.PlacementViewName == StringResource.ReadString(21661)
 					|| settings.PlacementViewName == StringResource.ReadString(26504)
 					|| settings.PlacementViewName == StringResource.ReadString(26521)
 						? this.Document.GetGenerateOpeningsViewName(settings.PlacementViewName)
 						: settings.PlacementViewName;
-				PlacementViewComboBoxEdit.Set(placementViewName);
+				PlacementViewComboBoxEdit.BindTo(placementViewName);
 			}
 		}
 

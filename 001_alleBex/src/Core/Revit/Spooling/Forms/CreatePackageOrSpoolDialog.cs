@@ -75,7 +75,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Constant values declared on PrefabPackageParameterNames are collected so those
             // parameter names are removed from the offered list.
             HashSet<string> prefabPackageParamNames = ReflectionExtensions
-                .GetConstantValues<string>(
+                .GetConstants<string>(
                     typeof(PrefabPackageParameterNames))
                 .ToHashSet();
 
@@ -215,7 +215,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                     // An empty string when the family has no types, for example when the family
                     // text is blank and the lookup falls back to an empty array.
                     TitleBlockTypeComboEdit.Text =
-                        types.FirstOrDefault("");
+                        types.FirstOrFallback("");
                 };
 
             TitleBlockComboEdit.Properties.Items.Clear();

@@ -42,7 +42,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Nothing is asked when no selected spool matches the filter. If the user cancels, the
             // method stops before any spool is changed.
             if (packages.Any() && !Dialogs.Confirm(Holder0826.Get() + StringResource.ReadString(1349) +
-                                                   SequenceIterators.Join(packages, StringResource.ReadString(1354)),
+                                                   StringExtensions2.JoinWith(packages, StringResource.ReadString(1354)),
                                                    StringHolder.Text))
             {
                 return;
@@ -89,7 +89,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 .Where(DelegateCache.Instance.IsPrefabMarked).Select(DelegateCache.Instance.GetPrefabDescription));
 
             if (packages.Any() && !Dialogs.Confirm(Holder0826.Get() + StringResource.ReadString(1349) +
-                                                   SequenceIterators.Join(packages, StringResource.ReadString(1354)),
+                                                   StringExtensions2.JoinWith(packages, StringResource.ReadString(1354)),
                                                    StringHolder.Text))
             {
                 return;
@@ -118,7 +118,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
 
             if (GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation)
             {
-                ControlExtensions.TryOpenSheets(DocumentProvider.ActiveUIDocument, context.generatedSheets.ToArray());
+                ControlExtensions.TryActivateSheets(DocumentProvider.ActiveUIDocument, context.generatedSheets.ToArray());
             }
 
             OpenSheetsAfterGenerating = GlobalUserSettingsDataBase.Get().Spooling.OpenSheetsOnCreation;
@@ -189,7 +189,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
                             UIDocument uiDocument = DocumentProvider.ActiveUIDocument;
                             ViewSheet[] sheets = new ViewSheet[1];
                             sheets[0] = newPackage.ViewSheet;
-                            ControlExtensions.TryOpenSheets(uiDocument, sheets);
+                            ControlExtensions.TryActivateSheets(uiDocument, sheets);
                         }
                     }
                 }
@@ -277,7 +277,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             ViewSheet[] sheets = generatedSheets.Where(DelegateCache.Instance.IsSheetElement)
                 .ToArray();
 
-            if (ControlExtensions.TryOpenSheets(DocumentProvider.ActiveUIDocument, sheets))
+            if (ControlExtensions.TryActivateSheets(DocumentProvider.ActiveUIDocument, sheets))
             {
                 if (generatedSheetCount != sheets.Length)
                 {

@@ -110,7 +110,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
           // Error text shown for a spool is every message collected so far in this run, not only
           // the ones from this spool, because the set is shared across the whole loop; an empty
           // set yields StringHolder.Text.
-          string str1 = this.errorMessages.Any<string>() ? SequenceIterators.Join((IEnumerable<string>) this.errorMessages, LineSeparatorProvider.Call()) : StringHolder.Text;
+          string str1 = this.errorMessages.Any<string>() ? StringExtensions2.JoinWith((IEnumerable<string>) this.errorMessages, LineSeparatorProvider.Call()) : StringHolder.Text;
           // The change state depends only on whether the joined error text is non-empty, so any
           // earlier spool's error also marks every later spool in the same run.
           ChangeTrackerState cts = (ChangeTrackerState) (!StringExtensions.IsNullOrEmpty(str1) ? ResourceData.ReadInt32(107984) : ResourceData.ReadInt32(107980));

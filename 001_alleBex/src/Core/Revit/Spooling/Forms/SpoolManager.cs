@@ -225,8 +225,8 @@ namespace alleBex.Core.Revit.Spooling.Forms {
       // of them.
       if (result == ResourceData.ReadInt32(47364)) Dialogs.ShowWarning(KeyboardHook.Call(), StringHolder.Text);
       // Errors are shown together in one dialog, joined after a leading heading line.
-      if (context.errorMessages.Any()) Dialogs.ShowError(SequenceIterators.Join(EnumerableExtensions.PrependItem<string>(EnumerableExtensions.AsSequence<string>(context.errorMessages), IconLibrary.Call()), StringResource.ReadString(218291)), SharedHolder282.Call());
-      if (openSheetsAfterGeneringSetting) ControlExtensions.OpenSheets(ColorizerSettingsKey.UIDocument, SingletonHolder044.Invoke(context.generatedSheets));
+      if (context.errorMessages.Any()) Dialogs.ShowError(StringExtensions2.JoinWith(EnumerableExtensions.PrependItem<string>(EnumerableExtensions.AsSequence<string>(context.errorMessages), IconLibrary.Call()), StringResource.ReadString(218291)), SharedHolder282.Call());
+      if (openSheetsAfterGeneringSetting) ControlExtensions.TryActivateSheets(ColorizerSettingsKey.UIDocument, SingletonHolder044.Invoke(context.generatedSheets));
 
       // Grids are refreshed even when errors occurred, so they reflect whatever was written.
       RefreshGridControls();
@@ -249,9 +249,9 @@ namespace alleBex.Core.Revit.Spooling.Forms {
       IEnumerable<object> selected;
 
       if (typeof(TItem) == typeof(TSpoolData)) {
-        selected = ControlExtensions.GetSelectedRows<TSpoolData>(SpoolsGridView);
+        selected = ControlExtensions.GetDataRows<TSpoolData>(SpoolsGridView);
       } else if (typeof(TItem) == TypeResolver.Call(ReferencedTypeFourAccess.ReferencedTypeFourHandle())) {
-        selected = ControlExtensions.GetSelectedRows<SheetInfo>(PreFabPackagesGridView);
+        selected = ControlExtensions.GetDataRows<SheetInfo>(PreFabPackagesGridView);
       } else {
         throw Slot1182.Call();
       }

@@ -321,7 +321,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
         {
             if (this.DialogResult == DialogResult.OK)
             {
-                ElementTypeViewData focusedRow = ControlExtensions.GetFocusedRow<ElementTypeViewData>(this.SelectedTabPlacementControl.TypeGridView);
+                ElementTypeViewData focusedRow = ControlExtensions.GetFocusedRowAs<ElementTypeViewData>(this.SelectedTabPlacementControl.TypeGridView);
                 // SelectedType is null when no row has focus.
                 SelectedType = focusedRow?.ElementType;
             }
@@ -333,7 +333,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             // Built-in parameters use their enum description. Other parameters use the parameter
             // element's name, which is null if the element is not found.
             return RevitExtensions2.TryGetBuiltInParameter(parameter, out enumParameter)
-                ? RevitExtensions2.GetDescription(enumParameter)
+                ? RevitExtensions2.GetBuiltInParameterName(enumParameter)
                 : DocumentProvider.ActiveDocument.GetElement(parameter)?.Name;
         }
 

@@ -110,23 +110,23 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 Autodesk.Revit.DB.DWFExportOptions dwfOptions = DWFImportExportExtensions.
                     GetDefaultExportOptions();
 
-                OptionsDWFPaperFormatLookUpEdit.SetItemValue(
+                OptionsDWFPaperFormatLookUpEdit.BindTo(
                     dwfOptions.PaperFormat.ToString());
                 // The boolean Landscape flag is mapped to a PageOrientationType name because the
                 // lookup lists orientation values, not true or false.
-                OptionsDWFOrientationLookUpEdit.SetItemValue(
+                OptionsDWFOrientationLookUpEdit.BindTo(
                     (dwfOptions.Landscape
                         ? PageOrientationType.Landscape
                         : PageOrientationType.Portrait).ToString());
-                OptionsDWFImageQualityLookUpEdit.SetItemValue(
+                OptionsDWFImageQualityLookUpEdit.BindTo(
                     dwfOptions.ImageQuality.ToString());
-                OptionsDWFCropBoxVisibleCheckEdit.Set(
+                OptionsDWFCropBoxVisibleCheckEdit.BindTo(
                     dwfOptions.CropBoxVisible);
-                OptionsDWFExportAreasCheckEdit.Set(
+                OptionsDWFExportAreasCheckEdit.BindTo(
                     dwfOptions.ExportingAreas);
-                OptionsDWFExportObjectDataCheckEdit.Set(
+                OptionsDWFExportObjectDataCheckEdit.BindTo(
                     dwfOptions.ExportObjectData);
-                OptionsDWFExportTextureCheckEdit.Set(
+                OptionsDWFExportTextureCheckEdit.BindTo(
                     dwfOptions.ExportTexture);
             }
             else if (sender == OptionsIFCResetButton)
@@ -136,48 +136,48 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 Autodesk.Revit.DB.IFCExportOptions ifcOptions = IFCExportExtensions.
                     GetDefaultExportOptions();
 
-                OptionsIFCFileVersionLookUpEdit.SetItemValue(
+                OptionsIFCFileVersionLookUpEdit.BindTo(
                     ifcOptions.FileVersion.ToString());
                 // Spin edits hold decimal values, so the numeric default is cast before being set.
-                OptionsIFCSpaceBoundaryLevelSpinEdit.Set(
+                OptionsIFCSpaceBoundaryLevelSpinEdit.BindTo(
                     (decimal)ifcOptions.SpaceBoundaryLevel);
-                OptionsIFCAllowWallSplittingCheckEdit.Set(
+                OptionsIFCAllowWallSplittingCheckEdit.BindTo(
                     ifcOptions.AllowWallSplitting);
-                OptionsIFCExportBaseQuantitiesCheckEdit.Set(
+                OptionsIFCExportBaseQuantitiesCheckEdit.BindTo(
                     ifcOptions.ExportBaseQuantities);
             }
             else if (sender == OptionsNWCResetButton)
             {
                 Autodesk.Revit.DB.NavisworksExportOptions nwcOptions = NWCExportExtensions
                     .GetDefaultExportOptions();
-                OptionsNWCCoordinatesLookUpEdit.SetItemValue(
+                OptionsNWCCoordinatesLookUpEdit.BindTo(
                     nwcOptions.Coordinates.ToString());
                 // As with the IFC spin edit, the faceting factor is cast to decimal to fit the
                 // spin edit.
-                OptionsNWCFacetingFactorSpinEdit.Set((decimal)nwcOptions.FacetingFactor);
-                OptionsNWCParametersLookUpEdit.SetItemValue(
+                OptionsNWCFacetingFactorSpinEdit.BindTo((decimal)nwcOptions.FacetingFactor);
+                OptionsNWCParametersLookUpEdit.BindTo(
                     nwcOptions.Parameters.ToString());
-                OptionsNWCConvertElementPropertiesCheckEdit.Set(
+                OptionsNWCConvertElementPropertiesCheckEdit.BindTo(
                     nwcOptions.ConvertElementProperties);
-                OptionsNWCConvertLightsCheckEdit.Set(
+                OptionsNWCConvertLightsCheckEdit.BindTo(
                     nwcOptions.ConvertLights);
-                OptionsNWCConvertLinkedCADFormatsCheckEdit.Set(
+                OptionsNWCConvertLinkedCADFormatsCheckEdit.BindTo(
                     nwcOptions.ConvertLinkedCADFormats);
-                OptionsNWCDivideIntoLevelsCheckEdit.Set(
+                OptionsNWCDivideIntoLevelsCheckEdit.BindTo(
                     nwcOptions.DivideFileIntoLevels);
-                OptionsNWCExportElementIdsCheckEdit.Set(
+                OptionsNWCExportElementIdsCheckEdit.BindTo(
                     nwcOptions.ExportElementIds);
-                OptionsNWCExportLinksCheckEdit.Set(
+                OptionsNWCExportLinksCheckEdit.BindTo(
                     nwcOptions.ExportLinks);
-                OptionsNWCExportPartsCheckEdit.Set(
+                OptionsNWCExportPartsCheckEdit.BindTo(
                     nwcOptions.ExportParts);
-                OptionsNWCExportRoomAsAttributeCheckEdit.Set(
+                OptionsNWCExportRoomAsAttributeCheckEdit.BindTo(
                     nwcOptions.ExportRoomAsAttribute);
-                OptionsNWCExportRoomGeometryCheckEdit.Set(
+                OptionsNWCExportRoomGeometryCheckEdit.BindTo(
                     nwcOptions.ExportRoomGeometry);
-                OptionsNWCExportUrlParametersCheckEdit.Set(
+                OptionsNWCExportUrlParametersCheckEdit.BindTo(
                     nwcOptions.ExportUrlParameters);
-                OptionsNWCFindMissingMaterialsCheckEdit.Set(
+                OptionsNWCFindMissingMaterialsCheckEdit.BindTo(
                     nwcOptions.FindMissingMaterials);
             }
         }

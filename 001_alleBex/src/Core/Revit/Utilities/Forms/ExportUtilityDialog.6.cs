@@ -28,7 +28,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // is checked.
             var selection = new
             {
-                selectedSourceItems = this.SourceItemsGridView.GetDataSourceItems<SourceItem>().Select(i => i.Source).ToArray(),
+                selectedSourceItems = this.SourceItemsGridView.GetDataRows<SourceItem>().Select(i => i.Source).ToArray(),
                 sourceFilters = this.SourceFilters.Where(f => f is ExportSourceFilter).Select(f => (f as ExportSourceFilter).SelectionFilter).ToArray(),
                 destinations = this.Destinations.Where(o => o is ExportDestination && (o as ExportDestination).ExportDestinationId != null).ToArray(),
                 appendTimestamp = (this.AppendDateCheckEdit.Checked ? DateTime.Now.ToShortDateString() : "") +

@@ -35,9 +35,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
             SourceFilterGridColumn.ToolTip = new DefaultStreamFactory().CommandName;
             DestinationLocationRepositoryItemButtonEdit.TextEditStyle = TextEditStyles.DisableTextEditor;
             DestinationRepositoryItemSelectionFilterEditButton.AllowMultipleSelection = false;
-            DestinationSheetLabelControl.Text = RevitExtensions2.FormatDynamicNameLabelText(BuiltInCategory.OST_TitleBlocks);
+            DestinationSheetLabelControl.Text = RevitExtensions2.Name(BuiltInCategory.OST_TitleBlocks);
             DestinationSheetDynamicNameTextEdit.Properties.AddWords(RevitExtensions2.GetParameterNames(ColorizerSettingsKey.Document, BuiltInCategory.OST_TitleBlocks.ToSingleItemEnumerable(), ParameterScope.Type, true, ParameterFilterSlot.CachedParameterFilter));
-            DestinationViewLabelControl.Text = RevitExtensions2.FormatDynamicNameLabelText(BuiltInCategory.OST_Views);
+            DestinationViewLabelControl.Text = RevitExtensions2.Name(BuiltInCategory.OST_Views);
             DestinationViewDynamicNameTextEdit.Properties.AddWords(RevitExtensions2.GetParameterNames(ColorizerSettingsKey.Document, BuiltInCategory.OST_Views.ToSingleItemEnumerable(), ParameterScope.Instance, true, ParameterFilterSlot.CachedParameterFilter));
 
             // Each exporter type needs a public parameterless constructor. ToDictionary throws if
@@ -90,7 +90,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             OptionsPDFTabPage.Text = StringResource.ReadString(140452);
             OptionsPDFResetButton.Click += OnResetButtonClick;
             // Sharing one radio group index makes the zoom check boxes mutually exclusive.
-            ControlFinder.FindControls(OptionsPDFZoomGroupControl, true).OfType<CheckEdit>().Each(control => control.Properties.RadioGroupIndex = 1);
+            ControlFinder.FindControls(OptionsPDFZoomGroupControl, true).OfType<CheckEdit>().Apply(control => control.Properties.RadioGroupIndex = 1);
             // PDF reuses the DWF paper format and orientation tables.
             OptionsPDFPaperFormatLookUpEdit.Properties.BindLookUpItems<string>(ExportUtilityDWFOptionsControl.PaperFormatDisplayValues.ToDictionary(pair => pair.Key.ToString(), pair => pair.Value.Localize()), null, StringHolder.Text);
             OptionsPDFOrientationLookUpEdit.Properties.BindLookUpItems<string>(ExportUtilityDWFOptionsControl.OrientationDisplayValues.ToDictionary(pair => pair.Key.ToString(), pair => pair.Value.Localize()), null, StringHolder.Text);
@@ -106,7 +106,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // Element types, view templates and views that cannot be printed are excluded. Cast
             // throws if any element in these categories is not a View.
-            AllPrintableViews = new FilteredElementCollector(ColorizerSettingsKey.Document).WhereElementIsNotElementType().WherePasses(RevitExtensions2.CreateCategoriesFilter(sourceCategories)).Cast<View>().Where(view => !view.IsTemplate).Where(view => view.CanBePrinted).ToArray();
+            AllPrintableViews = new FilteredElementCollector(ColorizerSettingsKey.Document).WhereElementIsNotElementType().WherePasses(RevitExtensions2.GetElementFilter(sourceCategories)).Cast<View>().Where(view => !view.IsTemplate).Where(view => view.CanBePrinted).ToArray();
 
             // Source items are a snapshot taken when the dialog is built. Views added to the model
             // later do not appear.

@@ -88,7 +88,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // document, so later filter use sees any edits made here.
             FormClosed += (sender, args) => SelectionFilterRegistry.EnsureRulesLoaded(AddinApplication.HashGeneratorUpdater, DocumentProvider.ActiveDocument, ResourceData.ReadInt32(102384) != 0);
 
-            BarManager.InitializeTooltips();
+            BarManager.ApplyBarSettings();
 
             this.Validator.CreateGridColumnValidator<HashGeneratorRule>(HashRulesGridView, StringHolder.Text);
         }
@@ -174,7 +174,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             // All rules run inside one transaction on the active document. The lambda's boolean
             // result, the progress dialog's outcome compared with a resource value, decides how
             // that transaction ends.
-            RevitExtensions2.Transact(DocumentProvider.ActiveDocument, Text, () =>
+            RevitExtensions2.TransactMod(DocumentProvider.ActiveDocument, Text, () =>
             {
                 var totalSteps = ResourceData.ReadInt32(102392);
                 var ruleStepLength = (double)totalSteps / selectedRules.Length;
@@ -258,7 +258,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
                 // Target parameter names are converted to their localized form as rules load, so
                 // the grid shows names matching the active document's language.
-                HashRulesData.AddRange(value.GetData<HashGeneratorRule[]>().ForEach(rule => rule.TargetParameter = RevitExtensions2.ToLocalizedNames(rule.TargetParameter, ResourceData.ReadInt32(102388) != 0, DocumentProvider.ActiveDocument, StringDictionaryHolder.StringDictionary)));
+                HashRulesData.AddRange(value.GetData<HashGeneratorRule[]>().Apply(rule => rule.TargetParameter = RevitExtensions2.ToLocalizedNames(rule.TargetParameter, ResourceData.ReadInt32(102388) != 0, DocumentProvider.ActiveDocument, StringDictionaryHolder.StringDictionary)));
             }
         }
 

@@ -34,12 +34,12 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 // DrawingRegisterFolder member updates the bindings too.
                 var folder = new DrawingRegisterFolder();
                 FolderTreeList.DataSource = registerFolders;
-                FolderTreeList.KeyFieldName = folder.GetPropertyName(f => f.folderId);
-                FolderTreeList.ParentFieldName = folder.GetPropertyName(f => f.parentFolderId);
+                FolderTreeList.KeyFieldName = folder.GetMemberName(f => f.folderId);
+                FolderTreeList.ParentFieldName = folder.GetMemberName(f => f.parentFolderId);
                 // Only folders whose parent id equals the project's register root show as
                 // top-level nodes.
                 FolderTreeList.RootValue = projectConfigurationData.DrawingRegisterRootFolderId;
-                FolderTreeListColumn.FieldName = folder.GetPropertyName(f => f.folderDescription);
+                FolderTreeListColumn.FieldName = folder.GetMemberName(f => f.folderDescription);
             }
             catch
             {
@@ -48,13 +48,13 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 FolderTreeList.Nodes.Clear();
             }
 
-            SheetGroupControl.Text += StringDecryptor.GetCategoryCaption(BuiltInCategory.OST_Sheets);
+            SheetGroupControl.Text += RevitExtensions2.Name(BuiltInCategory.OST_Sheets);
 
             // Only sheet parameters can be inserted into the sheet patterns, and only view
             // parameters into the view pattern.
             var sheetParameters =
-                StringDecryptor
-                .GetAvailableParameterNames(document, EnumerableExtensions.Yield(BuiltInCategory.OST_Sheets), ParameterScope.All, false)
+                RevitExtensions2
+                .GetParameterNames(document, EnumerableExtensions.Yield(BuiltInCategory.OST_Sheets), ParameterScope.All, false, ParameterFilterSlot.CachedParameterFilter)
                 .ToArray();
             
             new[]
@@ -64,18 +64,18 @@ namespace alleBex.Core.Revit.Utilities.Forms
             }
             .ForEach(ctrl => ctrl.Properties.AddWords(sheetParameters));
 
-            ViewGroupControl.Text += StringDecryptor.GetCategoryCaption(BuiltInCategory.OST_Views);
+            ViewGroupControl.Text += RevitExtensions2.Name(BuiltInCategory.OST_Views);
 
             var viewParameters =
-                StringDecryptor
-                    .GetAvailableParameterNames(document, EnumerableExtensions.Yield(BuiltInCategory.OST_Views), ParameterScope.All, false)
+                RevitExtensions2
+                    .GetParameterNames(document, EnumerableExtensions.Yield(BuiltInCategory.OST_Views), ParameterScope.All, false, ParameterFilterSlot.CachedParameterFilter)
                     .ToArray();
             
             ViewNameDynamicNameTextEdit.Properties.AddWords(viewParameters);
 
             ControlExtensions.InvokeCheckChanged(QRCodeCheckEdit);
 
-            QRCodeCheckEdit.Text += StringDecryptor.GetCategoryCaption(BuiltInCategory.OST_Sheets);
+            QRCodeCheckEdit.Text += RevitExtensions2.Name(BuiltInCategory.OST_Sheets);
 
             new DevExpress.XtraEditors.BaseControl[]
             {
@@ -99,7 +99,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 QRCodeHorizontalOffsetTextEdit,
                 QRCodeImageSizeTextEdit,
             }
-            .ForEach(ctrl => ControlExtensions.ApplyLengthFormat(ctrl.Properties, document, UnitSpecs.Length));
+            .ForEach(ctrl => ControlExtensions.ApplyUnitFormat(ctrl.Properties, document, UnitSpecs.Length));
             
             // Saved values are applied on Load, after the tree is bound and the editors are fully
             // set up.
@@ -108,9 +108,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 // A null saved folder id becomes an empty key, so the search finds no node instead
                 // of being passed null.
                 FolderTreeList.FocusedNode = FolderTreeList.FindNodeByKeyID(settings.FolderId ?? "");
-                SheetIdDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetIdTemplate, true, document, DynamicNameFormat.Default);
-                SheetNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.SheetNameTemplate, true, document, DynamicNameFormat.Default);
-                ViewNameDynamicNameTextEdit.Text = StringDecryptor.ToDisplayFormat(settings.ViewNameTemplate, true, document, DynamicNameFormat.Default);
+                SheetIdDynamicNameTextEdit.Text = RevitExtensions2.ToLocalizedNames(settings.SheetIdTemplate, true, document, StringDictionaryHolder.StringDictionary);
+                SheetNameDynamicNameTextEdit.Text = RevitExtensions2.ToLocalizedNames(settings.SheetNameTemplate, true, document, StringDictionaryHolder.StringDictionary);
+                ViewNameDynamicNameTextEdit.Text = RevitExtensions2.ToLocalizedNames(settings.ViewNameTemplate, true, document, StringDictionaryHolder.StringDictionary);
                 QRCodeCheckEdit.Checked = settings.QRCodeEnabled;
                 QRCodeLocationLookUpEdit.EditValue = settings.QRCodePosition;
                 QRCodeVerticalOffsetTextEdit.EditValue = settings.QRCodeVerticalOffset;

@@ -32,7 +32,7 @@ internal sealed partial class UserAnnotationConfigurationDialog : ValidatableFor
 
         // Each spec is normalized before defaults are applied. ToArray materializes the result
         // before it is bound.
-        Tags = new BindingList<UserAnnotationSpecification>( SequenceIterators.Do( SequenceIterators.Do( uASpecifications, t => t.NormalizeFamilyType() ),
+        Tags = new BindingList<UserAnnotationSpecification>( SequenceIterators.WithEach( SequenceIterators.WithEach( uASpecifications, t => t.NormalizeFamilyType() ),
                                                                                    t => t.ApplyDefaults() )
                                                                 .ToArray() );
         TagGrid.DataSource = Tags;

@@ -174,7 +174,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                 CollisionAdjustmentIntervalTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentInterval, DocumentProvider.Document, EpsilonAnchor.Get(), false);
                 CollisionAdjustmentMaximumTextEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustmentMaximum, DocumentProvider.Document, EpsilonAnchor.Get(), false);
                 CollisionToleranceComboBoxEdit.Text = RevitExtensions2.FormatLength(value.CollisionAdjustTolerance, DocumentProvider.Document, EpsilonAnchor.Get(), false);
-                IgnoreListTextBox.Text = SequenceIterators.Join(value.IgnoresList, ",");
+                IgnoreListTextBox.Text = StringExtensions2.JoinWith(value.IgnoresList, ",");
                 ServiceAvailabilityChecker checker2 = checker;
                 IEnumerable<string> items = Enumerable.Distinct<string>(Enumerable.Select<HangerSpecificationData, string>(value.HangerSpecification, DelegateCache.Labels.GetService));
                 Func<string, bool> predicate = DelegateCache.Labels.IsServiceCandidate;
@@ -190,7 +190,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
                 // and the data is loaded whatever the answer.
                 if (Enumerable.Any<string>(checker.servicesConfiguredButNotAvailable))
                     Dialogs.ShowWarning(
-                        "The following services where configured, but are not available: " + SequenceIterators.Join(checker.servicesConfiguredButNotAvailable, ", ") + ". Please use Pipes Manager to define them.",
+                        "The following services where configured, but are not available: " + StringExtensions2.JoinWith(checker.servicesConfiguredButNotAvailable, ", ") + ". Please use Pipes Manager to define them.",
                         "Update data?");
                 // Only specifications that pass the checker's predicate are bound. The others are
                 // not shown and are not returned by the getter afterwards.

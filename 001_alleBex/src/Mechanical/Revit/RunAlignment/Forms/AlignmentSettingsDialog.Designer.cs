@@ -118,7 +118,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
             if (errors.Any())
             {
-                MessageHelper.ShowWarning(errors.Join(Environment.NewLine), DialogOwnerHelper.Default);
+                MessageHelper.ShowWarning(errors.JoinWith(Environment.NewLine), DialogOwnerHelper.Default);
                 e.Cancel = true;
             }
         }

@@ -27,7 +27,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             // The same LengthFormatOptions are used here, in the getter and in the setter, so text
             // typed by the user parses the way it was shown.
             SequenceIterators.ForEach(new[] { LengthTextEdit, WidthTextEdit, HeightTextEdit },
-                textBox => ControlExtensions.ApplyDefaultFormattingSettings(textBox.Properties, DocumentProvider.ActiveDocument, UnitCategory.Length));
+                textBox => ControlExtensions.ApplyUnitFormat(textBox.Properties, DocumentProvider.ActiveDocument, UnitCategory.Length));
 
             // Runs on Load rather than in the constructor, so the warning opens with this form
             // already built and passed as its owner.

@@ -74,7 +74,7 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
                 // match is written in its own AcceptChanges call.
                 if (item.GetParameterValueOrDefault<string>(parameterName, null, ParameterScope.Instance).StartsWithOrdinal(spoolRenameData.OldName))
                 {
-                    _ = doc.AcceptChanges("", () => item.SetParameterValue(parameterName, spoolRenameData.NewName, false, ParameterScope.Instance));
+                    _ = doc.Transact("", () => item.SetParameterValue(parameterName, spoolRenameData.NewName, false, ParameterScope.Instance));
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
     {
         private void BindStatusGrids(object sender, System.EventArgs e)
         {
-            StatusGridControl.SetBinding(SpoolStatuses);
+            StatusGridControl.BindTo(SpoolStatuses);
 
             StatusGridView.ToColumnBinder<SpoolStatus>(null)
                 .MapColumnExpression(StatusNameGridColumn, x => x.Name)
@@ -35,7 +35,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
                 StatusAfterDisassembleLookUpEdit,
                 InitialPreFabPackageStatusLookUpEdit,
                 StatusAfterPreFabSheetLookUpEdit
-            }.Do(lookUpEdit => lookUpEdit.Properties.NullText = Revit.None);
+            }.Apply(lookUpEdit => lookUpEdit.Properties.NullText = Revit.None);
         }
 
         private void OnSyncStatusChanged(object sender, System.EventArgs e)
@@ -58,7 +58,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             if (syncingWithFab)
             {
                 // Names new in the fabrication database are added without a colour.
-                statusAndDescriptions.Where(x => !existingSpoolStatusNames.Contains(x)).Do(nonExistingName =>
+                statusAndDescriptions.Where(x => !existingSpoolStatusNames.Contains(x)).Apply(nonExistingName =>
                 {
                     SpoolStatuses.Add(new SpoolStatus { Name = nonExistingName });
                 });
