@@ -185,7 +185,7 @@ namespace alleBex {
         /// <param name="edgeArrayArray">The array of edge arrays.</param>
         /// <returns>The curves of the longest edge loop.</returns>
         private static Curve[] GetLongestLoopCurves(EdgeArrayArray edgeArrayArray) =>
-            SequenceIterators.FirstOrDefault(
+            SequenceIterators.FirstItem(
                 SequenceIterators.SortByDescending(
                     edgeArrayArray.Cast<EdgeArray>().Select(DelegateCache.Instance.EdgeArrayToCurves2),
                     DelegateCache.Instance.SumCurveLengths));

@@ -226,7 +226,7 @@ namespace alleBex
 
                 Viewport viewport = creator.AddViewport(Sheet, view, CustomViewportTypeId);
 
-                if (creator.IsRotated) {
+                if (creator.PlaceNumberTags) {
                     ApplyViewRotation(view, creator);
                 }
 
@@ -256,11 +256,11 @@ namespace alleBex
 
                 Viewport viewport = creator.AddViewport(Sheet, section, CustomViewportTypeId);
 
-                if (creator.CropToDetail) {
+                if (creator.PlaceDimensions) {
                     ApplyDetailCrop(section, creator);
                 }
 
-                if (creator.IsRotated) {
+                if (creator.PlaceNumberTags) {
                     ApplyViewRotation(section, creator);
                 }
 

@@ -88,7 +88,7 @@ namespace alleBex
             /// </summary>
             internal IEnumerable<InsulationGeometry> GetInsulationGeometries(ValueTuple<BranchRoute, InsulatedSegment> pair)
             {
-                return EnumerableExtensions.ToEnumerable<InsulationGeometry>(
+                return EnumerableExtensions.ToSingleItemEnumerable<InsulationGeometry>(
                     ServiceHolder162.Invoke(pair.Item2));
             }
 

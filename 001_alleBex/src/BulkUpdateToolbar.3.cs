@@ -72,7 +72,7 @@ namespace alleBex
                 // added to the data source.
                 var newItems = SequenceIterators.WithEach(
                     allOrig.Select(orig => (orig, dupe: new ElementType2())),
-                    pair => ObjectCopier.CopyProperties(pair.orig, pair.dupe)).ToArray();
+                    pair => ReflectionExtensions.CopyProperties(pair.orig, pair.dupe)).ToArray();
 
                 // The data source must be an IList of the element type; any other source type
                 // throws here.

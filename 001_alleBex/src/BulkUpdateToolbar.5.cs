@@ -187,7 +187,7 @@ namespace alleBex
         }
 
         public BulkUpdateToolbar<ElementType2> MapColumnExpression<TValue>(GridColumn column, Expression<Func<ElementType2, TValue>> ColumnExpression, Func<ElementType2, RepositoryItem> itemSelector = null, bool readOnly = false, bool orderColumn = false, bool bulkEditable = false, bool hidden = false,
-         StorageType? storageType = null, ItemComparerType? comparerType = null, UnitCategory? unitCategory = null)
+         StorageType? storageType = null, ColumnAlignment? comparerType = null, UnitCategory? unitCategory = null)
         {
             var info = GetColumnInfo(column);
             var (property, getter, setter) = GridColumnHelpers.CreatePropertyAccessors(ColumnExpression);
@@ -199,7 +199,7 @@ namespace alleBex
         }
 
         public BulkUpdateToolbar<ElementType2> MapColumnAccessors<TValue>(GridColumn column, Func<ElementType2, TValue> getter, Action<ElementType2, TValue> setter, string propertyName = null, Func<ElementType2, RepositoryItem> itemSelector = null, bool readOnly = false, bool orderColumn = false, bool bulkEditable = false, bool hidden = false,
-         StorageType? storageType = null, ItemComparerType? comparerType = null, UnitCategory? unitCategory = null)
+         StorageType? storageType = null, ColumnAlignment? comparerType = null, UnitCategory? unitCategory = null)
         {
             var info = GetColumnInfo(column);
             info.BindingGetter = row => getter((ElementType2)row);

@@ -22,7 +22,7 @@ namespace alleBex
         /// chained. Each later step reads the column again from the descriptor, so the descriptor
         /// must resolve to the same column throughout.
         /// </summary>
-        private BulkUpdateToolbar<ElementType2> AddColumn(ColumnDescriptor descriptor, Func<ElementType2, RepositoryItem> itemSelector, bool allowEdit, bool isNumeric, bool isComputed, bool useMask, StorageType? storageType, ItemComparerType? comparerType, UnitCategory? unitCategory)
+        private BulkUpdateToolbar<ElementType2> AddColumn(ColumnDescriptor descriptor, Func<ElementType2, RepositoryItem> itemSelector, bool allowEdit, bool isNumeric, bool isComputed, bool useMask, StorageType? storageType, ColumnAlignment? comparerType, UnitCategory? unitCategory)
         {
             GridColumn column = Holder855.Invoke(descriptor);
             InstanceHolder0677.Invoke(ServiceHolder61.Invoke(Holder855.Invoke(descriptor)), allowEdit);
@@ -39,7 +39,7 @@ namespace alleBex
                 else {
                     var category = SelfHolder059.Call(ref unitCategory);
                     StorageType defaultStorage;
-                    ItemComparerType defaultComparer;
+                    ColumnAlignment defaultComparer;
                     // If the category has no default, adding the column fails instead of leaving
                     // it without a unit editor.
                     if (category.TryGetTypeDefault(out defaultStorage, out defaultComparer)) {
@@ -123,7 +123,7 @@ namespace alleBex
             // is never taken for lookup columns.
             StorageType? storageType = default;
             NullableStorageTypeResetter.Reset(ref storageType);
-            ItemComparerType? comparerType = default;
+            ColumnAlignment? comparerType = default;
             NullableResetter4.Reset(ref comparerType);
             UnitCategory? unitCategory = default;
             NullableResetter2.ResetValue(ref unitCategory);

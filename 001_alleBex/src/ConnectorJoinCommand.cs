@@ -158,7 +158,7 @@ namespace alleBex
 
             // All joins share one transaction group, so they are committed or rolled back
             // together.
-            RevitExtensions2.RunInTransactionGroup(context.Document, StringResource.ReadString(152731), new Func<bool>(context.ProcessRemainingElements));
+            RevitExtensions2.TransactMod(context.Document, StringResource.ReadString(152731), new Func<bool>(context.ProcessRemainingElements));
             return ResourceData.ReadInt32(31228) != 0;
         }
 
@@ -1042,7 +1042,7 @@ namespace alleBex
                 {
                     return ResourceData.ReadInt32(103320) != 0;
                 }
-                return RevitExtensions2.RunInTransactionGroup(Document, Command.CommandName, new Func<bool>(pairContext.AlignLinesToConnection));
+                return RevitExtensions2.TransactMod(Document, Command.CommandName, new Func<bool>(pairContext.AlignLinesToConnection));
             }
 
             /// <summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -150,6 +151,48 @@ namespace alleBex
             foreach (Control sibling in checkEdit.Parent.Controls.Cast<Control>().Where(control => control != checkEdit).ToList())
             {
                 checkEdit.BindCheckEditToControl(sibling);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on the control's own thread: through Invoke when called from another
+        /// thread, at once otherwise.
+        /// </summary>
+        public static void SafeInvoke(this Control control, Action action)
+        {
+            if (control.InvokeRequired)
+            {
+                control.Invoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        /// <summary>
+        /// Closes the form with the given result.
+        /// </summary>
+        public static void CloseForm(this Form form, DialogResult result)
+        {
+            form.DialogResult = result;
+            form.Close();
+        }
+
+        /// <summary>
+        /// Gives the control the tool tip text through the controller; with a title the tip is
+        /// shown as a super tip with that title (SetSuperTip).
+        /// </summary>
+        public static void SetToolTip(this BaseControl control, string title, ToolTipController toolTipController, string text)
+        {
+            control.ToolTipController = toolTipController;
+            if (string.IsNullOrEmpty(title))
+            {
+                control.ToolTip = text;
+            }
+            else
+            {
+                control.SetSuperTip(text, title, null);
             }
         }
     }

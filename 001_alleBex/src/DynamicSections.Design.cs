@@ -7,7 +7,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using Talnelia.Autodesk.Revit.PublicDefinitions;
-using static TALNELIA.Revit.Macros.Document;
+using static alleBex.DocumentProvider;
 
 #endregion // Framework Imports
 namespace alleBex
@@ -201,7 +201,7 @@ namespace alleBex
       public static Func<XYZ, double> XyzX;
       public static Func<XYZ, double> XyzY;
       public static Func<XYZ, double> XyzZ;
-      public static Func<PointTransform, IEnumerable<XYZ>> LinkXyzPoints;
+      public static Func<Autodesk.Revit.DB.Transform, IEnumerable<XYZ>> LinkXyzPoints;
       public static Func<XYZ, double> XyzDistanceA;
       public static Func<XYZ, double> XyzDistanceB;
       public static Func<XYZ, double> XyzDistanceC;

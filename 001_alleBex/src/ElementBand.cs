@@ -33,7 +33,7 @@ namespace alleBex
 
         public bool Overlaps(ElementBand otherBand, bool includeTransform = false)
         {
-            if (RevitExtensions2.ElementIdsEqual(this.GetElement().Id, ElementExtensionMethods.GetOriginalId(), ResourceData.ReadDouble(23704)))
+            if (RevitExtensions2.IsParallelWithin(this.TraverseDirection, XYZ.BasisZ, ResourceData.ReadDouble(23704)))
             {
                 return ResourceData.ReadInt32(23712) != 0;
             }

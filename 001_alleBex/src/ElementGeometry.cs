@@ -128,6 +128,11 @@ namespace alleBex
         private IEnumerable<Face> GetFaces() => Solids.SelectMany(solid => solid.Faces.Cast<Face>());
 
         /// <summary>
+        /// The corners of the geometry's faces, in the model.
+        /// </summary>
+        public IEnumerable<XYZ> GetVertices() => GetFaces().SelectMany(GetCorners).Select(TransformPoint).ToArray();
+
+        /// <summary>
         /// The point objects of the geometry, in the local frame.
         /// </summary>
         public IEnumerable<Point> GetPoints() => (GeometryElement ?? Enumerable.Empty<GeometryObject>()).OfType<Point>();

@@ -68,7 +68,7 @@ internal sealed partial class FabricationRouter
                             Face face = geometry.FindFace(SelfHolder422.Call(connector), PointRegistry.OriginPoint);
                             IntersectionResult projection = SingletonHolder03710.Call(face, localPoint);
                             XYZ facePoint = SingletonHolder0218.Call(face, SelfHolder0422.Call(projection));
-                            return (Vectors.Invoke(SelfHolder422.Call(connector), geometry.ToWorldPoint(facePoint)), i);
+                            return (Vectors.Invoke(SelfHolder422.Call(connector), geometry.TransformPoint(facePoint)), i);
                         }
                     }
                 }

@@ -141,19 +141,19 @@ namespace alleBex
             {
                 return null;
             }
-            Face face = geometry.GetFace(SelfHolder422.Invoke(connector), PointRegistry.OriginPoint);
+            Face face = geometry.FindFace(SelfHolder422.Invoke(connector), PointRegistry.OriginPoint);
             if (Holder1268.Call(face, GeometryObjectHolder.Instance))
             {
                 return null;
             }
             // Face projection works in the geometry's local frame, so the point is converted in
             // and the result converted back to world.
-            XYZ localPoint = geometry.ToLocal(point);
+            XYZ localPoint = geometry.ToLocalPoint(point);
             UV uv = default;
             double distance = default;
             ImportWizard.Invoke(InstanceHolder09212.Invoke(face), localPoint, ref uv, ref distance);
             XYZ facePoint = SingletonHolder65.Invoke(face, uv);
-            XYZ e = geometry.ToWorld(facePoint);
+            XYZ e = geometry.TransformPoint(facePoint);
             // A projection that lands on the connector gives no direction, so null is returned.
             if (RevitExtensions2.CheckEndPoints(SelfHolder422.Invoke(connector), e))
             {

@@ -118,7 +118,7 @@ namespace alleBex
             if (RevitExtensions2.TryGetConnectorPair(part, out var startSide, out var endSide, ViewHolder.CurrentView)
                 && RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Get(this)), SelfHolder422.Invoke(startSide), SelfHolder422.Invoke(endSide), out bounds.MinCorner))
             {
-                bounds.MaxCorner = geometry.GetNormalAt(origin);
+                bounds.MaxCorner = geometry.ToLocalPoint(origin);
                 var faces = geometry.GetPlanarFaces();
                 var location = PointRegistry.OriginPoint;
                 var reference = ReferenceHolder.Reference;
@@ -136,7 +136,7 @@ namespace alleBex
                         .FirstOrDefault();
                     if (LengthComparer.Get(point, GeometryObjectHolder.Instance))
                     {
-                        location = geometry.ToModelPoint(StaticHolder583.Invoke(point));
+                        location = geometry.TransformPoint(StaticHolder583.Invoke(point));
                         reference = ResourceLocator.Invoke(point);
                     }
                 }
@@ -193,7 +193,7 @@ namespace alleBex
 
             var firstPoints = geometry.GetPoints(firstFace);
             var secondPoints = geometry.GetPoints(secondFace);
-            state.Target = geometry.GetNormalAt(point);
+            state.Target = geometry.ToLocalPoint(point);
             foreach (var candidate in firstPoints)
             {
                 var sample = new ConnectorSample();
@@ -242,7 +242,7 @@ namespace alleBex
                 var filter = new LineProjectionFilter();
                 var face = geometry.FindFace(point, PointRegistry.OriginPoint);
                 var direction = geometry.TransformDirection(InstanceHolder05510.Invoke(line));
-                filter.Anchor = geometry.GetNormalAt(point);
+                filter.Anchor = geometry.ToLocalPoint(point);
                 filter.Axis = Vectors.Get(filter.Anchor, direction);
                 var projected = geometry.GetPoints(face)
                     .Select(filter.CreatePointXyzPair)
@@ -250,7 +250,7 @@ namespace alleBex
                     .Where(filter.IsOnAxis)
                     .Select(ConnectorCache2.Instance.GetPoint)
                     .FirstOrDefault();
-                return (geometry.ToModelPoint(StaticHolder583.Invoke(projected)), ResourceLocator.Invoke(projected));
+                return (geometry.TransformPoint(StaticHolder583.Invoke(projected)), ResourceLocator.Invoke(projected));
             }
             catch (Exception)
             {

@@ -55,7 +55,7 @@ namespace alleBex
             // an empty set, which changes which end points pass the near-face test.
             context.Faces = addEndPoint ? geometry.GetPlanarFaces() : (IEnumerable<PlanarFace>)Array.Empty<PlanarFace>();
 
-            IEnumerable<Point> endPoints = geometry.GetEndPoints();
+            IEnumerable<Point> endPoints = geometry.GetPoints();
             IEnumerable<Point> newEndPoints = endPoints.Where( context.IsNearFaces );
 
             XYZ compareListPrimary;
@@ -63,22 +63,22 @@ namespace alleBex
             // point. Otherwise it uses all end points against the secondary point.
             if( newEndPoints.Any() )
             {
-                compareListPrimary = geometry.ExpectedPlacement( primaryPoint );
+                compareListPrimary = geometry.ToLocalPoint( primaryPoint );
             }
             else
             {
                 newEndPoints = endPoints;
-                compareListPrimary = geometry.ExpectedPlacement( secondaryPoint );
+                compareListPrimary = geometry.ToLocalPoint( secondaryPoint );
             }
 
             if( !TryFindClosestPoint( newEndPoints, compareListPrimary, (ElementGeometry.SearchMode)ResourceData.ReadInt32( 55520 ), out Point pnt ) )
                 return null;
 
-            return geometry.GetBranchPoint( pnt );
+            return geometry.CreateMatch( pnt );
         }
 
         ConnectorMatch ProjectOntoGeometry( Element element, XYZ point ) =>
-            RevitExtensions2.GetVisibleGeometry( element, View, ResourceData.ReadInt32( 55524 ) != 0 )?.ProjectPoint( point );
+            RevitExtensions2.GetVisibleGeometry( element, View, ResourceData.ReadInt32( 55524 ) != 0 )?.FindMatch( point );
 
         #endregion
 

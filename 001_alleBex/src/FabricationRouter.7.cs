@@ -303,7 +303,7 @@ namespace alleBex
             PlanarFace face = PlanarFaceCaster2.TryCast(geometry.FindFace(SelfHolder021.Invoke(this), PointRegistry.OriginPoint));
             // The point is compared with the projected face within a stored tolerance, so small
             // drift still counts as lying on the face and keeps the default.
-            if (face == null || (Holder1268.Invoke(RouteLineAccessor.Invoke(this), GeometryObjectHolder.Instance) || !RevitExtensions2.AreClose(geometry.Project(NetworkProbe.Call(face)), InstanceHolder05510.Call(RouteLineAccessor.Invoke(this)), ResourceData.ReadDouble(109200))))
+            if (face == null || (Holder1268.Invoke(RouteLineAccessor.Invoke(this), GeometryObjectHolder.Instance) || !RevitExtensions2.AreClose(geometry.TransformVector(NetworkProbe.Call(face)), InstanceHolder05510.Call(RouteLineAccessor.Invoke(this)), ResourceData.ReadDouble(109200))))
               return RevitExtensions2.GetSizeValue(part, ResourceData.ReadInt32(109208) != 0, ResourceData.ReadInt32(109212) != 0, ResourceData.ReadDouble(109216), ResourceData.ReadInt32(109224) != 0) / ResourceData.ReadDouble(109228);
           }
         }

@@ -111,7 +111,7 @@ namespace alleBex
 
 			internal XYZ ToXyz(Point point)
 			{
-				return this.Converter.Transform(StaticHolder583.ToXyz(point));
+				return this.Converter.TransformPoint(StaticHolder583.ToXyz(point));
 			}
 
 			public ElementGeometry Converter;

@@ -355,7 +355,7 @@ namespace alleBex
                ImportWizard.Invoke( projection.Plane, point, ref projection.UvResult, ref distance );
                // With several connectors at equal distance, the first one in ordering sequence
                // wins.
-               connector = SequenceIterators.FirstOrDefault( SequenceIterators.OrderByKey( connectors, new Func<Connector, double>( projection.ComputeUvDistance ) ) );
+               connector = SequenceIterators.FirstItem( SequenceIterators.OrderByKey( connectors, new Func<Connector, double>( projection.ComputeUvDistance ) ) );
                return ResourceData.ReadInt32( 33044 ) != 0;
             }
          }

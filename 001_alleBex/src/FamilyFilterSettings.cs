@@ -33,7 +33,7 @@ namespace alleBex
             // single undoable step.
             RevitExtensions2.Transact(doc, StringResource.ReadString(207651), () =>
             {
-                schedule = ScheduleCreator.CreateFamilyScheduleByCategory(doc, element.Category, this.GetCategoryFilters(), this.GetGroupByParameterDefinitionFilters());
+                schedule = ScheduleCreator.CreateFamilyScheduleByCategory(doc, element.Id, this.ViewTemplateId, this.AssignTemplate);
                 this.ConfigureSchedule(schedule);
             });
             return schedule;
@@ -95,10 +95,10 @@ namespace alleBex
             ViewSchedule schedule = ViewScheduleCache.Cache;
             RevitExtensions2.Transact(doc, StringResource.ReadString(207702), () =>
             {
-                schedule = ScheduleCreator.CreateFamilySymbolScheduleByCategory(doc, element.Category,
+                schedule = ScheduleCreator.CreateFamilySymbolScheduleByCategory(doc, element.Id,
                     ScheduleCategoryId,
-                    this.GetCategoryFilters(),
-                    this.GetSortParameterDefinitionFilters());
+                    this.ViewTemplateId,
+                    this.AssignTemplate);
                 this.ConfigureSchedule(schedule);
             });
             return schedule;

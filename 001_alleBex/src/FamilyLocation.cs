@@ -173,7 +173,7 @@ namespace alleBex
 		{
 			// The largest visible solid becomes the zone volume. If the instance has no visible
 			// solid, the next line throws.
-			LocationSolid = SequenceIterators.FirstOrDefault(SequenceIterators.SortByDescending(RevitExtensions2.GetVisibleGeometry(Instance, view, ResourceData.ReadInt32(8852) != 0).Objects.OfType<Solid>(), solid => solid.Volume));
+			LocationSolid = SequenceIterators.FirstItem(SequenceIterators.SortByDescending(RevitExtensions2.GetVisibleGeometry(Instance, view, ResourceData.ReadInt32(8852) != 0).GeometryElement.OfType<Solid>(), solid => solid.Volume));
 			BoundingBoxXYZ boundingBox = LocationSolid.GetBoundingBox();
 			// The top height is the box maximum moved into model space; the point test uses it to
 			// find points on the top face.
@@ -276,7 +276,7 @@ namespace alleBex
 			double ComputeVolumeRatio(Element element)
 			{
 				ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(element, view, ResourceData.ReadInt32(99848) != 0);
-				(Solid solid, double volume)[] solids = geometry.Objects.OfType<Solid>().Select(delegate(Solid solid)
+				(Solid solid, double volume)[] solids = geometry.GeometryElement.OfType<Solid>().Select(delegate(Solid solid)
 				{
 					double volume;
 					// Some solids throw when asked for their volume; the box around them stands
@@ -311,7 +311,7 @@ namespace alleBex
 				{
 					return intersectVolume;
 				}
-				Curve[] curves = geometry.Objects.OfType<Curve>().ToArray();
+				Curve[] curves = geometry.GeometryElement.OfType<Curve>().ToArray();
 				if (EnumerableExtensions.None(curves))
 				{
 					return ResourceData.ReadDouble(99880);
@@ -455,7 +455,7 @@ namespace alleBex
 					return cached;
 				}
 				ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(part, view, ResourceData.ReadInt32(99904) != 0);
-				Line[] partLines = geometry.Objects.OfType<Line>().ToArray();
+				Line[] partLines = geometry.GeometryElement.OfType<Line>().ToArray();
 				List<Line> transformedLines = new List<Line>();
 				for (int i = 0; i < partLines.Length; i++)
 				{
@@ -551,7 +551,7 @@ namespace alleBex
 		private TransformedBox GetElementBox()
 		{
 			ElementGeometry geometry = RevitExtensions2.GetVisibleGeometry(Instance, RevitExtensions2.FindView3D(Instance.Document, null, ResourceData.ReadInt32(8972) != 0), ResourceData.ReadInt32(8976) != 0);
-			XYZ[] points = geometry.Objects.OfType<Solid>()
+			XYZ[] points = geometry.GeometryElement.OfType<Solid>()
 				.SelectMany(solid => solid.Edges.Cast<Edge>())
 				.Select(edge => edge.AsCurve())
 				.SelectMany(curve => curve.Tessellate())

@@ -45,7 +45,7 @@ internal sealed class FilteredScheduleCreator(string scheduleFilterParameterName
         {
             // The copy happens inside the transaction so that the duplicate, its field and its
             // filter are committed or rolled back together.
-            newSchedule = BuildSchedule(doc).DuplicateSchedule();
+            newSchedule = BuildSchedule(doc).Duplicate();
             ConfigureSchedule(newSchedule);
 
             var newScheduledField = newSchedule.Definition.GetOrAddField(doc, ParameterValueToAppend,

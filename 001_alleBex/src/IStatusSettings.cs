@@ -6,7 +6,7 @@ namespace alleBex
         /// Status definitions are exposed read-only; they are filled through
         /// InitializeStatusDefinitions rather than assigned.
         /// </summary>
-        StatusDefinition2[] StatusDefinitions { get; }
+        Core.Revit.UI.StatusDefinition[] StatusDefinitions { get; }
 
         string StatusAfterPackageSheetName { get; set; }
 

@@ -62,7 +62,7 @@ namespace alleBex
       // Get columns from Grid.View to export.
       var firstColumns = View.VisibleColumns
         .Where( c => c.Visible )
-        .Where( CanExport )
+        .Where( DelegateCache.Instance.MatchesParameterTypes )
         .OrderBy( c => c.VisibleIndex )
         .ToArray();
       var dataTable = new DataTable();
@@ -74,10 +74,10 @@ namespace alleBex
 
         // Columns that modify data get a second string column beside them, so the table holds both
         // the field and its changeset entry.
-        var addChangesetColumn = ShouldModifyData( column );
+        var addChangesetColumn = DelegateCache.Instance.HasTagFlag( column );
         if( addChangesetColumn )
         {
-          var changesetColumnName = GetChangesetPropertyName( column );
+          var changesetColumnName = GetStatusText( column );
           dataTable.Columns.Add( changesetColumnName, typeof( string ) );
         }
       }
@@ -102,7 +102,7 @@ namespace alleBex
 
           // Runs after every column has been set, so clearing a modified column's value cannot be
           // overwritten by a later SetRowValue.
-          foreach( var column in firstColumns.Where( ShouldModifyData ) )
+          foreach( var column in firstColumns.Where( DelegateCache.Instance.HasTagFlag ) )
           {
             updater.ClearRowValue( column );
           }
@@ -117,7 +117,7 @@ namespace alleBex
       {
         // Rows are written only to the first selected table. Any failure is shown as an error
         // message, and the success notice is skipped.
-        TableDataWriter.Write( Document, firstTableInfo.Name, null, ResourceData.ReadInt32( 28288 ) != 0, dataTable, StringHolder.Text );
+        API.SaveTable( Document, firstTableInfo.Name, null, ResourceData.ReadInt32( 28288 ) != 0, dataTable, StringHolder.Text );
 
         var resultFormat = Label.ExportToTableSucceeded;
         var rowCount = dataTable.Rows.Count;

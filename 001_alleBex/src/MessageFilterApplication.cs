@@ -9,7 +9,7 @@ namespace alleBex {
 	/// its own transactions.
 	/// </summary>
 	[Regeneration(RegenerationOption.Manual), Transaction(TransactionMode.Manual)]
-	internal sealed class MessageFilterApplication : ExternalCommandBase {
+	internal sealed partial class MessageFilterApplication : ExternalCommandBase {
 
 		protected override string ButtonText {
 			get {

@@ -188,6 +188,7 @@ namespace alleBex.Utilities { }
 namespace alleBex.Utils { }
 namespace alleBex.Views { }
 namespace alleBex.Wpf.Extensions { }
+namespace alleBexMechanical.Properties { }
 namespace ee.Ui.Enumerations { }
 namespace ee.Ui.Forms { }
 namespace beldaTra.Common { }

@@ -182,8 +182,8 @@ namespace alleBex
             // preselection for the first prompt.
             RevitExtensions2.ClearSelection(data.UiDocument.Selection);
             alleBex.Core.Revit.SelectionFilter.SelectionFilter selectionFilter1;
-            ElementSelectionFilter local1 = SelectionFilterFactory.Create(SelectionFilterSettings.Current, data.ActiveDocument).
-              CreateMechanicalFilter(SelectionConfigurationFeatures.InsertConnectOffset, out selectionFilter1);
+            ElementSelectionFilter local1 = SharedHolder21.Invoke(HolderLichen.Get(), data.ActiveDocument).
+              CreateSelectionFilter(SelectionConfigurationFeatures.InsertConnectOffset, out selectionFilter1);
             ElementSelectionFilter local2 = local1;
             // The extra filter narrows both picks, since local2 and local1 refer to the same
             // filter object.

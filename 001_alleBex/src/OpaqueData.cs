@@ -41,7 +41,7 @@ namespace alleBex
         {
             get
             {
-                return Lahar.Invoke(Holder1249.Invoke(), new SettingsCommand().CommandName);
+                return Lahar.Invoke(Holder1249.Invoke(), new SettingsLauncherCommand().CommandName);
             }
         }
 

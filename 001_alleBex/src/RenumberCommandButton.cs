@@ -419,7 +419,7 @@ namespace alleBex
             }
             IEnumerable<Element> pickedElements = ElementPicker.PickElements(filter, uiDocument, ResourceData.ReadInt32(15548) != 0, Lahar.Invoke(SlotHolder091.Invoke(), categoryName), ResourceData.ReadInt32(15552) != 0);
             IEnumerable<Element> expandedElements = pickedElements
-                .SelectMany(element => GroupCaster2.TryCast(element) == null ? EnumerableExtensions.ToEnumerable<Element>(element) : RevitExtensions2.GetGroupMembers(element, ResourceData.ReadInt32(100880) != 0, ResourceData.ReadInt32(100884) != 0))
+                .SelectMany(element => GroupCaster2.TryCast(element) == null ? EnumerableExtensions.ToSingleItemEnumerable<Element>(element) : RevitExtensions2.GetGroupMembers(element, ResourceData.ReadInt32(100880) != 0, ResourceData.ReadInt32(100884) != 0))
                 .Where(element => (RevitExtensions2.IsCenterLine(element) ? 1 : 0) == ResourceData.ReadInt32(100888));
             Element[] elements = SequenceIterators.DistinctBy<Element, ElementId>(expandedElements, element => SingletonHolder1314.Call(element)).ToArray();
             if (EnumerableExtensions.None<Element>(elements))

@@ -21,6 +21,12 @@ namespace alleBex
         public const double FourInchesMaximum = 0.3333333333333333;
 
         /// <summary>
+        /// The version of the running Revit, as the EULA acceptances record it (one for each
+        /// version); null before Revit has handed over its UI application.
+        /// </summary>
+        internal static string CurrentVersion => alleBex.Core.Revit.Framework.ApplicationBase.UIApplication?.Application.VersionName;
+
+        /// <summary>
         /// Determines whether the element is a family instance of the hanger category.
         /// </summary>
         /// <param name="element">The element to evaluate.</param>

@@ -100,10 +100,11 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Picks the built-in parameter by the curve's category and the requested choice; one
-        /// choice value bypasses the parameter and reads the curve directly.
+        /// The elevation of the curve's top, middle or bottom: top and bottom are read from the
+        /// elevation parameter of the curve's category; the middle bypasses the parameters and is
+        /// read from the curve itself.
         /// </summary>
-        public static double GetCurveDimension(this MEPCurve element, Choice choice, double defaultValue = 0.0)
+        public static double GetCurveDimension(this MEPCurve element, Core.Revit.QuickTools.OffsetTargetElevations choice, double defaultValue = 0.0)
         {
             if ((int)choice == ResourceData.ReadInt32(66644))
             {

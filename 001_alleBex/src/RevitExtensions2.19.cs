@@ -37,6 +37,21 @@ namespace alleBex
             return (bb.Max + bb.Min) * 0.5;
         }
 
+        /// <summary>
+        /// Midpoint of the two corners of the box.
+        /// </summary>
+        public static XYZ GetCenter(this BoundingBoxXYZ bb) => (bb.Max + bb.Min) * 0.5;
+
+        /// <summary>
+        /// The width of the bounds: their extent along U.
+        /// </summary>
+        public static double GetProfileDimension(this BoundingBoxUV bb) => (bb.Max - bb.Min).U;
+
+        /// <summary>
+        /// The height of the bounds: their extent along V, as GetSpan gives it.
+        /// </summary>
+        public static double GetProfileSecondaryDimension(this BoundingBoxUV bb) => bb.GetSpan();
+
         public static BoundingBoxUV ToBoundingBox(this IEnumerable<UV> points)
         {
             var pArray   = points.ToArray();

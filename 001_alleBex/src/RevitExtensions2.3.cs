@@ -280,6 +280,21 @@ namespace alleBex
             return InstanceHolder0102.Apply(InstanceHolder1273.Invoke(document), ForgeTypeIdConverter.ConvertToForgeTypeId(unitCategory), (value ?? ""), out result);
         }
 
+        /// <summary>
+        /// Reads a typed length in the project's length units, or in metric ones (millimetres).
+        /// </summary>
+        public static bool TryParseLength(this string value, Document document, UnitFormat format, out double result)
+        {
+            if (format == UnitFormat.Project)
+            {
+                return TryParseLength(value, document, UnitCategory.Length, out result);
+            }
+
+            Units metric = new Units();
+            metric.SetFormatOptions(SpecTypeId.Length, new FormatOptions(UnitTypeId.Millimeters));
+            return InstanceHolder0102.Apply(metric, SpecTypeId.Length, value ?? "", out result);
+        }
+
         public static string FormatLength(this double value, Document document, UnitCategory unitCategory, bool stripSuffix = true)
         {
             string text = HolderRidge.Apply(InstanceHolder1273.Invoke(document), ForgeTypeIdConverter.ConvertToForgeTypeId(unitCategory), value, ResourceData.ReadInt32(65648) != 0);

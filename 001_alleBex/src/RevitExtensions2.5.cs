@@ -96,7 +96,7 @@ namespace alleBex
 
         public static void ConnectToPartner(this Connector connector)
         {
-            // Joins only when a partner on another element is found; otherwise it does nothing.
+            // Detaches only when a partner on another element is found; otherwise it does nothing.
             Connector ConnectorForAction = FindConnectedConnector(connector);
             if (ConnectorForAction != null)
             {

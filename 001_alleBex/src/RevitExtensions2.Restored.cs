@@ -675,18 +675,6 @@ namespace alleBex
             return new ParameterAdder.ParameterDescriptor(definition, group);
         }
 
-        /// <summary>
-        /// Which size of a duct, pipe, conduit or cable tray GetCurveDimension reads: the width
-        /// (or the one size of a round curve's category), the height, or the diameter read from
-        /// the curve itself.
-        /// </summary>
-        public enum Choice
-        {
-            Width = 0,
-            Height = 1,
-            Diameter = 2,
-        }
-
         // ---- Elements, parameters and connections used by the first-commit pieces ---------------
 
         /// <summary>

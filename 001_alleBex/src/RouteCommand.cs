@@ -11,7 +11,7 @@ namespace alleBex
 {
     [Transaction(TransactionMode.Manual)]
     [Regeneration(RegenerationOption.Manual)]
-    internal sealed class RouteCommand : ExternalCommandBase
+    internal sealed partial class RouteCommand : ExternalCommandBase
     {
         /// <summary>
         /// Shared predicate slots and a single instance whose methods compare a boolean test on an

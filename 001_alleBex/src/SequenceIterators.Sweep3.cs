@@ -57,5 +57,13 @@ namespace alleBex
         /// The items ordered by the key, greatest first; items with equal keys keep their order.
         /// </summary>
         public static IOrderedEnumerable<T> SortByDescending<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector) => source.OrderByDescending(keySelector);
+
+        /// <summary>
+        /// Pairs the items of two sequences by position through the selector, stopping at the end
+        /// of the shorter one (the two-sequence form of the Zip overloads; not an extension, so it
+        /// does not compete with Enumerable.Zip).
+        /// </summary>
+        public static IEnumerable<TResult> Zip<TFirst, TSecond, TResult>(IEnumerable<TFirst> first, IEnumerable<TSecond> second, Func<TFirst, TSecond, TResult> resultSelector) =>
+            Enumerable.Zip(first, second, resultSelector);
     }
 }

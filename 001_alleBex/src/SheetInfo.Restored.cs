@@ -9,6 +9,12 @@ namespace alleBex
     internal sealed partial class SheetInfo
     {
         /// <summary>
+        /// Gives the package a new name; ValidateSpool then writes it to the sheet and the
+        /// package's elements.
+        /// </summary>
+        internal void SetName(string name) => Name = name;
+
+        /// <summary>
         /// True while no title block type is chosen for the package's sheet.
         /// </summary>
         private bool ec58149404c3e03c984a1e1754af335cd90 => string.IsNullOrEmpty(TitleBlockType);

@@ -332,7 +332,7 @@ namespace alleBex {
             // The first delegate assigns the package to the spools and elements, and the second
             // schedules the transaction for this sheet. The message from the call is passed back
             // through message.
-            return package.eca90cc1db66705e063c03b891e4e4437a0(out message,
+            return package.TryExecute(out message,
                 () => package.SetPackage(Name, GetSpools().Cast<Element>().Concat(GetElements(ResourceData.ReadInt32(107612) != 0)).ToArray()),
                 () => package.ScheduleTransaction(this),
                 null,

@@ -156,7 +156,7 @@ namespace alleBex
             if (nearestLevel is null)
             {
                 StaticHolder91.Invoke().LogDebug(Lahar.Invoke(StringResource.ReadString(21213), point));
-                nearestLevel = SequenceIterators.FirstOrDefault(SequenceIterators.OrderBy(levels, level => level.Elevation));
+                nearestLevel = SequenceIterators.FirstItem(SequenceIterators.SortBy(levels, level => level.Elevation));
 
                 var x = CoordinateX.Get(point);
                 var y = InstanceHolder10414.Get(point);

@@ -289,7 +289,7 @@ namespace alleBex
                 Parameter levelParameter = ServiceHolder74.Invoke(Instance, (BuiltInParameter)ResourceData.ReadInt32(98048));
                 // The level is resolved from the configuration, the placement point and only this
                 // one element; Item2 (the origin) is not used here.
-                Level level = Helpers.FindLevelAndOrigin(Configuration, Point, EnumerableExtensions.ToEnumerable(Element)).Item1;
+                Level level = Helpers.FindLevelAndOrigin(Configuration, Point, EnumerableExtensions.ToSingleItemEnumerable(Element)).Item1;
                 // A missing level falls back to the cached id, so the parameter is always set to
                 // some id.
                 ElementId levelId = level == null ? ElementIdCache.Cache : SingletonHolder1314.Call(level);

@@ -236,7 +236,7 @@ namespace alleBex
                 {
                     // The assembly itself is appended, so it receives the same parameters as its
                     // members.
-                    SequenceIterators.ForEach(EnumerableExtensions.AppendItem<Element>(members, assembly), element => FamilyLocation.CopyParameters(source, element));
+                    SequenceIterators.ForEach(EnumerableExtensions.AppendItem<Element>(members, assembly), element => FamilyLocation.SetComments(source, element));
                 }
             }
         }

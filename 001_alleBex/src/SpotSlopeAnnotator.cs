@@ -121,11 +121,11 @@ namespace alleBex
 			if (Sheet is null) { return; }
 			// This reads the configuration stored in the document, not the copy cached in the
 			// constructor.
-			string parameterName = RevitConfigurationExtensions.LoadConfiguration<SpoolingConfigurationData>(Document).AssemblyParameterName;
+			string parameterName = RevitConfigurationExtensions.LoadConfiguration<SpoolingConfigurationData>(Document).Status_AfterSheetPackage;
 			bool? value = null;
 			if (!StringExtensions.IsNullOrEmpty(parameterName))
 			{
-				Spool.SetParameterValue(parameterName, value, ElementEnumerableHolder.Elements);
+				Spool.SetTrackerStatus(parameterName, value, ElementEnumerableHolder.Elements);
 			}
 		}
 

@@ -64,9 +64,10 @@ namespace alleBex
             string.IsNullOrEmpty(value) || string.IsNullOrEmpty(oldValue) ? value : value.Replace(oldValue, newValue ?? string.Empty);
 
         /// <summary>
-        /// Puts one more space in front of the value.
+        /// The next name or number of a series: the trailing number counted up at the same width
+        /// ("Spool 09" gives "Spool 10"), as the spool, renumber and view-name counters use it.
         /// </summary>
-        public static string PadLeftWithSpaces(this string value) => (value ?? string.Empty).PadLeft((value ?? string.Empty).Length + 1);
+        public static string PadLeftWithSpaces(this string value) => PadLeftWithZeros(value, '0');
 
         /// <summary>
         /// The value followed by the separator, or the value alone when it is null or empty.

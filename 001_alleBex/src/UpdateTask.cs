@@ -157,7 +157,7 @@ namespace alleBex
                // Cast throws if any element is not a FabricationPart.
                Elements.Cast<FabricationPart>().ForEach(setValue);
                // The panel refresh runs once after all parts, still inside the same transaction.
-               FabricationExtensions.RefreshElementProperties(TaskDocument, Elements, FabricationExtensions.PropertiesRefreshType.Editor, null, IntActionHolder.Callback);
+               FabricationExtensions.RefreshElementProperties(TaskDocument, Elements, FabricationExtensions.PropertiesRefreshType.AllProperties, null, IntActionHolder.Callback);
             }
          );
       }
@@ -209,7 +209,7 @@ namespace alleBex
                Document doc = TaskDocument;
                List<Element> list = new List<Element>();
                list.Add(Part);
-               FabricationExtensions.RefreshElementProperties(doc, list, FabricationExtensions.PropertiesRefreshType.Editor, null, IntActionHolder.Callback);
+               FabricationExtensions.RefreshElementProperties(doc, list, FabricationExtensions.PropertiesRefreshType.AllProperties, null, IntActionHolder.Callback);
             }
          );
       }

@@ -115,7 +115,7 @@ namespace alleBex
                 return null;
             }
 
-            IEnumerable<Face> faces = SimpleGeometry.StartingInstance.OfType<Solid>()
+            IEnumerable<Face> faces = SimpleGeometry.GeometryElement.OfType<Solid>()
                                 .SelectMany(solid => solid.Faces.OfType<Face>());
 
             // found is true when any face exists, even if no planar face matches the picked token.
@@ -144,12 +144,12 @@ namespace alleBex
             if (!GetSolidElement(pickedRef).valid)
                 return null;
 
-            IEnumerable<Solid> solids = SimpleGeometry.StartingInstance.OfType<Solid>();
+            IEnumerable<Solid> solids = SimpleGeometry.GeometryElement.OfType<Solid>();
             // Edges that are not straight yield null lines and are dropped below.
             IEnumerable<(Reference Reference, Line Line)> edgeLines = solids
                                 .SelectMany(solid => solid.Edges.OfType<Edge>())
                                 .Select(edge => (edge.Reference, edge.AsCurve() as Line));
-            IEnumerable<(Reference Reference, Line Line)> lines = SimpleGeometry.StartingInstance.OfType<Line>()
+            IEnumerable<(Reference Reference, Line Line)> lines = SimpleGeometry.GeometryElement.OfType<Line>()
                                 .Select(line => (line.Reference, line));
 
             (Reference Reference, Line Line) picked = edgeLines.Concat(lines)

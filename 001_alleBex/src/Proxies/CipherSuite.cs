@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class CipherSuite
     {
-        internal static string Invoke(PowerShellConfigurationData configuration) => configuration.SerializedData;
+        internal static string Invoke(PowerShellConfigurationData configuration) => configuration.UserDefinedFunctions;
     }
 }

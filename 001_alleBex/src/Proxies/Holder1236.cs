@@ -4,8 +4,8 @@ namespace alleBex
 {
     internal static class Holder1236
     {
-        internal static void Invoke(Connector connector, Connector other) => connector.ConnectTo(other);
+        internal static void Invoke(Connector connector, Connector other) => connector.DisconnectFrom(other);
 
-        internal static void Call(Connector connector, Connector other) => connector.ConnectTo(other);
+        internal static void Call(Connector connector, Connector other) => connector.DisconnectFrom(other);
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0835
     {
-        internal static double Call(MEPCurve curve) => curve.Diameter;
+        internal static double Call(MEPCurve curve) => curve.LevelOffset;
     }
 }

@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class InstanceHolder1162
     {
-        internal static bool Call(ref ItemComparerType? value) => value.HasValue;
+        internal static bool Call(ref ColumnAlignment? value) => value.HasValue;
     }
 }

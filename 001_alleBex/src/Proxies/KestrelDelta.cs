@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class KestrelDelta
     {
-        internal static ItemComparerType Call(ref ItemComparerType? value) => value.Value;
+        internal static ColumnAlignment Call(ref ColumnAlignment? value) => value.Value;
     }
 }

@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class NullableResetter4
     {
-        internal static void Reset(ref ItemComparerType? value) => value = null;
+        internal static void Reset(ref ColumnAlignment? value) => value = null;
     }
 }

@@ -21,6 +21,22 @@ namespace Autodesk.Revit.DB
                 AssignTemplate(view, viewTemplateId, isAssigned);
             });
 
+        /// <summary>A parts list of the assembly: a schedule of its members of every category.</summary>
+        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId, ElementId viewTemplateId, bool isAssigned) =>
+            CreateSchedule(document, assemblyInstanceId, ElementId.InvalidElementId, viewTemplateId, isAssigned);
+
+        /// <summary>A schedule of the assembly's members of one category.</summary>
+        public static ViewSchedule CreateSingleCategorySchedule(Document document, ElementId assemblyInstanceId, ElementId scheduleCategoryId, ElementId viewTemplateId, bool isAssigned) =>
+            CreateSchedule(document, assemblyInstanceId, scheduleCategoryId, viewTemplateId, isAssigned);
+
+        private static ViewSchedule CreateSchedule(Document document, ElementId assemblyInstanceId, ElementId categoryId, ElementId viewTemplateId, bool isAssigned)
+        {
+            ViewSchedule schedule = ViewSchedule.CreateSchedule(document, categoryId);
+            schedule.AssociatedAssemblyInstanceId = assemblyInstanceId;
+            AssignTemplate(schedule, viewTemplateId, isAssigned);
+            return schedule;
+        }
+
         private static void AssignTemplate(View view, ElementId viewTemplateId, bool isAssigned)
         {
             if (isAssigned && viewTemplateId != null && viewTemplateId != ElementId.InvalidElementId)

@@ -28,6 +28,9 @@ namespace Autodesk.Revit.DB
 
         public Level ReferenceLevel { get; set; }
 
+        /// <summary>The elevation of the curve's middle above its reference level.</summary>
+        public double LevelOffset { get; set; }
+
         /// <summary>A copy with its own connectors, joined to nothing.</summary>
         internal override Element CopyElement()
         {

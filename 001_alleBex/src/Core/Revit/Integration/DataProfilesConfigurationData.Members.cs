@@ -43,7 +43,7 @@ namespace alleBex.Core.Revit.Integration
         /// The names of the document's profiles of the given direction that start with the given
         /// prefix, sorted, after the text that stands for no profile when one is given.
         /// </summary>
-        internal static string[] GetProfileNames(Document document, ProfileDirection direction, string namePrefix, string notSpecifiedText) =>
+        internal static string[] GetProfileNames(Document document, ProfileDirection direction, string namePrefix, string notSpecifiedText = null) =>
             document.GetProfilesNames(direction, notSpecifiedText)
                     .Where(name => name == notSpecifiedText || name.StartsWith(namePrefix ?? "", StringComparison.Ordinal))
                     .ToArray();

@@ -38,11 +38,6 @@ namespace alleBex.Core.Revit.LocationArea
     /// </summary>
     DoNotCreateNew = 4,
 
-    /// <summary>
-    ///   New views with names conflicting with existing ones get a prefix before creation.
-    /// </summary>
-    AppendPrefix = 5,
-
     // The names the name conflict dialog, its option list and the location breakdown manager use
     // for the options above.
 
@@ -50,6 +45,12 @@ namespace alleBex.Core.Revit.LocationArea
     ///   No choice made (yet): the conflict is resolved on instance-by-instance basis.
     /// </summary>
     None = PromptAtEachOccurrence,
+
+    /// <summary>
+    ///   The option list's entry besides Cancel, Overwrite, AppendSuffix and AutoRename (the
+    ///   list's keys must differ): the choice is made at each conflict.
+    /// </summary>
+    AppendPrefix = PromptAtEachOccurrence,
 
     Overwrite = OverrideExisting,
 

@@ -55,6 +55,12 @@ namespace alleBex.Core.Revit.ProductInfo
 
 		public bool SyncLocations { get; set; } = DimensionTable.GetInt32(20608) != 0;
 
+		/// <summary>
+		/// The name of the model the configuration was made in: the active model's when it is
+		/// created, and the stored one when it is read back.
+		/// </summary>
+		public string ActiveModelName { get; set; } = DocumentProvider.Document?.Title;
+
 
 		public ProjectConfigurationData()
 		{

@@ -93,5 +93,7 @@ namespace alleBex.Core.Revit.ProductInfo
         internal static string DashboardHelpUrl => GetString(nameof(DashboardHelpUrl));
 
         internal static string MaterialsSyncTitle => GetString(nameof(MaterialsSyncTitle));
+
+        internal static string MaterialsServiceUnavailable => GetString(nameof(MaterialsServiceUnavailable));
     }
 }

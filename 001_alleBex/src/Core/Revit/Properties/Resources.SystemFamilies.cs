@@ -6,6 +6,16 @@ namespace alleBex.Core.Revit.Properties
     /// </summary>
     internal sealed partial class Resources
     {
+        /// <summary>
+        /// The texts the configuration form reads by number.
+        /// </summary>
+        internal static Resources Instance { get; } = new Resources();
+
+        /// <summary>
+        /// A text of the hidden data, by its number (StringResource: not part of this build).
+        /// </summary>
+        internal string GetText(int offset) => StringResource.ReadString(offset);
+
         internal static string NoLoadedTypesMessage => GetString(nameof(NoLoadedTypesMessage));
 
         internal static string ParameterColumnToolTip => GetString(nameof(ParameterColumnToolTip));

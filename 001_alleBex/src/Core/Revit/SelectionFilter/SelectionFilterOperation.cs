@@ -168,7 +168,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         }
                         else if (operandParameter != null)
                         {
-                            if (parameter.StorageType.IsIn(StorageType.Double, StorageType.Integer))
+                            if (parameter.StorageType.IsAnyOf(StorageType.Double, StorageType.Integer))
                             {
                                 if (TryParseValue((parameter.StorageType, parameter.GetUnitCategory()), value,
                                         out var number, true))
@@ -225,7 +225,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
                             if (RunTimeOperandValue.Any(x => x == null))
                             {
-                                Dialogs.ShowError(string.Format(Resources.ParameterNotFoundOnElement, ParameterName), null);
+                                Dialogs.ShowError(string.Format(Properties.Resources.ParameterNotFoundOnElement, ParameterName), null);
                             }
                         }
 
@@ -238,7 +238,7 @@ namespace alleBex.Core.Revit.SelectionFilter
                         {
                             SelectionFilter.SetSelectionFilter(Filter, Phase2.UserInputTypingResultValue);
                             var inputArgs = new XtraInputBoxArgs(ColorizerSettingsKey.MainWindow, value,
-                                Resources.UserInputRequest, "");
+                                Properties.Resources.UserInputRequest, "");
                             inputArgs.Showing += (sender, args) =>
                                 ControlExtensions.InitializeForm(args.Form, new DefaultStreamFactory(), false);
 
@@ -310,7 +310,7 @@ namespace alleBex.Core.Revit.SelectionFilter
         {
             // Native filters are cached per document key, so a filter built with one document's
             // parameter ids is not reused for another document.
-            return CachedRevitFilters.GetValueOrDefault(document.GetDocumentKey(),
+            return CachedRevitFilters.GetOrAdd(document.GetDocumentKey(),
                 _ => CreateElementFilterInternal(document));
         }
 
@@ -335,7 +335,7 @@ namespace alleBex.Core.Revit.SelectionFilter
             // has-value/has-no-value tests, have no fixed value to put into a native rule, so
             // these conditions are never converted.
             if (InputType == SelectionFilterOperand.Parameter ||
-                Operator.IsIn(SelectionFilterOperator.IsNotBlank, SelectionFilterOperator.IsBlank))
+                Operator.IsAnyOf(SelectionFilterOperator.IsNotBlank, SelectionFilterOperator.IsBlank))
             {
                 return null;
             }

@@ -132,8 +132,8 @@ namespace alleBex.Core.Revit.UI
 
             private Color GetColor(string status)
             {
-                StatusDefinition2 existing = bindingSource1.Cast<StatusDefinition2>()
-                             .FirstOrDefault(item => item.Status == status);
+                StatusDefinition existing = bindingSource1.Cast<StatusDefinition>()
+                             .FirstOrDefault(item => item.Name == status);
                 return (existing == null) ? SystemColors.AppWorkspace : existing.Color;
             }
 
@@ -195,7 +195,7 @@ namespace alleBex.Core.Revit.UI
 			       if(an == null)
 				       return;
 
-                   e.Appearance.BackColor = GetColor(an.OrderStatus);
+                   e.Appearance.BackColor = GetColor(an.Status);
                };
 	           
             } 

@@ -9,6 +9,9 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex.Core.Revit.UI
 {
+    // The namespace alleBex.Core.Revit.Resources would otherwise hide the add-in's Resources.
+    using Resources = alleBex.Properties.Resources;
+
     /// <summary>
     /// Holds the saved layouts for one grid; only the state whose Id equals DefaultStateId is
     /// treated as the default.

@@ -30,7 +30,7 @@ namespace alleBex.Core.Revit.UI {
 	/// </summary>
 	[Serializable]
 	[EditorBrowsable(EditorBrowsableState.Never)]
-	public class SuppressibleDialogMessage : TrackedBase
+	public class SuppressibleDialogMessage : IStatusProvider
 	{
 		/// <summary>
 		/// The tracker is excluded from binary serialization and rebuilt by the constructor, so a

@@ -30,7 +30,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
 
         internal override ICommandInfo GetCommandInfo()
         {
-            return new ManageProjectParameterData();
+            return new ManageProjectParametersForm();
         }
 
         public bool AutomaticallyCreateParameters { get; set; }

@@ -279,7 +279,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
         using (var packageContentsDialog =
                new PackageContentsDialog(EnumerableExtensions.ToTypedList<SheetInfo>((IEnumerable)PackageContentsButton.Tag)))
         {
-            ControlExtensions.InitializeForm(packageContentsDialog, new PackageContentsCommand(),
+            ControlExtensions.InitializeForm(packageContentsDialog, new SheetSpoolCommand(),
                 ResourceData.ReadInt32(57836) != 0);
             packageContentsDialog.ShowDialog(DocumentProvider.MainWindow);
         }

@@ -61,11 +61,6 @@ namespace alleBex.Mechanical.Revit.Spooling
 
         public string Dimension_StyleName { get; set; }
 
-        /// <summary>
-        /// The parameter of the spool assemblies that sheet generation clears; none when empty.
-        /// </summary>
-        public string AssemblyParameterName { get; set; }
-
         public string Status_InitialSpoolStatus { get; set; }
 
         public string Status_InitialPrefabPackageStatus { get; set; }

@@ -35,11 +35,11 @@ internal sealed class GenerateExcelFileDialog : ValidatableForm
 			// Only the Concatenate choice is checked; any other state, including neither radio
 			// checked, falls back to UseRootFolder.
 			SubcategoryNamingMode namingMode =
-				form.SubcategoryNamingConcatenateCheckEdit.IsActuallyChecked()
+				form.SubcategoryNamingConcatenateCheckEdit.GetValueOf<bool>()
 					? SubcategoryNamingMode.Concatenate
 					: SubcategoryNamingMode.Folder;
 			// The separator is read in both modes and passed even when it goes unused.
-			string separator = form.SeparatorTextBox.GetTextValue();
+			string separator = form.SeparatorTextBox.GetValueOf<string>();
 			fileGenerator = new FamilyBrowserExcelFileGenerator(outputDirectoryPath, namingMode, separator);
 			return true;
 		}
@@ -71,7 +71,7 @@ internal sealed class GenerateExcelFileDialog : ValidatableForm
 		this.
 			SubcategoryNamingUseRootFolderCheckEdit.
 			WithConnectedMutuallyExclusiveCheckedBehavior(new[] { this.SubcategoryNamingUseRootFolderCheckEdit, this.SubcategoryNamingConcatenateCheckEdit });
-		this.SubcategoryNamingUseRootFolderCheckEdit.IsActuallyChecked(IsActuallyChecked: true);
+		this.SubcategoryNamingUseRootFolderCheckEdit.BindTo(true);
 		this.SubcategoryNamingGroupControl.AddNecessityStyleChangeBehavior(new EditorsValidationNotificationLabel(), ShowAsMandatory: true);
 	}
 

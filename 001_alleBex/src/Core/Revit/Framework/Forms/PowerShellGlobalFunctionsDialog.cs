@@ -6,6 +6,9 @@ using alleBex.Core.Revit.Forms;
 
 namespace alleBex.Core.Revit.Framework.Forms
 {    
+    // The namespace alleBex.Core.Revit.Resources would otherwise hide the Resources of Core.Revit.Properties.
+    using Resources = alleBex.Core.Revit.Properties.Resources;
+
     /// <summary>
     /// Dialog for editing the user defined PowerShell functions and viewing the read-only system functions.
     /// </summary>

@@ -77,7 +77,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             ParameterCache = new LazyElementParameters(
                 LocationData.Instance,
                 () => LocationData.GetLocatedElements(RevitExtensions2.FindView3D(DocumentProvider.Document, null, ResourceData.ReadInt32(100004) != 0), ResourceData.ReadInt32(100008) != 0, null),
-                LocationData.Instance.GetTypeId().ToElement(LocationData.Instance.Document).Parameters);
+                LocationData.Instance.GetTypeId().ToElement(LocationData.Instance.Document).Parameters.Size > 0);
         }
 
         #region IElement

@@ -170,9 +170,9 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             resources.ApplyResources(this.SelectionFilterRepositoryItemEditButton, "SelectionFilterRepositoryItemEditButton");
             this.SelectionFilterRepositoryItemEditButton.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.SelectionFilterRepositoryItemEditButton.DefaultText = "";
+            this.SelectionFilterRepositoryItemEditButton.NullText = "";
             this.SelectionFilterRepositoryItemEditButton.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText;
-            this.SelectionFilterRepositoryItemEditButton.FilterGetter = null;
+            this.SelectionFilterRepositoryItemEditButton.SelectionFilter = null;
             this.SelectionFilterRepositoryItemEditButton.Name = "SelectionFilterRepositoryItemEditButton";
             // 
             // LayoutColumn
@@ -353,17 +353,17 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             // 
             // StatusComponent
             // 
-            this.StatusComponent.BindingSource = this.StatusBindingSource;
-            this.StatusComponent.DataGridView = this.LocationManagerGridView;
-            this.StatusComponent.StatusRepositoryComboBoxItem = this.StatusComboBox;
+            this.StatusComponent.DataSource = this.StatusBindingSource;
+            this.StatusComponent.GridView = this.LocationManagerGridView;
+            this.StatusComponent.StatusComboBox = this.StatusComboBox;
             // 
             // FamilyTypeNamesComponent
             // 
-            this.FamilyTypeNamesComponent.FamilyButtonEdit = null;
-            this.FamilyTypeNamesComponent.FamilyColumn = null;
-            this.FamilyTypeNamesComponent.LocationTitleBlockColumn = this.TitleBlockColumn;
-            this.FamilyTypeNamesComponent.LocationTitleBlockTypeColumn = this.TitleBlockTypeColumn;
-            this.FamilyTypeNamesComponent.TitleBlockTypeRepository = this.TitleBlockTypeComboBox;
+            this.FamilyTypeNamesComponent.FamilyFilePathBrowseButton = null;
+            this.FamilyTypeNamesComponent.FamilyFilePathColumn = null;
+            this.FamilyTypeNamesComponent.FamilyNameColumn = this.TitleBlockColumn;
+            this.FamilyTypeNamesComponent.FamilyTypeColumn = this.TitleBlockTypeColumn;
+            this.FamilyTypeNamesComponent.FamilyTypeComboBox = this.TitleBlockTypeComboBox;
             // 
             // LocationBreakdownManager
             // 

@@ -158,7 +158,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
                     // Only locations whose generation succeeds add their sheet, so the set of
                     // sheets opened afterwards can be smaller than the selection.
-                    if (generator.RunOnce(out var generationMessage, () => generator.ApplyLocation(location.LocationData), () => generator.ApplyFormData(location), null, false))
+                    if (generator.TryExecute(out var generationMessage, () => generator.ApplyLocation(location.LocationData), () => generator.ApplyFormData(location), null, false))
                         generatedSheets.Add(location.ViewSheet);
 
                     dialog.ReportProgress(++progress);

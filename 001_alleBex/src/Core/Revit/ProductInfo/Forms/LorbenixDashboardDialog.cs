@@ -218,6 +218,11 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
             return true;
         }
 
+        /// <summary>
+        /// The name of the model open in Revit, which the saved configuration must belong to.
+        /// </summary>
+        private string GetActiveModelName() => DocumentProvider.Document.Title;
+
         private void LorbenixRefreshButton_Click(object sender, EventArgs e)
         {
             if (!ValidateSync())

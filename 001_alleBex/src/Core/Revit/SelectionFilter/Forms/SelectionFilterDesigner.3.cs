@@ -103,7 +103,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                 andOrTypes[1] = SelectionFilterOperationType.Or;
                 // Only And and Or get a caption in the AND/OR column; any other type, such as
                 // None, shows blank.
-                e.Value = operationType.In(andOrTypes) ? SelectionFilterOperationTypeConverter.Default.ConvertToString(op.OperationType) : "";
+                e.Value = operationType.IsAnyOf(andOrTypes) ? SelectionFilterOperationTypeConverter.Default.ConvertToString(op.OperationType) : "";
             }
         }
 

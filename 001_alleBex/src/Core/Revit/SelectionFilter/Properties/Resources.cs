@@ -74,6 +74,16 @@ namespace alleBex.Core.Revit.SelectionFilter.Properties
             get { return GetString("NetworkLocationChangedMessage", resourceCulture); }
         }
 
+        internal static string ParameterNotFoundOnElement
+        {
+            get { return GetString("ParameterNotFoundOnElement", resourceCulture); }
+        }
+
+        internal static string UserInputRequest
+        {
+            get { return GetString("UserInputRequest", resourceCulture); }
+        }
+
         internal static string NoSelectionFilterSelected
         {
             get { return GetString("NoSelectionFilterSelected", resourceCulture); }

@@ -220,7 +220,7 @@ namespace alleBex.Core.Revit.Settings.Forms
                 return builtInCategories.Contains(Category.GetBuiltInCategory());
             };
 
-            QuickToolsGroupControl.Text = QuickToolsPanel.Title;
+            QuickToolsGroupControl.Text = Mechanical.Revit.RibbonResources.ToolsPanelText;
 
             // The group caption is the designer text followed by the command name.
             SelectionFiltersGroupControl.Text = String.Concat(SelectionFiltersGroupControl.Text, new DefaultStreamFactory().CommandName);
@@ -229,13 +229,13 @@ namespace alleBex.Core.Revit.Settings.Forms
             PackagesLabelControl.Text = String.Concat(new SheetSpoolCommand().CommandName, RequiresRestartIndicator);
             // The label text comes from each command's own name, so labels follow command renames
             // without changing the designer resources.
-            SpoolingLabelControl.Text = SpoolingCommand.Create(SpoolingSettings.Current).CommandName;
+            SpoolingLabelControl.Text = SpoolManagerBase.GetDefaultSpoolGenerator().CommandName;
             AssignLevelLabelControl.Text = new AssignLevelButton().CommandName;
             SleevesLabelControl.Text = new ManualSleevesCommand().CommandName;
             AlignmentLabelControl.Text = new AlignmentCommand().CommandName;
             HangerPlacementLabelControl.Text = new HangerPlacementCommand3().CommandName;
             PlaceCouplingsLabelControl.Text = new AutoCouplingCommand().CommandName;
-            QuickToolsLabelControl.Text = String.Concat(QuickToolsLabelControl.Text, QuickToolsPanel.Title);
+            QuickToolsLabelControl.Text = String.Concat(QuickToolsLabelControl.Text, Mechanical.Revit.RibbonResources.ToolsPanelText);
             QuickDimensionLabelControl.Text = new QuickDimensionCommand().CommandName;
             SwapLabelControl.Text = new RouteCommand().CommandName;
 
@@ -661,7 +661,7 @@ namespace alleBex.Core.Revit.Settings.Forms
             resources.ApplyResources(SleevesSelectionFilterEditButton, "SleevesSelectionFilterEditButton");
             SleevesSelectionFilterEditButton.Name = "SleevesSelectionFilterEditButton";
             SleevesSelectionFilterEditButton.RepositoryItem.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton() });
-            SleevesSelectionFilterEditButton.RepositoryItem.Caption = "SelectionConfigurationDialog";
+            SleevesSelectionFilterEditButton.RepositoryItem.DesignerTitle = "SelectionConfigurationDialog";
             SleevesSelectionFilterEditButton.RepositoryItem.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText;
             SleevesSelectionFilterEditButton.RepositoryItem.NullText = String.Empty;
             // 

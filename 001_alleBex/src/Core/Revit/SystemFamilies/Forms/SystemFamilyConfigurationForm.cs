@@ -63,7 +63,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
         {
             // The stored configuration path wins; if it is empty, the file name falls back to the
             // application name joined with a resource text.
-            var fileName = StringExtensions.DefaultIfEmpty(new SystemFamilySettings().ConfigurationFilePath, string.Concat(DocumentProvider.ApplicationName, Resources.Instance.GetText(44850)));
+            var fileName = StringExtensions.DefaultIfEmpty(new SystemFamilySettings().ConfigurationFilePath, string.Concat(DocumentProvider.ApplicationName, Properties.Resources.Instance.GetText(44850)));
             try
             {
                 // The current grid contents are written to disk before loading, so the loader
@@ -74,7 +74,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             {
                 // Any save failure is rethrown with the target file name in the message, so the
                 // user can see which path failed.
-                throw new Exception(string.Concat(string.Concat(Resources.Instance.GetText(44851), fileName), Resources.Instance.GetText(1349), ex.Message));
+                throw new Exception(string.Concat(string.Concat(Properties.Resources.Instance.GetText(44851), fileName), Properties.Resources.Instance.GetText(1349), ex.Message));
             }
             // If loading the file just written fails, the command is cancelled rather than
             // continuing with the previous settings.
@@ -91,7 +91,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
             dialog.FileName = ReferenceProjectTextEdit.Text;
             // The group caption becomes the dialog title, and the file filter comes from the
             // application name plus a resource text.
-            using (var configuredDialog = ControlExtensions.ApplyDialogDefaults(dialog, ReferenceProjectGroupControl.Text, string.Concat(DocumentProvider.ApplicationName, Resources.Instance.GetText(44889))))
+            using (var configuredDialog = ControlExtensions.ApplyDialogDefaults(dialog, ReferenceProjectGroupControl.Text, string.Concat(DocumentProvider.ApplicationName, Properties.Resources.Instance.GetText(44889))))
             {
                 if (configuredDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     ReferenceProjectTextEdit.Text = configuredDialog.FileName;

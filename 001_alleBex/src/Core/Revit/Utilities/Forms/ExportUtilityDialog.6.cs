@@ -41,7 +41,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             return this.AllPrintableViews.Where(live_view => live_view.CanBePrinted && !live_view.IsTemplate && live_view.CanBePrinted)
                                             .Select(live_view => new PreviewItem
                                             {
-                                                OutputName = string.Concat(selection.appendTimestamp, live_view.GetParameter<string>("Sheet Number"), "_", live_view.GetParameter<string>("View Name")),
+                                                OutputName = string.Concat(selection.appendTimestamp, live_view.GetParameterValueOrDefault<string>("Sheet Number"), "_", live_view.GetParameterValueOrDefault<string>("View Name")),
                                                 ExportView = live_view,
                                             })
                                             .ToArray();

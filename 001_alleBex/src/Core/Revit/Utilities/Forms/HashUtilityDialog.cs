@@ -190,7 +190,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
                         // Each rule's execute scope is refreshed on every selected rule before any
                         // element is touched. The loop then runs the rules in the priority order
                         // computed above.
-                        foreach (var rule in selectedRules.ForEach(selectedRule => selectedRule.UpdateExecuteScope()))
+                        foreach (var rule in selectedRules.Apply(selectedRule => selectedRule.UpdateExecuteScope()))
                         {
                             dialog.SetInfo(string.Format(Resources.ApplyingRule, rule.Name));
 
@@ -210,7 +210,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
                             foreach (var elementInfo in filter)
                             {
-                                rule.UpdateTargetElementParameterValue(elementInfo.LinkedElement);
+                                rule.UpdateElementHash(elementInfo.LinkedElement);
 
                                 executedInnerSteps++;
 

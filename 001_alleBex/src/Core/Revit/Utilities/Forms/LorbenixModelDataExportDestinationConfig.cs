@@ -138,15 +138,15 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 .AddCheckRule(QRCodeCheckEdit, true);
             Validator.CreateEditValidator(QRCodeHorizontalOffsetTextEdit, NumericTextValidator.Default)
                 .AddCheckRule(QRCodeCheckEdit, true)
-                .RequireNumber(true, QRCodeHorizontalOffsetLabelControl.Text);
+                .AddComparisonRule(true, QRCodeHorizontalOffsetLabelControl.Text);
             Validator.CreateEditValidator(QRCodeVerticalOffsetTextEdit, NumericTextValidator.Default)
                 .AddCheckRule(QRCodeCheckEdit, true)
-                .RequireNumber(true, QRCodeVerticalOffsetLabelControl.Text);
-            // Image size passes false to RequireNumber where both offsets pass true, so it is
+                .AddComparisonRule(true, QRCodeVerticalOffsetLabelControl.Text);
+            // Image size passes false to AddComparisonRule where both offsets pass true, so it is
             // checked differently from them.
             Validator.CreateEditValidator(QRCodeImageSizeTextEdit, NumericTextValidator.Default)
                 .AddCheckRule(QRCodeCheckEdit, true)
-                .RequireNumber(false, QRCodeImageSizeLabelControl.Text);
+                .AddComparisonRule(false, QRCodeImageSizeLabelControl.Text);
         }
 
         /// <summary>

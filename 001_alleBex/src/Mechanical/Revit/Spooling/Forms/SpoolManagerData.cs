@@ -82,7 +82,7 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
 
     public override string[] GetParameterNames()
     {
-        return ((IEnumerable<string>)DocumentProvider.ActiveDocument.GetPropertiesData().SpoolParameters.Names).ToArray();
+        return ((IEnumerable<string>)DocumentProvider.ActiveDocument.GetPropertiesData().SpoolCustomDataParameters).ToArray();
     }
 
     private string Evaluate()

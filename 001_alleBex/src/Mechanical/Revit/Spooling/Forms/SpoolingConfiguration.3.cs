@@ -35,7 +35,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
                 StatusAfterDisassembleLookUpEdit,
                 InitialPreFabPackageStatusLookUpEdit,
                 StatusAfterPreFabSheetLookUpEdit
-            }.Apply(lookUpEdit => lookUpEdit.Properties.NullText = Revit.None);
+            }.Apply(lookUpEdit => lookUpEdit.Properties.NullText = DialogOwnerHelper.None);
         }
 
         private void OnSyncStatusChanged(object sender, System.EventArgs e)

@@ -130,7 +130,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
             // Entries that share a name are reduced to the first one, because ToDictionary would
             // throw on a duplicate key.
             this.CustomPropertyLookup = SequenceIterators.DistinctBy(
-                    (IEnumerable<CustomDataEntry>)DocumentProvider.ActiveDocument.GetPropertiesData().CustomData,
+                    (IEnumerable<CustomDataEntry>)DocumentProvider.ActiveDocument.GetPropertiesData().CustomProperties,
                     x => x.Name)
                 .ToDictionary(
                     x => x.Name,
@@ -144,11 +144,11 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
                 .ToArray());
 
             // Set some tips
-            this.RenumberSpoolsWhenModifiedCheckEdit.SetToolTip(
+            this.RenumberSpoolsWhenModifiedCheckEdit.ShowToolTip(
                 this.DefaultToolTipController,
                 this.RenumberSpoolsWhenModifiedCheckEdit,
                 new[] { new RenumberCommandButton().CommandName });
-            this.IncludeHangersCheckEdit.SetToolTip(
+            this.IncludeHangersCheckEdit.ShowToolTip(
                 this.DefaultToolTipController,
                 this.IncludeHangersCheckEdit,
                 new[] { new RelatedElementsCommand().CommandName, new PredictiveSpoolCommand().CommandName });
