@@ -61,8 +61,8 @@ namespace alleBex
                     context.document,
                     MessageFormatter.Call(
                         LineStyleApplier.Call(),
-                        new FormatPartA().Text,
-                        new FormatPartB().Text));
+                        new DataProfilesCommand().CommandName,
+                        new HashUtilityCommand().CommandName));
                 try
                 {
                     Host023.Invoke(transaction);
@@ -139,8 +139,8 @@ namespace alleBex
                                     .document,
                                 MessageFormatter.Call(
                                     Holder017.Call(),
-                                    new FormatPartA().Text,
-                                    new FormatPartB().Text),
+                                    new DataProfilesCommand().CommandName,
+                                    new HashUtilityCommand().CommandName),
                                 applier.ApplyConfiguration);
                         }
                     }
@@ -859,8 +859,8 @@ namespace alleBex
                         SingletonHolder055.Call(
                             MessageFormatter.Call(
                                 Host025.Call(),
-                                new FormatPartB().Text,
-                                new FormatPartA().Text),
+                                new HashUtilityCommand().CommandName,
+                                new DataProfilesCommand().CommandName),
                             StringResource.ReadString(1973),
                             StringExtensions2.JoinWith(
                                 EnumerableExtensions.PrependItem<string>(labels, ""), StringResource.ReadString(47413))),
@@ -906,7 +906,7 @@ namespace alleBex
                         KeyValuePair<string, Dictionary<string, HashSet<ElementId>>> entry)
             {
                 HashErrorReporter.Report(entry,
-                    new FormatPartB().Text,
+                    new HashUtilityCommand().CommandName,
                     InstanceHolder0137.Call(ref entry));
             }
 

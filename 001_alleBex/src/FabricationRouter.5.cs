@@ -114,7 +114,7 @@ namespace alleBex
             }
 
             // Third route: the plane point between the part's two connectors becomes the minimum
-            // corner of the bounds. The normal at the origin becomes the maximum corner.
+            // corner of the bounds. The origin, in the geometry's own frame, becomes the maximum corner.
             if (RevitExtensions2.TryGetConnectorPair(part, out var startSide, out var endSide, ViewHolder.CurrentView)
                 && RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Get(this)), SelfHolder422.Invoke(startSide), SelfHolder422.Invoke(endSide), out bounds.MinCorner))
             {
@@ -142,7 +142,7 @@ namespace alleBex
                 }
                 else
                 {
-                    // With fewer faces, the connection at the normal point is used, falling back
+                    // With fewer faces, the connection nearest that local point is used, falling back
                     // to the origin point and default reference.
                     var faceMatch = geometry.FindConnection(bounds.MaxCorner);
                     location = faceMatch == null ? PointRegistry.OriginPoint : SingletonHolder0739.Get(faceMatch);
@@ -164,7 +164,7 @@ namespace alleBex
 
         /// <summary>
         /// Looks for a point on one planar face whose projection onto the opposing face lands at
-        /// the normal of the given point. Returns null if there are too few faces or no point
+        /// the given point (in the geometry's own frame). Returns null if there are too few faces or no point
         /// matches.
         /// </summary>
         private static ConnectorMatch FindNearestConnector(ElementGeometry geometry, XYZ point)

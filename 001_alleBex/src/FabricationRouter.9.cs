@@ -102,7 +102,7 @@ namespace alleBex
 				FabricationRouter.ProjectionFilterContext context = new FabricationRouter.ProjectionFilterContext();
 				context.Parent = this;
 				context.Origin = origin;
-				// Points are transformed into view coordinates first, so both filters compare
+				// Points are moved into model coordinates first, so both filters compare
 				// transformed points with the origin. Select and Where are deferred, so nothing
 				// runs until the result is enumerated, and the context fields are read at that
 				// time.

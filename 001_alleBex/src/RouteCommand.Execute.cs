@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using alleBex.Core.Revit.Settings;
 
 namespace alleBex
 {

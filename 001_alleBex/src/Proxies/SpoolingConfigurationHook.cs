@@ -1,5 +1,6 @@
 using System;
 using Autodesk.Revit.DB;
+using alleBex.Core.Revit.Spooling;
 
 namespace alleBex
 {

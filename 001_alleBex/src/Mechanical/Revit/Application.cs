@@ -10,7 +10,9 @@ using alleBex.Core.Revit;
 using alleBex.Core.Revit.Framework;
 using alleBex.Core.Revit.HangerPlacement;
 using alleBex.Core.Revit.Points.Forms;
+using alleBex.Core.Revit.RunAlignment;
 using alleBex.Core.Revit.Settings;
+using alleBex.Core.Revit.Sheets.Forms;
 using alleBex.Core.Revit.Spooling;
 using alleBex.Core.Revit.SystemFamilies.Forms;
 using alleBex.Mechanical.Revit.Annotation;
@@ -325,11 +327,11 @@ namespace alleBex.Mechanical.Revit
 
             RibbonPanel toolsPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, PanelNameHolderB.Invoke());
             RibbonExtensions.AddItemGroups(toolsPanel,
-                new ExternalCommandBase[] { new ToolsCommandA() },
-                new ExternalCommandBase[] { new ConnectorJoinCommand2(), new ToolsCommandB() },
+                new ExternalCommandBase[] { new ccSelectConnected() },
+                new ExternalCommandBase[] { new ConnectorJoinCommand2(), new ConnectorSelectionCommand2() },
                 null, ResourceData.ReadInt32(52248) != 0);
             RibbonExtensions.AddPushButtons<TrimExtendCommand, ConnectorSelectionCommand>(toolsPanel, ResourceData.ReadInt32(52252) != 0, ResourceData.ReadInt32(52256) != 0);
-            RibbonExtensions.AddPushButtons<ToolsCommandC, ConnectorLinkCommand>(toolsPanel, ResourceData.ReadInt32(52260) != 0, ResourceData.ReadInt32(52264) != 0);
+            RibbonExtensions.AddPushButtons<ConnectorPairCommand, ConnectorLinkCommand>(toolsPanel, ResourceData.ReadInt32(52260) != 0, ResourceData.ReadInt32(52264) != 0);
             RibbonExtensions.AddItemGroups(toolsPanel,
                 new ExternalCommandBase[] { new ToolsCommandD() },
                 new ExternalCommandBase[] { new ToolsCommandE(), new global::DialogResources() },
@@ -344,7 +346,7 @@ namespace alleBex.Mechanical.Revit
                 null, ResourceData.ReadInt32(52336) != 0);
             RibbonExtensions.AddPushButtons<RouteCommand, ConnectorJoinCommand>(toolsPanel, ResourceData.ReadInt32(52340) != 0, ResourceData.ReadInt32(52344) != 0);
             toolsPanel.AddSeparator();
-            RibbonExtensions.AddPushButtons<ToolsCommandG, ToolsCommandH>(toolsPanel, ResourceData.ReadInt32(52348) != 0, ResourceData.ReadInt32(52352) != 0);
+            RibbonExtensions.AddPushButtons<PlanarFaceSelectCommand, PostCommandLauncher>(toolsPanel, ResourceData.ReadInt32(52348) != 0, ResourceData.ReadInt32(52352) != 0);
             RibbonExtensions.AddPushButtons<ConnectorRouteCommandA, ConnectorRouteCommandB, ConnectorRouteCommandC>(toolsPanel, ResourceData.ReadInt32(52356) != 0, ResourceData.ReadInt32(52360) != 0);
             RibbonExtensions.AddItemGroups(toolsPanel,
                 new ExternalCommandBase[] { new AssignLevelButton() },
@@ -352,30 +354,32 @@ namespace alleBex.Mechanical.Revit
                 null, ResourceData.ReadInt32(52384) != 0);
 
             RibbonPanel utilitiesPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, SingletonHolder0988.Invoke());
-            // Only the first item returned by each group gets ApplyListButtonState. The remaining
-            // items keep their default state.
+            // Only each group's drop-down, the second item returned, gets ApplyListButtonState; the
+            // first item is a single command's push button and keeps its default state.
+            // The family tools: the browser, then the drop-down that the system family commands'
+            // button texts name, with the batch save of family files.
             RibbonExtensions.ApplyListButtonState(RibbonExtensions.AddItemGroups(utilitiesPanel,
-                new ExternalCommandBase[] { new UtilityCommandA() },
-                new ExternalCommandBase[] { new UtilityCommandB(), new UtilityCommandC(), new UtilityCommandD() },
-                null, ResourceData.ReadInt32(52412) != 0)[0]);
-            RibbonExtensions.AddPushButtons<UtilityCommandE, ReportsCommand>(utilitiesPanel, ResourceData.ReadInt32(52420) != 0, ResourceData.ReadInt32(52424) != 0);
-            RibbonExtensions.AddPushButtons<UtilityCommandF, global::TableSettings>(utilitiesPanel, ResourceData.ReadInt32(52428) != 0, ResourceData.ReadInt32(52432) != 0);
+                new ExternalCommandBase[] { new FamilyBrowserCommand() },
+                new ExternalCommandBase[] { new ConfigureSystemFamilyCommand(), new SystemFamilyPlacement(), new BatchExportCommand() },
+                null, ResourceData.ReadInt32(52412) != 0)[1]);
+            RibbonExtensions.AddPushButtons<DataProfilesCommand, ReportsCommand>(utilitiesPanel, ResourceData.ReadInt32(52420) != 0, ResourceData.ReadInt32(52424) != 0);
+            RibbonExtensions.AddPushButtons<HashUtilityCommand, global::TableSettings>(utilitiesPanel, ResourceData.ReadInt32(52428) != 0, ResourceData.ReadInt32(52432) != 0);
             utilitiesPanel.AddSeparator();
             RibbonExtensions.ApplyListButtonState(RibbonExtensions.AddItemGroups(utilitiesPanel,
                 new ExternalCommandBase[] { new ParameterSyncCommand() },
-                new ExternalCommandBase[] { new ColorizerCommand(), new ApplyColorizerCommand(), new UtilityCommandG() },
-                null, ResourceData.ReadInt32(52460) != 0)[0]);
+                new ExternalCommandBase[] { new ColorizerCommand(), new ApplyColorizerCommand(), new WorksetManagerCommand() },
+                null, ResourceData.ReadInt32(52460) != 0)[1]);
             RibbonExtensions.AddPushButtons<MacroExecutionCommand, RenumberCommandButton>(utilitiesPanel, ResourceData.ReadInt32(52468) != 0, ResourceData.ReadInt32(52472) != 0);
             utilitiesPanel.AddSeparator();
             RibbonExtensions.ApplyListButtonState(RibbonExtensions.AddItemGroups(utilitiesPanel,
                 new ExternalCommandBase[] { new MajExportCommand() },
                 new ExternalCommandBase[] { new PropertiesGridCommand(), new FabricationAncillaryCommand() },
-                null, ResourceData.ReadInt32(52496) != 0)[0]);
-            RibbonExtensions.AddPushButtons<UtilityCommandH, UtilityCommandI>(utilitiesPanel, ResourceData.ReadInt32(52504) != 0, ResourceData.ReadInt32(52508) != 0);
+                null, ResourceData.ReadInt32(52496) != 0)[1]);
+            RibbonExtensions.AddPushButtons<PropertiesPanel1Command, PropertiesPanelConfigCommand>(utilitiesPanel, ResourceData.ReadInt32(52504) != 0, ResourceData.ReadInt32(52508) != 0);
             RibbonExtensions.ApplyListButtonState(RibbonExtensions.AddItemGroups(utilitiesPanel,
-                new ExternalCommandBase[] { new UtilityCommandJ() },
+                new ExternalCommandBase[] { new CompareDataCommand() },
                 new ExternalCommandBase[] { new global::DefaultStreamFactory(), new SelectionFilterCommand() },
-                null, ResourceData.ReadInt32(52532) != 0)[0]);
+                null, ResourceData.ReadInt32(52532) != 0)[1]);
             RibbonExtensions.AddPushButtons<UtilityCommandK, UtilityCommandL>(utilitiesPanel, ResourceData.ReadInt32(52540) != 0, ResourceData.ReadInt32(52544) != 0);
             RibbonExtensions.AddPushButton<ColoredOutlineCommand>(utilitiesPanel, ResourceData.ReadInt32(52548) != 0, ResourceData.ReadInt32(52552) != 0, StreamResources.Stream);
             utilitiesPanel.AddSlideOut();
@@ -383,7 +387,7 @@ namespace alleBex.Mechanical.Revit
                 new AutoRenumberCommand().CreateButton(SingletonHolder802.Invoke()),
                 new UtilityCommandM().CreateButton(StreamResources.Stream));
             utilitiesPanel.AddStackedItems(
-                new UtilityCommandN().CreateButton(StreamResources.Stream),
+                new SheetGenerationCommand().CreateButton(StreamResources.Stream),
                 new PowerShellTestCommand().CreateButton(StreamResources.Stream));
 
             // The created panel is handed to the holder instead of being filled here, so its
@@ -396,15 +400,15 @@ namespace alleBex.Mechanical.Revit
             SplitButton helpSplitButton = RibbonExtensions.AddSplitButton(settingsPanel, StringResource.ReadString(237171), ResourceData.ReadInt32(52556) != 0,
                 new ExternalCommandBase[] { new ShortcutSettingsCommand() }).Item1;
             RibbonApplicationHolder.Invoke().PopulateRibbon(helpSplitButton);
-            RibbonExtensions.AddPushButtons<AboutCommand, HelpCommandB>(settingsPanel, ResourceData.ReadInt32(52568) != 0, ResourceData.ReadInt32(52572) != 0);
-            RibbonExtensions.AddPushButtons<HelpCommandC, SupportCommand>(settingsPanel, ResourceData.ReadInt32(52576) != 0, ResourceData.ReadInt32(52580) != 0);
+            RibbonExtensions.AddPushButtons<AboutCommand, HelpCommand>(settingsPanel, ResourceData.ReadInt32(52568) != 0, ResourceData.ReadInt32(52572) != 0);
+            RibbonExtensions.AddPushButtons<IdeasCommand, SupportCommand>(settingsPanel, ResourceData.ReadInt32(52576) != 0, ResourceData.ReadInt32(52580) != 0);
             // Item2 maps each command instance to its button. The settings launcher pane receives
             // this map, so adding or removing commands here changes what that pane can trigger.
             Dictionary<ExternalCommandBase, RibbonButton> settingsButtons = RibbonExtensions.AddSplitButton(settingsPanel, StringResource.ReadString(237190), ResourceData.ReadInt32(52584) != 0,
                 new ExternalCommandBase[]
                 {
                     new SettingsLauncherCommand(),
-                    new SettingsCommandA(),
+                    new ConfigurationExchangeCommand(),
                     new HangerConfigurationCommand(),
                     new OpenHangerFamiliesConfigurationCommand(),
                     new HangerOptionsCommand(),
@@ -415,7 +419,7 @@ namespace alleBex.Mechanical.Revit
                     new PointCoordinateSystemCommand(),
                     new ConfigureAnnotationCommand(),
                     new global::DialogResources(),
-                    new SettingsCommandB(),
+                    new RunAlignmentSettingsCommand(),
                     new ManageProjectParametersCommand(),
                     new OpenSettingsFormCommand(),
                     new ConfigureSelectionCommand(),
@@ -427,7 +431,7 @@ namespace alleBex.Mechanical.Revit
             // AddSplitButton.
             DockablePaneRegistry.GetPaneControl<SettingsLauncherControl>().SetCommandButtons(settingsButtons);
             settingsPanel.AddSlideOut();
-            RibbonExtensions.AddPushButton<SettingsCommandC>(settingsPanel, ResourceData.ReadInt32(52668) != 0, ResourceData.ReadInt32(52672) != 0, StreamResources.Stream);
+            RibbonExtensions.AddPushButton<LoginCommand>(settingsPanel, ResourceData.ReadInt32(52668) != 0, ResourceData.ReadInt32(52672) != 0, StreamResources.Stream);
         }
 
         /// <summary>
@@ -446,7 +450,7 @@ namespace alleBex.Mechanical.Revit
                 null, ResourceData.ReadInt32(52720) != 0);
             RibbonExtensions.AddItemGroups(modifyPanel,
                 new ExternalCommandBase[] { new ConnectorSelectionCommand() },
-                new ExternalCommandBase[] { new ConnectorJoinCommand2(), new ToolsCommandB() },
+                new ExternalCommandBase[] { new ConnectorJoinCommand2(), new ConnectorSelectionCommand2() },
                 null, ResourceData.ReadInt32(52744) != 0);
             RibbonExtensions.AddPushButtons<ConnectorRouteCommandA, ConnectorRouteCommandB, ConnectorRouteCommandC>(modifyPanel, ResourceData.ReadInt32(52748) != 0, ResourceData.ReadInt32(52752) != 0);
             RibbonExtensions.AddItemGroups(modifyPanel,
@@ -677,7 +681,7 @@ namespace alleBex.Mechanical.Revit
 
             internal string GetProjectInfoValue(Document document, string parameterName)
             {
-                return FabricationExtensions.GetPropertiesData(document).GetValue(parameterName);
+                return FabricationExtensions.GetPropertiesData(document).GetAncillaryDescription(parameterName);
             }
 
             internal ProjectParameterData[] GetProjectParameters(Document document)
@@ -831,7 +835,7 @@ namespace alleBex.Mechanical.Revit
                     // Each event loads the hanger configuration from the changed document, so a
                     // zero count is still reported as a notice.
                     ApplicationBase.ShowNotification(MessageFormatter.Invoke(StringResource.ReadString(381825), new HangerConfigurationCommand().CommandName,
-                        (object)RevitConfigurationExtensions.LoadConfiguration<HangerConfigurationData>(Holder0525.Invoke(args)).HangerSpecifications.Length), ResourceData.ReadInt32(108912) != 0);
+                        (object)RevitConfigurationExtensions.LoadConfiguration<HangerConfigurationData>(Holder0525.Invoke(args)).HangerSpecification.Length), ResourceData.ReadInt32(108912) != 0);
                     string format = StringResource.ReadString(381874);
                     string commandName = new ManageProjectParametersCommand().CommandName;
                     ManagedParameterInfo[] managedParameters = UpsilonAnchor.Invoke(RevitConfigurationExtensions.LoadConfiguration<ManageProjectParameterData>(Holder0525.Invoke(args)));

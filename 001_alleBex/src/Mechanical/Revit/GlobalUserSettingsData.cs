@@ -14,5 +14,11 @@ namespace alleBex.Mechanical.Revit
         /// empty until the user chooses one.
         /// </summary>
         public string SharedParametersFilename { get; set; }
+
+        /// <summary>
+        /// The choices last made in the MAJ export: the status given to the exported parts and
+        /// whether dynamic holes are included.
+        /// </summary>
+        public alleBex.Core.Revit.UI.MajExportRememberedData MajExport { get; set; } = new alleBex.Core.Revit.UI.MajExportRememberedData();
     }
 }
