@@ -166,9 +166,9 @@ namespace alleBex
             // setting is checked.
             if (Keyboard.IsKeyDown((Key)ResourceData.ReadInt32(1268)) || Keyboard.IsKeyDown((Key)ResourceData.ReadInt32(1272)))
                 return ResourceData.ReadInt32(1284) != 0;
-            // Only when the current setting's Values flag is true does the third key count.
+            // Only when the current setting is true does the third key count.
             // Otherwise a fixed default is returned.
-            if (SingletonHolder09610.GetCurrent().Values)
+            if (SingletonHolder09610.GetCurrent().Value)
                 return Keyboard.IsKeyDown((Key)ResourceData.ReadInt32(1276));
             return ResourceData.ReadInt32(1280) != 0;
         }

@@ -27,6 +27,9 @@ namespace alleBex
         {
             //Singleton
             Instance = this;
+            // The settings launcher pane lists the commands of the settings split button, which
+            // the ribbon hands it once the button is built.
+            DockablePaneRegistry.RegisterPane<SettingsLauncherPane, SettingsLauncherControl>();
             return ResourceData.ReadInt32(1644) != 0;
         }
         public void OnShutdown(UIControlledApplication application) { }

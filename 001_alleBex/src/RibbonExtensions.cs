@@ -11,7 +11,7 @@ namespace alleBex
     /// <summary>
     /// Contains extension methods to work with Revit UI
     /// </summary>
-    static class RibbonExtensions
+    static partial class RibbonExtensions
     {
         /// <summary>
         /// The icon stream is opened once when the type initializes and is shared by every caller

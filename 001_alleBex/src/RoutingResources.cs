@@ -297,5 +297,32 @@ namespace alleBex
         internal static string ConnectorSelection2HelpUrl => Get("ConnectorSelection2HelpUrl");
 
         internal static string CornerPointNotNearEndMessage => Get("CornerPointNotNearEndMessage");
+
+        internal static string QuickDimensionButtonText => Get("QuickDimensionButtonText");
+
+        internal static string QuickDimensionHelpUrl => Get("QuickDimensionHelpUrl");
+
+        internal static string QuickDimensionIconName => Get("QuickDimensionIconName");
+
+        internal static string QuickDimensionPickElementsPrompt => Get("QuickDimensionPickElementsPrompt");
+
+        internal static string QuickDimensionPickLocationPrompt => Get("QuickDimensionPickLocationPrompt");
+
+        internal static string AlignmentButtonText => Get("AlignmentButtonText");
+
+        internal static string AlignmentHelpUrl => Get("AlignmentHelpUrl");
+
+        internal static string AlignmentIconName => Get("AlignmentIconName");
+
+        internal static string AlignmentPickReferencePrompt => Get("AlignmentPickReferencePrompt");
+
+        internal static string AlignmentPickRunsPrompt => Get("AlignmentPickRunsPrompt");
+
+        internal static string AlignmentPickEdgePrompt => Get("AlignmentPickEdgePrompt");
+
+        /// <summary>
+        /// Shown when a picked run cannot be read or does not run parallel to the reference run.
+        /// </summary>
+        internal static string AlignmentNotParallelMessage => Get("AlignmentNotParallelMessage");
     }
 }

@@ -146,6 +146,8 @@ namespace Autodesk.Revit.DB
     public class ViewFamilyType : ElementType
     {
         public ViewFamily ViewFamily { get; set; } = ViewFamily.Invalid;
+
+        public ElementId DefaultTemplateId { get; set; } = ElementId.InvalidElementId;
     }
 
     public enum ViewFamily

@@ -21,6 +21,9 @@ namespace Autodesk.Revit.UI
 
         public string Name { get; }
 
+        /// <summary>The ribbon framework's panel behind this one, for the looks Revit's API does not set.</summary>
+        public Autodesk.Windows.RibbonPanel InnerPanel { get; } = new Autodesk.Windows.RibbonPanel();
+
         /// <summary>For each separator, how many items stand before it.</summary>
         public IReadOnlyList<int> SeparatorPositions => separatorPositions;
 

@@ -83,6 +83,12 @@ namespace alleBex.Core.Revit
         public SelectionFilterRememberedData SelectionFilter { get; set; } = new SelectionFilterRememberedData();
 
         /// <summary>
+        /// The state the add-in's updaters were in when the last session ended, one record for
+        /// each updater.
+        /// </summary>
+        public UpdaterStatesRememberedData UpdaterStates { get; set; } = new UpdaterStatesRememberedData();
+
+        /// <summary>
         /// The project configuration last stored by the user (XML), the start of a project that has
         /// none of its own.
         /// </summary>

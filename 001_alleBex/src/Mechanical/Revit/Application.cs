@@ -244,8 +244,8 @@ namespace alleBex.Mechanical.Revit
                 new ElementUpdaterApplication(),
                 new SystemFamilyParameterUpdater(),
                 new AddinApplication(),
-                new PointStatusApplication(),
-                new AddinModuleC()
+                new PointStatusApplication()
+                // AddinModuleC: lost in the obfuscated build; nothing tells what it was.
             };
         }
 
@@ -257,7 +257,7 @@ namespace alleBex.Mechanical.Revit
         {
             RibbonPanel generalPanel = RibbonExtensions.GetOrCreateRibbonPanel(application, productTabName, HolderEddy.Invoke());
             RibbonExtensions.AddPushButtons<AssignLocationCommand, LocationBreakdownCommand>(generalPanel, ResourceData.ReadInt32(51964) != 0, ResourceData.ReadInt32(51968) != 0);
-            RibbonExtensions.AddPushButton<GeneralPanelCommandC>(generalPanel, ResourceData.ReadInt32(51972) != 0, ResourceData.ReadInt32(51976) != 0, StreamResources.Stream);
+            // GeneralPanelCommandC: lost in the obfuscated build; nothing tells what it was.
             // In the Revit API, items added after AddSlideOut go into the panel's slide-out area.
             // Only the configuration button sits below it here.
             generalPanel.AddSlideOut();
@@ -332,16 +332,19 @@ namespace alleBex.Mechanical.Revit
                 null, ResourceData.ReadInt32(52248) != 0);
             RibbonExtensions.AddPushButtons<TrimExtendCommand, ConnectorSelectionCommand>(toolsPanel, ResourceData.ReadInt32(52252) != 0, ResourceData.ReadInt32(52256) != 0);
             RibbonExtensions.AddPushButtons<ConnectorPairCommand, ConnectorLinkCommand>(toolsPanel, ResourceData.ReadInt32(52260) != 0, ResourceData.ReadInt32(52264) != 0);
+            // ToolsCommandD, the single button stacked above the quick dimension group: lost in the
+            // obfuscated build; nothing tells what it was. An empty group cannot make a button, so
+            // the quick dimension command and its settings now fill the two stacked slots.
             RibbonExtensions.AddItemGroups(toolsPanel,
-                new ExternalCommandBase[] { new ToolsCommandD() },
-                new ExternalCommandBase[] { new ToolsCommandE(), new global::DialogResources() },
+                new ExternalCommandBase[] { new QuickDimensionCommand() },
+                new ExternalCommandBase[] { new global::DialogResources() },
                 null, ResourceData.ReadInt32(52288) != 0);
             RibbonExtensions.AddItemGroups(toolsPanel,
                 new ExternalCommandBase[] { new FabricationConnectCommand(), new InputBoxCommand() },
                 new ExternalCommandBase[] { new AutoCouplingCommand() },
                 null, ResourceData.ReadInt32(52312) != 0);
             RibbonExtensions.AddItemGroups(toolsPanel,
-                new ExternalCommandBase[] { new ToolsCommandF() },
+                new ExternalCommandBase[] { new AlignmentCommand() },
                 new ExternalCommandBase[] { new OffsetCommand(), new OffsetAngleCommand() },
                 null, ResourceData.ReadInt32(52336) != 0);
             RibbonExtensions.AddPushButtons<RouteCommand, ConnectorJoinCommand>(toolsPanel, ResourceData.ReadInt32(52340) != 0, ResourceData.ReadInt32(52344) != 0);
@@ -380,12 +383,13 @@ namespace alleBex.Mechanical.Revit
                 new ExternalCommandBase[] { new CompareDataCommand() },
                 new ExternalCommandBase[] { new global::DefaultStreamFactory(), new SelectionFilterCommand() },
                 null, ResourceData.ReadInt32(52532) != 0)[1]);
-            RibbonExtensions.AddPushButtons<UtilityCommandK, UtilityCommandL>(utilitiesPanel, ResourceData.ReadInt32(52540) != 0, ResourceData.ReadInt32(52544) != 0);
+            // UtilityCommandK and UtilityCommandL: lost in the obfuscated build; nothing tells what
+            // they were.
             RibbonExtensions.AddPushButton<ColoredOutlineCommand>(utilitiesPanel, ResourceData.ReadInt32(52548) != 0, ResourceData.ReadInt32(52552) != 0, StreamResources.Stream);
             utilitiesPanel.AddSlideOut();
             utilitiesPanel.AddStackedItems(
                 new AutoRenumberCommand().CreateButton(SingletonHolder802.Invoke()),
-                new UtilityCommandM().CreateButton(StreamResources.Stream));
+                new MessageFilterApplication().CreateButton(StreamResources.Stream));
             utilitiesPanel.AddStackedItems(
                 new SheetGenerationCommand().CreateButton(StreamResources.Stream),
                 new PowerShellTestCommand().CreateButton(StreamResources.Stream));
