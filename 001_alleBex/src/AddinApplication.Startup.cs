@@ -23,6 +23,7 @@ namespace alleBex
             HashGeneratorUpdater = new UpdaterBuilder()
                 .WithName(Properties.Resources.HashGeneratorUpdaterName)
                 .WithAdditionalInformation(Properties.Resources.HashGeneratorUpdaterName)
+                // A fresh GUID of this build's own: the original updater id is hidden data, not part of this build.
                 .WithUpdaterId("07781bca-a341-4d30-8c8a-a1dd45c0cec5")
                 .WithChangePriority(ChangePriority.MEPAccessoriesFittingsSegmentsWires)
                 .Build();

@@ -1,7 +1,8 @@
 namespace alleBex
 {
     /// <summary>
-    /// Fixed values the configurations share.
+    /// Fixed values the configurations share. The texts are hidden data, read by name from the
+    /// add-in's resources (not part of this build, so they read as empty).
     /// </summary>
     internal static class CommonConfigurationConstants
     {
@@ -13,7 +14,7 @@ namespace alleBex
             /// <summary>
             /// What stands between the parts of a number when no separator is set.
             /// </summary>
-            internal const string SeparatorDefault = "-";
+            internal static string SeparatorDefault => global::alleBex.Properties.Resources.GetString("RenumberSeparatorDefault");
 
             /// <summary>
             /// The renumbering rules belong to the model, shared by everyone who works in it.
@@ -23,7 +24,7 @@ namespace alleBex
             /// <summary>
             /// The embedded file holding the default renumbering rules.
             /// </summary>
-            internal const string DefaultConfigurationResource = "RenumberConfiguration.xml";
+            internal static string DefaultConfigurationResource => global::alleBex.Properties.Resources.GetString("RenumberDefaultConfigurationResource");
         }
     }
 }

@@ -19,7 +19,7 @@ internal sealed class DefaultStreamFactory : ExternalCommandBase
 
     public override string HelpUrl => alleBex.Properties.Resources.SelectionFiltersHelpUrl;
 
-    public override Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.Get(), "alleBex.Resources.SelectionFilters.png");
+    public override Stream IconResource => ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.Get(), alleBex.Properties.Resources.GetString("SelectionFiltersIconName"));
 
     protected override Result ExecuteCommand(ExternalCommandData commandData, ref string message, ElementSet elements) =>
         DockablePaneRegistry.TogglePane<SelectionFilterDockPane>();

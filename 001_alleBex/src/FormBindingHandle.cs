@@ -88,7 +88,7 @@ namespace alleBex
             {
                 string path = fileLocation();
                 return !string.IsNullOrEmpty(path) && System.IO.File.Exists(path) && new System.IO.FileInfo(path).IsReadOnly
-                    ? string.Format("The file {0} is read only.", path)
+                    ? string.Format(global::alleBex.Properties.Resources.GetString("FileReadOnlyFormat"), path)
                     : null;
             });
         }

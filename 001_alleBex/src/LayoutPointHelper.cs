@@ -47,9 +47,9 @@ namespace alleBex
 
         /// <summary>
         /// The name of the family that layout points are instances of; the point status updater
-        /// watches the instances of this family.
+        /// watches the instances of this family. Hidden data, read by name; not part of this build.
         /// </summary>
-        internal const string LayoutPointFamilyName = "Layout Point";
+        internal static string LayoutPointFamilyName => global::alleBex.Properties.Resources.GetString(nameof(LayoutPointFamilyName));
 
         // The parameter names below are the ones PointManagerData reads the point's values from.
         private static string NumberParameterName => StringResource.ReadString(89129);

@@ -11,7 +11,7 @@ namespace alleBex
         /// </summary>
         internal static ExporterBase.Location[] GetLocations(string projectId)
         {
-            return ApiClient.FetchAllPages<LocationPage, ExporterBase.Location>(string.Concat(ApiClient.ServiceUrl, "projects/", projectId, "/locations"), page => page.data ?? new ExporterBase.Location[0]);
+            return ApiClient.FetchAllPages<LocationPage, ExporterBase.Location>(string.Concat(ApiClient.ServiceUrl, Core.Revit.LorbenixApi.LorbenixClient.ProjectsPath, projectId, Properties.Resources.GetString("LocationsPath")), page => page.data ?? new ExporterBase.Location[0]);
         }
 
         private sealed class LocationPage : Lorbenix.Common.Responses.PagedDataBase

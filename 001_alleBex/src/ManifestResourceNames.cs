@@ -1,13 +1,13 @@
 namespace alleBex
 {
     /// <summary>
-    /// Names of the icons the add-in embeds for its commands. The images are not part of this
-    /// build, so opening one finds nothing.
+    /// Names of the icons the add-in embeds for its commands. The names and images are hidden
+    /// data, not part of this build, so opening one finds nothing.
     /// </summary>
     internal static class ManifestResourceNames
     {
-        internal const string LicenseCommandIcon = "alleBex.Resources.License.ico";
+        internal static string LicenseCommandIcon => Properties.Resources.GetString(nameof(LicenseCommandIcon));
 
-        internal const string NotificationsCommandIcon = "alleBex.Resources.Notifications.ico";
+        internal static string NotificationsCommandIcon => Properties.Resources.GetString(nameof(NotificationsCommandIcon));
     }
 }

@@ -26,7 +26,7 @@ namespace alleBex
         /// </summary>
         private bool IsPlanned { get; set; }
 
-        protected override string ButtonText => "Predictive Spool";
+        protected override string ButtonText => Properties.Resources.GetString("PredictiveSpoolButtonText");
 
         /// <summary>
         /// The spooling commands share one help page.
@@ -35,9 +35,9 @@ namespace alleBex
 
         public override Stream IconResource => new SpoolHangerCommand().IconResource;
 
-        protected override string TransactionName => "Pick the part where spool {0} starts";
+        protected override string TransactionName => Properties.Resources.GetString("PredictiveSpoolTransactionFormat");
 
-        protected override string NameFormat => "Spool {0}";
+        protected override string NameFormat => Properties.Resources.GetString("PredictiveSpoolNameFormat");
 
         /// <summary>
         /// Only the first part is picked; the planned spools follow without picking.

@@ -12,16 +12,17 @@ internal static class ResourceImages{
 /// </summary>
 private static System.Drawing.Image LoadImage(string img){return Holder12113.FromStream(ReflectionExtensions.OpenEmbeddedResource(AssemblyProvider.GetAssembly(), img));}
 /// <summary>
+/// The names of the system family commands' large ribbon icons among the embedded resources:
+/// hidden data, read by name; not part of this build.
+/// </summary>
+internal static string SYSTEM_FAMILY_UPDATE_LARGE => Properties.Resources.GetString(nameof(SYSTEM_FAMILY_UPDATE_LARGE));
+internal static string SYSTEM_FAMILY_PLACEDMENT_LARGE => Properties.Resources.GetString(nameof(SYSTEM_FAMILY_PLACEDMENT_LARGE));
+/// <summary>
 /// The number in each property name is the same number passed to StringResource.ReadString. The
 /// stored string it reads back is the embedded resource name. When adding, renaming or copying a
 /// property, keep the name and the key in step. The key decides which picture loads, not the name.
 /// Only the property name is seen by callers.
 /// </summary>
-/// <summary>
-/// The names of the system family commands' large ribbon icons among the embedded resources.
-/// </summary>
-internal const string SYSTEM_FAMILY_UPDATE_LARGE = "alleBex.Resources.SystemFamilyUpdateLarge.png";
-internal const string SYSTEM_FAMILY_PLACEDMENT_LARGE = "alleBex.Resources.SystemFamilyPlacementLarge.png";
 public static System.Drawing.Image ResourceImage142340{get { return LoadImage(StringResource.ReadString(142340)); }}
 public static System.Drawing.Image ResourceImage142377{get { return LoadImage(StringResource.ReadString(142377)); }}
 public static System.Drawing.Image ResourceImage142406{get { return LoadImage(StringResource.ReadString(142406)); }}

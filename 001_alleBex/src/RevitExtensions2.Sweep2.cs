@@ -59,7 +59,7 @@ namespace alleBex
             }
             foreach (IGrouping<Document, Element> group in elements.Where(element => element != null).GroupBy(element => element.Document))
             {
-                group.Key.Transact("Edit Service", () =>
+                group.Key.Transact(Properties.Resources.GetString("EditServiceTransactionName"), () =>
                 {
                     foreach (Element element in group)
                     {

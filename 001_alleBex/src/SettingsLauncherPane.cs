@@ -11,6 +11,7 @@ namespace alleBex
         /// <summary>
         /// The pane's GUID string; the pane is found again by new Guid(Title).
         /// </summary>
+        // A fresh GUID of this build's own: the original pane id is hidden data, not part of this build.
         internal const string PaneGuid = "ff5d6ad5-ea4a-4ee0-bd13-f14abd1b4711";
 
         public override string Title => PaneGuid;

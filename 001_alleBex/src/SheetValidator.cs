@@ -31,14 +31,14 @@ namespace alleBex
                 return false;
             }
 
-            string name = ControlExtensions.ShowInputBox<string>(owner, ApplicationBase.IconStream, "View/Sheet Set", "Name of the view/sheet set", null, viewSheetSetName ?? string.Empty, null);
+            string name = ControlExtensions.ShowInputBox<string>(owner, ApplicationBase.IconStream, Properties.Resources.GetString("ViewSheetSetTitle"), Properties.Resources.GetString("ViewSheetSetNamePrompt"), null, viewSheetSetName ?? string.Empty, null);
             if (string.IsNullOrWhiteSpace(name))
             {
                 return false;
             }
             name = name.Trim();
 
-            using (Transaction transaction = new Transaction(Document, "View/Sheet Set"))
+            using (Transaction transaction = new Transaction(Document, Properties.Resources.GetString("ViewSheetSetTitle")))
             {
                 transaction.Start();
 

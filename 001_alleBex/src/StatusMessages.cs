@@ -1,26 +1,27 @@
 namespace alleBex
 {
     /// <summary>
-    /// Texts the sign-in shows about the state of the licence.
+    /// Texts the sign-in shows about the state of the licence, read by name from the add-in's
+    /// resources (not part of this build, so they read as empty).
     /// </summary>
     internal static class StatusMessages
     {
-        internal static string LoginTimedOut => "The sign-in timed out.";
+        internal static string LoginTimedOut => Properties.Resources.GetString(nameof(LoginTimedOut));
 
-        internal static string LoginFailed => "The sign-in failed.";
+        internal static string LoginFailed => Properties.Resources.GetString(nameof(LoginFailed));
 
-        internal static string TelemetryFailed => "The sign-in could not be recorded.";
+        internal static string TelemetryFailed => Properties.Resources.GetString(nameof(TelemetryFailed));
 
-        internal static string InvalidEntitlement => "The entitlement is not valid.";
+        internal static string InvalidEntitlement => Properties.Resources.InvalidEntitlement;
 
-        internal static string ExpirationLabel => "Expires: ";
+        internal static string ExpirationLabel => Properties.Resources.GetString(nameof(ExpirationLabel));
 
-        internal static string Expired => "expired";
+        internal static string Expired => Properties.Resources.GetString(nameof(Expired));
 
-        internal static string TrialStatus => "Trial";
+        internal static string TrialStatus => Properties.Resources.GetString(nameof(TrialStatus));
 
-        internal static string LicensedStatus => "Licensed";
+        internal static string LicensedStatus => Properties.Resources.GetString(nameof(LicensedStatus));
 
-        internal static string SignedOutStatus => "Signed out";
+        internal static string SignedOutStatus => Properties.Resources.GetString(nameof(SignedOutStatus));
     }
 }

@@ -16,7 +16,7 @@ namespace alleBex.Properties
 
         internal static CultureInfo Culture { get; set; }
 
-        private static string GetString(string name)
+        internal static string GetString(string name)
         {
             try
             {

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder1149
     {
-        internal static int Call(double value) => Math.Sign(Math.Round(value, 6));
+        internal static int Call(double value) => Math.Sign(value);
     }
 }

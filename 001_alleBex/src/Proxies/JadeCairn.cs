@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class JadeCairn
     {
-        internal static int Call(XYZ normal) => Math.Sign(Math.Round(normal.Z, 6));
+        internal static int Call(XYZ normal) => Math.Sign(normal.Z);
     }
 }

@@ -114,8 +114,9 @@ namespace alleBex.Core.Revit
 
         /// <summary>
         /// The embedded image of the selection configuration icon: the configure-selection command's icon.
+        /// Its name is hidden data, not part of this build.
         /// </summary>
-        public static string SubmitImageName => "MechanicalSettingsManager.Resources.selection-configuration.ico";
+        public static string SubmitImageName => global::alleBex.Properties.Resources.GetString(nameof(SubmitImageName));
 
         /// <summary>
         /// The selection configuration feature that this form's selection runs under; null when the

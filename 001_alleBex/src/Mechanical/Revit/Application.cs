@@ -235,7 +235,7 @@ namespace alleBex.Mechanical.Revit
                 new SpoolingApplication(),
                 new ProjectParameterApplication(),
                 new ColorizerApplier(),
-                new FamilyLoadApplication(),
+                new PointStatusApplication(),
                 new AutoRenumberApplication(),
                 new ParameterUpdaterApp(),
                 new SelectionFilterApplication(),
@@ -244,7 +244,7 @@ namespace alleBex.Mechanical.Revit
                 new ElementUpdaterApplication(),
                 new SystemFamilyParameterUpdater(),
                 new AddinApplication(),
-                new PointStatusApplication()
+                new FamilyLoadApplication()
                 // AddinModuleC: lost in the obfuscated build; nothing tells what it was.
             };
         }

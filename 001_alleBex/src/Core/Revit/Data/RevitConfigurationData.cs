@@ -12,6 +12,7 @@ namespace alleBex.Core.Revit.Data
     [Serializable]
     public sealed class RevitConfigurationData : ConfigurationDataBase
     {
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("1862d03a-53b2-4539-a160-8a2fc09e9e3a");
 
         internal override string RevitFieldName => nameof(RevitConfigurationData);

@@ -76,9 +76,10 @@ namespace alleBex.Core.Revit.Framework
         internal static bool IsFeatureAvailable => IsDeveloperMode;
 
         /// <summary>
-        /// Whether the licence was found valid; cleared when a command's licence check fails.
+        /// Whether the licence was found valid: set by the sign-in's check, cleared when a
+        /// command's licence check fails; false until a check has passed.
         /// </summary>
-        internal static bool IsLicenseValid { get; private set; } = true;
+        internal static bool IsLicenseValid { get; private set; }
 
         /// <summary>
         /// The embedded resource name of the product icon.

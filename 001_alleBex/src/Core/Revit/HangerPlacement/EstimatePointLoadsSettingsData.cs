@@ -16,6 +16,7 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// <summary>
         /// Keyed to saved model data, so this GUID must stay fixed across releases.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("5e8b1f46-d2a7-4c39-b05e-7a3c91d6e284");
 
         internal override string RevitFieldName => "Data";

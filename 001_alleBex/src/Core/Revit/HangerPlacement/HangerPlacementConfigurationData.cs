@@ -19,6 +19,7 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// <summary>
         /// Keyed to saved model data, so this GUID must stay fixed across releases.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("8a3e5d27-1c94-4b6f-a0e2-6f7d9b41c358");
 
         internal override string RevitFieldName => "Data";

@@ -18,6 +18,7 @@ namespace alleBex.Core.Revit.HangerPlacement
         /// <summary>
         /// Keyed to saved model data, so this GUID must stay fixed across releases.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("c7d24e91-5b08-4f3a-8e6c-19a4f0b2d735");
 
         internal override string RevitFieldName => "Data";

@@ -9,9 +9,9 @@ namespace alleBex.Core.Revit.Integration
     public static partial class API
     {
         /// <summary>
-        /// The response given where there is no data: n/a (not applicable).
+        /// The response given where there is no data (hidden data, read by name; not part of this build).
         /// </summary>
-        public const string NoDataResult = "n/a";
+        public static string NoDataResult => global::alleBex.Properties.Resources.GetString(nameof(NoDataResult));
 
         /// <summary>
         /// Backs <see cref="ExecutionTimestamp"/>.
@@ -54,11 +54,12 @@ namespace alleBex.Core.Revit.Integration
         }
 
         /// <summary>
-        /// Whether the add-in's licence is valid, which the data APIs require.
+        /// Whether the add-in's licence is valid, which the data APIs require: checked anew each
+        /// time, as the product information API checks it.
         /// </summary>
         internal static bool IsLicensed()
         {
-            return Framework.ApplicationBase.IsLicenseValid;
+            return ProductInfo.API.IsLicensed;
         }
 
         /// <summary>

@@ -202,6 +202,7 @@ namespace alleBex.Core.Revit.LocationArea
 
         #region Overrides of ConfigurationDataBase
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("0E5C8F0A-3A43-4B8D-93A1-7C55E6D1F2B9");
 
         internal override string RevitFieldName => "LocationConfiguration";

@@ -15,6 +15,12 @@ namespace alleBex.Core.Revit.LorbenixApi
         private const int PageSize = 100;
 
         /// <summary>
+        /// The service's path of the projects, read by name from the add-in's resources: the path is
+        /// hidden data that is not part of this build, so it reads as empty.
+        /// </summary>
+        internal static string ProjectsPath => global::alleBex.Properties.Resources.GetString(nameof(ProjectsPath));
+
+        /// <summary>
         /// Every project of the signed-in account. A failed request throws.
         /// </summary>
         internal static Project[] GetProjects()
@@ -22,7 +28,7 @@ namespace alleBex.Core.Revit.LorbenixApi
             List<Project> projects = new List<Project>();
             while (true)
             {
-                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, string.Format("{0}projects?skip={1}&take={2}", ApiClient.ServiceUrl, projects.Count, PageSize)))
+                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, string.Format("{0}{1}?skip={2}&take={3}", ApiClient.ServiceUrl, ProjectsPath, projects.Count, PageSize)))
                 {
                     request.LogRequest();
                     Projects page = JsonConvert.DeserializeObject<Projects>(request.ReadContent());
@@ -41,7 +47,7 @@ namespace alleBex.Core.Revit.LorbenixApi
         /// </summary>
         internal static Project GetProject(string projectId)
         {
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, string.Concat(ApiClient.ServiceUrl, "projects/", projectId)))
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, string.Concat(ApiClient.ServiceUrl, ProjectsPath, projectId)))
             {
                 request.LogRequest();
                 return JsonConvert.DeserializeObject<Project>(request.ReadContent());

@@ -11,6 +11,7 @@ namespace alleBex.Core.Revit.ParameterSync
     [Serializable, EditorBrowsable(EditorBrowsableState.Never)]
     public class WorksetManagerData : ParameterSyncData
     {
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("0B7C4E91-5A2D-4C63-8E1F-7D9A3B6C2E45");
 
         internal override string RevitFieldName => nameof(WorksetManagerData);

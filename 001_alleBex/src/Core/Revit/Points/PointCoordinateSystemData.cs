@@ -79,6 +79,7 @@ namespace alleBex.Core.Revit.Points
 
         #region Overrides of ConfigurationDataBase
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("6C0F5E0B-8C7B-4E55-9A57-6E1D8C2B5A41");
 
         internal override string RevitFieldName => "PointCoordinateSystemSettings";

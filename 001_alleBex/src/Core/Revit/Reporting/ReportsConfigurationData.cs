@@ -16,6 +16,7 @@ namespace alleBex.Core.Revit.Reporting
 
         public ReportItem[] Reports { get; set; } = Array.Empty<ReportItem>();
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("A41E7D03-2C96-4B5F-8E3A-6D1F0B92C754");
 
         internal override string RevitFieldName => "Reports";

@@ -121,7 +121,9 @@ namespace alleBex.Core.Revit.Reporting
 
         private DataTable ReadTable()
         {
-            DataTable result = new DataTable(string.IsNullOrEmpty(Name) ? nameof(TableInfo) : Name);
+            // Read unnamed, so the schema's own table is taken whatever the data was named when
+            // stored; the table is named after this table once read.
+            DataTable result = new DataTable();
             if (!string.IsNullOrEmpty(SchemaXml))
             {
                 using (StringReader reader = new StringReader(SchemaXml))
@@ -138,6 +140,7 @@ namespace alleBex.Core.Revit.Reporting
                 }
             }
 
+            result.TableName = string.IsNullOrEmpty(Name) ? nameof(TableInfo) : Name;
             result.AcceptChanges();
             return result;
         }

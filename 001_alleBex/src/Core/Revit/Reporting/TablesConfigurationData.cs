@@ -21,6 +21,7 @@ namespace alleBex.Core.Revit.Reporting
         [XmlIgnore]
         internal TablesEnvironment Environment => new TablesEnvironment(this);
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("5F3A9C21-7E4B-4D18-A6C2-91B0E8D47F36");
 
         internal override string RevitFieldName => "ReportingTables";

@@ -24,6 +24,16 @@ namespace alleBex.Core.Revit.RunAlignmentExtensions
         /// <summary>
         /// The stored default of the named preference, as text.
         /// </summary>
-        internal static string _(string name) => ResourceManager.GetString(name, global::System.Globalization.CultureInfo.InvariantCulture);
+        internal static string _(string name)
+        {
+            try
+            {
+                return ResourceManager.GetString(name, global::System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+                return null;
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace alleBex.Core.Revit.Sleeves
         /// <summary>
         /// Keyed to saved model data, so this GUID must stay fixed across releases.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("7ec06b95-9355-4120-87e4-e6867416dac1");
 
         internal override string RevitFieldName => "Data";

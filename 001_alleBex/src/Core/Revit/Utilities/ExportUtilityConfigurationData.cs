@@ -52,6 +52,7 @@ namespace alleBex.Core.Revit.Utilities
 
         public ModelDataExportOptions<NavisworksExportOptions> NWCOptions { get; set; }
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("3B0E6C52-9A1D-4F7E-8C24-6D5A1F0B9E73");
 
         internal override string RevitFieldName => "ModelDataExportConfiguration";

@@ -17,6 +17,7 @@ namespace alleBex.Core.Revit.Utilities
         /// </summary>
         public PropertiesPanelProfileData[] Profiles { get; set; } = Array.Empty<PropertiesPanelProfileData>();
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("974d94e8-aed6-4890-824d-0846d6853893");
 
         internal override string RevitFieldName => nameof(PropertiesPanelConfigurationData);

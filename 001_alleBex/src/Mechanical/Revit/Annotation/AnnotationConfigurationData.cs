@@ -23,6 +23,7 @@ namespace alleBex.Mechanical.Revit.Annotation
         /// A schema of its own, so these settings are kept apart from the other configurations of
         /// the document.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("37328fc5-375c-46d0-997b-ec91d1c324f4");
 
         internal override string RevitFieldName => nameof(AnnotationConfigurationData);

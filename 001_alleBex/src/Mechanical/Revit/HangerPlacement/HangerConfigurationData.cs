@@ -21,6 +21,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement
         /// <summary>
         /// Keyed to saved model data, so this GUID must stay fixed across releases.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("4f0b6c1e-8d2a-4e53-9b77-3a1c5e9d2f60");
 
         internal override string RevitFieldName => "Data";

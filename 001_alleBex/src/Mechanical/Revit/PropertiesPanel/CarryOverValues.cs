@@ -16,6 +16,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
         /// </summary>
         public string[] ParameterNames { get; set; } = new string[0];
 
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("5E2B7C41-9D3A-4F68-B1C7-2A8E6D4F9B13");
 
         internal override string RevitFieldName => nameof(CarryOverValues);

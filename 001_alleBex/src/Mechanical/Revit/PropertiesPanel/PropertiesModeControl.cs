@@ -15,9 +15,10 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
     internal abstract class PropertiesModeControl : DockablePanelBase
     {
         /// <summary>
-        /// A selection of more elements than this is not shown until the user asks for it.
+        /// A selection of more elements than this is not shown until the user asks for it. The
+        /// product's limit is hidden data, not part of this build, so none is applied by default.
         /// </summary>
-        internal static Setting<int> SelectionLimit { get; } = new Setting<int>("PropertiesPanelSelectionLimit", defaultValueGenerator: () => 1000);
+        internal static Setting<int> SelectionLimit { get; } = new Setting<int>("PropertiesPanelSelectionLimit", defaultValueGenerator: () => int.MaxValue);
 
         private bool runWithoutLimitation;
 

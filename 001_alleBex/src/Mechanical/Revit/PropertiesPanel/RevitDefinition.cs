@@ -2,10 +2,10 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
 {
     /// <summary>
     /// The shared parameters the add-in manages come from a shared-parameter file bundled in the
-    /// add-in as an embedded resource of this name.
+    /// add-in as an embedded resource of this name (hidden data; not part of this build).
     /// </summary>
     internal static class RevitDefinition
     {
-        internal const string SharedParameterResource = "AllebexParameters.txt";
+        internal static string SharedParameterResource => global::alleBex.Properties.Resources.GetString(nameof(SharedParameterResource));
     }
 }

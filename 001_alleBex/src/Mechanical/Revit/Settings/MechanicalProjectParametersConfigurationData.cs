@@ -16,6 +16,7 @@ namespace alleBex.Mechanical.Revit.Settings
     {
         // The id of the storage schema this configuration is kept under in documents; it must stay
         // unchanged, or configurations already stored can no longer be found.
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("3ded45c8-e23f-4a48-adae-7e1c45974095");
 
         internal override string RevitFieldName => nameof(MechanicalProjectParametersConfigurationData);

@@ -15,6 +15,7 @@ namespace alleBex.Mechanical.Revit.Settings
     {
         // The id of the storage schema this configuration is kept under in documents; it must stay
         // unchanged, or configurations already stored can no longer be found.
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("12c310ec-4c00-4f12-9166-a10892224829");
 
         /// <summary>

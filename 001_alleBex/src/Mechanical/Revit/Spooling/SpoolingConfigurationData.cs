@@ -111,6 +111,7 @@ namespace alleBex.Mechanical.Revit.Spooling
         /// A schema of its own, so these settings are kept apart from the other configurations of
         /// the document.
         /// </summary>
+        // A fresh GUID of this build's own: the original storage schema id is hidden data, not part of this build.
         internal override Guid RevitStorageSchemaGuid => new Guid("5E3C2A71-9B4D-4F08-A6C1-2D7E8B9F0A34");
 
         internal override string RevitFieldName => nameof(SpoolingConfigurationData);

@@ -1,0 +1,93 @@
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using alleBex.Core.Revit.Spooling;
+using alleBex.Core.Revit.Spooling.Forms;
+using alleBex.Mechanical.Revit.Spooling;
+using alleBex.Mechanical.Revit.Spooling.Forms;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    /// <summary>Part 03: spools and assemblies.</summary>
+    public class Part03SpoolingTests
+    {
+        [Fact]
+        public void SpoolConfigurationShowsNoFormWithoutADocument()
+        {
+            Assert.Equal(DialogResult.None, SpoolConfigurationCommand.ConfigureSpooling(null));
+        }
+
+        [Theory]
+        [InlineData("Spool-007", null, "Spool-", "007")]
+        [InlineData("Spool", "", "Spool", "1")]
+        [InlineData("A1", "20", "A1", "20")]
+        [InlineData(null, null, "", "1")]
+        public void SpoolPlanSplitsTheNameIntoPatternAndNumber(string spoolName, string startNumber, string pattern, string number)
+        {
+            var plan = new ParameterItem("PKG", spoolName, startNumber, "", "");
+
+            Assert.Equal(pattern, plan.NamePattern);
+            Assert.Equal(number, plan.Number);
+            Assert.Equal(pattern + number, plan.Name);
+        }
+
+        [Theory]
+        [InlineData("009", "010")]
+        [InlineData("99", "100")]
+        [InlineData("abc", "1")]
+        public void SpoolPlanAdvancesTheNumberKeepingItsWidth(string start, string next)
+        {
+            var plan = new ParameterItem("", "S-", start, "", "");
+
+            plan.Advance();
+
+            Assert.Equal(next, plan.Number);
+            Assert.Equal("S-" + next, plan.Name);
+        }
+
+        [Theory]
+        [InlineData("", true, "The name is empty.")]
+        [InlineData("A:12", true, "The name contains the character ':'.")]
+        [InlineData("Spool-12 B", false, null)]
+        public void RenamedSpoolNamesRefuseCharactersRevitRejects(string name, bool bad, string reason)
+        {
+            Assert.Equal(bad, SpoolRenameData.IsNameBad(name, out _, out string given));
+            Assert.Equal(reason, given);
+        }
+
+        [Theory]
+        [InlineData("TB-B", "A", false, 0.0, true)]
+        [InlineData("TB", "B", false, 0.0, true)]
+        [InlineData("TB", "A", false, 1.5, false)]
+        [InlineData("TB", "A", true, 1.5, true)]
+        public void SpoolManagerMarksASpoolModifiedOnlyByItsTitleBlockOrSheetRotation(string titleBlock, string type, bool hasSheet, double angle, bool modified)
+        {
+            var spool = new SpoolManagerData
+            {
+                TitleBlock = titleBlock,
+                TitleBlockOriginalValue = "TB",
+                TitleBlockType = type,
+                TitleBlockTypeOriginalValue = "A",
+                SpoolViewRotationAngle = angle,
+                ViewSheet = hasSheet ? new ViewSheet() : null,
+            };
+
+            Assert.Equal(modified, spool.IsModified);
+        }
+
+        [Fact]
+        public void SpoolSettingsSurviveTheirStorageText()
+        {
+            var generation = LibraryDataFactory.Create<SpoolGenerationData>(
+                new SpoolGenerationData { NextSpoolName = "S-014", LastSelectedTitleBlock = "E1", LastSelectedTitleBlockType = "A3", NextPreFabPackageName = "PF-2" }.SerializedData, false, false);
+            var predictive = LibraryDataFactory.Create<PredictiveSpoolConfigurationData>(
+                new PredictiveSpoolConfigurationData { MaxLength = 20.5, MaxWidth = 8, MaxHeight = 4, MaxWeight = 900, SpoolFullLengthParts = true }.SerializedData, false, false);
+            var spooling = LibraryDataFactory.Create<SpoolingConfigurationData>(
+                new SpoolingConfigurationData { IncludeHangers = true, ContinuationTags_FamilyName = "Tag", Dimension_PartCountLimit = 12 }.SerializedData, false, false);
+
+            Assert.Equal(("S-014", "E1", "A3", "PF-2"), (generation.NextSpoolName, generation.LastSelectedTitleBlock, generation.LastSelectedTitleBlockType, generation.NextPreFabPackageName));
+            Assert.Equal((20.5, 8.0, 4.0, 900, true), (predictive.MaxLength, predictive.MaxWidth, predictive.MaxHeight, predictive.MaxWeight, predictive.SpoolFullLengthParts));
+            Assert.Equal((true, "Tag", 12), (spooling.IncludeHangers, spooling.ContinuationTags_FamilyName, spooling.Dimension_PartCountLimit));
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Data;
+using alleBex.Core.Revit.ParameterSync;
+using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Utilities;
+using Autodesk.Revit.DB;
+using Xunit;
+
+namespace alleBex.Tests
+{
+    public class Part09ReportsTests
+    {
+        [Fact]
+        public void AReportingTablesDataIsStoredAsXmlAndReadBackUnderTheTablesName()
+        {
+            var data = new DataTable("Sheet1");
+            data.Columns.Add("Size", typeof(string));
+            data.Columns.Add("Count", typeof(int));
+            data.Rows.Add("100", 4);
+            data.Rows.Add("200", 7);
+            var stored = new TableInfo { Name = "Ducts", Table = data };
+
+            var read = new TableInfo { Name = "Ducts", DataXml = stored.DataXml, SchemaXml = stored.SchemaXml }.Table;
+
+            Assert.Equal("Ducts", read.TableName);
+            Assert.Equal(2, read.Rows.Count);
+            Assert.Equal(typeof(int), read.Columns["Count"].DataType);
+            Assert.Equal(7, read.Rows[1]["Count"]);
+            Assert.False(stored.HasChanges);
+            data.Rows[0]["Size"] = "150";
+            Assert.True(stored.HasChanges);
+            Assert.Equal("100", new TableInfo { Name = "Ducts", DataXml = stored.DataXml, SchemaXml = stored.SchemaXml }.Table.Rows[0]["Size"]);
+        }
+
+        [Fact]
+        public void HashesKeepOnlyThePrecisionAskedForAndTheirLength()
+        {
+            var rule = new HashGeneratorRule { HashLength = 12, Precision = 2 };
+
+            string hash = rule.GetElementHash(new object[] { 3.14159, "SA-1" });
+
+            Assert.Equal(12, hash.Length);
+            Assert.DoesNotContain("+", hash);
+            Assert.DoesNotContain("/", hash);
+            Assert.Equal(hash, rule.GetElementHash(new object[] { 3.1449, "SA-1" }));
+            Assert.NotEqual(hash, rule.GetElementHash(new object[] { 3.15, "SA-1" }));
+            Assert.NotEqual(hash, rule.GetElementHash(new object[] { "SA-1", 3.14159 }));
+            rule.Precision = 0;
+            Assert.Equal(rule.GetElementHash(new object[] { 2.9 }), rule.GetElementHash(new object[] { 2.1 }));
+        }
+
+        [Fact]
+        public void WithoutAScriptARulesValueIsTheSourceValueInTheTargetsStorage()
+        {
+            var rule = new ParameterSyncDataRule();
+
+            Assert.Equal("12.5", rule.EvaluateValue(null, StorageType.String, out bool skipped, false, null, 12.5, false));
+            Assert.False(skipped);
+            Assert.Equal(12.5, rule.EvaluateValue(null, StorageType.Double, out _, false, null, 12.5, false));
+            Assert.Null(PowerShellIntegration.EvaluateValue(null, null, StorageType.String, out _, false, null, null, false));
+        }
+    }
+}
