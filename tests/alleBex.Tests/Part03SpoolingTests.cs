@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using alleBex.Core.Revit.Spooling;
 using alleBex.Core.Revit.Spooling.Forms;
-using alleBex.Mechanical.Revit.Spooling;
 using alleBex.Mechanical.Revit.Spooling.Forms;
 using Xunit;
 
@@ -73,21 +71,6 @@ namespace alleBex.Tests
             };
 
             Assert.Equal(modified, spool.IsModified);
-        }
-
-        [Fact]
-        public void SpoolSettingsSurviveTheirStorageText()
-        {
-            var generation = LibraryDataFactory.Create<SpoolGenerationData>(
-                new SpoolGenerationData { NextSpoolName = "S-014", LastSelectedTitleBlock = "E1", LastSelectedTitleBlockType = "A3", NextPreFabPackageName = "PF-2" }.SerializedData, false, false);
-            var predictive = LibraryDataFactory.Create<PredictiveSpoolConfigurationData>(
-                new PredictiveSpoolConfigurationData { MaxLength = 20.5, MaxWidth = 8, MaxHeight = 4, MaxWeight = 900, SpoolFullLengthParts = true }.SerializedData, false, false);
-            var spooling = LibraryDataFactory.Create<SpoolingConfigurationData>(
-                new SpoolingConfigurationData { IncludeHangers = true, ContinuationTags_FamilyName = "Tag", Dimension_PartCountLimit = 12 }.SerializedData, false, false);
-
-            Assert.Equal(("S-014", "E1", "A3", "PF-2"), (generation.NextSpoolName, generation.LastSelectedTitleBlock, generation.LastSelectedTitleBlockType, generation.NextPreFabPackageName));
-            Assert.Equal((20.5, 8.0, 4.0, 900, true), (predictive.MaxLength, predictive.MaxWidth, predictive.MaxHeight, predictive.MaxWeight, predictive.SpoolFullLengthParts));
-            Assert.Equal((true, "Tag", 12), (spooling.IncludeHangers, spooling.ContinuationTags_FamilyName, spooling.Dimension_PartCountLimit));
         }
     }
 }

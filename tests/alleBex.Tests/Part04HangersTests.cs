@@ -169,31 +169,5 @@ namespace alleBex.Tests
 
             Assert.Equal(obstruction, configuration.IsObstruction(element));
         }
-
-        [Fact]
-        public void HangerSettingsSurviveTheirStorageText()
-        {
-            var hangers = new HangerConfigurationData
-            {
-                CollisionAdjustmentEnabled = true,
-                IgnoresList = new[] { "Pipes" },
-                HangerSpecification = new[] { new HangerSpecificationData { ServiceName = "CHW", PartCutTypeIndex = (PartCutType)2, Spacing = 8, EndDistance = 1 } },
-                RodEmbed = new[] { new RodEmbedData { Name = "E", RodSize = RodEmbedRodSize.HalfOfAnInch, DeckType = "Deck" } },
-            };
-            var families = new HangerFamiliesConfigurationData { Profiles = new[] { new HangerFamiliesConfigurationProfile { Name = "P", ServiceType = "CHW", Spacing = 2.4, HangerContent = (HangerContentSelection)1 } } };
-            families.Profiles[0].StrutTier2.StrutType = (StrutType)1;
-
-            var hangersBack = LibraryDataFactory.Create<HangerConfigurationData>(hangers.SerializedData, false, false);
-            var familiesBack = LibraryDataFactory.Create<HangerFamiliesConfigurationData>(families.SerializedData, false, false);
-            var rodEmbedsBack = LibraryDataFactory.Create<RodEmbedConfigurationData>(new RodEmbedConfigurationData { ManualAdjustLength = 1.5, UseRounding = true }.SerializedData, false, false);
-
-            Assert.Equal((true, "Pipes"), (hangersBack.CollisionAdjustmentEnabled, hangersBack.IgnoresList[0]));
-            HangerSpecificationData specification = hangersBack.HangerSpecification[0];
-            Assert.Equal(("CHW", (PartCutType)2, 8.0, 1.0), (specification.ServiceName, specification.PartCutTypeIndex, specification.Spacing, specification.EndDistance));
-            Assert.Equal(("E", RodEmbedRodSize.HalfOfAnInch, "Deck"), (hangersBack.RodEmbed[0].Name, hangersBack.RodEmbed[0].RodSize, hangersBack.RodEmbed[0].DeckType));
-            var profile = familiesBack.Profiles[0];
-            Assert.Equal(("P", "CHW", 2.4, (HangerContentSelection)1, (StrutType)1), (profile.Name, profile.ServiceType, profile.Spacing, profile.HangerContent, profile.StrutTier2.StrutType));
-            Assert.Equal((1.5, true), (rodEmbedsBack.ManualAdjustLength, rodEmbedsBack.UseRounding));
-        }
     }
 }

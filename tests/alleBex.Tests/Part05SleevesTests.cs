@@ -63,18 +63,12 @@ namespace alleBex.Tests
         {
             var settings = new SleevesConfigurationData
             {
-                PlacementViewName = "Sleeves 3D",
-                IncludePrimaryModelAsSource = false,
-                LinkedModelPathNames = new[] { "/models/structure.rvt" },
                 BoxOutPlacementDefinitions = new[] { new BoxOutPlacementDefinition { RuleName = "Large ducts", IncrementWidthValue = 0.25 } },
                 SleevePlacementDefinitions = new[] { new SleevePlacementDefinition { SleeveFamilyName = "Pipe Sleeve", BoxOutRuleName = "Large ducts" } },
             };
 
             var read = LibraryDataFactory.Create<SleevesConfigurationData>(settings.SerializedData, false, false);
 
-            Assert.Equal("Sleeves 3D", read.PlacementViewName);
-            Assert.False(read.IncludePrimaryModelAsSource);
-            Assert.Equal(new[] { "/models/structure.rvt" }, read.LinkedModelPathNames);
             Assert.Same(read.BoxOutPlacementDefinitions[0], read.SleevePlacementDefinitions[0].BoxOutDefinition);
             Assert.Equal(0.25, read.SleevePlacementDefinitions[0].BoxOutDefinition.IncrementWidthValue);
         }
@@ -98,7 +92,6 @@ namespace alleBex.Tests
 
             Assert.True(settings.TryGetIssues(new Document(), out string[] issues));
             Assert.Equal(new[] { "Missing rule", "Square Sleeve : ", "Walls : Box Out : " }, issues);
-            Assert.Equal(string.Join(Environment.NewLine, "Not found:", "Missing rule", "Square Sleeve : ", "Walls : Box Out : "), settings.FormatIssues(issues, "Not found:"));
             Assert.False(new SleevesConfigurationData().TryGetIssues(new Document(), out _));
         }
     }

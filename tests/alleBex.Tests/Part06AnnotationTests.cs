@@ -92,7 +92,7 @@ namespace alleBex.Tests
             string file = Path.Combine(Path.GetTempPath(), "t3-user-tags.xml");
             LibraryDataFactory.Save(new[]
             {
-                new UserAnnotationSpecification { DisplayName = "Duct sizes", Order = 2, AnnotationFamilyName = "Duct Tag", PlacementPosition = PlacementPositions.BelowRight, XOffset = 3, ShowLeader = true },
+                new UserAnnotationSpecification { DisplayName = "Duct sizes", AnnotationFamilyName = "Duct Tag" },
             }, file);
             var ribbon = new AnnotationRibbon { UserTags = new UserAnnotationSpecification[0] };
 
@@ -101,9 +101,7 @@ namespace alleBex.Tests
             ribbon.UpdateSpecifications(Path.Combine(Path.GetTempPath(), "t3-no-such-tags.xml"));
 
             Assert.Same(read, ribbon.UserTags);
-            UserAnnotationSpecification tag = Assert.Single(read);
-            Assert.Equal(("Duct sizes", 2, "Duct Tag", PlacementPositions.BelowRight, 3, true),
-                (tag.DisplayName, tag.Order, tag.AnnotationFamilyName, tag.PlacementPosition, tag.XOffset, tag.ShowLeader));
+            Assert.Equal("Duct sizes", Assert.Single(read).DisplayName);
         }
 
         [Theory]

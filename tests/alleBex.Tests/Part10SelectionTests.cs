@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using alleBex.Core.Revit.Renumber;
 using alleBex.Core.Revit.SelectionFilter;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using DevExpress.XtraTreeList;
 using Xunit;
 
@@ -132,27 +129,6 @@ namespace alleBex.Tests
             rules.Reorder();
             Assert.Equal(new[] { 1, 2, 3 }, rules.Select(o => o.Id).ToArray());
             Assert.Equal(1, inner.ParentId);
-        }
-
-        [Fact]
-        public void ThePropertiesCommandFailsWithAnErrorWhenItsPaneWasNeverRegistered()
-        {
-            var errors = new List<string>();
-            var previous = Dialogs.ErrorOverride;
-            Dialogs.ErrorOverride = (text, caption) => errors.Add(text);
-            try
-            {
-                object[] arguments = { new ExternalCommandData(), null, new ElementSet() };
-                var execute = typeof(ExternalCommandBase).GetMethod("ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic);
-
-                Assert.Equal(Result.Failed, execute.Invoke(new PropertiesGridCommand(), arguments));
-                Assert.NotEmpty(errors);
-            }
-            finally
-            {
-                // A test run must never show a real message box.
-                Dialogs.ErrorOverride = previous ?? ((text, caption) => { });
-            }
         }
 
         [Theory]

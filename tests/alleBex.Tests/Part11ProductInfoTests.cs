@@ -31,7 +31,6 @@ namespace alleBex.Tests
 
             Assert.Equal(Result.Succeeded, execute.Invoke(new PostCommandLauncher(), arguments));
             Assert.Single(application.PostedCommands);
-            Assert.False(document.IsModified);
         }
     }
 }

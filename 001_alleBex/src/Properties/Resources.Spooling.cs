@@ -8,7 +8,15 @@ namespace alleBex.Properties
     {
         internal static string AddRemoveSpoolElementsEventName => GetString(nameof(AddRemoveSpoolElementsEventName));
 
+        internal static string AssemblyChangesUpdaterName => GetString(nameof(AssemblyChangesUpdaterName));
+
+        internal static string AssemblyCreatedUpdaterName => GetString(nameof(AssemblyCreatedUpdaterName));
+
+        internal static string AssemblyDeletedUpdaterName => GetString(nameof(AssemblyDeletedUpdaterName));
+
         internal static string AssemblyPackageKindName => GetString(nameof(AssemblyPackageKindName));
+
+        internal static string AssemblyTypesUpdaterName => GetString(nameof(AssemblyTypesUpdaterName));
 
         internal static string BindingCustomDataFormat => GetString(nameof(BindingCustomDataFormat));
 

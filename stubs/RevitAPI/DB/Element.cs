@@ -180,6 +180,8 @@ namespace Autodesk.Revit.DB
 
         public static ChangeType GetChangeTypeElementAddition() => new ChangeType("ElementAddition");
 
+        public static ChangeType GetChangeTypeElementDeletion() => new ChangeType("ElementDeletion");
+
         public static ChangeType GetChangeTypeGeometry() => new ChangeType("Geometry");
 
         public void Dispose()

@@ -112,6 +112,7 @@ namespace Autodesk.Revit.DB
         public bool IsChangeTriggered(ElementId id, ChangeType type) =>
             triggered?.Invoke(id, type) ?? (type.Kind == "Any" ? added.Contains(id) || modified.Contains(id) || deleted.Contains(id)
                 : type.Kind == "ElementAddition" ? added.Contains(id)
+                : type.Kind == "ElementDeletion" ? deleted.Contains(id)
                 : modified.Contains(id));
     }
 
