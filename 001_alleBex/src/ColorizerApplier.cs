@@ -368,7 +368,7 @@ namespace alleBex
 										CutForegroundColorSetter.Invoke(viewOverride.overrides, RevitExtensions2.ToRevitColor(SlotHolder076.Invoke(rule)));
 										Holder924.Invoke(viewOverride.overrides, cutPatternId);
 										CutBackgroundColorSetter.Invoke(viewOverride.overrides, RevitExtensions2.ToRevitColor(SlotHolder076.Invoke(rule)));
-										PatternIdSetter.Invoke(viewOverride.overrides, cutPatternId);
+										viewOverride.overrides.SetCutBackgroundPatternId(cutPatternId);
 									}
 									SequenceIterators.ForEach<View>(targetViews, new Action<View>(viewOverride.ApplyOverridesToView));
 								}

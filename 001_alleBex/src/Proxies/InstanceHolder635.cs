@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder635
     {
-        internal static void Invoke(string value) => ApplicationBase.Value242695 = value;
+        internal static void Invoke(string value) => ApplicationBase.Value242695Second = value;
     }
 }

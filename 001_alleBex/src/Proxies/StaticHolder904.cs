@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder904
     {
-        internal static CIDPatternListing Invoke() => FabricationPatterns.Fitting;
+        internal static CIDPatternListing Invoke() => FabricationPatterns.Straight;
     }
 }

@@ -282,6 +282,9 @@ namespace alleBex.Core.Revit.Framework
 
         internal static string Value242695 { get; set; }
 
+        // A second setting that the start sets from the same key.
+        internal static string Value242695Second { get; set; }
+
         internal static string Value242808 { get; set; }
 
         internal static string Value242921 { get; set; }
