@@ -435,7 +435,7 @@ namespace alleBex.Mechanical.Revit
             // AddSplitButton.
             DockablePaneRegistry.GetPaneControl<SettingsLauncherControl>().SetCommandButtons(settingsButtons);
             settingsPanel.AddSlideOut();
-            RibbonExtensions.AddPushButton<LoginCommand>(settingsPanel, ResourceData.ReadInt32(52668) != 0, ResourceData.ReadInt32(52672) != 0, StreamResources.Stream);
+            Authenticator.LoginButton = RibbonExtensions.AddPushButton<LoginCommand>(settingsPanel, ResourceData.ReadInt32(52668) != 0, ResourceData.ReadInt32(52672) != 0, StreamResources.Stream);
         }
 
         /// <summary>
