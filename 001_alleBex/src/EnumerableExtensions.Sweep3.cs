@@ -105,6 +105,6 @@ namespace alleBex
         /// The value stored under the key, or the default value when the key is not there.
         /// </summary>
         public static TValue GetValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) =>
-            dictionary.TryGetValue(key, out TValue value) ? value : default;
+            GetValueOrDefault(dictionary, key, default(TValue));
     }
 }

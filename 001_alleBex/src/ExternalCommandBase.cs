@@ -79,7 +79,7 @@ namespace alleBex
         {
             get
             {
-                return false;
+                return true;
             }
         }
 

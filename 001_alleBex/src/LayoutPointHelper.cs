@@ -198,24 +198,7 @@ namespace alleBex
         /// The name with its trailing number counted up by one, keeping its width ("007" gives
         /// "008"); a name without a trailing number gets "1" appended.
         /// </summary>
-        private static string NextName(string name)
-        {
-            name ??= string.Empty;
-            int start = name.Length;
-            while (start > 0 && char.IsDigit(name[start - 1]))
-            {
-                start--;
-            }
-
-            if (start == name.Length)
-            {
-                return name + "1";
-            }
-
-            string digits = name.Substring(start);
-            string next = (decimal.Parse(digits) + 1).ToString().PadLeft(digits.Length, '0');
-            return name.Substring(0, start) + next;
-        }
+        private static string NextName(string name) => StringExtensions.PadLeftWithSpaces(name);
 
         /// <summary>
         /// Places a new layout point of the type at the location (instance null), or updates the

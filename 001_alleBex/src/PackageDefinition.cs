@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Autodesk.Revit.DB;
 
 namespace alleBex
@@ -97,19 +96,7 @@ namespace alleBex
         /// Counts the trailing digits of the number up by one, keeping their width; a number
         /// without digits gets a 1 appended.
         /// </summary>
-        public void IncrementNumber()
-        {
-            Match match = Regex.Match(Number, @"(\d+)$");
-            if (!match.Success)
-            {
-                Number += "1";
-                return;
-            }
-
-            string digits = match.Groups[1].Value;
-            string next = (long.Parse(digits) + 1).ToString().PadLeft(digits.Length, '0');
-            Number = Number.Substring(0, match.Index) + next;
-        }
+        public void IncrementNumber() => Number = StringExtensions.PadLeftWithSpaces(Number);
 
         /// <summary>
         /// The name itself when no package of the assemblies' document uses it yet; otherwise the

@@ -142,34 +142,10 @@ namespace alleBex
 
         /// <summary>
         /// Runs the action in a transaction of the given name, or directly when the document is
-        /// already modifiable (a transaction is open). A failing action rolls the transaction back
-        /// and its exception goes on to the caller.
+        /// already modifiable (a transaction is open): the same as Transact.
         /// </summary>
-        internal static TransactionStatus SafeRun(Document document, string transactionName, Action action)
-        {
-            if (document.IsModifiable)
-            {
-                action();
-                return TransactionStatus.Committed;
-            }
-            using (Transaction transaction = new Transaction(document, transactionName))
-            {
-                transaction.Start();
-                try
-                {
-                    action();
-                }
-                catch
-                {
-                    if (transaction.GetStatus() == TransactionStatus.Started)
-                    {
-                        transaction.RollBack();
-                    }
-                    throw;
-                }
-                return transaction.Commit();
-            }
-        }
+        internal static TransactionStatus SafeRun(Document document, string transactionName, Action action) =>
+            Transact(document, transactionName, action);
 
         internal static TransactionStatus LoadActivityTransaction(Document document, string transactionName, Action action) =>
             SafeRun(document, transactionName, action);
@@ -205,21 +181,11 @@ namespace alleBex
         // ---- Collectors and filters -------------------------------------------------------
 
         /// <summary>
-        /// A collector over the given ids when there are any, else over the view when one is
-        /// given, else over the whole document.
+        /// A collector over the given ids when given, else over the view when one is given, else
+        /// over the whole document: the same as GetElements.
         /// </summary>
-        public static FilteredElementCollector CreateCollector(this Document document, ElementId viewId, ICollection<ElementId> elementIds)
-        {
-            if (elementIds != null && elementIds.Count > 0)
-            {
-                return new FilteredElementCollector(document, elementIds);
-            }
-            if (viewId != null && viewId != ElementId.InvalidElementId)
-            {
-                return new FilteredElementCollector(document, viewId);
-            }
-            return new FilteredElementCollector(document);
-        }
+        public static FilteredElementCollector CreateCollector(this Document document, ElementId viewId, ICollection<ElementId> elementIds) =>
+            GetElements(document, viewId, elementIds);
 
         public static FilteredElementCollector GetCollector(this Document document, ElementId viewId, ICollection<ElementId> elementIds) =>
             CreateCollector(document, viewId, elementIds);
@@ -604,9 +570,9 @@ namespace alleBex
             internal (string, string) GetGroupValues(IGrouping<string, (string, string)> group) =>
                 (group.Key, string.Join(", ", group.Select(pair => pair.Item2 ?? "").Distinct()));
 
-            internal bool IsBuiltInCategory(Category category) => category.Id.IntegerValue < 0;
+            internal bool IsBuiltInCategory(Category category) => RevitExtensions2.IsBuiltInCategory(category);
 
-            internal BuiltInCategory GetBuiltInCategory(Category category) => (BuiltInCategory)category.Id.IntegerValue;
+            internal BuiltInCategory GetBuiltInCategory(Category category) => RevitExtensions2.GetBuiltInCategory(category);
 
             internal Category GetCategory(Category category) => category;
 

@@ -2,9 +2,9 @@ using Autodesk.Revit.DB;
 
 namespace alleBex
 {
-    // The member of RevitExtensions2 that the Lorbenix dashboard calls (under the placeholder
-    // class name StringDecryptor) and that no piece defines; /work/renames.md lists the other
-    // StringDecryptor calls, which were pointed at existing members.
+    // Members of RevitExtensions2 that first-commit callers name and that no piece defines: the one
+    // the Lorbenix dashboard calls (under the placeholder class name StringDecryptor; its other
+    // calls were pointed at existing members) and the project-document check of the start.
     internal static partial class RevitExtensions2
     {
         /// <summary>
@@ -21,6 +21,15 @@ namespace alleBex
             }
             ParameterElement parameter = FindParameterByName(document, ResourceStrings.Get(96934));
             return parameter != null && (!sharedOnly || parameter is SharedParameterElement);
+        }
+
+        /// <summary>
+        /// Whether the document is a valid project document, not a family; the flag keeps the
+        /// validity check's message quiet.
+        /// </summary>
+        public static bool IsProjectDocument(this Document doc, bool suppressMessage)
+        {
+            return IsValidFamily(doc, suppressMessage) && !doc.IsFamilyDocument;
         }
     }
 }

@@ -1170,28 +1170,13 @@ namespace alleBex
         /// <summary>
         /// Runs the action on every item, in order; the same as ForEach.
         /// </summary>
-        public static void Accept<T>(this IEnumerable<T> source, Action<T> action)
-        {
-            foreach (T item in source)
-            {
-                action(item);
-            }
-        }
+        public static void Accept<T>(this IEnumerable<T> source, Action<T> action) => ForEach(source, action);
 
         /// <summary>
         /// The items whose key has not been seen before, in their order: the first item of each
         /// key is kept.
         /// </summary>
-        public static IEnumerable<T> DistinctBy<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector)
-        {
-            HashSet<TKey> seen = new HashSet<TKey>();
-            foreach (T item in source)
-            {
-                if (seen.Add(keySelector(item)))
-                {
-                    yield return item;
-                }
-            }
-        }
+        public static IEnumerable<T> DistinctBy<T, TKey>(IEnumerable<T> source, Func<T, TKey> keySelector) =>
+            EnumerableExtensions.DistinctBy(source, keySelector, new HashSet<TKey>());
     }
 }

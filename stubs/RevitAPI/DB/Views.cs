@@ -108,8 +108,17 @@ namespace Autodesk.Revit.DB
 
         internal void AddViewport(ElementId viewportId) => viewports.Add(viewportId);
 
-        public static ViewSheet Create(Document document, ElementId titleBlockTypeId) =>
-            View3D.Create<ViewSheet>(document, ElementId.InvalidElementId, ViewType.DrawingSheet, null);
+        /// <summary>A sheet with an instance of the title block type placed on it (owned by the sheet), when the id is a family symbol's.</summary>
+        public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
+        {
+            ViewSheet sheet = View3D.Create<ViewSheet>(document, ElementId.InvalidElementId, ViewType.DrawingSheet, null);
+            if (document.GetElement(titleBlockTypeId) is FamilySymbol titleBlockType)
+            {
+                document.Add(new FamilyInstance { Symbol = titleBlockType, Category = titleBlockType.Category, Name = titleBlockType.Name, Location = new LocationPoint(XYZ.Zero), OwnerViewId = sheet.Id });
+            }
+
+            return sheet;
+        }
     }
 
     public class Viewport : Element

@@ -834,7 +834,7 @@ namespace alleBex.Mechanical.Revit
             /// </summary>
             internal void UpdateProjectParameters(DocumentChangedEventArgs args)
             {
-                if (RevitExtensions2.IsValidFamily(Holder0525.Invoke(args), ResourceData.ReadInt32(108908) != 0))
+                if (RevitExtensions2.IsProjectDocument(Holder0525.Invoke(args), ResourceData.ReadInt32(108908) != 0))
                 {
                     // Each event loads the hanger configuration from the changed document, so a
                     // zero count is still reported as a notice.

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
 using static alleBex.Core.Revit.LorbenixApi.Responses;
@@ -12,8 +10,6 @@ namespace alleBex.Core.Revit.LorbenixApi
     /// </summary>
     internal static class LorbenixClient
     {
-        private const int PageSize = 100;
-
         /// <summary>
         /// The service's path of the projects, read by name from the add-in's resources: the path is
         /// hidden data that is not part of this build, so it reads as empty.
@@ -21,26 +17,11 @@ namespace alleBex.Core.Revit.LorbenixApi
         internal static string ProjectsPath => global::alleBex.Properties.Resources.GetString(nameof(ProjectsPath));
 
         /// <summary>
-        /// Every project of the signed-in account. A failed request throws.
+        /// Every project of the signed-in account, read page by page by the service client. A
+        /// failed request throws; with the service offline there are none.
         /// </summary>
-        internal static Project[] GetProjects()
-        {
-            List<Project> projects = new List<Project>();
-            while (true)
-            {
-                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, string.Format("{0}{1}?skip={2}&take={3}", ApiClient.ServiceUrl, ProjectsPath, projects.Count, PageSize)))
-                {
-                    request.LogRequest();
-                    Projects page = JsonConvert.DeserializeObject<Projects>(request.ReadContent());
-                    Project[] received = page?.data?.ToArray() ?? new Project[0];
-                    projects.AddRange(received);
-                    if (received.Length == 0 || projects.Count >= page.entireCount)
-                    {
-                        return projects.ToArray();
-                    }
-                }
-            }
-        }
+        internal static Project[] GetProjects() =>
+            ApiClient.FetchAllPages<ProjectPage, Project>(string.Concat(ApiClient.ServiceUrl, ProjectsPath), page => page.data ?? new Project[0]);
 
         /// <summary>
         /// The project with the given id.
@@ -52,6 +33,11 @@ namespace alleBex.Core.Revit.LorbenixApi
                 request.LogRequest();
                 return JsonConvert.DeserializeObject<Project>(request.ReadContent());
             }
+        }
+
+        private sealed class ProjectPage : global::alleBex.Lorbenix.Common.Responses.PagedDataBase
+        {
+            public Project[] data { get; set; }
         }
     }
 }

@@ -86,7 +86,7 @@ namespace alleBex.Core.Revit.Points
 
         internal override bool IsUserSpecific => false;
 
-        internal override ICommandInfo GetCommandInfo() => null;
+        internal override ICommandInfo GetCommandInfo() => new UI.ConfigurationPropertiesForm<PointCoordinateSystemData>(new PointCoordinateSystemCommand());
 
         internal override string DefaultConfigurationData => LibraryDataFactory.Serialize<object>(new PointCoordinateSystemData());
 

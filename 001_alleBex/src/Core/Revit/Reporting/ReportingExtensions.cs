@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace alleBex.Core.Revit.Reporting
@@ -27,16 +26,8 @@ namespace alleBex.Core.Revit.Reporting
         }
 
         /// <summary>
-        /// The message of the exception followed by those of its inner exceptions, one a line.
+        /// The message of the exception followed by those of the exceptions it wraps, one a line.
         /// </summary>
-        internal static string ToFullMessage(this Exception exception)
-        {
-            List<string> messages = new List<string>();
-            for (Exception current = exception; current != null; current = current.InnerException)
-            {
-                messages.Add(current.Message);
-            }
-            return string.Join(Environment.NewLine, messages);
-        }
+        internal static string ToFullMessage(this Exception exception) => StringExtensions.GetDecendentExceptionMessage(exception);
     }
 }

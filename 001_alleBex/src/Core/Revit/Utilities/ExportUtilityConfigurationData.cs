@@ -131,10 +131,6 @@ namespace alleBex.Core.Revit.Utilities
         /// <summary>
         /// The type of the (first) title block placed on the sheet, or null.
         /// </summary>
-        private static Element GetTitleBlockType(View sheet)
-        {
-            Element titleBlock = new FilteredElementCollector(sheet.Document, sheet.Id).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsNotElementType().FirstElement();
-            return titleBlock == null ? null : sheet.Document.GetElement(titleBlock.GetTypeId());
-        }
+        private static Element GetTitleBlockType(View sheet) => RevitExtensions2.GetTitleBlock(sheet as ViewSheet)?.Symbol;
     }
 }

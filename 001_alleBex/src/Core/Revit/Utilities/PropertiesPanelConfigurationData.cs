@@ -25,8 +25,8 @@ namespace alleBex.Core.Revit.Utilities
         internal override string DefaultConfigurationData => LibraryDataFactory.Serialize<object>(new PropertiesPanelConfigurationData());
 
         /// <summary>
-        /// No form of the first commit edits these settings, so none is given.
+        /// No form of the first commit edits these settings, so the plain properties form does.
         /// </summary>
-        internal override ICommandInfo GetCommandInfo() => null;
+        internal override ICommandInfo GetCommandInfo() => new UI.ConfigurationPropertiesForm<PropertiesPanelConfigurationData>(new PropertiesPanelConfigCommand());
     }
 }

@@ -28,9 +28,9 @@ namespace alleBex.Mechanical.Revit.Settings
 
         /// <summary>
         /// The first commit has no editor of its own for these parameters (its project parameters
-        /// form adds nothing to the base form), so the configuration has no form.
+        /// form adds nothing to the base form), so the plain properties form edits them.
         /// </summary>
-        internal override ICommandInfo GetCommandInfo() => null;
+        internal override ICommandInfo GetCommandInfo() => new Core.Revit.UI.ConfigurationPropertiesForm<MechanicalProjectParametersConfigurationData>(new OpenSettingsFormCommand());
 
         /// <summary>
         /// Each parameter by its name, paired with the name it is stored under.

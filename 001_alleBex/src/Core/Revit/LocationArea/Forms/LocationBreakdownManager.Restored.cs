@@ -26,7 +26,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
             ScopeBoxRepositoryItemComboBox.Items.Clear();
             ScopeBoxRepositoryItemComboBox.Items.AddRange(ScopeBoxesLookup.Keys.OrderBy(name => name).ToArray());
 
-            ViewSheet[] sheets = new FilteredElementCollector(document).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().ToArray();
+            ViewSheet[] sheets = RevitExtensions2.GetViewSheets(document).ToArray();
             LocationAreas = new BindingList<LocationAreaData>(FamilyLocation.GetFamilyInstances(document)
                 .Select(instance => new LocationAreaData(new FamilyLocation(instance), Settings, sheets))
                 .ToList());

@@ -192,6 +192,6 @@ namespace alleBex.Core.Revit.Utilities.Forms
         /// <summary>
         /// The value as Revit shows it, or its text; empty when the element has no such parameter.
         /// </summary>
-        private static string GetValueText(Parameter parameter) => parameter == null ? string.Empty : parameter.AsValueString() ?? parameter.AsString() ?? string.Empty;
+        private static string GetValueText(Parameter parameter) => parameter == null ? string.Empty : RevitExtensions2.AsDisplayString(parameter) ?? string.Empty;
     }
 }
