@@ -79,7 +79,7 @@ namespace alleBex
         {
             get
             {
-                return true;
+                return false;
             }
         }
 
