@@ -4,9 +4,7 @@ namespace alleBex
     using System.Resources;
 
     /// <summary>
-    /// The texts of the Place Points command.
-    /// They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// The texts of the Place Points command, read from the add-in's resources (App.resx).
     /// </summary>
     internal static class App
     {
@@ -19,15 +17,7 @@ namespace alleBex
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string PlacingPointsAtLeastTwoGridMessage => GetString(nameof(PlacingPointsAtLeastTwoGridMessage));

@@ -1,8 +1,7 @@
 namespace alleBex
 {
     /// <summary>
-    /// Fixed values the configurations share. The texts are hidden data, read by name from the
-    /// add-in's resources (not part of this build, so they read as empty).
+    /// Fixed values the configurations share, read by name from the add-in's resources.
     /// </summary>
     internal static class CommonConfigurationConstants
     {

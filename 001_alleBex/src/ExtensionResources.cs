@@ -5,8 +5,7 @@ namespace alleBex
 
     /// <summary>
     /// The texts the extension classes show or record: transaction names, notices, captions and
-    /// formats. They are read from the add-in's resources, which are not part of this build, so
-    /// each one is not found and reads as null.
+    /// formats, read from the add-in's resources (ExtensionResources.resx).
     /// </summary>
     internal static class ExtensionResources
     {
@@ -19,15 +18,7 @@ namespace alleBex
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string CopyElementsTransactionName => GetString("CopyElementsTransactionName");

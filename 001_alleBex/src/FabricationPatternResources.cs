@@ -1,8 +1,8 @@
 namespace alleBex
 {
     /// <summary>
-    ///   A strongly-typed resource class for the XML of the fabrication pattern listings. The .resx
-    ///   it reads is not part of this build, so every lookup finds nothing.
+    ///   A strongly-typed resource class for the XML of the fabrication pattern listings
+    ///   (FabricationPatternResources.resx).
     /// </summary>
     internal sealed class FabricationPatternResources
     {

@@ -64,11 +64,11 @@ namespace alleBex
 
         // Star selected icon
         private static readonly Image StarSelected = 
-            Image.FromStream(ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), @".\Resources\Star_Selected_16px.png"));
+            Image.FromStream(ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), "Resources.Star_Selected_16px.png"));
 
         // Star deselected icon
         private static readonly Image StarDeselected =
-            Image.FromStream(ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), @".\Resources\Star_Deselected_16px.png"));
+            Image.FromStream(ReflectionExtensions.OpenEmbeddedResource(Assembly.GetExecutingAssembly(), "Resources.Star_Deselected_16px.png"));
 
         /// <summary>
         /// Returns one shared static image for every item, so callers must not dispose or alter it.

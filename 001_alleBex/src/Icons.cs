@@ -4,8 +4,8 @@ namespace alleBex
     using System.Resources;
 
     /// <summary>
-    /// The texts of this feature, read from the add-in's resources. Those resources are not part
-    /// of this build, so each text is not found and reads as empty.
+    /// The texts of this feature, read from the add-in's resources (Icons.resx); a name that is
+    /// not there reads as empty.
     /// </summary>
     internal static class Icons
     {
@@ -18,14 +18,7 @@ namespace alleBex
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string deck_column => GetString("deck_column");

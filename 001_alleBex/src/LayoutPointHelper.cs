@@ -47,7 +47,7 @@ namespace alleBex
 
         /// <summary>
         /// The name of the family that layout points are instances of; the point status updater
-        /// watches the instances of this family. Hidden data, read by name; not part of this build.
+        /// watches the instances of this family. Read by name from the add-in's resources.
         /// </summary>
         internal static string LayoutPointFamilyName => global::alleBex.Properties.Resources.GetString(nameof(LayoutPointFamilyName));
 

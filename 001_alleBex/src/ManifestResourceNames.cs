@@ -1,8 +1,7 @@
 namespace alleBex
 {
     /// <summary>
-    /// Names of the icons the add-in embeds for its commands. The names and images are hidden
-    /// data, not part of this build, so opening one finds nothing.
+    /// Names of the icons the add-in embeds for its commands.
     /// </summary>
     internal static class ManifestResourceNames
     {

@@ -5,8 +5,8 @@ namespace alleBex
 
     /// <summary>
     /// The texts the parameter sync, colour, macro and workset rules show or record: updater
-    /// labels, progress text and failure messages. They are read from the add-in's resources,
-    /// which are not part of this build, so each one is not found and reads as null.
+    /// labels, progress text and failure messages, read from the add-in's resources
+    /// (ParameterSyncResources.resx).
     /// </summary>
     internal static class ParameterSyncResources
     {
@@ -19,15 +19,7 @@ namespace alleBex
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         /// <summary>The parameter a rule writes is not found on the element: {0} is its name.</summary>

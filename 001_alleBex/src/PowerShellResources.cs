@@ -5,9 +5,8 @@ namespace alleBex
 
     /// <summary>
     /// The texts of the PowerShell integration: the confirmation asked before scripts may run, the
-    /// notice that says whether they may, and the captions of its failure reports. They are read
-    /// from the add-in's resources, which are not part of this build, so each one is not found and
-    /// reads as null.
+    /// notice that says whether they may, and the captions of its failure reports, read from the
+    /// add-in's resources (PowerShellResources.resx).
     /// </summary>
     internal static class PowerShellResources
     {
@@ -20,15 +19,7 @@ namespace alleBex
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         /// <summary>The question whether scripts may run: {0} is the product name.</summary>

@@ -12,8 +12,7 @@ internal static class ResourceImages{
 /// </summary>
 private static System.Drawing.Image LoadImage(string img){return Holder12113.FromStream(ReflectionExtensions.OpenEmbeddedResource(AssemblyProvider.GetAssembly(), img));}
 /// <summary>
-/// The names of the system family commands' large ribbon icons among the embedded resources:
-/// hidden data, read by name; not part of this build.
+/// The names of the system family commands' large ribbon icons among the embedded resources.
 /// </summary>
 internal static string SYSTEM_FAMILY_UPDATE_LARGE => Properties.Resources.GetString(nameof(SYSTEM_FAMILY_UPDATE_LARGE));
 internal static string SYSTEM_FAMILY_PLACEDMENT_LARGE => Properties.Resources.GetString(nameof(SYSTEM_FAMILY_PLACEDMENT_LARGE));

@@ -6,8 +6,7 @@ namespace alleBex
     /// <summary>
     /// The display names that the static constructor of RevitExtensions2 puts in its lookup
     /// tables: one string for each entry, named for its table and its place in it (the keys
-    /// themselves are hidden data). They are read from the add-in's resources, which are not part
-    /// of this build, so each one is not found and reads as null.
+    /// themselves are hidden data), read from the add-in's resources (RevitNameResources.resx).
     /// </summary>
     internal static class RevitNameResources
     {
@@ -20,15 +19,7 @@ namespace alleBex
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string ACADVersionName1 => GetString("ACADVersionName1");

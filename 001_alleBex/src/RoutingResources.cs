@@ -2,7 +2,7 @@ namespace alleBex
 {
     /// <summary>
     ///   A strongly-typed resource class for the routing, connector and fabrication commands'
-    ///   texts. The .resx it reads is not part of this build, so every lookup finds nothing.
+    ///   texts (RoutingResources.resx).
     /// </summary>
     internal sealed class RoutingResources
     {
@@ -34,15 +34,7 @@ namespace alleBex
 
         private static string Get(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, resourceCulture);
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                // The .resx is not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, resourceCulture);
         }
 
         internal static string OffsetPickCurvePrompt => Get("OffsetPickCurvePrompt");

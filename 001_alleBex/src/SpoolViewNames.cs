@@ -8,8 +8,8 @@ namespace alleBex
     using Autodesk.Revit.DB;
 
     /// <summary>
-    /// The names of the views made for spool sheets, and the texts of spool sheet generation, read from the add-in's resources. Those resources are not part
-    /// of this build, so each text is not found and reads as empty.
+    /// The names of the views made for spool sheets, and the texts of spool sheet generation, read from the add-in's resources (SpoolViewNames.resx); a name
+    /// that is not there reads as empty.
     /// </summary>
     internal static class SpoolViewNames
     {
@@ -22,14 +22,7 @@ namespace alleBex
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string InvalidScheduleFormat => GetString("InvalidScheduleFormat");

@@ -2,7 +2,7 @@ namespace alleBex
 {
     /// <summary>
     /// Texts the sign-in shows about the state of the licence, read by name from the add-in's
-    /// resources (not part of this build, so they read as empty).
+    /// resources.
     /// </summary>
     internal static class StatusMessages
     {

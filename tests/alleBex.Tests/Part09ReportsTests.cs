@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.Reporting;
+using alleBex.Core.Revit.Reporting.Forms;
 using alleBex.Core.Revit.Utilities;
 using Autodesk.Revit.DB;
 using Xunit;
@@ -58,6 +62,32 @@ namespace alleBex.Tests
             Assert.False(skipped);
             Assert.Equal(12.5, rule.EvaluateValue(null, StorageType.Double, out _, false, null, 12.5, false));
             Assert.Null(PowerShellIntegration.EvaluateValue(null, null, StorageType.String, out _, false, null, null, false));
+        }
+
+        [Fact]
+        public void AddColumnDialogOpensWithItsControlsPlacedAndNamed()
+        {
+            var seen = new List<Control>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.OfType<TableDataAddColumnDialog>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    seen.AddRange(dialog.Controls.OfType<Control>().Where(control => control.Visible));
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+
+            // The layout and texts come from the dialog's embedded resources. Closing saves the
+            // layout to a file whose name is hidden data (a folder in this build), so that may throw.
+            Record.Exception(() => TableDataAddColumnDialog.ShowAddColumnDialog(null, "Add column", "", typeof(string), out _, out _));
+
+            Assert.Equal(5, seen.Count);
+            Assert.All(seen.OfType<Label>(), label => Assert.NotEmpty(label.Text));
+            Assert.All(seen, a => Assert.DoesNotContain(seen, b => b != a && a.Bounds.IntersectsWith(b.Bounds)));
         }
     }
 }

@@ -5,8 +5,7 @@ namespace alleBex.Localisation
 
     /// <summary>
     /// The texts of sheet set printing: the sheet set name prompt, the replace questions and the
-    /// notices. They are read from the add-in's resources, which are not part of this build, so
-    /// each one is not found and reads as null.
+    /// notices, read from the add-in's resources (Common.resx).
     /// </summary>
     internal static class Common
     {
@@ -19,15 +18,7 @@ namespace alleBex.Localisation
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string GetSheetNoPrintableSheetNoPrintableShet_Text() => GetString("SheetNoPrintableSheet");

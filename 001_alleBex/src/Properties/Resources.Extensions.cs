@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Resources;
 
 namespace alleBex.Properties
 {
@@ -14,21 +13,13 @@ namespace alleBex.Properties
         internal static string VariableName => GetString(nameof(VariableName));
 
         /// <summary>
-        /// The add-in's icon (32 pixels) shown on its message boxes, or null when the resources
-        /// are not there.
+        /// The add-in's icon (32 pixels) shown on its message boxes.
         /// </summary>
         internal static Icon brand32
         {
             get
             {
-                try
-                {
-                    return ResourceManager.GetObject(nameof(brand32), Culture) as Icon;
-                }
-                catch (MissingManifestResourceException)
-                {
-                    return null;
-                }
+                return ResourceManager.GetObject(nameof(brand32), Culture) as Icon;
             }
         }
 

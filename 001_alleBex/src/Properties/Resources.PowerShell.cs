@@ -1,5 +1,4 @@
 using System.IO;
-using System.Resources;
 
 namespace alleBex.Properties
 {
@@ -15,18 +14,11 @@ namespace alleBex.Properties
         internal static string PowerShellNotSupportedParameterDataType => GetString(nameof(PowerShellNotSupportedParameterDataType));
 
         /// <summary>
-        /// An image resource as a stream; null when the resource is not there.
+        /// An image resource as a stream.
         /// </summary>
         private static Stream GetStream(string name)
         {
-            try
-            {
-                return ResourceManager.GetStream(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                return null;
-            }
+            return ResourceManager.GetStream(name, Culture);
         }
     }
 }

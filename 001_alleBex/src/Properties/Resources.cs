@@ -4,8 +4,8 @@ using System.Resources;
 namespace alleBex.Properties
 {
     /// <summary>
-    /// The add-in's own resource texts, read by name from the embedded resources. The resource
-    /// file is not part of this build, so a text that is not there reads as empty. Partial, so
+    /// The add-in's own resource texts, read by name from the embedded resources (Resources.resx);
+    /// a text that is not there reads as empty. Partial, so
     /// that each area of the add-in can declare the texts it reads in a piece of its own.
     /// </summary>
     internal sealed partial class Resources
@@ -18,14 +18,7 @@ namespace alleBex.Properties
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string InvalidEntitlement => GetString(nameof(InvalidEntitlement));

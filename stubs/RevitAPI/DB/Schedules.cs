@@ -321,8 +321,24 @@ namespace Autodesk.Revit.DB
         public void SetValue(ElementId newValue) => value = newValue;
     }
 
+    /// <summary>How a schedule filter compares a field's value; settings that store one are written as XML, which needs named members.</summary>
     public enum ScheduleFilterType
     {
+        Equal,
+        NotEqual,
+        GreaterThan,
+        GreaterThanOrEqual,
+        LessThan,
+        LessThanOrEqual,
+        Contains,
+        NotContains,
+        BeginsWith,
+        NotBeginsWith,
+        EndsWith,
+        NotEndsWith,
+        HasParameter,
+        HasValue,
+        HasNoValue,
     }
 
     public class FormatOptions

@@ -1,8 +1,8 @@
 namespace alleBex.Core.Properties
 {
     /// <summary>
-    /// The pictures the add-in's own controls share, read by name from the embedded resources. The
-    /// resource file is not part of this build, so a picture that is not there reads as null.
+    /// The pictures the add-in's own controls share, read by name from the embedded resources
+    /// (Resources.resx).
     /// </summary>
     internal static class Resources
     {
@@ -27,26 +27,12 @@ namespace alleBex.Core.Properties
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         private static System.Drawing.Bitmap GetBitmap(string name)
         {
-            try
-            {
-                return (System.Drawing.Bitmap)ResourceManager.GetObject(name, Culture);
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                return null;
-            }
+            return (System.Drawing.Bitmap)ResourceManager.GetObject(name, Culture);
         }
     }
 }

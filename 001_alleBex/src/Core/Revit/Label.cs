@@ -5,8 +5,7 @@ namespace alleBex.Core.Revit
 
     /// <summary>
     /// The texts of a grid's export to a reporting table (the table choice, the confirmation and the
-    /// result) and of its unique-value check. They are read from the add-in's resources, which are
-    /// not part of this build, so a text that is not there reads as empty.
+    /// result) and of its unique-value check, read from the add-in's resources (Label.resx).
     /// </summary>
     internal static class Label
     {
@@ -19,15 +18,7 @@ namespace alleBex.Core.Revit
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string SelectTableTitle => GetString(nameof(SelectTableTitle));

@@ -114,7 +114,6 @@ namespace alleBex.Core.Revit
 
         /// <summary>
         /// The embedded image of the selection configuration icon: the configure-selection command's icon.
-        /// Its name is hidden data, not part of this build.
         /// </summary>
         public static string SubmitImageName => global::alleBex.Properties.Resources.GetString(nameof(SubmitImageName));
 

@@ -4,8 +4,8 @@ namespace alleBex.Tools.Lib
     using System.Resources;
 
     /// <summary>
-    /// The labels and tooltips of the tool buttons, read from the add-in's resources. Those
-    /// resources are not part of this build, so each text is not found and reads as empty.
+    /// The labels and tooltips of the tool buttons, read from the add-in's resources
+    /// (LabelResources.resx).
     /// </summary>
     internal static class LabelResources
     {
@@ -18,14 +18,7 @@ namespace alleBex.Tools.Lib
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string Label_Renumbering_BH => GetString("Label_Renumbering_BH");

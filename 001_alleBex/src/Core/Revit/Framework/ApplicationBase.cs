@@ -84,12 +84,12 @@ namespace alleBex.Core.Revit.Framework
         /// <summary>
         /// The embedded resource name of the product icon.
         /// </summary>
-        internal static string IconResourceName { get; set; }
+        internal static string IconResourceName { get; set; } = "Resources.ProductIcon.ico";
 
         /// <summary>
         /// The embedded resource name of the image of a shortcut button that has no icon of its own.
         /// </summary>
-        internal static string ShortcutImageResourceName { get; set; }
+        internal static string ShortcutImageResourceName { get; set; } = "Resources.ShortcutImage.png";
 
         /// <summary>
         /// A new stream of the product icon, for dialogs.

@@ -9,7 +9,7 @@ namespace alleBex.Core.Revit.Integration
     public static partial class API
     {
         /// <summary>
-        /// The response given where there is no data (hidden data, read by name; not part of this build).
+        /// The response given where there is no data, read by name from the add-in's resources.
         /// </summary>
         public static string NoDataResult => global::alleBex.Properties.Resources.GetString(nameof(NoDataResult));
 

@@ -5,8 +5,7 @@ namespace alleBex.Core.Revit.ProductInfo
 {
     /// <summary>
     /// The texts of the product information area (licence, notifications, EULA, sync dashboard),
-    /// read by name from the embedded resources. The resource file is not part of this build, so
-    /// a text that is not there reads as empty.
+    /// read by name from the embedded resources.
     /// </summary>
     internal static class Strings
     {
@@ -18,14 +17,7 @@ namespace alleBex.Core.Revit.ProductInfo
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string Exception_feature_not_accessible_without_license_WithComponentName => GetString(nameof(Exception_feature_not_accessible_without_license_WithComponentName));

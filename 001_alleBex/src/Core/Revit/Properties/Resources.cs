@@ -4,9 +4,8 @@ using System.Resources;
 namespace alleBex.Core.Revit.Properties
 {
     /// <summary>
-    /// The resource texts of the Core.Revit areas, read by name from the embedded resources. The
-    /// resource file is not part of this build, so a text that is not there reads as empty.
-    /// Partial, so that each area can declare the texts it reads in a piece of its own.
+    /// The resource texts of the Core.Revit areas, read by name from the embedded resources
+    /// (Resources.resx). Partial, so that each area can declare the texts it reads in a piece of its own.
     /// </summary>
     internal sealed partial class Resources
     {
@@ -18,14 +17,7 @@ namespace alleBex.Core.Revit.Properties
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         // Data profiles (Integration).

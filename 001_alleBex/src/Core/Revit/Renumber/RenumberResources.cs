@@ -3,8 +3,7 @@ namespace alleBex.Core.Revit.Renumber
     using System;
 
     /// <summary>
-    ///   A strongly-typed resource class, for looking up localized strings, etc. The .resx it
-    ///   reads is not part of this build, so every lookup finds nothing.
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
     internal sealed class RenumberResources
     {

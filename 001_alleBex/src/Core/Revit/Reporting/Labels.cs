@@ -4,8 +4,7 @@ namespace alleBex.Core.Revit.Reporting
     using System.Resources;
 
     /// <summary>
-    /// The descriptions of the report functions and their messages. They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// The descriptions of the report functions and their messages. They are read from the add-in's resources (Labels.resx beside this class).
     /// </summary>
     internal static class Labels
     {
@@ -18,15 +17,7 @@ namespace alleBex.Core.Revit.Reporting
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string AlmostEqualFunctionDescriptionFormat => GetString(nameof(AlmostEqualFunctionDescriptionFormat));

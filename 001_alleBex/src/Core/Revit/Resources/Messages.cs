@@ -4,8 +4,7 @@ namespace alleBex.Core.Revit.Resources
     using System.Resources;
 
     /// <summary>
-    /// The messages of the data profile integration: missing values and the selection scope prompt. They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// The messages of the data profile integration: missing values and the selection scope prompt, read from the add-in's resources (Messages.resx).
     /// </summary>
     internal static class Messages
     {
@@ -18,15 +17,7 @@ namespace alleBex.Core.Revit.Resources
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string MSG08_Value_Not_Provided => GetString(nameof(MSG08_Value_Not_Provided));

@@ -2,8 +2,7 @@ namespace alleBex.Core.Revit.RunAlignmentExtensions
 {
     /// <summary>
     /// The default values of the run alignment preferences, looked up by property name in the
-    /// preferences' resources. The .resx they live in is not part of this build, so every lookup
-    /// finds nothing.
+    /// preferences' resources.
     /// </summary>
     internal static class Preferences
     {
@@ -26,14 +25,7 @@ namespace alleBex.Core.Revit.RunAlignmentExtensions
         /// </summary>
         internal static string _(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, global::System.Globalization.CultureInfo.InvariantCulture);
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                return null;
-            }
+            return ResourceManager.GetString(name, global::System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

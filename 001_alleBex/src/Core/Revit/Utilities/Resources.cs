@@ -5,7 +5,6 @@ namespace alleBex.Core.Revit.Utilities
 {
     /// <summary>
     /// The texts of the utilities (hash rules, model data export, QR code positions, properties panel profiles), read by name from the embedded resources.
-    /// The resource file is not part of this build, so a text that is not there reads as empty.
     /// </summary>
     internal sealed class Resources
     {
@@ -17,14 +16,7 @@ namespace alleBex.Core.Revit.Utilities
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string ApplyRulesQuestion => GetString(nameof(ApplyRulesQuestion));

@@ -5,8 +5,7 @@ namespace alleBex.Mechanical.Revit.Annotation
 {
     /// <summary>
     /// The texts of the annotation settings and tag commands, read by name from the embedded
-    /// resources. The resource file is not part of this build, so a text that is not there reads
-    /// as empty.
+    /// resources.
     /// </summary>
     internal static class Strings
     {
@@ -18,14 +17,7 @@ namespace alleBex.Mechanical.Revit.Annotation
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string AnnotationCommandDisplayName => GetString(nameof(AnnotationCommandDisplayName));

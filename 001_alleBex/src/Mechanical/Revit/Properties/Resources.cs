@@ -4,8 +4,7 @@ namespace alleBex.Mechanical.Revit.Properties
     using System.Resources;
 
     /// <summary>
-    /// The texts of this feature, read from the add-in's resources. Those resources are not part
-    /// of this build, so each text is not found and reads as empty.
+    /// The texts of this feature, read from the add-in's resources (Resources.resx).
     /// </summary>
     internal static class Resources
     {
@@ -18,14 +17,7 @@ namespace alleBex.Mechanical.Revit.Properties
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         internal static string Service => GetString("Service");

@@ -5,8 +5,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
 {
     /// <summary>
     /// Texts of the properties pane and its update tasks, read by name from the embedded
-    /// resources. The resource file is not part of this build, so a text that is not there reads
-    /// as empty.
+    /// resources.
     /// </summary>
     internal static class MechanicalStrings
     {
@@ -18,14 +17,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string AppError_CouldNotFlipConnector => GetString(nameof(AppError_CouldNotFlipConnector));

@@ -2,7 +2,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
 {
     /// <summary>
     /// The shared parameters the add-in manages come from a shared-parameter file bundled in the
-    /// add-in as an embedded resource of this name (hidden data; not part of this build).
+    /// add-in as an embedded resource of this name.
     /// </summary>
     internal static class RevitDefinition
     {

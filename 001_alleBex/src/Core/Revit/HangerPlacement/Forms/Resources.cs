@@ -5,8 +5,7 @@ using System.Resources;
 namespace alleBex.Core.Revit.HangerPlacement.Forms
 {
     /// <summary>
-    /// The texts of the hanger placement screens, read by name from the embedded resources. The
-    /// resource file is not part of this build, so a text that is not there reads as empty.
+    /// The texts of the hanger placement screens, read by name from the embedded resources.
     /// </summary>
     internal static class Resources
     {
@@ -19,14 +18,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         /// <summary>

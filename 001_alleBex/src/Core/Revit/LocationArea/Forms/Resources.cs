@@ -7,8 +7,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
     /// The texts of the location breakdown manager, the assign-location prompt, the location
     /// configuration and the location views and sheets: captions, conflict questions, notices and
     /// the viewport orientations.
-    /// They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// They are read from the add-in's resources.
     /// </summary>
     internal static class Resources
     {
@@ -21,15 +20,7 @@ namespace alleBex.Core.Revit.LocationArea.Forms
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string LOCATIONS_ASSIGNED => GetString(nameof(LOCATIONS_ASSIGNED));

@@ -16,6 +16,7 @@ namespace alleBex.Core.Revit.ParameterSync.Forms
         /// </summary>
         public ParameterSyncConfiguration()
         {
+            InitializeComponent();
         }
     }
 }

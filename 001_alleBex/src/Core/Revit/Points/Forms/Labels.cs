@@ -5,8 +5,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
     /// <summary>
     /// The labels of the point import dialog.
-    /// They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// They are read from the add-in's resources.
     /// </summary>
     internal static class Labels
     {
@@ -19,15 +18,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string PointFileWord => GetString(nameof(PointFileWord));

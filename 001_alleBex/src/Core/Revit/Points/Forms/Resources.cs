@@ -6,8 +6,7 @@ namespace alleBex.Core.Revit.Points.Forms
     /// <summary>
     /// The texts of the point manager: its selection scopes, origin caption, save, export and
     /// processing messages.
-    /// They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// They are read from the add-in's resources.
     /// </summary>
     internal static class Resources
     {
@@ -20,15 +19,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string AllPoints => GetString(nameof(AllPoints));

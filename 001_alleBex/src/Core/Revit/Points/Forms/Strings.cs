@@ -6,8 +6,7 @@ namespace alleBex.Core.Revit.Points.Forms
     /// <summary>
     /// The texts of the point import: the file check, the coordinate system note, the header
     /// messages and the import count.
-    /// They are read from the add-in's resources, which are not part of this build, so each
-    /// one is not found and reads as null.
+    /// They are read from the add-in's resources.
     /// </summary>
     internal static class Strings
     {
@@ -20,15 +19,7 @@ namespace alleBex.Core.Revit.Points.Forms
 
         internal static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                // The add-in's resources are not part of this build: a name is simply not found.
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
 
         internal static string Count0PointsImported => GetString(nameof(Count0PointsImported));

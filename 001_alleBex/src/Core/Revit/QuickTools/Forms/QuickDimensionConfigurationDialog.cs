@@ -30,12 +30,12 @@ internal sealed class QuickDimensionConfigurationDialog
         InitializeComponent();
 
         // Each method option gets a super tip that explains how its reference points are chosen.
-        ControlExtensions.SetSuperTip(CenterToCenterCheckEdit, null, CenterToCenterCheckEdit.Text,
-            "Dimensions from midpoint of one element to midpoint of another.\nUseful for aligning dimensions through centers of walls, ducts, pipes, etc.\nNo preference is given to either the left/right or top/bottom of elements.");
-        ControlExtensions.SetSuperTip(CenterToEdgeCheckEdit, null, CenterToEdgeCheckEdit.Text,
-            "Dimensions from the midpoint of each element to its closest edge.\nCreates dimensions that reference the middle of one element and edge of another.\nCan help clean up duplicate string lines aligned through wall centers.");
-        ControlExtensions.SetSuperTip(EdgeToEdgeCheckEdit, null, EdgeToEdgeCheckEdit.Text,
-            "Dimensions from outer bounding edges of elements.\nEnsures strings fit around outermost edges of selected elements.\nNo preference is given to left/right or top/bottom.");
+        ControlExtensions.SetSuperTip(CenterToCenterCheckEdit,
+            "Dimensions from midpoint of one element to midpoint of another.\nUseful for aligning dimensions through centers of walls, ducts, pipes, etc.\nNo preference is given to either the left/right or top/bottom of elements.", CenterToCenterCheckEdit.Text, null);
+        ControlExtensions.SetSuperTip(CenterToEdgeCheckEdit,
+            "Dimensions from the midpoint of each element to its closest edge.\nCreates dimensions that reference the middle of one element and edge of another.\nCan help clean up duplicate string lines aligned through wall centers.", CenterToEdgeCheckEdit.Text, null);
+        ControlExtensions.SetSuperTip(EdgeToEdgeCheckEdit,
+            "Dimensions from outer bounding edges of elements.\nEnsures strings fit around outermost edges of selected elements.\nNo preference is given to left/right or top/bottom.", EdgeToEdgeCheckEdit.Text, null);
 
         foreach (BaseControl control in new BaseControl[] { MaxElementsLabelControl, MaxElementsSpinEdit })
         {

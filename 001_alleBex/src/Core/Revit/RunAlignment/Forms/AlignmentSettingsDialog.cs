@@ -57,6 +57,11 @@ namespace alleBex.Core.Revit.RunAlignment.Forms
         /// </summary>
         internal static bool ShowInsulationOption { get; set; }
 
+        private AlignmentSettingsDialog()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Returns true only after OK, once the preferences are stored and IsContinuous is set. The
         /// form is disposed in both cases.

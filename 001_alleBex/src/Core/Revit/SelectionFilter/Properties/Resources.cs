@@ -3,8 +3,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Properties
     using System;
 
     /// <summary>
-    ///   A strongly-typed resource class, for looking up localized strings, etc. The .resx it
-    ///   reads is not part of this build, so every lookup finds nothing.
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
     internal sealed class Resources
     {
@@ -173,20 +172,9 @@ namespace alleBex.Core.Revit.SelectionFilter.Properties
             get { return GetString("EditPowerShellScriptTitle", resourceCulture); }
         }
 
-        /// <summary>
-        /// The .resx of these texts is not part of this build: a name that is not found reads as
-        /// null.
-        /// </summary>
         private static string GetString(string name, global::System.Globalization.CultureInfo culture)
         {
-            try
-            {
-                return ResourceManager.GetString(name, culture);
-            }
-            catch (global::System.Resources.MissingManifestResourceException)
-            {
-                return null;
-            }
+            return ResourceManager.GetString(name, culture);
         }
     }
 }

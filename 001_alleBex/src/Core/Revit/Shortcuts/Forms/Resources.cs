@@ -12,7 +12,7 @@ namespace alleBex.Core.Revit.Shortcuts.Forms
 
     /// <summary>
     /// The texts and the icon of the keyboard shortcuts command; read by name from the add-in's
-    /// resources, which this build does not have (the texts read as empty, the icon as null).
+    /// resources (alleBex.Properties.Resources).
     /// </summary>
     internal sealed class KeyboardShortcutResources
     {

@@ -89,7 +89,7 @@ internal sealed partial class ManualSleevesDialog : ValidatableForm
         // Keyed by BoxOutMode: true holds box-out values and false holds sleeve values.
         LastEnteredValues = new Dictionary<bool, ManualSleeveParameters>();
         HasInsulationEvaluationOption =
-            new Setting<bool>(StringResource.ReadString(25953), true, false, null, null);
+            new Setting<bool>(StringResource.ReadString(25953), false, false, null, null);
     }
 
     private static Dictionary<bool, ManualSleeveParameters> LastEnteredValues { get; }

@@ -5,7 +5,6 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
 {
     /// <summary>
     /// The ribbon texts of the system family commands, read by name from the embedded resources.
-    /// The resource file is not part of this build, so a text that is not there reads as empty.
     /// </summary>
     internal static class Labels
     {
@@ -29,14 +28,7 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
     }
 }

@@ -5,8 +5,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 {
     /// <summary>
     /// The texts of the hanger configuration dialog's buttons, read by name from the embedded
-    /// resources. The resource file is not part of this build, so a text that is not there reads
-    /// as empty.
+    /// resources.
     /// </summary>
     internal static class FormResources
     {
@@ -19,14 +18,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
 
         /// <summary>The OK button's text while a following tab is still to be filled in.</summary>

@@ -4,8 +4,7 @@ using System.Resources;
 namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 {
     /// <summary>
-    /// The texts of the run alignment dialogs, read by name from the add-in's resources. The
-    /// resource file is not part of this build, so a text that is not there reads as null.
+    /// The texts of the run alignment dialogs, read by name from the add-in's resources.
     /// </summary>
     internal static class R
     {
@@ -26,14 +25,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture);
-            }
-            catch (MissingManifestResourceException)
-            {
-                return null;
-            }
+            return ResourceManager.GetString(name, Culture);
         }
     }
 }

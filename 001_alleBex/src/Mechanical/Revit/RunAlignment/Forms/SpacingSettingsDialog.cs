@@ -47,6 +47,11 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
 
 		private CheckEdit UseInsulationCheckEdit;
 
+		public SpacingSettingsDialog()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Loads the stored preferences into the dialog, shows it modally over the Revit main
 		/// window and writes the edited values back only when the dialog returns the accepted

@@ -16,8 +16,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
     }
 
     /// <summary>
-    /// Reads the text of a key from the add-in's resources. Those resources are not part of this
-    /// build, so each text is not found and reads as empty.
+    /// Reads the text of a key from the add-in's resources.
     /// </summary>
     internal static class StringKeyExtensions
     {
@@ -30,14 +29,7 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
 
         internal static string GetString(this StringKey key)
         {
-            try
-            {
-                return ResourceManager.GetString(key.ToString(), Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(key.ToString(), Culture) ?? string.Empty;
         }
     }
 }

@@ -4,8 +4,8 @@ using System.Resources;
 namespace alleBex.Revit.Fabrication.Addin.Properties
 {
     /// <summary>
-    /// The texts of the properties panel commands, read by name from the embedded resources. The
-    /// resource file is not part of this build, so a text that is not there reads as empty.
+    /// The texts of the properties panel commands, read by name from the embedded resources
+    /// (Resources.resx).
     /// </summary>
     internal sealed class Resources
     {
@@ -31,14 +31,7 @@ namespace alleBex.Revit.Fabrication.Addin.Properties
 
         private static string GetString(string name)
         {
-            try
-            {
-                return ResourceManager.GetString(name, Culture) ?? string.Empty;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return string.Empty;
-            }
+            return ResourceManager.GetString(name, Culture) ?? string.Empty;
         }
     }
 }
