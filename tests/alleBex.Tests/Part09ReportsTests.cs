@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using alleBex.Core.Revit.ParameterSync;
 using alleBex.Core.Revit.Reporting;
 using alleBex.Core.Revit.Reporting.Forms;
+using alleBex.Core.Revit.UI;
 using alleBex.Core.Revit.Utilities;
 using Autodesk.Revit.DB;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace alleBex.Tests
@@ -88,6 +94,35 @@ namespace alleBex.Tests
             Assert.Equal(5, seen.Count);
             Assert.All(seen.OfType<Label>(), label => Assert.NotEmpty(label.Text));
             Assert.All(seen, a => Assert.DoesNotContain(seen, b => b != a && a.Bounds.IntersectsWith(b.Bounds)));
+        }
+
+        [Fact]
+        public void OnAFirstRunTheGridsLoadTheShippedStatesAndFindAnAddedStateAgain()
+        {
+            // Loading the states retries until it succeeds, so a missing defaults file would hang:
+            // the work runs on a task that is waited on with a limit.
+            Task<(GridState Added, GridState Found, string Key)> work = Task.Run(() =>
+            {
+                // A first run: the user has no grid-state file yet.
+                File.Delete(GridStateManager.UserStateFilePath);
+                var view = new GridView { Name = "gridView" };
+                var grid = new GridControl { Name = "gridControl", MainView = view };
+                using var form = new Form { Name = "TableDataDialog" };
+                form.Controls.Add(grid);
+                view.Columns.AddVisible("Size");
+                string key = GridStateManager.BuildControlPath(view, form);
+
+                // As BulkUpdateToolbar restores a grid: the list's default state, else a new one.
+                GridState added = GridStateManager.Instance.GetOrAddStateList(key).GetDefaultState()
+                    ?? GridStateManager.GetOrAddState(view, key);
+                return (added, GridStateManager.Instance.GetOrAddStateList(key).GetDefaultState(), key);
+            });
+
+            Assert.True(work.Wait(TimeSpan.FromSeconds(30)), "the grid states did not load");
+            Assert.Equal("gridView.TableDataDialog", work.Result.Key);
+            Assert.Same(work.Result.Added, work.Result.Found);
+            // The state holds the view's layout, its bytes kept as a Unicode text.
+            Assert.Contains("Size", Encoding.UTF8.GetString(Encoding.Unicode.GetBytes(work.Result.Found.Xml.DecodeBase64(true))));
         }
     }
 }
