@@ -91,11 +91,9 @@ namespace alleBex
                         {
                             StaticHolder91.Call().LogInfo(
                                 StringResource.ReadString(117401));
-                            // Returning here ends the whole method, not just this name, so any
-                            // names after the first one already in the document are never
-                            // processed. The transaction is still disposed and EndOperation still
-                            // runs from the finally blocks.
-                            return;
+                            // Continuing here skips only this name, so the names after it are
+                            // still processed.
+                            continue;
                         }
 
                         StaticHolder91.Call().LogInfo(
@@ -146,8 +144,8 @@ namespace alleBex
                     }
 
                     // The outer transaction is settled here only when the loop runs to the end.
-                    // The early return and any exception skip this call and reach disposal in the
-                    // finally block without it.
+                    // Any exception skips this call and reaches disposal in the finally block
+                    // without it.
                     BriskNookHolder.Invoke(transaction);
                 }
                 finally
@@ -230,12 +228,10 @@ namespace alleBex
                     ResourceData.ReadInt32(24512) != 0, out addedIds, out changedIds).ToArray();
             // Returning when no rules apply means the changed elements are never listed.
             if (EnumerableExtensions.IsEmpty<HashGeneratorRule>(rules)) return;
-            // Elements and rules are paired by position with Zip, so the pairing stops at the
-            // shorter of the two sequences. A pair is applied only when the rule's MatchesElement
-            // accepts the element.
-            foreach ((Element element, HashGeneratorRule rule) in SequenceIterators
-                         .Zip<Element, HashGeneratorRule, (Element, HashGeneratorRule)>(
-                             RevitExtensions2.GetChangedElements<Element>(data), rules,
+            // Every changed element is paired with every rule. A pair is applied only when the
+            // rule's MatchesElement accepts the element.
+            foreach ((Element element, HashGeneratorRule rule) in RevitExtensions2
+                         .GetChangedElements<Element>(data).SelectMany(changedElement => rules,
                              DelegateCache.RuleTupleFactory ?? (DelegateCache.RuleTupleFactory =
                                  new Func<Element, HashGeneratorRule, (Element, HashGeneratorRule)>(
                                      DelegateCache.Instance.CreateRuleTuple)))
@@ -442,7 +438,7 @@ namespace alleBex
             /// <summary>
             /// When left and right are the same reference the result is taken straight from a
             /// resource value. When only left is null the result is also a resource value.
-            /// Otherwise the comparison goes through the member-wise Equals check.
+            /// Otherwise the result is the negation of the member-wise Equals check.
             /// </summary>
             public static bool operator !=(AddinApplication.ProfileKey left,
                 AddinApplication.ProfileKey right)
@@ -450,7 +446,7 @@ namespace alleBex
                 if ((object)left != (object)right)
                 {
                     return (object)left != null
-                        ? SingletonHolder632.Invoke(left, right)
+                        ? !SingletonHolder632.Invoke(left, right)
                         : ResourceData.ReadInt32(102344) != 0;
                 }
 
