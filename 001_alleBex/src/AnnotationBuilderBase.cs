@@ -133,9 +133,9 @@ namespace alleBex
 
         internal static View3D GetDefault3DView(Document document)
         {
-            // Created on first request only; later calls return the cached view even for a
-            // different document.
-            if (defaultView3D is null)
+            // Created on first request, and again when the cached view belongs to a different
+            // document; later calls for the same document return the cached view.
+            if (defaultView3D is null || !defaultView3D.IsValidObject || !defaultView3D.Document.Equals(document))
             {
                 StaticHolder91.Invoke()?.LogInfo(StringResource.ReadString(47122));
                 defaultView3D = RevitExtensions2.CreateDefault3DView(document, SingletonHolder055.Invoke(StringResource.ReadString(47213), ApplicationBase.CurrentLanguage, StringResource.ReadString(47250)));
