@@ -131,7 +131,7 @@ namespace alleBex
             Face originFace = geometry.FindFace(originConnector.Origin, null);
 
             // The projections are read with null-conditional access, so a failed projection leaves
-            // a null point; the Below cases use these points directly.
+            // a null point; the Below cases return null for the part when their point is missing.
             XYZ startProjection = geometry.Project(originFace, startConnector.Origin,
                 (ElementGeometry.ObjectKind)ResourceData.ReadInt32(62236))?.ProjectCoordinate;
 
@@ -146,6 +146,8 @@ namespace alleBex
             switch (Settings.PlacementPosition)
             {
                 case PlacementPositions.BelowLeft:
+                    if (startProjection == null)
+                        return null;
                     headPosition = startProjection.Add(normal.Multiply(normalOffset));
                     elbowPosition = startProjection.Subtract(leader);
                     break;
@@ -156,6 +158,8 @@ namespace alleBex
                     break;
 
                 case PlacementPositions.BelowRight:
+                    if (endProjection == null)
+                        return null;
                     headPosition = endProjection.Add(normal.Multiply(normalOffset));
                     elbowPosition = endProjection.Subtract(leader);
                     break;
