@@ -149,7 +149,9 @@ namespace alleBex
                 var message = onReadResponseSuccess == null ? StringHolder.Text : onReadResponseSuccess(response);
                 // A body that parses to null JSON becomes an empty Error, so a missing message or
                 // missing details falls back cleanly.
-                var error = JsonConvert.DeserializeObject<Error>(responseAsString) ?? new Error();
+                Error error;
+                try { error = JsonConvert.DeserializeObject<Error>(responseAsString) ?? new Error(); }
+                catch (JsonException) { error = new Error(); }
                 var separator = "\r\n";
                 var lines = new[] { message ?? error.title ?? ex.Message };
                 var details = error.errors?.SelectMany(l => l.Value) ?? Array.Empty<string>();
