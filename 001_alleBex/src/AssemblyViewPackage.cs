@@ -401,7 +401,8 @@ namespace alleBex
       AssemblyViewPackage.ViewElementFilter filter = new AssemblyViewPackage.ViewElementFilter();
       filter.view = view;
       Autodesk.Revit.DB.ParameterElement parameter = RevitExtensions2.FindParameterByName(SentinelHolder1112.Invoke(this), StringResource.ReadString(207100));
-      Autodesk.Revit.DB.FilteredElementCollector collector = CollectorFactory.Invoke(DocumentElementSource.Invoke(SentinelHolder1112.Invoke(this), SingletonHolder1314.Call(filter.view)), ParameterFilterBuilder.Invoke(SharedHolder76.Invoke(HolderBR.Invoke(StringResource.ReadString(207100))), SharedHolder76.Invoke(RevitExtensions2.CreateParameterFilterRule(SingletonHolder1314.Call(parameter), (RevitExtensions2.FilterOperator) ResourceData.ReadInt32(45528), EagerCairn.Invoke(this)))));
+      Autodesk.Revit.DB.ElementId parameterId = (object)parameter == null ? ElementIdCache.Cache : SingletonHolder1314.Call(parameter);
+      Autodesk.Revit.DB.FilteredElementCollector collector = CollectorFactory.Invoke(DocumentElementSource.Invoke(SentinelHolder1112.Invoke(this), SingletonHolder1314.Call(filter.view)), ParameterFilterBuilder.Invoke(SharedHolder76.Invoke(HolderBR.Invoke(StringResource.ReadString(207100))), SharedHolder76.Invoke(RevitExtensions2.CreateParameterFilterRule(parameterId, (RevitExtensions2.FilterOperator) ResourceData.ReadInt32(45528), EagerCairn.Invoke(this)))));
       // Package members are excluded only when there are some, so an empty set is never handed to
       // the collector.
       if (System.Linq.Enumerable.Any<Autodesk.Revit.DB.ElementId>(SingletonHolder063.Invoke(this))) {
@@ -572,12 +573,12 @@ namespace alleBex
       }
 
       /// <summary>
-      /// Prefix match with ordinal comparison. A package numbered "A1" also matches a sheet
+      /// Exact match with ordinal comparison. A package numbered "A1" does not match a sheet
       /// numbered "A10", and the case must match exactly.
       /// </summary>
       internal bool MatchesSheetNumber(Autodesk.Revit.DB.ViewSheet sheet)
       {
-        var matches = StringExtensions.StartsWithOrdinal(InstanceHolder0456.Call(sheet), this.sheetNumber);
+        var matches = string.Equals(InstanceHolder0456.Call(sheet), this.sheetNumber, StringComparison.Ordinal);
         return matches;
       }
     }
