@@ -118,7 +118,7 @@ namespace alleBex
             // compares against when sourceKey is given.
             Boolean sourceIdSet = RevitExtensions2.SetParameterValue(view, StringResource.ReadString(209592), Spool.UniqueId, ResourceData.ReadInt32(46236) != 0, (ParameterScope)(byte)ResourceData.ReadInt32(46240));
 
-            Boolean spoolNumberSet = RevitExtensions2.SetParameterValue(view, StringResource.ReadString(210360), "", ResourceData.ReadInt32(46244) != 0, (ParameterScope)(byte)ResourceData.ReadInt32(46248));
+            Boolean spoolNumberSet = RevitExtensions2.SetParameterValue(view, StringResource.ReadString(210360), SpoolNumber, ResourceData.ReadInt32(46244) != 0, (ParameterScope)(byte)ResourceData.ReadInt32(46248));
         }
 
         /// <summary>
