@@ -62,8 +62,13 @@ namespace alleBex
             RegisterEditorType();
         }
 
+        private static bool editorTypeRegistered;
+
         public static void RegisterEditorType()
         {
+            if (editorTypeRegistered)
+                return;
+            editorTypeRegistered = true;
             DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.Editors.Add(
                 new DevExpress.XtraEditors.Registrator.EditorClassInfo(
             /* name:                             */ AutoCompleteRepositoryItem.RegisteredEditName,
@@ -78,8 +83,7 @@ namespace alleBex
 
         public                 AutoCompleteRepositoryItem()
         {
-            // Registration runs again for every instance, so each new item adds another entry to
-            // the registry.
+            // Registration is skipped when the editor type is already in the registry.
             RegisterEditorType();
             this.items          = new BindingList<string>();
             this.items.ListChanged
