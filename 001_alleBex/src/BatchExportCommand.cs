@@ -33,7 +33,7 @@ internal sealed class BatchExportCommand : ExternalCommandBase
       FullPath = aFileFullPath;
       // RelativePath keeps the leading separator, so concatenating it onto the target folder
       // rebuilds the same subfolder layout there.
-      RelativePath = StringExtensions.ReplaceAll(aFileFullPath, aBaseDirPath, "");
+      RelativePath = StringExtensions.ReplaceAll(aFileFullPath, aBaseDirPath.TrimEnd(Path.DirectorySeparatorChar), "");
     }
     internal string FullPath { get; }
     internal string RelativePath { get; }
