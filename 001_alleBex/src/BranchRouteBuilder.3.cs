@@ -160,12 +160,13 @@ namespace alleBex
             for (int routeIndex = ResourceData.ReadInt32(35000); routeIndex < ParameterSetArrayLengthReader.GetLength(routes); routeIndex = routeIndex + ResourceData.ReadInt32(35020))
             {
                 var route = routes[routeIndex];
-                // The start route is not marked visited here; it joins its group only if a
-                // neighbor path leads back to it.
+                // The start route is not marked visited here; it is queued first so it always
+                // joins its own group.
                 if (!SingletonHolder0662.Invoke(visited, route))
                 {
                     List<BranchRoute> group = SharedHolder072.Call();
                     Queue<BranchRoute> pending = Holder11112.Call();
+                    DefaultHolder04.Invoke(pending, route);
                     BranchRoute[] neighbors = NeighborLookup.Invoke(neighborsByRoute, route);
                     for (int neighborIndex = ResourceData.ReadInt32(35004); neighborIndex < ParameterSetArrayLengthReader.GetLength(neighbors); neighborIndex = neighborIndex + ResourceData.ReadInt32(35008))
                     {
@@ -187,8 +188,7 @@ namespace alleBex
                             }
                         }
                     }
-                    // A group can be empty when the start route has no neighbors that were not
-                    // already visited; it is still added and becomes a trace.
+                    // A group holds at least its start route; it is added and becomes a trace.
                     SharedHolder55.Invoke(groups, group);
                 }
             }
