@@ -17,7 +17,7 @@ namespace alleBex
 				geometrySelector = (DelegateCache.PairEndpointsSelector = new Func<ValueTuple<BranchRoute, InsulatedSegment>, IEnumerable<InsulationGeometry>>(DelegateCache.Singleton.GetInsulationGeometries));
 			}
 			ValueTuple<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>[] geometries = EnumerableExtensions.SelectManyPairsCore<ValueTuple<BranchRoute, InsulatedSegment>, InsulationGeometry>(source, geometrySelector).ToArray();
-			if (EnumerableExtensions.HasAny(geometries))
+			if (!EnumerableExtensions.HasAny(geometries))
 			{
 				return null;
 			}
