@@ -85,10 +85,9 @@ namespace alleBex
                 foreach (var (orig, dupe) in newItems)
                 {
                     allNew.Add(dupe);
-                    // AfterDuplicate is invoked without a null check, so WithAfterDuplicate must
-                    // be called before the built-in copy path is used. The duplicate comes first,
-                    // then the original.
-                    AfterDuplicate.Invoke(dupe, orig);
+                    // AfterDuplicate is skipped when WithAfterDuplicate was not called. The
+                    // duplicate comes first, then the original.
+                    AfterDuplicate?.Invoke(dupe, orig);
                 }
 
                 View.EndDataUpdate();
