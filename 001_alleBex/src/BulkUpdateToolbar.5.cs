@@ -39,7 +39,7 @@ namespace alleBex
                     var rows = new List<(int handle, int order, object row)>();
                     for (var handle = ResourceData.ReadInt32(28308); View.IsValidRowHandle(handle); handle += ResourceData.ReadInt32(28312))
                     {
-                        var order = (int)View.GetListSourceRowCellValue(handle, e.Column);
+                        var order = (int)View.GetRowCellValue(handle, e.Column);
                         rows.Add((handle, order, View.GetRow(handle)));
                     }
                     var nextOrder = ResourceData.ReadInt32(28316);
@@ -91,7 +91,7 @@ namespace alleBex
                             var id = SequenceIterators.Indexed(list)
                                 .Where(pair => pair.Key != e.NewIndex)
                                 .Where(pair => OrderRowFilter(pair.Value))
-                                .Select(pair => property.GetValue(pair.Value))
+                                .Select(pair => info.BindingGetter != null ? info.BindingGetter(pair.Value) : property.GetValue(pair.Value))
                                 .Cast<int>()
                                 .DefaultIfEmpty(ResourceData.ReadInt32(28332))
                                 .Max() + ResourceData.ReadInt32(28336);
@@ -151,13 +151,12 @@ namespace alleBex
 
         private void OnCustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
         {
-            // Read-only status is checked on the focused row and column, not on the cell in the
-            // event arguments.
-            var row = View.GetRow(View.FocusedRowHandle);
+            // Read-only status is checked on the cell in the event arguments.
+            var row = View.GetRow(e.RowHandle);
             if (row is ElementType2 item)
             {
 
-                if (!IsCellReadOnly(View.FocusedColumn, item))
+                if (!IsCellReadOnly(e.Column, item))
                 {
                     var info = GetColumnInfo(e.Column);
                     if (info.ColumnEditorFunction != null)
