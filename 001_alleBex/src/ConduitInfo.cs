@@ -6,7 +6,7 @@ namespace alleBex
 {
 	/// <summary>
 	/// Value pairing a conduit standard with a size; equality compares the standard by ordinal
-	/// prefix and the size with a tolerance.
+	/// equality and the size with a tolerance.
 	/// </summary>
 	internal readonly struct ConduitInfo : IEquatable<ConduitInfo>
 	{
@@ -41,9 +41,8 @@ namespace alleBex
 		public bool Equals(ConduitInfo other)
 		{
 			double? tolerance = default(double?);
-			// Ordinal prefix test, not full equality: a standard that begins with the other's text
-			// passes, so this check is not symmetric.
-			if (StringExtensions.StartsWithOrdinal(Standard, other.Standard))
+			// Full ordinal equality of the standards, so this check is symmetric.
+			if (string.Equals(Standard, other.Standard, StringComparison.Ordinal))
 			{
 				double y = Size;
 				double x = other.Size;
