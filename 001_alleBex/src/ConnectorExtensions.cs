@@ -58,8 +58,8 @@ internal static class ConnectorExtensions
         // are null.
         if (IsFabricationElement(element))
         {
-            firstConnector = array[ResourceData.ReadInt32(54708)];
-            secondConnector = array[ResourceData.ReadInt32(54712)];
+            firstConnector = array.ElementAtOrDefault(ResourceData.ReadInt32(54708));
+            secondConnector = array.ElementAtOrDefault(ResourceData.ReadInt32(54712));
         }
         else
         {
