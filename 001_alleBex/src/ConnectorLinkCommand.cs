@@ -489,8 +489,8 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
   }
 
   /// <summary>
-  /// Ref variables captured by the filter delegate carry the last successful TryFindConnection
-  /// result out of the pick.
+  /// The connection is recomputed for the element actually picked, so hover tests on other
+  /// candidates do not affect the result.
   /// </summary>
   private bool TryPickSecondElement(UIDocument uiDocument, Element firstElement, string prompt, out Connector sourceConnector, out Connector targetConnector, out ICollection<ElementId> pathIds)
   {
@@ -537,11 +537,19 @@ internal sealed class ConnectorLinkCommand : FabricationTransitionConnector
       return 0 != ResourceData.ReadInt32(32476);
     }
 
-    sourceConnector = pickedSource;
-    targetConnector = pickedTarget;
-    pathIds = pickedPathIds;
+    Connector finalSource = null;
+    Connector finalTarget = null;
+    ElementId[] finalPathIds = null;
+    Element picked = secondPicked.FirstOrDefault();
+    if (picked != null)
+      TryFindConnection(pathFinder, firstElement, picked,
+        ref finalTarget, ref finalSource, ref finalPathIds);
 
-    // A null path means no hovered candidate ever matched, even though the pick itself succeeded.
+    sourceConnector = finalSource;
+    targetConnector = finalTarget;
+    pathIds = finalPathIds;
+
+    // A null path means the picked element did not match, even though the pick itself succeeded.
     return pathIds != null;
   }
 
