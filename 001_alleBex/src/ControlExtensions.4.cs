@@ -158,8 +158,8 @@ namespace alleBex
             }
             if (!selectList.Any())
             {
-                // With no list, the response is cast straight to T.
-                return (T)button;
+                // With no list, the response is returned when it is a T, otherwise defaultAnswer.
+                return button is T typed ? typed : defaultAnswer;
             }
             // The chosen display text is mapped back to its key. With duplicate texts, the first
             // key in enumeration order wins. With no match, defaultAnswer is returned.
