@@ -108,6 +108,13 @@ namespace alleBex.Core.Revit.AutoCoupling.Forms
                 var currentData = GlobalUserSettingsDataBase.Get().CouplingPlacementConfig;
 
                 form.AlignUnionsCheckEdit.EditValue = currentData.AlignUnions;
+                // The stored action is loaded once settings were saved (a saved run mode is never
+                // RunNone); unsaved settings keep placement, the default action.
+                if (currentData.RunMode != MultiRunActionModes.RunNone)
+                {
+                    form.PlacementModeCheckEdit.Checked = currentData.PlaceCouplings;
+                    form.DeleteCouplingsCheckEdit.Checked = !currentData.PlaceCouplings;
+                }
                 form.PlacementModeRadioGroup.EditValue = currentData.RunMode;
                 // Both radio groups are seeded from the single stored RunMode. Only one group's
                 // choice is kept on save, depending on which action is checked.
