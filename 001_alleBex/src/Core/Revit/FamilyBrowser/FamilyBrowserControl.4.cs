@@ -145,11 +145,11 @@ namespace alleBex.Core.Revit.FamilyBrowser
 		{
 			// The library filter is left as it is.
 			this.CategoryCheckedComboBoxEdit.Text = "";
-			this.CategoryGroupCheckButton.Checked = true;
 			this.SubCategoryCheckedComboBoxEdit.Text = "";
-			this.SubCategoryGroupCheckButton.Checked = true;
+			this.SubCategoryGroupCheckButton.Checked = false;
 			this.ManufacturerCheckedComboBoxEdit.Text = "";
-			this.ManufacturerGroupCheckButton.Checked = true;
+			this.ManufacturerGroupCheckButton.Checked = false;
+			this.CategoryGroupCheckButton.Checked = true;
 		}
 
 		protected override void Dispose(bool disposing)
