@@ -310,6 +310,10 @@ internal sealed partial class CustomLibraryConfiguration : ValidatableForm
 	/// </summary>
 	private static string FormatLengthValues(string value)
 	{
+		if (value == null)
+		{
+			return value;
+		}
 		List<(int Index, string Text, double Length)> matches = new List<(int Index, string Text, double Length)>();
 		// Each match starts at a digit. Text before the first digit is never parsed, only copied
 		// back at the end.
