@@ -244,12 +244,13 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 				PlacementModeRadioGroup.EditValue = value.PlacementMode;
 				
 				// Only enabled options are searched. With a group type based profile the linked
-				// model and below level options are disabled, so a saved value naming either makes
-				// First() throw; the profile must be applied before this runs.
+				// model and below level options are disabled, so a saved value naming either falls
+				// back to structure; the profile must be applied before this runs.
 				IEnumerable<CheckEdit> attachRodToGroupControlCheckEdites = AttachRodToGroupControl.Controls.OfType<CheckEdit>()
 					.Where(radioButton => radioButton.Enabled);
 
-				attachRodToGroupControlCheckEdites.First(checkEdit => (RodLengthOption) checkEdit.Tag == value.RodLengthOption).Checked = true;
+				(attachRodToGroupControlCheckEdites.FirstOrDefault(checkEdit => (RodLengthOption) checkEdit.Tag == value.RodLengthOption)
+					?? AttachToStructureCheckEdit).Checked = true;
 
 				LinkedModelLookUpEdit.EditValue = value.ReferenceModelName;
 
