@@ -64,10 +64,10 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 (LinkedModelCheckEdit, RodLengthOption.ToStructureLink),
                 (ReferencePlaneCheckEdit, RodLengthOption.ToReferencePlane)
             ];
-            // Each rod-length radio carries its enum value in EditValue, so the Configuration
+            // Each rod-length radio carries its enum value in Tag, so the Configuration
             // getter and setter can map between the checked radio and RodLengthOption without a
             // switch.
-            options.ForEach(static option => option.Item1.EditValue = option.Item2);
+            options.ForEach(static option => option.Item1.Tag = option.Item2);
 
             ControlExtensions.SetNumericMask(DistanceBelowTextEdit.Properties, DocumentProvider.CurrentDocument, SpecTypeId.Length);
 
@@ -212,9 +212,9 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
                 // Exactly one radio in AttachToGroupControl is expected to be checked; First()
                 // throws if none is, since all four share RadioGroupIndex 1 and the constructor
-                // tags each with its RodLengthOption in EditValue.
+                // tags each with its RodLengthOption in Tag.
                 data.RodLengthOption = (RodLengthOption)AttachToGroupControl.Controls.OfType<CheckEdit>().Where(static edit => edit.Checked).Select(static edit => edit.
-                    EditValue).First();
+                    Tag).First();
 
                 data.LinkedModel = (string)LinkedModelLookUpEdit.EditValue;
                 data.ReferencePlane = (string)ReferencePlaneLookUpEdit.EditValue;
@@ -244,8 +244,8 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
                 Angle2SpinEdit.EditValue = (decimal)value.Angle2;
 
                 // This lookup works only because the constructor stored a RodLengthOption in each
-                // radio's EditValue; a value with no matching radio makes First() throw.
-                AttachToGroupControl.Controls.OfType<CheckEdit>().Where(edit => (RodLengthOption)edit.EditValue == value.RodLengthOption).
+                // radio's Tag; a value with no matching radio makes First() throw.
+                AttachToGroupControl.Controls.OfType<CheckEdit>().Where(edit => (RodLengthOption)edit.Tag == value.RodLengthOption).
                     First().Checked = true;
 
                 DistanceBelowTextEdit.EditValue = value.DistanceBelow;
