@@ -57,9 +57,9 @@ namespace alleBex.Core.Revit.Integration
                 _ => defaultValue
             };
             // Formatting is applied only for keys that have an entry in dictKeys and whose unit
-            // category is unitless. A null key is checked first because TryGetValue would throw on
+            // category is not unitless. A null key is checked first because TryGetValue would throw on
             // a null dictionary key.
-            if (useDisplayValue && specialNameKey is not null && FabricationExtension.dictKeys.TryGetValue(specialNameKey, out var unitCategory) && unitCategory.IsUnitless)
+            if (useDisplayValue && specialNameKey is not null && FabricationExtension.dictKeys.TryGetValue(specialNameKey, out var unitCategory) && !unitCategory.IsUnitless)
             {
                 value = RevitExtensions2.FormatLengthOrEmpty(value, fabPart.Document, unitCategory, true);
             }
