@@ -22,6 +22,7 @@ namespace alleBex.Core.Revit.Points.Forms
 		private PointManagerData(Transform coordinateSystem)
 		{
 			this.CoordinateSystemValue = coordinateSystem;
+			this.InverseTransform = coordinateSystem.Inverse;
 		}
 
 		public PointManagerData(FamilyInstance point, Transform coordinateSystem) : this(coordinateSystem)
