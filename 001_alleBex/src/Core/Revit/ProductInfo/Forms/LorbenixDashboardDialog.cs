@@ -66,7 +66,7 @@ namespace alleBex.Core.Revit.ProductInfo.Forms
                     // Reads the value UpdateLocationCounts stored, so that method must have run
                     // first. The Shown handler calls it before this method for that reason. A
                     // non-int EditValue would throw here.
-                    if ((int)LocationsMappedTextEdit.EditValue > 0)
+                    if ((int)LocationsMappedTextEdit.EditValue == 0)
                         warnings.Add(Strings.UnmappedLocations);
                 }
             }
