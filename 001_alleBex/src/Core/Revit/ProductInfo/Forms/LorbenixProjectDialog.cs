@@ -57,9 +57,8 @@ internal sealed class LorbenixProjectDialog : ValidatableForm
     private void LorbenixProjectDialog_Load(object? sender, EventArgs? args)
     {
         SetDataSource();
-        // CurrentLorbenixProject is dereferenced without a check, so SelectProject must be given a
-        // non-null currentLorbenixProject.
-        if (string.IsNullOrEmpty(CurrentLorbenixProject.Id))
+        // A null CurrentLorbenixProject is treated like one without an id.
+        if (string.IsNullOrEmpty(CurrentLorbenixProject?.Id))
         {
             ModelAssociatedToLabelControl.Visible = false;
             return;
