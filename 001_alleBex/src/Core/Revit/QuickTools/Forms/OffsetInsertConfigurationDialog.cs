@@ -389,7 +389,7 @@ namespace alleBex.Core.Revit.QuickTools.Forms
         private string GetDisplayValue(DevExpress.XtraEditors.TextEdit textEdit)
         {
             return OffsetConfigurationData.FormatDisplayValue(
-                textEdit.EditValue == null ? ResourceData.ReadDouble(33936) : (double)textEdit.EditValue,
+                textEdit.EditValue == null ? ResourceData.ReadDouble(33936) : Convert.ToDouble(textEdit.EditValue),
                 AngleLabelControl.Text);
         }
     }
