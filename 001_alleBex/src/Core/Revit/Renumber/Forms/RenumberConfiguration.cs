@@ -384,6 +384,7 @@ namespace alleBex.Core.Revit.Renumber.Forms
             this.BlankGridBand.Columns.Add(this.StartingNumberGridColumn);
             this.BlankGridBand.Columns.Add(this.SuffixGridColumn);
             this.BlankGridBand.Columns.Add(this.WriteToGridColumn);
+            this.BlankGridBand.Columns.Add(this.IgnoreNumberedGridColumn);
             this.BlankGridBand.Columns.Add(this.EnabledGridColumn);
             this.BlankGridBand.Columns.Add(this.ProcessNestedGridColumn);
             this.BlankGridBand.Columns.Add(this.TagElementGridColumn);
