@@ -8,13 +8,13 @@ namespace alleBex.Core.Revit.Reporting.Forms
     {
         /// <summary>
         /// Builds a new alias row for each source and carries over the alias of the first saved
-        /// entry whose source name starts with this name. A source with no saved entry gets an
+        /// entry whose source name equals this name. A source with no saved entry gets an
         /// empty alias, not null.
         /// </summary>
         internal static DataSourceAlias FindOrCreateAlias(string sourceName, DataSourceAlias[] existingAliases)
         {
             var result = new DataSourceAlias { SourceName = sourceName };
-            var match = existingAliases.FirstOrDefault(alias => StringExtensions.StartsWithOrdinal(alias.SourceName, sourceName));
+            var match = existingAliases.FirstOrDefault(alias => string.Equals(alias.SourceName, sourceName, StringComparison.Ordinal));
             result.Alias = (match == null ? string.Empty : match.Alias);
             return result;
         }
@@ -175,10 +175,10 @@ namespace alleBex.Core.Revit.Reporting.Forms
             bool result = false;
             if (!StringExtensions.IsNullOrEmpty(aliasValue))
             {
-                // Uses a prefix count across both grids. The threshold is greater than 1 because
+                // Uses an exact-match count across both grids. The threshold is greater than 1 because
                 // the row being checked matches itself. For example, with aliases "A" and "AB",
-                // "A" counts 2 and is flagged, while "AB" counts 1.
-                result = ((this.ProfileAliases.Concat(this.DataTableAliases).Count(alias => StringExtensions.StartsWithOrdinal(alias.Alias, aliasValue)) > 1));
+                // each counts 1 and neither is flagged.
+                result = ((this.ProfileAliases.Concat(this.DataTableAliases).Count(alias => string.Equals(alias.Alias, aliasValue, StringComparison.Ordinal)) > 1));
             }
             return result;
         }
