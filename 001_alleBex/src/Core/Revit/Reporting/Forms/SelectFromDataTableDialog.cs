@@ -61,9 +61,10 @@ namespace alleBex.Core.Revit.Reporting.Forms
 						for (var i = 0; i < DataGridView.RowCount; i += 1)
 						{
 							var rowHandle = DataGridView.GetRowHandle(i);
-							if (isRowSelected(table.Rows[rowHandle]))
+							var dataRow = DataGridView.GetDataRow(rowHandle);
+							if (dataRow is not null && isRowSelected(dataRow))
 							{
-								DataGridView.SelectRow(i);
+								DataGridView.SelectRow(rowHandle);
 								// In single-selection mode only the first matching row is picked
 								// in advance.
 								if (allowMultipleSelection is false)
