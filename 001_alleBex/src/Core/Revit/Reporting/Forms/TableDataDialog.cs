@@ -113,7 +113,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
                 .ConfigureGridView()
                 .ConfigureBulkUpdate(null, null, null, null, null, null)
                 .WithCustomDuplicate(new Action<int>(this.DuplicateRow));
-            if (this.IsReadOnly)
+            if (!this.IsReadOnly)
                 toolbar.ShowDuplicateButtons();
             foreach (GridColumn column in this.DataGridView.Columns)
                 column.Caption = column.FieldName;
