@@ -279,7 +279,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             DeleteButton.ToolTip = resources.GetString("DeleteButton.ToolTip");
             DeleteButton.ToolTipController = DefaultToolTipController;
             DeleteButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
-            DeleteButton.Click += OnShowRulesClick;
+            DeleteButton.Click += OnRuleRemoveClick;
             // 
             // DuplicateButton
             // 
