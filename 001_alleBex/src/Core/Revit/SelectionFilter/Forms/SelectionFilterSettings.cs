@@ -59,11 +59,11 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             this.ResetViewHotKeyTextEdit.Text = SelectionFilterManager.ResetViewHotKey;
 
             this.ResetViewHotKeyTextEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            // Mask accepts optional Ctrl+, Shift+, Alt+ in that order, then one key: F1-F9, a
-            // letter, or the bare digits 10-12 (the alternation binds "F" only to 1-9). The
+            // Mask accepts optional Ctrl+, Shift+, Alt+ in that order, then one key: F1-F12 or a
+            // letter. The
             // lookahead allows at most one "+" after the last, so "Ctrl+Shift+A" passes the prefix
             // checks.
-            this.ResetViewHotKeyTextEdit.Properties.Mask.EditMask = @"^(?=(.*\+[^\+]{0,}){0,1}$)(Ctrl\+)?(Shift\+)?(Alt\+)?(F[1-9]|1[0-2]|[a-zA-Z])$";
+            this.ResetViewHotKeyTextEdit.Properties.Mask.EditMask = @"^(?=(.*\+[^\+]{0,}){0,1}$)(Ctrl\+)?(Shift\+)?(Alt\+)?(F([1-9]|1[0-2])|[a-zA-Z])$";
 
             // Tracker is created on Load, after the fields above are filled, so initial values
             // don't count as edits.
@@ -79,12 +79,11 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
                         string hotkey = StringCasts.AsString(textEdit.EditValue);
 
                         // A blank hotkey is never flagged. Otherwise it is rejected when any row's
-                        // display text in the hotkey column starts with it, so "Ctrl+A" also
-                        // clashes with a row showing "Ctrl+A+B"; the check scans every row on each
+                        // display text in the hotkey column equals it; the check scans every row on each
                         // validation.
                         if (hotkey == null
                             || StringExtensions.IsNullOrEmpty(hotkey)
-                            || !Enumerable.Range(0, hotkeyColumn.View.RowCount).Any(rowHandle => StringExtensions.StartsWithOrdinal(hotkeyColumn.View.GetRowCellDisplayText(rowHandle, hotkeyColumn), hotkey)))
+                            || !Enumerable.Range(0, hotkeyColumn.View.RowCount).Any(rowHandle => string.Equals(hotkeyColumn.View.GetRowCellDisplayText(rowHandle, hotkeyColumn), hotkey, StringComparison.Ordinal)))
                         {
                             return null;
                         }
