@@ -162,7 +162,8 @@ namespace alleBex.Core.Revit.SelectionFilter
                         // When both parameters are unitless with the same data type, or the value
                         // is a non-numeric enumeration, the display string is compared. Otherwise
                         // numeric values are normalised through parsing.
-                        if (TryGetParameters(element, out var parameter, paramToCheck, out var operandParameter))
+                        if (TryGetParameters(element, out var parameter, paramToCheck, out var operandParameter) &&
+                            operandParameter != null)
                         {
                             value = operandParameter.AsValueString();
                         }
@@ -360,6 +361,11 @@ namespace alleBex.Core.Revit.SelectionFilter
             // Passing a null element is fine here because the Parameter input type, the only
             // branch that reads the element, was already excluded above.
             var values = GetElementValues(null);
+            if (values == null)
+            {
+                return null;
+            }
+
             var storageType = StorageType.None;
             var unitCategory = new UnitCategory();
 
