@@ -131,6 +131,17 @@ namespace alleBex.Tests
             Assert.Equal(1, inner.ParentId);
         }
 
+        [Fact]
+        public void ARuleWithoutAFilterGetsAnEmptyScope()
+        {
+            var rule = new RenumberConfigurationRulesData();
+
+            rule.UpdateExecuteScope();
+
+            Assert.Null(rule.ExecuteSelectionFilter);
+            Assert.Empty(rule.ExecuteOnCategories);
+        }
+
         [Theory]
         [InlineData("true", "1")]
         [InlineData(" No ", "0")]

@@ -117,10 +117,10 @@ namespace alleBex.Core.Revit.SelectionFilter
     /// </summary>
     internal virtual void UpdateExecuteScope()
     {
-      ExecuteSelectionFilter = FilterLookup.FromXMLString(this.SelectionFilterData);
-      // The categories come from the SelectionFilter getter, which parses the XML a second time,
-      // not from the instance just stored above.
-      ExecuteOnCategories = EnumerableExtensions.ToHashSet<BuiltInCategory>(SelectionFilter.GetCategories());
+      ExecuteSelectionFilter = this.SelectionFilter;
+      // The categories come from the instance just stored above; a rule without a filter gets an
+      // empty category set.
+      ExecuteOnCategories = ExecuteSelectionFilter is null ? new HashSet<BuiltInCategory>() : EnumerableExtensions.ToHashSet<BuiltInCategory>(ExecuteSelectionFilter.GetCategories());
     }
   }
 }
