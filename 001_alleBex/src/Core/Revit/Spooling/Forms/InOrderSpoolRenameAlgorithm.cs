@@ -80,6 +80,8 @@ namespace alleBex.Core.Revit.Spooling.Forms
         public override void ApplyRenames(SpoolRenameManager spoolRenameManager, SpoolRenameData[] renameInfo)
         {
             SpoolNameFormatter.TryParseStartingValue(StartingValue, out var prefix, out var number);
+            for (int k = 0; k < renameInfo.Length; k += 1)
+                number = StringExtensions.PadLeftWithSpaces(number);
             
             for (int i = 0; i < renameInfo.Length; i += 1) {
                 var node = renameInfo[i];
