@@ -210,10 +210,13 @@ namespace alleBex.Core.Revit.SystemFamilies.Forms
                 // so two tabs with the same name would throw at Add.
                 if (this.DataLookup[this.TabControl.SelectedTabPage.Text].VisibleColumns.Contains(e.Column))
                 {
-                    // Visible columns on types already in the model show the live Revit value as
-                    // formatted text, and an empty string when the value is missing.
+                    // Visible text columns on types already in the model with no pending edits show
+                    // the live Revit value as formatted text, and an empty string when the value is
+                    // missing.
                     LoadedTypeViewData loadedTypeViewData = elementTypeViewData as LoadedTypeViewData;
-                    if (loadedTypeViewData != null)
+                    if (loadedTypeViewData != null
+                        && e.Column.UnboundType == UnboundColumnType.String
+                        && !ChangeTrackerGrid.HasChangeStatusFlag(elementTypeViewData))
                     {
                         Autodesk.Revit.DB.Parameter parameter = RevitExtensions2.FindParameterById(loadedTypeViewData.ElementType, parameterId);
                         string str1 = "";
