@@ -44,6 +44,7 @@ namespace alleBex.Core.Revit.UI
             windowClass.autoClose.Interval = (int)TimeSpan.FromSeconds(timeout +2).TotalMilliseconds;
             windowClass.autoClose.Tick += windowClass.OnAutoCloseTick;
             windowClass.autoClose.Start();
+            windowClass.dialog.Show();
         }
 
         protected override void Dispose(bool disposing)
