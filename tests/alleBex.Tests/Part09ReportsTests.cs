@@ -60,6 +60,14 @@ namespace alleBex.Tests
         }
 
         [Fact]
+        public void AnElementWithAnEmptyProfileCellStillGetsAHash()
+        {
+            var rule = new HashGeneratorRule { HashLength = 12, Precision = 2 };
+
+            Assert.Equal(12, rule.GetElementHash(new object[] { null, "SA-1" }).Length);
+        }
+
+        [Fact]
         public void WithoutAScriptARulesValueIsTheSourceValueInTheTargetsStorage()
         {
             var rule = new ParameterSyncDataRule();

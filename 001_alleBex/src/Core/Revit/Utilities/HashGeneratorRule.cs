@@ -174,7 +174,7 @@ namespace alleBex.Core.Revit.Utilities
           }
         }
         else
-          value = item.ToString();
+          value = item?.ToString() ?? string.Empty;
         args.Add(value);
       }
 
