@@ -39,11 +39,13 @@ namespace alleBex
         {
             // Loading counts as shown and handle destruction as hidden for the registry.
             DockablePaneRegistry.OnPaneShown(this);
+            base.OnLoad(e);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
             DockablePaneRegistry.OnPaneHidden(this);
+            base.OnHandleDestroyed(e);
         }
         #endregion
 
