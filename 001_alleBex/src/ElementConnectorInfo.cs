@@ -19,10 +19,10 @@ namespace alleBex
 		public ElementConnectorInfo(Element modelElement, bool considerAllConnectors = false)
 		{
 			this.ModelElement = modelElement;
-			bool flag = considerAllConnectors;
+			bool flag = !considerAllConnectors;
 			List<Connector> modelOpenConnectors;
-			// When the flag is set, connectors are kept only if both the origin check and the
-			// connection check match stored resource values. When it is clear, every connector is
+			// When considerAllConnectors is clear, connectors are kept only if both the origin check and the
+			// connection check match stored resource values. When it is set, every connector is
 			// kept without filtering.
 			if (flag)
 			{
