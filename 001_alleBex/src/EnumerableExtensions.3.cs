@@ -80,19 +80,22 @@ namespace alleBex
 		public static IEnumerable<(ElementType2 pivot, ElementType2 current)> Pairwise<ElementType2>(this IEnumerable<ElementType2> current)
 		{
 			var enumState = (current.GetEnumerator());
+			if (!enumState.MoveNext())
+				yield break;
+			var previous = enumState.Current;
 			while (enumState.MoveNext())
-				yield return (enumState.Current, enumState.Current);
+				yield return (previous, previous = enumState.Current);
 		}
 
 		public static double Variance(this IEnumerable<double> source)
 		{
 			var array = source.ToArray();
 			// Average throws InvalidOperationException on an empty source. For {1, 3}: mean 2,
-			// squared sum 2, result sqrt(2 / 2) = 1.
+			// squared sum 2, result 2 / 2 = 1.
 			var mean = array.Average();
 			var sum = array.Select(x => (x - mean) * (x - mean)).Sum();
 
-			return Math.Sqrt(sum / array.Length);
+			return sum / array.Length;
 		}
 
 		public static IEnumerable<(ElementType2 parent, TResult child)> SelectManyPairsCore<ElementType2, TResult>(this IEnumerable<ElementType2> source, Func<ElementType2, IEnumerable<TResult>> selector)
