@@ -301,7 +301,7 @@ namespace alleBex
                         global::alleBex.EnumerableExtensions.PairPredicateBinding<ElementType2> binding = new global::alleBex.EnumerableExtensions.PairPredicateBinding<ElementType2>();
                         binding.Holder = this.holder;
                         binding.Value = this.enumerator.Current;
-                        if (global::alleBex.EnumerableExtensions.HasAny<ElementType2>(this.collected, new global::System.Func<ElementType2, bool>(binding.Matches)))
+                        if (!global::alleBex.EnumerableExtensions.HasAny<ElementType2>(this.collected, new global::System.Func<ElementType2, bool>(binding.Matches)))
                         {
                             // The item joins the comparison list before being returned, so every
                             // later item is also checked against it.
