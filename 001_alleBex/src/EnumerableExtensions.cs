@@ -12,7 +12,7 @@ namespace alleBex {
                 // An empty or single-item source returns true.
                 if (e.MoveNext()) {
                     var previous = e.Current;
-                    while (e.MoveNext()) if (!predicate(previous, e.Current)) return false;
+                    while (e.MoveNext()) { if (!predicate(previous, e.Current)) return false; previous = e.Current; }
                 } return true;
             } finally {
                 if (e != null)
