@@ -95,10 +95,11 @@ namespace alleBex
                         }
                     }
 
-                    // The value is written with ParameterScope.Type, even though the check above
-                    // looked up the parameter in instance scope. Hangers that share a type get the
-                    // same load.
-                    RevitExtensions2.SetParameterValue(hangerHandle, parameterName, loadValue, false, ParameterScope.Type);
+                    // The value is written in type scope when the type parameter option is on, so
+                    // hangers that share a type get the same load; otherwise it is written in the
+                    // instance scope checked above.
+                    RevitExtensions2.SetParameterValue(hangerHandle, parameterName, loadValue, false,
+                        pointLoadSettings.ReadComponentPropertyValueFromTypeOrGroupTypeParameter ? ParameterScope.Type : ParameterScope.Instance);
                 }
             });
 
