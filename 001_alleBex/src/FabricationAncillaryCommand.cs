@@ -131,7 +131,7 @@ namespace alleBex
             // A fresh instance is created only to supply the dialog's title, icon and help link.
             FabricationAncillaryCommand command = new FabricationAncillaryCommand();
             // Distinct removes repeated keys, so each chosen row is counted and selected once.
-            string[] selectedKeys =
+            IEnumerable<string> chosenKeys =
                 ((IEnumerable<string>) KnotTyer.eca1be15dda8420c2373091f2099d2567d0(table, null,
                     command.CommandName,
                     (InstanceHolder0163.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)) == 0)
@@ -139,8 +139,8 @@ namespace alleBex
                         : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.eca1be15dda8420c2373091f2099d2567d0(),
                             SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
                     ResourceData.ReadInt32(58184) != 0,
-                    ReflectionExtensions.ToIcon(SelfInstanceHolder95.ec2d74bf3d0b90b77cdf0b75d79b761a960(command)), command.HelpUrl))
-                    .Distinct().ToArray();
+                    ReflectionExtensions.ToIcon(SelfInstanceHolder95.ec2d74bf3d0b90b77cdf0b75d79b761a960(command)), command.HelpUrl));
+            string[] selectedKeys = chosenKeys == null ? null : chosenKeys.Distinct().ToArray();
             // A null result skips both the selection and the notice.
             if (selectedKeys != null)
             {
@@ -155,7 +155,7 @@ namespace alleBex
                                 row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
                                     StringCaster.Cast(SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(row,
                                         ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0())), key)),
-                                SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0())).Cast<int>(),
+                                SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0())).Select(value => Convert.ToInt32(value)),
                         StringResource.ReadString(19510)));
                     // The notice reports the number of distinct chosen keys, not the number of
                     // table rows. For example, three chosen rows with two different keys report 2.
