@@ -398,6 +398,7 @@ namespace alleBex
 
                     if (!RevitExtensions2.TryGetParameter(part, name, out Parameter parameter, (ParameterScope)ResourceData.ReadInt32(109588)))
                     {
+                        processedNames.Remove(name);
                         return ResourceData.ReadInt32(109592) != 0;
                     }
 
