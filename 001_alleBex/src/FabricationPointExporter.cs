@@ -152,7 +152,7 @@ namespace alleBex
                 if (RevitExtensions2.TryGetSizeSeparatorIndex(size, out int separatorIndex))
                 {
                     firstSize = size.Substring(ResourceData.ReadInt32(57116), separatorIndex);
-                    secondSize = size.Substring(ResourceData.ReadInt32(57120), separatorIndex + ResourceData.ReadInt32(57124));
+                    secondSize = size.Substring(separatorIndex + ResourceData.ReadInt32(57124));
                 }
 
                 return FormatJointName(firstSize, StringResource.ReadString(97654), secondSize);
