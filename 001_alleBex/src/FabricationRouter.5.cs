@@ -18,7 +18,7 @@ namespace alleBex
             var bounds = new PointBoundsFilter();
             var origin = SelfHolder422.Invoke(connector);
             var geometry = RevitExtensions2.GetVisibleGeometry(part, ElementIdFactory.Get(this), ResourceData.ReadInt32(55436) != 0);
-            var nearest = FindNearestConnector(geometry, origin);
+            var nearest = geometry == null ? null : FindNearestConnector(geometry, origin);
             var connected = RevitExtensions2.FindConnectedConnector(connector);
             var connectedElement = connected == null ? null : InstanceHolder07012.Get(connected);
             var neighbour = FabricationPartCaster2.TryCast(connectedElement);
@@ -115,7 +115,8 @@ namespace alleBex
 
             // Third route: the plane point between the part's two connectors becomes the minimum
             // corner of the bounds. The origin, in the geometry's own frame, becomes the maximum corner.
-            if (RevitExtensions2.TryGetConnectorPair(part, out var startSide, out var endSide, ViewHolder.CurrentView)
+            if (geometry != null
+                && RevitExtensions2.TryGetConnectorPair(part, out var startSide, out var endSide, ViewHolder.CurrentView)
                 && RevitExtensions2.TryGetProjection(NormalProvider.Invoke(ElementIdFactory.Get(this)), SelfHolder422.Invoke(startSide), SelfHolder422.Invoke(endSide), out bounds.MinCorner))
             {
                 bounds.MaxCorner = geometry.ToLocalPoint(origin);
