@@ -244,7 +244,7 @@ namespace alleBex
             // pair.
             if( filter.CategoryIds.Contains( connector.Id ) )
             {
-                Connector otherConnector = connectors.FirstOrDefault( filter.IsInCategoryIds );
+                Connector otherConnector = connectors.FirstOrDefault( c => c.Id != connector.Id && filter.IsInCategoryIds( c ) );
 
                 if( otherConnector != null )
                     return otherConnector;
