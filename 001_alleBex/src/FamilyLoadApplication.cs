@@ -171,12 +171,14 @@ namespace alleBex
             }
 
             /// <summary>
-            /// The result depends only on whether anything is queued; the task argument is not
-            /// read.
+            /// True when a queued task targets the same document, family and type as the new task.
             /// </summary>
             internal bool ContainsFamily(PlacementTask[] queued, PlacementTask task)
             {
-                return EnumerableExtensions.HasAny<PlacementTask>(queued);
+                return EnumerableExtensions.HasAny<PlacementTask>(queued) && queued.Any(q =>
+                    Equals(Holder031.Invoke(q), Holder031.Invoke(task)) &&
+                    Equals(InstanceHolder0109.Invoke(LinkBroker.Invoke(q)), InstanceHolder0109.Invoke(LinkBroker.Invoke(task))) &&
+                    Equals(Holder936.Invoke(LinkBroker.Invoke(q)), Holder936.Invoke(LinkBroker.Invoke(task))));
             }
         }
 

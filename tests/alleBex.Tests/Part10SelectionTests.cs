@@ -142,6 +142,16 @@ namespace alleBex.Tests
             Assert.Empty(rule.ExecuteOnCategories);
         }
 
+        [Fact]
+        public void AFamilyLoadIsHeldBackOnlyWhileTheSameFamilyTypeIsQueued()
+        {
+            PlacementTask Load(string family, string type) => new PlacementTask { DataItem = new FilterItem { Family = family, Type = type } };
+            var queued = new[] { Load("Door", "Single") };
+
+            Assert.True(FamilyLoadApplication.Handlers.Instance.ContainsFamily(queued, Load("Door", "Single")));
+            Assert.False(FamilyLoadApplication.Handlers.Instance.ContainsFamily(queued, Load("Window", "Fixed")));
+        }
+
         [Theory]
         [InlineData("true", "1")]
         [InlineData(" No ", "0")]
