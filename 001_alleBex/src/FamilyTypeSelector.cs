@@ -171,7 +171,7 @@ namespace alleBex
 
                 //If the family is loaded into the project, take the path column's value from it.
                 string val = GridView.GetRowCellValue(e.RowHandle, FamilyNameColumn) as string;
-                if (TryGetFamily(val, out Family family))
+                if (val != null && TryGetFamily(val, out Family family))
                 {
                     string familyName = RevitExtensions2.GetFamilyName(family);
                     if (familyName != null && !StringExtensions.IsNullOrEmpty(familyName))
