@@ -217,6 +217,7 @@ namespace alleBex
             context.Document = SingletonHolder0246.Invoke(context.Part);
 
             List<ElementId> ElementIDsToDelete = SelfInstanceHolder045.Call();
+            Dimension currentDimension = null;
             IEnumerable<Dimension> dims =
                 ((IEnumerable<ElementId>)Codec.Invoke(context.Part, InstanceHolder1116.Call(TypeResolver.Call(DimensionHandle.GetTypeHandle()))))
                     .Select<ElementId, Dimension>(context.GetDimension);
@@ -225,7 +226,8 @@ namespace alleBex
             // considered.
             IEnumerator<Reference> dimRefs = SingletonHolder124.Invoke(dims
                 .Where(DelegateCache.DimensionFilter ?? (DelegateCache.DimensionFilter = DelegateCache.Instance.IsDimensionOfInterest))
-                .SelectMany(DelegateCache.DimensionReferenceSelector ?? (DelegateCache.DimensionReferenceSelector = DelegateCache.Instance.GetDimensionReferences))
+                .SelectMany(DelegateCache.DimensionReferenceSelector ?? (DelegateCache.DimensionReferenceSelector = DelegateCache.Instance.GetDimensionReferences),
+                    (dimension, dimRef) => { currentDimension = dimension; return dimRef; })
                 .Where(context.IsReferenceOfPart));
 
             try
@@ -234,7 +236,7 @@ namespace alleBex
                 {
                     Reference reference = ReferenceCursor.Invoke(dimRefs);
                     // Skip elements already marked for deletion
-                    if (!InstanceHolder06112.Invoke(ElementIDsToDelete, HolderBramble.Invoke(reference)))
+                    if (!InstanceHolder06112.Invoke(ElementIDsToDelete, currentDimension.Id))
                     {
                         FamilyInstance familyInstance =
                             FamilyInstanceCaster2.AsFamilyInstance(Holder0532.Invoke(context.Document, HolderBramble.Invoke(reference)));
@@ -244,7 +246,7 @@ namespace alleBex
                         if (familyInstance != null
                             && InstanceHolder0398.Invoke(typeNames, SingletonHolder046.Invoke(ElementTypeLookup.Invoke(ElementTypeIdLookup.Invoke(familyInstance)))))
                         {
-                            SlotHolder114.Invoke(ElementIDsToDelete, HolderBramble.Invoke(reference));
+                            SlotHolder114.Invoke(ElementIDsToDelete, currentDimension.Id);
                         }
                     }
                 }
