@@ -100,9 +100,11 @@ namespace alleBex
             // Only a public set accessor is found; without one the returned setter is null and the
             // column can only be read.
             var method = property.GetSetMethod();
+            var valueParameter = Expression.Parameter(typeof(TProperty), "value");
             var setter = method is not null
-                          ? Delegate.CreateDelegate(typeof(Action<TSource, TProperty>), method)
-                                as Action<TSource, TProperty>
+                          ? Expression.Lambda<Action<TSource, TProperty>>(
+                                Expression.Assign(memberExpr, Expression.Convert(valueParameter, property.PropertyType)),
+                                propertyLambda.Parameters[0], valueParameter).Compile()
                           : null;
 
             // The getter is compiled from the whole lambda, so it keeps any casts and nested

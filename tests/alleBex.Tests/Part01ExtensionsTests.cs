@@ -43,5 +43,24 @@ namespace alleBex.Tests
             Assert.Equal((-2.5, 9.0), new[] { 3.0, -2.5, 9.0, 0.0 }.MinMax());
             Assert.Equal((0.0, 0.0), new double[0].MinMax());
         }
+
+        private sealed class GridRow
+        {
+            public int Count { get; set; }
+            public GridRow Inner { get; set; }
+            public string Name { get; set; }
+        }
+
+        [Fact]
+        public void GridColumnAccessorsWriteABoxedValueAndANestedProperty()
+        {
+            var row = new GridRow { Inner = new GridRow() };
+
+            GridColumnHelpers.CreatePropertyAccessors<GridRow, object>(r => r.Count).Setter(row, 5);
+            GridColumnHelpers.CreatePropertyAccessors<GridRow, string>(r => r.Inner.Name).Setter(row, "A");
+
+            Assert.Equal(5, row.Count);
+            Assert.Equal("A", row.Inner.Name);
+        }
     }
 }
