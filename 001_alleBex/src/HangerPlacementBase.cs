@@ -373,17 +373,18 @@ namespace alleBex
                           .Select(symbol =>
                           {
                               var name   = symbol.FamilyName ;
-                              // The numeric suffix is parsed with int.Parse, not TryParse, so with
-                              // latestOnly set, a symbol whose name does not end in digits throws
-                              // when the sequence is enumerated.
+                              // The numeric suffix is parsed with TryParse, so a symbol whose name
+                              // does not end in digits gets a suffix value of zero.
                               var suffix = StringExtensions.TrimEnd(name) ;
+                              int suffixValue ;
+                              if ( !int.TryParse(suffix , out suffixValue) ) suffixValue = 0 ;
                               // Symbols are grouped by name with the suffix removed, and the one
                               // with the highest suffix is kept; for example, names ending in 3
                               // and 7 of the same base keep the 7.
                               return new FamilyIdentity< FamilySymbol , string , int >(symbol ,
                                                                                        name.Substring(ResourceData.ReadInt32(106108) ,
                                                                                                       name.Length - suffix.Length) ,
-                                                                                       int.Parse(suffix)) ;
+                                                                                       suffixValue) ;
                           })
                           .GroupBy(identity => identity.Item2)
                           .Select(group => group.OrderByDescending(identity => identity.Item3).First().Item1) ;
