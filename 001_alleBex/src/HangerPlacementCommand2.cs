@@ -125,6 +125,7 @@ namespace alleBex
                     if (!this.ValidateSpecifications() || !this.BuildHangerSpecLookup(parts))
                     {
                         dialog.Cancel();
+                        return;
                     }
 
                     dialog.UpdateElapsedTime();
