@@ -27,8 +27,8 @@ namespace alleBex
         }
 
         /// <summary>
-        /// Initialises the native library and always exits it at the end, but an error thrown by
-        /// CheckError skips the close and exit calls.
+        /// Initialises the native library and always exits it at the end, closing the file even
+        /// when CheckError throws.
         /// </summary>
         public void Export(IEnumerable<PointRecord> points, string path)
         {
@@ -49,6 +49,9 @@ namespace alleBex
             // Every native call gets the marshalled size of its record, so the struct layout must
             // match what the native side expects.
             FieldLinkNative.FileHandle handle = FieldLinkNative.TFLCreate(path, fileInformation, (FieldLinkNative.CreateMode)ResourceData.ReadInt32(64100), Holder082.Invoke((ulong)Marshal.SizeOf(fileInformation)));
+            bool suspended = false;
+            try
+            {
             // Errors are read back from the handle after each call, because the native calls
             // return no status themselves.
             CheckError(handle);
@@ -80,6 +83,7 @@ namespace alleBex
             // Writing is held back while points are added and resumed before closing, so the two
             // calls must stay paired around the loop.
             FieldLinkNative.TFLSuspendWrite(handle);
+            suspended = true;
             foreach (PointRecord point in points)
             {
                 FieldLinkNative.DPointRecord pointRecord = default(FieldLinkNative.DPointRecord);
@@ -101,9 +105,14 @@ namespace alleBex
                 CheckError(handle);
             }
 
-            FieldLinkNative.TFLResumeWrite(handle);
-            FieldLinkNative.TFLClose(ref handle);
-            FieldLinkNative.TFLExit();
+            }
+            finally
+            {
+                if (suspended)
+                    FieldLinkNative.TFLResumeWrite(handle);
+                FieldLinkNative.TFLClose(ref handle);
+                FieldLinkNative.TFLExit();
+            }
         }
 
         private static void CheckError(FieldLinkNative.FileHandle handle)
