@@ -160,11 +160,10 @@ namespace alleBex
                     // conflict dialog.
                     if (NameConflictDialog.HasNoSavedOption || Dialogs.ConfirmLocalized(string.Format(Resources.ReplaceSheetFormat, sheetNumber), null))
                     {
-                        // Retried up to a configured count and delay. The matched sheet is found
-                        // by prefix, not exact equality, so it can be a different sheet whose
-                        // number starts with the same text.
+                        // Retried up to a configured count and delay. The sheet that holds the
+                        // exact number is deleted so this sheet can take it.
                         RetryHelper.TryExecute(
-                            () => RevitExtensions2.CollectDependentIds(RevitExtensions2.GetViewSheets(Document).FirstOrDefault(s => StringExtensions.StartsWithOrdinal(s.SheetNumber, sheetNumber))),
+                            () => Document.Delete(sheetsByNumber[sheetNumber].Id),
                             null, null, ResourceData.ReadInt32(9108), ResourceData.ReadInt32(9112));
                         sheet.SheetNumber = sheetNumber;
                         return;
@@ -178,9 +177,8 @@ namespace alleBex
                 // then does the existing sheet take the incremented one.
                 case ViewNameConflictOptions.RenameExistingWithSuffix:
                     string newNumber = GetUniqueNumber(sheetNumber);
-                    // First throws if no sheet number starts with sheetNumber. A conflict was
-                    // already found above, so at least the exact match exists.
-                    ViewSheet existingSheet = RevitExtensions2.GetViewSheets(Document).First(s => StringExtensions.StartsWithOrdinal(s.SheetNumber, sheetNumber));
+                    // A conflict was already found above, so the exact match exists.
+                    ViewSheet existingSheet = sheetsByNumber[sheetNumber];
                     existingSheet.SheetNumber = StringResource.ReadString(52109);
                     sheet.SheetNumber = sheetNumber;
                     existingSheet.SheetNumber = newNumber;
