@@ -22,8 +22,8 @@ namespace alleBex
 
         public Logger2()
         {
-            // Enables every level except Debug. Debug is left unset here, so Write(Debug) would
-            // fail its map lookup until ApplyEnabledLevels or SetLevelEnabled adds it.
+            // Enables every level except Debug. Debug is left unset here, so Write(Debug) treats
+            // it as disabled until SetLevelEnabled turns it on.
             LogLevelEnabled.Value[(int)LogLevel.Info] = true;
             LogLevelEnabled.Value[(int)LogLevel.Warn] = true;
             LogLevelEnabled.Value[(int)LogLevel.Error] = true;
@@ -105,9 +105,10 @@ namespace alleBex
         /// <returns>A value indicating whether the specified <see cref="LogLevel"/> received a message.</returns>
         public bool IsLevelReceived(LogLevel logLevel)
         {
-            // Throws KeyNotFoundException for a level that has not yet been written or reset
-            // through ApplyReceivedLevels.
-            return LogLevelReceived.Value[(int)logLevel];
+            // A level that has not yet been written or reset through ApplyReceivedLevels counts
+            // as not received.
+            bool received;
+            return LogLevelReceived.Value.TryGetValue((int)logLevel, out received) && received;
         }
 
         /// <summary>
@@ -142,7 +143,8 @@ namespace alleBex
         {
             // A disabled level is dropped before anything is recorded. It is neither marked
             // received nor does it move the elapsed-time baseline.
-            if (!LogLevelEnabled.Value[(int)logLevel])
+            bool enabled;
+            if (!LogLevelEnabled.Value.TryGetValue((int)logLevel, out enabled) || !enabled)
             {
                 return;
             }

@@ -152,6 +152,32 @@ namespace alleBex.Tests
             Assert.Equal("default 2", setting.Value);
         }
 
+        // ---- Log -------------------------------------------------------------------------------
+
+        [Fact]
+        public void ALevelTheLogHasNoEntryForIsSkippedAndCountsAsNotReceived()
+        {
+            // As on a new logger before any flush: neither map holds Debug.
+            var maps = new[] { "logLevelEnabled", "logLevelReceived" }
+                .Select(name => ((Setting<Dictionary<int, bool>>)typeof(Logger2).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Value)
+                .ToArray();
+            foreach (Dictionary<int, bool> map in maps)
+            {
+                map.Remove((int)Logger2.LogLevel.Debug);
+            }
+            try
+            {
+                Logger2.Instance.LogDebug("command");
+
+                Assert.False(Logger2.Instance.IsLevelReceived(Logger2.LogLevel.Debug));
+            }
+            finally
+            {
+                Logger2.Instance.SetLevelEnabled(Logger2.LogLevel.Debug, false);
+                Logger2.Instance.ApplyReceivedLevels();
+            }
+        }
+
         // ---- Host events -----------------------------------------------------------------------
 
         [Fact]
