@@ -175,6 +175,9 @@ internal sealed partial class UserAnnotationConfigurationDialog : ValidatableFor
         if ( disposing )
         {
             components?.Dispose();
+            foreach ( var cachedImage in ImageCache.Values )
+                cachedImage?.Dispose();
+            ImageCache.Clear();
         }
 
         base.Dispose( disposing );
