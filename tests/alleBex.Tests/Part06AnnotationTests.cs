@@ -105,6 +105,16 @@ namespace alleBex.Tests
         }
 
         [Theory]
+        [InlineData("", false)]
+        [InlineData("Duct Tag", true)]
+        public void ATagDefinitionWithNameAndFileIsValidOnlyWithItsFamilyName(string family, bool valid)
+        {
+            var settings = new UserAnnotationSpecification { DisplayName = "Duct sizes", AnnotationFamilyName = family, AnnotationFamilyFilePathResolved = "/families/Duct Tag.rfa" };
+
+            Assert.Equal(valid, settings.StatusInfo.Validation() == null);
+        }
+
+        [Theory]
         [InlineData(true)]
         [InlineData(false)]
         public void FamilyPathsInTheAddInFolderAreStoredRelativeToIt(bool inAddInFolder)

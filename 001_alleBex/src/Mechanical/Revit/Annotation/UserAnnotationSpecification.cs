@@ -90,6 +90,8 @@ namespace alleBex.Mechanical.Revit.Annotation
 					const String s2 = "Annotation family";
 					return (s2.MakeMessageRequired() + Environment.NewLine + r);
 				}
+
+				return r;
 			}
 
 			return null;
