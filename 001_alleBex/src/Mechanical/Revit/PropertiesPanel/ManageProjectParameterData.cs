@@ -71,7 +71,7 @@ namespace alleBex.Mechanical.Revit.PropertiesPanel
                 return list;
             }
             List<ManagedParameterInfo> list2 = new List<ManagedParameterInfo>();
-            ManagedParameterInfo[] managedParameters = ManagedParameters;
+            ManagedParameterInfo[] managedParameters = ManagedParameters ?? Array.Empty<ManagedParameterInfo>();
             // The user's shared-parameter file is swapped for the bundled one and restored
             // afterwards.
             string text = doc.Application.SharedParametersFilename;
