@@ -304,7 +304,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
         // boxes.
         if (e.RecordIndex == 0)
         {
-            var stringValue = e.Value?.ToString()!;
+            var stringValue = e.Value?.ToString() ?? string.Empty;
             // A value that still starts with the "mixed" placeholder shows that the selected
             // elements differ, so nothing is written for it.
             if (StringExtensions.StartsWithOrdinal(stringValue.Trim(), GridPropertyData.EmptyValue))
@@ -343,7 +343,7 @@ internal sealed partial class PropertiesGridControl : PropertiesModeControl
             else if (parameterName.Contains(ConnectorPrefix))
             {
                 // A connector value that is not an integer is ignored silently and shows no error.
-                if (!int.TryParse(e.Value.ToString(), out var connectorValue))
+                if (!int.TryParse(stringValue, out var connectorValue))
                 {
                     return;
                 }
