@@ -95,6 +95,7 @@ namespace Autodesk.Revit.DB
     public enum ElementTypeGroup
     {
         LinearDimensionType = 0,
+        ViewportType = 1,
     }
 
     public class AnnotationSymbol : FamilyInstance

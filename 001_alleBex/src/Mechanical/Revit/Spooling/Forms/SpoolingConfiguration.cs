@@ -66,8 +66,12 @@ namespace alleBex.Mechanical.Revit.Spooling.Forms
                                         DocumentProvider.ActiveDocument.GetSpotDimensionTypes(DimensionStyleType.SpotCoordinate)
                                             .Select(x => x.Name)
                                             .ToArray());
+            // The viewport types are found through the default viewport type, so a document
+            // without one lists none.
             this.ViewportTypeComboBoxEdit.Properties.Items.AddRange(
-                                        DocumentProvider.ActiveDocument.GetAllElementTypes()
+                                        (DocumentProvider.ActiveDocument.GetElement(DocumentProvider.ActiveDocument.GetDefaultElementTypeId(ElementTypeGroup.ViewportType)) == null
+                                            ? Enumerable.Empty<ElementType>()
+                                            : DocumentProvider.ActiveDocument.GetElementTypesByGroup(ElementTypeGroup.ViewportType))
                                             .Select(x => x.Name)
                                             .ToArray());
             this.DimensionStyleComboBoxEdit.Properties.Items.AddRange(
