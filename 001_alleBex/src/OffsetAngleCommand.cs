@@ -170,9 +170,9 @@ namespace alleBex
                     transaction.Commit();
                 }
             } while (Dialogs.AskToRepeat());
-            // Cancelled is returned even after committed moves; the work is already kept by the
-            // committed group.
-            return Autodesk.Revit.UI.Result.Cancelled;
+            // Succeeded is returned so that moves kept by committed groups are not undone by the
+            // host.
+            return Autodesk.Revit.UI.Result.Succeeded;
         }
 
         private (ElementBand[][] FromConnectors, ElementBand[][] ToConnectors) GetProjectElements(
