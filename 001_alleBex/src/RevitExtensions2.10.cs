@@ -124,12 +124,12 @@ namespace alleBex
                 .Where(c => connectorTypes.Length == 0 || connectorTypes.Contains(c.ConnectorType))
                 .OrderBy(c => c.Id)) ?? Enumerable.Empty<Connector>();
 
-        /// Owners of the connectors of an element that pass the given check
+        /// Elements joined to the connectors of an element that pass the given check
         public static Element[] GetConnectedElements(this Element el, Func<Connector, bool> use = null)
         {
             // By default only connectors that pass UserWrote() are kept.
             use = use ?? (c => c.IsConnected);
-            return el.GetConnectors().Where(use).Select(c => c.Owner).Where(o => o != null).ToArray();
+            return el.GetConnectors().Where(use).Select(c => c.GetConnectedElement()).Where(o => o != null).ToArray();
         }
 
         /// <summary>
