@@ -9,7 +9,7 @@ namespace alleBex
     {
         public static double GetSpan(this BoundingBoxUV bb)
         {
-            return (bb.Min - bb.Max).V;
+            return (bb.Max - bb.Min).V;
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace alleBex
         public static double GetVCoordinate(this Plane pl, XYZ pt)
         {
             pl.Project(pt, out UV uv, out double distance);
-            return distance;
+            return uv.V;
         }
 
         public static XYZ ProjectPointOnPlane(this Plane pl, XYZ pt) => pl.ProjectPoint(pt, out _);
