@@ -176,9 +176,9 @@ namespace alleBex
             while (definitionBindingMapIterator.MoveNext())
             {
                 Definition bindingDefinition = definitionBindingMapIterator.Key;
-                // Matching is an ordinal prefix test, not an equality test. The first binding in
-                // iteration order whose name starts with the given text wins.
-                if (StringExtensions.StartsWithOrdinal(bindingDefinition.Name, name))
+                // Matching is an ordinal equality test. The first binding in iteration order
+                // whose name equals the given text wins.
+                if (string.Equals(bindingDefinition.Name, name, StringComparison.Ordinal))
                 {
                     definition = bindingDefinition;
                     binding = (Binding)definitionBindingMapIterator.Current;
