@@ -334,7 +334,7 @@ namespace alleBex
 
             internal bool MatchesConnectorType(Connector connector)
             {
-                if (!EnumerableExtensions.HasAny<ConnectorType>(ConnectorTypes))
+                if (EnumerableExtensions.HasAny<ConnectorType>(ConnectorTypes))
                     return EnumerableExtensions.IsOneOf<ConnectorType>(SharedHolder04.Invoke(connector), ConnectorTypes);
                 return ResourceData.ReadInt32(112244) != 0;
             }
