@@ -295,12 +295,12 @@ namespace alleBex
                     break;
 
                 case ConnectorProfileType.Oval:
-                    // Height is passed as the radius along BasisY and Width as the radius along
-                    // BasisX. As with the round case, the oval is made of two half curves that
+                    // Half the Height is passed as the radius along BasisY and half the Width as the
+                    // radius along BasisX. As with the round case, the oval is made of two half curves that
                     // meet at 0 and PI.
-                    boundaryCurves.Add(Ellipse.CreateCurve(cpOrigin, connector.Height, connector.Width,
+                    boundaryCurves.Add(Ellipse.CreateCurve(cpOrigin, connector.Height / 2, connector.Width / 2,
                         connector.CoordinateSystem.BasisY, connector.CoordinateSystem.BasisX, 0, Math.PI));
-                    boundaryCurves.Add(Ellipse.CreateCurve(cpOrigin, connector.Height, connector.Width,
+                    boundaryCurves.Add(Ellipse.CreateCurve(cpOrigin, connector.Height / 2, connector.Width / 2,
                         connector.CoordinateSystem.BasisY, connector.CoordinateSystem.BasisX, Math.PI, 2 * Math.PI));
                     break;
 
