@@ -38,13 +38,13 @@ namespace alleBex
             if (doc == null || !doc.IsValidObject)
             {
                 // GetSafePath tolerates a null document and returns an empty lowercase string.
-                var path = doc.GetSafePath();
+                var path = doc != null && doc.IsValidObject ? doc.GetSafePath() : "";
                 var extension = Path.GetExtension(path);
                 var message = $"{alleBexUtils.Style.H2("Document is invalid:")}\n" + string.Join("\n", new string[] {
                 doc!=null?alleBexUtils.Style.H4("Invalid Path: " + path):null,
                 !string.IsNullOrWhiteSpace(extension) && extension != ".rfa"?alleBexUtils.Style.H4("Invalid extension: " + extension):null,
-                doc != null && path!=doc.Title && !string.IsNullOrWhiteSpace(doc.Title)?alleBexUtils.Style.H4("Title differs from path: " +doc.Title):null,
-                doc?.IsFamilyDocument == false?alleBexUtils.Style.H4("Document not marked as family."): null,
+                doc != null && doc.IsValidObject && path!=doc.Title && !string.IsNullOrWhiteSpace(doc.Title)?alleBexUtils.Style.H4("Title differs from path: " +doc.Title):null,
+                doc != null && doc.IsValidObject && doc.IsFamilyDocument == false?alleBexUtils.Style.H4("Document not marked as family."): null,
                 Environment.GetEnvironmentVariable("STARTUPPATH")!=null && path!=null && path.Contains(Environment.GetEnvironmentVariable("STARTUPPATH"))?"Document path contains STARTUPPATH: " + Environment.GetEnvironmentVariable("STARTUPPATH"): null});
 
                 if (!suppressMessage)
@@ -195,7 +195,7 @@ namespace alleBex
             }
 
             // SingleOrDefault throws if more than one link matches.
-            return ThisDocument.GetLinks().SingleOrDefault(l => l.GetLinkDocument().Equals(LinkedDocument));
+            return ThisDocument.GetLinks().SingleOrDefault(l => l.GetLinkDocument()?.Equals(LinkedDocument) == true);
         }
 
         public static IEnumerable<Family> GetFamilies(this Document ThisDocument)
