@@ -405,9 +405,16 @@ namespace alleBex
             curMax += hangers.Length;
             dialog.ReportProgress(curMax, "Removing temporary views...");
             // The section views from the pre-analysis are temporary and are removed before
-            // returning. An absent view passes an invalid id.
-            document.Delete(top != null ? top.Id : ElementId.InvalidElementId);
-            document.Delete(bottom != null ? bottom.Id : ElementId.InvalidElementId);
+            // returning. An absent view is skipped.
+            if (top != null)
+            {
+                document.Delete(top.Id);
+            }
+
+            if (bottom != null)
+            {
+                document.Delete(bottom.Id);
+            }
             dialog.ReportProgress(curMax, StringResource.ReadString(48103));
             if (failedHangerIds.Any())
             {
