@@ -39,16 +39,17 @@ namespace alleBex
                     yield break;
                 }
 
+                var remaining = SkipCount;
                 List<TSource> items = null;
 
                 foreach (var item in Source)
                 {
-                    if (SkipCount > 0 && Predicate(item))
+                    if (remaining > 0 && Predicate(item))
                     {
                         // Leading or back-to-back separators yield an empty chunk rather than
                         // being dropped.
                         yield return ResultSelector(items ?? Enumerable.Empty<TSource>());
-                        SkipCount--;
+                        remaining--;
                         items = null;
                     }
                     else
