@@ -193,9 +193,8 @@ namespace alleBex
                                 SelfInstanceHolder079.Call(sheet, InstanceHolder1.Invoke(ref entry));
                                 TitleBlockNameSetter.Call(sheet, RevitExtensions2.GetDisplayName(titleBlock));
                                 TitleBlockTypeSetter.Call(sheet, RevitExtensions2.GetTypeName(titleBlock));
-                                // The same builder that made the main assignment also receives
-                                // each affected package's elements.
-                                sheetBuilder.AssignElements(SelfInstanceHolder113.Invoke(ref entry));
+                                // The new sheet receives the affected package's elements.
+                                sheet.AssignElements(SelfInstanceHolder113.Invoke(ref entry));
 
                                 // Queue a sheet refresh for the affected package
                                 TypedEventBuilder<SpoolManagerBase.PreFabPackageViewSheetTask> taskBuilder = SlotHolder104.Invoke();
