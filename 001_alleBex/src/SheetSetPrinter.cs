@@ -77,7 +77,7 @@ namespace alleBex
 
             // 2. Look for an existing sheet set matching the chosen name.
             ViewSheetSet vSheetSet = AvailableSets
-                .FirstOrDefault(vs => vs.Name.StartsWithOrdinal(strSetName));
+                .FirstOrDefault(vs => vs.Name == strSetName);
 
             // An existing sheet set is only replaced once the user has confirmed it twice.
             if (vSheetSet != null)
