@@ -99,6 +99,11 @@ namespace alleBex
                 status = generationData.SelectPackageName();
 
                 RevitExtensions2.ClearSelection(ui_doc.Selection);
+
+                if (StringExtensions.IsNullOrEmpty(status))
+                {
+                    break;
+                }
             }
 
             // Values, parameters and renaming are applied only after every package exists. A
