@@ -175,7 +175,7 @@ namespace alleBex
                 // When there is no face, or the face yields no value, the plane supplies both the
                 // point and the direction.
                 XYZ facePoint = (face != null ? InstanceHolder1112.Get(face) : null) ?? SelfHolder87.Invoke(plane);
-                XYZ faceDirection = (face != null ? Slot0052.Get(face) : null) ?? SelfHolder87.Invoke(plane);
+                XYZ faceDirection = (face != null ? Slot0052.Get(face) : null) ?? plane.Normal;
 
                 return (facePoint, faceDirection, Anchor2.Invoke(connectorTransform), SingletonHolder0612.Invoke(connectorTransform), plane, oppositePlane, offset);
             }
