@@ -49,7 +49,7 @@ namespace alleBex
                         break;
                     case 1:
                         state = ResourceData.ReadInt32(98340);
-                        break;
+                        return false;
                     case 2:
                         state = ResourceData.ReadInt32(98388);
                         // Resuming after a yield: step past the face that was just reported so the
