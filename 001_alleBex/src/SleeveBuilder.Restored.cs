@@ -84,7 +84,7 @@ namespace alleBex
             document.Regenerate();
 
             (double extentX, double extentY, double radius) = MeasureFaceExtents(instance.GetTransform(), first.StartFace, points);
-            ApplySleeveParameters(instance, configuration, new SleeveGeometry(first, length, width, height, extentX, extentY, radius));
+            ApplySleeveParameters(instance, configuration, new SleeveGeometry(first, width, length, height, extentX, extentY, radius));
 
             LevelAssigner levelAssigner = new LevelAssigner();
             levelAssigner.Sleeve = instance;

@@ -123,8 +123,8 @@ namespace alleBex
             double radiusResult = this.calculatedRadius;
 
             placement = placementValue;
-            widthBuffer = lengthValue;
-            lengthBuffer = widthValue;
+            widthBuffer = widthValue;
+            lengthBuffer = lengthValue;
             heightBuffer = heightValue;
             calculatedWidth = widthResult;
             calculatedDepth = depthResult;
