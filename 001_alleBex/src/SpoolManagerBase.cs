@@ -294,7 +294,7 @@ namespace alleBex
 
                 if (!Slot119.Invoke(documentCache, SingletonHolder1314.Invoke(assembly), ref cached))
                 {
-                    return;
+                    continue;
                 }
 
                 // Previous members come from the cache and current members from the model. The two
