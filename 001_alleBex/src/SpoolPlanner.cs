@@ -625,7 +625,7 @@ namespace alleBex
             }
 
             next = null;
-            return ResourceData.ReadInt32(54384) != 0;
+            return false;
 
             bool CanContinue(Connector previous)
             {
@@ -727,6 +727,11 @@ namespace alleBex
 
                     break;
                 }
+            }
+
+            if (!found)
+            {
+                return false;
             }
 
             var length = ResourceData.ReadDouble(54436);
