@@ -68,7 +68,7 @@ namespace alleBex {
             // No valid neighbour id means nothing is filed here. The configuration-driven pass
             // below may still find spools.
             if (RevitExtensions2.IsValid(spoolId)){
-                InstanceHolder246.Invoke(partsBySpool, spoolId, changedParts);
+                InstanceHolder246.Invoke(partsBySpool, spoolId, new List<FabricationPart>(changedParts));
             }
             Document document = SelfInstanceHolder28.Invoke(data);
             // Second pass runs only when the document's spooling configuration enables it. Each
