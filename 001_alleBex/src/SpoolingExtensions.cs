@@ -156,14 +156,23 @@ namespace alleBex
                 return null;
             }
 
-            // The first sheet whose name starts with the spool name is taken, so a sheet named
-            // with a longer prefix-sharing spool name may match.
+            // The first sheet whose name starts with the spool name is taken, skipping sheets that
+            // start with a longer spool name sharing this spool name as a prefix.
+            var spoolName = GetSpoolName(spool);
+            var longerSpoolNames = new FilteredElementCollector(spool.Document)
+                .OfClass(typeof(AssemblyInstance))
+                .Cast<AssemblyInstance>()
+                .Select(_ => GetSpoolName(_))
+                .Where(_ => _ != null && _.Length > spoolName.Length && _.StartsWithOrdinal(spoolName))
+                .ToArray();
+
             var spoolSheet = spool
                 .Document
                 .GetViewSheets()
                 .FirstOrDefault(_ =>
                     _.Name.StartsWithOrdinal(
-                        GetSpoolName(spool)));
+                        spoolName)
+                    && !longerSpoolNames.Any(longerName => _.Name.StartsWithOrdinal(longerName)));
 
             return spoolSheet;
         }
