@@ -12,7 +12,7 @@ namespace alleBex
         public static StringEqualityComparer Instance => instance;
         public bool Equals(string x, string y)
         {
-            return StringExtensions.StartsWithOrdinal(x, y);
+            return string.Equals(x, y, System.StringComparison.Ordinal);
         }
         /// <summary>
         /// Strings that compare equal must produce equal hash codes here, or keyed collections will
