@@ -109,11 +109,11 @@ namespace alleBex {
                 PlacementLevel,
                 (StructuralType)ResourceData.ReadInt32(38368));
 
-            // Rotation about the vertical axis is measured from the Y axis, not the X axis,
-            // because the arguments are (X, Y). For example, a run direction of (1, 0) gives π/2
-            // and (0, 1) gives 0. Swapping the arguments would turn the hanger a quarter turn off
-            // the run.
-            instanceData.RotateAngle = Math.Atan2(direction.X, direction.Y);
+            // Rotation about the vertical axis is the run angle turned back a quarter turn,
+            // because the arguments are (-X, Y). For example, a run direction of (1, 0) gives -π/2
+            // and (0, 1) gives 0. Dropping the sign would reflect the angle instead of rotating
+            // it, so diagonal runs would end up along the run.
+            instanceData.RotateAngle = Math.Atan2(-direction.X, direction.Y);
             instanceData.Axis = Line.CreateUnbound(position, XYZ.BasisZ);
 
             Autodesk.Revit.Creation.FamilyInstanceCreationData data = instanceData;
