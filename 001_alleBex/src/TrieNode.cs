@@ -49,7 +49,7 @@ namespace alleBex
                             {
                                     CollectFrom();
                             }
-                            if (this.Children.TryGetValue(char.ToUpper(prefix[0]), out child))
+                            if (char.ToUpper(prefix[0]) != char.ToLower(prefix[0]) && this.Children.TryGetValue(char.ToUpper(prefix[0]), out child))
                             {
                                     CollectFrom();
                             }
@@ -136,7 +136,7 @@ namespace alleBex
                                     {
                                             TraverseNext();
                                     }
-                                    if (this.Children.TryGetValue(char.ToUpper(source[depth + 1]), out next))
+                                    if (char.ToUpper(source[depth + 1]) != char.ToLower(source[depth + 1]) && this.Children.TryGetValue(char.ToUpper(source[depth + 1]), out next))
                                     {
                                             TraverseNext();
                                     }
