@@ -30,8 +30,10 @@ internal sealed class View3DCreator : ViewportPlacement
             // The box corners are moved through its transform into model coordinates, so a rotated
             // or offset box is turned into a plain axis-aligned box here.
             var bb1 = new BoundingBoxXYZ();
-            bb1.Min = bounds.Transform.OfPoint(bounds.Min);
-            bb1.Max = bounds.Transform.OfPoint(bounds.Max);
+            var p1 = bounds.Transform.OfPoint(bounds.Min);
+            var p2 = bounds.Transform.OfPoint(bounds.Max);
+            bb1.Min = new XYZ(System.Math.Min(p1.X, p2.X), System.Math.Min(p1.Y, p2.Y), System.Math.Min(p1.Z, p2.Z));
+            bb1.Max = new XYZ(System.Math.Max(p1.X, p2.X), System.Math.Max(p1.Y, p2.Y), System.Math.Max(p1.Z, p2.Z));
 
             curView.SetSectionBox(bb1);
 
