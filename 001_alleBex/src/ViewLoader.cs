@@ -21,7 +21,7 @@ namespace alleBex
             RevitExtensions2.CreateCollector(doc, null, ElementIdCollectionSlot.CachedElementIds)
                 .OfClass(typeof(View3D))
                 .OfType<View3D>()
-                .Where(v => v.IsTemplate)
+                .Where(v => !v.IsTemplate)
                 .OrderBy(v => v.Name).ToList().ForEach(v =>
                 {
                     // Keys are UniqueIds, so views sharing a name all stay listed. A name lookup
