@@ -214,8 +214,8 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
         }
 
         /// <summary>
-        /// Closes every open sheet view whose number starts with the given text, then runs one
-        /// transaction on the first matching sheet.
+        /// Closes every open sheet view whose number is the given text, then runs one transaction
+        /// on the first matching sheet.
         /// </summary>
         protected static void CloseViewsByName(Autodesk.Revit.DB.Document document, string sheetNumber)
         {
@@ -229,8 +229,8 @@ SelfInstanceHolder872.Invoke(owner, message, caption, options,
                     ViewSheet openSheet = ViewSheetCaster.AsViewSheet(Holder0532.Call(context.Document2, StaticHolder078.Call(uiView)));
                     if (openSheet != null)
                     {
-                        // The ordinal prefix match means "A1" also closes "A10" and "A1-B".
-                        if (StringExtensions.StartsWithOrdinal(InstanceHolder0456.Call(openSheet), context.SheetNumber))
+                        // The exact ordinal match means "A1" does not close "A10" or "A1-B".
+                        if (string.Equals(InstanceHolder0456.Call(openSheet), context.SheetNumber, StringComparison.Ordinal))
                         {
                             UIViewCloser.Call(uiView);
                             Holder514.Invoke();
