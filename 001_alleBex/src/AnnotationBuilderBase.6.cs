@@ -93,10 +93,10 @@ namespace alleBex {
 			}
 
 			/// <summary>
-			/// The match is an ordinal prefix test, so several sheets can match one number; only
-			/// the first one from GetViewSheets is acted on.
+			/// The match is an exact ordinal test, so a sheet whose number only starts with this
+			/// one is not acted on.
 			/// </summary>
-			internal bool IsMatchingSheet(ViewSheet sheet) => StringExtensions.StartsWithOrdinal(InstanceHolder0456.Invoke(sheet), SheetNumber);
+			internal bool IsMatchingSheet(ViewSheet sheet) => string.Equals(InstanceHolder0456.Invoke(sheet), SheetNumber, StringComparison.Ordinal);
 		}
 
 		private sealed class ScheduleParameterExporter {
