@@ -155,7 +155,7 @@ namespace alleBex {
         /// </summary>
         static private ElementId MarkParameterId {
             get {
-                return RevitExtensions2.FindParameterByName(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220, StringResource.ReadString(207100)).Id;
+                return RevitExtensions2.FindParameterByName(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220, StringResource.ReadString(207100))?.Id ?? ElementIdCache.Cache;
             }
         }
 
