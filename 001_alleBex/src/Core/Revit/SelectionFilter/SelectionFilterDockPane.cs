@@ -377,7 +377,7 @@ namespace alleBex.Core.Revit.SelectionFilter
 
             // hot key validator
 
-            if (StringExtensions.StartsWithOrdinal(pressedKey, SelectionFilterStorage.GetRememberedData().ReservedHotKey))
+            if (String.Equals(pressedKey, SelectionFilterStorage.GetRememberedData().ReservedHotKey, StringComparison.Ordinal))
             {
                 e.ErrorText = String.Format(Properties.Resources.HotKeyReservedFormat, HotKeyGridColumn.GetCaption(), pressedKey, ResetViewButtonItem.Caption);
 
