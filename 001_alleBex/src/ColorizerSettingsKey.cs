@@ -53,8 +53,6 @@ namespace alleBex
 
         public static IWin32Window Instance => ApplicationBase.MainWindow;
 
-        public static IWin32Window ec606053a091dd504533cad082cfeb6eb70 => ApplicationBase.MainWindow;
-
         public static string ProductName => ApplicationBase.CurrentProductName;
 
         public static string Value => ApplicationBase.CurrentProductName;

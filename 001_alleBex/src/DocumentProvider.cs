@@ -25,8 +25,6 @@ namespace alleBex
 
         public static Document CurrentDocument => ApplicationBase.ActiveDocument;
 
-        public static Document ec9aa4936fef902b936fb8bb19f7fd06220 => ApplicationBase.ActiveDocument;
-
         public static Autodesk.Revit.DB.View ActiveView => ApplicationBase.ActiveView;
 
         public static IWin32Window MainWindow => ApplicationBase.MainWindow;

@@ -44,7 +44,7 @@ namespace alleBex
                     // Child windows are first narrowed by the cached prefix check. The prompt
                     // match below then picks the first remaining window, or the default WindowInfo
                     // if none match.
-                    IEnumerable<WindowInfo> windows = NativeMethods.GetChildWindows(InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.ec606053a091dd504533cad082cfeb6eb70)).Where(SelectionCache.elementFilter ?? (SelectionCache.elementFilter = SelectionCache.Instance.IsMatchingElement));
+                    IEnumerable<WindowInfo> windows = NativeMethods.GetChildWindows(InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.MainWindow)).Where(SelectionCache.elementFilter ?? (SelectionCache.elementFilter = SelectionCache.Instance.IsMatchingElement));
 
                     // The prompt matcher is stored on this closure so that later loop passes reuse
                     // the same delegate.

@@ -47,7 +47,7 @@ namespace alleBex
                 // fixed resource flag.
                 if (Holder084.eca1be15dda8420c2373091f2099d2567d0((Key)ResourceData.ReadInt32(112952)))
                 {
-                    return SlotHolder0852.eca1be15dda8420c2373091f2099d2567d0(NativeMethods.GetForegroundWindow(), InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.ec606053a091dd504533cad082cfeb6eb70));
+                    return SlotHolder0852.eca1be15dda8420c2373091f2099d2567d0(NativeMethods.GetForegroundWindow(), InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.MainWindow));
                 }
                 return ResourceData.ReadInt32(112956) != 0;
             }

@@ -155,7 +155,7 @@ namespace alleBex {
         /// </summary>
         static private ElementId MarkParameterId {
             get {
-                return RevitExtensions2.FindParameterByName(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220, StringResource.ReadString(207100))?.Id ?? ElementIdCache.Cache;
+                return RevitExtensions2.FindParameterByName(DocumentProvider.ActiveDocument, StringResource.ReadString(207100))?.Id ?? ElementIdCache.Cache;
             }
         }
 
@@ -258,7 +258,7 @@ namespace alleBex {
             // Elements is filled only once, while it is null, and is kept for later calls. An
             // empty array is cached too and never triggers a new query.
             if (Elements == null) {
-                Elements = new FilteredElementCollector(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220).
+                Elements = new FilteredElementCollector(DocumentProvider.ActiveDocument).
                     WhereElementIsNotElementType().
                     WherePasses(new ElementClassFilter(typeof(AssemblyInstance), ResourceData.ReadInt32(45376) != 0)).
                     WherePasses(new ElementParameterFilter(RevitExtensions2.CreateParameterFilterRule(MarkParameterId,
@@ -285,7 +285,7 @@ namespace alleBex {
             // empty result is stored and reused.
             AssemblyInstance[] spools = Spools;
             if (spools == null) {
-                spools = new FilteredElementCollector(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220).
+                spools = new FilteredElementCollector(DocumentProvider.ActiveDocument).
                     WhereElementIsNotElementType().
                     WherePasses(new ElementClassFilter(typeof(AssemblyInstance), ResourceData.ReadInt32(45384) != 0)).
                     WherePasses(new ElementParameterFilter(RevitExtensions2.CreateParameterFilterRule(MarkParameterId,
@@ -316,7 +316,7 @@ namespace alleBex {
             // searches again, querying the document when no sheets are passed in.
             if ((object)ViewSheet == null) {
                 if (viewSheets == null) {
-                    viewSheets = GetSheets(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220, Name);
+                    viewSheets = GetSheets(DocumentProvider.ActiveDocument, Name);
                 }
                 // Only the first sheet whose package value equals Name is taken. Any further
                 // matching sheets are ignored.
@@ -326,7 +326,7 @@ namespace alleBex {
         }
 
         internal bool TryRename(out string message) {
-            AssemblyViewPackage package = new AssemblyViewPackage(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220,
+            AssemblyViewPackage package = new AssemblyViewPackage(DocumentProvider.ActiveDocument,
                                                                   BandHeaderBuilder.eca1be15dda8420c2373091f2099d2567d0(this),
                                                                   NuAnchor.eca1be15dda8420c2373091f2099d2567d0(this));
             // The first delegate assigns the package to the spools and elements, and the second
@@ -366,7 +366,7 @@ namespace alleBex {
             // This reads the package value from ViewSheet as currently cached. ValidateSpool does
             // not call FindSheet itself, so the sheet must be resolved beforehand for this to
             // refer to the current one.
-            AssemblyViewPackage.UpdateParameter(DocumentProvider.ec9aa4936fef902b936fb8bb19f7fd06220, PackageController.GetPackageParameterValue(ViewSheet), Name);
+            AssemblyViewPackage.UpdateParameter(DocumentProvider.ActiveDocument, PackageController.GetPackageParameterValue(ViewSheet), Name);
             // ToArray runs ApplySpoolParameters on every element before All checks the results.
             // Without it, All would stop at the first false and leave the remaining elements
             // unwritten.
