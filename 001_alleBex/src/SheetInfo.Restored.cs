@@ -3,8 +3,7 @@ using Autodesk.Revit.DB;
 namespace alleBex
 {
     /// <summary>
-    /// The members of SheetInfo that its title block name and element filters use; the
-    /// obfuscator's names are kept because the first commit calls them so.
+    /// The members of SheetInfo that its title block name and element filters use.
     /// </summary>
     internal sealed partial class SheetInfo
     {
@@ -17,17 +16,17 @@ namespace alleBex
         /// <summary>
         /// True while no title block type is chosen for the package's sheet.
         /// </summary>
-        private bool ec58149404c3e03c984a1e1754af335cd90 => string.IsNullOrEmpty(TitleBlockType);
+        private bool HasNoTitleBlockType => string.IsNullOrEmpty(TitleBlockType);
 
         /// <summary>
         /// The chosen title block, as the sheet's title block name shows it.
         /// </summary>
-        private TitleBlockText ec1526b07c6bfe9aaabe611d102ddafe230 => new TitleBlockText(TitleBlock, TitleBlockType);
+        private TitleBlockText ChosenTitleBlock => new TitleBlockText(TitleBlock, TitleBlockType);
 
         /// <summary>
         /// The package's own parts: its elements other than the spool assemblies.
         /// </summary>
-        private static bool ec6631576bea594a591a34ae4aa4fed7760(Element element) => !(element is AssemblyInstance);
+        private static bool IsNotAssembly(Element element) => !(element is AssemblyInstance);
 
         private readonly struct TitleBlockText
         {
@@ -43,7 +42,7 @@ namespace alleBex
             /// <summary>
             /// "Family: Type", or the type alone when no family is named.
             /// </summary>
-            internal string eca1be15dda8420c2373091f2099d2567d0() =>
+            internal string ToDisplayText() =>
                 string.IsNullOrEmpty(family) ? type : string.Concat(family, ": ", type);
         }
     }

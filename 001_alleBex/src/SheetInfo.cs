@@ -89,8 +89,8 @@ namespace alleBex {
 
         public string TitleBlockName {
             get {
-                if (!ec58149404c3e03c984a1e1754af335cd90) {
-                    return ec1526b07c6bfe9aaabe611d102ddafe230.eca1be15dda8420c2373091f2099d2567d0();
+                if (!HasNoTitleBlockType) {
+                    return ChosenTitleBlock.ToDisplayText();
                 }
                 return AmberFerry.eca1be15dda8420c2373091f2099d2567d0();
             }
@@ -230,7 +230,7 @@ namespace alleBex {
 
         internal void AssignElements(IEnumerable<Element> elements) {
             Spools = elements.OfType<AssemblyInstance>().ToArray();
-            Elements = elements.Where(ec6631576bea594a591a34ae4aa4fed7760).ToArray();
+            Elements = elements.Where(IsNotAssembly).ToArray();
             // Spools and Elements were just assigned, so GetSpools and GetElements reuse them
             // instead of querying the document. Levels are deduplicated by Id, so two parts on the
             // same floor count once.
@@ -265,7 +265,7 @@ namespace alleBex {
                                                                                                       (RevitExtensions2.FilterOperator)ResourceData.ReadInt32(45380),
                                                                                                       Name))).
                     Where(element => (RevitExtensions2.IsUsableElement(element) ? 1 : 0) == ResourceData.ReadInt32(107588)).
-                    Where(ec6631576bea594a591a34ae4aa4fed7760).
+                    Where(IsNotAssembly).
                     ToArray();
             }
 
@@ -372,7 +372,7 @@ namespace alleBex {
             // unwritten.
             bool succeeded = spools.
                 Concat<Element>(spools.SelectMany(spool => RevitExtensions2.GetAssemblyMembers(spool))).
-                Concat(GetElements(ResourceData.ReadInt32(45408) != 0).Where(ec6631576bea594a591a34ae4aa4fed7760)).
+                Concat(GetElements(ResourceData.ReadInt32(45408) != 0).Where(IsNotAssembly)).
                 SelectMany(element => RevitExtensions2.GetNestedElements(element, ResourceData.ReadInt32(107600) != 0, ResourceData.ReadInt32(107604) != 0)).
                 Select(element => ApplySpoolParameters(element, includeNested)).
                 ToArray().
