@@ -412,17 +412,17 @@ namespace alleBex
 			/// </summary>
 			public PackedDateTime(global::System.DateTime dateTime)
 			{
-				dateTime = Birch2.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Year = (short)SharedHolder26.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Month = (short)SingletonHolder0866.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Day = (short)(int)InstanceHolder0063.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Hour = (short)Holder68.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Minute = (short)Holder010.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Second = (short)Holder956.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
-				this.Millisecond = (short)SingletonHolder0873.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
+				dateTime = Birch2.ToUniversalTime(ref dateTime);
+				this.Year = (short)SharedHolder26.GetYear(ref dateTime);
+				this.Month = (short)SingletonHolder0866.GetMonth(ref dateTime);
+				this.Day = (short)(int)InstanceHolder0063.GetDay(ref dateTime);
+				this.Hour = (short)Holder68.GetHour(ref dateTime);
+				this.Minute = (short)Holder010.GetMinute(ref dateTime);
+				this.Second = (short)Holder956.GetSecond(ref dateTime);
+				this.Millisecond = (short)SingletonHolder0873.GetMillisecond(ref dateTime);
 				// Each result is cast to short. A component that does not fit in a short wraps
 				// instead of failing.
-				this.Tick = (short)global::TimeZoneReader.eca1be15dda8420c2373091f2099d2567d0(ref dateTime);
+				this.Tick = (short)global::TimeZoneReader.GetKind(ref dateTime);
 			}
 		}
 

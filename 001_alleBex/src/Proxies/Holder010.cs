@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder010
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref DateTime dateTime) => dateTime.Minute;
+        internal static int GetMinute(ref DateTime dateTime) => dateTime.Minute;
     }
 }

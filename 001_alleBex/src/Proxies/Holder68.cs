@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder68
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref DateTime dateTime) => dateTime.Hour;
+        internal static int GetHour(ref DateTime dateTime) => dateTime.Hour;
     }
 }

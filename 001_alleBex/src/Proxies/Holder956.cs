@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder956
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref DateTime dateTime) => dateTime.Second;
+        internal static int GetSecond(ref DateTime dateTime) => dateTime.Second;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0866
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref DateTime dateTime) => dateTime.Month;
+        internal static int GetMonth(ref DateTime dateTime) => dateTime.Month;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0873
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref DateTime dateTime) => dateTime.Millisecond;
+        internal static int GetMillisecond(ref DateTime dateTime) => dateTime.Millisecond;
     }
 }
