@@ -26,8 +26,8 @@ namespace alleBex
             internal bool IsMatch(SplitContainerControl splitContainer)
             {
                 return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
-                    SingletonHolder0065.ec2d74bf3d0b90b77cdf0b75d79b761a960(splitContainer),
-                    SelfInstanceHolder552.ec2d74bf3d0b90b77cdf0b75d79b761a960(Data));
+                    SingletonHolder0065.GetName(splitContainer),
+                    SelfInstanceHolder552.GetName(Data));
             }
         }
 
@@ -47,7 +47,7 @@ namespace alleBex
             /// </summary>
             internal bool MatchesConfiguration(UserFormConfigurationData candidate)
             {
-                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(ec2b23934964727d15f8b589f862e70da60.ec2d74bf3d0b90b77cdf0b75d79b761a960(candidate), ConfigKey);
+                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(ec2b23934964727d15f8b589f862e70da60.GetName(candidate), ConfigKey);
             }
 
             internal void ApplyLayout()
@@ -61,10 +61,10 @@ namespace alleBex
                 // A saved location is used only when both X and Y pass their thresholds. A
                 // configuration with a missing or out-of-range coordinate leaves the form's own
                 // placement untouched.
-                if (ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                if (ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.GetLocationX(Configuration) >
                     ResourceData.ReadInt32(97484))
                 {
-                    if (Holder602.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                    if (Holder602.GetLocationY(Configuration) >
                         ResourceData.ReadInt32(97488))
                     {
                         // The start position is switched to Manual before the location is set.
@@ -73,21 +73,21 @@ namespace alleBex
                         HolderVictor.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, FormStartPosition.Manual);
                         ServiceHolder912.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
                             new Point(
-                                ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
-                                Holder602.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration)));
+                                ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.GetLocationX(Configuration),
+                                Holder602.GetLocationY(Configuration)));
                     }
                 }
 
                 // A saved maximized state takes precedence: the size branch runs only when the
                 // form was not saved maximized.
-                if (Holder0213.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration))
+                if (Holder0213.GetSizeIsMaximized(Configuration))
                 {
                     JournalFlush.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
                         FormWindowState.Maximized);
                 }
-                else if (Sable3.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                else if (Sable3.GetSizeWidth(Configuration) >
                          ResourceData.ReadInt32(97500) &&
-                         InstanceHolder915.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration) >
+                         InstanceHolder915.GetSizeHeight(Configuration) >
                          ResourceData.ReadInt32(97504))
                 {
                     // Each dimension combines the saved value with the form's designed value for
@@ -95,10 +95,10 @@ namespace alleBex
                     InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
                         new Size(
                             SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
-                                Sable3.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
+                                Sable3.GetSizeWidth(Configuration),
                                 InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref originalSize)),
                             SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
-                                InstanceHolder915.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration),
+                                InstanceHolder915.GetSizeHeight(Configuration),
                                 SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref originalSize))));
                 }
 
@@ -126,7 +126,7 @@ namespace alleBex
                             (System.Collections.IEnumerable) ControlFinder.GetDescendants(
                                 Form,
                                 ResourceData.ReadInt32(97512) != 0)));
-                SplitContainerControlData[] savedSplitters = SelfInstanceHolder009.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration);
+                SplitContainerControlData[] savedSplitters = SelfInstanceHolder009.GetSplitContainers(Configuration);
                 // Each saved entry is matched to the first split container that IsMatch accepts.
                 // Entries with no matching container are skipped, so extra or stale saved entries
                 // do nothing. A container with no saved entry keeps its current position.
@@ -140,7 +140,7 @@ namespace alleBex
                         splitContainers.FirstOrDefault(matcher.IsMatch);
                     if (splitContainer != null)
                     {
-                        SingletonHolder1309.ec2d74bf3d0b90b77cdf0b75d79b761a960(splitContainer, InstanceHolder810.ec2d74bf3d0b90b77cdf0b75d79b761a960(matcher.Data));
+                        SingletonHolder1309.SetSplitterPosition(splitContainer, InstanceHolder810.GetSplitterPosition(matcher.Data));
                     }
                 }
             }
@@ -154,27 +154,27 @@ namespace alleBex
             {
                 // The key is stamped on every save, so MatchesConfiguration can find this entry
                 // again on the next open.
-                InstanceHolder0134.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration, ConfigKey);
+                InstanceHolder0134.SetName(Configuration, ConfigKey);
                 UserFormConfigurationData targetForLocationX = Configuration;
                 Point location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                SelfInstanceHolder862.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForLocationX,
+                SelfInstanceHolder862.SetLocationX(targetForLocationX,
                     InstanceHolder0952.eca1be15dda8420c2373091f2099d2567d0(ref location));
                 UserFormConfigurationData targetForLocationY = Configuration;
                 // Location is read fresh for each coordinate because the accessors take it by ref.
                 location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                InstanceHolder0355.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForLocationY, SingletonHolder0383.eca1be15dda8420c2373091f2099d2567d0(ref location));
+                InstanceHolder0355.SetLocationY(targetForLocationY, SingletonHolder0383.eca1be15dda8420c2373091f2099d2567d0(ref location));
                 // The maximized flag is saved next to the size, and ApplyLayout checks this flag
                 // before it uses any saved size.
-                Holder0434.ec2d74bf3d0b90b77cdf0b75d79b761a960(Configuration,
+                Holder0434.SetSizeIsMaximized(Configuration,
                     SelfHolder082.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form) ==
                     FormWindowState.Maximized);
                 UserFormConfigurationData targetForHeight = Configuration;
                 Size size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                SelfHolder21.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForHeight,
+                SelfHolder21.SetSizeHeight(targetForHeight,
                     SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref size));
                 UserFormConfigurationData targetForWidth = Configuration;
                 size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                Keyboard.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForWidth,
+                Keyboard.SetSizeWidth(targetForWidth,
                     InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref size));
                 // Splitter data is rebuilt from the containers present at close, so this set
                 // replaces any earlier saved set.
@@ -192,7 +192,7 @@ namespace alleBex
                     ControlExtensions.CachedDelegates.SplitContainerDataSelector = toData;
                 }
 
-                StaticHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(targetForSplitters, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<SplitContainerControl, SplitContainerControlData>(splitContainers, toData)));
+                StaticHolder74.SetSplitContainers(targetForSplitters, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select<SplitContainerControl, SplitContainerControlData>(splitContainers, toData)));
                 LibraryDataFactory.Save(Configurations,
                     ControlExtensions.ConfigurationFilePath);
             }

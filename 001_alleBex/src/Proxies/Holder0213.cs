@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder0213
     {
-        internal static bool ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration) => configuration.SizeIsMaximized;
+        internal static bool GetSizeIsMaximized(UserFormConfigurationData configuration) => configuration.SizeIsMaximized;
     }
 }

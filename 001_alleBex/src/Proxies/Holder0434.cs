@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder0434
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration, bool maximized) => configuration.SizeIsMaximized = maximized;
+        internal static void SetSizeIsMaximized(UserFormConfigurationData configuration, bool maximized) => configuration.SizeIsMaximized = maximized;
     }
 }

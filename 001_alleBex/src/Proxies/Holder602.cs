@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class Holder602
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration) => configuration.LocationY;
+        internal static int GetLocationY(UserFormConfigurationData configuration) => configuration.LocationY;
     }
 }

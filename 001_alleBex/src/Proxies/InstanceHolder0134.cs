@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0134
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration, string name) => configuration.Name = name;
+        internal static void SetName(UserFormConfigurationData configuration, string name) => configuration.Name = name;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0355
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration, int y) => configuration.LocationY = y;
+        internal static void SetLocationY(UserFormConfigurationData configuration, int y) => configuration.LocationY = y;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder810
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(SplitContainerControlData data) => data.SplitterPosition;
+        internal static int GetSplitterPosition(SplitContainerControlData data) => data.SplitterPosition;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder915
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration) => configuration.SizeHeight;
+        internal static int GetSizeHeight(UserFormConfigurationData configuration) => configuration.SizeHeight;
     }
 }

@@ -5,7 +5,7 @@ namespace alleBex
 {
     internal static class Keyboard
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration, int width) => configuration.SizeWidth = width;
+        internal static void SetSizeWidth(UserFormConfigurationData configuration, int width) => configuration.SizeWidth = width;
 
         // Code in namespace alleBex that calls Keyboard.IsKeyDown means the WPF keyboard; this
         // class of the same name hides it there, so it hands the call on.

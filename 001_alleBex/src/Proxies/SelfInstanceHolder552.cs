@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder552
     {
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(SplitContainerControlData data) => data.Name;
+        internal static string GetName(SplitContainerControlData data) => data.Name;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder862
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(UserFormConfigurationData configuration, int x) => configuration.LocationX = x;
+        internal static void SetLocationX(UserFormConfigurationData configuration, int x) => configuration.LocationX = x;
     }
 }
