@@ -195,23 +195,23 @@ namespace alleBex
 				Holder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
 
 				var bounds = ec764e4ad1fcade867aca28a25235bcb950.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
-				var pen = InstanceHolder0412.ec2d74bf3d0b90b77cdf0b75d79b761a960(ecbee65489a94c364fc20ddf5823b3ad4d0.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), SelfHolder084.eca1be15dda8420c2373091f2099d2567d0());
+				var pen = InstanceHolder0412.ec2d74bf3d0b90b77cdf0b75d79b761a960(ecbee65489a94c364fc20ddf5823b3ad4d0.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), SelfHolder084.GetRed());
 
 				// Top and bottom edges are drawn on every cell, so adjacent cells in the row form
 				// one continuous band.
-				SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102792), bounds.Top - ResourceData.ReadInt32(102796), bounds.Right + ResourceData.ReadInt32(102800), bounds.Top - ResourceData.ReadInt32(102804));
-				SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102808), bounds.Bottom, bounds.Right + ResourceData.ReadInt32(102812), bounds.Bottom);
+				SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102792), bounds.Top - ResourceData.ReadInt32(102796), bounds.Right + ResourceData.ReadInt32(102800), bounds.Top - ResourceData.ReadInt32(102804));
+				SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102808), bounds.Bottom, bounds.Right + ResourceData.ReadInt32(102812), bounds.Bottom);
 
 				// The left edge is drawn only for the first column and the right edge only for the
 				// last, so vertical lines appear at the ends of the row and not between cells.
 				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == 0)
 				{
-					SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102816), bounds.Top, bounds.Left - ResourceData.ReadInt32(102820), bounds.Bottom);
+					SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102816), bounds.Top, bounds.Left - ResourceData.ReadInt32(102820), bounds.Bottom);
 				}
 
 				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == Palette.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder86.ec2d74bf3d0b90b77cdf0b75d79b761a960(ZephyrSlot.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(e)))) - ResourceData.ReadInt32(102824))
 				{
-					SingletonHolder812.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
+					SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
 				}
 
 				// Marks the event as handled so the grid does not redraw over the border.

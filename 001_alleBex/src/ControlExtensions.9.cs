@@ -55,9 +55,9 @@ namespace alleBex
                 // The form's size, location and start position are captured before anything is
                 // applied, so they can be put back below if the check at the end rejects the
                 // restored layout.
-                Size originalSize = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                Point originalLocation = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                FormStartPosition originalPosition = StaticHolder081.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                Size originalSize = Lexicon.GetSize(Form);
+                Point originalLocation = SingletonHolder12612.GetLocation(Form);
+                FormStartPosition originalPosition = StaticHolder081.GetStartPosition(Form);
                 // A saved location is used only when both X and Y pass their thresholds. A
                 // configuration with a missing or out-of-range coordinate leaves the form's own
                 // placement untouched.
@@ -70,8 +70,8 @@ namespace alleBex
                         // The start position is switched to Manual before the location is set.
                         // Otherwise the form's original start position would still decide where it
                         // opens, and the saved point would be lost.
-                        HolderVictor.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, FormStartPosition.Manual);
-                        ServiceHolder912.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                        HolderVictor.SetStartPosition(Form, FormStartPosition.Manual);
+                        ServiceHolder912.SetLocation(Form,
                             new Point(
                                 ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.GetLocationX(Configuration),
                                 Holder602.GetLocationY(Configuration)));
@@ -82,7 +82,7 @@ namespace alleBex
                 // form was not saved maximized.
                 if (Holder0213.GetSizeIsMaximized(Configuration))
                 {
-                    JournalFlush.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                    JournalFlush.SetWindowState(Form,
                         FormWindowState.Maximized);
                 }
                 else if (Sable3.GetSizeWidth(Configuration) >
@@ -92,14 +92,14 @@ namespace alleBex
                 {
                     // Each dimension combines the saved value with the form's designed value for
                     // that dimension, so a saved value never replaces the designed one on its own.
-                    InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form,
+                    InstanceHolder0229.SetSize(Form,
                         new Size(
                             SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
                                 Sable3.GetSizeWidth(Configuration),
-                                InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref originalSize)),
+                                InstanceHolder0518.GetWidth(ref originalSize)),
                             SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
                                 InstanceHolder915.GetSizeHeight(Configuration),
-                                SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref originalSize))));
+                                SelfHolder0572.GetHeight(ref originalSize))));
                 }
 
                 // If this check on the form fails after the saved layout is applied, all three
@@ -108,9 +108,9 @@ namespace alleBex
                 if (!ControlFinder.IsOnScreen(Form,
                         ResourceData.ReadInt32(97508) != 0))
                 {
-                    InstanceHolder0229.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalSize);
-                    ServiceHolder912.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalLocation);
-                    HolderVictor.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form, originalPosition);
+                    InstanceHolder0229.SetSize(Form, originalSize);
+                    ServiceHolder912.SetLocation(Form, originalLocation);
+                    HolderVictor.SetStartPosition(Form, originalPosition);
                 }
             }
 
@@ -156,26 +156,26 @@ namespace alleBex
                 // again on the next open.
                 InstanceHolder0134.SetName(Configuration, ConfigKey);
                 UserFormConfigurationData targetForLocationX = Configuration;
-                Point location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                Point location = SingletonHolder12612.GetLocation(Form);
                 SelfInstanceHolder862.SetLocationX(targetForLocationX,
-                    InstanceHolder0952.eca1be15dda8420c2373091f2099d2567d0(ref location));
+                    InstanceHolder0952.GetX(ref location));
                 UserFormConfigurationData targetForLocationY = Configuration;
                 // Location is read fresh for each coordinate because the accessors take it by ref.
-                location = SingletonHolder12612.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
-                InstanceHolder0355.SetLocationY(targetForLocationY, SingletonHolder0383.eca1be15dda8420c2373091f2099d2567d0(ref location));
+                location = SingletonHolder12612.GetLocation(Form);
+                InstanceHolder0355.SetLocationY(targetForLocationY, SingletonHolder0383.GetY(ref location));
                 // The maximized flag is saved next to the size, and ApplyLayout checks this flag
                 // before it uses any saved size.
                 Holder0434.SetSizeIsMaximized(Configuration,
-                    SelfHolder082.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form) ==
+                    SelfHolder082.GetWindowState(Form) ==
                     FormWindowState.Maximized);
                 UserFormConfigurationData targetForHeight = Configuration;
-                Size size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                Size size = Lexicon.GetSize(Form);
                 SelfHolder21.SetSizeHeight(targetForHeight,
-                    SelfHolder0572.eca1be15dda8420c2373091f2099d2567d0(ref size));
+                    SelfHolder0572.GetHeight(ref size));
                 UserFormConfigurationData targetForWidth = Configuration;
-                size = Lexicon.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form);
+                size = Lexicon.GetSize(Form);
                 Keyboard.SetSizeWidth(targetForWidth,
-                    InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref size));
+                    InstanceHolder0518.GetWidth(ref size));
                 // Splitter data is rebuilt from the containers present at close, so this set
                 // replaces any earlier saved set.
                 UserFormConfigurationData targetForSplitters = Configuration;
@@ -235,31 +235,31 @@ namespace alleBex
                 ControlExtensions.ActionEventRelay clickHandler = new ControlExtensions.ActionEventRelay();
                 clickHandler.Callback = onClick;
                 PictureEdit created = CalmEmberHolder.eca1be15dda8420c2373091f2099d2567d0();
-                HolderBravo.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
+                HolderBravo.SetAnchor(created,
                     (AnchorStyles)ResourceData.ReadInt32(97536));
                 SingletonHolder0505.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
-                    Holder12113.eca1be15dda8420c2373091f2099d2567d0(
+                    Holder12113.FromStream(
                         ReflectionExtensions.OpenEmbeddedResource(
                             IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(),
                             resourceName)));
                 Nickel.ec2d74bf3d0b90b77cdf0b75d79b761a960(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
-                SelfHolder023.ec2d74bf3d0b90b77cdf0b75d79b761a960(created, InstanceHolder0043.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent));
+                SelfHolder023.SetBackColor(created, InstanceHolder0043.GetBackColor(Parent));
                 PictureEdit pictureEdit = created;
                 Holder282.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec76a46bff5634fd1a1dbf1d229c1714140.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
-                InstanceHolder09610.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, InstanceHolder0256.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)));
-                SlotHolder1262.ec2d74bf3d0b90b77cdf0b75d79b761a960(SelfInstanceHolder091.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent), pictureEdit);
+                InstanceHolder09610.SetSize(pictureEdit, InstanceHolder0256.GetSize(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)));
+                SlotHolder1262.Add(SelfInstanceHolder091.GetControls(Parent), pictureEdit);
                 PictureEdit placed = pictureEdit;
-                Size parentSize = CeilingScanner.ec2d74bf3d0b90b77cdf0b75d79b761a960(Parent);
+                Size parentSize = CeilingScanner.GetSize(Parent);
                 // The left edge is the parent width minus the button width minus Offset. For
                 // example, a parent 400 wide and a 16-wide button with Offset 0 give x = 384.
-                GroupExpansionStore.ec2d74bf3d0b90b77cdf0b75d79b761a960(placed,
-                    InstanceHolder0518.eca1be15dda8420c2373091f2099d2567d0(ref parentSize) -
-                    ec773791511fd33126088b3c75b497caf40.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) -
+                GroupExpansionStore.SetLeft(placed,
+                    InstanceHolder0518.GetWidth(ref parentSize) -
+                    ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) -
                     Offset);
-                Holder0036.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit,
+                Holder0036.SetTop(pictureEdit,
                     ResourceData.ReadInt32(97548));
-                SelfInstanceHolder13.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit);
-                ButtonClickBinder.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, new System.EventHandler(clickHandler.RaiseCallback));
+                SelfInstanceHolder13.BringToFront(pictureEdit);
+                ButtonClickBinder.AddClickHandler(pictureEdit, new System.EventHandler(clickHandler.RaiseCallback));
                 // A tooltip is attached only for a non-empty text, so null or empty leaves the
                 // button without one.
                 if (!StringExtensions.IsNullOrEmpty(toolTip))
@@ -269,7 +269,7 @@ namespace alleBex
                 // Offset grows by this button's width plus a fixed gap, so the next button sits to
                 // the left without overlapping. In the example, the next button's left edge moves
                 // 16 plus the gap further left.
-                Offset += ec773791511fd33126088b3c75b497caf40.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) + ResourceData.ReadInt32(97552);
+                Offset += ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) + ResourceData.ReadInt32(97552);
                 return pictureEdit;
             }
         }
@@ -288,11 +288,11 @@ namespace alleBex
             {
                 bool? answer = ec2ff3962b2a97df423586c64c06fad1fa0.ecae4233b98acb74225de463f010cfc3240(
                     Canyon3.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(375063),
-                        ComboBoxValueReader.ec2d74bf3d0b90b77cdf0b75d79b761a960(Form)),
+                        ComboBoxValueReader.ReadValue(Form)),
                     ResourceData.ReadInt32(97556) != 0);
                 // A flag on the help event is set after the answer is returned, and then the
                 // factory's image is released.
-                Slot0992.ec2d74bf3d0b90b77cdf0b75d79b761a960(helpEvent, ResourceData.ReadInt32(97560) != 0);
+                Slot0992.SetHandled(helpEvent, ResourceData.ReadInt32(97560) != 0);
                 PictureFactory.ReleaseImage();
             }
         }

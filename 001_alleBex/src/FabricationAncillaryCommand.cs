@@ -149,7 +149,7 @@ namespace alleBex
                     // Each chosen key is matched to the first row whose first column equals it.
                     // First throws if no row matches, so keys must come from this same table.
                     IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)).Cast<DataRow>();
-                    StaticHolder862.eca1be15dda8420c2373091f2099d2567d0(StringExtensions2.JoinWith(
+                    StaticHolder862.SetText(StringExtensions2.JoinWith(
                         selectedKeys.Select<string, object>(
                             key => SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(rows.First(
                                 row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(

@@ -44,7 +44,7 @@ namespace alleBex
                     // Child windows are first narrowed by the cached prefix check. The prompt
                     // match below then picks the first remaining window, or the default WindowInfo
                     // if none match.
-                    IEnumerable<WindowInfo> windows = NativeMethods.GetChildWindows(InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.MainWindow)).Where(SelectionCache.elementFilter ?? (SelectionCache.elementFilter = SelectionCache.Instance.IsMatchingElement));
+                    IEnumerable<WindowInfo> windows = NativeMethods.GetChildWindows(InstanceHolder0589.GetHandle(ColorizerSettingsKey.MainWindow)).Where(SelectionCache.elementFilter ?? (SelectionCache.elementFilter = SelectionCache.Instance.IsMatchingElement));
 
                     // The prompt matcher is stored on this closure so that later loop passes reuse
                     // the same delegate.
@@ -55,11 +55,11 @@ namespace alleBex
                     }
                     {
                         WindowInfo window = windows.FirstOrDefault(matchFilter);
-                        windowHandle = SelfInstanceHolder059.eca1be15dda8420c2373091f2099d2567d0(ref window);
+                        windowHandle = SelfInstanceHolder059.GetHwnd(ref window);
                         // A non-null selection state ends the loop straight away, whatever window
                         // was found. Otherwise the loop ends only when the holder accepts the
                         // handle compared with IntPtr.Zero.
-                        if (this.selectionState != null || InstanceHolder0152.eca1be15dda8420c2373091f2099d2567d0(windowHandle, IntPtr.Zero))
+                        if (this.selectionState != null || InstanceHolder0152.AreNotEqual(windowHandle, IntPtr.Zero))
                         {
                             break;
                         }
@@ -84,7 +84,7 @@ namespace alleBex
             /// </summary>
             internal bool MatchesPromptText(WindowInfo window)
             {
-                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(SingletonHolder1322.ec2d74bf3d0b90b77cdf0b75d79b761a960(OmicronAnchor.eca1be15dda8420c2373091f2099d2567d0(ref window)), this.promptText);
+                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(SingletonHolder1322.ec2d74bf3d0b90b77cdf0b75d79b761a960(OmicronAnchor.GetText(ref window)), this.promptText);
             }
         }
     }

@@ -45,16 +45,16 @@ namespace alleBex
                 // Escape counts only when the key test passes and the foreground window passes the
                 // holder check against the main window. When the key test fails, the result is a
                 // fixed resource flag.
-                if (Holder084.eca1be15dda8420c2373091f2099d2567d0((Key)ResourceData.ReadInt32(112952)))
+                if (Holder084.IsKeyDown((Key)ResourceData.ReadInt32(112952)))
                 {
-                    return SlotHolder0852.eca1be15dda8420c2373091f2099d2567d0(NativeMethods.GetForegroundWindow(), InstanceHolder0589.ec2d74bf3d0b90b77cdf0b75d79b761a960(ColorizerSettingsKey.MainWindow));
+                    return SlotHolder0852.AreEqual(NativeMethods.GetForegroundWindow(), InstanceHolder0589.GetHandle(ColorizerSettingsKey.MainWindow));
                 }
                 return ResourceData.ReadInt32(112956) != 0;
             }
 
             internal bool IsEnterPressed()
             {
-                return SingletonHolder0816.eca1be15dda8420c2373091f2099d2567d0((Key)ResourceData.ReadInt32(112960));
+                return SingletonHolder0816.IsKeyDown((Key)ResourceData.ReadInt32(112960));
             }
 
             /// <summary>
@@ -63,7 +63,7 @@ namespace alleBex
             /// </summary>
             internal bool IsMatchingElement(WindowInfo window)
             {
-                return StringExtensions.StartsWithOrdinal(InstanceHolder12116.eca1be15dda8420c2373091f2099d2567d0(ref window), StringResource.ReadString(383293));
+                return StringExtensions.StartsWithOrdinal(InstanceHolder12116.GetText(ref window), StringResource.ReadString(383293));
             }
         }
     }

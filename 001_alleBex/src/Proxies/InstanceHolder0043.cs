@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0043
     {
-        internal static Color ec2d74bf3d0b90b77cdf0b75d79b761a960(Control control) => control.BackColor;
+        internal static Color GetBackColor(Control control) => control.BackColor;
     }
 }

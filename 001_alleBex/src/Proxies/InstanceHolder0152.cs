@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0152
     {
-        internal static bool eca1be15dda8420c2373091f2099d2567d0(IntPtr first, IntPtr second) => first != second;
+        internal static bool AreNotEqual(IntPtr first, IntPtr second) => first != second;
     }
 }

@@ -6,6 +6,6 @@ namespace alleBex
     {
         internal static int Call(ref Size size) => size.Width;
 
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref Size size) => size.Width;
+        internal static int GetWidth(ref Size size) => size.Width;
     }
 }

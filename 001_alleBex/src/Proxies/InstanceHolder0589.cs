@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0589
     {
-        internal static IntPtr ec2d74bf3d0b90b77cdf0b75d79b761a960(IWin32Window window) => window.Handle;
+        internal static IntPtr GetHandle(IWin32Window window) => window.Handle;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0952
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref Point point) => point.X;
+        internal static int GetX(ref Point point) => point.X;
     }
 }

@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class InstanceHolder09610
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(Control control, Size size) => control.Size = size;
+        internal static void SetSize(Control control, Size size) => control.Size = size;
     }
 }

@@ -5,7 +5,7 @@ namespace alleBex
 {
     internal static class Lexicon
     {
-        internal static Size ec2d74bf3d0b90b77cdf0b75d79b761a960(Control control) => control.Size;
+        internal static Size GetSize(Control control) => control.Size;
 
         internal static Size Call(Control control) => control.Size;
     }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class OmicronAnchor
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0(ref WindowInfo window) => window.Text;
+        internal static string GetText(ref WindowInfo window) => window.Text;
     }
 }

@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class SelfHolder023
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(Control control, Color color) => control.BackColor = color;
+        internal static void SetBackColor(Control control, Color color) => control.BackColor = color;
     }
 }

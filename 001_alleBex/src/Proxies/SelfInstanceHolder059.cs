@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder059
     {
-        internal static IntPtr eca1be15dda8420c2373091f2099d2567d0(ref WindowInfo window) => window.Hwnd;
+        internal static IntPtr GetHwnd(ref WindowInfo window) => window.Hwnd;
     }
 }

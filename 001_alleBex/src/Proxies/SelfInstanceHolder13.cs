@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder13
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(Control control) => control.BringToFront();
+        internal static void BringToFront(Control control) => control.BringToFront();
     }
 }

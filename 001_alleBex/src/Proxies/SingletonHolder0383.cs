@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0383
     {
-        internal static int eca1be15dda8420c2373091f2099d2567d0(ref Point point) => point.Y;
+        internal static int GetY(ref Point point) => point.Y;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class StaticHolder081
     {
-        internal static FormStartPosition ec2d74bf3d0b90b77cdf0b75d79b761a960(Form form) => form.StartPosition;
+        internal static FormStartPosition GetStartPosition(Form form) => form.StartPosition;
     }
 }

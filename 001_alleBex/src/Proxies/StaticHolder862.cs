@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static void Invoke(string text) => Clipboard.SetText(text);
 
-        internal static void eca1be15dda8420c2373091f2099d2567d0(string text) => Clipboard.SetText(text);
+        internal static void SetText(string text) => Clipboard.SetText(text);
     }
 }
