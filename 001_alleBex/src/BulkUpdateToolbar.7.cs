@@ -51,7 +51,7 @@ namespace alleBex
 
 		void RegisterDataTableButton()
 		{
-			Holder0744.eca1be15dda8420c2373091f2099d2567d0().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.ec2d74bf3d0b90b77cdf0b75d79b761a960(ToDataTableButton), ExportGridToTable);
+			Holder0744.eca1be15dda8420c2373091f2099d2567d0().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.GetHint(ToDataTableButton), ExportGridToTable);
 		}
 
 		bool IsStatusColumn(GridColumn column)
@@ -63,7 +63,7 @@ namespace alleBex
 		
 		internal static string GetStatusText(GridColumn column)
 		{
-			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), StringResource.ReadString(1962), SingletonHolder056.eca1be15dda8420c2373091f2099d2567d0());
+			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.GetCaption(column), StringResource.ReadString(1962), SingletonHolder056.eca1be15dda8420c2373091f2099d2567d0());
 		}
 
 		/// <summary>
@@ -171,7 +171,7 @@ namespace alleBex
 
 			internal void SetButtonVisible(NavigatorButton button)
 			{
-				ec091bd49cad082c563d95a70caf24cce80.ec2d74bf3d0b90b77cdf0b75d79b761a960(button, ResourceData.ReadInt32(102784) != 0);
+				ec091bd49cad082c563d95a70caf24cce80.SetVisible(button, ResourceData.ReadInt32(102784) != 0);
 			}
 
 			/// <summary>
@@ -180,8 +180,8 @@ namespace alleBex
 			/// </summary>
 			internal void DrawStatusCell(object sender, RowCellCustomDrawEventArgs e)
 			{
-				var column = StaticHolder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
-				var statusProvider = DescriptorTryCaster.TryCastToDescriptor(Holder0816.ec2d74bf3d0b90b77cdf0b75d79b761a960(ZephyrSlot.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), InstanceHolder12311.ec2d74bf3d0b90b77cdf0b75d79b761a960(e)));
+				var column = StaticHolder02.GetColumn(e);
+				var statusProvider = DescriptorTryCaster.TryCastToDescriptor(Holder0816.GetRow(ZephyrSlot.GetView(column), InstanceHolder12311.GetRowHandle(e)));
 				// Rows whose item is not change-trackable keep default drawing.
 				if (statusProvider == null)
 					return;
@@ -192,35 +192,35 @@ namespace alleBex
 					return;
 
 				// Default cell content is drawn first so the border lines land on top of it.
-				Holder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
+				Holder202.DefaultDraw(e);
 
-				var bounds = ec764e4ad1fcade867aca28a25235bcb950.ec2d74bf3d0b90b77cdf0b75d79b761a960(e);
-				var pen = InstanceHolder0412.ec2d74bf3d0b90b77cdf0b75d79b761a960(ecbee65489a94c364fc20ddf5823b3ad4d0.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), SelfHolder084.GetRed());
+				var bounds = ec764e4ad1fcade867aca28a25235bcb950.GetBounds(e);
+				var pen = InstanceHolder0412.GetPen(ecbee65489a94c364fc20ddf5823b3ad4d0.GetCache(e), SelfHolder084.GetRed());
 
 				// Top and bottom edges are drawn on every cell, so adjacent cells in the row form
 				// one continuous band.
-				SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102792), bounds.Top - ResourceData.ReadInt32(102796), bounds.Right + ResourceData.ReadInt32(102800), bounds.Top - ResourceData.ReadInt32(102804));
-				SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102808), bounds.Bottom, bounds.Right + ResourceData.ReadInt32(102812), bounds.Bottom);
+				SingletonHolder812.DrawLine(StaticHolder342.GetGraphics(e), pen, bounds.Left - ResourceData.ReadInt32(102792), bounds.Top - ResourceData.ReadInt32(102796), bounds.Right + ResourceData.ReadInt32(102800), bounds.Top - ResourceData.ReadInt32(102804));
+				SingletonHolder812.DrawLine(StaticHolder342.GetGraphics(e), pen, bounds.Left - ResourceData.ReadInt32(102808), bounds.Bottom, bounds.Right + ResourceData.ReadInt32(102812), bounds.Bottom);
 
 				// The left edge is drawn only for the first column and the right edge only for the
 				// last, so vertical lines appear at the ends of the row and not between cells.
-				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == 0)
+				if (WatermarkOverlay.GetVisibleIndex(column) == 0)
 				{
-					SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Left - ResourceData.ReadInt32(102816), bounds.Top, bounds.Left - ResourceData.ReadInt32(102820), bounds.Bottom);
+					SingletonHolder812.DrawLine(StaticHolder342.GetGraphics(e), pen, bounds.Left - ResourceData.ReadInt32(102816), bounds.Top, bounds.Left - ResourceData.ReadInt32(102820), bounds.Bottom);
 				}
 
-				if (WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == Palette.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder86.ec2d74bf3d0b90b77cdf0b75d79b761a960(ZephyrSlot.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(e)))) - ResourceData.ReadInt32(102824))
+				if (WatermarkOverlay.GetVisibleIndex(column) == Palette.GetCount(SingletonHolder86.GetVisibleColumns(ZephyrSlot.GetView(StaticHolder02.GetColumn(e)))) - ResourceData.ReadInt32(102824))
 				{
-					SingletonHolder812.DrawLine(StaticHolder342.ec2d74bf3d0b90b77cdf0b75d79b761a960(e), pen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
+					SingletonHolder812.DrawLine(StaticHolder342.GetGraphics(e), pen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
 				}
 
 				// Marks the event as handled so the grid does not redraw over the border.
-				InstanceHolder12414.ec2d74bf3d0b90b77cdf0b75d79b761a960(e, ResourceData.ReadInt32(102828) != 0);
+				InstanceHolder12414.SetHandled(e, ResourceData.ReadInt32(102828) != 0);
 			}
 
 			internal bool MatchesGridString(DXMenuItem menuItem)
 			{
-				object caption = Holder1212.ec2d74bf3d0b90b77cdf0b75d79b761a960(menuItem);
+				object caption = Holder1212.GetTag(menuItem);
 
 				// Only menu items whose tag is a GridStringId can match a particular grid string;
 				// other items get the stored fallback result.
@@ -236,12 +236,12 @@ namespace alleBex
 			/// </summary>
 			internal bool HasMatchingProperty(GridColumn column)
 			{
-				if ((int)ec4b553a97ee47626272af1f05c9b2aa6b0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == ResourceData.ReadInt32(102840))
+				if ((int)ec4b553a97ee47626272af1f05c9b2aa6b0.GetUnboundType(column) == ResourceData.ReadInt32(102840))
 					return ResourceData.ReadInt32(102848) != 0;
 
-				if (ec4b553a97ee47626272af1f05c9b2aa6b0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column) == DevExpress.Data.UnboundColumnType.Bound)
+				if (ec4b553a97ee47626272af1f05c9b2aa6b0.GetUnboundType(column) == DevExpress.Data.UnboundColumnType.Bound)
 				{
-					var property = StaticHolder12.eca1be15dda8420c2373091f2099d2567d0(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof(ElementType2).TypeHandle), Holder653.ec2d74bf3d0b90b77cdf0b75d79b761a960(column));
+					var property = StaticHolder12.eca1be15dda8420c2373091f2099d2567d0(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof(ElementType2).TypeHandle), Holder653.GetFieldName(column));
 					// A missing property yields a null type, which never equals string, so the
 					// column does not match.
 					Type propertyType = property == null ? null : StaticHolder1193.ec2d74bf3d0b90b77cdf0b75d79b761a960(property);
@@ -253,7 +253,7 @@ namespace alleBex
 			
 			internal void SetColumnSortMode(GridColumn column)
 			{
-				SelfInstanceHolder662.ec2d74bf3d0b90b77cdf0b75d79b761a960(column, (ColumnSortMode)ResourceData.ReadInt32(102852));
+				SelfInstanceHolder662.SetSortMode(column, (ColumnSortMode)ResourceData.ReadInt32(102852));
 			}
 
 			internal void InvokeAction(Action action)
@@ -278,7 +278,7 @@ namespace alleBex
 
 			internal GridColumn GetPairKey(KeyValuePair<GridColumn, ColumnDescriptor> pair) => pair.Key;
 			
-			internal UnitCategory? GetPairOptionalValue(KeyValuePair<GridColumn, ColumnDescriptor> pair) => SharedHolder91.ec2d74bf3d0b90b77cdf0b75d79b761a960(pair.Value);
+			internal UnitCategory? GetPairOptionalValue(KeyValuePair<GridColumn, ColumnDescriptor> pair) => SharedHolder91.GetUnitType(pair.Value);
 
 			internal ElementId GetElementId(Element element) => SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
 
@@ -288,7 +288,7 @@ namespace alleBex
 			/// </summary>
 			internal bool MatchesParameterTypes(GridColumn column)
 			{
-				Type columnType = ecbe848db62fc13cab90c282afac73a86c0.ec2d74bf3d0b90b77cdf0b75d79b761a960(column);
+				Type columnType = ecbe848db62fc13cab90c282afac73a86c0.GetColumnType(column);
 				Type[] types =
 				{
 					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(StringTypeHandle.GetTypeHandle()),
@@ -301,9 +301,9 @@ namespace alleBex
 				return EnumerableExtensions.IsOneOf<Type>(columnType, types);
 			}
 
-			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.eca1be15dda8420c2373091f2099d2567d0(Fern.ec2d74bf3d0b90b77cdf0b75d79b761a960(column), StringResource.ReadString(379833));
+			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.eca1be15dda8420c2373091f2099d2567d0(Fern.GetTag(column), StringResource.ReadString(379833));
 
-			internal int GetColumnIndex(GridColumn column) => WatermarkOverlay.ec2d74bf3d0b90b77cdf0b75d79b761a960(column);
+			internal int GetColumnIndex(GridColumn column) => WatermarkOverlay.GetVisibleIndex(column);
 
 			/// <summary>
 			/// Only the second number is used; the first number and the criteria are ignored.

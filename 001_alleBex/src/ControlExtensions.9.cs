@@ -207,7 +207,7 @@ namespace alleBex
             public GridView View;
             internal void OnViewStateChanged(object sender, EventArgs e)
             {
-                InstanceHolder1108.ec2d74bf3d0b90b77cdf0b75d79b761a960(DefaultHolder96.ec2d74bf3d0b90b77cdf0b75d79b761a960(View), ResourceData.ReadInt32(97532) != 0);
+                InstanceHolder1108.SetShowAutoFilterRow(DefaultHolder96.GetOptionsView(View), ResourceData.ReadInt32(97532) != 0);
             }
         }
 
@@ -234,19 +234,19 @@ namespace alleBex
             {
                 ControlExtensions.ActionEventRelay clickHandler = new ControlExtensions.ActionEventRelay();
                 clickHandler.Callback = onClick;
-                PictureEdit created = CalmEmberHolder.eca1be15dda8420c2373091f2099d2567d0();
+                PictureEdit created = CalmEmberHolder.CreatePictureEdit();
                 HolderBravo.SetAnchor(created,
                     (AnchorStyles)ResourceData.ReadInt32(97536));
-                SingletonHolder0505.ec2d74bf3d0b90b77cdf0b75d79b761a960(created,
+                SingletonHolder0505.SetImage(created,
                     Holder12113.FromStream(
                         ReflectionExtensions.OpenEmbeddedResource(
                             IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(),
                             resourceName)));
-                Nickel.ec2d74bf3d0b90b77cdf0b75d79b761a960(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
+                Nickel.SetBorderStyle(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
                 SelfHolder023.SetBackColor(created, InstanceHolder0043.GetBackColor(Parent));
                 PictureEdit pictureEdit = created;
-                Holder282.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec76a46bff5634fd1a1dbf1d229c1714140.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
-                InstanceHolder09610.SetSize(pictureEdit, InstanceHolder0256.GetSize(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)));
+                Holder282.SetSizeMode(ec76a46bff5634fd1a1dbf1d229c1714140.GetProperties(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
+                InstanceHolder09610.SetSize(pictureEdit, InstanceHolder0256.GetSize(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)));
                 SlotHolder1262.Add(SelfInstanceHolder091.GetControls(Parent), pictureEdit);
                 PictureEdit placed = pictureEdit;
                 Size parentSize = CeilingScanner.GetSize(Parent);
@@ -254,7 +254,7 @@ namespace alleBex
                 // example, a parent 400 wide and a 16-wide button with Offset 0 give x = 384.
                 GroupExpansionStore.SetLeft(placed,
                     InstanceHolder0518.GetWidth(ref parentSize) -
-                    ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) -
+                    ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)) -
                     Offset);
                 Holder0036.SetTop(pictureEdit,
                     ResourceData.ReadInt32(97548));
@@ -264,12 +264,12 @@ namespace alleBex
                 // button without one.
                 if (!StringExtensions.IsNullOrEmpty(toolTip))
                 {
-                    Kelp2.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit, toolTip);
+                    Kelp2.SetToolTip(pictureEdit, toolTip);
                 }
                 // Offset grows by this button's width plus a fixed gap, so the next button sits to
                 // the left without overlapping. In the example, the next button's left edge moves
                 // 16 plus the gap further left.
-                Offset += ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.ec2d74bf3d0b90b77cdf0b75d79b761a960(pictureEdit)) + ResourceData.ReadInt32(97552);
+                Offset += ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)) + ResourceData.ReadInt32(97552);
                 return pictureEdit;
             }
         }

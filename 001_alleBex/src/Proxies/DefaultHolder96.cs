@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class DefaultHolder96
     {
-        internal static GridOptionsView ec2d74bf3d0b90b77cdf0b75d79b761a960(GridView view) => view.OptionsView;
+        internal static GridOptionsView GetOptionsView(GridView view) => view.OptionsView;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
     {
         internal static object Invoke(ColumnView view, int rowHandle) => view.GetRow(rowHandle);
 
-        internal static object ec2d74bf3d0b90b77cdf0b75d79b761a960(ColumnView view, int rowHandle) => view.GetRow(rowHandle);
+        internal static object GetRow(ColumnView view, int rowHandle) => view.GetRow(rowHandle);
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class Holder1024
     {
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.Caption;
+        internal static string GetCaption(GridColumn column) => column.Caption;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class Holder1212
     {
-        internal static object ec2d74bf3d0b90b77cdf0b75d79b761a960(DXMenuItem item) => item.Tag;
+        internal static object GetTag(DXMenuItem item) => item.Tag;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class Holder202
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.DefaultDraw();
+        internal static void DefaultDraw(RowCellCustomDrawEventArgs e) => e.DefaultDraw();
     }
 }

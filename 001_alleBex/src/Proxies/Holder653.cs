@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class Holder653
     {
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.FieldName;
+        internal static string GetFieldName(GridColumn column) => column.FieldName;
     }
 }

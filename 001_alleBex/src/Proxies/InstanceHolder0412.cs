@@ -16,6 +16,6 @@ namespace alleBex
     {
         internal static Pen Invoke(GraphicsCache cache, Color color) => cache.GetPen(color);
 
-        internal static Pen ec2d74bf3d0b90b77cdf0b75d79b761a960(GraphicsCache cache, Color color) => cache.GetPen(color);
+        internal static Pen GetPen(GraphicsCache cache, Color color) => cache.GetPen(color);
     }
 }

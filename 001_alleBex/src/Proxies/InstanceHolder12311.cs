@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class InstanceHolder12311
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.RowHandle;
+        internal static int GetRowHandle(RowCellCustomDrawEventArgs e) => e.RowHandle;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class InstanceHolder12414
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e, bool handled) => e.Handled = handled;
+        internal static void SetHandled(RowCellCustomDrawEventArgs e, bool handled) => e.Handled = handled;
     }
 }

@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class Nickel
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(PictureEdit pictureEdit, BorderStyles style) => pictureEdit.BorderStyle = style;
+        internal static void SetBorderStyle(PictureEdit pictureEdit, BorderStyles style) => pictureEdit.BorderStyle = style;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class Palette
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumnReadOnlyCollection columns) => columns.Count;
+        internal static int GetCount(GridColumnReadOnlyCollection columns) => columns.Count;
     }
 }

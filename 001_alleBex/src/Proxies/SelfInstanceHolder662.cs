@@ -16,6 +16,6 @@ namespace alleBex
     {
         internal static void Invoke(GridColumn column, ColumnSortMode mode) => column.SortMode = mode;
 
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column, ColumnSortMode mode) => column.SortMode = mode;
+        internal static void SetSortMode(GridColumn column, ColumnSortMode mode) => column.SortMode = mode;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class SingletonHolder86
     {
-        internal static GridColumnReadOnlyCollection ec2d74bf3d0b90b77cdf0b75d79b761a960(ColumnView view) => view.VisibleColumns;
+        internal static GridColumnReadOnlyCollection GetVisibleColumns(ColumnView view) => view.VisibleColumns;
     }
 }

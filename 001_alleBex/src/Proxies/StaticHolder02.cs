@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class StaticHolder02
     {
-        internal static GridColumn ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.Column;
+        internal static GridColumn GetColumn(RowCellCustomDrawEventArgs e) => e.Column;
     }
 }

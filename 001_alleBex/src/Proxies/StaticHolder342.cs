@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class StaticHolder342
     {
-        internal static Graphics ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.Graphics;
+        internal static Graphics GetGraphics(RowCellCustomDrawEventArgs e) => e.Graphics;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class WatermarkOverlay
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.VisibleIndex;
+        internal static int GetVisibleIndex(GridColumn column) => column.VisibleIndex;
     }
 }

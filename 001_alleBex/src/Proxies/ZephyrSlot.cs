@@ -20,6 +20,6 @@ namespace alleBex
 
         internal static ColumnView Invoke(GridColumn column) => column.View;
 
-        internal static ColumnView ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.View;
+        internal static ColumnView GetView(GridColumn column) => column.View;
     }
 }

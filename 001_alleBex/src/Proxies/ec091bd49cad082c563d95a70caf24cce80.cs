@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ec091bd49cad082c563d95a70caf24cce80
     {
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(NavigatorButton button, bool visible) => button.Visible = visible;
+        internal static void SetVisible(NavigatorButton button, bool visible) => button.Visible = visible;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ec3826c6d1e557c01343b744cb0caa98420
     {
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(NavigatorCustomButton button) => button.Hint;
+        internal static string GetHint(NavigatorCustomButton button) => button.Hint;
     }
 }

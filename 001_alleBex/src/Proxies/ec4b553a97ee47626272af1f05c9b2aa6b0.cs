@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ec4b553a97ee47626272af1f05c9b2aa6b0
     {
-        internal static UnboundColumnType ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.UnboundType;
+        internal static UnboundColumnType GetUnboundType(GridColumn column) => column.UnboundType;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ec764e4ad1fcade867aca28a25235bcb950
     {
-        internal static Rectangle ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.Bounds;
+        internal static Rectangle GetBounds(RowCellCustomDrawEventArgs e) => e.Bounds;
     }
 }

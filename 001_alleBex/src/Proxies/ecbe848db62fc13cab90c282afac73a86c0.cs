@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ecbe848db62fc13cab90c282afac73a86c0
     {
-        internal static Type ec2d74bf3d0b90b77cdf0b75d79b761a960(GridColumn column) => column.ColumnType;
+        internal static Type GetColumnType(GridColumn column) => column.ColumnType;
     }
 }

@@ -16,6 +16,6 @@ namespace alleBex
 {
     internal static class ecbee65489a94c364fc20ddf5823b3ad4d0
     {
-        internal static GraphicsCache ec2d74bf3d0b90b77cdf0b75d79b761a960(RowCellCustomDrawEventArgs e) => e.Cache;
+        internal static GraphicsCache GetCache(RowCellCustomDrawEventArgs e) => e.Cache;
     }
 }
