@@ -79,21 +79,21 @@ namespace alleBex
                     .ToArray();
             // The three fixed columns must be added before the key columns. Each row's values list
             // the part's three fields first and the key values after, in the same order.
-            DataTable table = Kestrel4.eca1be15dda8420c2373091f2099d2567d0();
-            Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0());
+            DataTable table = Kestrel4.CreateDataTable();
+            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0());
             // This column is typed from the long type handle. The same column is read back later
             // to pick the model elements, so its values must convert to that type.
-            DuskyEmberHolder.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0(),
+            DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0(),
                 TypeResolver.eca1be15dda8420c2373091f2099d2567d0(LongTypeHandle.GetTypeHandle()));
-            Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), EagerOrbitHolder.eca1be15dda8420c2373091f2099d2567d0());
+            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), EagerOrbitHolder.eca1be15dda8420c2373091f2099d2567d0());
             SequenceIterators.ForEach<string>(keys, key =>
             {
                 string columnName;
                 // Only the first piece of the split key becomes the column header.
                 RevitExtensions2.SplitFirst(
-                    ecd149f4ea336a386f4e70d7dbb3ee6c760.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder0028.eca1be15dda8420c2373091f2099d2567d0(), key),
+                    ecd149f4ea336a386f4e70d7dbb3ee6c760.GetValue(SingletonHolder0028.eca1be15dda8420c2373091f2099d2567d0(), key),
                     out columnName);
-                Holder02.ec2d74bf3d0b90b77cdf0b75d79b761a960(ec05d7e36ccb6ace2144a9a47646fa49860.ec2d74bf3d0b90b77cdf0b75d79b761a960(table), columnName);
+                Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), columnName);
             });
             // Each part may yield any number of rows. There is one row per ancillary usage, so a
             // part with no usages adds no row.
@@ -108,16 +108,16 @@ namespace alleBex
                     while (ViewFilter.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages))
                     {
                         FabricationAncillaryUsage usage = SelfHolder1145.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages);
-                        List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.eca1be15dda8420c2373091f2099d2567d0();
-                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, SingletonHolder1189.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
-                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.CreateList();
+                        InstanceHolder992.Add(values, SingletonHolder1189.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
+                        InstanceHolder992.Add(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
                         // The second value is used when the first comes back empty.
-                        InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.ec2d74bf3d0b90b77cdf0b75d79b761a960(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        InstanceHolder992.Add(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.ec2d74bf3d0b90b77cdf0b75d79b761a960(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
                         SequenceIterators.ForEach<string>(keys,
-                            key => InstanceHolder992.ec2d74bf3d0b90b77cdf0b75d79b761a960(values, SingletonHolder0736.eca1be15dda8420c2373091f2099d2567d0(part,
+                            key => InstanceHolder992.Add(values, SingletonHolder0736.eca1be15dda8420c2373091f2099d2567d0(part,
                                 usage, key, ResourceData.ReadInt32(110008) != 0, "")));
-                        InstanceHolder11813.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table),
-                            SelfInstanceHolder33.ec2d74bf3d0b90b77cdf0b75d79b761a960(values));
+                        InstanceHolder11813.Add(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table),
+                            SelfInstanceHolder33.ToArray(values));
                     }
                 }
                 finally
@@ -132,9 +132,9 @@ namespace alleBex
             FabricationAncillaryCommand command = new FabricationAncillaryCommand();
             // Distinct removes repeated keys, so each chosen row is counted and selected once.
             IEnumerable<string> chosenKeys =
-                ((IEnumerable<string>) KnotTyer.eca1be15dda8420c2373091f2099d2567d0(table, null,
+                ((IEnumerable<string>) KnotTyer.ViewData(table, null,
                     command.CommandName,
-                    (InstanceHolder0163.ec2d74bf3d0b90b77cdf0b75d79b761a960(ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)) == 0)
+                    (InstanceHolder0163.GetCount(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)) == 0)
                         ? ec36a2b9e0e383092774c8497a04a9e7da0.eca1be15dda8420c2373091f2099d2567d0()
                         : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.eca1be15dda8420c2373091f2099d2567d0(),
                             SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
@@ -148,12 +148,12 @@ namespace alleBex
                 {
                     // Each chosen key is matched to the first row whose first column equals it.
                     // First throws if no row matches, so keys must come from this same table.
-                    IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.ec2d74bf3d0b90b77cdf0b75d79b761a960(table)).Cast<DataRow>();
+                    IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)).Cast<DataRow>();
                     StaticHolder862.SetText(StringExtensions2.JoinWith(
                         selectedKeys.Select<string, object>(
-                            key => SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(rows.First(
+                            key => SelfHolder482.GetValue(rows.First(
                                 row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
-                                    StringCaster.Cast(SelfHolder482.ec2d74bf3d0b90b77cdf0b75d79b761a960(row,
+                                    StringCaster.Cast(SelfHolder482.GetValue(row,
                                         ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0())), key)),
                                 SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0())).Select(value => Convert.ToInt32(value)),
                         StringResource.ReadString(19510)));

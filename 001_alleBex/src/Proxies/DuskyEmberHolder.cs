@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class DuskyEmberHolder
     {
-        internal static DataColumn ec2d74bf3d0b90b77cdf0b75d79b761a960(DataColumnCollection columns, string columnName, Type type) => columns.Add(columnName, type);
+        internal static DataColumn Add(DataColumnCollection columns, string columnName, Type type) => columns.Add(columnName, type);
     }
 }

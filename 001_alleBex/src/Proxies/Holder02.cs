@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class Holder02
     {
-        internal static DataColumn ec2d74bf3d0b90b77cdf0b75d79b761a960(DataColumnCollection columns, string columnName) => columns.Add(columnName);
+        internal static DataColumn Add(DataColumnCollection columns, string columnName) => columns.Add(columnName);
     }
 }

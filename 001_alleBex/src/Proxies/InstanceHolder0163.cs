@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0163
     {
-        internal static int ec2d74bf3d0b90b77cdf0b75d79b761a960(DataRowCollection rows) => rows.Count;
+        internal static int GetCount(DataRowCollection rows) => rows.Count;
     }
 }

@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class Kestrel4
     {
-        internal static DataTable eca1be15dda8420c2373091f2099d2567d0() => new DataTable();
+        internal static DataTable CreateDataTable() => new DataTable();
     }
 }

@@ -10,6 +10,6 @@ namespace alleBex
 {
     internal static class KnotTyer
     {
-        internal static string[] eca1be15dda8420c2373091f2099d2567d0(DataTable table, System.Windows.Forms.IWin32Window owner, string title, string infoText, bool showSelection, Icon icon, string helpLink) => API.ViewData(table, owner, title, infoText, showSelection, icon, helpLink);
+        internal static string[] ViewData(DataTable table, System.Windows.Forms.IWin32Window owner, string title, string infoText, bool showSelection, Icon icon, string helpLink) => API.ViewData(table, owner, title, infoText, showSelection, icon, helpLink);
     }
 }

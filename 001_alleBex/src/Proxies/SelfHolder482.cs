@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class SelfHolder482
     {
-        internal static object ec2d74bf3d0b90b77cdf0b75d79b761a960(DataRow row, string columnName) => row[columnName];
+        internal static object GetValue(DataRow row, string columnName) => row[columnName];
     }
 }

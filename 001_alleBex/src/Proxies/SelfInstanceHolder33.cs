@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder33
     {
-        internal static object[] ec2d74bf3d0b90b77cdf0b75d79b761a960(List<object> values) => values.ToArray();
+        internal static object[] ToArray(List<object> values) => values.ToArray();
     }
 }

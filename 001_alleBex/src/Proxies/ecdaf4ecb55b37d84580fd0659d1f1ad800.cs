@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class ecdaf4ecb55b37d84580fd0659d1f1ad800
     {
-        internal static List<object> eca1be15dda8420c2373091f2099d2567d0() => new List<object>();
+        internal static List<object> CreateList() => new List<object>();
     }
 }
