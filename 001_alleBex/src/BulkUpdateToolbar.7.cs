@@ -63,7 +63,7 @@ namespace alleBex
 		
 		internal static string GetStatusText(GridColumn column)
 		{
-			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.GetCaption(column), StringResource.ReadString(1962), SingletonHolder056.eca1be15dda8420c2373091f2099d2567d0());
+			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.GetCaption(column), StringResource.ReadString(1962), SingletonHolder056.GetDataTableDisplayColumnSuffix());
 		}
 
 		/// <summary>

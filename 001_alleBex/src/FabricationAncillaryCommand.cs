@@ -21,12 +21,12 @@ namespace alleBex
     {
         protected override string ButtonText
         {
-            get { return InstanceHolder0555.eca1be15dda8420c2373091f2099d2567d0(); }
+            get { return InstanceHolder0555.GetAncillaryUsageButtonText(); }
         }
 
         protected override string DisplayName
         {
-            get { return StaticHolder1211.eca1be15dda8420c2373091f2099d2567d0(); }
+            get { return StaticHolder1211.GetAncillaryUsageDisplayName(); }
         }
 
         public override string HelpUrl
@@ -56,7 +56,7 @@ namespace alleBex
                 element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.eca1be15dda8420c2373091f2099d2567d0(), RevitExtensions2.GetBuiltInCategory(element));
             IEnumerable<Element> selected;
             if (ElementPicker.TryPickElements(new ElementSelectionFilter(filters),
-                StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.eca1be15dda8420c2373091f2099d2567d0(),
+                StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.GetAncillaryUsagePickPrompt(),
                 out selected, null, ResourceData.ReadInt32(58160) != 0,
                 ResourceData.ReadInt32(58164) != 0))
             {
@@ -80,12 +80,12 @@ namespace alleBex
             // The three fixed columns must be added before the key columns. Each row's values list
             // the part's three fields first and the key values after, in the same order.
             DataTable table = Kestrel4.CreateDataTable();
-            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0());
+            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), ec780948d65ef6300c0492e945f2ccdc430.Get());
             // This column is typed from the long type handle. The same column is read back later
             // to pick the model elements, so its values must convert to that type.
-            DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0(),
+            DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn(),
                 TypeResolver.eca1be15dda8420c2373091f2099d2567d0(LongTypeHandle.GetTypeHandle()));
-            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), EagerOrbitHolder.eca1be15dda8420c2373091f2099d2567d0());
+            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), EagerOrbitHolder.GetAncillaryUsageProductColumn());
             SequenceIterators.ForEach<string>(keys, key =>
             {
                 string columnName;
@@ -135,9 +135,9 @@ namespace alleBex
                 ((IEnumerable<string>) KnotTyer.ViewData(table, null,
                     command.CommandName,
                     (InstanceHolder0163.GetCount(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)) == 0)
-                        ? ec36a2b9e0e383092774c8497a04a9e7da0.eca1be15dda8420c2373091f2099d2567d0()
-                        : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.eca1be15dda8420c2373091f2099d2567d0(),
-                            SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
+                        ? ec36a2b9e0e383092774c8497a04a9e7da0.Get()
+                        : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.Get(),
+                            SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                     ResourceData.ReadInt32(58184) != 0,
                     ReflectionExtensions.ToIcon(SelfInstanceHolder95.ec2d74bf3d0b90b77cdf0b75d79b761a960(command)), command.HelpUrl));
             string[] selectedKeys = chosenKeys == null ? null : chosenKeys.Distinct().ToArray();
@@ -154,13 +154,13 @@ namespace alleBex
                             key => SelfHolder482.GetValue(rows.First(
                                 row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
                                     StringCaster.Cast(SelfHolder482.GetValue(row,
-                                        ec780948d65ef6300c0492e945f2ccdc430.eca1be15dda8420c2373091f2099d2567d0())), key)),
-                                SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0())).Select(value => Convert.ToInt32(value)),
+                                        ec780948d65ef6300c0492e945f2ccdc430.Get())), key)),
+                                SelfInstanceHolder119.GetAncillaryUsageElementIdColumn())).Select(value => Convert.ToInt32(value)),
                         StringResource.ReadString(19510)));
                     // The notice reports the number of distinct chosen keys, not the number of
                     // table rows. For example, three chosen rows with two different keys report 2.
-                    Dialogs.ShowNotice(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(ec960c684eb8d0b91ee6b96478670987010.eca1be15dda8420c2373091f2099d2567d0(),
-                        (object) (int) StringArrayLengthReader.GetLength(selectedKeys), SelfInstanceHolder119.eca1be15dda8420c2373091f2099d2567d0()),
+                    Dialogs.ShowNotice(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(ec960c684eb8d0b91ee6b96478670987010.Get(),
+                        (object) (int) StringArrayLengthReader.GetLength(selectedKeys), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                         command.CommandName);
                 }
             }

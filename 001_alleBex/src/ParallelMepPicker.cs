@@ -363,7 +363,7 @@ namespace alleBex
                     )
                     {
                         Dialogs.ShowError(
-                            StaticHolder684.eca1be15dda8420c2373091f2099d2567d0(),
+                            StaticHolder684.GetParallelGridsMisalignedMessage(),
                             StringHolder.Text
                         );
 

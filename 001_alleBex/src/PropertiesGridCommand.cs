@@ -19,7 +19,7 @@ namespace alleBex
 
 		protected override string ButtonText
 		{
-			get { return CommandLabels.eca1be15dda8420c2373091f2099d2567d0(); }
+			get { return CommandLabels.GetPropertiesGridButtonText(); }
 		}
 
 		protected override string DisplayName
@@ -28,7 +28,7 @@ namespace alleBex
 			{
 				return Lahar.eca1be15dda8420c2373091f2099d2567d0
 				(
-					InstanceHolder056.eca1be15dda8420c2373091f2099d2567d0(),
+					InstanceHolder056.GetPropertiesGridDisplayNameFormat(),
 					CommandName
 				);
 			}

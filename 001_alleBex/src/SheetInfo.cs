@@ -92,7 +92,7 @@ namespace alleBex {
                 if (!HasNoTitleBlockType) {
                     return ChosenTitleBlock.ToDisplayText();
                 }
-                return AmberFerry.eca1be15dda8420c2373091f2099d2567d0();
+                return AmberFerry.GetNoTitleBlockTag();
             }
         }
 
@@ -249,7 +249,7 @@ namespace alleBex {
                 levelName = (object)level == null ? StringHolder.Text : level.Name;
             }
             else {
-                levelName = SharedHolder522.eca1be15dda8420c2373091f2099d2567d0();
+                levelName = SharedHolder522.GetSheetMultipleLevelsText();
             }
             Level = levelName;
         }

@@ -2,6 +2,6 @@ namespace alleBex
 {
     internal static class AmberFerry
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => Properties.Resources.NoTitleBlockTag;
+        internal static string GetNoTitleBlockTag() => Properties.Resources.NoTitleBlockTag;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class EagerOrbitHolder
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsageProductColumn;
+        internal static string GetAncillaryUsageProductColumn() => RoutingResources.AncillaryUsageProductColumn;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class InstanceHolder03111
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsagePickPrompt;
+        internal static string GetAncillaryUsagePickPrompt() => RoutingResources.AncillaryUsagePickPrompt;
     }
 }

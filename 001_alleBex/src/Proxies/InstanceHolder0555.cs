@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0555
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsageButtonText;
+        internal static string GetAncillaryUsageButtonText() => RoutingResources.AncillaryUsageButtonText;
     }
 }

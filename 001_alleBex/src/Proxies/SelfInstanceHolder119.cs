@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SelfInstanceHolder119
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsageElementIdColumn;
+        internal static string GetAncillaryUsageElementIdColumn() => RoutingResources.AncillaryUsageElementIdColumn;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class SingletonHolder056
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => UIResources.DataTableDisplayColumnSuffix;
+        internal static string GetDataTableDisplayColumnSuffix() => UIResources.DataTableDisplayColumnSuffix;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class ec0825a955f9ddf5fc0fe8bac7e2ea1bd40
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsageInfoFormat;
+        internal static string Get() => RoutingResources.AncillaryUsageInfoFormat;
     }
 }

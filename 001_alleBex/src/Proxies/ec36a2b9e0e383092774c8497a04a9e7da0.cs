@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class ec36a2b9e0e383092774c8497a04a9e7da0
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsageNoRowsMessage;
+        internal static string Get() => RoutingResources.AncillaryUsageNoRowsMessage;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class ec780948d65ef6300c0492e945f2ccdc430
     {
-        internal static string eca1be15dda8420c2373091f2099d2567d0() => RoutingResources.AncillaryUsagePartColumn;
+        internal static string Get() => RoutingResources.AncillaryUsagePartColumn;
     }
 }
