@@ -68,7 +68,7 @@ namespace alleBex
             var linkedPairs = elementsList.ToList();
             // Computed from the full list before filtering, so callers still get a value when the
             // method returns early through the fallback path.
-            otherSameElements = Holder0543.ec2d74bf3d0b90b77cdf0b75d79b761a960(linkedPairs);
+            otherSameElements = Holder0543.ToArray(linkedPairs);
 
             XYZ resultPoint;
             var candidateElements = linkedPairs
@@ -99,7 +99,7 @@ namespace alleBex
             {
                 // Called with a freshly computed click point, so the click state is refreshed
                 // before the candidates are filtered against resultPoint.
-                StaticHolder83.eca1be15dda8420c2373091f2099d2567d0(this, GetClickPoint());
+                StaticHolder83.SetClickedPoint(this, GetClickPoint());
                 // IsNearSelection reads resultPoint, so this filter must stay after resultPoint is
                 // assigned.
                 candidateElements = candidateElements
@@ -119,18 +119,18 @@ namespace alleBex
             // uses it.
             var clickPoint = GetClickPoint();
             var fallbackPoint = (
-                (int)SelfInstanceHolder84.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
+                (int)SelfInstanceHolder84.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
                 == ResourceData.ReadInt32(31800)
                     ? SlotHolder1092.eca1be15dda8420c2373091f2099d2567d0(
                         InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
-                            StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this)),
-                            BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
+                            StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
+                            BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
                         ),
                         ResourceData.ReadDouble(31804)
                     )
                     : InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
                         clickPoint,
-                        SingletonHolder0223.eca1be15dda8420c2373091f2099d2567d0(this)
+                        SingletonHolder0223.GetGeometryWeightedCenter(this)
                     )
             );
 
@@ -144,14 +144,14 @@ namespace alleBex
 
             // The click point captured before the snap point was resolved is used here, not a
             // fresh one.
-            StaticHolder83.eca1be15dda8420c2373091f2099d2567d0(this, clickPoint);
+            StaticHolder83.SetClickedPoint(this, clickPoint);
             return SelfHolder003.ec2d74bf3d0b90b77cdf0b75d79b761a960(snapPoint);
 
             Element ReferenceToElement(Reference reference)
             {
                 return ReferenceSelector.ResolveElementAndDocument(
                     reference,
-                    SingletonHolder152.eca1be15dda8420c2373091f2099d2567d0(this)
+                    SingletonHolder152.GetDocument(this)
                 ).Item1;
             }
 
@@ -193,14 +193,14 @@ namespace alleBex
             {
                 XYZ point;
                 // With no parallel runs, the point comes straight from the picked elements.
-                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
+                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.GetParallelMEPParts(this)))
                 {
                     point = GetReferencePoint(linkedPairs.Select(pair => pair.Item1));
                 }
                 else
                 {
-                    point = Holder0518.ec2d74bf3d0b90b77cdf0b75d79b761a960(
-                        InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this).First()
+                    point = Holder0518.GetStartOrigin(
+                        InstanceHolder0118.GetParallelMEPParts(this).First()
                     );
 
                     // When the first run's point passes the tolerance test against the view
@@ -208,7 +208,7 @@ namespace alleBex
                     if (
                         RevitExtensions2.IsParallelWithin(
                             point,
-                            PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this)),
+                            PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
                             ResourceData.ReadDouble(103680)
                         )
                     )
@@ -220,16 +220,16 @@ namespace alleBex
                     // switches to the averaged-centre logic instead of the first chain.
                     var chains = ChainBuilder
                         .BuildChainsFromBands(
-                            InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this),
+                            InstanceHolder0118.GetParallelMEPParts(this),
                             ResourceData.ReadInt32(103688) != 0
                         )
                         .ToArray();
 
                     if (chains.Length > ResourceData.ReadInt32(103692))
                     {
-                        if (SelfHolder33.eca1be15dda8420c2373091f2099d2567d0(this) == null)
+                        if (SelfHolder33.GetClickedPoint(this) == null)
                         {
-                            point = StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this));
+                            point = StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this));
                         }
                         else
                         {
@@ -237,30 +237,30 @@ namespace alleBex
                             // their mean, e.g. three runs give the sum divided by 3.
                             var sum = HolderWhiskeyTwo.eca1be15dda8420c2373091f2099d2567d0();
                             SequenceIterators.ForEach(
-                                InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this),
+                                InstanceHolder0118.GetParallelMEPParts(this),
                                 part => sum = SingletonHolder0319.eca1be15dda8420c2373091f2099d2567d0(
                                     sum,
-                                    Holder011.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)
+                                    Holder011.GetStartOrigin(part)
                                 )
                             );
 
                             sum = SlotHolder1092.eca1be15dda8420c2373091f2099d2567d0(
                                 sum,
-                                InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this).Length
+                                InstanceHolder0118.GetParallelMEPParts(this).Length
                             );
 
                             var offset = InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
                                 sum,
-                                SelfHolder33.eca1be15dda8420c2373091f2099d2567d0(this)
+                                SelfHolder33.GetClickedPoint(this)
                             );
 
                             // The converted angle is reduced by a modulus so that only its
                             // position within one period decides between the two corner points.
                             var angle = RevitExtensions2.ConvertUnitsForward(
                                 InstanceHolder494.ec2d74bf3d0b90b77cdf0b75d79b761a960(
-                                    StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this)),
+                                    StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
                                     offset,
-                                    PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
+                                    PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
                                 )
                             ) % ResourceData.ReadDouble(103696);
 
@@ -275,8 +275,8 @@ namespace alleBex
                             }
 
                             point = useOrigin
-                                ? StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
-                                : BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this));
+                                ? StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                                : BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this));
                         }
                     }
                     else
@@ -284,7 +284,7 @@ namespace alleBex
                         // A single long-enough chain snaps to the box minimum; otherwise the
                         // picked elements' own reference point is used.
                         point = chains.First().Length > ResourceData.ReadInt32(103728)
-                            ? BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
+                            ? BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
                             : GetReferencePoint(linkedPairs.Select(pair => pair.Item1));
                     }
                 }
@@ -300,7 +300,7 @@ namespace alleBex
                 // if none does.
                 var referencePoint = EnumerableExtensions
                     .WhereNotNull(
-                        HingeSlot.eca1be15dda8420c2373091f2099d2567d0(this).Select(GetReferencePosition)
+                        HingeSlot.GetUserSelectedReferences(this).Select(GetReferencePosition)
                     )
                     .FirstOrDefault();
 
@@ -308,15 +308,15 @@ namespace alleBex
                 {
                     referencePoint = Holder0345.ec2d74bf3d0b90b77cdf0b75d79b761a960(
                         referencePoint,
-                        PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.eca1be15dda8420c2373091f2099d2567d0(this))
+                        PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
                     );
                 }
                 else
                 {
                     referencePoint = EnumerableExtensions
                         .WhereNotNull(
-                            HingeSlot.eca1be15dda8420c2373091f2099d2567d0(this).Select(
-                                StaticHolder593.eca1be15dda8420c2373091f2099d2567d0(this).GetClosestEdgePoint
+                            HingeSlot.GetUserSelectedReferences(this).Select(
+                                StaticHolder593.GetEdgeFinder(this).GetClosestEdgePoint
                             )
                         )
                         .FirstOrDefault();
@@ -332,7 +332,7 @@ namespace alleBex
 
             XYZ GetReferencePosition(Reference reference)
             {
-                return InstanceHolder012.eca1be15dda8420c2373091f2099d2567d0(this).GetFaceNormal(
+                return InstanceHolder012.GetFaceFinder(this).GetFaceNormal(
                     reference,
                     out _
                 );
@@ -390,33 +390,33 @@ namespace alleBex
             {
                 // With no parallel runs, this starting value is what the method returns.
                 var point = HolderWhiskeyTwo.eca1be15dda8420c2373091f2099d2567d0();
-                Holder0024.eca1be15dda8420c2373091f2099d2567d0(
+                Holder0024.SetMainSelectionIsEmpty(
                     this,
                     ResourceData.ReadInt32(103736) != 0
                 );
 
-                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this)))
+                if (EnumerableExtensions.IsNullOrEmpty(InstanceHolder0118.GetParallelMEPParts(this)))
                 {
                     return point;
                 }
 
-                Holder0024.eca1be15dda8420c2373091f2099d2567d0(
+                Holder0024.SetMainSelectionIsEmpty(
                     this,
                     ResourceData.ReadInt32(103740) != 0
                 );
 
-                var element = InstanceHolder0118.eca1be15dda8420c2373091f2099d2567d0(this).First();
+                var element = InstanceHolder0118.GetParallelMEPParts(this).First();
                 // When the first run has no linked value, its own point is returned without the
                 // transform below.
-                if (InstanceHolder10312.ec2d74bf3d0b90b77cdf0b75d79b761a960(element) == null)
+                if (InstanceHolder10312.GetHost(element) == null)
                 {
-                    return Holder011.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
+                    return Holder011.GetStartOrigin(element);
                 }
 
                 return SingletonHolder1136.ec2d74bf3d0b90b77cdf0b75d79b761a960(
                     Kame.ec2d74bf3d0b90b77cdf0b75d79b761a960(
-                        InstanceHolder10312.ec2d74bf3d0b90b77cdf0b75d79b761a960(element)),
-                    Holder011.ec2d74bf3d0b90b77cdf0b75d79b761a960(element)
+                        InstanceHolder10312.GetHost(element)),
+                    Holder011.GetStartOrigin(element)
                 );
             }
         }

@@ -72,7 +72,7 @@ namespace alleBex
                 {
                     if (this.selectionState != null)
                     {
-                        StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder0218.ec2d74bf3d0b90b77cdf0b75d79b761a960(this.selectionState));
+                        StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder0218.GetFinishPressedHandler(this.selectionState));
                         return;
                     }
                     bool arg = NativeMethods.PostWindowMessage(windowHandle);

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class HingeSlot
     {
-        internal static Reference[] eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.UserSelectedReferences;
+        internal static Reference[] GetUserSelectedReferences(ParallelMepPicker picker) => picker.UserSelectedReferences;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class Holder0024
     {
-        internal static void eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker, bool isEmpty) => picker.MainSelectionIsEmpty = isEmpty;
+        internal static void SetMainSelectionIsEmpty(ParallelMepPicker picker, bool isEmpty) => picker.MainSelectionIsEmpty = isEmpty;
     }
 }

@@ -9,6 +9,6 @@ namespace alleBex
     {
         internal static XYZ Invoke(object part) => (part as ElementBand)?.StartOrigin;
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(ElementBand band) => band.StartOrigin;
+        internal static XYZ GetStartOrigin(ElementBand band) => band.StartOrigin;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class Holder0543
     {
-        internal static (Element element, RevitLinkInstance revitLink)[] ec2d74bf3d0b90b77cdf0b75d79b761a960(List<(Element element, RevitLinkInstance revitLink)> pairs) => pairs.ToArray();
+        internal static (Element element, RevitLinkInstance revitLink)[] ToArray(List<(Element element, RevitLinkInstance revitLink)> pairs) => pairs.ToArray();
     }
 }

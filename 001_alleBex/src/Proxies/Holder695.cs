@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class Holder695
     {
-        internal static View eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.View;
+        internal static View GetView(ParallelMepPicker picker) => picker.View;
     }
 }

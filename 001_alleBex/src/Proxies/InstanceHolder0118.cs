@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class InstanceHolder0118
     {
-        internal static ElementBand[] eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.ParallelMEPParts;
+        internal static ElementBand[] GetParallelMEPParts(ParallelMepPicker picker) => picker.ParallelMEPParts;
     }
 }

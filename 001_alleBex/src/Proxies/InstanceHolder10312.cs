@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class InstanceHolder10312
     {
-        internal static RevitLinkInstance ec2d74bf3d0b90b77cdf0b75d79b761a960(ElementBand band) => band.Host;
+        internal static RevitLinkInstance GetHost(ElementBand band) => band.Host;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SelfHolder33
     {
-        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.ClickedPoint;
+        internal static XYZ GetClickedPoint(ParallelMepPicker picker) => picker.ClickedPoint;
     }
 }

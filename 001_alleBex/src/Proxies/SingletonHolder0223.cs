@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0223
     {
-        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.GeometryWeightedCenter;
+        internal static XYZ GetGeometryWeightedCenter(ParallelMepPicker picker) => picker.GeometryWeightedCenter;
     }
 }

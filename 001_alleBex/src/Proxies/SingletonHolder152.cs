@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class SingletonHolder152
     {
-        internal static Document eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.Document;
+        internal static Document GetDocument(ParallelMepPicker picker) => picker.Document;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class StaticHolder593
     {
-        internal static EdgeSelector eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker) => picker.EdgeFinder;
+        internal static EdgeSelector GetEdgeFinder(ParallelMepPicker picker) => picker.EdgeFinder;
     }
 }

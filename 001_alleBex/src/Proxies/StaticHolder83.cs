@@ -7,6 +7,6 @@ namespace alleBex
 {
     internal static class StaticHolder83
     {
-        internal static void eca1be15dda8420c2373091f2099d2567d0(ParallelMepPicker picker, XYZ point) => picker.ClickedPoint = point;
+        internal static void SetClickedPoint(ParallelMepPicker picker, XYZ point) => picker.ClickedPoint = point;
     }
 }
