@@ -44,7 +44,7 @@ namespace alleBex {
         public SheetInfo(Element element) {
             _statusInfo = new ChangeTracker(ResourceData.ReadInt32(45416) != 0, StringFuncCache.Cache);
             Name = PackageController.GetPackageParameterValue(element);
-            StaticHolder1222.eca1be15dda8420c2373091f2099d2567d0(this, RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(207195), null, (ParameterScope)ResourceData.ReadInt32(45420)));
+            StaticHolder1222.SetStatus(this, RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(207195), null, (ParameterScope)ResourceData.ReadInt32(45420)));
             Level = RevitExtensions2.GetParameterValueOrDefault<string>(element, StringResource.ReadString(207125), null, (ParameterScope)ResourceData.ReadInt32(45424));
         }
 
@@ -223,7 +223,7 @@ namespace alleBex {
         private static SheetInfo CreateSheet(IGrouping<string, Element> elementGroup) {
             SheetInfo sheet = new SheetInfo();
             sheet.Name = elementGroup.Key;
-            StaticHolder1222.ec2d74bf3d0b90b77cdf0b75d79b761a960(sheet, RevitExtensions2.GetParameterValueOrDefault<string>(elementGroup.First(), StringResource.ReadString(207195), null, (ParameterScope)ResourceData.ReadInt32(107580)));
+            StaticHolder1222.SetStatus(sheet, RevitExtensions2.GetParameterValueOrDefault<string>(elementGroup.First(), StringResource.ReadString(207195), null, (ParameterScope)ResourceData.ReadInt32(107580)));
             sheet.AssignElements(elementGroup);
             return sheet;
         }
@@ -327,8 +327,8 @@ namespace alleBex {
 
         internal bool TryRename(out string message) {
             AssemblyViewPackage package = new AssemblyViewPackage(DocumentProvider.ActiveDocument,
-                                                                  BandHeaderBuilder.eca1be15dda8420c2373091f2099d2567d0(this),
-                                                                  NuAnchor.eca1be15dda8420c2373091f2099d2567d0(this));
+                                                                  BandHeaderBuilder.GetTitleBlock(this),
+                                                                  NuAnchor.GetTitleBlockType(this));
             // The first delegate assigns the package to the spools and elements, and the second
             // schedules the transaction for this sheet. The message from the call is passed back
             // through message.
@@ -397,7 +397,7 @@ namespace alleBex {
                     return RevitExtensions2.SetParameterValue(element, StringResource.ReadString(207100), Name, ResourceData.ReadInt32(107648) != 0, (ParameterScope)ResourceData.ReadInt32(107652)) &
                            RevitExtensions2.SetParameterValue(element, StringResource.ReadString(207125), Level, ResourceData.ReadInt32(107656) != 0, (ParameterScope)ResourceData.ReadInt32(107660)) &
                            RevitExtensions2.SetParameterValue(element, StringResource.ReadString(207156), TitleBlockName, ResourceData.ReadInt32(107664) != 0, (ParameterScope)ResourceData.ReadInt32(107668)) &
-                           RevitExtensions2.SetParameterValue(element, StringResource.ReadString(207195), SingletonHolder100.eca1be15dda8420c2373091f2099d2567d0(this), ResourceData.ReadInt32(107672) != 0, (ParameterScope)ResourceData.ReadInt32(107676));
+                           RevitExtensions2.SetParameterValue(element, StringResource.ReadString(207195), SingletonHolder100.GetStatus(this), ResourceData.ReadInt32(107672) != 0, (ParameterScope)ResourceData.ReadInt32(107676));
                 }
                 return ResourceData.ReadInt32(107680) != 0;
             }
