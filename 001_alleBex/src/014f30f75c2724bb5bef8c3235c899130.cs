@@ -672,7 +672,7 @@ namespace alleBex
     {
         protected internal static readonly SingletonHolder0519 Empty;
 
-        internal static System.Collections.Generic.IEnumerator<Autodesk.Revit.DB.FabricationAncillaryUsage> ec2d74bf3d0b90b77cdf0b75d79b761a960(System.Collections.Generic.IList<Autodesk.Revit.DB.FabricationAncillaryUsage> usages) => usages.GetEnumerator();
+        internal static System.Collections.Generic.IEnumerator<Autodesk.Revit.DB.FabricationAncillaryUsage> GetEnumerator(System.Collections.Generic.IList<Autodesk.Revit.DB.FabricationAncillaryUsage> usages) => usages.GetEnumerator();
     }
 
     internal sealed class SingletonHolder0529

@@ -186,7 +186,7 @@ namespace alleBex
 				if (statusProvider == null)
 					return;
 
-				var tracker = SingletonHolder80.ec2d74bf3d0b90b77cdf0b75d79b761a960(statusProvider);
+				var tracker = SingletonHolder80.GetStatusInfo(statusProvider);
 				// Any state other than the stored one leaves the cell with default drawing.
 				if (tracker == null || (int)tracker.State != ResourceData.ReadInt32(102788))
 					return;

@@ -53,7 +53,7 @@ namespace alleBex
             // Only one slot of the predicate array is filled here. It limits picking to elements
             // whose built-in category passes the check.
             filters[ResourceData.ReadInt32(58152)] =
-                element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.eca1be15dda8420c2373091f2099d2567d0(), RevitExtensions2.GetBuiltInCategory(element));
+                element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.GetSupportedCategories(), RevitExtensions2.GetBuiltInCategory(element));
             IEnumerable<Element> selected;
             if (ElementPicker.TryPickElements(new ElementSelectionFilter(filters),
                 StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.GetAncillaryUsagePickPrompt(),
@@ -91,7 +91,7 @@ namespace alleBex
                 string columnName;
                 // Only the first piece of the split key becomes the column header.
                 RevitExtensions2.SplitFirst(
-                    ecd149f4ea336a386f4e70d7dbb3ee6c760.GetValue(SingletonHolder0028.eca1be15dda8420c2373091f2099d2567d0(), key),
+                    ecd149f4ea336a386f4e70d7dbb3ee6c760.GetValue(SingletonHolder0028.GetAvailableSpecialParameter(), key),
                     out columnName);
                 Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), columnName);
             });
@@ -102,19 +102,19 @@ namespace alleBex
                 FabricationPart part = parts[index];
                 // The enumerator is disposed in the finally block even if reading a usage throws,
                 // matching what a foreach would do.
-                IEnumerator<FabricationAncillaryUsage> usages = SingletonHolder0519.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder0062.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
+                IEnumerator<FabricationAncillaryUsage> usages = SingletonHolder0519.GetEnumerator(Holder0062.GetPartAncillaryUsage(part));
                 try
                 {
                     while (ViewFilter.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages))
                     {
-                        FabricationAncillaryUsage usage = SelfHolder1145.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages);
+                        FabricationAncillaryUsage usage = SelfHolder1145.GetCurrent(usages);
                         List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.CreateList();
                         InstanceHolder992.Add(values, SingletonHolder1189.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
                         InstanceHolder992.Add(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
                         // The second value is used when the first comes back empty.
-                        InstanceHolder992.Add(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.ec2d74bf3d0b90b77cdf0b75d79b761a960(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        InstanceHolder992.Add(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.GetProductName(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
                         SequenceIterators.ForEach<string>(keys,
-                            key => InstanceHolder992.Add(values, SingletonHolder0736.eca1be15dda8420c2373091f2099d2567d0(part,
+                            key => InstanceHolder992.Add(values, SingletonHolder0736.GetFabAncillaryValue(part,
                                 usage, key, ResourceData.ReadInt32(110008) != 0, "")));
                         InstanceHolder11813.Add(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table),
                             SelfInstanceHolder33.ToArray(values));

@@ -135,7 +135,7 @@ namespace alleBex
 			if (checkFabrication)
 			{
 				FabricationPart fabricationPart = FabricationPartCaster2.TryCast(element);
-				if (fabricationPart != null && !StaticHolder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(fabricationPart))
+				if (fabricationPart != null && !StaticHolder202.IsATap(fabricationPart))
 				{
 					parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66312))
 						?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66316));
@@ -143,7 +143,7 @@ namespace alleBex
 				else
 				{
 					fabricationPart = FabricationPartCaster2.TryCast(element);
-					if (fabricationPart != null && StaticHolder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(fabricationPart))
+					if (fabricationPart != null && StaticHolder202.IsATap(fabricationPart))
 					{
 						readConnector = true;
 					}
@@ -199,13 +199,13 @@ namespace alleBex
 				else if ((int)GetBuiltInCategory(element) == ResourceData.ReadInt32(66396))
 				{
 					sizeFilter.Document = SingletonHolder0246.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
-					ConduitSize conduitSize = ((IEnumerable<KeyValuePair<string, ConduitSizes>>)ServiceHolder062.eca1be15dda8420c2373091f2099d2567d0(sizeFilter.Document))
+					ConduitSize conduitSize = ((IEnumerable<KeyValuePair<string, ConduitSizes>>)ServiceHolder062.GetConduitSizeSettings(sizeFilter.Document))
 						.Where(matcher.MatchesConduitSize)
 						.SelectMany(DelegateCache.Instance.GetConduitSizes)
 						.FirstOrDefault(sizeFilter.IsCompatible);
 					if (conduitSize != null)
 					{
-						defaultValue = SingletonHolder0482.ec2d74bf3d0b90b77cdf0b75d79b761a960(conduitSize);
+						defaultValue = SingletonHolder0482.GetNominalDiameter(conduitSize);
 					}
 					else
 					{
@@ -304,7 +304,7 @@ namespace alleBex
 			if (checkFabrication)
 			{
 				FabricationPart fabricationPart = FabricationPartCaster2.TryCast(element);
-				if (fabricationPart != null && !StaticHolder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(fabricationPart))
+				if (fabricationPart != null && !StaticHolder202.IsATap(fabricationPart))
 				{
 					parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66492))
 						?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66496));
@@ -312,7 +312,7 @@ namespace alleBex
 				else
 				{
 					fabricationPart = FabricationPartCaster2.TryCast(element);
-					if (fabricationPart != null && StaticHolder202.ec2d74bf3d0b90b77cdf0b75d79b761a960(fabricationPart))
+					if (fabricationPart != null && StaticHolder202.IsATap(fabricationPart))
 					{
 						readConnector = true;
 					}

@@ -6,6 +6,6 @@ namespace alleBex
 {
     internal static class ServiceHolder062
     {
-        internal static ConduitSizeSettings eca1be15dda8420c2373091f2099d2567d0(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
+        internal static ConduitSizeSettings GetConduitSizeSettings(Document document) => ConduitSizeSettings.GetConduitSizeSettings(document);
     }
 }

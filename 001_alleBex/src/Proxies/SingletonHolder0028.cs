@@ -5,6 +5,6 @@ namespace alleBex
 {
     internal static class SingletonHolder0028
     {
-        internal static Dictionary<string, string> eca1be15dda8420c2373091f2099d2567d0() => ProfileUtils.AvailableSpecialParameter;
+        internal static Dictionary<string, string> GetAvailableSpecialParameter() => ProfileUtils.AvailableSpecialParameter;
     }
 }

@@ -7,6 +7,6 @@ namespace alleBex
     {
         internal static string Call(FabricationPart part, FabricationAncillaryUsage usage, string specialNameKey, bool useDisplayValue, string defaultValue) => API.GetFabAncillaryValue(part, usage, specialNameKey, useDisplayValue, defaultValue);
 
-        internal static string eca1be15dda8420c2373091f2099d2567d0(FabricationPart part, FabricationAncillaryUsage usage, string specialNameKey, bool useDisplayValue, string defaultValue) => API.GetFabAncillaryValue(part, usage, specialNameKey, useDisplayValue, defaultValue);
+        internal static string GetFabAncillaryValue(FabricationPart part, FabricationAncillaryUsage usage, string specialNameKey, bool useDisplayValue, string defaultValue) => API.GetFabAncillaryValue(part, usage, specialNameKey, useDisplayValue, defaultValue);
     }
 }

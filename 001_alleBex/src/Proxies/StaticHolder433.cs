@@ -9,6 +9,6 @@ namespace alleBex
 
         internal static HashSet<BuiltInCategory> Invoke() => FabricationExtensions.SupportedCategories;
 
-        internal static HashSet<BuiltInCategory> eca1be15dda8420c2373091f2099d2567d0() => FabricationExtensions.SupportedCategories;
+        internal static HashSet<BuiltInCategory> GetSupportedCategories() => FabricationExtensions.SupportedCategories;
     }
 }

@@ -4,6 +4,6 @@ namespace alleBex
 {
     internal static class ec376576dbfb8cfced795cda27a74fbf0c0
     {
-        internal static ElementId eca1be15dda8420c2373091f2099d2567d0(SpoolPartMergeTask task) => task.SpoolAssemblyId;
+        internal static ElementId GetSpoolAssemblyId(SpoolPartMergeTask task) => task.SpoolAssemblyId;
     }
 }
