@@ -558,8 +558,6 @@ namespace alleBex
         internal static Autodesk.Revit.DB.XYZ Get(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
 
         internal static Autodesk.Revit.DB.XYZ Invoke(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
-
-        internal static Autodesk.Revit.DB.XYZ eca1be15dda8420c2373091f2099d2567d0(Autodesk.Revit.DB.XYZ left, Autodesk.Revit.DB.XYZ right) => left + right;
     }
 
     internal sealed class SingletonHolder0329

@@ -51,7 +51,7 @@ namespace alleBex
 
 		void RegisterDataTableButton()
 		{
-			Holder0744.eca1be15dda8420c2373091f2099d2567d0().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.GetHint(ToDataTableButton), ExportGridToTable);
+			Holder0744.GetDispatcher().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.GetHint(ToDataTableButton), ExportGridToTable);
 		}
 
 		bool IsStatusColumn(GridColumn column)
@@ -280,7 +280,7 @@ namespace alleBex
 			
 			internal UnitCategory? GetPairOptionalValue(KeyValuePair<GridColumn, ColumnDescriptor> pair) => SharedHolder91.GetUnitType(pair.Value);
 
-			internal ElementId GetElementId(Element element) => SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
+			internal ElementId GetElementId(Element element) => SingletonHolder1314.GetId(element);
 
 			/// <summary>
 			/// Accepts only exact column types string, bool, int, decimal, double and DateTime;

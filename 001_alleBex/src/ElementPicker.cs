@@ -206,7 +206,7 @@ namespace alleBex
             // Some languages share one label. Chinese Simplified and Chinese Traditional use the
             // same label, Spanish and Brazilian Portuguese use the same label, and English USA and
             // English GB use the same label. Languages not listed fall back to StringHolder.Text.
-            switch (InstanceHolder0987.ec2d74bf3d0b90b77cdf0b75d79b761a960(GiltLedgerHolder.ec2d74bf3d0b90b77cdf0b75d79b761a960(EagerEddy.eca1be15dda8420c2373091f2099d2567d0())))
+            switch (InstanceHolder0987.GetLanguage(GiltLedgerHolder.GetApplication(EagerEddy.GetUIApplication())))
             {
                 case LanguageType.English_USA:
                     return StringResource.ReadString(299623);

@@ -53,10 +53,10 @@ namespace alleBex
             // Only one slot of the predicate array is filled here. It limits picking to elements
             // whose built-in category passes the check.
             filters[ResourceData.ReadInt32(58152)] =
-                element => Holder485.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder433.GetSupportedCategories(), RevitExtensions2.GetBuiltInCategory(element));
+                element => Holder485.Contains(StaticHolder433.GetSupportedCategories(), RevitExtensions2.GetBuiltInCategory(element));
             IEnumerable<Element> selected;
             if (ElementPicker.TryPickElements(new ElementSelectionFilter(filters),
-                StaticHolder1164.ec2d74bf3d0b90b77cdf0b75d79b761a960(SingletonHolder114.ec2d74bf3d0b90b77cdf0b75d79b761a960(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.GetAncillaryUsagePickPrompt(),
+                StaticHolder1164.GetActiveUIDocument(SingletonHolder114.GetApplication(commandData)), ResourceData.ReadInt32(58156) != 0, InstanceHolder03111.GetAncillaryUsagePickPrompt(),
                 out selected, null, ResourceData.ReadInt32(58160) != 0,
                 ResourceData.ReadInt32(58164) != 0))
             {
@@ -109,10 +109,10 @@ namespace alleBex
                     {
                         FabricationAncillaryUsage usage = SelfHolder1145.GetCurrent(usages);
                         List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.CreateList();
-                        InstanceHolder992.Add(values, SingletonHolder1189.ec2d74bf3d0b90b77cdf0b75d79b761a960(part));
-                        InstanceHolder992.Add(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        InstanceHolder992.Add(values, SingletonHolder1189.GetUniqueId(part));
+                        InstanceHolder992.Add(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.GetId(part)));
                         // The second value is used when the first comes back empty.
-                        InstanceHolder992.Add(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.GetProductName(part), SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(part)));
+                        InstanceHolder992.Add(values, StringExtensions.DefaultIfEmpty(ServiceHolder292.GetProductName(part), SingletonHolder046.GetName(part)));
                         SequenceIterators.ForEach<string>(keys,
                             key => InstanceHolder992.Add(values, SingletonHolder0736.GetFabAncillaryValue(part,
                                 usage, key, ResourceData.ReadInt32(110008) != 0, "")));
@@ -139,7 +139,7 @@ namespace alleBex
                         : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.Get(),
                             SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                     ResourceData.ReadInt32(58184) != 0,
-                    ReflectionExtensions.ToIcon(SelfInstanceHolder95.ec2d74bf3d0b90b77cdf0b75d79b761a960(command)), command.HelpUrl));
+                    ReflectionExtensions.ToIcon(SelfInstanceHolder95.GetIconResource(command)), command.HelpUrl));
             string[] selectedKeys = chosenKeys == null ? null : chosenKeys.Distinct().ToArray();
             // A null result skips both the selection and the notice.
             if (selectedKeys != null)

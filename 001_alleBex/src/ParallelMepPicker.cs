@@ -119,16 +119,16 @@ namespace alleBex
             // uses it.
             var clickPoint = GetClickPoint();
             var fallbackPoint = (
-                (int)SelfInstanceHolder84.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                (int)SelfInstanceHolder84.GetViewType(Holder695.GetView(this))
                 == ResourceData.ReadInt32(31800)
-                    ? SlotHolder1092.eca1be15dda8420c2373091f2099d2567d0(
-                        InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
-                            StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
-                            BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                    ? SlotHolder1092.Multiply(
+                        InstanceHolder1104.Subtract(
+                            StaticHolder392.GetRightDirection(Holder695.GetView(this)),
+                            BoxMinFactory.GetUpDirection(Holder695.GetView(this))
                         ),
                         ResourceData.ReadDouble(31804)
                     )
-                    : InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
+                    : InstanceHolder1104.Subtract(
                         clickPoint,
                         SingletonHolder0223.GetGeometryWeightedCenter(this)
                     )
@@ -145,7 +145,7 @@ namespace alleBex
             // The click point captured before the snap point was resolved is used here, not a
             // fresh one.
             StaticHolder83.SetClickedPoint(this, clickPoint);
-            return SelfHolder003.ec2d74bf3d0b90b77cdf0b75d79b761a960(snapPoint);
+            return SelfHolder003.Normalize(snapPoint);
 
             Element ReferenceToElement(Reference reference)
             {
@@ -179,9 +179,9 @@ namespace alleBex
                 if (AcceptsElement(pair.Item1))
                 {
                     return candidateElements.Any(candidate =>
-                        SingletonHolder04311.eca1be15dda8420c2373091f2099d2567d0(
-                            SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(candidate),
-                            SingletonHolder1314.ec2d74bf3d0b90b77cdf0b75d79b761a960(pair.Item1)
+                        SingletonHolder04311.AreEqual(
+                            SingletonHolder1314.GetId(candidate),
+                            SingletonHolder1314.GetId(pair.Item1)
                         )
                     );
                 }
@@ -208,7 +208,7 @@ namespace alleBex
                     if (
                         RevitExtensions2.IsParallelWithin(
                             point,
-                            PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
+                            PartGeometry.GetViewDirection(Holder695.GetView(this)),
                             ResourceData.ReadDouble(103680)
                         )
                     )
@@ -229,27 +229,27 @@ namespace alleBex
                     {
                         if (SelfHolder33.GetClickedPoint(this) == null)
                         {
-                            point = StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this));
+                            point = StaticHolder392.GetRightDirection(Holder695.GetView(this));
                         }
                         else
                         {
                             // Accumulates a value per run, then divides by the run count to get
                             // their mean, e.g. three runs give the sum divided by 3.
-                            var sum = HolderWhiskeyTwo.eca1be15dda8420c2373091f2099d2567d0();
+                            var sum = HolderWhiskeyTwo.GetZero();
                             SequenceIterators.ForEach(
                                 InstanceHolder0118.GetParallelMEPParts(this),
-                                part => sum = SingletonHolder0319.eca1be15dda8420c2373091f2099d2567d0(
+                                part => sum = SingletonHolder0319.Add(
                                     sum,
                                     Holder011.GetStartOrigin(part)
                                 )
                             );
 
-                            sum = SlotHolder1092.eca1be15dda8420c2373091f2099d2567d0(
+                            sum = SlotHolder1092.Multiply(
                                 sum,
                                 InstanceHolder0118.GetParallelMEPParts(this).Length
                             );
 
-                            var offset = InstanceHolder1104.eca1be15dda8420c2373091f2099d2567d0(
+                            var offset = InstanceHolder1104.Subtract(
                                 sum,
                                 SelfHolder33.GetClickedPoint(this)
                             );
@@ -257,10 +257,10 @@ namespace alleBex
                             // The converted angle is reduced by a modulus so that only its
                             // position within one period decides between the two corner points.
                             var angle = RevitExtensions2.ConvertUnitsForward(
-                                InstanceHolder494.ec2d74bf3d0b90b77cdf0b75d79b761a960(
-                                    StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this)),
+                                InstanceHolder494.AngleOnPlaneTo(
+                                    StaticHolder392.GetRightDirection(Holder695.GetView(this)),
                                     offset,
-                                    PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                                    PartGeometry.GetViewDirection(Holder695.GetView(this))
                                 )
                             ) % ResourceData.ReadDouble(103696);
 
@@ -275,8 +275,8 @@ namespace alleBex
                             }
 
                             point = useOrigin
-                                ? StaticHolder392.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
-                                : BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this));
+                                ? StaticHolder392.GetRightDirection(Holder695.GetView(this))
+                                : BoxMinFactory.GetUpDirection(Holder695.GetView(this));
                         }
                     }
                     else
@@ -284,7 +284,7 @@ namespace alleBex
                         // A single long-enough chain snaps to the box minimum; otherwise the
                         // picked elements' own reference point is used.
                         point = chains.First().Length > ResourceData.ReadInt32(103728)
-                            ? BoxMinFactory.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                            ? BoxMinFactory.GetUpDirection(Holder695.GetView(this))
                             : GetReferencePoint(linkedPairs.Select(pair => pair.Item1));
                     }
                 }
@@ -306,9 +306,9 @@ namespace alleBex
 
                 if (referencePoint != null)
                 {
-                    referencePoint = Holder0345.ec2d74bf3d0b90b77cdf0b75d79b761a960(
+                    referencePoint = Holder0345.CrossProduct(
                         referencePoint,
-                        PartGeometry.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder695.GetView(this))
+                        PartGeometry.GetViewDirection(Holder695.GetView(this))
                     );
                 }
                 else
@@ -389,7 +389,7 @@ namespace alleBex
             XYZ GetClickPoint()
             {
                 // With no parallel runs, this starting value is what the method returns.
-                var point = HolderWhiskeyTwo.eca1be15dda8420c2373091f2099d2567d0();
+                var point = HolderWhiskeyTwo.GetZero();
                 Holder0024.SetMainSelectionIsEmpty(
                     this,
                     ResourceData.ReadInt32(103736) != 0
@@ -413,8 +413,8 @@ namespace alleBex
                     return Holder011.GetStartOrigin(element);
                 }
 
-                return SingletonHolder1136.ec2d74bf3d0b90b77cdf0b75d79b761a960(
-                    Kame.ec2d74bf3d0b90b77cdf0b75d79b761a960(
+                return SingletonHolder1136.OfPoint(
+                    Kame.GetTotalTransform(
                         InstanceHolder10312.GetHost(element)),
                     Holder011.GetStartOrigin(element)
                 );

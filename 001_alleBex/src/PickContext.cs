@@ -22,7 +22,7 @@ namespace alleBex
             /// </summary>
             internal Element ResolveElement(Reference reference)
             {
-                return Holder0532.ec2d74bf3d0b90b77cdf0b75d79b761a960(StaticHolder274.ec2d74bf3d0b90b77cdf0b75d79b761a960(this.uiDocument), HolderBramble.ec2d74bf3d0b90b77cdf0b75d79b761a960(reference));
+                return Holder0532.GetElement(StaticHolder274.GetDocument(this.uiDocument), HolderBramble.GetElementId(reference));
             }
         }
     }

@@ -34,7 +34,7 @@ namespace alleBex
 			// called with null.
 			bool skip = matcher.TargetElement == null
 				? ResourceData.ReadInt32(66256) != 0
-				: (SingletonHolder12313.eca1be15dda8420c2373091f2099d2567d0(matcher.TargetElement) ? 1 : 0) == ResourceData.ReadInt32(66260);
+				: (SingletonHolder12313.IsValid(matcher.TargetElement) ? 1 : 0) == ResourceData.ReadInt32(66260);
 			if (skip)
 			{
 				return defaultValue;
@@ -120,8 +120,8 @@ namespace alleBex
 			}
 			else if (category == ResourceData.ReadInt32(66308))
 			{
-				parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66328))
-					?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66332));
+				parameter = ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66328))
+					?? ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66332));
 			}
 			else
 			{
@@ -137,8 +137,8 @@ namespace alleBex
 				FabricationPart fabricationPart = FabricationPartCaster2.TryCast(element);
 				if (fabricationPart != null && !StaticHolder202.IsATap(fabricationPart))
 				{
-					parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66312))
-						?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66316));
+					parameter = ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66312))
+						?? ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66316));
 				}
 				else
 				{
@@ -198,7 +198,7 @@ namespace alleBex
 				}
 				else if ((int)GetBuiltInCategory(element) == ResourceData.ReadInt32(66396))
 				{
-					sizeFilter.Document = SingletonHolder0246.ec2d74bf3d0b90b77cdf0b75d79b761a960(element);
+					sizeFilter.Document = SingletonHolder0246.GetDocument(element);
 					ConduitSize conduitSize = ((IEnumerable<KeyValuePair<string, ConduitSizes>>)ServiceHolder062.GetConduitSizeSettings(sizeFilter.Document))
 						.Where(matcher.MatchesConduitSize)
 						.SelectMany(DelegateCache.Instance.GetConduitSizes)
@@ -218,9 +218,9 @@ namespace alleBex
 			// differs from the stored marker.
 			if (parameter == null && (int)builtInParameter != ResourceData.ReadInt32(66404))
 			{
-				parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, builtInParameter);
+				parameter = ServiceHolder74.GetParameter(element, builtInParameter);
 			}
-			return ((parameter != null) ? SelfHolder047.eca1be15dda8420c2373091f2099d2567d0(parameter) : defaultValue)
+			return ((parameter != null) ? SelfHolder047.AsDouble(parameter) : defaultValue)
 				+ (addOffset ? GetSizeValue(element) * ResourceData.ReadDouble(66416) : ResourceData.ReadDouble(66408));
 		}
 
@@ -232,7 +232,7 @@ namespace alleBex
 		{
 			throwOnUnknown = ResourceData.ReadInt32(66424) != 0;
 			bool skip = element != null
-				? (SingletonHolder12313.eca1be15dda8420c2373091f2099d2567d0(element) ? 1 : 0) == ResourceData.ReadInt32(66432)
+				? (SingletonHolder12313.IsValid(element) ? 1 : 0) == ResourceData.ReadInt32(66432)
 				: ResourceData.ReadInt32(66428) != 0;
 			if (skip)
 			{
@@ -293,8 +293,8 @@ namespace alleBex
 			}
 			else if (category == ResourceData.ReadInt32(66488))
 			{
-				parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66500))
-					?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66504));
+				parameter = ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66500))
+					?? ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66504));
 			}
 			else
 			{
@@ -306,8 +306,8 @@ namespace alleBex
 				FabricationPart fabricationPart = FabricationPartCaster2.TryCast(element);
 				if (fabricationPart != null && !StaticHolder202.IsATap(fabricationPart))
 				{
-					parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66492))
-						?? ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, (BuiltInParameter)ResourceData.ReadInt32(66496));
+					parameter = ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66492))
+						?? ServiceHolder74.GetParameter(element, (BuiltInParameter)ResourceData.ReadInt32(66496));
 				}
 				else
 				{
@@ -356,9 +356,9 @@ namespace alleBex
 				{
 					return GetSizeValue(element, alternateSize, addOffset, defaultValue, ResourceData.ReadInt32(66544) != 0);
 				}
-				parameter = ServiceHolder74.ec2d74bf3d0b90b77cdf0b75d79b761a960(element, builtInParameter);
+				parameter = ServiceHolder74.GetParameter(element, builtInParameter);
 			}
-			return ((parameter != null) ? SelfHolder047.eca1be15dda8420c2373091f2099d2567d0(parameter) : defaultValue)
+			return ((parameter != null) ? SelfHolder047.AsDouble(parameter) : defaultValue)
 				+ (addOffset ? GetSizeValue(element) * ResourceData.ReadDouble(66556) : ResourceData.ReadDouble(66548));
 		}
 

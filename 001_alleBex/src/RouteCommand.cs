@@ -34,12 +34,12 @@ namespace alleBex
 
             internal bool IsPinned(Element element)
             {
-                return (SelfHolder094.ec2d74bf3d0b90b77cdf0b75d79b761a960(element) ? 1 : 0) == ResourceData.ReadInt32(103460);
+                return (SelfHolder094.IsPinned(element) ? 1 : 0) == ResourceData.ReadInt32(103460);
             }
 
             internal bool IsLocked(Element element)
             {
-                return (SelfHolder094.ec2d74bf3d0b90b77cdf0b75d79b761a960(element) ? 1 : 0) == ResourceData.ReadInt32(103468);
+                return (SelfHolder094.IsPinned(element) ? 1 : 0) == ResourceData.ReadInt32(103468);
             }
         }
 
@@ -61,10 +61,10 @@ namespace alleBex
 
             internal void ApplyMove()
             {
-                ec749cac8f1e7e65c1ea643b67a80871500.ec8c0cf6b5e3c1f71f7608fea6c062a6680(MovedElement, Offset);
+                ec749cac8f1e7e65c1ea643b67a80871500.Move(MovedElement, Offset);
                 // The paired element takes the transformed offset. Calling this with a null
                 // PairedElement passes null to the move call.
-                ec749cac8f1e7e65c1ea643b67a80871500.ec8c0cf6b5e3c1f71f7608fea6c062a6680(PairedElement, InstanceHolder01311.eca1be15dda8420c2373091f2099d2567d0(Offset));
+                ec749cac8f1e7e65c1ea643b67a80871500.Move(PairedElement, InstanceHolder01311.Negate(Offset));
             }
         }
 

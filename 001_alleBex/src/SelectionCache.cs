@@ -32,12 +32,12 @@ namespace alleBex
             /// </summary>
             internal Reference ToReference(Element element)
             {
-                return StaticHolder1025.eca1be15dda8420c2373091f2099d2567d0(element);
+                return StaticHolder1025.CreateReference(element);
             }
 
             internal Reference ToReferenceOfElement(Element element)
             {
-                return StaticHolder1025.eca1be15dda8420c2373091f2099d2567d0(element);
+                return StaticHolder1025.CreateReference(element);
             }
 
             internal bool IsEscapePressed()

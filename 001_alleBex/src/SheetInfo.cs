@@ -161,7 +161,7 @@ namespace alleBex {
 
         static ElementParameterFilter GetMarkFilter() {
             return new ElementParameterFilter(new FilterStringRule(new ParameterValueProvider(MarkParameterId),
-                                                                   TauHolder.eca1be15dda8420c2373091f2099d2567d0(),
+                                                                   TauHolder.CreateContainsEvaluator(),
                                                                    StringResource.ReadString(207087),
                                                                    ResourceData.ReadInt32(45348) != 0),
                                               ResourceData.ReadInt32(45352) != 0);

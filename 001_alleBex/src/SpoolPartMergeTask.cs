@@ -19,7 +19,7 @@ namespace alleBex
 			{
 				// The display name is derived from the assembly instance resolved through this
 				// task.
-				return SingletonHolder046.ec2d74bf3d0b90b77cdf0b75d79b761a960(AssemblyInstanceCaster.ToAssemblyInstance(Holder0532.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder031.ec2d74bf3d0b90b77cdf0b75d79b761a960(this), ec376576dbfb8cfced795cda27a74fbf0c0.GetSpoolAssemblyId(this))));
+				return SingletonHolder046.GetName(AssemblyInstanceCaster.ToAssemblyInstance(Holder0532.GetElement(Holder031.GetTaskDocument(this), ec376576dbfb8cfced795cda27a74fbf0c0.GetSpoolAssemblyId(this))));
 			}
 		}
 		public ElementId SpoolAssemblyId

@@ -11,6 +11,6 @@ namespace alleBex
 
         internal static XYZ Invoke(View view) => view.UpDirection;
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(View view) => view.UpDirection;
+        internal static XYZ GetUpDirection(View view) => view.UpDirection;
     }
 }

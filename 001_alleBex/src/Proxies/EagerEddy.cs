@@ -6,6 +6,6 @@ namespace alleBex
     {
         internal static UIApplication Invoke() => DocumentProvider.UIApplication;
 
-        internal static UIApplication eca1be15dda8420c2373091f2099d2567d0() => DocumentProvider.UIApplication;
+        internal static UIApplication GetUIApplication() => DocumentProvider.UIApplication;
     }
 }

@@ -6,6 +6,6 @@ namespace alleBex
     {
         internal static Document Invoke(DocumentTask task) => task.TaskDocument;
 
-        internal static Document ec2d74bf3d0b90b77cdf0b75d79b761a960(DocumentTask task) => task.TaskDocument;
+        internal static Document GetTaskDocument(DocumentTask task) => task.TaskDocument;
     }
 }

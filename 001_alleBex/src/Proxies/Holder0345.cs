@@ -13,6 +13,6 @@ namespace alleBex
 
         internal static XYZ Call(XYZ first, XYZ second) => first.CrossProduct(second);
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(XYZ first, XYZ second) => first.CrossProduct(second);
+        internal static XYZ CrossProduct(XYZ first, XYZ second) => first.CrossProduct(second);
     }
 }

@@ -12,6 +12,6 @@ namespace alleBex
 
         internal static Element Get(Document document, ElementId elementId) => document.GetElement(elementId);
 
-        internal static Element ec2d74bf3d0b90b77cdf0b75d79b761a960(Document document, ElementId elementId) => document.GetElement(elementId);
+        internal static Element GetElement(Document document, ElementId elementId) => document.GetElement(elementId);
     }
 }

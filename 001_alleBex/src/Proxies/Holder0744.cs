@@ -11,7 +11,5 @@ namespace alleBex
         internal static EventBuilder Create() => RevitEventDispatcher.GlobalEvent;
 
         internal static EventBuilder GetDispatcher() => RevitEventDispatcher.GlobalEvent;
-
-        internal static EventBuilder eca1be15dda8420c2373091f2099d2567d0() => RevitEventDispatcher.GlobalEvent;
     }
 }

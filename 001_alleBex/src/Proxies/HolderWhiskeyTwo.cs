@@ -15,6 +15,6 @@ namespace alleBex
 
         internal static XYZ Invoke() => XYZ.Zero;
 
-        internal static XYZ eca1be15dda8420c2373091f2099d2567d0() => XYZ.Zero;
+        internal static XYZ GetZero() => XYZ.Zero;
     }
 }

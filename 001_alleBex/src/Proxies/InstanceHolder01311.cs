@@ -10,7 +10,7 @@ namespace alleBex
 
         internal static XYZ Create(XYZ vector) => vector.Negate();
 
-        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(XYZ vector) => vector.Negate();
+        internal static XYZ Negate(XYZ vector) => vector.Negate();
 
         internal static XYZ Apply(XYZ vector) => vector.Negate();
 

@@ -6,6 +6,6 @@ namespace alleBex
     {
         internal static LanguageType Call(Application application) => application.Language;
 
-        internal static LanguageType ec2d74bf3d0b90b77cdf0b75d79b761a960(Application application) => application.Language;
+        internal static LanguageType GetLanguage(Application application) => application.Language;
     }
 }

@@ -18,7 +18,5 @@ namespace alleBex
         internal static XYZ Invoke(XYZ left, XYZ right) => left - right;
 
         internal static XYZ Subtract(XYZ left, XYZ right) => left - right;
-
-        internal static XYZ eca1be15dda8420c2373091f2099d2567d0(XYZ left, XYZ right) => left - right;
     }
 }

@@ -7,7 +7,7 @@ namespace alleBex
 {
     internal static class Kame
     {
-        internal static Transform ec2d74bf3d0b90b77cdf0b75d79b761a960(Instance instance) => instance.GetTotalTransform();
+        internal static Transform GetTotalTransform(Instance instance) => instance.GetTotalTransform();
 
         internal static Transform Get(Instance instance) => instance.GetTotalTransform();
     }

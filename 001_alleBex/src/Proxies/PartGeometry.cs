@@ -9,6 +9,6 @@ namespace alleBex
     {
         internal static XYZ Invoke(View view) => view.ViewDirection;
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(View view) => view.ViewDirection;
+        internal static XYZ GetViewDirection(View view) => view.ViewDirection;
     }
 }

@@ -13,6 +13,6 @@ namespace alleBex
 
         internal static XYZ Invoke(XYZ vector) => vector.Normalize();
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(XYZ vector) => vector.Normalize();
+        internal static XYZ Normalize(XYZ vector) => vector.Normalize();
     }
 }

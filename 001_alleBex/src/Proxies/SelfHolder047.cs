@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static double Invoke(Parameter parameter) => parameter.AsDouble();
 
-        internal static double eca1be15dda8420c2373091f2099d2567d0(Parameter parameter) => parameter.AsDouble();
+        internal static double AsDouble(Parameter parameter) => parameter.AsDouble();
     }
 }

@@ -11,6 +11,6 @@ namespace alleBex
 
         internal static bool Invoke(Element element) => element.Pinned;
 
-        internal static bool ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.Pinned;
+        internal static bool IsPinned(Element element) => element.Pinned;
     }
 }

@@ -11,6 +11,6 @@ namespace alleBex
 
         internal static ViewType Invoke(View view) => view.ViewType;
 
-        internal static ViewType ec2d74bf3d0b90b77cdf0b75d79b761a960(View view) => view.ViewType;
+        internal static ViewType GetViewType(View view) => view.ViewType;
     }
 }

@@ -16,7 +16,5 @@ namespace alleBex
         internal static Document GetDocument(Element element) => element.Document;
 
         internal static Document Invoke(Element element) => element.Document;
-
-        internal static Document ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.Document;
     }
 }

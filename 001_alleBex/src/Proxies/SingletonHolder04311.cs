@@ -16,7 +16,5 @@ namespace alleBex
         internal static bool Get(ElementId left, ElementId right) => left == right;
 
         internal static bool Invoke(ElementId left, ElementId right) => left == right;
-
-        internal static bool eca1be15dda8420c2373091f2099d2567d0(ElementId left, ElementId right) => left == right;
     }
 }

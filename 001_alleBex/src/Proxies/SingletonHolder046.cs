@@ -10,6 +10,6 @@ namespace alleBex
 
         internal static string Invoke(Element element) => element.Name;
 
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.Name;
+        internal static string GetName(Element element) => element.Name;
     }
 }

@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static XYZ Call(Transform transform, XYZ point) => transform.OfPoint(point);
 
-        internal static XYZ ec2d74bf3d0b90b77cdf0b75d79b761a960(Transform transform, XYZ point) => transform.OfPoint(point);
+        internal static XYZ OfPoint(Transform transform, XYZ point) => transform.OfPoint(point);
     }
 }

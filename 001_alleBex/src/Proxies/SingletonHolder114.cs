@@ -12,6 +12,6 @@ namespace alleBex
 
         internal static UIApplication Apply(ExternalCommandData commandData) => commandData.Application;
 
-        internal static UIApplication ec2d74bf3d0b90b77cdf0b75d79b761a960(ExternalCommandData commandData) => commandData.Application;
+        internal static UIApplication GetApplication(ExternalCommandData commandData) => commandData.Application;
     }
 }

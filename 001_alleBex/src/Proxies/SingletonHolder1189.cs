@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static string Apply(Element element) => element.UniqueId;
 
-        internal static string ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.UniqueId;
+        internal static string GetUniqueId(Element element) => element.UniqueId;
     }
 }

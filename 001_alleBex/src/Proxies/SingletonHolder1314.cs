@@ -25,7 +25,5 @@ namespace alleBex
         internal static ElementId Read(Element element) => element.Id;
 
         internal static ElementId Describe(Element element) => element.Id;
-
-        internal static ElementId ec2d74bf3d0b90b77cdf0b75d79b761a960(Element element) => element.Id;
     }
 }

@@ -13,6 +13,6 @@ namespace alleBex
 
         internal static Reference Call(Element element) => new Reference(element);
 
-        internal static Reference eca1be15dda8420c2373091f2099d2567d0(Element element) => new Reference(element);
+        internal static Reference CreateReference(Element element) => new Reference(element);
     }
 }

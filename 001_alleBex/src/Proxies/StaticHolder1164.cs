@@ -12,6 +12,6 @@ namespace alleBex
 
         internal static UIDocument Apply(UIApplication application) => application.ActiveUIDocument;
 
-        internal static UIDocument ec2d74bf3d0b90b77cdf0b75d79b761a960(UIApplication application) => application.ActiveUIDocument;
+        internal static UIDocument GetActiveUIDocument(UIApplication application) => application.ActiveUIDocument;
     }
 }

@@ -11,6 +11,6 @@ namespace alleBex
 
         internal static Document Get(UIDocument uiDocument) => uiDocument.Document;
 
-        internal static Document ec2d74bf3d0b90b77cdf0b75d79b761a960(UIDocument uiDocument) => uiDocument.Document;
+        internal static Document GetDocument(UIDocument uiDocument) => uiDocument.Document;
     }
 }
