@@ -63,7 +63,7 @@ namespace alleBex
 		
 		internal static string GetStatusText(GridColumn column)
 		{
-			return SingletonHolder055.eca1be15dda8420c2373091f2099d2567d0(Holder1024.GetCaption(column), StringResource.ReadString(1962), SingletonHolder056.GetDataTableDisplayColumnSuffix());
+			return SingletonHolder055.Concat(Holder1024.GetCaption(column), StringResource.ReadString(1962), SingletonHolder056.GetDataTableDisplayColumnSuffix());
 		}
 
 		/// <summary>
@@ -98,7 +98,7 @@ namespace alleBex
 
 			public void Execute(object parameter)
 			{
-				StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(Action);
+				StaticHolder28.Invoke(Action);
 			}
 
 		}
@@ -241,11 +241,11 @@ namespace alleBex
 
 				if (ec4b553a97ee47626272af1f05c9b2aa6b0.GetUnboundType(column) == DevExpress.Data.UnboundColumnType.Bound)
 				{
-					var property = StaticHolder12.eca1be15dda8420c2373091f2099d2567d0(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof(ElementType2).TypeHandle), Holder653.GetFieldName(column));
+					var property = StaticHolder12.GetProperty(TypeResolver.GetTypeFromHandle(typeof(ElementType2).TypeHandle), Holder653.GetFieldName(column));
 					// A missing property yields a null type, which never equals string, so the
 					// column does not match.
-					Type propertyType = property == null ? null : StaticHolder1193.ec2d74bf3d0b90b77cdf0b75d79b761a960(property);
-					return ObjectEquality.eca1be15dda8420c2373091f2099d2567d0(propertyType, TypeResolver.eca1be15dda8420c2373091f2099d2567d0(StringTypeHandle.GetTypeHandle()));
+					Type propertyType = property == null ? null : StaticHolder1193.GetPropertyType(property);
+					return ObjectEquality.AreEqual(propertyType, TypeResolver.GetTypeFromHandle(StringTypeHandle.GetTypeHandle()));
 				}
 
 				return ResourceData.ReadInt32(102844) != 0;
@@ -258,7 +258,7 @@ namespace alleBex
 
 			internal void InvokeAction(Action action)
 			{
-				StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(action);
+				StaticHolder28.Invoke(action);
 			}
 
 			/// <summary>
@@ -291,17 +291,17 @@ namespace alleBex
 				Type columnType = ecbe848db62fc13cab90c282afac73a86c0.GetColumnType(column);
 				Type[] types =
 				{
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(StringTypeHandle.GetTypeHandle()),
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(BoolTypeHandle.GetTypeHandle()),
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(IntTypeAccess.IntTypeHandle()),
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DecimalTypeHandle.GetTypeHandle()),
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DoubleTypeProvider.GetDoubleTypeHandle()),
-					TypeResolver.eca1be15dda8420c2373091f2099d2567d0(DateTimeTypeHandleProvider.GetTypeHandle())
+					TypeResolver.GetTypeFromHandle(StringTypeHandle.GetTypeHandle()),
+					TypeResolver.GetTypeFromHandle(BoolTypeHandle.GetTypeHandle()),
+					TypeResolver.GetTypeFromHandle(IntTypeAccess.IntTypeHandle()),
+					TypeResolver.GetTypeFromHandle(DecimalTypeHandle.GetTypeHandle()),
+					TypeResolver.GetTypeFromHandle(DoubleTypeProvider.GetDoubleTypeHandle()),
+					TypeResolver.GetTypeFromHandle(DateTimeTypeHandleProvider.GetTypeHandle())
 				};
 				return EnumerableExtensions.IsOneOf<Type>(columnType, types);
 			}
 
-			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.eca1be15dda8420c2373091f2099d2567d0(Fern.GetTag(column), StringResource.ReadString(379833));
+			internal bool HasTagFlag(GridColumn column) => InstanceHolder71.AreEqual(Fern.GetTag(column), StringResource.ReadString(379833));
 
 			internal int GetColumnIndex(GridColumn column) => WatermarkOverlay.GetVisibleIndex(column);
 

@@ -18,6 +18,6 @@ internal sealed class CallSiteInvoker
 	public object Invoke(params object[] args)
 	{
 		// The stored target is passed with every call; only the arguments vary.
-		return SentinelHolder25.ec2d74bf3d0b90b77cdf0b75d79b761a960(_callSite, _target, args);
+		return SentinelHolder25.Invoke(_callSite, _target, args);
 	}
 }

@@ -25,7 +25,7 @@ namespace alleBex
 
             internal bool IsMatch(SplitContainerControl splitContainer)
             {
-                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
+                return SingletonHolder0136.AreEqual(
                     SingletonHolder0065.GetName(splitContainer),
                     SelfInstanceHolder552.GetName(Data));
             }
@@ -47,7 +47,7 @@ namespace alleBex
             /// </summary>
             internal bool MatchesConfiguration(UserFormConfigurationData candidate)
             {
-                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(ec2b23934964727d15f8b589f862e70da60.GetName(candidate), ConfigKey);
+                return SingletonHolder0136.AreEqual(ec2b23934964727d15f8b589f862e70da60.GetName(candidate), ConfigKey);
             }
 
             internal void ApplyLayout()
@@ -94,10 +94,10 @@ namespace alleBex
                     // that dimension, so a saved value never replaces the designed one on its own.
                     InstanceHolder0229.SetSize(Form,
                         new Size(
-                            SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
+                            SharedHolder27.Max(
                                 Sable3.GetSizeWidth(Configuration),
                                 InstanceHolder0518.GetWidth(ref originalSize)),
-                            SharedHolder27.eca1be15dda8420c2373091f2099d2567d0(
+                            SharedHolder27.Max(
                                 InstanceHolder915.GetSizeHeight(Configuration),
                                 SelfHolder0572.GetHeight(ref originalSize))));
                 }
@@ -222,7 +222,7 @@ namespace alleBex
             public int Offset;
             internal void ReleaseImage()
             {
-                Cinder3.eca1be15dda8420c2373091f2099d2567d0(ImagePath);
+                Cinder3.Start(ImagePath);
             }
 
             /// <summary>
@@ -240,7 +240,7 @@ namespace alleBex
                 SingletonHolder0505.SetImage(created,
                     Holder12113.FromStream(
                         ReflectionExtensions.OpenEmbeddedResource(
-                            IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(),
+                            IconResourceNames.GetAssembly(),
                             resourceName)));
                 Nickel.SetBorderStyle(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
                 SelfHolder023.SetBackColor(created, InstanceHolder0043.GetBackColor(Parent));
@@ -286,8 +286,8 @@ namespace alleBex
             internal void OnHelpRequested(object sender,
                 HelpEventArgs helpEvent)
             {
-                bool? answer = ec2ff3962b2a97df423586c64c06fad1fa0.ecae4233b98acb74225de463f010cfc3240(
-                    Canyon3.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(375063),
+                bool? answer = ec2ff3962b2a97df423586c64c06fad1fa0.TrackEvent(
+                    Canyon3.Concat(StringResource.ReadString(375063),
                         ComboBoxValueReader.ReadValue(Form)),
                     ResourceData.ReadInt32(97556) != 0);
                 // A flag on the help event is set after the answer is returned, and then the

@@ -13,11 +13,11 @@ namespace alleBex
             {
                 // Name is returned unchanged when it lacks the resource string; otherwise the
                 // result of the helper call on Name is shown.
-                if (!StringContainsChecker.ec2d74bf3d0b90b77cdf0b75d79b761a960(Name, StringResource.ReadString(274676)))
+                if (!StringContainsChecker.Contains(Name, StringResource.ReadString(274676)))
                 {
                     return Name;
                 }
-                return SingletonHolder1298.ec2d74bf3d0b90b77cdf0b75d79b761a960(Name, Slot023.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(274676)));
+                return SingletonHolder1298.Substring(Name, Slot023.GetLength(StringResource.ReadString(274676)));
             }
         }
     }

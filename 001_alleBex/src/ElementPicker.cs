@@ -251,7 +251,7 @@ namespace alleBex
         {
             while (!condition())
             {
-                Holder055.eca1be15dda8420c2373091f2099d2567d0(ResourceData.ReadInt32(70880));
+                Holder055.Sleep(ResourceData.ReadInt32(70880));
                 if (cancelHolder.token.IsCancellationRequested)
                 {
                     return ResourceData.ReadInt32(70884) != 0;

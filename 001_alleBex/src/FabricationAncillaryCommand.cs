@@ -39,7 +39,7 @@ namespace alleBex
             get
             {
                 return
-                    ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.eca1be15dda8420c2373091f2099d2567d0(), StringResource.ReadString(277179));
+                    ReflectionExtensions.OpenEmbeddedResource(IconResourceNames.GetAssembly(), StringResource.ReadString(277179));
             }
         }
 
@@ -74,7 +74,7 @@ namespace alleBex
             // This key array drives both the extra columns and the per-row values. Keeping one
             // array keeps each value under its own column.
             string[] keys =
-                ReflectionExtensions.GetConstants<string>(TypeResolver.eca1be15dda8420c2373091f2099d2567d0(typeof (SpecialParameterNameKeys).TypeHandle))
+                ReflectionExtensions.GetConstants<string>(TypeResolver.GetTypeFromHandle(typeof (SpecialParameterNameKeys).TypeHandle))
                     .Where(new Func<string, bool>(SpecialParameterNameKeys.IsFabAncillaryKey))
                     .ToArray();
             // The three fixed columns must be added before the key columns. Each row's values list
@@ -84,7 +84,7 @@ namespace alleBex
             // This column is typed from the long type handle. The same column is read back later
             // to pick the model elements, so its values must convert to that type.
             DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn(),
-                TypeResolver.eca1be15dda8420c2373091f2099d2567d0(LongTypeHandle.GetTypeHandle()));
+                TypeResolver.GetTypeFromHandle(LongTypeHandle.GetTypeHandle()));
             Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), EagerOrbitHolder.GetAncillaryUsageProductColumn());
             SequenceIterators.ForEach<string>(keys, key =>
             {
@@ -105,7 +105,7 @@ namespace alleBex
                 IEnumerator<FabricationAncillaryUsage> usages = SingletonHolder0519.GetEnumerator(Holder0062.GetPartAncillaryUsage(part));
                 try
                 {
-                    while (ViewFilter.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages))
+                    while (ViewFilter.MoveNext(usages))
                     {
                         FabricationAncillaryUsage usage = SelfHolder1145.GetCurrent(usages);
                         List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.CreateList();
@@ -124,7 +124,7 @@ namespace alleBex
                 {
                     if (usages != null)
                     {
-                        InstanceHolder0177.ec2d74bf3d0b90b77cdf0b75d79b761a960(usages);
+                        InstanceHolder0177.Dispose(usages);
                     }
                 }
             }
@@ -136,7 +136,7 @@ namespace alleBex
                     command.CommandName,
                     (InstanceHolder0163.GetCount(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)) == 0)
                         ? ec36a2b9e0e383092774c8497a04a9e7da0.Get()
-                        : Lahar.eca1be15dda8420c2373091f2099d2567d0(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.Get(),
+                        : Lahar.Format(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.Get(),
                             SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                     ResourceData.ReadInt32(58184) != 0,
                     ReflectionExtensions.ToIcon(SelfInstanceHolder95.GetIconResource(command)), command.HelpUrl));
@@ -152,14 +152,14 @@ namespace alleBex
                     StaticHolder862.SetText(StringExtensions2.JoinWith(
                         selectedKeys.Select<string, object>(
                             key => SelfHolder482.GetValue(rows.First(
-                                row => SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(
+                                row => SingletonHolder0136.AreEqual(
                                     StringCaster.Cast(SelfHolder482.GetValue(row,
                                         ec780948d65ef6300c0492e945f2ccdc430.Get())), key)),
                                 SelfInstanceHolder119.GetAncillaryUsageElementIdColumn())).Select(value => Convert.ToInt32(value)),
                         StringResource.ReadString(19510)));
                     // The notice reports the number of distinct chosen keys, not the number of
                     // table rows. For example, three chosen rows with two different keys report 2.
-                    Dialogs.ShowNotice(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(ec960c684eb8d0b91ee6b96478670987010.Get(),
+                    Dialogs.ShowNotice(MessageFormatter.Format(ec960c684eb8d0b91ee6b96478670987010.Get(),
                         (object) (int) StringArrayLengthReader.GetLength(selectedKeys), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                         command.CommandName);
                 }

@@ -22,7 +22,7 @@ namespace alleBex
             internal void RunPickLoop()
             {
                 CancelTokenHolder cancelHolder;
-                cancelHolder.token = InstanceHolder074.ec2d74bf3d0b90b77cdf0b75d79b761a960(this.pickContext.cancellationSource);
+                cancelHolder.token = InstanceHolder074.GetToken(this.pickContext.cancellationSource);
                 nint windowHandle = IntPtr.Zero;
                 while (!cancelHolder.token.IsCancellationRequested)
                 {
@@ -72,7 +72,7 @@ namespace alleBex
                 {
                     if (this.selectionState != null)
                     {
-                        StaticHolder28.ec2d74bf3d0b90b77cdf0b75d79b761a960(Holder0218.GetFinishPressedHandler(this.selectionState));
+                        StaticHolder28.Invoke(Holder0218.GetFinishPressedHandler(this.selectionState));
                         return;
                     }
                     bool arg = NativeMethods.PostWindowMessage(windowHandle);
@@ -84,7 +84,7 @@ namespace alleBex
             /// </summary>
             internal bool MatchesPromptText(WindowInfo window)
             {
-                return SingletonHolder0136.eca1be15dda8420c2373091f2099d2567d0(SingletonHolder1322.ec2d74bf3d0b90b77cdf0b75d79b761a960(OmicronAnchor.GetText(ref window)), this.promptText);
+                return SingletonHolder0136.AreEqual(SingletonHolder1322.Trim(OmicronAnchor.GetText(ref window)), this.promptText);
             }
         }
     }

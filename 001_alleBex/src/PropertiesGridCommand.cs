@@ -26,7 +26,7 @@ namespace alleBex
 		{
 			get
 			{
-				return Lahar.eca1be15dda8420c2373091f2099d2567d0
+				return Lahar.Format
 				(
 					InstanceHolder056.GetPropertiesGridDisplayNameFormat(),
 					CommandName
@@ -46,7 +46,7 @@ namespace alleBex
 				return
 				ReflectionExtensions.OpenEmbeddedResource
 				(
-					AssemblyProvider.eca1be15dda8420c2373091f2099d2567d0(),
+					AssemblyProvider.GetAssembly(),
 					StringResource.ReadString(276955)
 				);
 			}

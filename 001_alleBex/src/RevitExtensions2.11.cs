@@ -158,7 +158,7 @@ namespace alleBex
 			{
 				if (throwOnUnknown)
 				{
-					throw SharedHolder12.eca1be15dda8420c2373091f2099d2567d0(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(298509), (object)builtInCategory, StringResource.ReadString(298586)));
+					throw SharedHolder12.CreateException(MessageFormatter.Format(StringResource.ReadString(298509), (object)builtInCategory, StringResource.ReadString(298586)));
 				}
 				return defaultValue;
 			}
@@ -327,7 +327,7 @@ namespace alleBex
 			{
 				if (throwOnUnknown)
 				{
-					throw SharedHolder12.eca1be15dda8420c2373091f2099d2567d0(MessageFormatter.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(298509), (object)builtInCategory, StringResource.ReadString(298609)));
+					throw SharedHolder12.CreateException(MessageFormatter.Format(StringResource.ReadString(298509), (object)builtInCategory, StringResource.ReadString(298609)));
 				}
 				return defaultValue;
 			}

@@ -345,7 +345,7 @@ namespace alleBex {
             if (!Name.Contains(StringResource.ReadString(207087))) {
                 return Name;
             }
-            return SingletonHolder1298.ec2d74bf3d0b90b77cdf0b75d79b761a960(Name, Slot023.eca1be15dda8420c2373091f2099d2567d0(StringResource.ReadString(207087)));
+            return SingletonHolder1298.Substring(Name, Slot023.GetLength(StringResource.ReadString(207087)));
         }
 
         internal bool ValidateSpool(AssemblyInstance targetAssembly = null, bool includeNested = false) {

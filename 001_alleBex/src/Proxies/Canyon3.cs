@@ -8,7 +8,7 @@ namespace alleBex
 
         internal static string InvokeStatic(string first, string second) => string.Concat(first, second);
 
-        internal static string eca1be15dda8420c2373091f2099d2567d0(string first, string second) => string.Concat(first, second);
+        internal static string Concat(string first, string second) => string.Concat(first, second);
 
         internal static string Create(string first, string second) => string.Concat(first, second);
 

@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static Process Call(string fileName) => Process.Start(fileName);
 
-        internal static Process eca1be15dda8420c2373091f2099d2567d0(string fileName) => Process.Start(fileName);
+        internal static Process Start(string fileName) => Process.Start(fileName);
     }
 }

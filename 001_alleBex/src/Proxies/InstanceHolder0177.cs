@@ -12,6 +12,6 @@ namespace alleBex
 
         internal static void DisposeEnumerator(IDisposable disposable) => disposable.Dispose();
 
-        internal static void ec2d74bf3d0b90b77cdf0b75d79b761a960(IDisposable disposable) => disposable.Dispose();
+        internal static void Dispose(IDisposable disposable) => disposable.Dispose();
     }
 }

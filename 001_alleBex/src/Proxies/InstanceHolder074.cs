@@ -8,6 +8,6 @@ namespace alleBex
 {
     internal static class InstanceHolder074
     {
-        internal static CancellationToken ec2d74bf3d0b90b77cdf0b75d79b761a960(CancellationTokenSource source) => source.Token;
+        internal static CancellationToken GetToken(CancellationTokenSource source) => source.Token;
     }
 }

@@ -11,7 +11,5 @@ namespace alleBex
         internal static string Create(string format, object arg0) => string.Format(format, arg0);
 
         internal static string Format(string format, object arg0) => string.Format(format, arg0);
-
-        internal static string eca1be15dda8420c2373091f2099d2567d0(string format, object arg0) => string.Format(format, arg0);
     }
 }

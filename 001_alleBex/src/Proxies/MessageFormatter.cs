@@ -9,7 +9,5 @@ namespace alleBex
         internal static string Get(string format, object arg0, object arg1) => string.Format(format, arg0, arg1);
 
         internal static string Format(string format, object arg0, object arg1) => string.Format(format, arg0, arg1);
-
-        internal static string eca1be15dda8420c2373091f2099d2567d0(string format, object arg0, object arg1) => string.Format(format, arg0, arg1);
     }
 }

@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static bool Invoke(Type left, Type right) => left == right;
 
-        internal static bool eca1be15dda8420c2373091f2099d2567d0(Type left, Type right) => left == right;
+        internal static bool AreEqual(Type left, Type right) => left == right;
     }
 }

@@ -10,6 +10,6 @@ namespace alleBex
 
         internal static bool Resolve(string first, string second) => string.Equals(first, second);
 
-        internal static bool eca1be15dda8420c2373091f2099d2567d0(string first, string second) => string.Equals(first, second);
+        internal static bool AreEqual(string first, string second) => string.Equals(first, second);
     }
 }

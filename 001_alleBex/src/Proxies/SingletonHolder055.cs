@@ -10,6 +10,6 @@ namespace alleBex
 
         internal static string Invoke(string first, string second, string third) => string.Concat(first, second, third);
 
-        internal static string eca1be15dda8420c2373091f2099d2567d0(string first, string second, string third) => string.Concat(first, second, third);
+        internal static string Concat(string first, string second, string third) => string.Concat(first, second, third);
     }
 }

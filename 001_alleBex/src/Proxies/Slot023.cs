@@ -8,6 +8,6 @@ namespace alleBex
 
         internal static int Apply(string text) => text.Length;
 
-        internal static int eca1be15dda8420c2373091f2099d2567d0(string text) => text.Length;
+        internal static int GetLength(string text) => text.Length;
     }
 }

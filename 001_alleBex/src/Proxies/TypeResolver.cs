@@ -14,6 +14,6 @@ namespace alleBex
 
         internal static Type Create(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
 
-        internal static Type eca1be15dda8420c2373091f2099d2567d0(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
+        internal static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
     }
 }

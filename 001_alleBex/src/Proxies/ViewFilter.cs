@@ -11,7 +11,5 @@ namespace alleBex
         internal static bool Advance(IEnumerator enumerator) => enumerator.MoveNext();
 
         internal static bool MoveNext(IEnumerator enumerator) => enumerator.MoveNext();
-
-        internal static bool ec2d74bf3d0b90b77cdf0b75d79b761a960(IEnumerator enumerator) => enumerator.MoveNext();
     }
 }
