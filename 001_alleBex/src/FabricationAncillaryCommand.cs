@@ -80,7 +80,7 @@ namespace alleBex
             // The three fixed columns must be added before the key columns. Each row's values list
             // the part's three fields first and the key values after, in the same order.
             DataTable table = Kestrel4.CreateDataTable();
-            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), ec780948d65ef6300c0492e945f2ccdc430.Get());
+            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), AncillaryUsagePartColumnText.Get());
             // This column is typed from the long type handle. The same column is read back later
             // to pick the model elements, so its values must convert to that type.
             DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn(),
@@ -135,8 +135,8 @@ namespace alleBex
                 ((IEnumerable<string>) KnotTyer.ViewData(table, null,
                     command.CommandName,
                     (InstanceHolder0163.GetCount(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)) == 0)
-                        ? ec36a2b9e0e383092774c8497a04a9e7da0.Get()
-                        : Lahar.Format(ec0825a955f9ddf5fc0fe8bac7e2ea1bd40.Get(),
+                        ? AncillaryUsageNoRowsMessageText.Get()
+                        : Lahar.Format(AncillaryUsageInfoFormatText.Get(),
                             SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                     ResourceData.ReadInt32(58184) != 0,
                     ReflectionExtensions.ToIcon(SelfInstanceHolder95.GetIconResource(command)), command.HelpUrl));
@@ -154,12 +154,12 @@ namespace alleBex
                             key => SelfHolder482.GetValue(rows.First(
                                 row => SingletonHolder0136.AreEqual(
                                     StringCaster.Cast(SelfHolder482.GetValue(row,
-                                        ec780948d65ef6300c0492e945f2ccdc430.Get())), key)),
+                                        AncillaryUsagePartColumnText.Get())), key)),
                                 SelfInstanceHolder119.GetAncillaryUsageElementIdColumn())).Select(value => Convert.ToInt32(value)),
                         StringResource.ReadString(19510)));
                     // The notice reports the number of distinct chosen keys, not the number of
                     // table rows. For example, three chosen rows with two different keys report 2.
-                    Dialogs.ShowNotice(MessageFormatter.Format(ec960c684eb8d0b91ee6b96478670987010.Get(),
+                    Dialogs.ShowNotice(MessageFormatter.Format(AncillaryUsageSelectedFormatText.Get(),
                         (object) (int) StringArrayLengthReader.GetLength(selectedKeys), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
                         command.CommandName);
                 }

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace alleBex
 {
-    internal static class ec960c684eb8d0b91ee6b96478670987010
+    internal static class AncillaryUsageSelectedFormatText
     {
         internal static string Get() => RoutingResources.AncillaryUsageSelectedFormat;
     }

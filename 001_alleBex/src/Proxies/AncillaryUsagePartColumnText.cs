@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace alleBex
 {
-    internal static class ec780948d65ef6300c0492e945f2ccdc430
+    internal static class AncillaryUsagePartColumnText
     {
         internal static string Get() => RoutingResources.AncillaryUsagePartColumn;
     }
