@@ -51,7 +51,7 @@ namespace alleBex
 
 		void RegisterDataTableButton()
 		{
-			Holder0744.GetDispatcher().Subscribe(ec3826c6d1e557c01343b744cb0caa98420.GetHint(ToDataTableButton), ExportGridToTable);
+			Holder0744.GetDispatcher().Subscribe(NavigatorButtonHintReader.GetHint(ToDataTableButton), ExportGridToTable);
 		}
 
 		bool IsStatusColumn(GridColumn column)
@@ -171,7 +171,7 @@ namespace alleBex
 
 			internal void SetButtonVisible(NavigatorButton button)
 			{
-				ec091bd49cad082c563d95a70caf24cce80.SetVisible(button, ResourceData.ReadInt32(102784) != 0);
+				NavigatorButtonVisibilitySetter.SetVisible(button, ResourceData.ReadInt32(102784) != 0);
 			}
 
 			/// <summary>
@@ -194,8 +194,8 @@ namespace alleBex
 				// Default cell content is drawn first so the border lines land on top of it.
 				Holder202.DefaultDraw(e);
 
-				var bounds = ec764e4ad1fcade867aca28a25235bcb950.GetBounds(e);
-				var pen = InstanceHolder0412.GetPen(ecbee65489a94c364fc20ddf5823b3ad4d0.GetCache(e), SelfHolder084.GetRed());
+				var bounds = CellBoundsReader.GetBounds(e);
+				var pen = InstanceHolder0412.GetPen(CellGraphicsCacheReader.GetCache(e), SelfHolder084.GetRed());
 
 				// Top and bottom edges are drawn on every cell, so adjacent cells in the row form
 				// one continuous band.
@@ -236,10 +236,10 @@ namespace alleBex
 			/// </summary>
 			internal bool HasMatchingProperty(GridColumn column)
 			{
-				if ((int)ec4b553a97ee47626272af1f05c9b2aa6b0.GetUnboundType(column) == ResourceData.ReadInt32(102840))
+				if ((int)GridColumnUnboundTypeReader.GetUnboundType(column) == ResourceData.ReadInt32(102840))
 					return ResourceData.ReadInt32(102848) != 0;
 
-				if (ec4b553a97ee47626272af1f05c9b2aa6b0.GetUnboundType(column) == DevExpress.Data.UnboundColumnType.Bound)
+				if (GridColumnUnboundTypeReader.GetUnboundType(column) == DevExpress.Data.UnboundColumnType.Bound)
 				{
 					var property = StaticHolder12.GetProperty(TypeResolver.GetTypeFromHandle(typeof(ElementType2).TypeHandle), Holder653.GetFieldName(column));
 					// A missing property yields a null type, which never equals string, so the
@@ -288,7 +288,7 @@ namespace alleBex
 			/// </summary>
 			internal bool MatchesParameterTypes(GridColumn column)
 			{
-				Type columnType = ecbe848db62fc13cab90c282afac73a86c0.GetColumnType(column);
+				Type columnType = GridColumnTypeReader.GetColumnType(column);
 				Type[] types =
 				{
 					TypeResolver.GetTypeFromHandle(StringTypeHandle.GetTypeHandle()),

@@ -47,7 +47,7 @@ namespace alleBex
             /// </summary>
             internal bool MatchesConfiguration(UserFormConfigurationData candidate)
             {
-                return SingletonHolder0136.AreEqual(ec2b23934964727d15f8b589f862e70da60.GetName(candidate), ConfigKey);
+                return SingletonHolder0136.AreEqual(FormConfigurationNameReader.GetName(candidate), ConfigKey);
             }
 
             internal void ApplyLayout()
@@ -61,7 +61,7 @@ namespace alleBex
                 // A saved location is used only when both X and Y pass their thresholds. A
                 // configuration with a missing or out-of-range coordinate leaves the form's own
                 // placement untouched.
-                if (ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.GetLocationX(Configuration) >
+                if (FormConfigurationLocationXReader.GetLocationX(Configuration) >
                     ResourceData.ReadInt32(97484))
                 {
                     if (Holder602.GetLocationY(Configuration) >
@@ -73,7 +73,7 @@ namespace alleBex
                         HolderVictor.SetStartPosition(Form, FormStartPosition.Manual);
                         ServiceHolder912.SetLocation(Form,
                             new Point(
-                                ece21dbbcf83f9f6d09cd4c3ea6d4343bc0.GetLocationX(Configuration),
+                                FormConfigurationLocationXReader.GetLocationX(Configuration),
                                 Holder602.GetLocationY(Configuration)));
                     }
                 }
@@ -245,8 +245,8 @@ namespace alleBex
                 Nickel.SetBorderStyle(created, (DevExpress.XtraEditors.Controls.BorderStyles)ResourceData.ReadInt32(97540));
                 SelfHolder023.SetBackColor(created, InstanceHolder0043.GetBackColor(Parent));
                 PictureEdit pictureEdit = created;
-                Holder282.SetSizeMode(ec76a46bff5634fd1a1dbf1d229c1714140.GetProperties(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
-                InstanceHolder09610.SetSize(pictureEdit, InstanceHolder0256.GetSize(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)));
+                Holder282.SetSizeMode(PictureEditPropertiesReader.GetProperties(pictureEdit), (DevExpress.XtraEditors.Controls.PictureSizeMode)ResourceData.ReadInt32(97544));
+                InstanceHolder09610.SetSize(pictureEdit, InstanceHolder0256.GetSize(PictureEditImageReader.GetImage(pictureEdit)));
                 SlotHolder1262.Add(SelfInstanceHolder091.GetControls(Parent), pictureEdit);
                 PictureEdit placed = pictureEdit;
                 Size parentSize = CeilingScanner.GetSize(Parent);
@@ -254,7 +254,7 @@ namespace alleBex
                 // example, a parent 400 wide and a 16-wide button with Offset 0 give x = 384.
                 GroupExpansionStore.SetLeft(placed,
                     InstanceHolder0518.GetWidth(ref parentSize) -
-                    ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)) -
+                    ImageWidthReader.GetWidth(PictureEditImageReader.GetImage(pictureEdit)) -
                     Offset);
                 Holder0036.SetTop(pictureEdit,
                     ResourceData.ReadInt32(97548));
@@ -269,7 +269,7 @@ namespace alleBex
                 // Offset grows by this button's width plus a fixed gap, so the next button sits to
                 // the left without overlapping. In the example, the next button's left edge moves
                 // 16 plus the gap further left.
-                Offset += ec773791511fd33126088b3c75b497caf40.GetWidth(ec7719c8118286770f2ef096f1fdd380360.GetImage(pictureEdit)) + ResourceData.ReadInt32(97552);
+                Offset += ImageWidthReader.GetWidth(PictureEditImageReader.GetImage(pictureEdit)) + ResourceData.ReadInt32(97552);
                 return pictureEdit;
             }
         }
@@ -286,7 +286,7 @@ namespace alleBex
             internal void OnHelpRequested(object sender,
                 HelpEventArgs helpEvent)
             {
-                bool? answer = ec2ff3962b2a97df423586c64c06fad1fa0.TrackEvent(
+                bool? answer = TelemetryTracker.TrackEvent(
                     Canyon3.Concat(StringResource.ReadString(375063),
                         ComboBoxValueReader.ReadValue(Form)),
                     ResourceData.ReadInt32(97556) != 0);

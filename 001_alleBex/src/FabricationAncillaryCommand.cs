@@ -80,20 +80,20 @@ namespace alleBex
             // The three fixed columns must be added before the key columns. Each row's values list
             // the part's three fields first and the key values after, in the same order.
             DataTable table = Kestrel4.CreateDataTable();
-            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), AncillaryUsagePartColumnText.Get());
+            Holder02.Add(DataTableColumnsReader.GetColumns(table), AncillaryUsagePartColumnText.Get());
             // This column is typed from the long type handle. The same column is read back later
             // to pick the model elements, so its values must convert to that type.
-            DuskyEmberHolder.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn(),
+            DuskyEmberHolder.Add(DataTableColumnsReader.GetColumns(table), SelfInstanceHolder119.GetAncillaryUsageElementIdColumn(),
                 TypeResolver.GetTypeFromHandle(LongTypeHandle.GetTypeHandle()));
-            Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), EagerOrbitHolder.GetAncillaryUsageProductColumn());
+            Holder02.Add(DataTableColumnsReader.GetColumns(table), EagerOrbitHolder.GetAncillaryUsageProductColumn());
             SequenceIterators.ForEach<string>(keys, key =>
             {
                 string columnName;
                 // Only the first piece of the split key becomes the column header.
                 RevitExtensions2.SplitFirst(
-                    ecd149f4ea336a386f4e70d7dbb3ee6c760.GetValue(SingletonHolder0028.GetAvailableSpecialParameter(), key),
+                    StringDictionaryReader.GetValue(SingletonHolder0028.GetAvailableSpecialParameter(), key),
                     out columnName);
-                Holder02.Add(ec05d7e36ccb6ace2144a9a47646fa49860.GetColumns(table), columnName);
+                Holder02.Add(DataTableColumnsReader.GetColumns(table), columnName);
             });
             // Each part may yield any number of rows. There is one row per ancillary usage, so a
             // part with no usages adds no row.
@@ -108,7 +108,7 @@ namespace alleBex
                     while (ViewFilter.MoveNext(usages))
                     {
                         FabricationAncillaryUsage usage = SelfHolder1145.GetCurrent(usages);
-                        List<object> values = ecdaf4ecb55b37d84580fd0659d1f1ad800.CreateList();
+                        List<object> values = ObjectListFactory.CreateList();
                         InstanceHolder992.Add(values, SingletonHolder1189.GetUniqueId(part));
                         InstanceHolder992.Add(values, (object) RevitExtensions2.ToInt(SingletonHolder1314.GetId(part)));
                         // The second value is used when the first comes back empty.
@@ -116,7 +116,7 @@ namespace alleBex
                         SequenceIterators.ForEach<string>(keys,
                             key => InstanceHolder992.Add(values, SingletonHolder0736.GetFabAncillaryValue(part,
                                 usage, key, ResourceData.ReadInt32(110008) != 0, "")));
-                        InstanceHolder11813.Add(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table),
+                        InstanceHolder11813.Add(DataTableRowsReader.GetRows(table),
                             SelfInstanceHolder33.ToArray(values));
                     }
                 }
@@ -134,7 +134,7 @@ namespace alleBex
             IEnumerable<string> chosenKeys =
                 ((IEnumerable<string>) KnotTyer.ViewData(table, null,
                     command.CommandName,
-                    (InstanceHolder0163.GetCount(ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)) == 0)
+                    (InstanceHolder0163.GetCount(DataTableRowsReader.GetRows(table)) == 0)
                         ? AncillaryUsageNoRowsMessageText.Get()
                         : Lahar.Format(AncillaryUsageInfoFormatText.Get(),
                             SelfInstanceHolder119.GetAncillaryUsageElementIdColumn()),
@@ -148,7 +148,7 @@ namespace alleBex
                 {
                     // Each chosen key is matched to the first row whose first column equals it.
                     // First throws if no row matches, so keys must come from this same table.
-                    IEnumerable<DataRow> rows = ((IEnumerable) ece1847d7ae6d63bb179978e260559ab0f0.GetRows(table)).Cast<DataRow>();
+                    IEnumerable<DataRow> rows = ((IEnumerable) DataTableRowsReader.GetRows(table)).Cast<DataRow>();
                     StaticHolder862.SetText(StringExtensions2.JoinWith(
                         selectedKeys.Select<string, object>(
                             key => SelfHolder482.GetValue(rows.First(

@@ -61,10 +61,10 @@ namespace alleBex
 
             internal void ApplyMove()
             {
-                ec749cac8f1e7e65c1ea643b67a80871500.Move(MovedElement, Offset);
+                ElementLocationMover.Move(MovedElement, Offset);
                 // The paired element takes the transformed offset. Calling this with a null
                 // PairedElement passes null to the move call.
-                ec749cac8f1e7e65c1ea643b67a80871500.Move(PairedElement, InstanceHolder01311.Negate(Offset));
+                ElementLocationMover.Move(PairedElement, InstanceHolder01311.Negate(Offset));
             }
         }
 

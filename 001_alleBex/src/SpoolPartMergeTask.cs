@@ -19,7 +19,7 @@ namespace alleBex
 			{
 				// The display name is derived from the assembly instance resolved through this
 				// task.
-				return SingletonHolder046.GetName(AssemblyInstanceCaster.ToAssemblyInstance(Holder0532.GetElement(Holder031.GetTaskDocument(this), ec376576dbfb8cfced795cda27a74fbf0c0.GetSpoolAssemblyId(this))));
+				return SingletonHolder046.GetName(AssemblyInstanceCaster.ToAssemblyInstance(Holder0532.GetElement(Holder031.GetTaskDocument(this), SpoolAssemblyIdReader.GetSpoolAssemblyId(this))));
 			}
 		}
 		public ElementId SpoolAssemblyId

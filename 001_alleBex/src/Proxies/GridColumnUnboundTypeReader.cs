@@ -14,8 +14,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ecbe848db62fc13cab90c282afac73a86c0
+    internal static class GridColumnUnboundTypeReader
     {
-        internal static Type GetColumnType(GridColumn column) => column.ColumnType;
+        internal static UnboundColumnType GetUnboundType(GridColumn column) => column.UnboundType;
     }
 }

@@ -2,7 +2,7 @@ using alleBex.Core.Revit.Framework;
 
 namespace alleBex
 {
-    internal static class ec2b23934964727d15f8b589f862e70da60
+    internal static class FormConfigurationNameReader
     {
         internal static string GetName(UserFormConfigurationData configuration) => configuration.Name;
     }

@@ -14,8 +14,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ec3826c6d1e557c01343b744cb0caa98420
+    internal static class CellGraphicsCacheReader
     {
-        internal static string GetHint(NavigatorCustomButton button) => button.Hint;
+        internal static GraphicsCache GetCache(RowCellCustomDrawEventArgs e) => e.Cache;
     }
 }

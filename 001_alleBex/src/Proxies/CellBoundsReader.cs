@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ec764e4ad1fcade867aca28a25235bcb950
+    internal static class CellBoundsReader
     {
         internal static Rectangle GetBounds(RowCellCustomDrawEventArgs e) => e.Bounds;
     }

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace alleBex
 {
-    internal static class ecdaf4ecb55b37d84580fd0659d1f1ad800
+    internal static class ObjectListFactory
     {
         internal static List<object> CreateList() => new List<object>();
     }

@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ec091bd49cad082c563d95a70caf24cce80
+    internal static class NavigatorButtonVisibilitySetter
     {
         internal static void SetVisible(NavigatorButton button, bool visible) => button.Visible = visible;
     }

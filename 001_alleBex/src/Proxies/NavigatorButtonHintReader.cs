@@ -14,8 +14,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ecbee65489a94c364fc20ddf5823b3ad4d0
+    internal static class NavigatorButtonHintReader
     {
-        internal static GraphicsCache GetCache(RowCellCustomDrawEventArgs e) => e.Cache;
+        internal static string GetHint(NavigatorCustomButton button) => button.Hint;
     }
 }

@@ -14,8 +14,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace alleBex
 {
-    internal static class ec4b553a97ee47626272af1f05c9b2aa6b0
+    internal static class GridColumnTypeReader
     {
-        internal static UnboundColumnType GetUnboundType(GridColumn column) => column.UnboundType;
+        internal static Type GetColumnType(GridColumn column) => column.ColumnType;
     }
 }
