@@ -176,11 +176,11 @@ namespace alleBex
     {
       AssemblyViewPackage.BoundsAccumulator bounds = new AssemblyViewPackage.BoundsAccumulator();
       bounds.owner = this;
-      // Both corners start from the same shared point. ExtendMinimum and ExtendMaximum only take a
+      // Both corners start from the same shared point. ExtendMaxCorner and ExtendMinCorner only take a
       // point as it is when a corner is null, so any non-null start point is folded in with the
       // element boxes.
-      bounds.minPoint = PointRegistry.OriginPoint;
-      bounds.maxPoint = PointRegistry.OriginPoint;
+      bounds.maxCorner = PointRegistry.OriginPoint;
+      bounds.minCorner = PointRegistry.OriginPoint;
       Autodesk.Revit.DB.Element[] elements = SelfHolder812.Invoke(this);
       int index = ResourceData.ReadInt32(45440);
       while (index < (int) ElementArrayLengthReader2.GetLength(elements))
@@ -205,8 +205,8 @@ namespace alleBex
               while (ViewFilter.Call(enumerator))
               {
                 Autodesk.Revit.DB.BoundingBoxXYZ box = InstanceHolder1059.Call(enumerator);
-                bounds.ExtendMinimum(RevitExtensions2.GetMax(box));
-                bounds.ExtendMaximum(RevitExtensions2.GetMin(box));
+                bounds.ExtendMaxCorner(RevitExtensions2.GetMax(box));
+                bounds.ExtendMinCorner(RevitExtensions2.GetMin(box));
               }
             }
             finally
@@ -225,15 +225,15 @@ namespace alleBex
           Autodesk.Revit.DB.BoundingBoxXYZ elementBox = ElementBoundsProvider.Call(element, AnnotationBuilderBase.GetDefault3DView(SentinelHolder1112.Invoke(this)));
           if ((object)elementBox != null)
           {
-            bounds.ExtendMinimum(RevitExtensions2.GetMax(elementBox));
-            bounds.ExtendMaximum(RevitExtensions2.GetMin(elementBox));
+            bounds.ExtendMaxCorner(RevitExtensions2.GetMax(elementBox));
+            bounds.ExtendMinCorner(RevitExtensions2.GetMin(elementBox));
           }
         }
         index += ResourceData.ReadInt32(45444);
       }
       Autodesk.Revit.DB.BoundingBoxXYZ cropBox = Holder486.Invoke();
-      SharedHolder1010.Call(cropBox, bounds.minPoint);
-      DefaultHolder06.Call(cropBox, bounds.maxPoint);
+      SharedHolder1010.Call(cropBox, bounds.maxCorner);
+      DefaultHolder06.Call(cropBox, bounds.minCorner);
       return cropBox;
     }
     /// <summary>
@@ -590,8 +590,8 @@ namespace alleBex
     private sealed class BoundsAccumulator
     {
       public AssemblyViewPackage owner;
-      public Autodesk.Revit.DB.XYZ minPoint;
-      public Autodesk.Revit.DB.XYZ maxPoint;
+      public Autodesk.Revit.DB.XYZ maxCorner;
+      public Autodesk.Revit.DB.XYZ minCorner;
       public Func<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.BoundingBoxXYZ> boundsSelector;
 
       internal Autodesk.Revit.DB.BoundingBoxXYZ GetElementBounds(Autodesk.Revit.DB.Element element)
@@ -604,24 +604,24 @@ namespace alleBex
       /// The first point seeds the corner. Later points are combined with it axis by axis, so X, Y
       /// and Z can each come from a different box.
       /// </summary>
-      internal void ExtendMinimum(Autodesk.Revit.DB.XYZ point)
+      internal void ExtendMaxCorner(Autodesk.Revit.DB.XYZ point)
       {
-        if ((object)this.minPoint == null)
+        if ((object)this.maxCorner == null)
         {
-          this.minPoint = point;
+          this.maxCorner = point;
           return;
         }
-        this.minPoint = SingletonHolder0774.Invoke(InstanceHolder1196.Invoke(CoordinateX.Call(this.minPoint), CoordinateX.Call(point)), InstanceHolder1196.Invoke(InstanceHolder10414.Call(this.minPoint), InstanceHolder10414.Call(point)), InstanceHolder1196.Invoke(Catalog2.Call(this.minPoint), Catalog2.Call(point)));
+        this.maxCorner = SingletonHolder0774.Invoke(InstanceHolder1196.Invoke(CoordinateX.Call(this.maxCorner), CoordinateX.Call(point)), InstanceHolder1196.Invoke(InstanceHolder10414.Call(this.maxCorner), InstanceHolder10414.Call(point)), InstanceHolder1196.Invoke(Catalog2.Call(this.maxCorner), Catalog2.Call(point)));
       }
 
-      internal void ExtendMaximum(Autodesk.Revit.DB.XYZ point)
+      internal void ExtendMinCorner(Autodesk.Revit.DB.XYZ point)
       {
-        if ((object)this.maxPoint == null)
+        if ((object)this.minCorner == null)
         {
-          this.maxPoint = point;
+          this.minCorner = point;
           return;
         }
-        this.maxPoint = SingletonHolder0774.Invoke(HarborKeel.Invoke(CoordinateX.Call(this.maxPoint), CoordinateX.Call(point)), HarborKeel.Invoke(InstanceHolder10414.Call(this.maxPoint), InstanceHolder10414.Call(point)), HarborKeel.Invoke(Catalog2.Call(this.maxPoint), Catalog2.Call(point)));
+        this.minCorner = SingletonHolder0774.Invoke(HarborKeel.Invoke(CoordinateX.Call(this.minCorner), CoordinateX.Call(point)), HarborKeel.Invoke(InstanceHolder10414.Call(this.minCorner), InstanceHolder10414.Call(point)), HarborKeel.Invoke(Catalog2.Call(this.minCorner), Catalog2.Call(point)));
       }
     }
 
