@@ -30,7 +30,7 @@ namespace alleBex
                 .OrderBy(pointDistance => pointDistance.Item2).LastOrDefault().Item1;
             var closestPoint = 
                 farthestPoint == null
-                    ? PointRegistry.OriginPoint
+                    ? PointRegistry.NoPoint
                     : StaticHolder583.ToXyz(farthestPoint);
             Autodesk.Revit.DB.IntersectionResultArray lineFWallVertices = null;
             if (closestPoint == null)

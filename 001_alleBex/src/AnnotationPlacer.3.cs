@@ -21,9 +21,9 @@ namespace alleBex
             state.Offset = second.Origin - first.Origin;
 
             ConnectorMatch hit = geometry.FindNearest(null, state.Offset, ResourceData.ReadInt32(62292) != 0);
-            XYZ hitPoint = hit == null ? PointRegistry.OriginPoint : hit.ProjectCoordinate;
+            XYZ hitPoint = hit == null ? PointRegistry.NoPoint : hit.ProjectCoordinate;
 
-            Face face = geometry.FindFace(second.Origin, PointRegistry.OriginPoint);
+            Face face = geometry.FindFace(second.Origin, PointRegistry.NoPoint);
 
             Connector start, end;
             XYZ center;
@@ -179,8 +179,8 @@ namespace alleBex
             // direction, so every placement below is measured in the view plane.
             normal = up;
 
-            XYZ headPosition = PointRegistry.OriginPoint;
-            XYZ anchorPoint = PointRegistry.OriginPoint;
+            XYZ headPosition = PointRegistry.NoPoint;
+            XYZ anchorPoint = PointRegistry.NoPoint;
             // Scaled by the view scale so the leader gap stays the same size on the printed sheet.
             XYZ verticalShift = normal * ResourceData.ReadDouble(62384) * Scale;
 

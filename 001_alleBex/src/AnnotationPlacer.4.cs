@@ -60,7 +60,7 @@ namespace alleBex
             // The midpoint is the sum of start and end scaled by a resource factor; it is used
             // only by the middle placements.
             XYZ midpoint = SlotHolder1092.Invoke(SingletonHolder0319.Invoke(start, end), ResourceData.ReadDouble(62552));
-            XYZ sideDirection = PointRegistry.OriginPoint;
+            XYZ sideDirection = PointRegistry.NoPoint;
             if (!noDirection)
             {
                 try
@@ -101,8 +101,8 @@ namespace alleBex
             // and once by an instance factor, so Above and Below placements sit clear of the end
             // point.
             XYZ leaderOffset = SingletonHolder0877.Invoke(SingletonHolder0877.Invoke(alongDirection, ResourceData.ReadDouble(62588)), SelfHolder74.Invoke(this));
-            XYZ origin = PointRegistry.OriginPoint;
-            XYZ anchor = PointRegistry.OriginPoint;
+            XYZ origin = PointRegistry.NoPoint;
+            XYZ anchor = PointRegistry.NoPoint;
             switch (Knoll4.Get(InstanceHolder1326.Invoke(this)))
             {
             // Right adds the side offset and Left subtracts it; Above placements start from the
@@ -200,7 +200,7 @@ namespace alleBex
                         // get the half-length, so the derived ends sit symmetrically about the
                         // anchor.
                         double halfLength = RevitExtensions2.GetSizeValue(hostPart, ResourceData.ReadInt32(62628) != 0, ResourceData.ReadInt32(62632) != 0, ResourceData.ReadDouble(62636), ResourceData.ReadInt32(62644) != 0) / ResourceData.ReadDouble(62648);
-                        XYZ offset = PointRegistry.OriginPoint;
+                        XYZ offset = PointRegistry.NoPoint;
                         try
                         {
                             offset = Holder753.Invoke(halfLength, SelfHolder110.Get(Perpendicular.Invoke(SingletonHolder0319.Invoke(NormalProvider.Get(DocumentAccess.Invoke(this)), SelfHolder422.Get(firstConnector)), SelfHolder422.Get(firstConnector), SelfHolder422.Get(secondConnector))));
@@ -250,7 +250,7 @@ namespace alleBex
             XYZ upperRightCandidate;
             if (upperRightMatch == null)
             {
-                upperRightCandidate = PointRegistry.OriginPoint;
+                upperRightCandidate = PointRegistry.NoPoint;
             }
             else
             {
@@ -261,7 +261,7 @@ namespace alleBex
             XYZ lowerRightCandidate;
             if (lowerRightMatch == null)
             {
-                lowerRightCandidate = PointRegistry.OriginPoint;
+                lowerRightCandidate = PointRegistry.NoPoint;
             }
             else
             {
@@ -272,7 +272,7 @@ namespace alleBex
             XYZ lowerLeftCandidate;
             if (lowerLeftMatch == null)
             {
-                lowerLeftCandidate = PointRegistry.OriginPoint;
+                lowerLeftCandidate = PointRegistry.NoPoint;
             }
             else
             {
@@ -283,7 +283,7 @@ namespace alleBex
             XYZ upperLeftCandidate;
             if (upperLeftMatch == null)
             {
-                upperLeftCandidate = PointRegistry.OriginPoint;
+                upperLeftCandidate = PointRegistry.NoPoint;
             }
             else
             {

@@ -66,7 +66,7 @@ namespace alleBex {
                         // An element with neither a point nor a curve location is placed at the
                         // origin point rather than being rejected.
                         point1 = curve is null
-                            ? PointRegistry.OriginPoint
+                            ? PointRegistry.NoPoint
                             : InstanceHolder10013.Invoke(InstanceHolder0396.Invoke(curve), ResourceData.ReadDouble(62764), ResourceData.ReadInt32(62772) != 0);
                         break;
                 }
@@ -91,8 +91,8 @@ namespace alleBex {
         /// <param name="t2">The fourth corner point.</param>
         /// <returns>The placement holding the start and end points.</returns>
         private PlacementResult BuildPlacement(XYZ b1, XYZ b2, XYZ t1, XYZ t2) {
-            XYZ item1 = PointRegistry.OriginPoint;
-            XYZ item2 = PointRegistry.OriginPoint;
+            XYZ item1 = PointRegistry.NoPoint;
+            XYZ item2 = PointRegistry.NoPoint;
             // When DirectionBetween yields null, as for coincident corners from the location
             // fallback, a direction derived from the document is used instead. That keeps the
             // later scaling from working on a null vector.

@@ -165,11 +165,11 @@ namespace alleBex
             {
                 // Clears the per-curve fields and moves to a terminal state, so later MoveNext
                 // calls end the sequence.
-                previousStart = PointRegistry.OriginPoint;
-                previousEnd = PointRegistry.OriginPoint;
+                previousStart = PointRegistry.NoPoint;
+                previousEnd = PointRegistry.NoPoint;
                 curve = CurveHolder.Segment;
-                start = PointRegistry.OriginPoint;
-                end = PointRegistry.OriginPoint;
+                start = PointRegistry.NoPoint;
+                end = PointRegistry.NoPoint;
                 state = ResourceData.ReadInt32(110664);
             }
 
@@ -254,8 +254,8 @@ namespace alleBex
                     previousStart = start;
                     previousEnd = end;
                     curve = CurveHolder.Segment;
-                    start = PointRegistry.OriginPoint;
-                    end = PointRegistry.OriginPoint;
+                    start = PointRegistry.NoPoint;
+                    end = PointRegistry.NoPoint;
                     index = index + ResourceData.ReadInt32(110784);
                 }
             }

@@ -179,8 +179,8 @@ namespace alleBex
       // Both corners start from the same shared point. ExtendMaxCorner and ExtendMinCorner only take a
       // point as it is when a corner is null, so any non-null start point is folded in with the
       // element boxes.
-      bounds.maxCorner = PointRegistry.OriginPoint;
-      bounds.minCorner = PointRegistry.OriginPoint;
+      bounds.maxCorner = PointRegistry.NoPoint;
+      bounds.minCorner = PointRegistry.NoPoint;
       Autodesk.Revit.DB.Element[] elements = SelfHolder812.Invoke(this);
       int index = ResourceData.ReadInt32(45440);
       while (index < (int) ElementArrayLengthReader2.GetLength(elements))

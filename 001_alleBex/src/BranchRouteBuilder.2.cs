@@ -118,7 +118,7 @@ namespace alleBex
             }
             Connector start = InitialDirection;
             XYZ origin = start == null
-                ? PointRegistry.OriginPoint
+                ? PointRegistry.NoPoint
                 : RevitExtensions2.GetCoordinateFrame(start).Item4;
             context.VisitedCache = new Dictionary<(ElementId, int), bool>();
             var queue = new Queue<Connector>();

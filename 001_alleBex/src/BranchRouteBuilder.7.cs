@@ -12,7 +12,7 @@ namespace alleBex
             // The reference point starts from the registry origin. It is only replaced when that
             // origin is null, so in that case the first paired element sets the point that the
             // others are compared with.
-            XYZ reference = PointRegistry.OriginPoint;
+            XYZ reference = PointRegistry.NoPoint;
             Element[] elements = Holder0655.Call(this);
             // The start index and the step are both configured values, so not every element is
             // necessarily visited.

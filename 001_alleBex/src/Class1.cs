@@ -142,7 +142,7 @@ namespace alleBex
             }
             // The face is found from location. The connection on it is then chosen against target,
             // which is a separate point.
-            Autodesk.Revit.DB.Face worldSpaceFace = geometry.FindFace(location, PointRegistry.OriginPoint);
+            Autodesk.Revit.DB.Face worldSpaceFace = geometry.FindFace(location, PointRegistry.NoPoint);
             return geometry.GetConnectionOnFace(worldSpaceFace, target, mode);
         }
 

@@ -24,7 +24,7 @@ namespace alleBex
       // Direction is worked out once at construction; with no connector it falls back to the
       // origin point instead of being left null.
       Autodesk.Revit.DB.Connector connector = ConnectorAccessor.Get(this);
-      this.traverseDirection = connector == null ? PointRegistry.OriginPoint : VectorAccessor.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)));
+      this.traverseDirection = connector == null ? PointRegistry.NoPoint : VectorAccessor.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)));
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ namespace alleBex
       this.part = part;
       this.startConnector = this.FindStartConnector();
       Autodesk.Revit.DB.Connector connector = ConnectorAccessor.Get(this);
-      this.traverseDirection = connector == null ? PointRegistry.OriginPoint : VectorAccessor.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)));
+      this.traverseDirection = connector == null ? PointRegistry.NoPoint : VectorAccessor.Invoke(Holder033.Invoke(Slot0202.Invoke(connector)));
     }
 
     public Autodesk.Revit.DB.Element Part => this.part;

@@ -711,7 +711,7 @@ namespace alleBex
                     return new ElementPoint(element, projected);
                 }
 
-                return new ElementPoint(element, PointRegistry.OriginPoint);
+                return new ElementPoint(element, PointRegistry.NoPoint);
             }
             catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {

@@ -23,7 +23,7 @@ namespace alleBex
             var connector = this.GetConnector();
             // Without a connector the band sits at the registry origin, so its bottom is measured
             // from that point.
-            _startOrigin = ((connector != null) ? connector.Origin : PointRegistry.OriginPoint);
+            _startOrigin = ((connector != null) ? connector.Origin : PointRegistry.NoPoint);
         }
 
         public XYZ StartOrigin => _startOrigin;

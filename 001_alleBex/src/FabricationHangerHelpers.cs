@@ -131,7 +131,7 @@ namespace alleBex
 				{
 					return StaticHolder392.Invoke(view);
 				}
-				XYZ point = PointRegistry.OriginPoint;
+				XYZ point = PointRegistry.NoPoint;
 				if (index == 0)
 				{
 					// Both fixed indices must be below connectors.Length.

@@ -191,9 +191,9 @@ namespace alleBex
 			// The bank's direction is the direction of a connector that FindConnector picks. If
 			// none is found, the origin point stands in for it, and IsCandidate will then match
 			// only directions equal to it.
-			this.BankADirectionVector = ((connector != null) ? Holder033.Invoke(Slot0202.Invoke(connector)) : PointRegistry.OriginPoint);
+			this.BankADirectionVector = ((connector != null) ? Holder033.Invoke(Slot0202.Invoke(connector)) : PointRegistry.NoPoint);
 			Connector connector2 = FindConnector(this.BankB);
-			this.BankBDirectionVector = ((connector2 != null) ? Holder033.Invoke(Slot0202.Invoke(connector2)) : PointRegistry.OriginPoint);
+			this.BankBDirectionVector = ((connector2 != null) ? Holder033.Invoke(Slot0202.Invoke(connector2)) : PointRegistry.NoPoint);
 
 			Connector FindConnector(DuctSegment[] bank)
 			{

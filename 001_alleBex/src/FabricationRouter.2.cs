@@ -65,7 +65,7 @@ internal sealed partial class FabricationRouter
                             // so the point is moved in first and the face point is moved back to
                             // world coordinates for the returned line.
                             XYZ localPoint = geometry.ToLocalPoint(SelfHolder422.Call(connector));
-                            Face face = geometry.FindFace(SelfHolder422.Call(connector), PointRegistry.OriginPoint);
+                            Face face = geometry.FindFace(SelfHolder422.Call(connector), PointRegistry.NoPoint);
                             IntersectionResult projection = SingletonHolder03710.Call(face, localPoint);
                             XYZ facePoint = SingletonHolder0218.Call(face, SelfHolder0422.Call(projection));
                             return (Vectors.Invoke(SelfHolder422.Call(connector), geometry.TransformPoint(facePoint)), i);

@@ -76,7 +76,7 @@ namespace alleBex
             XYZ startPoint = !isFittingOrSegment ? (flag2
                 ? SelfHolder422.Invoke(targetConnector)
                 : SelfHolder422.Invoke(sourceConnector))
-                : this.GetConnector(currentPart, (ConnectorSide)ResourceData.ReadInt32(55396), ConnectorHolder.Value) is Connector sideConnector ? SelfHolder422.Invoke(sideConnector) : PointRegistry.OriginPoint;
+                : this.GetConnector(currentPart, (ConnectorSide)ResourceData.ReadInt32(55396), ConnectorHolder.Value) is Connector sideConnector ? SelfHolder422.Invoke(sideConnector) : PointRegistry.NoPoint;
             ConnectorMatch match2 = null;
             // The connection lookup is skipped when the connector distance is almost equal to the
             // stored value, which leaves match2 null and ends the route.
@@ -141,7 +141,7 @@ namespace alleBex
             {
                 return null;
             }
-            Face face = geometry.FindFace(SelfHolder422.Invoke(connector), PointRegistry.OriginPoint);
+            Face face = geometry.FindFace(SelfHolder422.Invoke(connector), PointRegistry.NoPoint);
             if (Holder1268.Call(face, GeometryObjectHolder.Instance))
             {
                 return null;

@@ -121,7 +121,7 @@ namespace alleBex
             {
                 bounds.MaxCorner = geometry.ToLocalPoint(origin);
                 var faces = geometry.GetPlanarFaces();
-                var location = PointRegistry.OriginPoint;
+                var location = PointRegistry.NoPoint;
                 var reference = ReferenceHolder.Reference;
                 var flag = ResourceData.ReadInt32(55472) != 0;
                 // With enough planar faces, a face point at the maximum corner and within bounds
@@ -130,7 +130,7 @@ namespace alleBex
                 if (faces.Count() >= ResourceData.ReadInt32(55476))
                 {
                     flag = ResourceData.ReadInt32(55480) != 0;
-                    var face = geometry.FindFace(origin, PointRegistry.OriginPoint);
+                    var face = geometry.FindFace(origin, PointRegistry.NoPoint);
                     var point = geometry.GetPoints(face)
                         .Where(bounds.IsAtMaxCorner)
                         .Where(bounds.IsWithinBounds)
@@ -146,7 +146,7 @@ namespace alleBex
                     // With fewer faces, the connection nearest that local point is used, falling back
                     // to the origin point and default reference.
                     var faceMatch = geometry.FindConnection(bounds.MaxCorner);
-                    location = faceMatch == null ? PointRegistry.OriginPoint : SingletonHolder0739.Get(faceMatch);
+                    location = faceMatch == null ? PointRegistry.NoPoint : SingletonHolder0739.Get(faceMatch);
                     reference = faceMatch == null ? ReferenceHolder.Reference : SelfHolder232.Get(faceMatch);
                 }
 
@@ -241,7 +241,7 @@ namespace alleBex
             try
             {
                 var filter = new LineProjectionFilter();
-                var face = geometry.FindFace(point, PointRegistry.OriginPoint);
+                var face = geometry.FindFace(point, PointRegistry.NoPoint);
                 var direction = geometry.TransformDirection(InstanceHolder05510.Invoke(line));
                 filter.Anchor = geometry.ToLocalPoint(point);
                 filter.Axis = Vectors.Get(filter.Anchor, direction);

@@ -300,7 +300,7 @@ namespace alleBex
           FabricationPart part = FabricationPartCaster2.TryCast(Holder12010.Invoke(this));
           if (part != null)
           {
-            PlanarFace face = PlanarFaceCaster2.TryCast(geometry.FindFace(SelfHolder021.Invoke(this), PointRegistry.OriginPoint));
+            PlanarFace face = PlanarFaceCaster2.TryCast(geometry.FindFace(SelfHolder021.Invoke(this), PointRegistry.NoPoint));
             // The point is compared with the projected face within a stored tolerance, so small
             // drift still counts as lying on the face and keeps the default.
             if (face == null || (Holder1268.Invoke(RouteLineAccessor.Invoke(this), GeometryObjectHolder.Instance) || !RevitExtensions2.AreClose(geometry.TransformVector(NetworkProbe.Call(face)), InstanceHolder05510.Call(RouteLineAccessor.Invoke(this)), ResourceData.ReadDouble(109200))))

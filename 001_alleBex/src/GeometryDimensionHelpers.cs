@@ -160,7 +160,7 @@ namespace alleBex
                     // When neither a line nor a point matches, the origin is still passed through
                     // the geometry transform. Callers therefore always get a position and cannot
                     // tell that nothing was found.
-                    position = PointRegistry.OriginPoint;
+                    position = PointRegistry.NoPoint;
                 }
                 else
                 {

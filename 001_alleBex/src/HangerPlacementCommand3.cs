@@ -139,7 +139,7 @@ namespace alleBex
             ViewPlacementResult viewToRelease = placementView;
             try
             {
-                context.ReferencePoint = PointRegistry.OriginPoint;
+                context.ReferencePoint = PointRegistry.NoPoint;
                 StaticHolder91.Get().LogDebug(StringResource.ReadString(179628));
 
                 // In one action mode the offset comes from a stored constant. Otherwise it is

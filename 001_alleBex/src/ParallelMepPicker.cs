@@ -344,7 +344,7 @@ namespace alleBex
             {
                 // Starts from a shared origin point, so a later null check only matters after a
                 // grid lookup has replaced it.
-                var anchor = PointRegistry.OriginPoint;
+                var anchor = PointRegistry.NoPoint;
                 var grids = parallelParts.OfType<Grid>().ToArray();
                 if (grids.Any())
                 {

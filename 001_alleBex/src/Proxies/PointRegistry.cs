@@ -7,6 +7,7 @@ namespace alleBex
 {
     internal static class PointRegistry
     {
-        internal static readonly XYZ OriginPoint;
+        /// <summary>Never assigned, so it reads as null: the code uses it where it means no point.</summary>
+        internal static readonly XYZ NoPoint;
     }
 }
