@@ -221,10 +221,10 @@ namespace alleBex
             }
         }
 
-        private sealed class ElementSegmentIterator : IEnumerable<Ec5689Type>, IEnumerable, IEnumerator<Ec5689Type>, IDisposable, IEnumerator
+        private sealed class ElementSegmentIterator : IEnumerable<ReferenceHit>, IEnumerable, IEnumerator<ReferenceHit>, IDisposable, IEnumerator
         {
             private int state;
-            private Ec5689Type current;
+            private ReferenceHit current;
             private int threadId;
             private View3D sourceView3D;
             public View3D SourceView;
@@ -322,7 +322,7 @@ namespace alleBex
                         // Subtracting the step makes the distance count from the caller's start
                         // point again. A hit at proximity 5 in the example above is reported as 3,
                         // and anything just behind the start comes out negative.
-                        current = new Ec5689Type(reference, element, proximity - stepLength);
+                        current = new ReferenceHit(reference, element, proximity - stepLength);
                         state = ResourceData.ReadInt32(112460);
                         return ResourceData.ReadInt32(112464) != 0;
                     }
@@ -351,7 +351,7 @@ namespace alleBex
                 }
             }
 
-            Ec5689Type IEnumerator<Ec5689Type>.Current
+            ReferenceHit IEnumerator<ReferenceHit>.Current
             {
                 [System.Diagnostics.DebuggerHidden]
                 get
@@ -377,7 +377,7 @@ namespace alleBex
             }
 
             [System.Diagnostics.DebuggerHidden]
-            IEnumerator<Ec5689Type> IEnumerable<Ec5689Type>.GetEnumerator()
+            IEnumerator<ReferenceHit> IEnumerable<ReferenceHit>.GetEnumerator()
             {
                 ElementSegmentIterator iterator;
                 // The same instance is handed out only on its creating thread and only in its
@@ -407,7 +407,7 @@ namespace alleBex
             [System.Diagnostics.DebuggerHidden]
             IEnumerator IEnumerable.GetEnumerator()
             {
-                return ((IEnumerable<Ec5689Type>)this).GetEnumerator();
+                return ((IEnumerable<ReferenceHit>)this).GetEnumerator();
             }
         }
 

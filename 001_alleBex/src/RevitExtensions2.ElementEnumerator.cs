@@ -184,5 +184,5 @@ namespace alleBex
         }
     }
 
-    internal sealed record Ec5689Type(Reference Reference, Element Element, double Distance);
+    internal sealed record ReferenceHit(Reference Reference, Element Element, double Distance);
 }

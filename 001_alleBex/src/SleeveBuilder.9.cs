@@ -144,9 +144,9 @@ namespace alleBex
         private sealed class LineDistanceFilter
         {
             public Line ReferenceLine;
-            public Func<Ec5689Type, bool> LineFilter;
+            public Func<ReferenceHit, bool> LineFilter;
 
-            internal bool IsWithinLine(Ec5689Type item)
+            internal bool IsWithinLine(ReferenceHit item)
             {
                 Reference reference = ReferenceHolder.Invoke(item);
                 bool hasReference;

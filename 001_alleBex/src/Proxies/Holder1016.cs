@@ -9,6 +9,6 @@ namespace alleBex
     {
         internal static double Invoke(ElementKey key) => key.Distance;
 
-        internal static double Invoke(Ec5689Type item) => item.Distance;
+        internal static double Invoke(ReferenceHit item) => item.Distance;
     }
 }

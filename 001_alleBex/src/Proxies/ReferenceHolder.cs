@@ -9,6 +9,6 @@ namespace alleBex
     {
         internal static readonly Reference Reference;
 
-        internal static Reference Invoke(Ec5689Type item) => item.Reference;
+        internal static Reference Invoke(ReferenceHit item) => item.Reference;
     }
 }
