@@ -18,7 +18,7 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    public class Part09ReportsTests
+    public class ReportsTests
     {
         [Fact]
         public void AReportingTablesDataIsStoredAsXmlAndReadBackUnderTheTablesName()

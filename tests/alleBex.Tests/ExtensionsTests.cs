@@ -2,7 +2,7 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    public class Part01ExtensionsTests
+    public class ExtensionsTests
     {
         [Theory]
         [InlineData("Spool 09", "Spool 10")]

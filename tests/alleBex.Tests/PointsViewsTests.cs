@@ -7,10 +7,10 @@ using Xunit;
 namespace alleBex.Tests
 {
     /// <summary>
-    /// Part 08, points and sheets: how layout points are numbered and which point type is placed,
+    /// Points and sheets: how layout points are numbered and which point type is placed,
     /// and the scale a view takes to fit its frame on a sheet.
     /// </summary>
-    public class Part08PointsViewsTests
+    public class PointsViewsTests
     {
         [Theory]
         // A new number counts the trailing number up at its width, past the numbers taken.

@@ -10,8 +10,8 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    /// <summary>Part 04: hangers.</summary>
-    public class Part04HangersTests
+    /// <summary>Hangers.</summary>
+    public class HangersTests
     {
         private static Result RunBehindGate(ExternalCommandBase command, Document document)
         {

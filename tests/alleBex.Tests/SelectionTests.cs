@@ -8,7 +8,7 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    public class Part10SelectionTests
+    public class SelectionTests
     {
         private static SelectionFilterOperation Operation(SelectionFilterOperationType type, params SelectionFilterOperation[] children) =>
             new SelectionFilterOperation { OperationType = type, Children = children };

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    public class Part11ProductInfoTests
+    public class ProductInfoTests
     {
         [Fact]
         public void TheLicenceGateRefusesWithoutALicenceAndMarksTheLicenceInvalid()

@@ -15,11 +15,11 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    public class Part02FrameworkTests
+    public class FrameworkTests
     {
         private static readonly string PaneGuid = Guid.NewGuid().ToString();
 
-        public Part02FrameworkTests()
+        public FrameworkTests()
         {
             // The session's logger (its level map stored by TestSession) logs nothing here.
             foreach (Logger2.LogLevel level in Enum.GetValues(typeof(Logger2.LogLevel)))

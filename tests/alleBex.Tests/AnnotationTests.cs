@@ -14,7 +14,7 @@ namespace alleBex.Tests
     /// fail in this build (hidden data), so the tests take the placer's element intake and the
     /// stored tag settings.
     /// </summary>
-    public class Part06AnnotationTests
+    public class AnnotationTests
     {
         private static (Document Document, View View, Element Duct) Model()
         {

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace alleBex.Tests
 {
-    /// <summary>Part 03: spools and assemblies.</summary>
-    public class Part03SpoolingTests
+    /// <summary>Spools and assemblies.</summary>
+    public class SpoolingTests
     {
         [Fact]
         public void SpoolConfigurationShowsNoFormWithoutADocument()

@@ -11,10 +11,10 @@ using SpacingInfo = alleBex.AlignmentHelpers.ElementSpacingInfo;
 namespace alleBex.Tests
 {
     /// <summary>
-    /// Part 07, routing: the offset and alignment geometry (OffsetResolver, behind the offset and
+    /// Routing: the offset and alignment geometry (OffsetResolver, behind the offset and
     /// local alignment commands), the swap's move, level assignment and run alignment to a line.
     /// </summary>
-    public class Part07RoutingTests
+    public class RoutingTests
     {
         private static readonly Plane Floor = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero);
 

@@ -13,7 +13,7 @@ namespace alleBex.Tests
     /// clash colouring with RevitExtensions2, whose type initializer fails in this build (its
     /// hidden enum keys all read as 0), so the tests take the rules those jobs rest on.
     /// </summary>
-    public class Part05SleevesTests
+    public class SleevesTests
     {
         private static Result Execute(IExternalCommand command, UIApplication application)
         {
