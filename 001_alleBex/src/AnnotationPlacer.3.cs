@@ -105,8 +105,11 @@ namespace alleBex
             }
             else
             {
-                XYZ faceStart = geometry.ProjectOnFace(face, state.Offset.Normalize()).ProjectCoordinate;
-                XYZ oppositePoint = geometry.FindNearest(null, state.Offset.Normalize(), ResourceData.ReadInt32(62336) != 0).ProjectCoordinate;
+                XYZ faceStart = geometry.ProjectOnFace(face, state.Offset.Normalize())?.ProjectCoordinate;
+                XYZ oppositePoint = geometry.FindNearest(null, state.Offset.Normalize(), ResourceData.ReadInt32(62336) != 0)?.ProjectCoordinate;
+                // Geometry with no points to search gives no tag position.
+                if (faceStart == null || oppositePoint == null)
+                    return null;
                 Face oppositeFace = geometry.FindFace(oppositePoint, state.Offset);
 
                 XYZ faceEnd;
