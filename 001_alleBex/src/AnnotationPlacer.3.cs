@@ -237,7 +237,7 @@ namespace alleBex
             result.Header = headPosition;
             // User offsets are applied after the placement switch, in the final in-view up and
             // along directions.
-            result.Position = anchorPoint + normal * VerticalOffset + along * HorizontalOffset;
+            result.Position = anchorPoint?.Add(normal * VerticalOffset).Add(along * HorizontalOffset);
             return result;
         }
     }

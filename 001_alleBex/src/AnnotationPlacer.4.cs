@@ -147,8 +147,9 @@ namespace alleBex
             PlacementResult result = new PlacementResult();
             InstanceHolder1127.Get(result, origin);
             // The final anchor gets configurable along-direction and side-direction nudges on top
-            // of the position chosen above. The origin stays on the part.
-            InstanceHolder1157.Get(result, SingletonHolder0319.Invoke(SingletonHolder0319.Invoke(anchor, SingletonHolder0877.Invoke(alongDirection, SingletonHolder41.Invoke(this))), SingletonHolder0877.Invoke(sideDirection, SelfInstanceHolder75.Invoke(this))));
+            // of the position chosen above. The origin stays on the part. A position not listed
+            // above leaves no anchor, so the result has no point and no tag is placed.
+            InstanceHolder1157.Get(result, anchor == null ? PointRegistry.NoPoint : SingletonHolder0319.Invoke(SingletonHolder0319.Invoke(anchor, SingletonHolder0877.Invoke(alongDirection, SingletonHolder41.Invoke(this))), SingletonHolder0877.Invoke(sideDirection, SelfInstanceHolder75.Invoke(this))));
             return result;
         }
 

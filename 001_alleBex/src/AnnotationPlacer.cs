@@ -141,8 +141,8 @@ namespace alleBex
             XYZ headPosition = null;
             XYZ elbowPosition = null;
 
-            // A position not listed here leaves head and elbow null, and the final LeaderEnd
-            // computation then fails on the null elbow.
+            // A position not listed here leaves head and elbow null, so the leader end stays null
+            // too and the element gets no tag.
             switch (Settings.PlacementPosition)
             {
                 case PlacementPositions.BelowLeft:
@@ -211,7 +211,7 @@ namespace alleBex
             return new PlacementResult
             {
                 Header = headPosition,
-                Position = elbowPosition.Add(normal.Multiply(VerticalOffset)).Add(direction.Multiply(HorizontalOffset))
+                Position = elbowPosition?.Add(normal.Multiply(VerticalOffset)).Add(direction.Multiply(HorizontalOffset))
             };
         }
     }
