@@ -381,9 +381,6 @@ internal sealed partial class BranchRouteBuilder
 							closestBranch = branch;
 							closestPoints = points;
 							closestParameter = SingletonHolder042.Evaluate(SingletonHolder0749.Evaluate(Estuary3.Evaluate(branch), GestureTrail.Evaluate(points)));
-							// Only the first in-bounds route that is at least as close is taken
-							// per branch. The break then moves on to the next branch.
-							break;
 						}
 					}
 				}
