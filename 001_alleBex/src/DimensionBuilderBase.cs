@@ -205,7 +205,7 @@ namespace alleBex
 		/// </summary>
 		protected static ValueTuple<XYZ, Reference, bool> FindNearestReference(ConnectorPickInfo pickedReference, XYZ direction, bool reversed)
 		{
-			if (reversed)
+			if (reversed && pickedReference.OppositePointReference != null)
 			{
 				return SelectEnd(direction.Negate(), ResourceData.ReadInt32(51408) != 0);
 			}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Autodesk.Revit.DB;
 using alleBex.Mechanical.Revit.Annotation;
 using Xunit;
@@ -138,6 +139,19 @@ namespace alleBex.Tests
 
             Assert.Equal(revitCategory, settings.RevitCategory);
             Assert.Equal(category, settings.Category);
+        }
+
+        [Fact]
+        public void APickWithNoSecondPointGivesItsOwnPointWhenTheSearchIsReversed()
+        {
+            Element duct = Model().Duct;
+            var pick = new ConnectorPickInfo { Point = new XYZ(1, 2, 0), PointReference = new Reference(duct), PartId = duct.Id };
+            MethodInfo find = typeof(DimensionBuilderBase).GetMethod("FindNearestReference", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var (point, reference, _) = ((XYZ, Reference, bool))find.Invoke(null, new object[] { pick, XYZ.BasisX, true });
+
+            Assert.Same(pick.Point, point);
+            Assert.Same(pick.PointReference, reference);
         }
     }
 }
