@@ -410,9 +410,9 @@ namespace alleBex
 
         private Reference FindFaceOrLineReference(ElementGeometry geometry, XYZ targetPoint, ref ReferenceCandidate candidate)
         {
-            // The target is moved into the geometry's own coordinates so faces are compared before
-            // their transform, and results are transformed back afterwards.
-            XYZ closestPoint = geometry.ToLocalPoint(targetPoint);
+            // The target direction is turned into the geometry's own coordinates so faces are
+            // compared before their transform, and results are transformed back afterwards.
+            XYZ closestPoint = geometry.TransformDirection(targetPoint);
             Line sightLine = Line.CreateUnbound(XYZ.Zero, closestPoint);
             Solid solid = geometry.GeometryElement.OfType<Solid>().FirstOrDefault();
             if (solid != null)
