@@ -59,7 +59,8 @@ namespace alleBex
         /// <summary>
         /// Returns a bound line along the element's straight run between an evaluated endpoint and
         /// the projection of Point onto it. Returns null when the element has no straight location
-        /// curve, has fewer than two connectors, or the projection lands at the reference distance.
+        /// curve, has fewer than two connectors, has no connector whose partner is in elementIds or
+        /// none whose partner is not, or the projection lands at the reference distance.
         /// </summary>
         public Line GetConnectorLine(HashSet<ElementId> elementIds)
         {
@@ -76,11 +77,15 @@ namespace alleBex
                     if ((array != null ? array.Length : 0) >= 2)
                     {
                         // Splits connectors by whether their connected partner's owner is in
-                        // elementIds. First() throws when either group is empty, so the element
-                        // needs at least one connector of each kind.
+                        // elementIds. The element needs at least one connector of each kind;
+                        // without, there is no line.
                         var dictionary = array.ToLookup(context.ContainsConnectorId);
-                        Connector connectedConnector = dictionary[true].First();
-                        Connector freeConnector = dictionary[false].First();
+                        Connector connectedConnector = dictionary[true].FirstOrDefault();
+                        Connector freeConnector = dictionary[false].FirstOrDefault();
+                        if (connectedConnector == null || freeConnector == null)
+                        {
+                            return null;
+                        }
                         bool startsAtOrigin = false;
                         Line workLine = null;
                         Line baseLine = RevitExtensions2.GetLineWithEndpoints(line);
