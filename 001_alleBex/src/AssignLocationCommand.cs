@@ -310,9 +310,9 @@ namespace alleBex
             private string _InceptionId;
 
             /// <summary>
-            /// Builds the containment data for one location. The shape is the solid inside the
-            /// first geometry instance that ranks first by volume, and the box comes from the
-            /// view-specific bounding box.
+            /// Builds the containment data for one location. The shape is the largest solid inside
+            /// the first geometry instance, or in the instance's own geometry when it holds none, and
+            /// the box comes from the view-specific bounding box.
             /// </summary>
             internal ElementNode(FamilyInstance location, View view, double lengthTolerance) : base(location)
             {
@@ -332,7 +332,9 @@ namespace alleBex
                 geometryOptions.View = view;
                 ServiceHolder85.Call(geometryOptions, ResourceData.ReadInt32(99956) != 0);
 
-                Shape = SequenceIterators.FirstItem(SequenceIterators.OrderByKey(GeometryInstanceReader.Call(familyInstance.get_Geometry(geometryOptions).OfType<GeometryInstance>().First()).OfType<Solid>(), solid => solid.Volume));
+                var geometry = familyInstance.get_Geometry(geometryOptions);
+                var geometryInstance = geometry.OfType<GeometryInstance>().FirstOrDefault();
+                Shape = SequenceIterators.FirstItem(SequenceIterators.SortByDescending((geometryInstance != null ? GeometryInstanceReader.Call(geometryInstance) : geometry).OfType<Solid>(), solid => solid.Volume));
                 AxisAlignedBoundingBox = RevitExtensions2.ToOutline(HolderSierraFour.Invoke(this).get_BoundingBox(view));
                 // The corner difference is turned into absolute extents so that the box volume and
                 // the stretch ratios stay positive.
