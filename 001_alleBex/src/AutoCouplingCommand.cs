@@ -746,8 +746,8 @@ namespace alleBex
             // the fitting is moved by however far the first connector has shifted.
             XYZ origin = SelfHolder422.Call(first);
             FamilyInstance fitting = InstanceHolder0466.Call(DefaultHolder110.Call(SelfHolder007.Invoke(this)), first, second);
-            XYZ offset = InstanceHolder1104.Invoke(origin, SelfHolder422.Call(first));
             SentinelHolder122.Call(SingletonHolder0246.Call(InstanceHolder07012.Call(first)));
+            XYZ offset = InstanceHolder1104.Invoke(origin, SelfHolder422.Call(first));
             ElementTransformProxy.MoveElement(fitting, offset);
         }
 
