@@ -187,11 +187,12 @@ namespace alleBex
                 asmResults.Add(assembly);
 
                 // Groups the chosen elements by their current assembly, skipping those already in
-                // the target, so each source assembly can be trimmed once.
+                // the target or in no assembly, so each source assembly can be trimmed once.
                 IEnumerable<IGrouping<ElementId, Element>>
                     selAssemblies = selElsMap
                     .Where(r => r.IsUsableElement())
                     .Where(r => r.AssemblyInstanceId != assembly.Id)
+                    .Where(r => r.AssemblyInstanceId.IsValid())
                     .GroupBy(r => r.AssemblyInstanceId);
 
                 foreach (IGrouping<ElementId, Element> assem in selAssemblies)
