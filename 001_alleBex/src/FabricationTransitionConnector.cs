@@ -136,8 +136,8 @@ namespace alleBex
       /// </summary>
       protected internal static bool ConnectConnectors ( Connector source, Connector target, Document document )
       {
-         // The paired connectors and end offsets must be read before line 118 acts on the source's
-         // owner, because the source element may not be usable after that call.
+         // The paired connectors and end offsets must be read before the source's owner is
+         // deleted on the line path, because the source element is not usable after that call.
          Connector sourcePaired = RevitExtensions2.GetPairedConnector( InstanceHolder07012.Invoke( source ), source, ViewHolder.CurrentView );
          Connector targetPaired = RevitExtensions2.GetPairedConnector( InstanceHolder07012.Invoke( target ), target, ViewHolder.CurrentView );
          double sourceOffset = RevitExtensions2.GetDiameter( InstanceHolder07012.Invoke( source ), ViewHolder.CurrentView );
@@ -148,13 +148,13 @@ namespace alleBex
          // The neighbour is captured now, before the source is changed, so the target can be
          // reattached to it afterwards.
          Connector pairedNeighbor = RevitExtensions2.FindConnectedConnector( sourcePaired );
-         Monitor.Invoke( document, SingletonHolder1314.Invoke( InstanceHolder07012.Invoke( source ) ) );
          LocationCurve locationCurve = LocationCurveCaster.TryCastToLocationCurve( Queue2.Invoke( InstanceHolder07012.Invoke( target ) ) );
          if ( locationCurve != null )
          {
             Line line = LineCaster.AsLine( InstanceHolder0396.Invoke( locationCurve ) );
             if ( line != null )
             {
+               Monitor.Invoke( document, SingletonHolder1314.Invoke( InstanceHolder07012.Invoke( source ) ) );
                // The line is treated as reversed when the vector from the paired end to the target
                // end already points along the line. Which end becomes the new start depends on
                // this.
