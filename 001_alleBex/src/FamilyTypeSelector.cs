@@ -169,14 +169,14 @@ namespace alleBex
                 // lets a single-type family be picked without user input.
                 SetTypeValues(new CustomRowCellEditEventArgs(e.RowHandle, FamilyTypeColumn, null), true);
 
-                //If the family is loaded into the project, take the path column's value from it.
+                //If the family is loaded into the project, the path column takes its file name.
                 string val = GridView.GetRowCellValue(e.RowHandle, FamilyNameColumn) as string;
                 if (val != null && TryGetFamily(val, out Family family))
                 {
                     string familyName = RevitExtensions2.GetFamilyName(family);
                     if (familyName != null && !StringExtensions.IsNullOrEmpty(familyName))
                     {
-                        ControlExtensions.SetCellValueIfChanged(GridView, e.RowHandle, FamilyFilePathColumn, familyName);
+                        ControlExtensions.SetCellValueIfChanged(GridView, e.RowHandle, FamilyFilePathColumn, familyName + ".rfa");
                     }
                 }
             }
