@@ -306,6 +306,21 @@ namespace alleBex.Tests
             }
         }
 
+        // ---- PowerShell functions ----------------------------------------------------------------
+
+        [Fact]
+        public void UserDefinedFunctionsKeepTheirLinesThroughTheDialog()
+        {
+            // A statement longer than the memo is wide stays on its one line.
+            string script = "function Get-Total($a, $b) {\n    $sum = " + string.Join(" + ", Enumerable.Repeat("$a", 40)) + "\n    $sum\n}";
+            using (var dialog = new alleBex.Core.Revit.Framework.Forms.PowerShellGlobalFunctionsDialog())
+            {
+                dialog.Configuration = new PowerShellConfigurationData { UserDefinedFunctions = script };
+
+                Assert.Equal(script, dialog.Configuration.UserDefinedFunctions);
+            }
+        }
+
         // ---- Test types ------------------------------------------------------------------------
 
         private static string TempFile() => Path.Combine(Path.GetTempPath(), "t1-" + Guid.NewGuid() + ".xml");

@@ -29,17 +29,16 @@ namespace alleBex.Core.Revit.Framework.Forms
                 // other values set through the setter are not read back.
                 PowerShellConfigurationData powerShellConfiguration = new PowerShellConfigurationData 
                 { 
-                    UserDefinedFunctions = StringExtensions.RemoveLineBreaks(UserDefinedFunctionsMemoEdit.Text), 
+                    UserDefinedFunctions = StringExtensions.FromDisplayScript(UserDefinedFunctionsMemoEdit.Text), 
                 };
 
                 return powerShellConfiguration; 
             }
             set 
             {
-                // Lines are re-wrapped at a width of 125 when loading, and the getter strips line
-                // breaks again when saving. The stored form is therefore a single line, and any
-                // line breaks the user typed are not kept as entered.
-                UserDefinedFunctionsMemoEdit.Text = StringExtensions.AddLineBreaks(value.UserDefinedFunctions, 125);  
+                // The script keeps its lines as the user typed them: PowerShell ends a statement
+                // at a line break, so joining or re-wrapping lines would change the functions.
+                UserDefinedFunctionsMemoEdit.Text = StringExtensions.ToDisplayScript(value.UserDefinedFunctions);  
             }
         }
 
