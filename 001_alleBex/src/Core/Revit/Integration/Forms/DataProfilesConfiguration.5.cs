@@ -104,9 +104,9 @@ namespace alleBex.Core.Revit.Integration.Forms
 
         private void OnProfileSelectionChanged(object sender, RowObjectEventArgs e)
         {
-            // Rebuilds the profile's field list from the rows visible in the fields grid, so the
-            // stored order follows the grid and rows hidden by a filter are not written back.
-            SelectedProfile.Fields = FieldsGridView.GetVisibleDataRows<DataProfileFieldDefinition>().ToArray();
+            // Rebuilds the profile's field list from every row of the fields grid's data source,
+            // so rows a filter or a collapsed group hides are written back too.
+            SelectedProfile.Fields = FieldsData.ToArray();
             SetDataTransactionFilterType(true);
             ModifyDataProfileNoticeLabelControl.Visible = true;
         }
