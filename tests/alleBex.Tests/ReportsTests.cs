@@ -105,6 +105,19 @@ namespace alleBex.Tests
         }
 
         [Fact]
+        public void TheTablesDialogValidatesTheTablesItHoldsNow()
+        {
+            using var dialog = new TablesConfigurationDialog();
+            // The rows are in before the setter's checkout test, which reaches Revit's extensions
+            // (their initializer reads hidden data and throws in this build).
+            Record.Exception(() => dialog.Configuration = new TablesConfigurationData { Tables = new[] { new TableInfo { Name = "Ducts" }, new TableInfo { Name = "Ducts" } } });
+
+            // The form's own rule, as the validation runs it.
+            Func<string> rule = dialog.Validator.GetValidators().OfType<ErrorMessageSource>().Single().Function;
+            Assert.Equal(string.Format(Labels.TableNameDuplicateFormat, "Ducts"), rule());
+        }
+
+        [Fact]
         public void OnAFirstRunTheGridsLoadTheShippedStatesAndFindAnAddedStateAgain()
         {
             // Loading the states retries until it succeeds, so a missing defaults file would hang:

@@ -76,7 +76,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
             // The rule reads Configuration, which is rebuilt from the current text box and grid on
             // every call, so validation always sees the live edits.
-            Validator.AddRule(new Func<string>(Configuration.Validate));
+            Validator.AddRule(() => Configuration.Validate());
         }
 
         private void ReportsConfigurationDialog_Load(object sender, EventArgs e)

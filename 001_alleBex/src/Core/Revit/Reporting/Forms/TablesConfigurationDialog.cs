@@ -47,7 +47,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
             FormClosed += (sender, eventArgs) => TableDataCache.ClearDocumentDataCache(DocumentProvider.ActiveDocument);
 
             var tablesGridCaptionHelper = Validator.CreateGridColumnValidator<TableInfo>(TablesGridView, StringHolder.Text);
-            var savedTablesData = Validator.AddRule(new Func<string>(Configuration.Validate));
+            var savedTablesData = Validator.AddRule(() => Configuration.Validate());
         }
 
         private bool TablesAreReadOnly { get; set; }
