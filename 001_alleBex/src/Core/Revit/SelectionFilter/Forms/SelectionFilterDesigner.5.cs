@@ -307,7 +307,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             AddOrButton.ToolTip = resources.GetString("AddOrButton.ToolTip");
             AddOrButton.ToolTipController = DefaultToolTipController;
             AddOrButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
-            AddOrButton.Click += OnRuleMoveDownClick;
+            AddOrButton.Click += OnOrAddClick;
             // 
             // AddAndButton
             // 
@@ -321,7 +321,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             AddAndButton.ToolTip = resources.GetString("AddAndButton.ToolTip");
             AddAndButton.ToolTipController = DefaultToolTipController;
             AddAndButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
-            AddAndButton.Click += OnRuleMoveUpClick;
+            AddAndButton.Click += OnGroupAddClick;
             // 
             // AddConditionButton
             // 
@@ -335,7 +335,7 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
             AddConditionButton.ToolTip = resources.GetString("AddConditionButton.ToolTip");
             AddConditionButton.ToolTipController = DefaultToolTipController;
             AddConditionButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
-            AddConditionButton.Click += OnRuleRemoveClick;
+            AddConditionButton.Click += OnConditionAddClick;
             // 
             // RulesTreeList
             // 

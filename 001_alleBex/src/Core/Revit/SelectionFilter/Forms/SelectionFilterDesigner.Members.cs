@@ -96,6 +96,23 @@ namespace alleBex.Core.Revit.SelectionFilter.Forms
 
         private void MoveOperationDown(SelectionFilterOperation operation) => OperationList.MoveItem(operation, 1);
 
+        private void OnOrAddClick(object sender, EventArgs e) => AddOperation(SelectionFilterOperationType.Or);
+
+        private void OnConditionAddClick(object sender, EventArgs e) => AddOperation(SelectionFilterOperationType.Condition);
+
+        /// <summary>
+        /// Adds an empty operation of the type below the selected group, as the And button adds
+        /// an And group.
+        /// </summary>
+        private void AddOperation(SelectionFilterOperationType type)
+        {
+            SelectionFilterOperation op = OperationList.SelectedItem;
+            if (op.IsGroup)
+            {
+                OperationList.ApplyToItem(op, x => OperationList.AddItem(new SelectionFilterOperation { OperationType = type, ParentId = x.Id, Owner = OperationList }), true, true, null);
+            }
+        }
+
         /// <summary>
         /// Removes the operation with everything below it.
         /// </summary>
