@@ -187,10 +187,10 @@ namespace alleBex.Core.Revit.Spooling.Forms
       public string packageName;
 
       /// <summary>
-      /// Matching is an ordinal prefix test, so a package name also matches any longer name that
+      /// Matching is an exact ordinal test, so a package name does not match a longer name that
       /// starts with it.
       /// </summary>
-      internal bool MatchesPackageName(TSpoolData spoolData) => StringExtensions.StartsWithOrdinal(SlotHolder0552.Invoke((object) spoolData), this.packageName);
+      internal bool MatchesPackageName(TSpoolData spoolData) => string.Equals(SlotHolder0552.Invoke((object) spoolData), this.packageName, StringComparison.Ordinal);
     }
 
     private sealed class GenerateContext
