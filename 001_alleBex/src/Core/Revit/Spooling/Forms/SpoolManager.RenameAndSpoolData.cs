@@ -174,6 +174,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             this.ViewSheet = sheets.FirstOrDefault(HasValidSpoolName);
             SpoolSheetExtensions.LoadTitleBlocks(this);
             this.SpoolStatus = spool.TrackerStatus();
+            this.SpoolViewRotationAngle = RevitExtensions2.GetParameterValueOrDefault<double>(spool, StringResource.ReadString(210551), 0.0, ParameterScope.Instance);
             // The original values are taken right after the title blocks load, so later edits in
             // the grid are compared against what the model held.
             this.TitleBlockOriginalValue = this.TitleBlock;
@@ -185,7 +186,6 @@ namespace alleBex.Core.Revit.Spooling.Forms
             this.Level = SpoolingExtensions.GetSpoolLevel(spool)?.Name ?? StringHolder.Text;
             this.LocationId = RevitExtensions2.GetParameterValueOrDefault<string>(spool, StringResource.ReadString(51492), null, ParameterScope.Instance);
             this.Weight = SpoolingExtensions.GetTotalLength(spool);
-            this.SpoolViewRotationAngle = RevitExtensions2.GetParameterValueOrDefault<double>(spool, StringResource.ReadString(210551), 0.0, ParameterScope.Instance);
             // The abstract overload runs last so derived classes see every field above already
             // filled in.
             this.InitializeSpool(spool);
