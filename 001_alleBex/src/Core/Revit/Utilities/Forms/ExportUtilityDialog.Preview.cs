@@ -29,7 +29,7 @@ namespace alleBex.Core.Revit.Utilities.Forms
             var selection = new
             {
                 selectedSourceItems = this.SourceItemsGridView.GetDataRows<SourceItem>().Select(i => i.Source).ToArray(),
-                sourceFilters = this.SourceFilters.Where(f => f is ExportSourceFilter).Select(f => (f as ExportSourceFilter).SelectionFilter).ToArray(),
+                sourceFilters = this.SourceFilters.Where(f => f is ExportSourceFilter).ToArray(),
                 destinations = this.Destinations.Where(o => o is ExportDestination && (o as ExportDestination).ExportDestinationId != null).ToArray(),
                 appendTimestamp = (this.AppendDateCheckEdit.Checked ? DateTime.Now.ToShortDateString() : "") +
                                 (this.AppendTimeCheckEdit.Checked ? DateTime.Now.ToShortTimeString()   : ""),
@@ -37,12 +37,16 @@ namespace alleBex.Core.Revit.Utilities.Forms
 
             // Only views that are printable, not templates and able to be printed get an entry.
             // Each name is the prefix, the sheet number, "_" and the view name. With no prefix,
-            // sheet "A101" and view "Plan" give "A101_Plan".
+            // sheet "A101" and view "Plan" give "A101_Plan". A view selected among the sources or
+            // meeting a source filter goes to each destination that applies to it.
             return this.AllPrintableViews.Where(live_view => live_view.CanBePrinted && !live_view.IsTemplate && live_view.CanBePrinted)
                                             .Select(live_view => new PreviewItem
                                             {
                                                 OutputName = string.Concat(selection.appendTimestamp, live_view.GetParameterValueOrDefault<string>("Sheet Number"), "_", live_view.GetParameterValueOrDefault<string>("View Name")),
                                                 ExportView = live_view,
+                                                Destinations = selection.selectedSourceItems.Contains(live_view.ToSource()) || selection.sourceFilters.Any(f => f.IsMet(live_view))
+                                                    ? selection.destinations.Where(d => d.AppliesTo(live_view)).ToArray()
+                                                    : null,
                                             })
                                             .ToArray();
         }
