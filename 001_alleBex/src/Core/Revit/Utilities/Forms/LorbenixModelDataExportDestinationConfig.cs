@@ -118,11 +118,10 @@ namespace alleBex.Core.Revit.Utilities.Forms
                 QRCodeImageSizeTextEdit.EditValue = settings.QRCodeImageSize;
             };
 
-            // A null return means the rule passes. The rule passes whenever the tree has any node
-            // at all.
+            // A null return means the rule passes. The rule passes when a folder is focused.
             Validator.AddRule(() =>
             {
-                if (!EnumerableExtensions.IsEmpty(FolderTreeList.Nodes))
+                if (FolderTreeList.FocusedNode != null)
                 {
                     return null;
                 }
@@ -157,9 +156,9 @@ namespace alleBex.Core.Revit.Utilities.Forms
         {
             var output = new LorbenixModelExportData();
 
-            // Stores the key of the first top-level node. First() throws on an empty tree, and the
-            // folder rule prevents that case.
-            output.FolderId = FolderTreeList.Nodes.First().GetValue(FolderTreeList.KeyFieldName).ToString();
+            // Stores the key of the focused folder. Without one this throws, and the folder rule
+            // prevents that case.
+            output.FolderId = FolderTreeList.FocusedNode.GetValue(FolderTreeList.KeyFieldName).ToString();
             // The pattern text is stored exactly as it appears in the editor.
             output.SheetIdTemplate = SheetIdDynamicNameTextEdit.Text;
             output.SheetNameTemplate = SheetNameDynamicNameTextEdit.Text;
