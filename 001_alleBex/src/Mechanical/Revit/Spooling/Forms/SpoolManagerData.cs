@@ -51,13 +51,16 @@ internal sealed class SpoolManagerData : SpoolManagerDataBase
     }
 
     /// <summary>
-    /// Writes the service to every member of every selected spool. With exactly one spool selected,
-    /// it reapplies that spool's own service; with several or none, it writes an empty string
-    /// instead.
+    /// Asks for the service and writes it to every member of every selected spool. With exactly one
+    /// spool selected, the prompt starts on that spool's own service; a cancel writes nothing.
     /// </summary>
     private static void SetCADParameterToEverySelectedEntry(SpoolManagerData[] spools)
     {
-        spools.SelectMany(x => x.Spool.GetAssemblyMembers()).SetService(spools.Length == 1 ? spools.First().PageName : string.Empty);
+        string service = ControlExtensions.ShowInputBox(null, null, Properties.Resources.EditService, Properties.Resources.Service, Properties.Resources.EditService, spools.Length == 1 ? spools.First().PageName : string.Empty, DocumentProvider.ActiveDocument.GetServiceNameLookup().Values.Distinct().ToDictionary(name => name), null);
+        if (service != null)
+        {
+            spools.SelectMany(x => x.Spool.GetAssemblyMembers()).SetService(service);
+        }
     }
 
     public override void ApplyRename(Document doc, SpoolRenameData spoolRenameData)
