@@ -210,7 +210,7 @@ namespace alleBex
                         .Where(memberFilter.AllowElement)
                         .Where(r => selAssemblyElRefIds.Contains(r.Id) == false)
                         .ToList();
-                    // A source left with no members is not updated here and gets no view-sheet
+                    // A source left with no members is disassembled here and gets no view-sheet
                     // task.
                     if (memMap.Any())
                     {
@@ -224,7 +224,7 @@ namespace alleBex
                     }
                     else
                     {
-                        assemIRef.GetMemberIds();
+                        assemIRef.Disassemble();
                     }
                 }
 
