@@ -100,19 +100,18 @@ namespace alleBex.Core.Revit.Spooling.Forms
             generationState.Owner = processingState;
             generationState.generator = ServiceHolder23.Invoke(Holder934.Call(), ColorizerSettingsKey.ActiveDocument, Holder1254.Invoke((object) generationState.Owner.spoolManagerData), Holder1163.Invoke((object) generationState.Owner.spoolManagerData));
             // Sheets are added to the generated list only when generation succeeds; on failure the
-            // returned message is added to the shared error set and the spool still gets its
+            // returned message is added to the spool's own error set and the spool still gets its
             // status updated below.
             if (generationState.generator.TryExecute(out string str, new System.Action(generationState.GenerateSheets), new System.Action(generationState.FinalizeSpool), new System.Action(generationState.generator.GenerateViews), ResourceData.ReadInt32(107976) != 0))
               ViewSheetListAdd.Invoke(this.generatedSheets, SpoolSheetHolder.Invoke((object) generationState.Owner.spoolManagerData));
             else
-              Calendar2.Invoke(this.errorMessages, str);
+              Calendar2.Invoke(processingState.spoolErrors, str);
           }
-          // Error text shown for a spool is every message collected so far in this run, not only
-          // the ones from this spool, because the set is shared across the whole loop; an empty
-          // set yields StringHolder.Text.
-          string str1 = this.errorMessages.Any<string>() ? StringExtensions2.JoinWith((IEnumerable<string>) this.errorMessages, LineSeparatorProvider.Call()) : StringHolder.Text;
-          // The change state depends only on whether the joined error text is non-empty, so any
-          // earlier spool's error also marks every later spool in the same run.
+          // Error text shown for a spool is only the messages from this spool; they then join the
+          // run's shared set. An empty set yields StringHolder.Text.
+          string str1 = processingState.spoolErrors.Any<string>() ? StringExtensions2.JoinWith((IEnumerable<string>) processingState.spoolErrors, LineSeparatorProvider.Call()) : StringHolder.Text;
+          EnumerableExtensions.AddRange<string>(this.errorMessages, (IEnumerable<string>) processingState.spoolErrors);
+          // The change state depends only on whether the joined error text is non-empty.
           ChangeTrackerState cts = (ChangeTrackerState) (!StringExtensions.IsNullOrEmpty(str1) ? ResourceData.ReadInt32(107984) : ResourceData.ReadInt32(107980));
           // The spool record is rebuilt from its assembly and a fresh sheet list after processing,
           // because the transaction and sheet generation above may have changed both; the pending
@@ -152,6 +151,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
     {
       public TSpoolData spoolManagerData;
       public SpoolManager<TSpoolData>.PackageValidationContext Parent;
+      public HashSet<string> spoolErrors = new HashSet<string>();
 
       internal void ProcessSpool()
       {
@@ -162,7 +162,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         // read even on failure and must therefore always be assigned by
         // TryHandleMissingParameters.
         if (!this.spoolManagerData.ValidateRename(this.Parent.Context.Manager.SpoolingConfigurationData, out result, out errors))
-          EnumerableExtensions.AddRange<string>(this.Parent.Context.errorMessages, (IEnumerable<string>) errors);
+          EnumerableExtensions.AddRange<string>(this.spoolErrors, (IEnumerable<string>) errors);
         // The spool-changed event is raised only when at least one parameter was actually changed,
         // so listeners are not notified for spools that needed no update.
         if (result.Any<string>())
