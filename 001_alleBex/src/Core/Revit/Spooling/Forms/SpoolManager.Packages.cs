@@ -59,9 +59,9 @@ namespace alleBex.Core.Revit.Spooling.Forms
                 spool.TitleBlock = getTitleBlock(spool);
                 spool.DrawingNumber = spool.SpoolName + StringResource.ReadString(218298);
                 spool.TitleBlockType = getTitleBlockType(spool);
-                // The spool is marked Removed in the change tracker after its sheet data is filled
-                // in, so the grid shows it as handled once the form closes.
-                ChangeTrackerGrid.SetChangeState(spool, ChangeTrackerState.Deleted);
+                // The spool is marked Modified in the change tracker after its sheet data is filled
+                // in, so it is handled as changed, not deleted, once the form closes.
+                ChangeTrackerGrid.SetChangeState(spool, ChangeTrackerState.Modified);
             }
 
             // This copies the environment setting to the form so that code reading the form after
