@@ -53,6 +53,12 @@ namespace alleBex.Tests
             Assert.Equal(reason, given);
         }
 
+        [Fact]
+        public void FindAndReplaceRenameWithNoFindTextIsNotApplicable()
+        {
+            Assert.False(new FindReplaceSpoolRenameAlgorithm { ReplaceText = "B" }.SupportsPreview);
+        }
+
         [Theory]
         [InlineData("TB-B", "A", false, 0.0, true)]
         [InlineData("TB", "B", false, 0.0, true)]

@@ -21,7 +21,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
         /// <summary>
         /// An empty FindText makes this algorithm not applicable.
         /// </summary>
-        public override bool SupportsPreview => FindText?.Length != 0;        
+        public override bool SupportsPreview => !string.IsNullOrEmpty(FindText);        
 
         public override IEnumerable<SpoolRenameData> GenerateRenames(SpoolRenameDataSource selectedItems)
         {
