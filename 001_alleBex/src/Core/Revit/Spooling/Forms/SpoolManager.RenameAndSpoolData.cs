@@ -185,7 +185,7 @@ namespace alleBex.Core.Revit.Spooling.Forms
             // Falls back to StringHolder.Text when the spool has no level.
             this.Level = SpoolingExtensions.GetSpoolLevel(spool)?.Name ?? StringHolder.Text;
             this.LocationId = RevitExtensions2.GetParameterValueOrDefault<string>(spool, StringResource.ReadString(51492), null, ParameterScope.Instance);
-            this.Weight = SpoolingExtensions.GetTotalLength(spool);
+            this.Weight = SpoolingExtensions.GetFabricationParts(spool).Sum(part => part.Weight);
             // The abstract overload runs last so derived classes see every field above already
             // filled in.
             this.InitializeSpool(spool);
