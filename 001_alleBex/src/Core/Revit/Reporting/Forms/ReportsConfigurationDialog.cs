@@ -360,6 +360,7 @@ namespace alleBex.Core.Revit.Reporting.Forms
 
                         report.ProfileName = profile;
                         report.ReportFilePath = saveFileDialog.FileName;
+                        Reports.Add(report);
 
                         // Opens the designer for the new file.
                         report.GenerateReport(true);
