@@ -107,13 +107,12 @@ namespace alleBex
                     StartUpdateCheck();
 
                     NotificationsTimer.Value.Start();
-
-                    return;
                 }
+
+                return;
             }
 
-            // Reached when checks are disabled or the timer was already running; Stop on a running
-            // timer while enabled means repeated calls toggle it off.
+            // Reached only when checks are disabled.
             NotificationsTimer.Value.Stop();
         }
 
