@@ -159,9 +159,9 @@ namespace alleBex.Core.Revit.Integration
             processor.UnmappedAction = unmappedFieldAction;
             processor.ProcessedCallback = onElementProcessed;
             missingFields = [];
-            // WriteData looks up the profile with the Export direction. An unknown or empty
+            // WriteData looks up the profile with the Import direction. An unknown or empty
             // profile name throws ArgumentException before any element is touched.
-            processor.Profile = document.GetProfileDefinition(importProfileName, ProfileDirection.Export);
+            processor.Profile = document.GetProfileDefinition(importProfileName, ProfileDirection.Import);
             // A null callback is replaced by one that always returns true, so the processor can
             // invoke it after each element without a null check.
             processor.ProcessedCallback ??= delegate { return true; };
@@ -218,7 +218,7 @@ namespace alleBex.Core.Revit.Integration
         {
             // The profile lookup, and therefore its ArgumentException for a missing or empty name,
             // happens before the element lookup.
-            var dataProfile = document.GetProfileDefinition(importProfileName, ProfileDirection.Export);
+            var dataProfile = document.GetProfileDefinition(importProfileName, ProfileDirection.Import);
             var field = FindFieldDefinition(dataProfile, columnName);
             var element = document.GetElement(elementUniqueId);
             if (element is null)
