@@ -63,14 +63,14 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
 				);
 			};
 
-			// Each combo box is validated only while its selection mode is chosen, so the hidden
-			// one never blocks saving.
+			// Both combo boxes are validated only while fabrication content, whose page holds them,
+			// is chosen, so they never block saving while hidden.
 			Validator.CreateEditValidator(ServiceTypeComboBoxEdit, ServiceTypeLabelControl)
 				.SetIsEnabled(() => (HangerContentSelection)HangerSelectionRadioGroup.EditValue ==
 				                    HangerContentSelection.Fabrication);
 			Validator.CreateEditValidator(HangerTypeComboBoxEdit, HangerTypeLabelControl)
 				.SetIsEnabled(() => (HangerContentSelection)HangerSelectionRadioGroup.EditValue ==
-				                    HangerContentSelection.Family);
+				                    HangerContentSelection.Fabrication);
 		}
 
 		private protected override Dictionary<ContentToBearer, string> ContentToBearerLookup { get; }
