@@ -76,6 +76,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
                 dialog.AlignToRunCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Run;
                 dialog.AlignToEdgeCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.Edge;
                 dialog.AlignToReferencePlaneCheckEdit.Checked = preferences.AlignmentBasis == AlignmentBasis.ReferenceLine;
+                dialog.AlignToReferencePlaneLookUpEdit.EditValue = RevitContext.Document.GetElement(new Autodesk.Revit.DB.ElementId(preferences.ReferencePlaneId))?.UniqueId;
                 dialog.UseInsulationCheckEdit.Checked = preferences.IncludeInsulation;
 
                 if (dialog.ShowDialog(RevitContext.MainWindow) != DialogResult.OK)
@@ -88,7 +89,7 @@ namespace alleBex.Mechanical.Revit.RunAlignment.Forms
                     ? AlignmentBasis.Run
                     : dialog.AlignToEdgeCheckEdit.Checked ? AlignmentBasis.Edge : AlignmentBasis.ReferenceLine;
 
-                Autodesk.Revit.DB.ReferencePlane referencePlane = dialog.AlignToReferencePlaneLookUpEdit.EditValue as Autodesk.Revit.DB.ReferencePlane;
+                Autodesk.Revit.DB.ReferencePlane referencePlane = dialog.AlignToReferencePlaneLookUpEdit.EditValue is string uniqueId ? RevitContext.Document.GetElement(uniqueId) as Autodesk.Revit.DB.ReferencePlane : null;
                 preferences.ReferencePlaneId = referencePlane == null
                     ? Autodesk.Revit.DB.ElementId.InvalidElementId.IntegerValue
                     : referencePlane.Id.IntegerValue;
