@@ -496,7 +496,7 @@ namespace alleBex
 						.OfType<Solid>()
 						.SelectMany(solid => solid.Faces.Cast<object>())
 						.OfType<Face>()
-						.SelectMany(face => face.EdgeLoops.Cast<object>())
+						.SelectMany(face => face.EdgeLoops.Cast<EdgeArray>().SelectMany(loop => loop.Cast<object>()))
 						.OfType<Edge>()
 						.Where(IsCandidateLoopEdge);
 				}
