@@ -71,7 +71,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 				Properties.Resources.LinkedModelLookUpEditNullText,
 				string.Empty);
 
-			ControlExtensions.BindReferencePlanes(ReferencePlaneLookUpEdit.Properties, false, DocumentProvider.Document, ViewHolder.CurrentView);
+			ControlExtensions.BindReferencePlanes(ReferencePlaneLookUpEdit.Properties, true, DocumentProvider.Document, ViewHolder.CurrentView);
 
 			// The offset field and its option are both linked to ValidationRule2 through the below
 			// level option, so the hint appears on either control.
