@@ -46,7 +46,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement.Forms
             ExtendRodRadioGroup.EditValueChanged += (sender, e) => ShowOptionEditors();
 
             Document document = DocumentProvider.ActiveDocument;
-            ControlExtensions.BindReferencePlanes(ReferencePlaneLookUpEdit.Properties, false, document, null);
+            ControlExtensions.BindReferencePlanes(ReferencePlaneLookUpEdit.Properties, true, document, null);
             ControlExtensions.SetUnitMask(AdjustLengthTextEdit.Properties, document, SpecTypeId.Length);
 
             // The plane and the length are required only for the option that uses them.
