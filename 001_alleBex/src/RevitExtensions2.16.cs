@@ -250,8 +250,8 @@ namespace alleBex
 
         public static double GetLengthInFeet(this FabricationPart part)
         {
-            // Divides by 12, so for example 120 gives 10.
-            return part.CenterlineLength / 12.0;
+            // The centerline length is already in feet, Revit's internal length unit.
+            return part.CenterlineLength;
         }
 
         public static Dictionary<FabricationAncillaryType, string> FabricationAncillaryTypeLookup
