@@ -6,5 +6,5 @@ namespace alleBex
 	/// Pairs each connector with a direction vector; forward and backward sides are kept as
 	/// separate fields.
 	/// </summary>
-	internal sealed record ConnectorPair(Connector ForwardConnector, XYZ Forward, Connector BackwardConnector, XYZ Backward);
+	internal sealed record DirectedConnectorPair(Connector ForwardConnector, XYZ Forward, Connector BackwardConnector, XYZ Backward);
 }
