@@ -223,14 +223,14 @@ namespace alleBex.Core.Revit.Integration
                 }
 
                 // The chosen scope is written back to the profile, so later reads of
-                // profile.SelectionScope see the user's choice instead of AskUser.
+                // profile.SelectionScope see the user's choice instead of Prompt.
                 profile.SelectionScope = scope;
             }
 
-            // ActiveView is the only scope that limits collection to the active view.
+            // View is the only scope that limits collection to the active view.
             bool      activeViewOnly = scope == SelectionScope.View;
 
-            // Only CurrentSelection uses the live UI selection. Every other scope passes the
+            // Only Selection uses the live UI selection. Every other scope passes the
             // cached id collection.
             ICollection<ElementId>
             selectedElementIds

@@ -59,8 +59,8 @@ namespace alleBex.Core.Revit.UI
 
       internal ChangeTrackerState State
       {
-         // IsNew outranks the stored value, and a non-empty ErrorText reports Invalid even when
-         // the stored value is Changed or NoChange.
+         // IsNew outranks the stored value, and a non-empty ErrorText reports Error even when
+         // the stored value is Modified or NoChange.
          get
          {
             if (this.IsNew)
@@ -80,7 +80,7 @@ namespace alleBex.Core.Revit.UI
          set
          {
             // Precedence when writing State: Deleted is sticky, then Computed, then New, then an
-            // error forces Invalid; any other value except NoChange is stored as Changed.
+            // error forces Error; any other value except NoChange is stored as Modified.
             if (this.State == ChangeTrackerState.Deleted || value == ChangeTrackerState.Deleted)
             {
                value = ChangeTrackerState.Deleted;

@@ -112,7 +112,7 @@ namespace alleBex.Mechanical.Revit.HangerPlacement
 			if (string.IsNullOrEmpty(Name))
 				return string.Format("{0} is required.", GridColumnHelpers.ResolveColumnCaption(this, x => x.Name));
 
-			// NONE counts as unset, the same as an empty string does for the text fields.
+			// NA counts as unset, the same as an empty string does for the text fields.
 			if (RodSize == RodEmbedRodSize.NA)
 				return string.Format("{0} is required.", GridColumnHelpers.ResolveColumnCaption(this, x => x.RodSize));
 

@@ -19,7 +19,7 @@ namespace alleBex.Core.Revit.HangerPlacement.Forms
 
             internal void SetCollisionToolTips(BaseControl control)
             {
-                // Lines appear in this order: the Off, On and Up preference texts, then the
+                // Lines appear in this order: the three collision preference texts, then the
                 // colorizer value and the two interval labels.
                 string[] lines = new[]
                 {

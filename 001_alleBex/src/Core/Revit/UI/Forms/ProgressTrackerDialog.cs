@@ -65,7 +65,7 @@ namespace alleBex.Core.Revit.UI.Forms
         DoWork();
       }
 
-      // Canceled is otherwise only returned, never thrown; a Faulted state is returned too, with
+      // Canceled is otherwise only returned, never thrown; an Error state is returned too, with
       // the exception left in Error.
       if (ThrowOnCancelation == true)
       {
@@ -188,7 +188,7 @@ namespace alleBex.Core.Revit.UI.Forms
         UpdateElapsedTime();
         Action(this);
         // A job that returns normally after Cancel set the state still ends as Canceled, not
-        // Completed.
+        // Finished.
         State = (State == ProgressDialogState.Started) ? ProgressDialogState.Finished : ProgressDialogState.Canceled;
       }
       catch (Exception ex)
@@ -196,7 +196,7 @@ namespace alleBex.Core.Revit.UI.Forms
         Logger2.Instance?.LogError(ex);
         Error = ex;
         // An OperationCanceledException thrown by UpdateElapsedTime lands here; because State is
-        // already Canceled it is recorded as Canceled, not Faulted, though Error still holds it.
+        // already Canceled it is recorded as Canceled, not Error, though Error still holds it.
         State = (State == ProgressDialogState.Started) ? ProgressDialogState.Error : ProgressDialogState.Canceled;
       }
       Logger2 logger = Logger2.Instance;
